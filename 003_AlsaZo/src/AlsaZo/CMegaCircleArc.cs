@@ -1,0 +1,145 @@
+using AlsaZo;
+
+
+namespace AlsaZo
+{
+    /// <summary>
+    /// Circle arc with a center, radius and two angles; dRadius and rd are the same field.
+    /// </summary>
+    public class CMegaCircleArc : CMegaEntity
+    {
+
+
+        public CMegaCircleArc(CPoint2D pnt, double rd, double a1, double a2)
+    : base()
+    {
+      bool flag = false;
+      try
+      {
+        // The coordinates are copied, so the caller's point is not shared with the arc.
+        double ym = pnt.m_y;
+        double xm = pnt.m_x;
+        this.PseudoConstructor(xm, ym, rd, a1, a2);
+        flag = true;
+      }
+      finally
+      {
+        if (!flag)
+          this.Dispose(true);
+      }
+    }
+
+
+        public CMegaCircleArc(double xm, double ym, double rd, double a1, double a2)
+    : base()
+    {
+      bool flag = false;
+      try
+      {
+        this.PseudoConstructor(xm, ym, rd, a1, a2);
+        flag = true;
+      }
+      finally
+      {
+        if (!flag)
+          this.Dispose(true);
+      }
+    }
+
+        public CMegaCircleArc()
+    : base()
+    {
+      bool flag = false;
+      try
+      {
+        this.PseudoConstructor();
+        flag = true;
+      }
+      finally
+      {
+        if (!flag)
+          this.Dispose(true);
+      }
+    }
+    private CPoint2D m_pntCenter;
+    public CPoint2D pntCenter
+    {
+      get
+      {
+        return this.m_pntCenter;
+      }
+      set
+      {
+        this.m_pntCenter = value;
+      }
+    }
+    private double m_rd;
+    public double rd
+    {
+      get
+      {
+        return this.m_rd;
+      }
+      set
+      {
+        this.m_rd = value;
+      }
+    }
+    private double m_a1;
+    public double a1
+    {
+      get
+      {
+        return this.m_a1;
+      }
+      set
+      {
+        this.m_a1 = value;
+      }
+    }
+    private double m_a2;
+    public double a2
+    {
+      get
+      {
+        return this.m_a2;
+      }
+      set
+      {
+        this.m_a2 = value;
+      }
+    }
+    public double dRadius
+    {
+      get
+      {
+        return this.m_rd;
+      }
+      set
+      {
+        this.m_rd = value;
+      }
+    }
+
+    private void PseudoConstructor(double xm, double ym, double rd, double a1_in, double a2_in)
+    {
+      // The parameterless setup must run first: it creates m_pntCenter, which the next lines write
+      // into, and resets the radius.
+      this.PseudoConstructor();
+      this.m_pntCenter.m_x = xm;
+      this.m_pntCenter.m_y = ym;
+      this.m_rd = rd;
+      this.m_a1 = a1_in;
+      this.m_a2 = a2_in;
+    }
+
+    private void PseudoConstructor()
+    {
+      this.m_pntCenter = new CPoint2D();
+      this.m_rd = 0.0;
+      this.attr = new CMegaAttributes();
+      this.attr.ReadDefaultAttributes(MegaType.MT_C_ARC);
+      this.type = MegaType.MT_C_ARC;
+    }
+    }
+}

@@ -1,0 +1,7 @@
+namespace AlsaZo
+{
+    // CMegaSpline
+    public class CMegaSpline : CMegaPolygon
+    {
+    };
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace AlsaZo
+{
+    /// <summary>
+    /// Only None is declared, so zero is the only named value.
+    /// </summary>
+    [Flags]
+    public enum MegaRtfTextFlags : uint
+    {
+        None = 0x0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace AlsaZo
+{
+    /// <summary>
+    /// Parameterless notification.
+    /// </summary>
+    public delegate void NF_Exit();
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace AlsaZo
+{
+    /// <summary>
+    /// The two bits combine as 3.
+    /// </summary>
+    [Flags]
+    public enum ParaPolyPtFlags : uint
+    {
+        PPF_Round = 1u,
+        PPF_Corr = 2u,
+    }
+}

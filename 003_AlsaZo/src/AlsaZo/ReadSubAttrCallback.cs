@@ -1,0 +1,7 @@
+namespace AlsaZo
+{
+    /// <summary>
+    /// Each callback gets one sub-attribute.
+    /// </summary>
+    public delegate CB_Return ReadSubAttrCallback(CSubAttr attr, object objPara);
+}

@@ -1,0 +1,7 @@
+namespace AlsaZo
+{
+    /// <summary>
+    /// Takes only the caller's object.
+    /// </summary>
+    public delegate CB_Return StandardCallback(object obj);
+}

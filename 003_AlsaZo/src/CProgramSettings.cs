@@ -1,0 +1,16 @@
+using System.Security.Permissions;
+using System.Runtime.ConstrainedExecution;
+
+public partial class CProgramSettings
+{
+    /// <summary>
+    /// Read-only; each read asks the setting store again, nothing is cached.
+    /// </summary>
+    public static uint PdfExportBitmapQuality
+    {
+        get
+        {
+            return myGet_PdfExportBitmapQuality();
+        }
+    }
+}

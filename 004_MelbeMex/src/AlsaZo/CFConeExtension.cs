@@ -1,0 +1,25 @@
+using ElvoRix.Locator;
+
+
+using MTpro;
+using VelraLin;
+using static AlsaZo.CElipExtension;
+namespace AlsaZo
+{
+    public static class CFConeExtension
+    {
+        #region DebugString
+        public static string DebugString(this CFcone cone)
+        {
+            // The base ellipse text comes from CElipExtension.
+            string str = "CONE - base: " + cone.@base.DebugString() +
+                        " cosA:" + cone.cosine_angle.ToString() +
+                        " sinA:" + cone.sine_angle.ToString();
+
+            return str;
+        }
+        #endregion
+
+
+    }
+}

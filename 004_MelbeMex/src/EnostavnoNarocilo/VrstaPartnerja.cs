@@ -1,0 +1,27 @@
+	#pragma warning disable 1591
+
+	namespace EnostavnoNarocilo {
+		
+		
+		/// <remarks/>
+		[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.33440")]
+		[System.SerializableAttribute()]
+		[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+		[System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+		public enum VrstaPartnerja {
+			
+			/// <remarks/>
+			BY,
+			
+			/// <remarks/>
+			DP,
+			
+			/// <remarks/>
+			OB,
+			
+			/// <remarks/>
+			SU,
+		}
+	}
+
+	#pragma warning restore 1591

@@ -1,0 +1,39 @@
+	#pragma warning disable 1591
+
+	namespace EnostavnoNarocilo {
+		
+		
+		/// <remarks/>
+		[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.33440")]
+		[System.SerializableAttribute()]
+		[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+		[System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+		public enum VrstaPodatkaPodjetja {
+			
+			/// <remarks/>
+			AP,
+			
+			/// <remarks/>
+			API,
+			
+			/// <remarks/>
+			GN,
+			
+			/// <remarks/>
+			IA,
+			
+			/// <remarks/>
+			IT,
+			
+			/// <remarks/>
+			PY,
+			
+			/// <remarks/>
+			VA,
+			
+			/// <remarks/>
+			XA,
+		}
+	}
+
+	#pragma warning restore 1591

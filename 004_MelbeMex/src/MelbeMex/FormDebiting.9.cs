@@ -1,0 +1,17 @@
+using DevExpress.XtraEditors;
+using DevExpress.XtraPrinting;
+using DevExpress.XtraVerticalGrid.Rows;
+using FastReport;
+using MTfunc;
+using System.Windows.Forms;
+
+namespace MelbeMex
+{
+    public partial class FormDebiting : System.Windows.Forms.Form
+    {
+        /// <summary>
+        /// Delegate shape for marshalling an int progress status onto the UI thread.
+        /// </summary>
+        delegate void UpdateProgressBarHandler(int status);
+    }
+}

@@ -1,0 +1,13 @@
+namespace MelbeMex
+{
+    /// <summary>
+    /// Implicit values from 0: Materials is 0 and MatArts 17; inserting a member renumbers the
+    /// later ones.
+    /// </summary>
+    public enum ManagerTypes
+    {
+        Materials, Elements, UserParameters, MtsxFiles, PostCodes, CountryCodes, 
+        Costs, Units, Currencies, Workers, Customers, Suppliers, Activities, 
+        Orders, Projects, Images, Templates, MatArts 
+    }
+}

@@ -1,0 +1,58 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+
+namespace VelraLin
+{
+    public static class ImageExtension
+    {
+        // Resize image with aspect ratio and dispose of original image
+        public static Image Resize(this Image image, int newWidth, int newHeight)
+        {
+            double heightScaleFactor = (double)newWidth / (double)image.Width;
+            double widthScaleFactor = (double)newHeight / (double)image.Height;
+
+            var scaleFactor = System.Math.Min(heightScaleFactor, widthScaleFactor);
+
+            newWidth = (int)(image.Width * scaleFactor);
+            newHeight = (int)(image.Height * scaleFactor);
+
+            Bitmap newImage = new Bitmap(newWidth, newHeight);
+            using (Graphics g = Graphics.FromImage(newImage))
+            {
+                g.DrawImage(image, 0, 0, newWidth, newHeight);
+            }
+            image.Dispose();
+            return newImage;
+        }
+
+        public static Image ResizeMinSize(this Image image, int minWidth = 400, int minHeight = 500)
+        {
+            int pbH = image.Height;
+            int pbW = image.Width;
+
+            if (pbH > minHeight || pbW > minWidth)
+            {
+                double heightScaleFactor = (double)minWidth / (double) pbW;
+                double widthScaleFactor = (double)minHeight / (double) pbH;
+
+                var scaleFactor = System.Math.Min(heightScaleFactor, widthScaleFactor);
+
+                var newW = (int)(pbW * scaleFactor);
+                var newH = (int)(pbH * scaleFactor);
+
+                Bitmap newImage = new Bitmap(newW, newH);
+                using (Graphics g = Graphics.FromImage(newImage))
+                {
+                    g.InterpolationMode = InterpolationMode.High;
+                    g.DrawImage(image, 0, 0, newW, newH);
+                }
+                return newImage;
+            }
+            else
+            {
+                return image;
+            }
+        }
+    }
+}
