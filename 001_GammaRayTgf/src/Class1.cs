@@ -112,8 +112,8 @@ namespace GammaRayTgf
         }
 
         /// <summary>
-        /// FacetStart, FacetSetIndex and FacetEnd form one bracket; indices set between them make
-        /// up a single facet.
+        /// FacetStart and FacetEnd bracket one facet, made of the vertices added between them;
+        /// FacetSetIndex gives it its material index.
         /// </summary>
         public static void FacetStart()
         {
@@ -209,6 +209,16 @@ namespace GammaRayTgf
                 Module1.CameraPropertiesInitialize();
             }
 
+            public static void Name(string name)
+            {
+                Module1.CameraPropertiesName(name);
+            }
+
+            public static void Position(Definitions.TGF_VECTOR position)
+            {
+                Module1.CameraPropertiesPosition(position.x, position.y, position.z);
+            }
+
             public static void Position(double x, double y, double z)
             {
                 Module1.CameraPropertiesPosition(x, y, z);
@@ -302,6 +312,16 @@ namespace GammaRayTgf
                 Module1.LightPropertiesInitialize();
             }
 
+            public static void Name(string name)
+            {
+                Module1.LightPropertiesName(name);
+            }
+
+            public static void Position(Definitions.TGF_VECTOR position)
+            {
+                Module1.LightPropertiesPosition(position.x, position.y, position.z);
+            }
+
             public static void Color(double red, double green, double blue)
             {
                 Module1.LightPropertiesColor(red, green, blue);
@@ -376,6 +396,22 @@ namespace GammaRayTgf
         }
 
         /// <summary>
+        /// Whether a material of that name has been added since Initialize.
+        /// </summary>
+        public static bool AlreadyExists(string name)
+        {
+            return Module1.MaterialAlreadyExists(name);
+        }
+
+        /// <summary>
+        /// The index given to the added material of that name, -1 when there is none.
+        /// </summary>
+        public static int GetIndex(string name)
+        {
+            return Module1.MaterialGetIndex(name);
+        }
+
+        /// <summary>
         /// Property setters act on the material being built; colour channels are passed as doubles,
         /// like TGF_COLOR.
         /// </summary>
@@ -389,6 +425,11 @@ namespace GammaRayTgf
             public static void InitializeCatalogMaterial()
             {
                 Module1.MaterialPropertiesInitializeCatalogMaterial();
+            }
+
+            public static void Name(string name)
+            {
+                Module1.MaterialPropertiesName(name);
             }
 
             /// <summary>
@@ -409,6 +450,11 @@ namespace GammaRayTgf
             public static void SurfaceColor(double red, double green, double blue)
             {
                 Module1.MaterialPropertiesSurfaceColor(red, green, blue);
+            }
+
+            public static void SurfaceColor(Definitions.TGF_COLOR color)
+            {
+                Module1.MaterialPropertiesSurfaceColor(color.red, color.green, color.blue);
             }
 
             public static void SpecularColor(double red, double green, double blue)
@@ -509,6 +555,30 @@ namespace GammaRayTgf
         public static int GetVertexType()
         {
             return Module1.FileOperationsGetVertexType();
+        }
+
+        /// <summary>
+        /// The text written at the head of the scene files, naming the program that made them.
+        /// </summary>
+        public static void SetOriginTag(string tag)
+        {
+            Module1.FileOperationsSetOriginTag(tag);
+        }
+
+        /// <summary>
+        /// Writes the whole scene (materials, cameras, lights, geometry) to the named file.
+        /// </summary>
+        public static void WriteTgfFile(string path)
+        {
+            Module1.FileOperationsWriteTgfFile(path);
+        }
+
+        /// <summary>
+        /// Writes the project settings (materials, cameras, lights) without the geometry.
+        /// </summary>
+        public static void WriteParFile(string path)
+        {
+            Module1.FileOperationsWriteParFile(path);
         }
     }
 

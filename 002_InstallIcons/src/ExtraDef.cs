@@ -1,4 +1,3 @@
-using MegaCAD.MegacadMenu;
 using System.IO;
 using System.Windows.Forms;
 

@@ -315,7 +315,7 @@ namespace InstallIcons
         /// keys, and an abbreviated label such as "Delov. ravnina na pogled" only matches in that
         /// exact form. Every exception from the lookup is caught, so this method never throws.
         /// </summary>
-        public string GetTranslation(string text,Ai_Win_Tools.SystemLanguages lang)
+        public string GetTranslation(string text,SystemLanguages lang)
            {
            string ret;
            // Only the dictionary lookups inside the switch can throw. The catch below turns every
@@ -326,19 +326,19 @@ namespace InstallIcons
               // text as given, even when it is not a key and even when it is null.
               switch(lang)
                  {
-                 case Ai_Win_Tools.SystemLanguages.Hrv:
+                 case SystemLanguages.Hrv:
                     ret = dic[text].Item1;
                     break;
-                 case Ai_Win_Tools.SystemLanguages.Deu:
+                 case SystemLanguages.Deu:
                     ret = dic[text].Item2;
                     break;
-                 case Ai_Win_Tools.SystemLanguages.Eng:
+                 case SystemLanguages.Eng:
                     // The stored English value is returned as it is, even when it is an empty
                     // string. The fallback to the source text applies only when the lookup throws,
                     // not when the stored value is empty.
                     ret = dic[text].Item3;
                     break;
-                 case Ai_Win_Tools.SystemLanguages.Slo:
+                 case SystemLanguages.Slo:
                     ret = text;
                     break;
                  default:
@@ -361,11 +361,11 @@ namespace InstallIcons
         /// extension. German and unlisted values get no suffix. Unlike GetTranslation, nothing here
         /// catches exceptions, so an invalid name reaches the caller.
         /// </summary>
-        public string GetFile(string file,Ai_Win_Tools.SystemLanguages lang)
+        public string GetFile(string file,SystemLanguages lang)
            {
            switch (lang)
               {
-              case Ai_Win_Tools.SystemLanguages.Hrv:
+              case SystemLanguages.Hrv:
                  // The suffix goes in front of the last four characters, which assumes the name
                  // ends in a dot and a three-letter extension. For example "menu.xml" has length
                  // 8, so the insert index is 4 and the result is "menu_hr.xml". A name of exactly
@@ -374,15 +374,15 @@ namespace InstallIcons
                  // ArgumentOutOfRangeException. A null name throws NullReferenceException. Neither
                  // is caught here.
                  return file.Insert(file.Length - 4, "_hr");
-              case Ai_Win_Tools.SystemLanguages.Deu:
+              case SystemLanguages.Deu:
                  // German file names carry no suffix, so for German the file name comes back
                  // exactly as passed in, including null.
                  return file;
-              case Ai_Win_Tools.SystemLanguages.Eng:
+              case SystemLanguages.Eng:
                  // For English, "menu.xml" becomes "menu_en.xml". The same four-character rule as
                  // the Croatian case applies.
                  return file.Insert(file.Length - 4, "_en");
-              case Ai_Win_Tools.SystemLanguages.Slo:
+              case SystemLanguages.Slo:
                  // Unlike GetTranslation, Slovenian is not the untouched case here: it gets "_sl",
                  // so "menu.xml" becomes "menu_sl.xml".
                  return file.Insert(file.Length - 4, "_sl");

@@ -5,9 +5,6 @@ using Cnc3D;
 using AlsaZo;
 using MelbeMex;
 using Telvoro;
-using MTpro.Evvovo;
-using MTpro.Grass;
-using MTpro.Hettich;
 using VelraLin;
 using VelraLin.LanguageSupport;
 using System;
@@ -18,7 +15,6 @@ using System.Runtime;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
-using ElvoRix.MTpro.Standard;
 using MelbeMex.MTpro;
 
 namespace MTpro
@@ -694,18 +690,18 @@ namespace MTpro
             else if (strArgs == "OBJBUFF")
                 ObjectBuffer.Execute(); 
             else if (strArgs == "MPT")
-                MelbeMex.MTpro.MathParserTests.Run(null);
+                MelbeMex.SelroDor.MathParserTests.Run(null);
             else if (strArgs == "CNC3D")
             {
                 if (Global.CopyProtection.IsRegistered(CopyProtectionModules.MegaCNC, CopyProtectionModes.Hidden, copyProtectionMessage))
                     Cnc.MainFunction();
             }
             else if (strArgs == "GRIMP")
-                MTpro.Grass.ImportGrass.Execute();
+                Grass.ImportGrass.Execute();
             else if (strArgs == "BLIMP")
-                MTpro.Evvovo.ImportEvvovo.Execute();
+                Evvovo.ImportEvvovo.Execute();
             else if (strArgs == "HEIMP")
-                MTpro.Hettich.ImportHettich.Execute();
+                Hettich.ImportHettich.Execute();
             else if (strArgs == "MXC")
                 MxcFile.Convert();
             else if (strArgs == "XX")
