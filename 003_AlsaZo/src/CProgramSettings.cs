@@ -3,6 +3,11 @@ using System.Runtime.ConstrainedExecution;
 
 public partial class CProgramSettings
 {
+    private static uint myGet_PdfExportBitmapQuality()
+    {
+        return Module1.GetPdfExportBitmapQuality();
+    }
+
     /// <summary>
     /// Read-only; each read asks the setting store again, nothing is cached.
     /// </summary>

@@ -9,74 +9,6 @@ namespace AlsaZo
     #region Enums
 
     /// <summary>
-    /// Each value is the character code of one lowercase letter, not a running index. Keep these
-    /// numbers exactly as they are when adding members.
-    /// </summary>
-    public enum DlgDataType {
-        DLG_TYP_BOOL = 0x62,
-        DLG_TYP_SHORT = 0x73,
-        DLG_TYP_INT = 0x69,
-        DLG_TYP_FLOAT = 0x64,
-        DLG_TYP_COLOR = 0x63,
-        DLG_TYP_STRING = 0x70
-    }
-
-    /// <summary>
-    /// Flags for a layer group 
-    /// </summary>
-    [Flags]
-    public enum LayerGroupFlags : byte {
-        /// <summary>
-        /// Read-Only-Protection for the layer assigned to this group
-        /// </summary>
-        LGROUP_READ_ONLY = 0x1,
-        /// <summary>
-        /// Lock-Protection for the layer assigned to this group
-        /// </summary>
-        LGROUP_LOCK = 0x2,
-        /// <summary>
-        /// Elements of thie layer assigned to this group are drawn in glossy (cad.ini: GLOSSY_LAYER_GROUPS = TRUE)
-        /// </summary>
-        LGROUP_GLOSSY = 0x4,
-    }
-
-    /// <summary>
-    /// PFLAG_ALL equals PFLAG_LEVEL | PFLAG_TXT. Test single bits with HasFlag or a mask, because
-    /// an equality test against PFLAG_ALL misses the single-bit cases.
-    /// </summary>
-    [Flags]
-    public enum LayerGroupPFlags : byte {
-        /// <summary>
-        /// level and txt are set
-        /// </summary>
-        PFLAG_ALL = 0x3,
-        /// <summary>
-        /// level is set
-        /// </summary>
-        PFLAG_LEVEL = 0x1,
-        /// <summary>
-        /// txt is set
-        /// </summary>
-        PFLAG_TXT = 0x2,
-    }
-
-    public enum MegaType
-    {
-        MEGA_TYP_ENTITY = 0x65,
-        MEGA_TYP_ASSOC = 0xe8,
-        MEGA_TYP_CSTM_ATTRIB = 0xf0
-    }
-
-    public enum PointSymbolType
-    {
-        PS_DOT,
-        PS_PLUS,
-        PS_X,
-        PS_SMALLCIRCLE,
-        PS_BIGCIRCLE
-    }
-
-    /// <summary>
     /// Flags for a standard application 
     /// </summary>
     [Flags]
@@ -109,40 +41,6 @@ namespace AlsaZo
         /// enums here.
         /// </summary>
         APP_DATA_NO_FILE_SAVE = 0x1
-    }
-
-    /// <summary>
-    /// The members are character literals stored as 16-bit values. A value built from a char, such
-    /// as the one held in OptionSelected, converts to this enum without any translation.
-    /// </summary>
-    public enum SelInfoActions : ushort {
-        // result
-        SELINFO_DONE = '0',
-        SELINFO_REPEAT = '1',
-        // option
-        SELINFO_PREVOPTION = 'b',
-        SELINFO_NEWOPTION = 'e',
-        // special data
-        SELINFO_DATENTER = 'd',
-        SELINFO_POINTENTER = 'i',
-        SELINFO_POINTATTACH = 'j',
-        SELINFO_ENTITYATTACH = 'k',
-    }
-
-    /// <summary>
-    /// Flags for placing a macro
-    /// </summary>
-    [Flags]
-    public enum PlaceMacFlags : ushort
-    {
-        /// <summary>
-        /// normal matrix is used 
-        /// </summary>
-        UMK_NOR = 0x1,
-        /// <summary>
-        /// inverse matrix is used 
-        /// </summary>
-        UMK_INV = 0x2
     }
 
     #endregion
@@ -281,6 +179,11 @@ namespace AlsaZo
     #region Classes CPolyPt
     public class CPolyPt
     {
+        /// <summary>
+        /// The mpd value that marks a jump (see IsJump).
+        /// </summary>
+        public static readonly double Jump = double.NaN;
+
         private double _mpd;
         private CPoint2D _pnt;
 
@@ -365,6 +268,36 @@ namespace AlsaZo
     #region Classes CEntInfo
     public class CEntInfo
     {
+        /// <summary>
+        /// The information stored under iID; null when there is none.
+        /// </summary>
+        public static CEntInfo GetInfo(ushort iID)
+        {
+            string[] astr = Module1.GetInfo(iID);
+            if (astr == null) return null;
+            CEntInfo inf = new CEntInfo();
+            inf.id = iID;
+            inf.astr = astr;
+            return inf;
+        }
+
+        /// <summary>
+        /// Stores the strings as new information and returns its id (0 on failure).
+        /// </summary>
+        public ushort StoreInfo()
+        {
+            this.id = Module1.StoreInfo(0, this.astr);
+            return this.id;
+        }
+
+        /// <summary>
+        /// Replaces the information stored under id; returns id, or 0 when there is none.
+        /// </summary>
+        public ushort ExChangeInfo()
+        {
+            return Module1.StoreInfo(this.id, this.astr);
+        }
+
         private UInt16 _id;
         private string[] _astr;
 
@@ -892,7 +825,7 @@ namespace AlsaZo
             if (id != 0) {
                 CMegaLine rv = (CMegaLine)CMegaEntity.GetEntity(id);
                 if (idPrev != 0) {
-                    AlsaZo.Module1.DeleteEntity(id);
+                    global::Module1.DeleteEntity(id);
                     rv.CreateEntity(idPrev);
                 }
                 // KeepAlive keeps this line object reachable until the entity calls above have

@@ -10,6 +10,13 @@ namespace AlsaZo
 ///</summary>
 public partial class CBauteilCtrl :IDisposable
 {
+   /// <summary>
+   /// dir 1 exports, 2 imports; false when the host has no component control.
+   /// </summary>
+   private bool ImportExport(string strFile, BauteilCtrlFlags flags, int dir){
+      return this.apq != 0 && Module1.BauteilCtrl_ImportExport(this.apq, strFile, (uint)flags, dir) != 0;
+   }
+
    private UInt64 apq;
 
    public unsafe CBauteilCtrl(Control ctrl){

@@ -8,6 +8,13 @@ namespace AlsaZo
 ///</summary>
 public partial class CDrawInvOGL :IDisposable
 {
+   private void EndDrawInvOGL(){
+      if (this.handle != 0){
+         Module1.Record("EndDrawInvOGL");
+      }
+      this.handle = 0;
+   }
+
    private UInt64 handle;
 
    private unsafe CUnmanagedMacroData *m_pMacDataOnCreate;

@@ -4,6 +4,14 @@ namespace AlsaZo
 {
     public partial class CDrawInvObj : IDisposable
     {
+        /// <summary>
+        /// Ends the inverted drawing of this object (the host removes what it drew).
+        /// </summary>
+        internal void CallableDispose()
+        {
+            Module1.Record("EndDrawInvObj");
+        }
+
         private CPoint3D m_pnt;
 
         internal long ptr;

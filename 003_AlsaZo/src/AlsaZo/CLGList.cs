@@ -4,6 +4,22 @@ namespace AlsaZo
 {
     public partial class CLGList : IDisposable
     {
+        /// <summary>
+        /// One operation on the host's layer or group tree; the error goes to LastError.
+        /// </summary>
+        internal CLGItem LG_ItemOp(CLGItem item, CLGItem item2, CLayGrpDta data, LGOP_Code op, int n)
+        {
+            CLGItem ret = Module1.LG_ItemOp(this.lst, item, item2, data, op, n, ref CLGList.lastError);
+            GC.KeepAlive(this);
+            return ret;
+        }
+
+        internal void FreeList()
+        {
+            if (this.lst != 0u) Module1.LG_FreeList(this.lst);
+            this.lst = 0u;
+        }
+
         internal uint lst;
         /// <summary>
         /// Shared by every CLGList, so any operation on any list overwrites the code another list
@@ -153,7 +169,7 @@ namespace AlsaZo
         {
             // This list goes in the layer slot and zero in the group slot; a nonzero native result
             // is reported as true.
-            int num = (int)NativeMethods.LG_Replace(this.lst, 0u, 0);
+            int num = (int)Module1.LG_Replace(this.lst, 0u, 0);
             // Keeps this object reachable until the native call that uses its handle has returned.
             GC.KeepAlive((object)this);
             return num != 0;
@@ -162,7 +178,7 @@ namespace AlsaZo
         public bool ReplaceGroupList()
         {
             // Same call with the slots swapped, so this list goes in the group slot.
-            int num = (int)NativeMethods.LG_Replace(0u, this.lst, 0);
+            int num = (int)Module1.LG_Replace(0u, this.lst, 0);
             GC.KeepAlive((object)this);
             return num != 0;
         }

@@ -9,6 +9,17 @@ namespace AlsaZo
     /// </summary>
     public class CLoginInfo
     {
+        /// <summary>
+        /// Asks the host for the feature's licence; 0 means granted. cb gets the login found.
+        /// </summary>
+        public static short Login2Feature(string Feature, LoginCallback cb, object objPara)
+        {
+            CLoginInfo info = new CLoginInfo();
+            short rv = Module1.Login2Feature(Feature, info);
+            if (cb != null) cb(info, objPara);
+            return rv;
+        }
+
         public CLoginInfo()
         {
             // ValueNotSet marks that no login has filled this object yet, distinct from any real

@@ -5,6 +5,25 @@ namespace AlsaZo
 {
     public partial class CMaterialLib : object, System.IDisposable
     {
+        /// <summary>
+        /// Reads a material library file; null when it cannot be read.
+        /// </summary>
+        public static CMaterialLib ReadMatLib(string fname)
+        {
+            uint cnt;
+            ulong handle = Module1.ReadMatLib(fname, out cnt);
+            if (handle == 0) return null;
+            CMaterialLib lib = new CMaterialLib();
+            lib.m_material = handle;
+            lib.m_iCnt = cnt;
+            return lib;
+        }
+
+        public string MaterialName(uint idx)
+        {
+            return idx < this.m_iCnt ? Module1.MaterialName(this.m_material, idx) : null;
+        }
+
         // Instance Fields
         private ulong m_material;
         internal uint m_iCnt;

@@ -9,6 +9,11 @@ namespace AlsaZo
     /// </summary>
     public class CMegaBitmap : CMegaEntity
     {
+        internal override unsafe CMegaUnmanaged* MakeMegaCadData()
+        {
+            return MakeMegaCadData(sizeof(CUnmanagedBitmap));
+        }
+
         public CMegaBitmap()
     : base()
     {

@@ -8,6 +8,11 @@ namespace AlsaZo
     /// </summary>
     public class CMegaCircleArc : CMegaEntity
     {
+        internal override unsafe CMegaUnmanaged* MakeMegaCadData()
+        {
+            return MakeMegaCadData(sizeof(CUnmanagedCircleArc));
+        }
+
 
 
         public CMegaCircleArc(CPoint2D pnt, double rd, double a1, double a2)

@@ -9,6 +9,11 @@ namespace AlsaZo
     /// </summary>
     public class CMegaCrossHatch : CMegaEntity
     {
+        internal override unsafe CMegaUnmanaged* MakeMegaCadData()
+        {
+            return MakeMegaCadData(sizeof(CUnmanagedCrossHatch));
+        }
+
         public CMegaCrossHatch()
     : base()
     {

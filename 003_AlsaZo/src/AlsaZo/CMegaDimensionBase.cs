@@ -6,6 +6,41 @@ namespace AlsaZo
 
     public partial class CMegaDimensionBase : CMegaEntity
     {
+        /// <summary>
+        /// Measures the dimension from its points (horizontal: dx, vertical: dy, others: the
+        /// distance) and writes the value into its text; returns the value.
+        /// </summary>
+        public double GetDimVal(GetDimValFlags flags = GetDimValFlags.JustTextBox)
+        {
+            double dx = System.Math.Abs(this.m_x2 - this.m_x1), dy = System.Math.Abs(this.m_y2 - this.m_y1);
+            double val = this.type == MegaType.MT_H_DIM ? dx : (this.type == MegaType.MT_V_DIM ? dy : System.Math.Sqrt(dx * dx + dy * dy));
+            PrintDimVal(val, null, null);
+            return val;
+        }
+
+        /// <summary>
+        /// The dimension text: the value with up to five decimals, then the tolerances that are set.
+        /// </summary>
+        internal static string[] StaticPrintDimVal(double dValue, string tol1, string tol2)
+        {
+            System.Collections.Generic.List<string> lines = new System.Collections.Generic.List<string>();
+            lines.Add(Module1.DoubleToString(dValue).TrimEnd('0').TrimEnd('.'));
+            if (!string.IsNullOrEmpty(tol1)) lines.Add(tol1);
+            if (!string.IsNullOrEmpty(tol2)) lines.Add(tol2);
+            return lines.ToArray();
+        }
+
+        internal void Initialize(MegaType typ)
+        {
+            base.attr.ReadDefaultAttributes(typ);
+            base.type = typ;
+        }
+
+        internal override unsafe CMegaUnmanaged* MakeMegaCadData()
+        {
+            return MakeMegaCadData(sizeof(CUnmanagedDimension));
+        }
+
         private CTxtVal m_val;
         private CTxtFnt m_fnt;
         private double m_tx;

@@ -8,6 +8,11 @@ namespace AlsaZo
     /// </summary>
     public class CMegaEmbeddedFile : CMegaEntity
     {
+      internal override unsafe CMegaUnmanaged* MakeMegaCadData()
+      {
+          return MakeMegaCadData(sizeof(CUnmanagedEmbeddedFile));
+      }
+
       private string m_oname;
       private ushort m_flags;
         internal string m_fname;

@@ -124,6 +124,114 @@ public bool ExChangeAttribs(){
 }
    
 ///    <summary>
+///        Erzeugt die Entity im Megacad hinter der Entity idPrev (0: am Ende) und übernimmt ihre neue ID.
+///    </summary>
+[return: MarshalAs(UnmanagedType.U1)]
+public bool CreateEntity(uint idPrev){
+   uint idNew = Module1.CreateEntity(this, idPrev);
+   if (idNew == 0){
+      return false;
+   }
+   this.amv = idNew;
+   return true;
+}
+
+///    <summary>
+///         Die Daten der Entity in MegaCAD werden durch die Daten dieser CMegaEntity ersetzt; tm wird ihre Matrix.
+///    </summary>
+[return: MarshalAs(UnmanagedType.U1)]
+public bool ExChangeEntity(CMat44 tm){
+   return Module1.ExChangeEntity(this.amv, this, tm) != 0;
+}
+
+///    <summary>
+///         Die Entity in MegaCAD wird durch die Daten (und die Matrix) von ent ersetzt.
+///    </summary>
+[return: MarshalAs(UnmanagedType.U1)]
+public bool ExChangeEntity(CMegaEntity ent){
+   return Module1.ExChangeEntity(this.amv, ent, ent.ecs) != 0;
+}
+
+///    <summary>
+///         Wendet die Transformation auf die Entity an (ihre Matrix wird mit trans überlagert) und schreibt sie.
+///    </summary>
+[return: MarshalAs(UnmanagedType.U1)]
+public virtual bool ExChangeEntityApplyTransform(CMat44 trans){
+   return ExChangeEntityApplyTransform(this, trans);
+}
+
+internal static bool ExChangeEntityApplyTransform(CMegaEntity ent, CMat44 trans){
+   ent.ecs = CMat44.Superposition(ent.ecs, trans);
+   return ent.ExChangeEntity(ent);
+}
+
+internal static bool ExChangeEntityReplaceEcs(CMegaEntity ent, CMat44 ecsNew){
+   ent.ecs = ecsNew.Clone();
+   return ent.ExChangeEntity(ent);
+}
+
+///    <summary>
+///        Die Attribute der Entity in MegaCAD durch attribs ersetzen.
+///    </summary>
+[return: MarshalAs(UnmanagedType.U1)]
+public bool ExChangeAttribs(CMegaAttributes attribs){
+   bool flag = Module1.ExChangeAttribs(this.amv, attribs) != 0;
+   if (flag && !object.ReferenceEquals(attribs, this.amt)){
+      this.amt = attribs.Clone();
+   }
+   return flag;
+}
+
+///    <summary>
+///        Länge der Entity; 0 für Entities ohne Länge.
+///    </summary>
+public virtual double GetLength(){
+   return 0.0;
+}
+
+///    <summary>
+///        Liest die Entity mit der ID id aus MegaCAD; null, wenn es sie nicht gibt.
+///    </summary>
+public static CMegaEntity GetEntity(uint id){
+   return Module1.GetEntity(id);
+}
+
+///    <summary>
+///        Die dauerhafte ID (PID) der Entity; null, wenn es sie nicht gibt.
+///    </summary>
+public static byte[] GetEntityPid(uint id){
+   return Module1.GetEntityPid(id);
+}
+
+public static CMegaEntity GetEntityByPid(byte[] abPID){
+   return Module1.GetEntity(Module1.GetEntityIdByPid(abPID));
+}
+
+/// <summary>
+/// Reads the leading type word of the native record; bit 0x8000 marks an invisible entity.
+/// </summary>
+internal unsafe void TransferFromUnmanaged(_entity *ent){
+   ushort typ = *(ushort*)ent;
+   this.amu = (MegaType)(typ & ~0x8000);
+   this.m_bIsInvisible = (typ & 0x8000) != 0;
+}
+
+/// <summary>
+/// Builds the native record of a derived type: the common header with the type word, then its
+/// data block of the given size as TransferToMegaCadData fills it.
+/// </summary>
+internal unsafe CMegaUnmanaged* MakeMegaCadData(int size){
+   int total = sizeof(CMegaUnmanaged) + size;
+   byte* p = (byte*)Module1.AllocateUnmanaged((ulong)total);
+   for (int i = 0; i < total; i++){
+      p[i] = 0;
+   }
+   *(ushort*)p = (ushort)((ushort)this.amu | (this.m_bIsInvisible ? 0x8000 : 0));
+   this.TransferToMegaCadData((_en_data*)(p + sizeof(CMegaUnmanaged)));
+   return (CMegaUnmanaged*)p;
+}
+
+///    <summary>
 ///        Die Attribute der Entity.
 ///    </summary>
 public CMegaAttributes attr{

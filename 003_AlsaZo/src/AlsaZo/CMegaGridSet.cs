@@ -8,6 +8,16 @@ namespace AlsaZo
     /// </summary>
     public class CMegaGridSet
     {
+        public static CMegaGridSet GetGridSets()
+        {
+            return (CMegaGridSet)Module1.DeepCopy(Module1.sm_gridSets);
+        }
+
+        public void SetGridSets()
+        {
+            Module1.sm_gridSets = (CMegaGridSet)Module1.DeepCopy(this);
+        }
+
         public CMegaGrid DrawGrid;
         public CMegaGrid SnapGrid;
         public CPoint2D PtGrid;

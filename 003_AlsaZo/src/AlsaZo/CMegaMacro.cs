@@ -6,6 +6,11 @@ namespace AlsaZo
     // CMegaMacro
     public class CMegaMacro : CMegaEntity
     {
+        internal override unsafe CMegaUnmanaged* MakeMegaCadData()
+        {
+            return MakeMegaCadData(sizeof(CUnmanagedMacro));
+        }
+
         private string m_name;
         private string[] m_info;
 

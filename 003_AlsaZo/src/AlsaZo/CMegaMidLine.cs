@@ -7,6 +7,11 @@ namespace AlsaZo
     /// </summary>
     public class CMegaMidLine : CMegaEntity
     {
+        internal override unsafe CMegaUnmanaged* MakeMegaCadData()
+        {
+            return MakeMegaCadData(sizeof(CUnmanagedMidLine));
+        }
+
         private CPoint2D m_mpt;
         private double m_cLen;
         private double m_sLen;

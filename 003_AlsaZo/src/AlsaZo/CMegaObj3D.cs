@@ -7,6 +7,11 @@ namespace AlsaZo
 {
     public partial class CMegaObj3D : CMegaEntity
     {
+        internal override unsafe CMegaUnmanaged* MakeMegaCadData()
+        {
+            return MakeMegaCadData(sizeof(CUnmanagedObj3D));
+        }
+
         /// <summary>
         /// Lets corrupted-state exceptions from freeing native memory reach this method's handlers.
         /// </summary>

@@ -3,6 +3,11 @@ namespace AlsaZo
     // CMegaPoint
     public class CMegaPoint : CMegaEntity
     {
+        internal override unsafe CMegaUnmanaged* MakeMegaCadData()
+        {
+            return MakeMegaCadData(sizeof(CUnmanagedPoint));
+        }
+
         private CPoint2D m_pnt;
         private CPointSymbol m_sym;
 

@@ -9,6 +9,11 @@ namespace AlsaZo
     /// </summary>
     public class CMegaPolyLine : CMegaEntity
     {
+        internal override unsafe CMegaUnmanaged* MakeMegaCadData()
+        {
+            return MakeMegaCadData(sizeof(CUnmanagedPolyLine));
+        }
+
         public CMegaPolyLine()
         {
             bool flag = false;

@@ -3,6 +3,11 @@ namespace AlsaZo
     // CMegaPolygon
     public class CMegaPolygon : CMegaEntity
     {
+        internal override unsafe CMegaUnmanaged* MakeMegaCadData()
+        {
+            return MakeMegaCadData(sizeof(CUnmanagedPolygon));
+        }
+
         private CPoint2D[] m_pnt;
 
         /// <summary>

@@ -3,6 +3,11 @@ namespace AlsaZo
     // CMegaRtfText
     public class CMegaRtfText : CMegaEntity
     {
+        internal override unsafe CMegaUnmanaged* MakeMegaCadData()
+        {
+            return MakeMegaCadData(sizeof(CUnmanagedRtfText));
+        }
+
         private CPoint2D m_topLeft;
         private CVector2D m_topline;
         private CVector2D m_leftside_down;

@@ -6,6 +6,11 @@ namespace AlsaZo
 {
     public class CMegaShowObj : CMegaEntity
     {
+        internal override unsafe CMegaUnmanaged* MakeMegaCadData()
+        {
+            return MakeMegaCadData(sizeof(CUnmanagedShowObj));
+        }
+
         private string m_fname;
 
         // 3 x 4 transformation matrix

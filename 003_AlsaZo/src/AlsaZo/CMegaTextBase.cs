@@ -7,6 +7,20 @@ namespace AlsaZo
     public class CMegaTextBase : CMegaEntity
     {
         /// <summary>
+        /// Default attributes and type of the text kind; the text itself is set by the caller.
+        /// </summary>
+        internal unsafe void Initialize(MegaType typ, char* pText, int n)
+        {
+            attr.ReadDefaultAttributes(typ);
+            type = typ;
+        }
+
+        internal override unsafe CMegaUnmanaged* MakeMegaCadData()
+        {
+            return MakeMegaCadData(sizeof(CUnmanagedTextBlock));
+        }
+
+        /// <summary>
         /// Holds the text value or a formula that yields it; always set in the constructor.
         /// </summary>
         private CTxtVal m_val;                                // value or formula

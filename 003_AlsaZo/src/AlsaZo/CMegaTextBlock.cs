@@ -8,6 +8,19 @@ namespace AlsaZo
     // CMegaTextBlock
     public partial class CMegaTextBlock : CMegaTextBase
     {
+        public CMegaTextBlock()
+        {
+            PseudoConstructor(new string[0], 0, 0);
+        }
+
+        private unsafe void PseudoConstructor(string[] aStrings, double x, double y)
+        {
+            Initialize(MegaType.MT_TXTBLK, null, 1);
+            astr = aStrings;
+            pntStart.m_x = x;
+            pntStart.m_y = y;
+        }
+
         private string[] m_astr;
 
         /// <summary>

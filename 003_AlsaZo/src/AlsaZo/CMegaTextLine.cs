@@ -5,6 +5,19 @@ namespace AlsaZo
     // CMegaTextLine
     public class CMegaTextLine : CMegaTextBase
     {
+        /// <summary>
+        /// The text as shown: the text itself; a formula is the host's to work out.
+        /// </summary>
+        public string GetTextVal()
+        {
+            return str;
+        }
+
+        public CMegaTextLine()
+        {
+            PseudoConstructor("", 0, 0);
+        }
+
         private string m_str;
 
         /// <summary>

@@ -10,6 +10,10 @@ namespace AlsaZo
 ///</summary>
 public partial class COGL_View :IDisposable
 {
+   private void OGL_View_Draw(long hwnd, Graphics graph, System.ValueType rect){
+      Module1.Record("OGL_View_Draw");
+   }
+
    internal UInt64 m_handle;
    
 ///    <summary>

@@ -7,6 +7,22 @@ namespace AlsaZo
     /// </summary>
     public class CSubEnt
     {
+        // Attributes, colour and material of a face, kept by the host for the face's handle.
+        public bool WriteSubAttr(string name, string value) { return Module1.SubAttr(m_handle, name, SubAttrType.Str, value); }
+        public bool WriteSubAttr(string name, int value) { return Module1.SubAttr(m_handle, name, SubAttrType.Int, value); }
+        public bool WriteSubAttr(string name, double value) { return Module1.SubAttr(m_handle, name, SubAttrType.Dbl, value); }
+        public bool DelSubAttr(string name) { return Module1.SubAttr(m_handle, name, SubAttrType.Str, null); }
+        public bool WriteSubColour(System.Drawing.Color col) { return Module1.SubAttr(m_handle, "", SubAttrType.Col, col); }
+        public bool DelSubColour() { return Module1.SubAttr(m_handle, "", SubAttrType.Col, null); }
+        public bool WriteSubMaterial(uint matNo) { return Module1.SubAttr(m_handle, "", SubAttrType.GlMat, matNo); }
+        public bool DelSubMaterial() { return Module1.SubAttr(m_handle, "", SubAttrType.GlMat, null); }
+
+        public void ReadSubAttr(ReadSubAttrCallback func, object objPara)
+        {
+            foreach (CSubAttr attr in Module1.SubAttrs(m_handle))
+                if (func(attr, objPara) == CB_Return.BreakLoop) break;
+        }
+
         internal CSubEnt(uint handle)
         {
             m_handle = handle;

@@ -12,5 +12,8 @@ namespace AlsaZo
         LGF_Lock = 0x2,
         LGF_Attr = 0x4,
         LGF_Expand = 0x8,
+
+        // Other names the callers use: a layer that is not on is hidden
+        Hide = 0, LOCKED = LGF_Lock,
     }
 }

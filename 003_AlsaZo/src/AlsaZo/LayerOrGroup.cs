@@ -7,5 +7,9 @@ namespace AlsaZo
     {
         ForLayer = 0,
         ForGroup = 1,
+
+        // Other names the callers use
+        LAY = ForLayer, Layer = ForLayer,
+        Group = ForGroup,
     }
 }

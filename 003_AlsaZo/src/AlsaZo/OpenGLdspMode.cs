@@ -14,5 +14,8 @@ namespace AlsaZo
         HiddenLine = 7,
         WireModel = 8,
         Dotted_HiddenLines = 9,
+
+        // Other names the callers use
+        TRANS_ON = Material,
     }   
 }

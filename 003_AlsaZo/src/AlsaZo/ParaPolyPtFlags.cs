@@ -10,5 +10,10 @@ namespace AlsaZo
     {
         PPF_Round = 1u,
         PPF_Corr = 2u,
+
+        // Other names the callers use
+        BevelTip = PPF_Corr,
+        PARA_POLY_PT_0 = PPF_Round,
+        FALSE = 0,
     }
 }

@@ -15,5 +15,11 @@ namespace AlsaZo
         SYM_Circle = 0x10,
         SYM_Rect = 0x20,
         SYM_Quad = 0x40,
+
+        // Other names the callers use
+        CrossLines = SYM_Cross, PNT_CIRCLE_CROSS_TILT = SYM_Circle | SYM_x, PNT_STAR2 = SYM_Cross | SYM_x,
+
+        // Other names the callers use
+        point = SYM_Dot,
     }
 }

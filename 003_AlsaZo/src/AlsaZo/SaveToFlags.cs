@@ -12,5 +12,6 @@ namespace AlsaZo
         STF_2D_And_3D = 0x1,
         STF_SaveNoOwn = 0x2,
         STF_WriteAccessBlock = 0x4,
+        CreatePath = 0x8,
     }
 }

@@ -13,5 +13,8 @@ namespace AlsaZo
         SELINF_Check = 0x20,
         SELINF_Reset = 0x21,
         SELINF_OptionSelected = 0x80,
+
+        // Other names the callers use
+        none = 0, checking = SELINF_Move, select = SELINF_LDown, checkable = SELINF_Check,
     }
 }

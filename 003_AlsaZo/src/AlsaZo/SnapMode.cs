@@ -14,5 +14,11 @@ namespace AlsaZo
         SNP_OnElm = 0x8,
         SNP_Supr = 0x14,
         SNP_Swp3 = 0x18,
+
+        // Other names the callers use
+        None = SNP_Nix, Annunciator = SNP_Nix,
+        Elastic = SNP_Frei, LOCAL = SNP_Frei,
+        Node = SNP_Pkte, snapPOINT = SNP_Pkte,
+        snapENDpoint = SNP_End, snapPLINVTX = SNP_End,
     }
 }

@@ -8,5 +8,12 @@ namespace AlsaZo
         StatusValMacUpdateDefault = 0x0,
         StatusValMacUpdateRename = 0x1,
         StatusValMacUpdateAll = 0x2,
+        /// <summary>
+        /// The macros were saved by the application itself.
+        /// </summary>
+        StatusValMacUpdateSaved = 0x3,
+
+        // Other names the callers use
+        Saved = StatusValMacUpdateSaved,
     }
 }

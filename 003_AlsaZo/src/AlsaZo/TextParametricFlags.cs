@@ -10,6 +10,9 @@ namespace AlsaZo
     {
         Undefined = 0x0,
         OnlyIdentifier = 1,
-        FilledIn = 2
+        FilledIn = 2,
+
+        // Other names the callers use
+        MR_VARTEXT = FilledIn,
     }
 }

@@ -14,5 +14,12 @@ namespace AlsaZo
         TT_Torus = 23,
         TT_Spline = 24,
         TT_Other = 25,
+
+        // Other names the callers use
+        ENT_TRAV_TYPE_LINE = TT_Line3D,
+        ENT_TRAV_TYPE_ARC = TT_Ellipse,
+        ENT_TRAV_TYPE_CONE = TT_Cone,
+        ENT_TRAV_TYPE_PLANE = TT_Plane, Plane = TT_Plane, TP_PLANE = TT_Plane, OBJ_SURFACE = TT_Plane, Face = TT_Plane, SubFace = TT_Plane, surfColour = TT_Plane, linesurfColour = TT_Plane,
+        SubLoop = TT_Other,
     }
 }

@@ -25,5 +25,10 @@ namespace AlsaZo
         /// Independent bit outside both mode fields.
         /// </summary>
         MultiObj_Flag = 0x40,
+
+        // Other names the callers use
+        WCV_EDGES = Hidden_Off,
+        WCV_F2O = None, WCV_IN = None, WCV_VISIBLE = None,
+        WCV_OUT = MultiObj_Flag,
     }
 }

@@ -15,5 +15,10 @@ namespace AlsaZo
         FixView = 0x8,
         VglTmp = 0x10,
         AssociativeDimension = 0x20,
+
+        // Other names the callers use
+        MW_SHOW_COORD = Dimension,
+        MW_SHOW_MARKERS = FixView,
+        MW_SHOW_PARTNAME = Clean,
     }
 }

@@ -59,6 +59,13 @@ namespace AlsaZo
 			this.PseudoConstructor();
 		}
 
+		// A copy of src.
+		public CMat44(CMat44 src)
+		{
+			this.PseudoConstructor();
+			CMat44.Copy(this, src);
+		}
+
 		public void SetToIdentity()
 		{
 			int row;
@@ -744,6 +751,25 @@ namespace AlsaZo
 		public static CPoint2D GetPoint()
 		{
 			return GetPoint(true);
+		}
+
+		/// <summary>
+		/// Asks the host for a point; this point takes its x and y. Null when the pick is cancelled.
+		/// </summary>
+		public CPoint2D GetPnt(bool setinc)
+		{
+			CPoint2D pnt = GetPoint(setinc);
+			if (object.ReferenceEquals(pnt, null))
+				return null;
+			this.m_x = pnt.m_x;
+			this.m_y = pnt.m_y;
+			return this;
+		}
+
+		public static CPoint2D GetPoint(bool setinc)
+		{
+			CPoint3D pnt = CPoint3D.Click(setinc);
+			return object.ReferenceEquals(pnt, null) ? null : new CPoint2D(pnt.m_x, pnt.m_y);
 		}
 
         public override int GetHashCode()

@@ -34,19 +34,6 @@ namespace AlsaZo
 		CheckResultExists = 1,
 	}
 
-	[Flags()]
-	public enum AppDataFlags : int
-	{
-		None = 0,
-		APP_Locked = 1,
-		APP_Notify = 2,
-	}
-
-	[Flags()]
-	public enum AppDataOptions : ushort
-	{
-		Default = 0,
-	}
 	[CLSCompliant(false)]
 	public enum AttribsDlgWhich : uint
 	{
@@ -76,6 +63,9 @@ namespace AlsaZo
 		BrightMagenta = 13,
 		BrightYellow = 14,
 		BrightWhite = 15,
+
+		// Other names the callers use
+		RED = Red, WHITE = White,
 	}
 	[CLSCompliant(false)]
 	public enum BauteilCtrlFlags : uint
@@ -112,6 +102,10 @@ namespace AlsaZo
 		/// Same value as CallSaveCount, so the two names cannot be told apart once returned.
 		/// </summary>
 		EntityChanged = 1,
+
+		// Other names the callers use
+		CB_CONTINUE = ContinueLoop, CB_Continue = ContinueLoop, CB_ON = ContinueLoop, CB_nextEnt = ContinueLoop, CONT = ContinueLoop, CONTINUE = ContinueLoop, Continue = ContinueLoop, DONE = ContinueLoop, MEGACAD_RETURN_OK = ContinueLoop, M_CALLBACK_NULL = ContinueLoop, NONE = ContinueLoop, NORMAL = ContinueLoop, OK = ContinueLoop, ST_OK = ContinueLoop, cont = ContinueLoop,
+		STOP = BreakLoop, ST_STOP = BreakLoop, TERMINATE = BreakLoop, quit = BreakLoop,
 	}
 
 	[Flags()]
@@ -180,6 +174,7 @@ namespace AlsaZo
 		DLG_Def = 13,
 		DLG_Chk = 14,
 		DLG_Rad = 15,
+		DLG_SHORT = DLG_Sht,
 	}
 
 	public enum DrillHoleType : int
@@ -197,6 +192,7 @@ namespace AlsaZo
 		Circle = 0,
 		Polyline = 1,
 		Rectangle = 2,
+		POINTS = Polyline,
 	}
 	[Flags()]
 	[CLSCompliant(false)]
@@ -303,6 +299,9 @@ namespace AlsaZo
 		GT_Bold = 8,
 		GT_IsDown = 16,
 		GT_IsFilled = 32,
+
+		// Other names the callers use
+		Uline = GT_Underline,
 	}
 
 	public enum FontSystemEnum : byte
@@ -322,12 +321,20 @@ namespace AlsaZo
 		SetOptionsAndArrows = 1,
 		PlaceText = 2,
 		SetArrows = 4,
+
+		// Other names the callers use
+		VISIBLE = JustTextBox, dc_txt = JustTextBox, CALC = JustTextBox,
+		Tol = SetOptionsAndArrows, APPR = SetOptionsAndArrows, dc_ovrr = SetOptionsAndArrows,
+		MEGADIM_KASYS = PlaceText,
 	}
 	[Flags()]
 	[CLSCompliant(false)]
 	public enum GetExactBodyBoxFlags : uint
 	{
 		None = 0,
+
+		// Other names the callers use
+		DEFAULT = None,
 	}
 	#endregion
 	#region Events

@@ -7,7 +7,6 @@ using System.ComponentModel;
 
 using DevExpress.Utils;
 using DevExpress.Utils.Serializing;
-using DevExpress.Accessibility;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Registrator;
@@ -16,9 +15,6 @@ using DevExpress.XtraEditors.Drawing;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraVerticalGrid.Rows;
-using DevExpress.XtraVerticalGrid.Editors;
-using DevExpress.XtraVerticalGrid.Events;
-using DevExpress.XtraVerticalGrid.ViewInfo;
 using DevExpress.XtraVerticalGrid.Data;
 
 namespace AdvProperyGridControl

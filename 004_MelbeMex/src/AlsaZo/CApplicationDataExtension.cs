@@ -4,12 +4,9 @@ using MelbeMex;
 using System.Transactions;
 using NetTopologySuite.Geometries;
 using System.Runtime.CompilerServices;
-using MegaCAD.Broker;
-using MTData.TurtleExtension;
 using VelraLin;
 using System.Windows.Forms;
 using MTpro;
-using MTUtilities;
 using Numeric = System.Double;
 
 namespace AlsaZo

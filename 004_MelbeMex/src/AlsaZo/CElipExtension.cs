@@ -1,5 +1,4 @@
 using ElvoRix.Locator;
-using MTData.RegisterExtension;
 using VelraLin;
 namespace AlsaZo
 {

@@ -1,6 +1,4 @@
 using ElvoRix.Locator;
-using static AlsaZo.Extensions;
-using MTData.RegisterExtension;
 using VelraLin;
 using MelbeMex;
 

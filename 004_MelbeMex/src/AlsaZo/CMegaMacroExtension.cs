@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using ElvoRix.Locator;
-using static AlsaZo.Extensions;
 using VelraLin;
 
 namespace AlsaZo

@@ -4,15 +4,9 @@ using MelbeMex;
 
 using VelraLin;
 using ElvoRix.Locator;
-using MTData.TurtleExtension;
 
 using static MelbeMex.Data;
-using static VelraLin.Register;
-using static VelraLin.Register.Register;
-using static VelraLin.Consoles;
 using static ElvoRix.Locator.Utils;
-using MTUtilities;
-using MTData.RegisterExtension;
 
 namespace AlsaZo
 {

@@ -1,17 +1,11 @@
 using System;
 using static System.Math;
 using ElvoRix.Locator;
-using MTData.TurtleExtension;
 using MTpro;
 using MelbeMex;
-using static AlsaZo.Extensions;
 using static ElvoRix.Compare;
 using VelraLin;
 using static MelbeMex.Data;
-using static VelraLin.Register;
-using static VelraLin.Register.Register;
-using static VelraLin.Consoles;
-using MTData.RegisterExtension;
 using System.Drawing;
 
 namespace AlsaZo
@@ -192,7 +186,7 @@ namespace AlsaZo
         /// </summary>
         public static void GetCuboidDimensions(this CMegaObj3D obj, out Double len, out Double wid, out Double thk)
         {
-            ElvoRix.Locator.CBox3D box = obj.GetExactBodyBox(GetExactBodyBoxFlags.DEFAULT);
+            CBox3D box = obj.GetExactBodyBox(GetExactBodyBoxFlags.DEFAULT);
             len = box.UpperRight.x - box.LowerLeft.x;
             wid = box.UpperRight.y - box.LowerLeft.y;
             thk = box.UpperRight.z - box.LowerLeft.z;

@@ -1,8 +1,7 @@
 using ElvoRix.Locator;
-using MTData.RegisterExtension;
 using VelraLin;
 using System;
-using GeoAPI.Geometries;
+using NetTopologySuite.Geometries;
 using Numeric = System.Double;
 
 namespace AlsaZo
@@ -13,7 +12,7 @@ namespace AlsaZo
     public static class CPoint2DExtension
     {
         /// <summary>
-        /// Converts a CPoint2D to a GeoAPI coordinate.
+        /// Converts a CPoint2D to an NTS coordinate.
         /// </summary>
         /// <param name="p">The point.</param>
         /// <returns>The coordinate.</returns>

@@ -1,6 +1,4 @@
 using ElvoRix.Locator;
-using MTData.RegisterExtension;
-using MTData.TurtleExtension;
 using MTpro;
 using VelraLin;
 using System;

@@ -4,18 +4,11 @@ using MelbeMex;
 using static VelraLin.MtConvert;
 using VelraLin;
 using System.Drawing;
-using static AlsaZo.Extensions;
 using static System.Environment;
 
 using static MelbeMex.Data;
-using static VelraLin.Register;
-using static VelraLin.Register.Register;
-using static VelraLin.Consoles;
 using static ElvoRix.Locator.Utils;
-using static MelbeMex.RegisterExtension.RegisterExtensions;
-using MTData.RegisterExtension;
 using MTpro;
-using MTUtilities;
 
 namespace AlsaZo
 {

@@ -1,5 +1,4 @@
 using ElvoRix.Locator;
-using MTData.RegisterExtension;
 using VelraLin;
 using System;
 using System.Linq;

@@ -3,7 +3,6 @@ using System.Linq;
 using ElvoRix.Locator;
 
 using static System.Math;
-using MTData.RegisterExtension;
 using Numeric = System.Double;
 
 namespace AlsaZo

@@ -2,7 +2,6 @@ using ElvoRix.Locator;
 using MTpro;
 using System;
 using static ElvoRix.Locator.Utils;
-using MTData.RegisterExtension;
 using VelraLin;
 using ViewTypes = ElvoRix.MTpro.ViewTypes;
 

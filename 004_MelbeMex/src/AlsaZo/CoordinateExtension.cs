@@ -1,5 +1,5 @@
 using System.Linq;
-using GeoAPI.Geometries;
+using NetTopologySuite.Geometries;
 
 namespace AlsaZo
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 
-using Megacad;
+using static AlsaZo.Megacad;
 
 namespace AlsaZo
 {
@@ -216,8 +216,8 @@ namespace AlsaZo
     public static void EntityLoopEx(
       MegaTypeFlags filter,
       EntityCallback func,
-      object objPara,
-      UInt16 appId)
+      object objPara = null,
+      UInt16 appId = 0)
     {
       Call.EntityLoopEx(filter, func, objPara, appId);
     }

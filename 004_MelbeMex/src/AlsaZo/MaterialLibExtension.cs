@@ -1,13 +1,8 @@
-using MTData.TurtleExtension;
 using MTpro;
 
 using VelraLin;
 using static MelbeMex.Data;
-using static VelraLin.Register;
-using static VelraLin.Register.Register;
-using static VelraLin.Consoles;
 using static ElvoRix.Locator.Utils;
-using MTData.RegisterExtension;
 
 
 namespace AlsaZo

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 
-using Megacad;
-using Megacad.Basics;
-using IntersectXy;
+using static AlsaZo.Megacad;
 using VelraLin;
 
 namespace AlsaZo

@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 
 using MelbeMex;
-using MTdata.Global;
 using VelraLin;
 
 namespace Cnc3D

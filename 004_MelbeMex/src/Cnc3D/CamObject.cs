@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using local;
 
 using AlsaZo;
 
 using VelraLin;
-using Cnc;
-using cAPI;
+using static Cnc3D.Cnc;
 
 namespace Cnc3D
 {
@@ -45,13 +43,13 @@ namespace Cnc3D
         {
             NetTopologySuite.Geometries.GeometryFactory factory;
 
-            NetTopologySuite.Index.Quadtree.Quadtree<GeoAPI.Geometries.IPoint> tree;
+            NetTopologySuite.Index.Quadtree.Quadtree<NetTopologySuite.Geometries.Point> tree;
             int idx;
 
             public Nodify (NetTopologySuite.Geometries.GeometryFactory factory)
             {
                 this.factory = factory;
-                tree = new NetTopologySuite.Index.Quadtree.Quadtree<GeoAPI.Geometries.IPoint>();
+                tree = new NetTopologySuite.Index.Quadtree.Quadtree<NetTopologySuite.Geometries.Point>();
                 idx = 0;
             }
 
@@ -59,14 +57,14 @@ namespace Cnc3D
             /// Returns a stable index per location: any coordinate within EPS of one already added
             /// gets that point's index, otherwise the next index in insertion order, starting at 0.
             /// </summary>
-            public int add(GeoAPI.Geometries.Coordinate c)
+            public int add(NetTopologySuite.Geometries.Coordinate c)
             {
-                GeoAPI.Geometries.Envelope envelope = new GeoAPI.Geometries.Envelope(c);
+                NetTopologySuite.Geometries.Envelope envelope = new NetTopologySuite.Geometries.Envelope(c);
                 // The query box is widened by twice EPS so a stored point just under EPS away
                 // still comes back from the quadtree for the exact distance test below.
                 envelope.ExpandBy(ElvoRix.Compare.EPS * 2);
 
-                foreach (GeoAPI.Geometries.IPoint item in tree.Query(envelope))
+                foreach (NetTopologySuite.Geometries.Point item in tree.Query(envelope))
                 {
                     if (c.Distance(item.Coordinate) < ElvoRix.Compare.EPS)
                     {
@@ -74,7 +72,7 @@ namespace Cnc3D
                     }
                 }
 
-                GeoAPI.Geometries.IPoint p = factory.CreatePoint(c);
+                NetTopologySuite.Geometries.Point p = factory.CreatePoint(c);
                 p.UserData = idx++;
 
                 tree.Insert(envelope, p);
@@ -84,14 +82,14 @@ namespace Cnc3D
             }
         }
 
-        public class CoordinateEqualityComparer : IEqualityComparer<GeoAPI.Geometries.Coordinate>
+        public class CoordinateEqualityComparer : IEqualityComparer<NetTopologySuite.Geometries.Coordinate>
         {
-            public bool Equals(GeoAPI.Geometries.Coordinate x, GeoAPI.Geometries.Coordinate y)
+            public bool Equals(NetTopologySuite.Geometries.Coordinate x, NetTopologySuite.Geometries.Coordinate y)
             {
                 return x.Distance(y) < ElvoRix.Compare.EPS;
             }
 
-            public int GetHashCode(GeoAPI.Geometries.Coordinate obj)
+            public int GetHashCode(NetTopologySuite.Geometries.Coordinate obj)
             {
                 int xHash = (int)obj.X;
                 int yHash = (int)obj.Y;
@@ -107,18 +105,18 @@ namespace Cnc3D
         /// x). Make3D with the same index puts the parts back, so the two calls must always use the
         /// same componentToRemove.
         /// </summary>
-        public static GeoAPI.Geometries.Coordinate Make2D(CPoint3D v, int componentToRemove)
+        public static NetTopologySuite.Geometries.Coordinate Make2D(CPoint3D v, int componentToRemove)
         {
             switch (componentToRemove)
             {
-                case 0: return new GeoAPI.Geometries.Coordinate(v.y, v.z, v.x);
-                case 1: return new GeoAPI.Geometries.Coordinate(v.x, v.z, v.y);
-                case 2: return new GeoAPI.Geometries.Coordinate(v.x, v.y, v.z);
+                case 0: return new NetTopologySuite.Geometries.CoordinateZ(v.y, v.z, v.x);
+                case 1: return new NetTopologySuite.Geometries.CoordinateZ(v.x, v.z, v.y);
+                case 2: return new NetTopologySuite.Geometries.CoordinateZ(v.x, v.y, v.z);
                 default: return null;
             }
         }
 
-        public static CPoint3D Make3D(GeoAPI.Geometries.Coordinate v, int componentToRemove)
+        public static CPoint3D Make3D(NetTopologySuite.Geometries.Coordinate v, int componentToRemove)
         {
             switch (componentToRemove)
             {
@@ -136,7 +134,7 @@ namespace Cnc3D
         /// </summary>
         Plane JoinPolygon(List<Plane> planeList)
         {
-            var coords = new List<GeoAPI.Geometries.Coordinate>();
+            var coords = new List<NetTopologySuite.Geometries.Coordinate>();
 
             double area0 = planeList[0].Kontura.Area;
 

@@ -2,9 +2,7 @@ using AlsaZo;
 using System;
 using System.Windows.Forms;
 using MelbeMex;
-using Plan;
 using VelraLin;
-using VelraLin.MT;
 using VelraLin.LanguageSupport;
 using ElvoRix;
 

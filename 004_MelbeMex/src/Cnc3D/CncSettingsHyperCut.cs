@@ -1,8 +1,6 @@
 using AdvProperyGridControl;
-using MTcommon;
 using VelraLin;
 using VelraLin.LanguageSupport;
-using VelraLin.Nesting;
 using System;
 using System.ComponentModel;
 

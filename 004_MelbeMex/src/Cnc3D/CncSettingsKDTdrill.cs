@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using TalvaDex.MtcWin.Classes;
-using TalvaDex.MtcWin.Controls;
 
 namespace Cnc3D
 {

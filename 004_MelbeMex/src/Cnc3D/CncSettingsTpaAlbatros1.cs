@@ -1,4 +1,3 @@
-using Base3D;
 using System;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;

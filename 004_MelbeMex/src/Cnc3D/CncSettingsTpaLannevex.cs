@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using DevExpress.XtraEditors;
 using VelraLin;
 
 namespace Cnc3D {

@@ -2,6 +2,7 @@ using System;
 using System.Xml.Serialization;
 using MelbeMex;
 using VelraLin;
+using LanguageSupport = VelraLin.LanguageSupport;
 using VelraLin.LanguageSupport;
 using AdvProperyGridControl;
 using System.ComponentModel;

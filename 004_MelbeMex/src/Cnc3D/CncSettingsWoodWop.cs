@@ -152,6 +152,29 @@ namespace Cnc3D {
         [AdvProperyGridControl.UseCheckBox]
         public bool UseCustomOpenNutExtension { get; set; }
 
+        [CategoryEx("WoodWop"), DisplayNameEx("InsertClamps"), DescriptionEx("InsertClamps")]
+        [AdvProperyGridControl.UseCheckBox]
+        public bool InsertClamps { get; set; }
+
+        [CategoryEx("WoodWop"), DisplayNameEx("ClampsProgram"), DescriptionEx("ClampsProgram")]
+        public string ClampsProgram { get; set; }
+
+        [CategoryEx("WoodWop"), DisplayNameEx("UseClampsVariables"), DescriptionEx("UseClampsVariables")]
+        [AdvProperyGridControl.UseCheckBox]
+        public bool UseClampsVariables { get; set; }
+
+        [CategoryEx("WoodWop"), DisplayNameEx("ClampsVariable"), DescriptionEx("ClampsVariable")]
+        public string ClampsVariable { get; set; }
+
+        [CategoryEx("WoodWop"), DisplayNameEx("ClampsVariableX1"), DescriptionEx("ClampsVariableX1")]
+        public string ClampsVariableX1 { get; set; }
+
+        [CategoryEx("WoodWop"), DisplayNameEx("ClampsF1"), DescriptionEx("ClampsF1")]
+        public double ClampsF1 { get; set; }
+
+        [CategoryEx("WoodWop"), DisplayNameEx("ClampsF2"), DescriptionEx("ClampsF2")]
+        public double ClampsF2 { get; set; }
+
         /// <summary>
         /// Values start at the type defaults; SetDefaultSettings fills in the profile's real
         /// defaults.

@@ -5,8 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using AlsaZo;
 using VelraLin;
-using TalvaDex.MtcWin.Classes;
-using TalvaDex.MtcWin.Controls;
 
 namespace Cnc3D
 {

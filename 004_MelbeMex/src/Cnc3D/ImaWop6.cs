@@ -1,6 +1,7 @@
 using AlsaZo;
 using MelbeMex;
 using VelraLin;
+using LanguageSupport = VelraLin.LanguageSupport;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

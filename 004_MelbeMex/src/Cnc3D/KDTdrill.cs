@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Xml.Serialization;
-using MtPlane;
 using VelraLin;
 using System.Windows.Forms;
-using GeoAPI.Geometries;
+using NetTopologySuite.Geometries;
 
 namespace Cnc3D
 {

@@ -3,12 +3,8 @@ using System.Linq;
 using System.Collections.Generic;
 
 using AlsaZo;
-using PlanCAD;
 using MelbeMex;
-using JalraDor.LanguageSupport;
 using Microsoft.VisualBasic.FileIO;
-using JalraDor;
-using JalraDor.EScroll;
 using VelraLin;
 
 namespace Cnc3D

@@ -7,7 +7,6 @@ using AlsaZo;
 using System.Xml.Serialization;
 using System.IO;
 using MelbeMex;
-using Cnc2D;
 using Cnc3D;
 
 namespace Cnc3D

@@ -1,15 +1,11 @@
 using AlsaZo;
-using MTconstruct;
 using MelbeMex;
-using MTdata.Common;
 using VelraLin;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using MCConstants = MegaCAD.MCConstants;
-using EInfo = MegaCAD.EInfo;
-using CurveTypes = AlsaZo.CurveTypes;
+using EInfo = ElvoRix.EInfo;
 
 namespace Cnc3D
 {

@@ -1,6 +1,5 @@
 using AlsaZo;
 using MelbeMex;
-using MultiTool;
 using VelraLin;
 using System;
 using System.Collections.Generic;

@@ -1,20 +1,14 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using global::DevExpress.XtraVerticalGrid;
-using global::DevExpress.XtraVerticalGrid.Rows;
 using FirebirdSql.Data.Isql;
 using global::System.Collections.Specialized;
 using FirebirdSql.Data.FirebirdClient;
 using global::System.Configuration;
 
-using DevExpress.Utils;
-using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraEditors;
 using System.IO.Compression;
 
 using AlsaZo;
-using MtcOEE;
 using Cnc3D;
 
 namespace Cnc3D {

@@ -6,7 +6,6 @@ using ElvoRix;
 using AlsaZo;
 using NetTopologySuite.Geometries;
 using VelraLin;
-using GeoAPI.Geometries;
 
 namespace Cnc3D
 {

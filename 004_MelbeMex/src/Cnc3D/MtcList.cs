@@ -4,15 +4,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Cnc3D.Nesting;
-using Cnc3D.Sketch;
 using VelraLin.LanguageSupport;
 using MelbeMex.Optimizer;
-using Cnc3D.NcadCnc;
-using Cnc3D.Classic;
 using FirebirdSql.Data.FirebirdClient;
 using AlsaZo;
-using MTdata.WindowsServices;
 
 namespace Cnc3D
 {

@@ -1,16 +1,10 @@
 using System;
-using GeometRi;
 using AlsaZo;
 using Drawing = System.Drawing;
 using VelraLin;
 using ElvoRix;
-using VelraLin.Functions;
 using static System.Math;
 using static VelraLin.MtConvert;
-using static VelraLin.MtUtils;
-using Veldenor.Collections;
-using MTlib.Optimization;
-using MTlib.Structs;
 using VelraLin.LanguageSupport;
 
 namespace Cnc3D 

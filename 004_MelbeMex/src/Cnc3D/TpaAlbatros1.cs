@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using MTdata.Global;
 using VelraLin;
 using System.Windows.Forms;
 using AlsaZo;

@@ -1,4 +1,3 @@
-using CncMt4;
 using AlsaZo;
 using MelbeMex;
 using VelraLin;

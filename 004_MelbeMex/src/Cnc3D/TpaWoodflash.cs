@@ -5,8 +5,6 @@ using System.Text;
 using MelbeMex;
 using AlsaZo;
 using VelraLin;
-using Mega.Router;
-using Mega.Cnc;
 
 namespace Cnc3D
 {

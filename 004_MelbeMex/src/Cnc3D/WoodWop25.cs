@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using VelraLin;
 using AlsaZo;
-using Cnc3D.P10;
 
 namespace Cnc3D
 {

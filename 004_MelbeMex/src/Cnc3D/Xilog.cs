@@ -8,7 +8,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Linq;
 using MelbeMex;
-using MTtexts;
 using VelraLin;
 
 namespace Cnc3D

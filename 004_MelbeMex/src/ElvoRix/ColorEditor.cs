@@ -5,9 +5,8 @@ using System.Drawing.Design;
 using System.ComponentModel;
 using System.Windows.Forms;
 using AdvProperyGridControl;
-using DevExpress.XtraVerticalGrid;
 using AlsaZo;
-using Call = AlsaZo.Megacad.Call;
+using static AlsaZo.Megacad;
 
 namespace ElvoRix {
 

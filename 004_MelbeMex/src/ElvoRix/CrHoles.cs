@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using MelbeMex;
 using AlsaZo;
 using ElvoRix.MTpro;
-using Call = AlsaZo.Megacad.Call;
+using static AlsaZo.Megacad;
 
 namespace ElvoRix {
   public class CrHoles {

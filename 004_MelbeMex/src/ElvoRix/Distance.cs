@@ -3,7 +3,7 @@ using AlsaZo;
 using VelraLin;
 using VelraLin.LanguageSupport;
 using System.Windows.Forms;
-using Call = AlsaZo.Megacad.Call;
+using static AlsaZo.Megacad;
 
 namespace ElvoRix {
   public class Distance {

@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using AlsaZo;
 using VelraLin;
-using Call = AlsaZo.Megacad.Call;
+using static AlsaZo.Megacad;
 
 
 

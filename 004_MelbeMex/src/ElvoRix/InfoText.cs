@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using AlsaZo;
-using DevExpress.XtraEditors;
-using DevExpress.XtraVerticalGrid;
 using ElvoRix;
 using ElvoRix.MTpro;
 

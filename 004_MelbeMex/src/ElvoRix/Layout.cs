@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 using VelraLin;
 using AlsaZo;
+using LanguageSupport = VelraLin.LanguageSupport;
 
 namespace ElvoRix
 {

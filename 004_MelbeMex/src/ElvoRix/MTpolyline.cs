@@ -1,6 +1,5 @@
 using System;
 using AlsaZo;
-using VellavikRepo;
 using ElvoRix;
 
 namespace ElvoRix

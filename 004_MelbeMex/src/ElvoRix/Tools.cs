@@ -8,7 +8,6 @@ using System.Linq;
 using MTpro;
 using MelbeMex;
 using ElvoRix.MTpro;
-using MTdata.CommonClasses;
 using System.Runtime.InteropServices;
 using VelraLin;
 using VelraLin.LanguageSupport;

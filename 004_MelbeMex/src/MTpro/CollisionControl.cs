@@ -1,15 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DevExpress.XtraEditors;
-using DevExpress.XtraVerticalGrid.Rows;
-using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraVerticalGrid;
 
 using VelraLin;
 using MelbeMex;
-using MTprodata;
-using MTcon;
 using VelraLin.LanguageSupport;
 
 using AlsaZo;

@@ -9,6 +9,8 @@ using ElvoRix;
 using ElvoRix.MTpro;
 using MelbeMex;
 using VelraLin;
+using LanguageSupport = VelraLin.LanguageSupport;
+using ElvoRix.SelroDor;
 
 namespace MTpro
 {

@@ -7,9 +7,7 @@ using MelbeMex;
 using AlsaZo;
 using ElvoRix.Locator;
 
-using SliceMain;
 
-using VellavikService;
 
 using NetTopologySuite.Geometries;
 

@@ -11,7 +11,7 @@ using VelraLin.LanguageSupport;
 
 namespace MTpro
 {
-    public static class Edit
+    public static partial class Edit
     {
         #region Private methods
         /// <summary>

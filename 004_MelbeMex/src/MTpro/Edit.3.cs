@@ -211,8 +211,6 @@ namespace MTpro {
          }
       }
 
-      enum RoundOrChamferUserSelection { ModifyNew, EditExisting, Cancel }
-
       public static void Round3D() {
          MtEntity pick = new MtEntity(MegaTypeFlags.Point);
 

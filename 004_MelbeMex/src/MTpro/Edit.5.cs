@@ -1,5 +1,3 @@
-using DevExpress.Utils.Controls;
-using DevExpress.XtraEditors;
 using ElvoRix;
 using ElvoRix.MTpro;
 using MelbeMex;
@@ -10,6 +8,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using ElvoRix.SelroDor;
 
 namespace MTpro
 {

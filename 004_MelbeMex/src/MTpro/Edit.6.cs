@@ -13,7 +13,7 @@ using VelraLin.LanguageSupport;
 
 namespace MTpro
 {
-    public static class Edit
+    public static partial class Edit
     {
         /// <summary>
         /// Each click on any part of a drawer box shrinks the drawer that owns it. This repeats

@@ -1,6 +1,5 @@
 namespace MTpro
 {
-    using MTdata.SourceFiles;
     using System;
     using System.Collections.Generic;
     using System.IO;
@@ -9,12 +8,8 @@ namespace MTpro
     using ElvoRix;
     using ElvoRix.MTpro;
     using AlsaZo;
-    using MegaCAD.Serializables;
     using VelraLin;
     using MelbeMex;
-    using MTpro.Serializables;
-    using VelraLin.DXMessageBox;
-    using VelraLin.MtShared;
     using VelraLin.LanguageSupport;
 
     /// <summary>

@@ -7,7 +7,7 @@ using ElvoRix.MTpro;
 using System.Windows.Forms;
 using VelraLin;
 using VelraLin.LanguageSupport;
-using GeoAPI.Geometries;
+using NetTopologySuite.Geometries;
 using System.Drawing;
 using ElvoRix;
 
@@ -33,8 +33,8 @@ namespace MTpro
             {
                 MTproMacro from = froms[i];
 
-                IPolygon from1 = GetPositionTopDownOutline(from);
-                double[] nnn = ((IGeometry)from1).UserData as double[];
+                Polygon from1 = GetPositionTopDownOutline(from);
+                double[] nnn = ((Geometry)from1).UserData as double[];
                 bool changed = false;
                 
                 foreach (MTproMacro item in degrees)
@@ -44,14 +44,14 @@ namespace MTpro
                         continue;
                     }
 
-                    IPolygon to = GetPositionTopDownOutline(item);
-                    double[] nnn2 = ((IGeometry)to).UserData as double[];
+                    Polygon to = GetPositionTopDownOutline(item);
+                    double[] nnn2 = ((Geometry)to).UserData as double[];
 
                     // The comparison only looks at the target (i == 0). Its top is taken before
                     // the resize: the current top minus the height change. Units found later are
                     // compared at their current top. Example: if the height grows from 720 to 800,
                     // the target now reports a top of z+800, and the unit above sits at z+720.
-                    if (Compare.IsEqual(nnn[1] - (i == 0 ? translate : 0), nnn2[0]) && ((IGeometry)from1).Intersection((IGeometry)to).Area > 1)
+                    if (Compare.IsEqual(nnn[1] - (i == 0 ? translate : 0), nnn2[0]) && ((Geometry)from1).Intersection((Geometry)to).Area > 1)
                     {
                         froms.Add(item);
                         changed = true;
@@ -75,7 +75,7 @@ namespace MTpro
 
             // The sort orders the units by their bottom height, so the target (the lowest) stays
             // at index 0 and the loop below can skip it.
-            froms.Sort((c1, c2) => (((IGeometry)GetPositionTopDownOutline(c1)).UserData as double[])[0].CompareTo((((IGeometry)GetPositionTopDownOutline(c2)).UserData as double[])[0]));
+            froms.Sort((c1, c2) => (((Geometry)GetPositionTopDownOutline(c1)).UserData as double[])[0].CompareTo((((Geometry)GetPositionTopDownOutline(c2)).UserData as double[])[0]));
 
             for (int i = 1; i < froms.Count; i++)
             {
@@ -97,17 +97,17 @@ namespace MTpro
             {
                 return;
             }
-            List<KeyValuePair<MTproMacro, ILineString>> froms = new List<KeyValuePair<MTproMacro, ILineString>>();
+            List<KeyValuePair<MTproMacro, LineString>> froms = new List<KeyValuePair<MTproMacro, LineString>>();
             // The right side is taken at the old width, so neighbours are matched to where the
             // target's edge was before the resize.
-            ILineString lineRightTarget = GetPositionRightSide(target, oldWidth);
+            LineString lineRightTarget = GetPositionRightSide(target, oldWidth);
 
             if (lineRightTarget == null)
             {
                 return;
             }
 
-            froms.Add(new KeyValuePair<MTproMacro, ILineString>(target, lineRightTarget));
+            froms.Add(new KeyValuePair<MTproMacro, LineString>(target, lineRightTarget));
 
             while (true)
             {
@@ -119,23 +119,23 @@ namespace MTpro
                     // against the unit the neighbour touches.
                     if (OverlapOnZ(target, item))
                     {
-                        ILineString lineRightItem = GetPositionLeftSide(item);
+                        LineString lineRightItem = GetPositionLeftSide(item);
                         if (lineRightItem != null)
                         {
                             NetTopologySuite.Algorithm.RobustLineIntersector ds = new NetTopologySuite.Algorithm.RobustLineIntersector();
 
                             foreach (var from in froms)
                             {
-                                ILineString from1 = from.Value;
+                                LineString from1 = from.Value;
                                 // This is a quick reject: the left side of the candidate must
                                 // touch the right side of this chain member, within EPS.
-                                if (((IGeometry)lineRightItem).Distance((IGeometry)from1) > Compare.EPS)
+                                if (((Geometry)lineRightItem).Distance((Geometry)from1) > Compare.EPS)
                                 {
                                     continue;
                                 }
 
-                                CVector2D v1 = new CVector2D(((IGeometry)lineRightItem).Coordinates[0].X, ((IGeometry)lineRightItem).Coordinates[0].Y) - new CVector2D(((IGeometry)lineRightItem).Coordinates[1].X, ((IGeometry)lineRightItem).Coordinates[1].Y); ;
-                                CVector2D v2 = (new CVector2D(((IGeometry)from1).Coordinates[0].X, ((IGeometry)from1).Coordinates[0].Y) - new CVector2D(((IGeometry)from1).Coordinates[1].X, ((IGeometry)from1).Coordinates[1].Y));
+                                CVector2D v1 = new CVector2D(((Geometry)lineRightItem).Coordinates[0].X, ((Geometry)lineRightItem).Coordinates[0].Y) - new CVector2D(((Geometry)lineRightItem).Coordinates[1].X, ((Geometry)lineRightItem).Coordinates[1].Y); ;
+                                CVector2D v2 = (new CVector2D(((Geometry)from1).Coordinates[0].X, ((Geometry)from1).Coordinates[0].Y) - new CVector2D(((Geometry)from1).Coordinates[1].X, ((Geometry)from1).Coordinates[1].Y));
 
                                 v1 = v1.CreateUnitVector();
                                 v2 = v2.CreateUnitVector();
@@ -146,7 +146,7 @@ namespace MTpro
                                 // shared.
                                 if (v1 == v2 || v1 == -v2)
                                 {
-                                    if (((IGeometry)lineRightItem).Buffer(buffer).Intersection(((IGeometry)from1).Buffer(buffer)).Area > baseArea * 1.1)
+                                    if (((Geometry)lineRightItem).Buffer(buffer).Intersection(((Geometry)from1).Buffer(buffer)).Area > baseArea * 1.1)
                                     {
                                         find = item;
                                         break;
@@ -178,7 +178,7 @@ namespace MTpro
                 {
                     // If a unit has no right side it is still removed, but it is not moved and
                     // cannot pass the chain on.
-                    froms.Add(new KeyValuePair<MTproMacro, ILineString>(find, lineRightTarget));
+                    froms.Add(new KeyValuePair<MTproMacro, LineString>(find, lineRightTarget));
                 }
             }
             

@@ -282,10 +282,11 @@ namespace MTpro {
         /// Area of a circle of radius buffer, about 3.14 for buffer 1, as produced by the factory's
         /// buffering.
         /// </summary>
-        private static double baseArea = factory.CreatePoint(new GeoAPI.Geometries.Coordinate(0, 0)).Buffer(buffer).Area;
+        private static double baseArea = factory.CreatePoint(new NetTopologySuite.Geometries.Coordinate(0, 0)).Buffer(buffer).Area;
 
         public enum RoundOrChamferUserSelection {
-            CreateNew,
+            ModifyNew,
+            DefineNew = ModifyNew,
             EditExisting,
             Cancel,
         }

@@ -593,7 +593,7 @@ namespace MTpro
             return pos; 
         } 
 
-        static GeoAPI.Geometries.ILineString GetPositionRightSide(MTproMacro mac, double width = -1)
+        static NetTopologySuite.Geometries.LineString GetPositionRightSide(MTproMacro mac, double width = -1)
         {
             PositionNode pos = GetPosition(mac);
             if (pos == null) 
@@ -602,30 +602,30 @@ namespace MTpro
             // The right side runs along x = width, from the front at y 0 to the back at depth. A
             // width of zero or less falls back to the stored W. For example, width 600 and depth
             // 560 give (600,0)–(600,560) before rotation.
-            GeoAPI.Geometries.Coordinate p1 = new GeoAPI.Geometries.Coordinate(width > 0 ? width : pos.W.Value, 0);
-            GeoAPI.Geometries.Coordinate p2 = new GeoAPI.Geometries.Coordinate(width > 0 ? width : pos.W.Value, pos.D.Value);
+            NetTopologySuite.Geometries.Coordinate p1 = new NetTopologySuite.Geometries.Coordinate(width > 0 ? width : pos.W.Value, 0);
+            NetTopologySuite.Geometries.Coordinate p2 = new NetTopologySuite.Geometries.Coordinate(width > 0 ? width : pos.W.Value, pos.D.Value);
 
-            GeoAPI.Geometries.ILineString line = factory.CreateLineString(new GeoAPI.Geometries.Coordinate[] { p1, p2 });
+            NetTopologySuite.Geometries.LineString line = factory.CreateLineString(new NetTopologySuite.Geometries.Coordinate[] { p1, p2 });
              
             // The line is rotated by Phi about the local origin first and only then moved to the
             // macro position. In the other order the rotation would swing the line around the
             // drawing origin.
-            line = NetTopologySuite.Geometries.Utilities.AffineTransformation.RotationInstance(pos.Phi).Transform(line) as GeoAPI.Geometries.ILineString;
-            line = NetTopologySuite.Geometries.Utilities.AffineTransformation.TranslationInstance(mac.Position.x, mac.Position.y).Transform(line) as GeoAPI.Geometries.ILineString;
+            line = NetTopologySuite.Geometries.Utilities.AffineTransformation.RotationInstance(pos.Phi).Transform(line) as NetTopologySuite.Geometries.LineString;
+            line = NetTopologySuite.Geometries.Utilities.AffineTransformation.TranslationInstance(mac.Position.x, mac.Position.y).Transform(line) as NetTopologySuite.Geometries.LineString;
 
             return line; 
         }
 
-        static GeoAPI.Geometries.IPolygon GetPositionTopDownOutline(MTproMacro mac)
+        static NetTopologySuite.Geometries.Polygon GetPositionTopDownOutline(MTproMacro mac)
         {
             Box3 box = mac.GetBox(); 
 
-            GeoAPI.Geometries.Coordinate p1 = new GeoAPI.Geometries.Coordinate(box.Min.x, box.Min.y);
-            GeoAPI.Geometries.Coordinate p2 = new GeoAPI.Geometries.Coordinate(box.Max.x, box.Min.y);
-            GeoAPI.Geometries.Coordinate p3 = new GeoAPI.Geometries.Coordinate(box.Max.x, box.Max.y);
-            GeoAPI.Geometries.Coordinate p4 = new GeoAPI.Geometries.Coordinate(box.Min.x, box.Max.y); 
+            NetTopologySuite.Geometries.Coordinate p1 = new NetTopologySuite.Geometries.Coordinate(box.Min.x, box.Min.y);
+            NetTopologySuite.Geometries.Coordinate p2 = new NetTopologySuite.Geometries.Coordinate(box.Max.x, box.Min.y);
+            NetTopologySuite.Geometries.Coordinate p3 = new NetTopologySuite.Geometries.Coordinate(box.Max.x, box.Max.y);
+            NetTopologySuite.Geometries.Coordinate p4 = new NetTopologySuite.Geometries.Coordinate(box.Min.x, box.Max.y); 
 
-            GeoAPI.Geometries.IPolygon pol = factory.CreatePolygon(new GeoAPI.Geometries.Coordinate[] { p1, p2, p3, p4, p1 });
+            NetTopologySuite.Geometries.Polygon pol = factory.CreatePolygon(new NetTopologySuite.Geometries.Coordinate[] { p1, p2, p3, p4, p1 });
             // A 2D polygon cannot hold height, so the box's z range is kept as {minZ, maxZ} in
             // UserData.
             pol.UserData = new double[] { box.Min.z, box.Max.z };
@@ -633,7 +633,7 @@ namespace MTpro
             return pol; 
         } 
 
-        static GeoAPI.Geometries.ILineString GetPositionLeftSide(MTproMacro mac)
+        static NetTopologySuite.Geometries.LineString GetPositionLeftSide(MTproMacro mac)
         {
             PositionNode pos = null;
 
@@ -655,12 +655,12 @@ namespace MTpro
              
             // The left side is the local y axis from 0 to depth, placed with the same
             // rotate-then-translate order as the right side.
-            GeoAPI.Geometries.Coordinate p1 = new GeoAPI.Geometries.Coordinate(0,0);
-            GeoAPI.Geometries.Coordinate p2 = new GeoAPI.Geometries.Coordinate(0, pos.D.Value);
+            NetTopologySuite.Geometries.Coordinate p1 = new NetTopologySuite.Geometries.Coordinate(0,0);
+            NetTopologySuite.Geometries.Coordinate p2 = new NetTopologySuite.Geometries.Coordinate(0, pos.D.Value);
 
-            GeoAPI.Geometries.ILineString line = factory.CreateLineString(new GeoAPI.Geometries.Coordinate[] { p1, p2 });
-            line = NetTopologySuite.Geometries.Utilities.AffineTransformation.RotationInstance(pos.Phi).Transform(line) as GeoAPI.Geometries.ILineString;
-            line = NetTopologySuite.Geometries.Utilities.AffineTransformation.TranslationInstance(mac.Position.x, mac.Position.y).Transform(line) as GeoAPI.Geometries.ILineString;
+            NetTopologySuite.Geometries.LineString line = factory.CreateLineString(new NetTopologySuite.Geometries.Coordinate[] { p1, p2 });
+            line = NetTopologySuite.Geometries.Utilities.AffineTransformation.RotationInstance(pos.Phi).Transform(line) as NetTopologySuite.Geometries.LineString;
+            line = NetTopologySuite.Geometries.Utilities.AffineTransformation.TranslationInstance(mac.Position.x, mac.Position.y).Transform(line) as NetTopologySuite.Geometries.LineString;
 
             return line;
         }

@@ -12,7 +12,7 @@ using VelraLin.LanguageSupport;
 using ElvoRix;
 using ElvoRix.MTpro;
 using AlsaZo;
-using Cnc3D.Cnc;
+using static Cnc3D.Cnc;
 using VelraLin;
 
 namespace MTpro

@@ -14,6 +14,7 @@ using AlsaZo;
 using MelbeMex;
 using VelraLin;
 using LangSupp = VelraLin.LanguageSupport.LangSupp;
+using ElvoRix.SelroDor;
 
 namespace MTpro
 {

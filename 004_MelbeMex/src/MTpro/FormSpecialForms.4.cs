@@ -5,8 +5,6 @@ using System.Xml.Serialization;
 
 using MelbeMex;
 
-using MTfunc;
-using MTsqlite;
 
 namespace MTpro {
     public partial class FormSpecialForms : Form, IFormContextMenuAction {

@@ -2,9 +2,6 @@ using MelbeMex;
 using AlsaZo;
 using System;
 using System.Windows.Forms;
-using DevExpress.XtraVerticalGrid;
-using MTdata.sqlman;
-using MTdata.FunctionsSQL;
 
 namespace MTpro
 {

@@ -1,12 +1,8 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using MTproLib.WindowsForms;
-using MTproLib.Common;
 using MelbeMex;
-using System.Windows.Controls;
 using MelbeMex;
 using System.ServiceModel;
-using MTProLib.Tasks.Mount;
 
 namespace MTpro
 {

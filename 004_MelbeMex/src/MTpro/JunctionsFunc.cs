@@ -9,7 +9,7 @@ using ElvoRix.MTpro;
 using AlsaZo;
 using VelraLin;
 using VelraLin.LanguageSupport;
-using SpecialForms;
+using static MTpro.SpecialForms;
 
 namespace MTpro
 {

@@ -1,9 +1,9 @@
 using System.Linq;
 using ElvoRix.MTpro;
 using MelbeMex;
-using ElvoRix.MTpro.Formulizer;
 using System;
 using VelraLin;
+using static ElvoRix.MTpro.Formulizer;
 
 namespace MTpro
 {

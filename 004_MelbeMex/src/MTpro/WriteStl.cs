@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using AlsaZo;
 
 using MelbeMex;
-using MTdata.Mega;
 
 namespace MTpro
 {

@@ -4,11 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using VelraLin;
 using FirebirdSql.Data.FirebirdClient;
-using MTbaza;
 using MelbeMex;
-using MTselect;
-using MTsupersede;
-using MTgeneral;
 
 
 namespace MelbeMex

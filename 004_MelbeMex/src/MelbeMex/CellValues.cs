@@ -1,9 +1,5 @@
 #region - Using Directives - #region
 
-using MTbuttons;
-using MTconstants;
-using MTfunc;
-using MTmessages;
 using VelraLin.LanguageSupport;
 using System.Windows.Forms;
 

@@ -1,6 +1,5 @@
 #region - Using Directives - #region
 
-using MTfunc;
 using VelraLin.LanguageSupport;
 
 #endregion - Using Directives - #region

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using System.Text.RegularExpressions;
 using VelraLin;
+using LanguageSupport = VelraLin.LanguageSupport;
 
 namespace MelbeMex
 {

@@ -1,6 +1,5 @@
 #region - Using Directives - #region
 
-using MTconstants;
 using MelbeMex;
 using VelraLin.LanguageSupport;
 using System.Linq;

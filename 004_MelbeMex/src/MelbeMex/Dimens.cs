@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using MelbeMex.Reader;
 using VelraLin;
 
 namespace MelbeMex

@@ -1,4 +1,3 @@
-using MTfunc.Tables;
 using VelraLin;
 using System;
 

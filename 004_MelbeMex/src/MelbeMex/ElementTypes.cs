@@ -1,8 +1,6 @@
 #region - Using Directives - #region
 
-using MTconstants;
 using MelbeMex;
-using MTfunc;
 using VelraLin.LanguageSupport;
 
 #endregion - Using Directives - #region

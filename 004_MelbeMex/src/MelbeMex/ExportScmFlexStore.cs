@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using VelraLin;
 using VelraLin.LanguageSupport;
 using FirebirdSql.Data.FirebirdClient;
-using VelraLin.EnumerationValues;
-using Planless.Properties;
-using Microsoft.Office.Interop.Excel;
 
 namespace MelbeMex
 {

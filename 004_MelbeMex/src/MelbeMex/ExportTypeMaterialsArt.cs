@@ -1,6 +1,5 @@
 #region - Using Directives - #region
 
-using MTfunc;
 
 #endregion - Using Directives - #region
 

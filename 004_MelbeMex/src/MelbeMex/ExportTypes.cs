@@ -1,8 +1,6 @@
 #region - Using Directives - #region
 
-using MTconstants;
 using MelbeMex;
-using MTfunc;
 
 #endregion - Using Directives - #region
 

@@ -155,7 +155,7 @@ namespace MelbeMex
             {
                 fileName = "Data5.fdb";
             }
-            if (lang == VelraLin.LanguageSupport.Languages.Slovenscina)
+            if (lang == VelraLin.LanguageSupport.Languages.Slovenski)
             {
                 cs.Database = Path.Combine(Global.Params.VellavikPath, @"Ini_dat_slo", fileName);
             }

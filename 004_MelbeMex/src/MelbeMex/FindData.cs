@@ -5,7 +5,6 @@ using System.Security.Cryptography;
 using System.ServiceModel;
 
 using VelraLin.LanguageSupport;
-using AlsaZoCommon;
 using MelbeMex.ServiceReference1;
 
 

@@ -7,8 +7,6 @@ using System.Net;
 using System.IO;
 using System.Globalization;
 using VelraLin.LanguageSupport;
-using DevExpress.XtraEditors;
-using DevExpress.Utils;
 using System.Diagnostics;
 using System.ServiceModel;
 using System.ServiceModel.Channels;

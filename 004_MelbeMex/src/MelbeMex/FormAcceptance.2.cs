@@ -2,9 +2,6 @@ using System;
 using System.Windows.Forms;
 using VelraLin;
 
-using JalraDor;
-using MTgeneral;
-using JalraDor.PlanlesFunctions;
 using FirebirdSql.Data.FirebirdClient;
 using System.Data.SqlClient;
 

@@ -4,11 +4,9 @@ using System.Data;
 using System.Windows.Forms;
 using System.Linq;
 using System.Xml.Serialization;
-using DevExpress.XtraEditors.Repository;
 using FirebirdSql.Data.FirebirdClient;
 using AlsaZo;
 using VelraLin;
-using VelraLin.FbUtils;
 using VelraLin.LanguageSupport;
 
 namespace MelbeMex {

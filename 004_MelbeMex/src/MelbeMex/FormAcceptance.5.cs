@@ -4,6 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using VelraLin;
+using LanguageSupport = VelraLin.LanguageSupport;
 namespace MelbeMex
 {
     public partial class FormAcceptance : Form

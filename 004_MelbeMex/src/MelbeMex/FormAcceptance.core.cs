@@ -6,7 +6,6 @@ using FirebirdSql.Data.FirebirdClient;
 
 using VelraLin;
 using VelraLin.LanguageSupport;
-using VelraLin.Options;
 
 namespace MelbeMex
 {

@@ -7,15 +7,7 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
-using DevExpress.XtraEditors;
-using DevExpress.XtraVerticalGrid;
-using FastReport;
-using FastReport.Data;
-using FastReport.Dialog;
-using FastReport.Table;
-using FastReport.Utils;
 using System.IO;
-using LetnikUNI;
 
 #endregion
 

@@ -2,29 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using DevExpress.Data;
 using FirebirdSql.Data.FirebirdClient;
-using MTdataTableAdapters;
 using MelbeMex;
-using PlanLesTrgovina;
-using MTdata.Material.RibbonBarMaterial;
-using MTdata.MaterialOrder;
-using MTdata.Material.Calculation;
-using MTdata.Material.Acceptance;
-using VelraLin.DataGridExtensions;
-using MTdata.StatementPreview;
-using CheckData = MTdata.Material.Acceptance.CheckData;
 using Timer = System.Windows.Forms.Timer;
 using VelraLin.LanguageSupport;
 using VelraLin;
 using System.Linq;
-using PrinterReport;
-using VelraLin.StringExtensions;
-using MTFakt;
 using System.Net.NetworkInformation;
-using MTdata.Storno;
-using MTdata.DataVizualizer;
-using MTdata.Receipt;
 
 namespace MelbeMex
 {

@@ -1,15 +1,10 @@
-using DevExpress.XtraEditors;
 using FirebirdSql.Data.FirebirdClient;
-using MegaPlaning;
 using MelbeMex.dsMaterialsTableAdapters;
-using MtFunctions;
-using Planetfa;
 using VelraLin;
 using VelraLin.LanguageSupport;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using static VelraLin.MFuncGame;
 
 namespace MelbeMex
 {

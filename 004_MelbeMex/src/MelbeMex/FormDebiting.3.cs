@@ -2,26 +2,11 @@ using System;
 using System.Data;
 using System.Threading;
 using System.Windows.Forms;
-using DevExpress.Utils;
 using FirebirdSql.Data.FirebirdClient;
-using GridDeleteColumn;
 using VelraLin;
-using VelraLin.EventLogger;
-using VelraLin.Functions;
 using VelraLin.LanguageSupport;
-using VelraLin.PathSetter;
-using VelraLin.RowGridSetter;
-using VelraLin.Validation;
 using AlsaZo;
-using HostSelector;
-using LayoutGenerator;
-using LayoutGenerator.XmlGenerator;
-using MegaConsole.EventLoggerMega;
 using MelbeMex.dsMaterialsTableAdapters;
-using MelbeMex.LogCatcher;
-using MItems;
-using MsLib.Recources;
-using static Global.Utils;
 using static VelraLin.StringExtension;
 
 namespace MelbeMex

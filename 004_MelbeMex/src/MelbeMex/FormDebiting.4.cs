@@ -1,6 +1,3 @@
-using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Controls;
-using FastReport;
 using FirebirdSql.Data.FirebirdClient;
 using VelraLin;
 using VelraLin.LanguageSupport;
@@ -14,9 +11,6 @@ namespace MelbeMex
 {
     public partial class FormDebiting : Form
     {
-        private static string filterStatus;
-        public bool showFromMatStock;
-        public string mdKey;
         /// <summary>
         /// Validates every line of document MD_ID against stock, then subtracts each line's
         /// quantity from MATSTOCK. Returns false and shows a message on the first invalid line.

@@ -3,13 +3,11 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using MTdata.Komerciala;
 using VelraLin;
+using LanguageSupport = VelraLin.LanguageSupport;
 using VelraLin.LanguageSupport;
-using VelraLin.ReportDefinitionLib;
 using MelbeMex;
 using MelbeMex.Properties;
-using static PlanlesSifranti.FormParameters;
 using FirebirdSql.Data.FirebirdClient;
 
 namespace MelbeMex

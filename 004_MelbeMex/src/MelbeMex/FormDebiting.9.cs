@@ -1,8 +1,3 @@
-using DevExpress.XtraEditors;
-using DevExpress.XtraPrinting;
-using DevExpress.XtraVerticalGrid.Rows;
-using FastReport;
-using MTfunc;
 using System.Windows.Forms;
 
 namespace MelbeMex

@@ -6,10 +6,6 @@ using System.Windows.Forms;
 using VelraLin;
 using FirebirdSql.Data.FirebirdClient;
 using System.IO;
-using MTdata.Tooltips;
-using Message = PlanLM.Message;
-using NumericLabel;
-using PlanLM;
 
 namespace MelbeMex
 {

@@ -4,24 +4,12 @@ using System.Linq;
 using System.Windows.Forms;
 using FirebirdSql.Data;
 using FirebirdSql.Data.FirebirdClient;
-using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraVerticalGrid;
-using DevExpress.XtraVerticalGrid.Rows;
 
 namespace MelbeMex
 {
     public partial class FormEdgeStrip : Form
     {
         #region fields
-        /// <summary>
-        /// These hold the display texts of the lists after the one being opened, captured on
-        /// drop-down so the following DropDownClosed can reselect the same entries after refilling.
-        /// </summary>
-        private string selectedValue2 = null;
-        private string selectedValue3 = null;
-        private string selectedValue4 = null;
-        private string selectedValue5 = null;
         #endregion
         #region combo
         /// <summary>

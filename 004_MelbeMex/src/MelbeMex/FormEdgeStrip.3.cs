@@ -2,9 +2,8 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
-using DevExpress.XtraVerticalGrid;
 using System.Data;
-using Global;
+using static MelbeMex.Global;
 
 namespace MelbeMex
 {

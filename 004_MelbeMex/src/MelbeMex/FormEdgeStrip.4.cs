@@ -7,10 +7,10 @@ namespace MelbeMex
 	using System.IO;
 	using System.Linq;
 	using System.Windows.Forms;
-	using DevExpress.XtraEditors;
     using FirebirdSql.Data.FirebirdClient;
-    using AlsaZo.Megacad;
+    using static AlsaZo.Megacad;
     using VelraLin;
+    using LanguageSupport = VelraLin.LanguageSupport;
 
 
     public partial class FormEdgeStrip : Form

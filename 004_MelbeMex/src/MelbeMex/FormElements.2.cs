@@ -7,13 +7,11 @@ namespace MelbeMex
 	using System.Text;
 	using System.Threading;
 	using System.Windows.Forms;
-	using DevExpress.XtraVerticalGrid;
 
 	using FirebirdSql.Data.FirebirdClient;
 
 	using AlsaZo;
 
-	using MTdata.CollectionData;
 
 	using VelraLin.LanguageSupport;
 

@@ -6,9 +6,9 @@ using System.Drawing;
 using System.Text;
 
 using FirebirdSql.Data.FirebirdClient;
-using DevExpress.XtraEditors;
 
 using VelraLin;
+using LanguageSupport = VelraLin.LanguageSupport;
 using VelraLin.LanguageSupport;
 
 namespace MelbeMex

@@ -3,19 +3,10 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
-using DevExpress.XtraTab;
-using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraVerticalGrid.Rows;
 using System.Drawing.Drawing2D;
 using VelraLin;
 using VelraLin.LanguageSupport;
-using FastReport;
-using DevExpress.XtraEditors.Repository;
-using FastReport.Utils;
 
-using DevExpress.Utils.Serializing;
-using MTmegawin2k3;
 
 namespace MelbeMex
 {

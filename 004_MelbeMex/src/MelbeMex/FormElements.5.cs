@@ -1,22 +1,13 @@
-using DbTools;
 using FirebirdSql.Data.FirebirdClient;
 using AlsaZo;
 using MelbeMex.Properties;
-using MTdata.TypeDataSetTableAdapters;
-using MTdata.UserControls;
-using MTfunc;
 using VelraLin;
-using VelraLin.CodeCompletion;
 using VelraLin.LanguageSupport;
 using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using MTfunc.Enums;
-using static Global.M;
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.PowerPacks;
-using static MTfunc.GlobalFBX;
 
 namespace MelbeMex
 {

@@ -8,6 +8,7 @@ using FirebirdSql.Data.FirebirdClient;
 using AlsaZo;
 using MelbeMex.DataSet1TableAdapters;
 using VelraLin;
+using LanguageSupport = VelraLin.LanguageSupport;
 using VelraLin.LanguageSupport;
 
 namespace MelbeMex

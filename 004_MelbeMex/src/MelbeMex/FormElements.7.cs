@@ -124,7 +124,7 @@ namespace MelbeMex
             this.panelEdgeAll1 = new MelbeMex.PanelEdgeAll();
             this.bindingNavigatorELECNC = new System.Windows.Forms.BindingNavigator(this.components);
             this.btnDeleteELEMCNC = new System.Windows.Forms.ToolStripButton();
-            this.dgvELEMCNC = new PlanlesGridView();
+            this.dgvELEMCNC = new VellavikGridView();
             this.EC_COMMAND = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.EC_PARAM = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.EC_INPUT = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -134,7 +134,7 @@ namespace MelbeMex
             this.eLEMCNCBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.bindingNavigatorELEMEXTRAMAT = new System.Windows.Forms.BindingNavigator(this.components);
             this.btnDeleteELEMEXTRAMAT = new System.Windows.Forms.ToolStripButton();
-            this.dgvELEMEXTRAMAT = new PlanlesGridView();
+            this.dgvELEMEXTRAMAT = new VellavikGridView();
             this.EEM_MAT_KEY = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.MAT_DESC = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.EEM_QTY = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -216,7 +216,7 @@ namespace MelbeMex
             this.bindingNavigatorElemAct = new System.Windows.Forms.BindingNavigator(this.components);
             this.btnSaveElemAct = new System.Windows.Forms.ToolStripButton();
             this.btnDeleteElemAct = new System.Windows.Forms.ToolStripButton();
-            this.dgvELEMACT = new PlanlesGridView();
+            this.dgvELEMACT = new VellavikGridView();
             this.EAC_ACT_KEY = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ACT_DESC = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.EAC_DIFF_FAC = new System.Windows.Forms.DataGridViewTextBoxColumn();

@@ -4,7 +4,6 @@ namespace MelbeMex {
     using System.Windows.Forms;
     using MelbeMex.DataSet1TableAdapters;
     using VelraLin;
-    using DevExpress.XtraEditors;
 
     public partial class FormElements : System.Windows.Forms.Form {
         /// <summary>
@@ -37,10 +36,6 @@ namespace MelbeMex {
         /// </summary>
         public string SelectedElKey { get; set; } = "";
 
-        /// <summary>
-        /// Starts null. Any use must create the instance first or check for null.
-        /// </summary>
-        private SelectElPicFile selectElPicFile  = null;
 
         /// <summary>
         /// This is the Windows Forms designer container. Components added to it are released
@@ -243,7 +238,7 @@ namespace MelbeMex {
         private System.Windows.Forms.BindingSource eLEMEXTRAMATBindingSource;
         private System.Windows.Forms.BindingNavigator bindingNavigatorELEMEXTRAMAT;
         private System.Windows.Forms.ToolStripButton btnDeleteELEMEXTRAMAT;
-        private PlanlesGridView dgvELEMEXTRAMAT;
+        private VellavikGridView dgvELEMEXTRAMAT;
         /// <summary>
         /// Bound to a key column of the extra-materials grid. The ErrorEEM_MAT_KEY flag above is
         /// named after it.
@@ -274,7 +269,7 @@ namespace MelbeMex {
         private System.Windows.Forms.DataGridViewComboBoxColumn EC_PP;
         private System.Windows.Forms.BindingNavigator bindingNavigatorELECNC;
         private System.Windows.Forms.ToolStripButton btnDeleteELEMCNC;
-        private PlanlesGridView dgvELEMCNC;
+        private VellavikGridView dgvELEMCNC;
 
         private System.Windows.Forms.ToolStripButton btnCloseUnits;
         private System.Windows.Forms.ToolStripButton btnOK;
@@ -330,7 +325,7 @@ namespace MelbeMex {
         /// activities table.
         /// </summary>
         private MelbeMex.DataSet1TableAdapters.ELEMACTTableAdapter eLEMACTTableAdapter;
-        private PlanlesGridView dgvELEMACT;
+        private VellavikGridView dgvELEMACT;
         private System.Windows.Forms.DataGridViewTextBoxColumn EAC_EL_KEY;
         private System.Windows.Forms.DataGridViewTextBoxColumn EAC_ACT_KEY;
         private System.Windows.Forms.DataGridViewComboBoxColumn EAC_LAY;

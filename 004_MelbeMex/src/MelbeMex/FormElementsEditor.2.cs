@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.ComponentModel;
 using System.Drawing;
-using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Repository;
-using DevExpress.Utils;
 using VelraLin;
 
 #endregion

@@ -5,12 +5,9 @@ using System.Linq;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using VelraLin;
+using LanguageSupport = VelraLin.LanguageSupport;
 using System.Text;
 using MelbeMex.DataSet1TableAdapters;
-using VelraLin.VelraLin.Exceptions;
-using VelraLin.VelraLin.Traps;
-using MTfunc;
-using VelraLin.Exceptions;
 
 namespace MelbeMex
 {

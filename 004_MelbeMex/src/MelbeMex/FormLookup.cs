@@ -1,7 +1,4 @@
-using DevExpress.XtraEditors;
 using MelbeMex;
-using MTdata.BarCode;
-using MTdata.Labels;
 using VelraLin;
 using VelraLin.LanguageSupport;
 using System;

@@ -4,9 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using FirebirdSql.Data.FirebirdClient;
-using FastReport;
-using FastReport.Utils;
-using FastReport.Preview;
 
 using VelraLin;
 using MelbeMex;
@@ -697,7 +694,7 @@ namespace MelbeMex
                 select = " SELECT MA_ID, MA_PAR_ID, MA_DESC, MA_IDX FROM MATART WHERE UPPER(MA_DESC) LIKE '%" + filter.ToUpper() + "%' ORDER BY MA_PAR_ID, MA_IDX ";
             }
         }        
-        private void SetColumnForMaterials(PlanlesGridView dgv, DataTable dt = null)
+        private void SetColumnForMaterials(VellavikGridView dgv, DataTable dt = null)
         {
             dgv.Columns.Add("MAT_KEY", LangSupp.TableFields.LoadString("MAT_KEY", "Šifra"));
             dgv.Columns[0].Width = Global.DpiRecalc(150);
@@ -720,7 +717,7 @@ namespace MelbeMex
                 dt.Columns.Add(new DataColumn("MAT_DESC2", typeof(string)));
             }
         }
-        private void SetColumnForElements(PlanlesGridView dgv, DataTable dt = null)
+        private void SetColumnForElements(VellavikGridView dgv, DataTable dt = null)
         {
             dgv.Columns.Add("EL_KEY", LangSupp.TableFields.LoadString("EL_KEY", "Šifra"));
             dgv.Columns[0].Width = Global.DpiRecalc(150);
@@ -740,7 +737,7 @@ namespace MelbeMex
                 dt.Columns.Add(new DataColumn("EL_DESC2", typeof(string)));
             }
         }
-        private void SetColumnForUserParameters(PlanlesGridView dgv, DataTable dt = null)
+        private void SetColumnForUserParameters(VellavikGridView dgv, DataTable dt = null)
         {
             dgv.Columns.Add("UP_KEY", LangSupp.TableFields.LoadString("UP_KEY", "Šifra"));
             dgv.Columns[0].Width = Global.DpiRecalc(100);
@@ -771,7 +768,7 @@ namespace MelbeMex
                 dt.Columns.Add(new DataColumn("UP_PICTURE", typeof(byte[])));
             }
         }
-        private void SetColumnForPostCodes(PlanlesGridView dgv, DataTable dt = null)
+        private void SetColumnForPostCodes(VellavikGridView dgv, DataTable dt = null)
         {
             dgv.Columns.Add("PN_COUNTRY_K", LangSupp.TableFields.LoadString("PN_COUNTRY_K", "Država"));
             dgv.Columns[0].Width = Global.DpiRecalc(100);
@@ -790,7 +787,7 @@ namespace MelbeMex
                 dt.Columns.Add(new DataColumn("PN_TOWN", typeof(string)));
             }
         }
-        private void SetColumnForCountryCodes(PlanlesGridView dgv, DataTable dt = null)
+        private void SetColumnForCountryCodes(VellavikGridView dgv, DataTable dt = null)
         {
             dgv.Columns.Add("CCD_COUNTRY_K", LangSupp.TableFields.LoadString("CCD_COUNTRY_K", "Šifra"));
             dgv.Columns[0].Width = Global.DpiRecalc(150);

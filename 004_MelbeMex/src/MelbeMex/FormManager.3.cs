@@ -1,9 +1,6 @@
 namespace MelbeMex
 {
-	using DevExpress.XtraEditors;
 	using FirebirdSql.Data.FirebirdClient;
-	using MTcomponents;
-	using MTjson;
 	using VelraLin;
 	using VelraLin.LanguageSupport;
 	using System;

@@ -4,11 +4,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
-using AlsaZo.DialogForm;
-using AlsaZo.VelraLin.AppEx;
-using VelraLin.Help;
 using VelraLin.LanguageSupport;
-using VelraLin.MtsxManager;
 
 namespace MelbeMex
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using MTdata.Logic;
 using VelraLin.LanguageSupport;
 
 namespace MelbeMex

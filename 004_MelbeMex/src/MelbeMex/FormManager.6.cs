@@ -1,6 +1,4 @@
 using FirebirdSql.Data.FirebirdClient;
-using MTpro.Components.AppUpdate;
-using MTpro.Components.DataBase.Pro.Metadata;
 using VelraLin.LanguageSupport;
 using System;
 using System.Collections.Generic;
@@ -17,7 +15,6 @@ namespace MelbeMex
     {
         #region #### variables ####
 
-        private SettingsManager settings;
 
         private VellavikGridView dgvLocal;
         private VellavikGridView dgvRemote;
@@ -37,7 +34,6 @@ namespace MelbeMex
         private TextBox textDesc11;
         private TextBox textDesc22;
         private CheckBox chbShowAband;
-        private FbConnection RightConnect;
 
         #endregion
 

@@ -1,4 +1,3 @@
-using MTcommon;
 using VelraLin.LanguageSupport;
 using System;
 using System.Data;
@@ -6,9 +5,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
-using DevExpress.XtraEditors;
-using MelbeMex.DataSets;
-using VelraLin.Zip;
 using static MelbeMex.SettingsData;
 using VelraLin;
 

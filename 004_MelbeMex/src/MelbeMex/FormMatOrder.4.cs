@@ -11,15 +11,7 @@ using FirebirdSql.Data.FirebirdClient;
 using VelraLin;
 using VelraLin.LanguageSupport;
 
-using VellavikLogger;
 
-using MTdeclare;
-using MTdefault;
-using MTglobal;
-using MTscr;
-using MTprc;
-using MTsys;
-using VellavikGridUtils;
 
 namespace MelbeMex
 {

@@ -7,8 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using VelraLin;
-using Global;
-using Global.Common;
+using static MelbeMex.Global;
 
 namespace MelbeMex
 {

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Runtime.InteropServices;
 
-using FastReport;
-using FastReport.Export;
 using FastReport.Export.Pdf;
 
 using VelraLin;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
-using DevExpress.XtraEditors;
 using VelraLin;
 using VelraLin.LanguageSupport;
 

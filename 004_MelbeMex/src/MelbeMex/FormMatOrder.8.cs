@@ -7,19 +7,12 @@ using System.Windows.Forms;
 
 
 using System.IO.Ports;
-using DevExpress.XtraGrid.Scrolling;
-using DevExpress.XtraGrid.Columns;
 using System.Linq;
-using Global = VelraLin.Global;
-using DevExpress.XtraEditors;
 using FirebirdSql.Data.FirebirdClient;
-using DevExpress.XtraGrid;
 
 
 using VelraLin;
 using VelraLin.LanguageSupport;
-using FastReport;
-using FastReport.Data;
 using System.Drawing.Printing;
 
 

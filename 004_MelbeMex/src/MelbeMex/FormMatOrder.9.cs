@@ -1,4 +1,3 @@
-using MTdata.MT;
 using System;
 using System.Data;
 using System.Windows.Forms;
@@ -6,7 +5,6 @@ using VelraLin.LanguageSupport;
 using System.IO;
 using System.Xml.Serialization;
 
-using Microsoft.Office.Interop;
 
 namespace MelbeMex
 {

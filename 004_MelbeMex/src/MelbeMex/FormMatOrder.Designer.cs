@@ -73,7 +73,7 @@ namespace MelbeMex
             this.tabPageData = new System.Windows.Forms.TabPage();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.panel4 = new System.Windows.Forms.Panel();
-            this.dgvMATORDERDET = new MelbeMex.PlanlesGridView();
+            this.dgvMATORDERDET = new MelbeMex.VellavikGridView();
             this.mODIDXDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.mODMATDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.mATDESCDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -123,8 +123,8 @@ namespace MelbeMex
             this.btnSaveMatOrderDet = new System.Windows.Forms.ToolStripButton();
             this.btnDeleteMatOrderDet = new System.Windows.Forms.ToolStripButton();
             this.panel6 = new System.Windows.Forms.Panel();
-            this.dgvMATSUPP = new MelbeMex.PlanlesGridView();
-            this.MS_SUPP_KEY = new MelbeMex.PlanlesDataGridViewTextBoxKeyColumn();
+            this.dgvMATSUPP = new MelbeMex.VellavikGridView();
+            this.MS_SUPP_KEY = new MelbeMex.VellavikDataGridViewTextBoxKeyColumn();
             this.SUPP_NAME1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.MS_MAT_DESC = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.MS_SUPP_NR = new System.Windows.Forms.DataGridViewTextBoxColumn();

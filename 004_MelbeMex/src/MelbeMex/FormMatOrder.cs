@@ -7,13 +7,8 @@ using System.Linq;
 using System.Net.Mail;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
-using DevExpress.XtraEditors;
 using VelraLin;
 using VelraLin.LanguageSupport;
-using FastReport;
-using FastReport.Export.Pdf;
-using FastReport.Export.Email;
-using MaterialManager;
 using System.Runtime.ConstrainedExecution;
 
 namespace MelbeMex
@@ -110,7 +105,7 @@ namespace MelbeMex
         private ToolStrip toolStrip1;
         private ToolStripButton btnSaveMatSupp;
         private ToolStripButton btnDeleteMatSupp;
-        private PlanlesDataGridViewTextBoxKeyColumn MS_SUPP_KEY;
+        private VellavikDataGridViewTextBoxKeyColumn MS_SUPP_KEY;
         private DataGridViewTextBoxColumn MS_SUPP_NR;
         private DataGridViewTextBoxColumn MS_PRICE_DISC;
         private DataGridViewTextBoxColumn MS_PRICE;
@@ -129,8 +124,8 @@ namespace MelbeMex
         private DataGridViewTextBoxColumn MS_F_WID;
         private DataGridViewTextBoxColumn MS_F_THK;
         private System.Windows.Forms.Button btnUse;
-        private PlanlesGridView dgvMATSUPP;
-        private PlanlesGridView dgvMATORDERDET;
+        private VellavikGridView dgvMATSUPP;
+        private VellavikGridView dgvMATORDERDET;
         private DataTable dtUnits;
         private System.Windows.Forms.Button btnShowReservation;
         private System.Windows.Forms.Button btnExportToExcel;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using VelraLin;
 using VelraLin.LanguageSupport;
-using PlanlesGeometry;
 
 namespace MelbeMex
 {
@@ -25,12 +24,12 @@ namespace MelbeMex
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn8;
         public BindingSource mATCONTIBindingSource;
         public DataSet1TableAdapters.MATCONTITableAdapter mATCONTITableAdapter;
-        public PlanlesGridView dgvMATCONTI;
-        private PlanlesDataGridViewTextBoxKeyColumn dataGridViewTextBoxColumn59;
+        public VellavikGridView dgvMATCONTI;
+        private VellavikDataGridViewTextBoxKeyColumn dataGridViewTextBoxColumn59;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn60;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn61;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn62;
-        public PlanlesGridView dgvMATSUPP;
+        public VellavikGridView dgvMATSUPP;
         private DataGridViewTextBoxColumn MS_PRICE_CALC;
         private DataGridViewImageColumn IMG_BLOB;
         private DataGridViewTextBoxColumn MAT_IMAGE_ID;

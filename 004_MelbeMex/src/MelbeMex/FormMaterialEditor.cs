@@ -7,17 +7,13 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using DevExpress.XtraEditors;
 using MegaRAY;
-using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraVerticalGrid;
 using FirebirdSql.Data.FirebirdClient;
 using MPcatalogs = TalroNo.MPcatalogs;
 using VelraLin.LanguageSupport;
 using static VelraLin.LanguageSupport.LangSupp;
-using VelraLin.Menu;
 using AlsaZo;
-using AlsaZo.Megacad;
+using static AlsaZo.Megacad;
 using VelraLin;
 
 namespace MelbeMex

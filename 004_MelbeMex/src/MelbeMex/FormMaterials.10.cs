@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using VelraLin.LanguageSupport;
 using VelraLin;
 using FirebirdSql.Data.FirebirdClient;
-using DevExpress.Utils;
-using FirebirdDb;
-using Permission = VelraLin.Permission;
 
 
 namespace MelbeMex

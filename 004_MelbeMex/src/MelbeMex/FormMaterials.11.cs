@@ -1,6 +1,5 @@
 using MelbeMex.Properties;
 using VelraLin.LanguageSupport;
-using VelraLin.Vellavik.Dal.Login;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -17,7 +16,6 @@ namespace MelbeMex
     /// </summary>
     public partial class FormMaterials : Form
     {
-        private VellavikGridView dgvLiftHoles;
 
         #region Vezniki
 

@@ -6,10 +6,8 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using VelraLin.LanguageSupport;
-using NetMtsx;
 using FirebirdSql.Data.FirebirdClient;
 using VelraLin;
-using VelraLin.Log4NetExt;
 
 namespace MelbeMex
 {

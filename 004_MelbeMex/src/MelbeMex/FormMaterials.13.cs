@@ -6,11 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using ZENTEDORCommon.Core.Data;
-using ZENTEDORCommon.Core.Forms;
-using ZENTEDORCommon.Core.Language;
 using FirebirdSql.Data.FirebirdClient;
-using MTfunc.Forms;
 using VelraLin;
 using VelraLin.LanguageSupport;
 

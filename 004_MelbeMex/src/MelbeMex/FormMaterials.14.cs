@@ -15,8 +15,6 @@ namespace MelbeMex
 {
     public partial class FormMaterials : Form
     {
-        MaterialLift materialLift;
-        MaterialInterior materialInterior;
 
         #region Razsipanost
 
@@ -496,7 +494,7 @@ namespace MelbeMex
         private void dgvInteriorHoles_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
         {
             string hole = LangSupp.Data.LoadString("FormMaterials.Luknja", "Luknja");
-            PlanlesGridView dgv = sender as PlanlesGridView;
+            VellavikGridView dgv = sender as VellavikGridView;
             if (dgv != null)
                 for (int i = 0; i < dgv.RowCount - 1; i++)
                 {

@@ -8,12 +8,9 @@ using System.Linq;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using ElvoRix.MTpro;
-using MTclass.DataBaseAPI;
 using VelraLin;
 using VelraLin.LanguageSupport;
-using MTprice;
 using Mtsx = ElvoRix.MTpro.Mtsx;
-using MTimport;
 
 namespace MelbeMex
 {

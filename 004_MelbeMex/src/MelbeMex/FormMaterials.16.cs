@@ -1,4 +1,4 @@
-using Global;
+using static MelbeMex.Global;
 using VelraLin;
 using VelraLin.LanguageSupport;
 using System;

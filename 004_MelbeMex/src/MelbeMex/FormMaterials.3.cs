@@ -1,12 +1,8 @@
 using System;
 using System.Windows.Forms;
-using MTdata.BusinessObject;
-using MTdata.Support;
 
 using VelraLin.LanguageSupport;
 
-using DevExpress.XtraVerticalGrid.Externals;
-using MAT_ART;
 
 namespace MelbeMex
 {

@@ -13,18 +13,12 @@ namespace MelbeMex
     using System.Linq;
     using System.Windows.Forms;
 
-    using DevExpress.Utils;
-    using DevExpress.XtraEditors;
 
-    using DownloadBarkod;
 
     using VelraLin;
     using VelraLin.LanguageSupport;
-    using VelraLin.Material;
 
-    using TABLES;
 
-    using MelbeMexDataSetTableAdapters;
     #endregion
 
     public partial class FormMaterials : Form

@@ -7,11 +7,7 @@ using System.Linq;
 using System.Data;
 using System.IO;
 using FirebirdSql.Data.FirebirdClient;
-using VelraLin.Tables;
-using VelraLin.Properties;
-using VelraLin.Workspace;
 using System.Drawing;
-using MTdata.ToolsGeneral;
 using VelraLin.LanguageSupport;
 
 namespace MelbeMex

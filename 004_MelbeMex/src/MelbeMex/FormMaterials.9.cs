@@ -2,13 +2,11 @@
 
 using System;
 using System.Data;
-using MTdb;
 using VelraLin.LanguageSupport;
 using VelraLin;
 using System.Windows.Forms;
 using System.Drawing;
 using FirebirdSql.Data.FirebirdClient;
-using VelraLin.ControlsVellavik;
 
 #endregion
 

@@ -8,29 +8,17 @@ using System.Data;
 using FirebirdSql.Data.FirebirdClient;
 using System.Xml.Serialization;
 using System.ComponentModel;
-using DevExpress.XtraEditors;
 
 using ElvoRix;
 using AlsaZo;
 using ElvoRix.MTpro;
-using MegaCAD.Drawing;
 
-using VellavikMtDataAccess;
 using VelraLin;
 
 using Keys = System.Windows.Forms.Keys;
 using System.Data.SqlClient;
 
-using VellavikMtDataAccess.IntellisenseTableDataSetTableAdapters;
-using VellavikMtDataAccess.ProfilDataSetTableAdapters;
-using VellavikMegaTip;
 using MelbeMex;
-using VellavikMaterialObrob;
-using MaterialObradaVar;
-using MTalgorithm.Common;
-using MTalgorithm.Common.Material;
-using MTalgorithm.Common.Semanticsdata;
-using MTalgorithm.ItemEditor;
 
 
 

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using ElvoRix.MTpro;
-using PlanLibrary;
 
 namespace MelbeMex
 {

@@ -3,19 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using AutoReplate;
-using AutoReplate.Models;
 using FirebirdSql.Data.FirebirdClient;
 using AlsaZo;
-using OrElemExtraMat;
+using static MelbeMex.OrElemExtraMat;
 using VelraLin;
-using MTdata.Common;
-using MTdata.Custom;
-using MTdata.Enums;
-using MTdata.Forms.Common;
 using MelbeMex.Properties;
-using MTfunc;
-using XmlSerializerValidation;
 
 namespace MelbeMex
 {

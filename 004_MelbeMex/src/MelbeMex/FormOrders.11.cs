@@ -10,9 +10,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.ServiceModel;
 using FirebirdSql.Data.FirebirdClient;
-using VelraLin.Task;
 using VelraLin;
-using DevExpress.XtraEditors;
 using VelraLin.LanguageSupport;
 
 namespace MelbeMex

@@ -8,15 +8,11 @@ using System.Windows.Forms;
 using System.IO;
 using System.Globalization;
 using FirebirdSql.Data.FirebirdClient;
-using DevExpress.XtraVerticalGrid;
-using DevExpress.XtraEditors;
-using AlsaZo.Megacad;
+using static AlsaZo.Megacad;
 using VelraLin;
 using VelraLin.LanguageSupport;
-using MTdata.Tables;
 using MelbeMex.Properties;
 using AlsaZo;
-using MTdata.Forms;
 using MelbeMex;
 
 

@@ -7,19 +7,10 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
-using MTclass;
 using VelraLin;
 using VelraLin.LanguageSupport;
-using VelraLin.MegaFolder;
-using JalraDor;
 
-using JalraDor.PlanlesService;
 using NetTopologySuite.Operation.Union;
-using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Controls;
-using VelraLin.Validation;
-using FastReport;
-using FastReport.Data;
 
 #endregion using
 
@@ -29,7 +20,6 @@ namespace MelbeMex
     {
         #region Properties
 
-        private FbConnection generalConnect { get; set; }
 
         #endregion Properties
 

@@ -3,10 +3,8 @@ using System.Linq;
 using System.Windows.Forms;
 using VelraLin;
 using System.Data.SqlClient;
-using SyncframeWinForm;
 using System.Data;
 using FirebirdSql.Data.FirebirdClient;
-using MTdata.WinFormMtFunc;
 
 namespace MelbeMex
 {
@@ -18,7 +16,7 @@ namespace MelbeMex
         public BindingSource oRELEMENTSBindingSource;
         private DateTimePicker textOR_DATE_END_OR;
         private DateTimePicker textOR_DATE_DEL_TERM;
-        public PlanlesGridView dgvORELEMENTS;
+        public VellavikGridView dgvORELEMENTS;
         private DataGridViewTextBoxColumn OE_EL_ID;
         private DataGridViewCheckBoxColumn OE_MC3D;
         private BindingSource oRELEMCNCBindingSource;

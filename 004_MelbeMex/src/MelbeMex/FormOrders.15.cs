@@ -6,18 +6,8 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
 using FirebirdSql.Data.FirebirdClient;
-using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
-using DevExpress.XtraEditors.Repository;
-using StringsDm;
-using MtFileDir;
 using VelraLin;
-using FB_ExecWriter;
-using Briquettes_Output;
-using ClassPermissionDal;
-using OrElemExtraMat;
-using ObjectMappingDal;
-using Services;
+using static MelbeMex.OrElemExtraMat;
 
 
 

@@ -6,16 +6,6 @@ using System.Runtime.CompilerServices;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using System.Windows.Forms;
-using Microsoft.VisualStudio.DebuggerVisualizers;
-using DevExpress.Data;
-using MegaAPI.BLOK;
-using MegaAPI.CNC_PROG;
-using MegaAPI.MELUAB;
-using MegaAPI.OrderProject;
-using MegaAPI.PRODUCTION_TYPE;
-using MegaAPI.UIApplicationWrappers;
-using MegaAPI._DataFactory;
-using MegaAPI.MegaJanus;
 
 namespace MelbeMex {
     public partial class FormOrders : Form{

@@ -9,8 +9,6 @@ namespace MelbeMex
     using AlsaZo;
     using VelraLin;
     using VelraLin.LanguageSupport;
-    using DevExpress.XtraEditors;
-    using DevExpress.Utils;
 
     public partial class FormOrders : Form
     {

@@ -5,20 +5,13 @@ using System.Windows.Forms;
 using VelraLin;
 using System.Data;
 using FirebirdSql.Data.FirebirdClient;
-using FastReport;
 using Microsoft.VisualBasic;
 using AlsaZo;
-using FastReport.Utils;
 using System.Drawing;
-using GeoAPI.Geometries;
 using NetTopologySuite.Geometries;
 using System.ServiceModel;
 using System.Globalization;
 using System.Drawing.Printing;
-using DevExpress.XtraEditors;
-using mt_utility;
-using FastReport.Export.Image;
-using MelbeMex2;
 
 namespace MelbeMex
 {

@@ -11,22 +11,11 @@ using System.Reflection;
 using System.Runtime;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using DevExpress.XtraEditors;
 using Cnc3D;
-using BitmapExtension;
-using DrawingExtension;
-using FastReportExtension;
 using FirebirdSql.Data.FirebirdClient;
-using MegaCommon;
-using MegaCommon.ElementMaterialKeys;
-using MegaCommon.MainEntity;
-using MegaCommon.PackList;
 using Obdevan;
-using PlanlesCEF;
 using VelraLin;
 using VelraLin.LanguageSupport;
-using VelraLin.SettingsForm;
-using LockService;
 
 
 
@@ -292,9 +281,9 @@ namespace MelbeMex
                 this.formSettings.AddGrid(this.dgvADVINVOICES,
                     LangSupp.Common, LangSupp.TableFields);
 
-                // A new PlanlesGridView placeholder keeps its slot in the grid order without
+                // A new VellavikGridView placeholder keeps its slot in the grid order without
                 // showing anything.
-                this.formSettings.AddGrid(new PlanlesGridView(),
+                this.formSettings.AddGrid(new VellavikGridView(),
                     LangSupp.Common, LangSupp.TableFields);
                 this.formSettings.AddGrid(this.dgvORACTIVITIES,
                     LangSupp.Common, LangSupp.TableFields);
@@ -314,7 +303,7 @@ namespace MelbeMex
                     LangSupp.Common, LangSupp.TableFields);
                 this.dgvMELUDN.DefaultCellStyle.SelectionBackColor = System.Drawing.Color.White;
 
-                this.formSettings.AddGrid(new PlanlesGridView(),
+                this.formSettings.AddGrid(new VellavikGridView(),
                     LangSupp.Common, LangSupp.TableFields);
                 this.formSettings.AddGrid(this.dgvMELUODPREMA2,
                     LangSupp.Common, LangSupp.TableFields);

@@ -1,8 +1,5 @@
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.DXErrorProvider;
 
 namespace MelbeMex;
 

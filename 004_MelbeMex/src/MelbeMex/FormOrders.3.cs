@@ -1,16 +1,7 @@
-using FastReport;
-using FastReport.Export.Pdf;
 using FirebirdSql.Data.FirebirdClient;
-using InfoGlue;
 using AlsaZo;
-using AlsaZo.Megacad;
-using AlsaZo.MegaCmdMessages;
-using AlsaZo.MegaConstants;
-using AlsaZo.MegaProc;
+using static AlsaZo.Megacad;
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.PowerPacks;
-using Vellavik;
-using Vellavik.SqlIO;
 using VelraLin;
 using VelraLin.LanguageSupport;
 using System;

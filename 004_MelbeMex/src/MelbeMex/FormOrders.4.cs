@@ -5,8 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using MelbeMex;
-using MTplus;
-using DevExpress.XtraEditors;
 using VelraLin;
 using VelraLin.LanguageSupport;
 using FirebirdSql.Data.FirebirdClient;

@@ -22,7 +22,6 @@ namespace MelbeMex
 
     public partial class FormOrders : Form
     {
-        private FbConnection generalConnect { get; set; }
 
         #region -=CorrectEmptyDatePos()=-
         /// <summary>

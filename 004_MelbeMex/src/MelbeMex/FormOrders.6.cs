@@ -6,18 +6,12 @@ using System.Windows.Forms;
 
 using AlsaZo;
 using FirebirdSql.Data.FirebirdClient;
-using DevExpress.XtraEditors;
-using DevExpress.XtraVerticalGrid;
-using DevExpress.Utils;
-using FastReport;
 using System.Drawing.Printing;
-using DevExpress.Data;
 using System.Security.Cryptography;
 using System.Security.Principal;
 using System.Net.Http;
 using System.Web;
 using Microsoft.Win32;
-using FastReport.Bars.Direct;
 using System.Management;
 
 

@@ -2,40 +2,16 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using DevExpress.Utils;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Xml.Serialization;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.Devices;
-using Compatibility.VB6;
-using Compatibility.VB6.GeneralStatements.Log;
-using Compatibility.VB6.Constructs;
-using GammaPointApi.Api.TGFExport;
-using GammaPointApi.Api.NcCode;
-using GammaPointApi.Api;
-using GammaPointApi.Dialogs;
-using MTdata.Miscellaneous.Interfaces;
-using MTdata.GUI;
-using MTdata.Remote;
-using MTdata.Miscellaneous;
-using MTdata.BSL;
-using MTdata.DAS;
-using MTdata.BSL.Forms;
-using MTdata.Calcs;
-using MTdata.DAS.TablesRemote;
-using MTdata.Miscellaneous.Visualize;
-using MTdata.BSL.Forms.QuotationMailForm;
-using MTdata.Miscellaneous.RemoteGammaPointMessages;
 using System.Runtime.Serialization.Formatters;
-using MTdata.My;
-using FastReport;
-using FastReport.Utils;
 using FirebirdSql.Data.FirebirdClient;
 
 using VelraLin;
 using VelraLin.LanguageSupport;
-using MotionTools;
 
 namespace MelbeMex {
 	public partial class FormOrders : System.Windows.Forms.Form {

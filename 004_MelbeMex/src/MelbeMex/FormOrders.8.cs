@@ -1,7 +1,4 @@
-using DevExpress.XtraEditors;
 using FirebirdSql.Data.FirebirdClient;
-using MelbeMex.Forms;
-using MelbeMex.Reports;
 using VelraLin;
 using VelraLin.LanguageSupport;
 using System;

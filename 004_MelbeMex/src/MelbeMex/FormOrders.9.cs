@@ -2,11 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using VelraLin;
-using DataIntegration;
 using System.Linq;
 using System.Data;
 using VelraLin.LanguageSupport;
-using DevExpress.XtraEditors;
 using MelbeMex;
 
 namespace MelbeMex {

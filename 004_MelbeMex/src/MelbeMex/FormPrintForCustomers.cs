@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using FastReport;
 using FirebirdSql.Data.FirebirdClient;
 using VelraLin;
 using VelraLin.LanguageSupport;

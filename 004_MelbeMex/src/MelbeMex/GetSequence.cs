@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 
-using MatCalc;
-using MtClasses;
 
 using System.Data;
 

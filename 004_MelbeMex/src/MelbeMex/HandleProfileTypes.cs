@@ -1,7 +1,6 @@
 #region - Using Directives - #region
 
 using MelbeMex;
-using MTfunc;
 using VelraLin.LanguageSupport;
 
 #endregion - Using Directives - #region

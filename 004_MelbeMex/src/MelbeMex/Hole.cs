@@ -1,8 +1,6 @@
 using System.Windows.Forms;
-using MelbeMex.mtdat;
 using VelraLin;
 using VelraLin.LanguageSupport;
-using K = VelraLin.LanguageSupport.ControlLocalization;
 
 namespace MelbeMex
 {

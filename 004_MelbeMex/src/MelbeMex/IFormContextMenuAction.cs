@@ -1,6 +1,5 @@
 #region - Using Directives - #region
 
-using MTbuttons;
 using System.Windows.Forms;
 
 #endregion - Using Directives - #region

@@ -11,7 +11,6 @@ using p = System.IO.Path;
 using m = System.Math;
 using d = System.Double;
 using System.Runtime.InteropServices;
-using MTui;
 using Excel;
 
 namespace MelbeMex

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using VelraLin;
 using VelraLin.LanguageSupport;
 using FirebirdSql.Data.FirebirdClient;
-using VellavikDialog;
 
 namespace MelbeMex
 {

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
-using DevExpress.XtraEditors;
 using VelraLin;
 using VelraLin.LanguageSupport;
 namespace MelbeMex

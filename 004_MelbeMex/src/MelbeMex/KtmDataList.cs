@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using VelraLin;
-using K = VelraLin.LanguageSupport.ControlLocalization;
 using VelraLin.LanguageSupport;
 using FirebirdSql.Data.FirebirdClient;
 using System.Windows.Forms;

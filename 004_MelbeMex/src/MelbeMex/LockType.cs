@@ -1,8 +1,5 @@
 using System.Windows.Forms;
 
-using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraEditors.Controls;
-using DevExpress.Utils;
 
 using System.ServiceModel;
 using VelraLin.LanguageSupport;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using VelraLin;
 using VelraLin.LanguageSupport;
-using LookupTypes = AlsaZo.LookupTypes;
 
 namespace MelbeMex
 {

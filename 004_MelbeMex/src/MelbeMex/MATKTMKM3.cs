@@ -3,7 +3,6 @@ using VelraLin;
 using VelraLin.LanguageSupport;
 
 using System.Windows.Forms;
-using FastReport.Table;
 
 using FirebirdSql.Data.FirebirdClient;
 

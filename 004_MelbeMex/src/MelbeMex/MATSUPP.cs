@@ -14,8 +14,22 @@ namespace MelbeMex
     /// <summary>
     /// Povezava dobavitelji in materiali tabela MATSUPP
     /// </summary>
-    public static class MATSUPP
+    public class MATSUPP
     {
+        // Table and column names, for SQL built from them
+        public const string TableName = "MATSUPP";
+        public const string MS_SUPP_KEY = "MS_SUPP_KEY";
+        public const string MS_MAT_KEY = "MS_MAT_KEY";
+        public const string MS_PRICE = "MS_PRICE";
+        public const string MS_DISCOUNT = "MS_DISCOUNT";
+        public const string MS_DISCOUNT_2 = "MS_DISCOUNT_2";
+        public const string MS_DISCOUNT_3 = "MS_DISCOUNT_3";
+        public const string MS_DISCOUNT_4 = "MS_DISCOUNT_4";
+
+        // One supplier link as read by a caller: how many rows matched and the supplier's number
+        public int recordCount;
+        public string MS_SUPP_NR;
+
         /// <summary>
         /// Pridobi zadnji MS_ID in vrne števec
         /// </summary>

@@ -1,6 +1,5 @@
 #region Using
 using System.Windows.Forms;
-using FastReport.Table;
 
 using FirebirdSql.Data.FirebirdClient;
 

@@ -1,9 +1,5 @@
 using FirebirdSql.Data.FirebirdClient;
 using AlsaZo;
-using MTapi;
-using MTClassLibrary;
-using MTConfig;
-using MelbeMex.Database;
 using VelraLin.LanguageSupport;
 using System;
 using System.Windows.Forms;
@@ -51,8 +47,8 @@ namespace MelbeMex
 
         public static string TranslateMacroPathFromSlo(Languages lang, string macroPathSlo)
         {
-            // Slovensko is the source language, so the path is returned untouched.
-            if (lang == Languages.Slovensko) return macroPathSlo;
+            // Slovenski is the source language, so the path is returned untouched.
+            if (lang == Languages.Slovenski) return macroPathSlo;
             else
             {   
                 string macroPath = "";
@@ -75,7 +71,7 @@ namespace MelbeMex
         public static string TranslateMacro(string item, Languages langauge)
         {
             string itemTrans = item;
-            if (langauge == Languages.Slovensko) return itemTrans;
+            if (langauge == Languages.Slovenski) return itemTrans;
             bool dicContains = translate.dic.ContainsKey(item);
 
             if (dicContains)

@@ -8,7 +8,6 @@ using VelraLin;
 using VelraLin.LanguageSupport;
 using FirebirdSql.Data.FirebirdClient;
 
-using MTglobal;
 
 namespace MelbeMex
 {

@@ -1,6 +1,5 @@
 using System;
 using VelraLin;
-using K = VelraLin.LanguageSupport.ControlLocalization;
 using VelraLin.LanguageSupport;
 using FirebirdSql.Data.FirebirdClient;
 

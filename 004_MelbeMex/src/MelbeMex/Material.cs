@@ -10,9 +10,8 @@ using System.Xml.Serialization;
 using FirebirdSql.Data.FirebirdClient;
 
 using AlsaZo;
-using AlsaZo.Megacad;
+using static AlsaZo.Megacad;
 
-using MTdata.CollectionParameters;
 
 using VelraLin;
 using VelraLin.LanguageSupport;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using VelraLin;
-using K = VelraLin.LanguageSupport.ControlLocalization;
 
 namespace MelbeMex
 {

@@ -9,7 +9,6 @@ using AlsaZo;
 
 using VelraLin;
 using VelraLin.LanguageSupport;
-using VelraLinLib.Common.Helpers;
 using FirebirdSql.Data.FirebirdClient;
 
 namespace MelbeMex

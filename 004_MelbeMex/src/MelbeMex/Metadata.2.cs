@@ -8,7 +8,6 @@ namespace MelbeMex
 	using System.Windows.Forms;
 	using VelraLin;
 	using VelraLin.LanguageSupport;
-	using static VelraLin.GlobUtils;
 	using ElvoRix.MTpro;
 
 	public static partial class Metadata

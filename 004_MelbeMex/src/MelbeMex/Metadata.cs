@@ -1,8 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using AlsaZo;
 using ElvoRix.MTpro;
-using SQL.Linq;
-using LiftFunc;
 
 
 namespace MelbeMex

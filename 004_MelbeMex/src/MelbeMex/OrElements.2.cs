@@ -15,7 +15,7 @@ namespace MelbeMex
         /// OE_IDX with the element above it. It returns the id of the element that was swapped in,
         /// or 0 when nothing moved.
         /// </summary>
-        public static int Up(PlanlesGridView dgv, BindingSource bs, DataRowView current, DataSet1.ORELEMENTSDataTable dtORELEMENTS, FormOrders formOrdes)
+        public static int Up(VellavikGridView dgv, BindingSource bs, DataRowView current, DataSet1.ORELEMENTSDataTable dtORELEMENTS, FormOrders formOrdes)
         {
             if (dgv.CurrentRow == null) return 0;
 
@@ -78,7 +78,7 @@ namespace MelbeMex
         /// Mirror of Up. It swaps the current element with the one after it and returns that
         /// element's id, or 0 when nothing moved.
         /// </summary>
-        public static int Down(PlanlesGridView dgv, BindingSource bs, DataRowView current, DataSet1.ORELEMENTSDataTable dtORELEMENTS, FormOrders formOrders)
+        public static int Down(VellavikGridView dgv, BindingSource bs, DataRowView current, DataSet1.ORELEMENTSDataTable dtORELEMENTS, FormOrders formOrders)
         {
             if (dgv.CurrentRow == null) return 0;
 
@@ -148,7 +148,7 @@ namespace MelbeMex
         /// the view index. They are rewritten on every iteration with the same row, and stay 0 when
         /// bs is empty.
         /// </summary>
-        private static void AddToList(PlanlesGridView dgv, BindingSource bs, out int currentOeElId, out int currentOeIdx, out List<OrElementsData> data)
+        private static void AddToList(VellavikGridView dgv, BindingSource bs, out int currentOeElId, out int currentOeIdx, out List<OrElementsData> data)
         {
             int i = 1;
             currentOeElId = 0;

@@ -1,4 +1,3 @@
-using MTfunc.Tables;
 
 namespace MelbeMex
 {

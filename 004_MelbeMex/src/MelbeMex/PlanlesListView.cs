@@ -71,7 +71,7 @@ namespace MelbeMex
             }
         }
 
-        public string GetSelectedDataStr(PlanlesListView list, string key)
+        public string GetSelectedDataStr(PlanlesListView list, string key = null)
         {
             string str = string.Empty;
             // Over 1500 selected items yields an empty string, the same result as an empty
@@ -111,7 +111,7 @@ namespace MelbeMex
             return str;
         }
 
-        public string GetSelectedDataInt(PlanlesListView list, string key)
+        public string GetSelectedDataInt(PlanlesListView list, string key = null)
         {
             string str = string.Empty;
             if (list.SelectedItems.Count > 1500) { return ""; }

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using MTdata.bll;
 using MelbeMex.Properties;
-using MTdata.ui;
 
 namespace MelbeMex
 {
@@ -13,7 +11,7 @@ namespace MelbeMex
     /// control of related child grids below it. At most one row is expanded at a time, and
     /// lstCurrentRows holds its index.
     /// </summary>
-    public class PlanlesMasterGridView : PlanlesGridView
+    public class PlanlesMasterGridView : VellavikGridView
     {
         internal const int rowDefaultHeight_22 = 22;
         internal const int rowExpandedHeight_300 = 300;
@@ -279,12 +277,12 @@ namespace MelbeMex
                             detailTabControl.TabPages.Clear();
                             string idMaterial = Convert.ToString(Rows[e.RowIndex].Cells["dataGridViewTextBoxColumn1"].Value);
 
-                            PlanlesGridView childMatConti = new PlanlesGridView();
+                            VellavikGridView childMatConti = new VellavikGridView();
                             // The grids come from the form. The new instances created just above
                             // are replaced straight away.
                             childMatConti = mEditForm.dgvMATCONTI;
 
-                            PlanlesGridView childMatSupp = new PlanlesGridView();
+                            VellavikGridView childMatSupp = new VellavikGridView();
                             childMatSupp = mEditForm.dgvMATSUPP;
 
                             detailTabControl.AddChildgrid(TableType.MatSupp, idMaterial, childMatSupp);
@@ -359,10 +357,10 @@ namespace MelbeMex
                             detailTabControlElement.TabPages.Clear();
                             string idElement = Convert.ToString(Rows[e.RowIndex].Cells["dataGridViewTextBoxColumn1"].Value);
 
-                            PlanlesGridView childExtraMat = new PlanlesGridView();
+                            VellavikGridView childExtraMat = new VellavikGridView();
                             childExtraMat = eEditForm.dgvELEMEXTRAMAT;
 
-                            PlanlesGridView childCnc = new PlanlesGridView();
+                            VellavikGridView childCnc = new VellavikGridView();
                             childCnc = eEditForm.dgvELEMCNC;
 
                             detailTabControlElement.AddChildgrid(TableTypeElements.ElemExtraMat, idElement, childExtraMat);

@@ -607,7 +607,7 @@ namespace MelbeMex
                 int count = 0;
 
                 //Get using materialsArt
-                if (Global.Params.Language == Languages.Slovensko)
+                if (Global.Params.Language == Languages.Slovenski)
                 {
                     if (reportSettings.MaterialsArtSlo != null)
                     {

@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 
-using FastReport;
-using Microsoft.VisualBasic.PowerPacks;
 using MelbeMex;
 
 namespace MelbeMex
@@ -15,11 +13,11 @@ namespace MelbeMex
     public static class PrintTimes
     {
         public static string CreateFilter(string sPropQuery,
-                                                   MTmain.PlanlesListView listViewOrders2 = null,
-                                                   MTmain.PlanlesListView listViewActivities2 = null,
-                                                   MTmain.PlanlesListView listViewWorkers2 = null,
-                                                   MTmain.PlanlesListView listViewWorkGroup2 = null,
-                                                   MTmain.PlanlesListView listViewProject2 = null,
+                                                   PlanlesListView listViewOrders2 = null,
+                                                   PlanlesListView listViewActivities2 = null,
+                                                   PlanlesListView listViewWorkers2 = null,
+                                                   PlanlesListView listViewWorkGroup2 = null,
+                                                   PlanlesListView listViewProject2 = null,
                                                    DateTimePicker textFrom2 = null,
                                                    DateTimePicker textTo2 = null)
         {

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Data;
 using FirebirdSql.Data.FirebirdClient;
 using System.Windows.Forms;
-using MTview;
 using VelraLin;
 
 namespace MelbeMex

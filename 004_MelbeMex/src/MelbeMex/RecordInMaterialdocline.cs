@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using DevExpress.XtraVerticalGrid;
-using DevExpress.XtraVerticalGrid.Rows;
-using DevExpress.XtraEditors.DXErrorProvider;
 
 using FirebirdSql.Data.FirebirdClient;
 using VelraLin;

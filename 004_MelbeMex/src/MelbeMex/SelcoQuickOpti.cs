@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using FirebirdSql.Data.FirebirdClient;
-using MVCT11.CORE;
 using VelraLin;
 using VelraLin.LanguageSupport;
 

@@ -1,7 +1,6 @@
 using System;
 using VelraLin;
 using MelbeMex;
-using JalraDor;
 using FirebirdSql.Data.FirebirdClient;
 using VelraLin.LanguageSupport;
 

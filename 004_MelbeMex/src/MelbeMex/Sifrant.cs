@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Views.Layout;
 using FirebirdSql.Data.FirebirdClient;
 using VelraLin;
 

@@ -6,9 +6,6 @@ using VelraLin;
 using System.IO;
 using VelraLin.LanguageSupport;
 using System.Windows.Forms;
-using MTdata.FormEditor;
-using MegaClasses;
-using MegaClasses.Functions;
 using MelbeMex.MatConvert;
 
 namespace MelbeMex

@@ -4,11 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using AlsaZo;
-using MTproject;
 using VelraLin;
-using VelraLin.whereParams;
-using RoutingBars;
-using RoutingRail;
 
 namespace MelbeMex
 {

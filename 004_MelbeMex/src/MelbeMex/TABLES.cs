@@ -14,10 +14,8 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using DevExpress.XtraVerticalGrid;
 using AlsaZo;
 using Microsoft.Win32;
-using MTfunc.MegaCAD;
 using VelraLin;
 using VelraLin.LanguageSupport;
 

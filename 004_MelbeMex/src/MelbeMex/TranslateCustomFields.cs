@@ -40,7 +40,7 @@ namespace MelbeMex
         /// chosen type throws NullReferenceException, which the SystemException handler below
         /// reports instead of rethrowing.
         /// </summary>
-        public static void Translate(Form form, FormTypes formType, PlanlesGridView planlesGridView = null, DataGridView dataGridView = null)
+        public static void Translate(Form form, FormTypes formType, VellavikGridView planlesGridView = null, DataGridView dataGridView = null)
         {
             try
             {

@@ -1,4 +1,3 @@
-using MTfunc.Tables;
 using System.Collections.Generic;
 
 namespace MelbeMex

@@ -10,18 +10,6 @@ namespace MelbeMex
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
-        /// <summary>
-        /// Clean up any resources being used.
-        /// </summary>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         #region Component Designer generated code
 
         /// <summary>
@@ -663,7 +651,6 @@ namespace MelbeMex
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Label labelData;
-        private System.Windows.Forms.DataGridView dataGridView1;
         private System.Windows.Forms.BindingSource BindingSource;
         private System.Windows.Forms.Label lblFilterDesc2;
         private System.Windows.Forms.Label lblFilterDesc;
@@ -671,28 +658,16 @@ namespace MelbeMex
         private System.Windows.Forms.Label lblFilterProject;
         private System.Windows.Forms.Label lblFilterCode2;
         private System.Windows.Forms.Label lblFilterCode;
-        private System.Windows.Forms.TextBox txtFilterCust;
-        private System.Windows.Forms.TextBox txtFilterProject;
-        private System.Windows.Forms.TextBox txtFilterDesc2;
         private System.Windows.Forms.CheckBox chbLevel3;
         private System.Windows.Forms.CheckBox chbLevel2;
         private System.Windows.Forms.CheckBox chbLevel1;
         private System.Windows.Forms.CheckBox chbTemporay;
-        private System.Windows.Forms.TextBox txtFilterCode2;
         private System.Windows.Forms.Button btnNew;
-        private System.Windows.Forms.TextBox txtFilterDesc;
-        private System.Windows.Forms.TextBox txtFilterCode;
         private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.TabControl tabControlFirst;
-        private System.Windows.Forms.TabPage tabPageAll5;
         private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.TabControl tabControlSecond;
         private System.Windows.Forms.TabPage tabPageAll4;
-        private System.Windows.Forms.TabControl tabControlThird;
         private System.Windows.Forms.TabPage tabPageAll3;
-        private System.Windows.Forms.TabControl tabControlFour;
         private System.Windows.Forms.TabPage tabPageAll2;
-        private System.Windows.Forms.TabControl tabControlFive;
         private System.Windows.Forms.TabPage tabPageAll;
         private System.Windows.Forms.ComboBox cmbEditMaterial;
         private System.Windows.Forms.CheckBox cboxDelete;
@@ -700,7 +675,6 @@ namespace MelbeMex
         private DataSet1TableAdapters.TableAdapterManager tableAdapterManager;
         private System.Windows.Forms.Label lblMAT_MANUF_KEY_FILTER;
         private System.Windows.Forms.TextBox txtMAT_MANUF_KEY;
-        private System.Windows.Forms.TextBox textBoxMS_SUPP_NR;
         private System.Windows.Forms.Label lblMS_SUPP_NR;
     }
 }

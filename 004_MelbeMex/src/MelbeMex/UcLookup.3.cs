@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using VelraLin;
 using VelraLin.LanguageSupport;
-using VelraLin.Settings;
 
 namespace MelbeMex
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
-using JalraDor.PlanlesSupport;
-using Activities;
 
 namespace MelbeMex
 {

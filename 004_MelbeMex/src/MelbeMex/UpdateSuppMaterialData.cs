@@ -1,16 +1,7 @@
-using DevExpress.XtraEditors;
 using FirebirdSql.Data.FirebirdClient;
-using MTClass.DataLib.Module;
-using MTClass.DataLib.Planles;
-using MTClass.DataLib.Planles.Report;
-using MTClass.Global;
 using MelbeMex;
-using MTModule.StaticConnection;
 using VelraLin;
-using VelraLin.Global;
 using VelraLin.LanguageSupport;
-using SuppTCPHandler.Business;
-using SuppTCPHandler.Struct;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -417,7 +408,7 @@ namespace MelbeMex
         /// Needs MAT_KEY and MAT_DESC links, otherwise returns false before any prompt.
         /// </summary>
         public bool ImportMaterial(string suppLinks, DataTable dtPriceAll, string suppKey,
-                                            ref string matKey, PlanlesGridView dgvPrice = null, DataGridView dgvMatOrder = null)
+                                            ref string matKey, VellavikGridView dgvPrice = null, DataGridView dgvMatOrder = null)
         {
             bool result = false;
             try
@@ -989,7 +980,7 @@ namespace MelbeMex
         /// real price-list columns from constant link values. With both grids, their headers are
         /// combined.
         /// </summary>
-        public DataTable PriceFields(PlanlesGridView dgvPrice = null, DataGridView dgvMatOrder = null)
+        public DataTable PriceFields(VellavikGridView dgvPrice = null, DataGridView dgvMatOrder = null)
         {
             DataTable returnTable = new DataTable();
             returnTable.Columns.Add(new DataColumn("Value", typeof(string)));

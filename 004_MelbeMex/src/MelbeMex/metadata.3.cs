@@ -1,22 +1,15 @@
 using System;
 using FirebirdSql.Data.FirebirdClient;
 using VelraLin.LanguageSupport;
-using VelraLin.WordReplacement;
 
 using VelraLin;
-using VelraLin.GeneralFunctions2;
-using VelraLin.MemoTran;
-using VelraLin.MegaCad;
-using VelraLin.Templates;
+using LanguageSupport = VelraLin.LanguageSupport;
 using System.Windows.Forms;
-using MTformsOLD;
-using MTclassesTG.SQlData;
 
 namespace MelbeMex
 {
     public static partial class Metadata
 	{
-        public static bool UpdateDatabaseFromTico { get; set; }
         #region Reset
 
         public static void ResetUserData()

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data;
 using System.Drawing;
-using JalraDor;
 using VelraLin;
 using MelbeMex;
 

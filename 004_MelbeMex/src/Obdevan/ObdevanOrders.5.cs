@@ -9,8 +9,6 @@ namespace Obdevan
 {
     public partial class ObdevanOrders
     {
-        public ListBox listBox;
-
         public void dgvMELUZN_RowLeave(FormOrders formOrders, object sender, DataGridViewCellEventArgs e)
         {
             // Runs only while the save button is enabled. Otherwise leaving the row writes

@@ -484,7 +484,7 @@ namespace Obdevan
         /// <summary>
         /// This is an instance wrapper around the static colouring method.
         /// </summary>
-        public void SetDataGridObdevanDnColor2(PlanlesGridView dgvMELUDN)
+        public void SetDataGridObdevanDnColor2(VellavikGridView dgvMELUDN)
         {
             SetDataGridObdevanDnColor(dgvMELUDN);           
         }
@@ -495,7 +495,7 @@ namespace Obdevan
         /// is reset here. For example, 10 and 10 give green, 10 and 4 give salmon, and 10 and 0 or
         /// 10 and 12 stay unchanged. Two zeros also give green.
         /// </summary>
-        public static void SetDataGridObdevanDnColor(PlanlesGridView dgvMELUDN)
+        public static void SetDataGridObdevanDnColor(VellavikGridView dgvMELUDN)
         {
             try
             {

@@ -47,7 +47,7 @@ namespace Obdevan
         /// <summary>
         /// Instance wrapper so callers holding an ObdevanOrders can use the static colouring.
         /// </summary>
-        public void SetDataGridObdevanABColor2(PlanlesGridView dgvMELUAB)
+        public void SetDataGridObdevanABColor2(VellavikGridView dgvMELUAB)
         {
             SetDataGridObdevanABColor(dgvMELUAB);
         }
@@ -56,7 +56,7 @@ namespace Obdevan
         /// First matching rule wins, so the order of the branches is the priority of the statuses.
         /// Selection colour is set to the same value so selected rows keep their status colour.
         /// </summary>
-        public static void SetDataGridObdevanABColor(PlanlesGridView dgvMELUAB)
+        public static void SetDataGridObdevanABColor(VellavikGridView dgvMELUAB)
         {
             try
             {
@@ -613,7 +613,7 @@ namespace Obdevan
         /// Cancelling the dialog changes nothing. Unlike the delivery-date change, the dialog is
         /// not pre-filled.
         /// </summary>
-        public void VOdpremo(PlanlesGridView dgvMELUDN, FormOrders formOrders)
+        public void VOdpremo(VellavikGridView dgvMELUDN, FormOrders formOrders)
         {
             using (FormSelectDate frm = new FormSelectDate())
             {

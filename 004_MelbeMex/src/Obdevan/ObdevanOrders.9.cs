@@ -145,7 +145,7 @@ namespace Obdevan
         /// <summary>
         /// Sets one new planned dispatch date on every selected row, then reloads the list.
         /// </summary>
-        public void ChangeDateOdprema(PlanlesGridView dgvMELUODPREMA2, FormOrders formOrders)
+        public void ChangeDateOdprema(VellavikGridView dgvMELUODPREMA2, FormOrders formOrders)
         {
             try
             {
@@ -196,7 +196,7 @@ namespace Obdevan
             }
         }
 
-        public void DeleteObdevanOdprema(PlanlesGridView dgvMELUODPREMA2, FormOrders formOrders)
+        public void DeleteObdevanOdprema(VellavikGridView dgvMELUODPREMA2, FormOrders formOrders)
         {
             try
             {
@@ -404,7 +404,7 @@ namespace Obdevan
         /// Double-clicking the actual-dispatch-date column marks the current row as fully shipped.
         /// Nothing reaches the database until SaveObdevanOdprema2 runs.
         /// </summary>
-        public void MELUODPREMA2_CellDoubleClick(PlanlesGridView dgvMELUODPREMA2, FormOrders formOrders, DataGridViewCellEventArgs e)
+        public void MELUODPREMA2_CellDoubleClick(VellavikGridView dgvMELUODPREMA2, FormOrders formOrders, DataGridViewCellEventArgs e)
         {
             try
             {

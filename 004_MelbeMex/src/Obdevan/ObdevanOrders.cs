@@ -8,7 +8,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Resources;
 using FirebirdSql.Data.FirebirdClient;
-using MelbeMex.PlanlesUserControls.Status;
 using VelraLin;
 
 namespace Obdevan
@@ -126,7 +125,7 @@ namespace Obdevan
             formOrders.dgvMELUDN.MultiSelect = true;
 
             // Load Settings MDN_ODPR_KOL
-            PlanlesGridView oPlanlesGridViewDummy = new PlanlesGridView();
+            VellavikGridView oPlanlesGridViewDummy = new VellavikGridView();
             // Settings set 15 are loaded into a grid that is never shown.
             formOrders.formSettings.LoadGridSettings(15, oPlanlesGridViewDummy, false);
 

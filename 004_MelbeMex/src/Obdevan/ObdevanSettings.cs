@@ -1,7 +1,6 @@
 using System.Data.Common;
 using FirebirdSql.Data.FirebirdClient;
 using MelbeMex;
-using DevExpress.XtraGrid.Views.Grid;
 using System.IO;
 
 namespace Obdevan

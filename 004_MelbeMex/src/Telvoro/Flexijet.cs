@@ -1,6 +1,5 @@
 using AlsaZo;
 using MelbeMex;
-using MTdata.Elements;
 using VelraLin;
 using System;
 using System.IO;

@@ -1,5 +1,4 @@
 using System;
-using VelraLin.MtMath;
 using AlsaZo;
 using System.Windows.Forms;
 using MelbeMex;

@@ -1,5 +1,4 @@
 using System;
-using VelraLin.MtMath;
 using AlsaZo;
 using VelraLin.LanguageSupport;
 using System.ComponentModel;

@@ -1,14 +1,9 @@
 using System;
-using Vellavik;
 using System.Windows.Forms;
 using AlsaZo;
 using ElvoRix;
 using VelraLin.LanguageSupport;
-using StdPartsLib;
-using MegaCAD.MegaModel;
 
-using VellavikDIO;
-using MTapi.Items;
 
 using VelraLin;
 

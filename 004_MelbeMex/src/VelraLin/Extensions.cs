@@ -5,7 +5,6 @@ namespace VelraLin
     using System.Windows.Forms;
     using System.Drawing;
 
-    using Microsoft.VisualBasic.PowerPacks;
 
     using Microsoft.VisualBasic;
     using System.Text;
@@ -161,6 +160,47 @@ namespace VelraLin
             var arr = str.Split(splitter);
             return string.Join(cSplitter, arr.OrderBy(s => int.Parse(s)).ToList());
         }
+
+        // The MtConvert conversions as extensions, with the same rules.
+        public static int StrToInt(this string str)
+        {
+            return MtConvert.StrToInt(str);
+        }
+
+        public static int StrToIntDef(this string str, int defVal)
+        {
+            return MtConvert.StrToIntDef(str, defVal);
+        }
+
+        public static bool StrToBool(this string str, bool defVal = false)
+        {
+            return MtConvert.StrToBool(str, defVal);
+        }
+
+        public static double StrToFloat(this string str)
+        {
+            return MtConvert.StrToFloat(str);
+        }
+
+        public static double StrToFloatDef(this string str, double defVal)
+        {
+            return MtConvert.StrToFloatDef(str, defVal);
+        }
+
+        public static double StrToFloatCC(this string str, double defVal = 0)
+        {
+            return MtConvert.StrToFloatCC(str, defVal);
+        }
+
+        public static double StrToFloatMoneyDef(this string str, double defVal)
+        {
+            return MtConvert.StrToFloatMoneyDef(str, defVal);
+        }
+
+        public static string BoolToStr(this bool value)
+        {
+            return MtConvert.BoolToStr(value);
+        }
     }
 }
 
@@ -199,6 +239,16 @@ namespace VelraLin
         public static string FormatUni(this double value, int decimals = 1)
         {
             return MtConvert.FormatUni(value, decimals);
+        }
+
+        public static double DegToRad(this double ang)
+        {
+            return MtConvert.DegToRad(ang);
+        }
+
+        public static double RadToDeg(this double ang)
+        {
+            return MtConvert.RadToDeg(ang);
         }
 
     }

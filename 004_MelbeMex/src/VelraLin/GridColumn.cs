@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Globalization;
 using System.Drawing;
 using System.Collections.Generic;
-using DevExpress.XtraEditors;
 using VelraLin.LanguageSupport;
 using MelbeMex;
 

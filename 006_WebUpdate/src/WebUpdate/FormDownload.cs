@@ -46,7 +46,7 @@ namespace WebUpdate
 
         private void FormDownload_Load(object sender, EventArgs e)
         {
-            if (Global.Params.Language == Languages.Slovenscina)
+            if (Global.Params.Language == Languages.Slovenski)
             {
                 this.Text = "Prenos datotek";
             }
@@ -283,7 +283,7 @@ namespace WebUpdate
                         this.ExecuteInstallIcons();
                     }
                     string releaseNotesFile = string.Empty;
-                    if (Global.Params.Language == Languages.Slovenscina)
+                    if (Global.Params.Language == Languages.Slovenski)
                     {
                         releaseNotesFile = "ReleaseNotesSlo.txt";
                     }
@@ -468,7 +468,7 @@ namespace WebUpdate
                     FileVersionInfo myFileVersionInfo = FileVersionInfo.GetVersionInfo(appPath);
 
                     string releaseNotesFile = string.Empty;
-                    if (Global.Params.Language == Languages.Slovenscina)
+                    if (Global.Params.Language == Languages.Slovenski)
                     {
                         releaseNotesFile = "ReleaseNotesSlo.txt";
                     }

@@ -7,7 +7,7 @@ namespace ElvoRix.Locator {
     using AlsaZo;
     using MelbeMex;
     using MelbeMex.MTpro.Locator;
-    using GeoAPI.Geometries;
+    using NetTopologySuite.Geometries;
 
     using MTpro = ElvoRix.MTpro;
 
@@ -43,7 +43,7 @@ namespace ElvoRix.Locator {
         /// Flat intersection shape; GetT measures it, so it must be a closed ring whose last
         /// coordinate repeats the first.
         /// </summary>
-        public IGeometry x { get; set; }
+        public Geometry x { get; set; }
 
         /// <summary>
         /// The cycles that constitute this joint.
@@ -69,7 +69,7 @@ namespace ElvoRix.Locator {
         /// Width is the shortest side of the minimum bounding rectangle, e.g. a 100 by 8 seam gives
         /// 8.
         /// </summary>
-        public static double GetT(IGeometry x) {
+        public static double GetT(Geometry x) {
             //Use the minimum bounding rectangle to find the width of a joint
             Coordinate[] cs = x.Coordinates;
             List<CPoint2D> points = new List<CPoint2D>();
@@ -149,7 +149,7 @@ namespace ElvoRix.Locator {
         /// </summary>
         /// <param name="geometry"></param>
         /// <param name="componentToRemove"></param>
-        public void buildCycles(IGeometry geometry, int componentToRemove) {
+        public void buildCycles(Geometry geometry, int componentToRemove) {
 
             // Both lists are rebuilt on every call; geometry other than a polygon or multipolygon
             // leaves the joint empty.
@@ -157,12 +157,12 @@ namespace ElvoRix.Locator {
             this.Cycles = new List<LinearIndexRing>();
 
             //dispatch by geometry type
-            if (geometry is IPolygon) {
-                handlePolygon(geometry as IPolygon, componentToRemove);
+            if (geometry is Polygon) {
+                handlePolygon(geometry as Polygon, componentToRemove);
             }
-            else if (geometry is IMultiPolygon) {
+            else if (geometry is MultiPolygon) {
                 for (int i = 0; i < geometry.NumGeometries; i++)
-                    handlePolygon(geometry.GetGeometryN(i) as IPolygon, componentToRemove);
+                    handlePolygon(geometry.GetGeometryN(i) as Polygon, componentToRemove);
             }
         }
 
@@ -172,7 +172,7 @@ namespace ElvoRix.Locator {
         /// </summary>
         /// <param name="polygon"></param>
         /// <param name="componentToRemove"></param>
-        private void handlePolygon(IPolygon polygon, int componentToRemove) {
+        private void handlePolygon(Polygon polygon, int componentToRemove) {
             this.handleRing(polygon.ExteriorRing, componentToRemove);
             for (int i = 0; i < polygon.NumInteriorRings; i++)
                 this.handleRing(polygon.GetInteriorRingN(i), componentToRemove);
@@ -185,7 +185,7 @@ namespace ElvoRix.Locator {
         /// </summary>
         /// <param name="lineString">The geometry of type LineString to be Converted to a Ring.</param>
         /// <param name="componentToRemove">The index of the component to be removed [0; 2].</param>
-        private void handleRing(ILineString lineString, int componentToRemove) {
+        private void handleRing(LineString lineString, int componentToRemove) {
 
             var ls = lineString.Coordinates;
             // All rings are projected onto SurfaceA's plane, never SurfaceB's.

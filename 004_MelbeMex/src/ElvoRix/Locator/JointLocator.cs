@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ElvoRix.MTpro;
-using GeometryExt;
 using AlsaZo;
 using System.IO;
 using NetTopologySuite.Geometries;
 using NetTopologySuite.Triangulate;
 using NetTopologySuite.Algorithm;
-using GeoAPI.Geometries;
 using NetTopologySuite.Algorithm.Distance;
 using ElvoRix.MTpro.Locator;
 using System.Windows.Forms;
@@ -89,7 +87,7 @@ namespace ElvoRix.Locator
         {
             public Surface A { get; set; }
             public Surface B { get; set; }
-            public IGeometry X { get; set; }
+            public Geometry X { get; set; }
             public int Exclude { get; set; }
             public double MaxDistance { get; set; }
         }
@@ -183,14 +181,14 @@ namespace ElvoRix.Locator
                             // An intersection can mix polygons with lines or points where the
                             // outlines only touch; only the polygon parts are kept, so an area can
                             // be measured.
-                            if(x is IGeometryCollection && !(x is IMultiPolygon))
+                            if(x is GeometryCollection && !(x is MultiPolygon))
                             {
                                 x = ExtractPolygons(factory, x);
                             }
                             // Overlaps below an area of 1 (in model units squared) are ignored. A
                             // failed intersection is swallowed by the catch, so that pair is
                             // skipped.
-                            if (x == null || x.IsEmpty || (!(x is IPolygon) && !(x is IMultiPolygon)) || x.Area < 1)
+                            if (x == null || x.IsEmpty || (!(x is Polygon) && !(x is MultiPolygon)) || x.Area < 1)
                                 continue;
 
                             sa.Poly = ga;
@@ -208,7 +206,7 @@ namespace ElvoRix.Locator
                 {
                     var sa = candidate.A;
                     var sb = candidate.B;
-                    IGeometry x = candidate.X;
+                    Geometry x = candidate.X;
                     int exclude = candidate.Exclude;
 
                     try
@@ -342,7 +340,7 @@ namespace ElvoRix.Locator
         /// more than EPS and less than maxJointTrimDistance inside either end of the extent are cut
         /// away past that edge. The method then recurses until no cut is made.
         /// </summary>
-        private IGeometry Remesh(Surface sa, Surface sb, IGeometry x, GeometryFactory factory)
+        private Geometry Remesh(Surface sa, Surface sb, Geometry x, GeometryFactory factory)
         {
             var coords = x.Coordinates;
             LineStringExtractor le = new LineStringExtractor(factory);
@@ -420,12 +418,12 @@ namespace ElvoRix.Locator
         /// cuts away runs of outline vertices that lie off the rectangle; these runs are treated as
         /// rounded corners.
         /// </summary>
-        private IGeometry Remesh2(Surface sa, Surface sb, IGeometry x, GeometryFactory factory)
+        private Geometry Remesh2(Surface sa, Surface sb, Geometry x, GeometryFactory factory)
         {
             AlsaZo.CPoint2D[] mbrPoints = MelbeMex.MTpro.Locator.MinimumBoundingRectangle.GetMinimumBoundingRectangle(x.Coordinates);
             var coordinates = mbrPoints.Select(p => p.ToCoordinate()).ToList();
             coordinates.Add(mbrPoints[0].ToCoordinate());
-            IPolygon mbrPolygon = factory.CreatePolygon(coordinates.ToArray());
+            Polygon mbrPolygon = factory.CreatePolygon(coordinates.ToArray());
 
             if (remeshOption == Remesh2Option.ClipRounding)
             {
@@ -496,7 +494,7 @@ namespace ElvoRix.Locator
         }
 
         private void OrderSides(CPoint2D a, CPoint2D b, CPoint2D c, 
-            out ILineString mainSide, out ILineString otherSide, IGeometryFactory factory)
+            out LineString mainSide, out LineString otherSide, GeometryFactory factory)
         {
             mainSide = factory.CreateLineString(new Coordinate[] { a.ToCoordinate(), b.ToCoordinate() });
             otherSide = factory.CreateLineString(new Coordinate[] { b.ToCoordinate(), c.ToCoordinate() });
@@ -513,8 +511,8 @@ namespace ElvoRix.Locator
         /// end of the run farther from the short sides and extends along the long side, away from
         /// the end nearer a short side.
         /// </summary>
-        private IGeometry RemoveRounding(CPoint2D[] mbrPoints, IPoint[] points, int start, int end,
-                GeometryFactory factory, IGeometry x)
+        private Geometry RemoveRounding(CPoint2D[] mbrPoints, Point[] points, int start, int end,
+                GeometryFactory factory, Geometry x)
         {
             OrderSides(mbrPoints[0], mbrPoints[1], mbrPoints[2],
                     out var line1, out var line2, factory);
@@ -526,7 +524,7 @@ namespace ElvoRix.Locator
 
             double min = double.MaxValue;
             double dist;
-            IPoint snapped = null;
+            Point snapped = null;
 
             // Whichever run end is closest to either short side of the rectangle is the snapped
             // end. The rectangle then grows from the other end.
@@ -564,7 +562,7 @@ namespace ElvoRix.Locator
             if (snapToUnsnap.DotProduct(longDir) < 0)
                 longDir *= -1;
 
-            IGeometry rect = factory.CreatePolygon(new Coordinate[] { 
+            Geometry rect = factory.CreatePolygon(new Coordinate[] { 
                 (start2 + shortDir * length).ToCoordinate(),
                 (start2 + shortDir * length + longDir * length).ToCoordinate(),
                 (start2 - shortDir * length + longDir * length).ToCoordinate(),
@@ -575,7 +573,7 @@ namespace ElvoRix.Locator
             return x.Difference(rect);
         }
 
-        private static CVector2D MakeDir(ILineString line)
+        private static CVector2D MakeDir(LineString line)
         {
             var l = line.Coordinates;
             return (l[1].ToPoint2D() - l[0].ToPoint2D()).CreateUnitVector();
@@ -622,7 +620,7 @@ namespace ElvoRix.Locator
         /// Removes the rectangle p ± dy extended by dx from x. Its size depends only on the vectors
         /// given to it.
         /// </summary>
-        private IGeometry Clip(IGeometry x, Coordinate p, CVector2D dx, CVector2D dy, GeometryFactory factory)
+        private Geometry Clip(Geometry x, Coordinate p, CVector2D dx, CVector2D dy, GeometryFactory factory)
         {
             var ctlp1Point = p.ToPoint2D();
 
@@ -661,7 +659,7 @@ namespace ElvoRix.Locator
         /// of the same pair that touch are merged repeatedly, restarting the scan after each union,
         /// until no two pieces touch.
         /// </summary>
-        private void AppendJointCandidate(Surface a, Surface b, IGeometry x, int exclude, double maxDistance)
+        private void AppendJointCandidate(Surface a, Surface b, Geometry x, int exclude, double maxDistance)
         {
             string uidA = a.ElementNode.FullPath;
             string uidB = b.ElementNode.FullPath;
@@ -719,21 +717,21 @@ namespace ElvoRix.Locator
         /// <summary>
         /// Returns null when no polygon part exists. Parts that are lines or points are discarded.
         /// </summary>
-        private IGeometry ExtractPolygons(GeometryFactory factory, IGeometry x)
+        private Geometry ExtractPolygons(GeometryFactory factory, Geometry x)
         {
-            List<IPolygon> polys = new List<IPolygon>();
+            List<Polygon> polys = new List<Polygon>();
             for(int i = 0; i < x.NumGeometries; i++)
             {
                 var geom = x.GetGeometryN(i);
-                if (geom is IPolygon)
+                if (geom is Polygon)
                 {
-                    polys.Add(geom as IPolygon);
+                    polys.Add(geom as Polygon);
                 } 
-                else if (geom is IMultiPolygon)
+                else if (geom is MultiPolygon)
                 {
                     for(int j = 0; j < geom.NumGeometries; j++)
                     {
-                        polys.Add(geom.GetGeometryN(j) as IPolygon);
+                        polys.Add(geom.GetGeometryN(j) as Polygon);
                     }
                 }
             }
@@ -751,7 +749,7 @@ namespace ElvoRix.Locator
         /// strip between them is cut so the shape splits there. Every resulting part becomes its
         /// own joint.
         /// </summary>
-        private void trySplitBySegments(GeometryFactory factory, IGeometry x, Surface a, Surface b, int exclude)
+        private void trySplitBySegments(GeometryFactory factory, Geometry x, Surface a, Surface b, int exclude)
         {
             LineStringExtractor le = new LineStringExtractor(factory);
             le.Filter(x);
@@ -765,15 +763,15 @@ namespace ElvoRix.Locator
             {
                 foreach (LineString ls1 in le)
                 {
-                    ILineString other;
-                    Predicate<ILineString> tempPred = null;
-                    if(!(ls1.UserData is ILineString))
+                    LineString other;
+                    Predicate<LineString> tempPred = null;
+                    if(!(ls1.UserData is LineString))
                     {
                         if (tempPred == null)
                         {
-                            tempPred = (ILineString ls2) =>
+                            tempPred = (LineString ls2) =>
                             {
-                                if (ls2.UserData is ILineString)
+                                if (ls2.UserData is LineString)
                                     return false;
 
                                 bool areEqual = ls1.Equals(ls2) || AreCollinear(ls1, ls2);
@@ -840,7 +838,7 @@ namespace ElvoRix.Locator
                                 coord(ls1m + ls1dir + -ls1dir90cw)
                         };
                         var t = factory.CreatePolygon(tempC);
-                            IGeometry geom;
+                            Geometry geom;
                             try
                             {
                                 // Each cut is applied to x, which only changes when a cut is
@@ -919,7 +917,7 @@ namespace ElvoRix.Locator
         /// <summary>
         /// True only when both ends of ls2 lie within EPS_SMALL of ls1.
         /// </summary>
-        private bool AreCollinear(LineString ls1, ILineString ls2)
+        private bool AreCollinear(LineString ls1, LineString ls2)
         {
             PointPairDistance distTest = new PointPairDistance();
             var c2 = ls2.Coordinates;
@@ -940,7 +938,7 @@ namespace ElvoRix.Locator
             return true;
         }
 
-        private IPolygon _surfaceToPolygon(GeometryFactory factory, Surface s, int componentToRemove)
+        private Polygon _surfaceToPolygon(GeometryFactory factory, Surface s, int componentToRemove)
         {
             /*
              * INFO: Porque tirar uma componente?
@@ -948,11 +946,11 @@ namespace ElvoRix.Locator
              * Por causa disso eles tiram uma coordenada e vao para o 2d.
              * A coordenada eles escolham pela melhor componente do normal.
              */
-            ILinearRing gs = reduce(factory, s.getOutlinePoints(), componentToRemove);
-            ILinearRing[] gh = null;
+            LinearRing gs = reduce(factory, s.getOutlinePoints(), componentToRemove);
+            LinearRing[] gh = null;
             if (s.getHoles() != null)
             {
-                gh = new ILinearRing[s.getHoles().Count];
+                gh = new LinearRing[s.getHoles().Count];
                 int i = 0;
                 foreach (IndexList v in s.getHoles())
                 {
@@ -966,9 +964,9 @@ namespace ElvoRix.Locator
         /// The ring with the largest envelope becomes the shell and all others become holes. This
         /// holds even if getOutlinePoints is not the largest ring after projection.
         /// </summary>
-        private IPolygon surfaceToPolygon(GeometryFactory factory, Surface s, int componentToRemove)
+        private Polygon surfaceToPolygon(GeometryFactory factory, Surface s, int componentToRemove)
         {
-            List<ILinearRing> rings = new List<ILinearRing>();
+            List<LinearRing> rings = new List<LinearRing>();
             rings.Add(reduce(factory, s.getOutlinePoints(), componentToRemove));
             if (s.getHoles() != null)
             {
@@ -984,8 +982,8 @@ namespace ElvoRix.Locator
                 return factory.CreatePolygon(rings[0]);
             }
             rings.Sort((p1, p2) => { return p2.EnvelopeInternal.Area.CompareTo(p1.EnvelopeInternal.Area); });
-            ILinearRing shell = rings[0];
-            ILinearRing[] holes = new ILinearRing[rings.Count - 1];
+            LinearRing shell = rings[0];
+            LinearRing[] holes = new LinearRing[rings.Count - 1];
             for(int i = 1; i < rings.Count; i++)
             {
                 holes[i - 1] = rings[i];
@@ -996,7 +994,7 @@ namespace ElvoRix.Locator
         /// <summary>
         /// Closes the ring by repeating the first point, as a LinearRing requires.
         /// </summary>
-        private ILinearRing reduce(GeometryFactory factory, CPoint3D[] points, int componentToRemove)
+        private LinearRing reduce(GeometryFactory factory, CPoint3D[] points, int componentToRemove)
         {
             Coordinate[] c = new Coordinate[points.Length + 1]; 
             int i = 0;

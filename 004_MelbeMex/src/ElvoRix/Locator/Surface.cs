@@ -13,7 +13,7 @@ namespace ElvoRix.Locator {
     public class Surface {
         public CAdf adf { get; set; }
         public ElementNode ElementNode { get; set; }
-        public GeoAPI.Geometries.IPolygon Poly { get; set; }
+        public NetTopologySuite.Geometries.Polygon Poly { get; set; }
 
         private IndexList outline;
         private List<IndexList> holes;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using AlsaZo;
 using System.Linq;
 using ElvoRix.MTpro;
+using ElvoRix.SelroDor;
 
 namespace ElvoRix.Locator
 {

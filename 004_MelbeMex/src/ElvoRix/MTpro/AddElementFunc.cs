@@ -3,6 +3,7 @@ using System.Linq;
 using AlsaZo;
 using VelraLin.LanguageSupport;
 using System.Windows.Forms;
+using ElvoRix.SelroDor;
 
 namespace ElvoRix.MTpro
 {

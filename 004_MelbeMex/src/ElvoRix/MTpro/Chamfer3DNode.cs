@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using AlsaZo;
 using VelraLin;
+using LanguageSupport = VelraLin.LanguageSupport;
 
 namespace ElvoRix.MTpro
 {

@@ -3,6 +3,7 @@ using MelbeMex;
 using VelraLin;
 using AlsaZo;
 using System.Xml.Serialization;
+using LanguageSupport = VelraLin.LanguageSupport;
 
 namespace ElvoRix.MTpro
 {

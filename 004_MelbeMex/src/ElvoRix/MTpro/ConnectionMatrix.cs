@@ -1,9 +1,8 @@
-using DevExpress.Utils.Serializing;
-using ElvoRix.MTdata;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using MelbeMex;
 
 namespace ElvoRix.MTpro
 {

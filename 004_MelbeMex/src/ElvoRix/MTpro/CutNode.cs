@@ -1,6 +1,7 @@
 using System;
 using AlsaZo;
 using VelraLin;
+using LanguageSupport = VelraLin.LanguageSupport;
 
 namespace ElvoRix.MTpro
 {

@@ -2,6 +2,7 @@ using MelbeMex;
 using AlsaZo;
 using VelraLin;
 using System.Xml.Serialization;
+using LanguageSupport = VelraLin.LanguageSupport;
 
 namespace ElvoRix.MTpro
 {

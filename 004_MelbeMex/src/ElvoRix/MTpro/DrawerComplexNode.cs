@@ -1,5 +1,4 @@
 using MelbeMex;
-using MTdata.Application;
 using VelraLin;
 using VelraLin.LanguageSupport;
 using System.Linq;

@@ -1,10 +1,9 @@
-using MegaCAD.MTdata;
 using System.Xml.Serialization;
 using AlsaZo;
 using System;
 using VelraLin.LanguageSupport;
-using DevExpress.XtraVerticalGrid;
 using System.Linq;
+using MelbeMex;
 
 namespace ElvoRix.MTpro
 {

@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using MTproLib.Common;
 using MelbeMex;
 using MelbeMex;
-using MegaCAD.Generic3D;
 using ElvoRix.MTpro;
 
 

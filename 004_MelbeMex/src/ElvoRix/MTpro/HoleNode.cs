@@ -4,6 +4,7 @@ using System.Xml.Serialization;
 using AlsaZo;
 using MelbeMex;
 using VelraLin;
+using LanguageSupport = VelraLin.LanguageSupport;
 
 namespace ElvoRix.MTpro
 {

@@ -101,7 +101,7 @@ namespace ElvoRix.MTpro
             }
             {
                 // geometric locator
-                Locator.JointLocator jl = new ElvoRix.Locator.JointLocator(ElemList, adfList);
+                ElvoRix.Locator.JointLocator jl = new ElvoRix.Locator.JointLocator(ElemList, adfList);
 
                 Joints = jl.Joints;
 
@@ -136,7 +136,7 @@ namespace ElvoRix.MTpro
                     }
                     elem.Act.Value = 1;
                     elem.Vis.Value = 1;
-                    CMegaObj3D mo = elem.GetElvorixObject();                    
+                    CMegaObj3D mo = elem.GetMegacadObject();                    
                     if (mo != null)
                     {
                         CMat44 rot = new CMat44();
@@ -176,7 +176,7 @@ namespace ElvoRix.MTpro
                     // per part, and stops here. MergeMulty joins their joints later.
                     if (elem.GetMultyParent() != null)
                     {
-                        List<CMegaEntity> elems = mac.GetElvorixObjects(elem.Eid);
+                        List<CMegaEntity> elems = mac.GetMegacadObjects(elem.Eid);
                         foreach (CMegaEntity me in elems)
                         {
                             if (me is CMegaObj3D)
@@ -192,7 +192,7 @@ namespace ElvoRix.MTpro
                         }
                         continue;
                     }
-                    CMegaObj3D mo1 = mac.GetElvorixObject(elem.Eid, null) as CMegaObj3D;
+                    CMegaObj3D mo1 = mac.GetMegacadObject(elem.Eid, null) as CMegaObj3D;
                     CAdf adf1 = null;
                     if (mo1 != null) adf1 = mo1.ToAdf();
                     if (adf1 != null)
@@ -227,24 +227,24 @@ namespace ElvoRix.MTpro
 		/// pair. Each group becomes one joint whose points and rings are joined. All other joints
 		/// are returned unchanged.
 		/// </summary>
-		private static List<Locator.Joint> MergeMulty(List<Locator.Joint> joints)
+		private static List<ElvoRix.Locator.Joint> MergeMulty(List<ElvoRix.Locator.Joint> joints)
 		{
 
-			List<Locator.Joint> joints1 = joints.Where(j => j.SurfaceA.adf is CMultyAdf || j.SurfaceB.adf is CMultyAdf).ToList();
+			List<ElvoRix.Locator.Joint> joints1 = joints.Where(j => j.SurfaceA.adf is CMultyAdf || j.SurfaceB.adf is CMultyAdf).ToList();
 
 			// With no multi-part joints the same list instance is returned.
 			if (joints1.Count == 0) return joints;
 
-			List<Locator.Joint> joints2 = new List<Locator.Joint>();
+			List<ElvoRix.Locator.Joint> joints2 = new List<ElvoRix.Locator.Joint>();
 
 			while (joints1.Count > 0)
 			{
 				for (int i = 0; i < joints1.Count; i++)
 				{
 					
-					Locator.Joint j = joints1[i];
+					ElvoRix.Locator.Joint j = joints1[i];
 					bool exists = false;
-					foreach (Locator.Joint j1 in joints2)
+					foreach (ElvoRix.Locator.Joint j1 in joints2)
 					{
 						if (j1.SurfaceA.ElementNode == j.SurfaceA.ElementNode
 							&& j1.SurfaceB.ElementNode == j.SurfaceB.ElementNode)
@@ -256,9 +256,9 @@ namespace ElvoRix.MTpro
 							// [0,1,2] becomes [5,6,7].
 							int ix = j1.points.Count;
 							j1.points.AddRange(j.points);
-							foreach (Locator.LinearIndexRing ring in j.Cycles)
+							foreach (ElvoRix.Locator.LinearIndexRing ring in j.Cycles)
 							{
-								Locator.LinearIndexRing r = new Locator.LinearIndexRing();
+								ElvoRix.Locator.LinearIndexRing r = new ElvoRix.Locator.LinearIndexRing();
 								r.nodes = new List<int>(ring.nodes);
 								for (int x = 0; x < r.nodes.Count; x++)
 								{
@@ -285,7 +285,7 @@ namespace ElvoRix.MTpro
 			}
 
 			// A copy is made so the list from the locator is left unchanged.
-			joints = new List<Locator.Joint>(joints);
+			joints = new List<ElvoRix.Locator.Joint>(joints);
 			joints.RemoveAll(j => j.SurfaceA.adf is CMultyAdf || j.SurfaceB.adf is CMultyAdf);
 			joints.AddRange(joints2);
 
@@ -296,14 +296,14 @@ namespace ElvoRix.MTpro
         /// Finds joints for the given elements of one macro without caching, twin marking or
         /// merging of multi-part panels.
         /// </summary>
-        public static List<Locator.Joint> GetJoints(MTproMacro mac, List<ElementNode> elemList)
+        public static List<ElvoRix.Locator.Joint> GetJoints(MTproMacro mac, List<ElementNode> elemList)
         {
 
             List<ElementNode> ElemList = new List<ElementNode>();
             List<CAdf> adfList = new List<CAdf>();
             Sync(mac, elemList, ElemList, adfList);
 
-            Locator.JointLocator jl = new Locator.JointLocator(ElemList, adfList);
+            ElvoRix.Locator.JointLocator jl = new ElvoRix.Locator.JointLocator(ElemList, adfList);
             return jl.Joints;
         }
 
@@ -326,7 +326,7 @@ namespace ElvoRix.MTpro
                     }
                     elem.Act.Value = 1;
                     elem.Vis.Value = 1;
-                    CMegaObj3D mo = elem.GetElvorixObject();
+                    CMegaObj3D mo = elem.GetMegacadObject();
                     CMat44 rot = new CMat44();
                     if (elem.Root.MTproMac.Phi != 0)
                     {
@@ -353,7 +353,7 @@ namespace ElvoRix.MTpro
                 }
                 else
                 {
-                    CMegaObj3D mo1 = mac.GetElvorixObject(elem.Eid, null) as CMegaObj3D;
+                    CMegaObj3D mo1 = mac.GetMegacadObject(elem.Eid, null) as CMegaObj3D;
                     CAdf adf1 = null;
                     if (mo1 != null) adf1 = mo1.ToAdf();
                     if (adf1 != null)
@@ -371,8 +371,8 @@ namespace ElvoRix.MTpro
         /// </summary>
         private void UpdateTwinTypes()
         {
-            var hingesX = new Dictionary<ElementNode, List<Tuple<Locator.Joint, ElementNode>>>();
-            var hingesZ = new Dictionary<ElementNode, List<Tuple<Locator.Joint, ElementNode>>>();
+            var hingesX = new Dictionary<ElementNode, List<Tuple<ElvoRix.Locator.Joint, ElementNode>>>();
+            var hingesZ = new Dictionary<ElementNode, List<Tuple<ElvoRix.Locator.Joint, ElementNode>>>();
 
             foreach (var joint in this.Joints)
             {
@@ -381,12 +381,12 @@ namespace ElvoRix.MTpro
 
                 if (second.Ks.ValueInt == 1)
                 {
-                    if (!hingesX.ContainsKey(primary)) hingesX[primary] = new List<Tuple<Locator.Joint, ElementNode>>();
+                    if (!hingesX.ContainsKey(primary)) hingesX[primary] = new List<Tuple<ElvoRix.Locator.Joint, ElementNode>>();
                     hingesX[primary].Add(Tuple.Create(joint, second));
                 }
                 else if (second.Ks.ValueInt == 3)
                 {
-                    if (!hingesZ.ContainsKey(primary)) hingesZ[primary] = new List<Tuple<Locator.Joint, ElementNode>>();
+                    if (!hingesZ.ContainsKey(primary)) hingesZ[primary] = new List<Tuple<ElvoRix.Locator.Joint, ElementNode>>();
                     hingesZ[primary].Add(Tuple.Create(joint, second));
                 }
             }
@@ -394,7 +394,7 @@ namespace ElvoRix.MTpro
             foreach (var pair in hingesX)
             {
                 ElementNode primary = pair.Key;
-                List<Tuple<Locator.Joint, ElementNode>> hinges = pair.Value;
+                List<Tuple<ElvoRix.Locator.Joint, ElementNode>> hinges = pair.Value;
                 // A single hinge on a primary element has no twin to pair with.
                 if (hinges.Count < 2) continue;
                 foreach (var tuple in hinges)
@@ -402,8 +402,8 @@ namespace ElvoRix.MTpro
                     var twinHinge = FindTwinZ(tuple.Item1, tuple.Item2, hinges, primary);
                     if (twinHinge != null)
                     {
-                        tuple.Item1.TwinType = Locator.TwinTypes.Master;
-                        twinHinge.TwinType = Locator.TwinTypes.Slave;
+                        tuple.Item1.TwinType = ElvoRix.Locator.TwinTypes.Master;
+                        twinHinge.TwinType = ElvoRix.Locator.TwinTypes.Slave;
 
                         // Both legs store the same spacing: the distance from the master's plane
                         // to a point on the slave's plane.
@@ -417,15 +417,15 @@ namespace ElvoRix.MTpro
             foreach (var pair in hingesZ)
             {
                 ElementNode primary = pair.Key;
-                List<Tuple<Locator.Joint, ElementNode>> hinges = pair.Value;
+                List<Tuple<ElvoRix.Locator.Joint, ElementNode>> hinges = pair.Value;
                 if (hinges.Count < 2) continue;
                 foreach(var tuple in hinges)
                 {
                     var twinHinge = FindTwinX(tuple.Item1, tuple.Item2, hinges, primary);
                     if (twinHinge != null)
                     {
-                        tuple.Item1.TwinType = Locator.TwinTypes.Master;
-                        twinHinge.TwinType = Locator.TwinTypes.Slave;
+                        tuple.Item1.TwinType = ElvoRix.Locator.TwinTypes.Master;
+                        twinHinge.TwinType = ElvoRix.Locator.TwinTypes.Slave;
 
                         var distance = tuple.Item1.SurfaceA.plane.getDistance(twinHinge.SurfaceA.plane.p);
                         tuple.Item1.TwinTypeSpacing = distance;
@@ -454,10 +454,10 @@ namespace ElvoRix.MTpro
         /// <summary>
         /// Get the other leg of the twin hinge
         /// </summary>
-        private Locator.Joint FindTwinZ(Locator.Joint joint, ElementNode primary, List<Tuple<Locator.Joint, ElementNode>> related, ElementNode sharedSecondary)
+        private ElvoRix.Locator.Joint FindTwinZ(ElvoRix.Locator.Joint joint, ElementNode primary, List<Tuple<ElvoRix.Locator.Joint, ElementNode>> related, ElementNode sharedSecondary)
         {
             // Find correct ecs axis
-            var maxIndex = Locator.Utils.getMaxAbsComponentIndex(AlsaZo.Matrix4x4.GetKs(sharedSecondary.Ks.ValueInt).VectorZ);
+            var maxIndex = ElvoRix.Locator.Utils.getMaxAbsComponentIndex(AlsaZo.Matrix4x4.GetKs(sharedSecondary.Ks.ValueInt).VectorZ);
 
             // A twin must have the same Z and an origin on the other side of the shared element
             // along its dominant Ks Z axis. Joints already marked Master or Slave are skipped.
@@ -468,7 +468,7 @@ namespace ElvoRix.MTpro
             foreach (var tuple in related)
             {
                 if (!ReferenceEquals(tuple.Item1, joint) &&
-                   tuple.Item1.TwinType == Locator.TwinTypes.None &&
+                   tuple.Item1.TwinType == ElvoRix.Locator.TwinTypes.None &&
                    Compare.IsEqual(z0, tuple.Item2.Z.Value))
                 {
                     var oz1 = GetOriginComponent(tuple.Item2, maxIndex);
@@ -482,7 +482,7 @@ namespace ElvoRix.MTpro
             return null;
         }
 
-        private Locator.Joint FindTwinX(Locator.Joint joint, ElementNode primary, List<Tuple<Locator.Joint, ElementNode>> related, ElementNode sharedSecondary)
+        private ElvoRix.Locator.Joint FindTwinX(ElvoRix.Locator.Joint joint, ElementNode primary, List<Tuple<ElvoRix.Locator.Joint, ElementNode>> related, ElementNode sharedSecondary)
         {
             // A twin must have the same X and a Z on the other side of the shared element's Z.
             // Joints already marked are skipped.
@@ -493,7 +493,7 @@ namespace ElvoRix.MTpro
             foreach (var tuple in related)
             {
                 if (!ReferenceEquals(tuple.Item1, joint) &&
-                   tuple.Item1.TwinType == Locator.TwinTypes.None &&
+                   tuple.Item1.TwinType == ElvoRix.Locator.TwinTypes.None &&
                    Compare.IsEqual(x0, tuple.Item2.X.Value))
                 {
                     var z1 = tuple.Item2.Z.Value;
@@ -520,9 +520,9 @@ namespace ElvoRix.MTpro
 
             // The index is rebuilt each time. With targetNode set, only joints touching that node
             // are indexed, and the rest drop out of the lookup.
-            elementJointRef = new Dictionary<string, List<Locator.Joint>>();
+            elementJointRef = new Dictionary<string, List<ElvoRix.Locator.Joint>>();
 
-            foreach (Locator.Joint joint in Joints)
+            foreach (ElvoRix.Locator.Joint joint in Joints)
             {
                 ElementNode e1 = joint.SurfaceA.ElementNode;
                 ElementNode e2 = joint.SurfaceB.ElementNode;
@@ -532,7 +532,7 @@ namespace ElvoRix.MTpro
                 string key = MakeKey(e1, e2);
 
                 if (!elementJointRef.ContainsKey(key))
-                    elementJointRef[key] = new List<Locator.Joint>();
+                    elementJointRef[key] = new List<ElvoRix.Locator.Joint>();
 
                 elementJointRef[key].Add(joint);
             }
@@ -569,10 +569,10 @@ namespace ElvoRix.MTpro
                 PrepareJointData(JointCache.getMacro(elementNode1), elemList1, ElemList, adfList);
                 PrepareJointData(JointCache.getMacro(elementNode2), elemList2, ElemList, adfList);
 
-                Locator.JointLocator jl = new Locator.JointLocator(ElemList, adfList);
+                ElvoRix.Locator.JointLocator jl = new ElvoRix.Locator.JointLocator(ElemList, adfList);
                 if (jl.Joints.Count > 0)
                 {
-                    List<Locator.Joint> joints = jl.Joints;
+                    List<ElvoRix.Locator.Joint> joints = jl.Joints;
                     elementJointRef[key] = joints;
                     return joints;
                 }

@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MelbeMex;
-using MTdata.Database;
 using FirebirdSql.Data.FirebirdClient;
 using VelraLin;
 using AlsaZo;
-using ElvoRix.MTpro.Nodes;
 using System.IO;
-using MegaCAD.Interfaces.NodeValues;
-using MegaCAD.MTproNet;
 
 namespace ElvoRix.MTpro
 {

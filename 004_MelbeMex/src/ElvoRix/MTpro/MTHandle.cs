@@ -1,7 +1,6 @@
 using AlsaZo;
 using MelbeMex;
 using MTpro;
-using vellavikPTP;
 using VelraLin;
 using VelraLin.LanguageSupport;
 using System;

@@ -1,7 +1,6 @@
 using MelbeMex;
 using MTpro;
 using AlsaZo;
-using vellavikPTP;
 using System;
 using System.IO;
 using System.Windows.Forms;

@@ -1,8 +1,6 @@
 using AlsaZo;
 using ElvoRix;
-using MegaCAD.MTdata;
 using ElvoRix.MTpro;
-using MTParserLib;
 using VelraLin;
 using VelraLin.LanguageSupport;
 using System;
@@ -10,6 +8,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
 using System.Windows.Forms;
+using MelbeMex;
 
 namespace ElvoRix.MTpro
 {

@@ -3,6 +3,7 @@ namespace ElvoRix.MTpro
 	#region Using directives
 
 	using MelbeMex;
+	using ElvoRix.SelroDor;
 
 	#endregion
 

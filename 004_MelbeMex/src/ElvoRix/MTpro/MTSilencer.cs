@@ -1,6 +1,5 @@
 using AlsaZo;
 using MelbeMex;
-using NetProfiler;
 using VelraLin;
 using VelraLin.LanguageSupport;
 using System;

@@ -735,14 +735,14 @@ namespace ElvoRix.MTpro
             };
         }
 
-        private GeoAPI.Geometries.IGeometry Expand(GeoAPI.Geometries.IPolygon poly1, GeoAPI.Geometries.IPolygon poly2, GeoAPI.Geometries.IGeometry x)
+        private NetTopologySuite.Geometries.Geometry Expand(NetTopologySuite.Geometries.Polygon poly1, NetTopologySuite.Geometries.Polygon poly2, NetTopologySuite.Geometries.Geometry x)
         {
             var mbr1 = MelbeMex.MTpro.Locator.MinimumBoundingRectangle.GetMBR(poly1.ExteriorRing.Coordinates.Select(c => c.ToPoint2D()).ToList());
             var mbr2 = MelbeMex.MTpro.Locator.MinimumBoundingRectangle.GetMBR(poly2.ExteriorRing.Coordinates.Select(c => c.ToPoint2D()).ToList());
 
             var perpModelA = mbr1.MinDimension < mbr2.MinDimension ? mbr1 : mbr2;
 
-            var unmodelX = MelbeMex.MTpro.Locator.MinimumBoundingRectangle.GetMBR((x as GeoAPI.Geometries.IPolygon).ExteriorRing.Coordinates.Select(c => c.ToPoint2D()).ToList());
+            var unmodelX = MelbeMex.MTpro.Locator.MinimumBoundingRectangle.GetMBR((x as NetTopologySuite.Geometries.Polygon).ExteriorRing.Coordinates.Select(c => c.ToPoint2D()).ToList());
 
             // When the joint already spans the thinner panel's width, it is returned unchanged.
             if (Compare.IsEqual(unmodelX.MinDimension, perpModelA.MinDimension))
@@ -824,7 +824,7 @@ namespace ElvoRix.MTpro
 
             var ucross = joint.SurfaceA.plane.n;
             center += ucross;
-            var ray = new Locator.Ray(center + ucross * 1000000, -ucross);
+            var ray = new ElvoRix.Locator.Ray(center + ucross * 1000000, -ucross);
 
             if (obj != null)
                 adf = obj.ToAdf();

@@ -3,11 +3,11 @@ using System.Linq;
 using System.Collections.Generic;
 using FirebirdSql.Data.FirebirdClient;
 using AlsaZo;
-using GeoAPI.Geometries;
-using ElvoRix.MTdata;
-using ElvoRix.MTdata.GlobalClasses;
-using ElvoRix.VelraLin;
+using NetTopologySuite.Geometries;
 using VelraLin.LanguageSupport;
+using MelbeMex;
+using ElvoRix.SelroDor;
+using VelraLin;
 
 namespace ElvoRix.MTpro
 {
@@ -447,7 +447,7 @@ namespace ElvoRix.MTpro
             // Other negative ids also give no shelf-hole node.
             if (eid < 0)
                 return null;
-            var cmesh = (Poz != null ? Poz : mac).GetElvorixObject((uint)eid);
+            var cmesh = (Poz != null ? Poz : mac).GetMegacadObject((uint)eid);
             if (cmesh == null)
                 return null;
             var sholes = (Poz != null ? Poz : mac).GetNode(cmesh);
@@ -463,7 +463,7 @@ namespace ElvoRix.MTpro
             {
                 // Inactive hinges, and doors with no drawn entity, produce nothing.
                 if (!Act.ValueBool) return;
-                CMegaEntity nodeEnt = Poz.GetElvorixObject(Vrata.Eid);
+                CMegaEntity nodeEnt = Poz.GetMegacadObject(Vrata.Eid);
                 if (nodeEnt == null)
                     return;
                 if (IsConnectedToShelveHoles())

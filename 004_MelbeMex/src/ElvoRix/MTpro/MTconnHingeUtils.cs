@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using AlsaZo;
-using MegaCAD.MTdata;
 
 namespace ElvoRix.MTpro
 {

@@ -3,11 +3,8 @@ using System.Linq;
 using System.Collections.Generic;
 using AlsaZo;
 using MelbeMex;
-using SysHelper;
 using System.IO;
 using System.Windows.Forms;
-using MTUIElements;
-using MTserve;
 using ElvoRix.Locator;
 
 namespace ElvoRix.MTpro {
@@ -114,10 +111,10 @@ namespace ElvoRix.MTpro {
         bool Prepare() {
             // setPath and refSet are two separate reads of the refinement. setPath is written back
             // after preparing, so the 6-segment setting only applies while these solids are built.
-            CRefSets setPath = Elvorix.Call.GetRefinement();
-            CRefSets refSet = Elvorix.Call.GetRefinement();
+            CRefSets setPath = Megacad.Call.GetRefinement();
+            CRefSets refSet = Megacad.Call.GetRefinement();
             refSet.reg.nsegmt = 6;  // refinement segments
-            Elvorix.Call.SetRefinement(refSet);
+            Megacad.Call.SetRefinement(refSet);
 
             bool ret = true;
 
@@ -133,7 +130,7 @@ namespace ElvoRix.MTpro {
                 ret = false;
             }
 
-            Elvorix.Call.SetRefinement(setPath);
+            Megacad.Call.SetRefinement(setPath);
 
             return ret;
         }

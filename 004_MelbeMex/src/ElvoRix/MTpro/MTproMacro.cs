@@ -12,8 +12,8 @@ using VelraLin;
 using VelraLin.LanguageSupport;
 
 using MelbeMex;
+using ElvoRix.SelroDor;
 
-using MegaCAD.MTconn;
 
 namespace ElvoRix.MTpro
 {
@@ -2111,9 +2111,9 @@ namespace ElvoRix.MTpro
 								continue;
 						}
 
-						List<Locator.Joint> joints = new List<Locator.Joint>();
+						List<ElvoRix.Locator.Joint> joints = new List<ElvoRix.Locator.Joint>();
 
-						Locator.Joint joint = null;
+						ElvoRix.Locator.Joint joint = null;
 
 						// Drains every cached joint of the pair.
 						while ((joint = JointCache.getAndRemoveFromCache(e0, e1)) != null) {
@@ -2136,8 +2136,8 @@ namespace ElvoRix.MTpro
 
 						HandleNestedConnectors(veznik, writeEInfo);
 					} else {
-						Locator.Joint joint = null;
-						Locator.Joint usedJoint = null;
+						ElvoRix.Locator.Joint joint = null;
+						ElvoRix.Locator.Joint usedJoint = null;
 						while ((joint = JointCache.getAndRemoveFromCache(e0, e1)) != null) {
 							veznik.Poz = this;
 							veznik.Joint = joint;
@@ -2237,7 +2237,7 @@ namespace ElvoRix.MTpro
 			if (veznik.Nodes == null || veznik.Nodes.Count == 0)
 				return;
 
-			Locator.Joint j = veznik.Joint;
+			ElvoRix.Locator.Joint j = veznik.Joint;
 			foreach (NodeObject nd in veznik.Nodes)
 				if (nd is MTconnConnector) {
 					veznik = nd as MTconnConnector;
@@ -2277,12 +2277,12 @@ namespace ElvoRix.MTpro
 		private Joint MergeJoints(Joint a, Joint b)
 		{
 			var ch = new NetTopologySuite.Algorithm.ConvexHull(a.x.Union(b.x));
-			GeoAPI.Geometries.IGeometry c = ch.GetConvexHull();
+			NetTopologySuite.Geometries.Geometry c = ch.GetConvexHull();
 
 			// The cycles are built along the axis where the B surface normal has its largest
 			// component.
-			int ix = Locator.Utils.getMaxAbsComponentIndex(a.SurfaceB.plane.n);
-			Locator.Joint d = new Locator.Joint();
+			int ix = ElvoRix.Locator.Utils.getMaxAbsComponentIndex(a.SurfaceB.plane.n);
+			ElvoRix.Locator.Joint d = new ElvoRix.Locator.Joint();
 			d.SurfaceA = a.SurfaceA;
 			d.SurfaceB = a.SurfaceB;
 			d.x = c;
@@ -2305,8 +2305,8 @@ namespace ElvoRix.MTpro
 						JointCache.registerMacro(e0);
 						JointCache.registerMacro(e1);
 
-						Locator.Joint joint = null;
-						Locator.Joint usedJoint = null;
+						ElvoRix.Locator.Joint joint = null;
+						ElvoRix.Locator.Joint usedJoint = null;
 						while ((joint = JointCache.getAndRemoveFromCache(e0, e1)) != null) {
 							veznik.Poz = this;
 							veznik.Joint = joint;

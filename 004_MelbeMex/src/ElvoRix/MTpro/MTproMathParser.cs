@@ -15,6 +15,7 @@ using AlsaZo;
 using MelbeMex;
 using VelraLin.LanguageSupport;
 using VelraLin;
+using ElvoRix.SelroDor;
 
 
 namespace ElvoRix.MTpro

@@ -1,6 +1,5 @@
 using AlsaZo;
 using MelbeMex;
-using MTdata.Application;
 using VelraLin;
 using VelraLin.LanguageSupport;
 using System;

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using VelraLin;
+using LanguageSupport = VelraLin.LanguageSupport;
 
 namespace ElvoRix.MTpro
 {

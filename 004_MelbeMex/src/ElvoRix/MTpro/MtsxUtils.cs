@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MelbeMex;
 using VelraLin;
-using MTdata.Global;
 using MTpro;
 using System.Windows.Forms;
 using System.Drawing.Imaging;

@@ -1,4 +1,3 @@
-using MTdata.Application;
 using VelraLin;
 using VelraLin.LanguageSupport;
 using System.Collections.Generic;

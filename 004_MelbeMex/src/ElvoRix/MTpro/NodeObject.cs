@@ -4,9 +4,10 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using AlsaZo;
-using ElvoRix.MTdata;
 using System.Collections;
 using System.ComponentModel;
+using ElvoRix.SelroDor;
+using MelbeMex;
 
 namespace ElvoRix.MTpro
 {

@@ -7,9 +7,11 @@ namespace ElvoRix.MTpro
     using AlsaZo;
     using static AlsaZo.Megacad;
 
-    using global::MTpro.FormDimension;
+    using static global::MTpro.FormDimension;
 
     using VelraLin.LanguageSupport;
+    using ElvoRix.SelroDor;
+    using MegaCAD.SelroDor;
 
     /// <summary>
     /// Class that provides parametric dimensions.

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using VelraLin;
 using AlsaZo;
 using MelbeMex.MTpro;
+using ElvoRix.SelroDor;
 
 namespace ElvoRix.MTpro
 {

@@ -2,12 +2,11 @@ using System;
 using System.Collections.Generic;
 using FirebirdSql.Data.FirebirdClient;
 using AlsaZo;
-using M3DFDM;
 using System.Windows.Forms;
 using VelraLin;
 using VelraLin.LanguageSupport;
-using VellavikSDK;
 using System.Linq;
+using MegaCAD.SelroDor;
 
 namespace ElvoRix.MTpro
 {

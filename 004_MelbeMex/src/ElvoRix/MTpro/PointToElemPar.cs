@@ -1,10 +1,10 @@
-using MelbeMex.MTpro.Forms;
 using System;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using AlsaZo;
+using MegaCAD.SelroDor;
 
 
 namespace ElvoRix.MTpro

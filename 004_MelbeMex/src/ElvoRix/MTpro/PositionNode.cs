@@ -1,5 +1,4 @@
 using AlsaZo;
-using MegaCAD.MTdata;
 using System.Xml.Serialization;
 using VelraLin.LanguageSupport;
 

@@ -1,6 +1,5 @@
 using AlsaZo;
-using ElvoRix.MTpro.Forms;
-using AlsaZo.Megacad;
+using static AlsaZo.Megacad;
 using System.Collections.Generic;
 
 namespace ElvoRix.MTpro

@@ -2,9 +2,10 @@ using System;
 using System.IO;
 using MelbeMex;
 using AlsaZo;
-using AlsaZo.Megacad;
+using static AlsaZo.Megacad;
 using VelraLin;
 using System.Xml.Serialization;
+using LanguageSupport = VelraLin.LanguageSupport;
 
 namespace ElvoRix.MTpro
 {

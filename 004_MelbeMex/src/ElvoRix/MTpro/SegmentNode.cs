@@ -1,6 +1,7 @@
 using System.Xml.Serialization;
 using MelbeMex;
 using VelraLin;
+using LanguageSupport = VelraLin.LanguageSupport;
 
 namespace ElvoRix.MTpro
 {

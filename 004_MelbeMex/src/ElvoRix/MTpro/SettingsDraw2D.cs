@@ -1,5 +1,4 @@
 using AlsaZo;
-using AlsaZo.UIWinForm;
 using VelraLin;
 using System.Collections.Generic;
 using System.Windows.Forms;

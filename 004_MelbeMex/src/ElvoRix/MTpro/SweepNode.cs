@@ -5,6 +5,7 @@ using AlsaZo;
 using VelraLin;
 using System.Xml.Serialization;
 using System.Linq;
+using LanguageSupport = VelraLin.LanguageSupport;
 
 namespace ElvoRix.MTpro
 {

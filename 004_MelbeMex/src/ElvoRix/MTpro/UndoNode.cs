@@ -1,5 +1,3 @@
-using DevExpress.XtraEditors;
-using DevExpress.XtraVerticalGrid.Rows;
 using AlsaZo;
 using MTpro;
 using VelraLin;

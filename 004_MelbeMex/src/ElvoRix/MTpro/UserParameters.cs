@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 
-using DB = MTdata.Global.DB;
+using static MelbeMex.Global;
 using MtConvert = VelraLin.MtConvert;
 using FirebirdSql.Data;
 using FirebirdSql.Data.FirebirdClient;

@@ -8,11 +8,6 @@ using MelbeMex;
 using MTpro;
 using VelraLin;
 
-using ET = MTdata.Global.ET;
-using T_DIM_IND = MTdata.T_DIM_IND;
-using T_PDIM1 = MTdata.T_PDIM1;
-using T_PDIM2 = MTdata.T_PDIM2;
-using T_TEXT_IND = MTdata.T_TEXT_IND;
 
 
 namespace ElvoRix.MTpro

@@ -5,10 +5,7 @@ using System.IO;
 using AlsaZo;
 
 using MelbeMex;
-using MTdata.Meganew;
-using MTmega.Funcs;
 
-using MTfunc;
 
 namespace ElvoRix.MTpro
 {

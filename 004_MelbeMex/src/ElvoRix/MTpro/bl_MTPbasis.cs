@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using AlsaZo;
-using AlsaZo.Megacad;
+using static AlsaZo.Megacad;
 using MelbeMex;
 using VelraLin;
 using VelraLin.LanguageSupport;

@@ -1,16 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GeoAPI.Geometries;
 using AlsaZo;
 using System.Xml.Serialization;
 using NetTopologySuite.Geometries;
 using MelbeMex;
-using VelraLin.SelroDor;
-using VellavikForms.SelroDor;
 using VelraLin;
 using VelraLin.LanguageSupport;
 using MtConvert = VelraLin.MtConvert;
+using ElvoRix.MTpro;
 
 namespace ElvoRix.SelroDor
 {
@@ -351,7 +349,7 @@ namespace ElvoRix.SelroDor
         /// The line is lengthened by extend on both ends so that NetTopologySuite finds
         /// intersections beyond the segment's own ends, for example at the outer face of a joint.
         /// </summary>
-        private static ILineString ToLineString(LineSegment segment, double extend)
+        private static LineString ToLineString(LineSegment segment, double extend)
         {
             var direction = segment.getDirectionB().CreateUnitVector();
             var shift = direction * extend;
@@ -365,13 +363,13 @@ namespace ElvoRix.SelroDor
             return splitter;
         }
 
-        private static CPoint2D Intersect(ILineString s0, ILineString s1)
+        private static CPoint2D Intersect(LineString s0, LineString s1)
         {
             var inter = s0.Intersection(s1);
 
             // Parallel or overlapping lines give an empty result or a non-point geometry; null is
             // returned for these cases.
-            if (inter == null || inter.IsEmpty || !(inter is IPoint))
+            if (inter == null || inter.IsEmpty || !(inter is Point))
                 return null;
 
             return (inter.Coordinate).ToPoint2D();
@@ -412,9 +410,9 @@ namespace ElvoRix.SelroDor
                 var scale = 1000.0;
                 // The as casts assume straight segments; GetJunctionType returns Mitter for arcs,
                 // so slants only reach line pairs.
-                ILineString lhs = ToLineString(cur as LineSegment, scale);
-                ILineString rhs = ToLineString(prev as LineSegment, scale);
-                ILineString par = ToLineString(GetParallel(prev as LineSegment, leftSide, t), scale);
+                LineString lhs = ToLineString(cur as LineSegment, scale);
+                LineString rhs = ToLineString(prev as LineSegment, scale);
+                LineString par = ToLineString(GetParallel(prev as LineSegment, leftSide, t), scale);
 
                 CPoint2D source1 = Intersect(lhs, rhs);
                 CPoint2D source2 = Intersect(lhs, par);
@@ -477,10 +475,10 @@ namespace ElvoRix.SelroDor
                 var t = GetBestT(ref providedT);
 
                 var scale = 1000.0;
-                ILineString lhs = ToLineString(cur as LineSegment, scale);
-                ILineString rhs = ToLineString(next as LineSegment, scale);
+                LineString lhs = ToLineString(cur as LineSegment, scale);
+                LineString rhs = ToLineString(next as LineSegment, scale);
 
-                ILineString par = ToLineString(GetParallel(next as LineSegment, leftSide, t), scale);
+                LineString par = ToLineString(GetParallel(next as LineSegment, leftSide, t), scale);
 
                 CPoint2D source1 = Intersect(lhs, rhs);
                 CPoint2D source2 = Intersect(lhs, par);
@@ -860,7 +858,7 @@ namespace ElvoRix.SelroDor
             // The first character of param is dropped before matching, so callers pass names with
             // a one-character prefix, for example "_OffX" becomes "OffX".
             param = param.Substring(1);
-            uint rCnt = Root.SelroDorMac == null ? 0 : Root.SelroDorMac.RedrawCount;
+            uint rCnt = Root.MTproMac == null ? 0 : Root.MTproMac.RedrawCount;
 
             // A fresh layout is computed only when the redraw counter changes or none is cached
             // yet, so repeated formula evaluations within one redraw reuse the same computed

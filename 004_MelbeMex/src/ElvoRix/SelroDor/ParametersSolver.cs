@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using VelraLin.LanguageSupport;
+using ElvoRix.MTpro;
 
 namespace ElvoRix.SelroDor
 {

@@ -5,7 +5,6 @@ using ElvoRix;
 using ElvoRix.Locator;
 using System.Collections.Generic;
 using MTpro.PovRay;
-using MTpro.PovRay.Processing;
 
 namespace MTpro.PovRay
 {

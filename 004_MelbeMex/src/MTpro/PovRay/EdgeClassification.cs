@@ -15,6 +15,10 @@ namespace MTpro.PovRay
 
         Right = 3,
 
-        Main = 4
+        Main = 4,
+
+        Top = 5,
+
+        Bottom = 6
     }
 }

@@ -3,7 +3,7 @@ using Microsoft.VisualBasic;
 using AlsaZo;
 using System.Drawing;
 using VelraLin;
-using DevExpress.Data;
+using ElvoRix.MTpro;
 
 namespace MegaCAD.SelroDor
 {

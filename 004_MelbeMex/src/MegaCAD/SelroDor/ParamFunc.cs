@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Linq;
 using AlsaZo;
 using VelraLin;
+using ElvoRix.MTpro;
 
 namespace MegaCAD.SelroDor {
     /// <summary>

@@ -1,10 +1,4 @@
 namespace MelbeMex.DataSet1TableAdapters {
-    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-    [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.ComponentModel.DataObjectAttribute(true)]
-    [global::System.ComponentModel.DesignerAttribute("Microsoft.VSDesigner.DataSource.Design.TableAdapterDesigner, Microsoft.VSD" +
-        "esigner, Version=10.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
-    [global::System.ComponentModel.Design.HelpKeywordAttribute("vs.data.TableAdapter")]
     public partial class ORELEMENTSTableAdapter : global::System.ComponentModel.Component {
         /// <summary>
         /// Writes one ORELEMENTS row from explicit column values rather than from a DataRow. The

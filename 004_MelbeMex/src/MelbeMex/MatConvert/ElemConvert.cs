@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
-using MTdata.Base.Database;
 using VelraLin;
 using VelraLin.LanguageSupport;
 

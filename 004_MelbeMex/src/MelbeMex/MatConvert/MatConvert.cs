@@ -1,6 +1,7 @@
 using FirebirdSql.Data.FirebirdClient;
 using ElvoRix.MTpro;
 using VelraLin;
+using LanguageSupport = VelraLin.LanguageSupport;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -10,7 +11,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using static VelraLin.LanguageSupport;
+using VelraLin.LanguageSupport;
 
 namespace MelbeMex.MatConvert
 {

@@ -7,14 +7,13 @@ using System.IO;
 using System.Linq;
 using ElvoRix;
 using ElvoRix.SelroDor;
+using ElvoRix.MTpro;
 using NetTopologySuite.Geometries;
 using NetTopologySuite.IO;
-using GeoAPI.Geometries;
 using AlsaZo;
 using NetTopologySuite.Shape.Random;
 using NetTopologySuite.Geometries.Utilities;
 using VelraLin;
-using MelbeMex.SelroDor.Locator;
 
 namespace MelbeMex.SelroDor
 {
@@ -509,7 +508,7 @@ namespace MelbeMex.SelroDor
         /// </summary>
         static GeometryFactory factory = new GeometryFactory(new PrecisionModel(1 / Compare.EPS));
         //do not sort or order originally based on angular rotation
-        static List<CPoint2D> PreparePolygonPointCloud(double w, double h, double tx, double ty, double angleDeg, int numInteriorPoints, out IPolygon poly)
+        static List<CPoint2D> PreparePolygonPointCloud(double w, double h, double tx, double ty, double angleDeg, int numInteriorPoints, out Polygon poly)
         {
             // The rectangle is built centred on the origin so the rotation below turns it about
             // its own centre; translating first would swing it around the origin.
@@ -519,10 +518,10 @@ namespace MelbeMex.SelroDor
             poly = factory.CreatePolygon(new Coordinate[] { new Coordinate(-hw, hh), new Coordinate(hw, hh), new Coordinate(hw, -hh), new Coordinate(-hw, -hh), new Coordinate(-hw, hh) });
             //rotated
             AffineTransformation rot = AffineTransformation.RotationInstance(MtConvert.DegToRad(angleDeg));
-            poly = rot.Transform(poly) as IPolygon;
+            poly = rot.Transform(poly) as Polygon;
             //translated
             AffineTransformation move = AffineTransformation.TranslationInstance(tx, ty);
-            poly = move.Transform(poly) as IPolygon;
+            poly = move.Transform(poly) as Polygon;
             List<CPoint2D> c = new List<CPoint2D>();
             if (numInteriorPoints > 0)
             {
@@ -531,7 +530,7 @@ namespace MelbeMex.SelroDor
                 RandomPointsBuilder rnd = new RandomPointsBuilder(factory);
                 rnd.SetExtent(poly);
                 rnd.NumPoints = numInteriorPoints;
-                IGeometry g = rnd.GetGeometry();
+                Geometry g = rnd.GetGeometry();
                 for (int i = 0; i < g.NumGeometries; ++i)
                     c.Add(g.GetGeometryN(i).Coordinate.ToPoint2D());
             }
@@ -563,7 +562,7 @@ namespace MelbeMex.SelroDor
                 double a = r.NextDouble() * 360.0;
                 //interior points
                 int pntNum = r.Next() % 1000;
-                IPolygon polyOrig;
+                Polygon polyOrig;
                 List<CPoint2D> c = PreparePolygonPointCloud(w, h, tx, ty, a, pntNum, out polyOrig);
                 MinimumBoundingRectangle.Polygon2d poly2d = MinimumBoundingRectangle.Calculate(c.ToArray());
                 CPoint2D[] tp2 = poly2d.Points.ToArray();
@@ -571,7 +570,7 @@ namespace MelbeMex.SelroDor
                 // The returned corners are not closed, so the first one is repeated to form a
                 // valid ring.
                 cc.Add(tp2[0].ToCoordinate());
-                IPolygon polyNew = factory.CreatePolygon(cc.ToArray());
+                Polygon polyNew = factory.CreatePolygon(cc.ToArray());
                 // Normalising removes differences of starting vertex and orientation before
                 // comparing the text.
                 AssertEqualsNoEval(polyOrig.Normalized().ToString(), polyNew.Normalized().ToString());
@@ -586,20 +585,20 @@ namespace MelbeMex.SelroDor
         {
             string wkt = "POLYGON ((3059.84112 15.58846, 3466.73996 -234.41154, 3458.28273 -250, 3051.38389 0, 3059.84112 15.58846))";
             WKTReader rdr = new WKTReader();
-            IGeometry g1 = rdr.Read(wkt);
+            Geometry g1 = rdr.Read(wkt);
             MinimumBoundingRectangle.OPTIMIZE_MBR = false;
             CPoint2D[] tp = MinimumBoundingRectangle.GetMinimumBoundingRectangle(g1.Coordinates);
             List<Coordinate> tp1 = tp.Select(p => p.ToCoordinate()).ToList();
             tp1.Add(tp[0].ToCoordinate());
             GeometryFactory factory = new GeometryFactory(new PrecisionModel(1 / Compare.EPS));
-            IPolygon poly1 = factory.CreatePolygon(tp1.ToArray());
+            Polygon poly1 = factory.CreatePolygon(tp1.ToArray());
 
             // The flag stays on after this test.
             MinimumBoundingRectangle.OPTIMIZE_MBR = true;
             tp = MinimumBoundingRectangle.GetMinimumBoundingRectangle(g1.Coordinates);
             tp1 = tp.Select(p => p.ToCoordinate()).ToList();
             tp1.Add(tp[0].ToCoordinate());
-            IPolygon poly2 = factory.CreatePolygon(tp1.ToArray());
+            Polygon poly2 = factory.CreatePolygon(tp1.ToArray());
             // Compared as normalised text, so only the snapped corner set matters, not their
             // order.
             AssertEqualsNoEval(poly1.Normalized().ToString(), poly2.Normalized().ToString());
@@ -609,7 +608,7 @@ namespace MelbeMex.SelroDor
             tp = p2d.Points.ToArray();
             tp1 = tp.Select(p => p.ToCoordinate()).ToList();
             tp1.Add(tp[0].ToCoordinate());
-            IPolygon poly3 = factory.CreatePolygon(tp1.ToArray());
+            Polygon poly3 = factory.CreatePolygon(tp1.ToArray());
             AssertEqualsNoEval(poly1.Normalized().ToString(), poly3.Normalized().ToString());
         }
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 
-namespace SelroDor.PovRay
+namespace MTpro.PovRay
 {
     internal class Groups : Dictionary<string, Values>
     {

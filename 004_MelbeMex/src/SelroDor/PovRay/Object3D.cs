@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.ServiceModel;
 
-namespace SelroDor.PovRay
+namespace MTpro.PovRay
 {
 /// <summary>
 /// One CAD element as a vertex list plus planar meshes that share indices into it, written out as

@@ -3,7 +3,7 @@ using System.Drawing.Text;
 using System.Windows.Forms;
 
 
-namespace SelroDor.PovRay
+namespace MTpro.PovRay
 {
 /// <summary>
 /// Ordered collection of objects for one scene.

@@ -3,7 +3,7 @@ using System.Drawing.Text;
 using System.Windows.Forms;
 
 
-namespace SelroDor.PovRay
+namespace MTpro.PovRay
 {
 /// <summary>
 /// Vertex indices of a polygon's outer boundary, with each hole kept as its own index list.

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using AlsaZo;
 
 
-namespace SelroDor.PovRay
+namespace MTpro.PovRay
 {
 /// <summary>
 /// Surface settings read from a .par file or from a material group, with defaults filling every key
@@ -39,8 +39,8 @@ class Par
     /// Every key that applyVariables reads appears here, so after applyDefaults getSafe never meets
     /// a missing key.
     /// </summary>
-    private static Ini.Values _prepareDefaultValues() {
-        Ini.Values values = new Ini.Values();
+    private static Values _prepareDefaultValues() {
+        Values values = new Values();
         values["TextureImage"] = "";
         values["RenderMat"] = "";
         values["MirrorMappingX"] = "true";
@@ -57,7 +57,7 @@ class Par
         return values;
     }
 
-    private static Ini.Values def = _prepareDefaultValues();
+    private static Values def = _prepareDefaultValues();
 
     public Par(Par parent, bool dir)
     {
@@ -71,7 +71,7 @@ class Par
     /// Writing is switched off while loading so that init fills the values without them being saved
     /// back.
     /// </summary>
-    public static Par fromMaterial(String texturesDir, KeyValuePair<String, Ini.Values> group) {
+    public static Par fromMaterial(String texturesDir, KeyValuePair<String, Values> group) {
         Par par = new Par(null, false);
         par.matName = group.Key;
         par.setWritable(false);
@@ -84,7 +84,7 @@ class Par
     /// Only adds keys that are absent; values already loaded from the file or group are kept.
     /// </summary>
     public void applyDefaults() {
-        Ini.Values values = getItems("Par");
+        Values values = getItems("Par");
         foreach (KeyValuePair<String, String> defKVP in Par.def)
         {
             if (!values.ContainsKey(defKVP.Key)) {
@@ -97,7 +97,7 @@ class Par
     /// Relies on applyDefaults having run first, since the indexer throws on a missing key.
     /// </summary>
     private String getSafe(String prop) {
-        Ini.Values values = getItems("Par");
+        Values values = getItems("Par");
         return values[prop];
     }
 
@@ -120,7 +120,7 @@ class Par
     /// Group values go in first, so a .par template named by RenderMat then overwrites any key they
     /// share.
     /// </summary>
-    private void init(String texturesDir, Ini.Values src) {
+    private void init(String texturesDir, Values src) {
         foreach (KeyValuePair<String, String> kvp in src){ 
             set("Par", kvp.Key, new IniValue(kvp.Value)); 
         }
@@ -131,7 +131,7 @@ class Par
         if (src.ContainsKey("RenderMat") && src["RenderMat"].EndsWith(".par")) {
             Par templatePar = new Par(null, false);
             templatePar.init(texturesDir + "/" + src["RenderMat"]);
-            Ini.Values values = templatePar.getItems("Par");
+            Values values = templatePar.getItems("Par");
             foreach(KeyValuePair<String, String> kvp in values) {
                 set("Par", kvp.Key, new IniValue(kvp.Value));
             }

@@ -7,7 +7,7 @@ using System.Drawing.Imaging;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace SelroDor.PovRay
+namespace MTpro.PovRay
 {
 /// <summary>
 /// A group of coplanar triangles of one object that share a material and texture mapping.

@@ -1,4 +1,3 @@
-using GeoAPI.Geometries;
 using System.Collections.Generic;
 using NetTopologySuite.Geometries;
 
@@ -11,7 +10,7 @@ namespace ElvoRix.MTpro.Locator
     /// You can then inspect the list of lines using standard list / collection
     /// operations.
     /// </summary>
-    public class LineStringExtractor : List<ILineString>
+    public class LineStringExtractor : List<LineString>
     {
         GeometryFactory factory;
         public LineStringExtractor(GeometryFactory factory)
@@ -22,23 +21,23 @@ namespace ElvoRix.MTpro.Locator
         /// <summary>
         /// Recursively flattens g into two-point LineStrings; a null geometry adds nothing.
         /// </summary>
-        public void Filter(IGeometry g)
+        public void Filter(Geometry g)
         {
             if (g == null) return;
             // Collections are caught here first, so the multi-line and multi-polygon branches
-            // below are reached only for types that are not IGeometryCollection.
-            if (g is IGeometryCollection)
+            // below are reached only for types that are not GeometryCollection.
+            if (g is GeometryCollection)
             {
                 var gc = (GeometryCollection)g;
                 for (int i = 0; i < gc.NumGeometries; i++)
                     Filter(gc.GetGeometryN(i));
             }
-            else if (g is ILineString)
+            else if (g is LineString)
             {
-                var line = (ILineString)g;
+                var line = (LineString)g;
                 // Converts a ring into a plain LineString. factory is dereferenced unconditionally
                 // just below, so a null factory throws once a line has at least two points.
-                if (factory != null && line is ILinearRing)
+                if (factory != null && line is LinearRing)
                     line = factory.CreateLineString(line.Coordinates);
                 Coordinate[] cor = line.Coordinates;
                 for (int i = 0; i < cor.Length - 1; i++)
@@ -46,22 +45,22 @@ namespace ElvoRix.MTpro.Locator
                     Add(factory.CreateLineString(new Coordinate[] { cor[i], cor[i + 1] }));
                 }
             }
-            else if (g is IMultiLineString)
+            else if (g is MultiLineString)
             {
-                var ml = (IMultiLineString)g;
+                var ml = (MultiLineString)g;
                 for (int i = 0; i < ml.NumGeometries; i++)
                     Filter(ml.GetGeometryN(i));
             }
-            else if (g is IPolygon)
+            else if (g is Polygon)
             {
-                var p = (IPolygon)g;
+                var p = (Polygon)g;
                 Filter(p.ExteriorRing);
                 for (int i = 0; i < p.NumInteriorRings; i++)
                     Filter(p.GetInteriorRingN(i));
             }
-            else if (g is IMultiPolygon)
+            else if (g is MultiPolygon)
             {
-                var mp = (IMultiPolygon)g;
+                var mp = (MultiPolygon)g;
                 for (int i = 0; i < mp.NumGeometries; i++)
                     Filter(mp.GetGeometryN(i));
             }

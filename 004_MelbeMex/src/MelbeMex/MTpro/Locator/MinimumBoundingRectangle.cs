@@ -5,7 +5,6 @@ using AlsaZo;
 using NetTopologySuite.Algorithm;
 using NetTopologySuite.Geometries;
 using NetTopologySuite;
-using GeoAPI.Geometries;
 
 namespace MelbeMex.MTpro.Locator
 {

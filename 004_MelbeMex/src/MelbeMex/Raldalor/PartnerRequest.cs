@@ -1,0 +1,47 @@
+namespace MelbeMex.Raldalor {
+    
+    
+    /// <summary>
+    /// SOAP request of the Partner operation: the login (db, uid, pwd), the action (ins/upd) and the
+    /// record.
+    /// </summary>
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class PartnerRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="Partner", Namespace="http://tempuri.org/", Order=0)]
+        public PartnerRequestBody Body;
+        
+        public PartnerRequest() {
+        }
+        
+        public PartnerRequest(PartnerRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public class PartnerRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string db;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string uid;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string pwd;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public string action;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
+        public partner partner;
+        
+        public PartnerRequestBody() {
+        }
+    }
+}
