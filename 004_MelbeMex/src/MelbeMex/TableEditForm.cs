@@ -161,6 +161,14 @@ namespace MelbeMex
         }
 
         /// <summary>
+        /// Shows the current record's fields alone, without the list.
+        /// </summary>
+        protected void HideList()
+        {
+            splitContainer1.Panel1Collapsed = true;
+        }
+
+        /// <summary>
         /// filter with its single quotes doubled, for a LIKE in a DataView filter.
         /// </summary>
         protected static string Escape(string filter)

@@ -37,12 +37,5 @@ namespace MelbeMex.ServiceReference1 {
         System.Threading.Tasks.Task<IsciResponse> Iskalnik2Soap.IsciAsync(IsciRequest request) {
             return base.Channel.IsciAsync(request);
         }
-        
-        public System.Threading.Tasks.Task<IsciResponse> IsciAsync(string iskalni_niz) {
-            IsciRequest inValue = new IsciRequest();
-            inValue.Body = new IsciRequestBody();
-            inValue.Body.iskalni_niz = iskalni_niz;
-            return ((Iskalnik2Soap)(this)).IsciAsync(inValue);
-        }
     }
 }

@@ -1,0 +1,50 @@
+using System;
+using System.Windows.Forms;
+
+namespace MelbeMex
+{
+    /// <summary>
+    /// Projects (PROJECTS). PrKey is the project to open on; SelectedPrKey the one chosen or
+    /// saved. TranslateRoomMatrix holds the room matrix side names of the current language.
+    /// </summary>
+    public class FormProjects : TableEditForm
+    {
+        /// <summary>
+        /// Texts of the room matrix sides.
+        /// </summary>
+        public class RoomMatrixTexts
+        {
+            public string Left { get; set; } = "L";
+            public string Right { get; set; } = "D";
+            public string Neutral { get; set; } = "N";
+        }
+
+        public string PrKey { get; set; }
+        public string SelectedPrKey { get; set; }
+        public RoomMatrixTexts TranslateRoomMatrix { get; set; } = new RoomMatrixTexts();
+
+        public FormProjects()
+            : base("FormProjects", "Projekti", "PROJECTS", "PR_KEY", "PR_DESC", LookupTypes.None)
+        {
+            Load += FormProjects_Load;
+            ucLookup1.dataGridView1.CellDoubleClick += (sender, e) =>
+            {
+                TakeCurrent();
+                SelectedPrKey = KeyValue;
+                DialogResult = DialogResult.OK;
+            };
+        }
+
+        private void FormProjects_Load(object sender, EventArgs e)
+        {
+            LoadTable();
+            if (!string.IsNullOrEmpty(PrKey))
+                bindingSource.Position = bindingSource.Find(keyField, PrKey);
+        }
+
+        protected override void OnSaved()
+        {
+            SelectedPrKey = CurrentKey;
+        }
+    }
+}
