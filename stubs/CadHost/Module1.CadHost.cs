@@ -258,7 +258,7 @@ internal partial class Module1
     internal static int GetSavecount() { return sm_savecount; }
     internal static void ResetSavecount() { sm_savecount = 0; }
 
-    /// <summary>Removes entities without data; the host would also merge doubles within dEpsilon.</summary>
+    /// <summary>Cleaning up the drawing (doubles within dEpsilon) is recorded; nothing is removed.</summary>
     internal static uint CleanUp(uint fOptions, double dEpsilon)
     {
         Record("CleanUp " + fOptions);
@@ -343,7 +343,7 @@ internal partial class Module1
     internal static int DoMaterialDlg(ulong material, uint idx, uint count) { Record("DoMaterialDlg"); return -1; }
     internal static unsafe int WriteMaterialBitmap(ulong material, uint idx, char* fname) { return 0; }
     internal static unsafe int GetTextureProperties(ulong material, uint idx, char* id, char* fname, char* imgfile, uint flags) { return 0; }
-    /// <summary>A material library file: one material name a line; the handle is 1 + the table's old size.</summary>
+    /// <summary>A material library file: one material name a line; it becomes the host's material table (handle 1).</summary>
     internal static ulong ReadMatLib(string fname, out uint cnt)
     {
         cnt = 0;

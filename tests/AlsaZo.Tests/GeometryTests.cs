@@ -57,6 +57,22 @@ namespace AlsaZo.Tests
         }
 
         [Fact]
+        public void ContourPerimeterAndArea()
+        {
+            CMegaInterface iMega = new CMegaInterface(new CMegaEnvironment(1, 1));
+            CPolyPt[] square = { new CPolyPt(0, 0, 0), new CPolyPt(0, 2, 0), new CPolyPt(0, 2, 2), new CPolyPt(0, 0, 2) };
+            Assert.Equal(8.0, iMega.CalcPatternPerimeter(square), 9);
+            Assert.Equal(4.0, iMega.CalcPatternArea(square), 9);
+            Assert.Equal(-4.0, iMega.CalcPatternSArea(new[] { square[0], square[3], square[2], square[1] }), 9);
+
+            // A half circle of radius 1 bulging out of the bottom edge, and a second contour.
+            CPolyPt[] rounded = { new CPolyPt(0, 0, 0), new CPolyPt(1, 2, 0), new CPolyPt(0, 2, 2), new CPolyPt(0, 0, 2),
+                new CPolyPt(CPolyPt.Jump, 0, 0), new CPolyPt(0, 5, 5), new CPolyPt(0, 6, 5), new CPolyPt(0, 6, 6) };
+            Assert.Equal(4.0 + Math.PI / 2 + 0.5, iMega.CalcPatternArea(rounded), 9);
+            Assert.Equal(6.0 + Math.PI + 2 + Math.Sqrt(2), iMega.CalcPatternPerimeter(rounded), 9);
+        }
+
+        [Fact]
         public void PointParsing()
         {
             Assert.Equal(new CPoint3D(1.5, -2, 3), CPoint3D.TryParse("1.5; -2; 3"));

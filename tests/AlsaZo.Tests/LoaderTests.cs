@@ -61,10 +61,17 @@ namespace AlsaZo.Tests
             bool closed = false;
             using (System.Threading.Timer t = new System.Threading.Timer(_ =>
             {
-                foreach (Form f in Application.OpenForms)
+                try
                 {
-                    f.BeginInvoke((Action)f.Close);
-                    closed = true;
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        f.BeginInvoke((Action)f.Close);
+                        closed = true;
+                    }
+                }
+                catch (InvalidOperationException)
+                {
+                    // The list changed while the box opened: the next tick closes it.
                 }
             }, null, 500, 500))
             {

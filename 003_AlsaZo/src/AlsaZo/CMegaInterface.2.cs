@@ -43,8 +43,9 @@ namespace AlsaZo
 		}
 
 		/// <summary>
-		/// what: 0 perimeter, 1 area, 3 signed area (counter-clockwise positive) of the contours of
-		/// ppt; a jump starts a new contour. Arcs are given by the mpd (arc height) of their end point.
+		/// what: 0 perimeter, 1 area, 3 signed area (counter-clockwise positive) of the closed contours
+		/// of ppt; a jump starts a new contour. An arc is given by the mpd (arc height; positive bulges
+		/// to the right of the chord, outwards on a counter-clockwise contour) of its end point.
 		/// </summary>
 		private double CalcPatternDouble(int what, IEnumerable<CPolyPt> ppt)
 		{
@@ -54,30 +55,30 @@ namespace AlsaZo
 			{
 				if (p.IsJump() || first == null)
 				{
-					if (first != null && prev != null) area += Segment(prev, first, ref len, false);
+					if (first != null && prev != null) area += Segment(prev, first, ref len);
 					total += area; area = 0.0;
 					first = p.IsJump() ? null : p;
 					prev = first;
 					continue;
 				}
-				area += Segment(prev, p, ref len, true);
+				area += Segment(prev, p, ref len);
 				prev = p;
 			}
-			if (first != null && prev != null) area += Segment(prev, first, ref len, false);
+			if (first != null && prev != null) area += Segment(prev, first, ref len);
 			total += area;
 			if (what == 0) return len;
 			return what == 1 ? Math.Abs(total) : total;
 		}
 
-		private static double Segment(CPolyPt a, CPolyPt b, ref double len, bool withLength)
+		private static double Segment(CPolyPt a, CPolyPt b, ref double len)
 		{
 			double dx = b.pnt.m_x - a.pnt.m_x, dy = b.pnt.m_y - a.pnt.m_y;
 			double c = Math.Sqrt(dx * dx + dy * dy);
 			double area = (a.pnt.m_x * b.pnt.m_y - b.pnt.m_x * a.pnt.m_y) / 2.0;
-			double h = withLength ? b.mpd : 0.0;
+			double h = b.mpd;
 			if (h == 0.0 || c == 0.0)
 			{
-				if (withLength) len += c;
+				len += c;
 				return area;
 			}
 			double r = (c * c / 4.0 + h * h) / (2.0 * Math.Abs(h));

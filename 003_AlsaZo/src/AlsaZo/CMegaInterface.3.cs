@@ -60,7 +60,7 @@ namespace AlsaZo
 		}
 
 		// Funktion  :   alle Entities einschließlich Makroinhalt durchlaufen; appId 0: alle
-		public void EntityLoopEx(MegaTypeFlags filter, EntityCallback func, object objPara, ushort appId)
+		public void EntityLoopEx(MegaTypeFlags filter, EntityCallback func, object objPara, ushort appId = 0)
 		{
 			Loop(Module1.sm_order.Where(id => appId == 0 || (Module1.sm_entities[id].appl != null && Module1.sm_entities[id].appl.id == appId)), filter, func, objPara);
 		}
@@ -90,7 +90,7 @@ namespace AlsaZo
 		}
 
 		// Funktion  :   Entities wählen (Filter von SelectInit) und an func übergeben
-		public void SelectEntities(EntityCallback func, object objPara, bool fModify)
+		public void SelectEntities(EntityCallback func, object objPara, bool fModify = false)
 		{
 			Loop(Selected(), MegaTypeFlags.MTF_ALL, func, objPara);
 		}
@@ -132,11 +132,13 @@ namespace AlsaZo
 			return ppt.ToArray();
 		}
 
-		/// <summary>The ids of the last n entities of this type, oldest first.</summary>
-		public uint[] GetLastValidIDs(int n, MegaType type)
+		/// <summary>
+		/// The ids of the n entities of this type created last, the newest first (so with the
+		/// macros of one insert the outer macro comes last).
+		/// </summary>
+		public uint[] GetLastValidIDs(uint n, MegaType type)
 		{
-			List<uint> ids = Module1.sm_order.Where(id => Module1.sm_entities[id].type == type).ToList();
-			return ids.Skip(Math.Max(0, ids.Count - n)).ToArray();
+			return Module1.sm_entities.Keys.Where(id => Module1.sm_entities[id].type == type).OrderByDescending(id => id).Take((int)n).ToArray();
 		}
 
 		//================ Macros ================
@@ -230,9 +232,9 @@ namespace AlsaZo
 		}
 
 		// Funktion  :   Makrodatei einfügen; 0 bei Fehler
-		public ushort InsertMacro(string fname, EntityCallback func, bool fModify, CPlaceMac pmac)
+		public ushort InsertMacro(string fname, EntityCallback func, object objPara, CPlaceMac pmac)
 		{
-			return InsertMacro(fname, func, null, pmac, 0);
+			return InsertMacro(fname, func, objPara, pmac, 0);
 		}
 
 		public ushort InsertMacro(string fname, EntityCallback func, object objPara, CPlaceMac pmac, uint idPrev)
@@ -417,7 +419,7 @@ namespace AlsaZo
 			}
 		}
 
-		/// <summary>The arc from a to b whose middle lies h to the left of the chord.</summary>
+		/// <summary>The arc from a to b whose middle lies h to the right of the chord (left when h &lt; 0).</summary>
 		private static CMegaCircleArc ArcOf(CPoint2D a, CPoint2D b, double h)
 		{
 			double dx = b.m_x - a.m_x, dy = b.m_y - a.m_y, c = Math.Sqrt(dx * dx + dy * dy);

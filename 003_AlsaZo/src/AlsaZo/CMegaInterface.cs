@@ -284,7 +284,7 @@ namespace AlsaZo
 		}
 
 		// Funktion	:	Erzeugung einer zweizeiligen Anzeige in der Statusliste.
-		public void MouseHelp(string str1,string str2,ushort inv)
+		public void MouseHelp(string str1,string str2,ushort inv = 0)
 		{
 			unsafe
 			{
@@ -369,7 +369,7 @@ namespace AlsaZo
 		// Funktion  :   Entitydaten bestimmen, Entitymerkmale ompletieren und fortsetzen
 		// fFilter   :   erlaubbte Entity-Typen
 		// fModify   :   True, falls zusätzlich ein MOD-Kommando automatisch durchgeführt werden soll
-		public CMegaEntity ClickEntity(MegaTypeFlags filter, bool fModify)
+		public CMegaEntity ClickEntity(MegaTypeFlags filter, bool fModify = false)
 		{
 			// Calls the full overload with no extra data and snap mode SNP_Nix.
 			return ClickEntity(filter, null, null, SnapMode.SNP_Nix, fModify);
@@ -1067,7 +1067,7 @@ namespace AlsaZo
 		// Funktion : Linie mit globalem lokalem KS wird generiert und retourniert den Entityheader
 		// lin      : Vektorenfelder
 		// attr     : Attributsatz
-		public uint CreateLin3D(CLin3D lin, CMegaAttributes attr, CApplicationData appl)
+		public uint CreateLin3D(CLin3D lin, CMegaAttributes attr, CApplicationData appl = null)
 		{
 			return lin.CreateLin3D(attr, appl);
 		}

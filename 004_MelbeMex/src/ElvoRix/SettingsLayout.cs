@@ -23,7 +23,8 @@ namespace ElvoRix
         /// <summary>
         /// false portrait, true landscape
         /// </summary>
-        public Orientation Orientation { set; get; }
+        public OrientationType Orientation { set; get; }
+        public enum OrientationType { Portrait, Landscape }
         /// <summary>
         /// With header
         /// </summary>
@@ -58,7 +59,7 @@ namespace ElvoRix
         public SettingsLayout()
         {
             SizeIdx = 4;
-            Orientation = Orientation.Landscape;
+            Orientation = OrientationType.Landscape;
             WithHeader = true;
             // The default folder depends on Global.Params, so Global.Params must be set before any
             // SettingsLayout is built.
@@ -77,14 +78,14 @@ namespace ElvoRix
         [XmlIgnore]
         public bool Landscape
         {
-            set { Orientation = value ? Orientation.Landscape:Orientation.Portrait; }
-            get { return Orientation == Orientation.Landscape; }
+            set { Orientation = value ? OrientationType.Landscape:OrientationType.Portrait; }
+            get { return Orientation == OrientationType.Landscape; }
         }
         [XmlIgnore]
         public bool Portrait
         {
-            set { Orientation = value ? Orientation.Portrait: Orientation.Landscape; }
-            get { return Orientation == Orientation.Portrait; }
+            set { Orientation = value ? OrientationType.Portrait: OrientationType.Landscape; }
+            get { return Orientation == OrientationType.Portrait; }
         }
         internal int[] GetSize()
         {

@@ -93,7 +93,7 @@ namespace MTpro
             }
             else
             {
-              if (ElvoRix.MTpro.NutFalzFunc.CreateLines(en.Ent as CMegaObj3D) == false) return;
+              if (MegaCAD.SelroDor.NutFalzFunc.CreateLines(en.Ent as CMegaObj3D) == false) return;
 
               CMegaLine line = AlsaZo.Entity.ClickEntity(MegaTypeFlags.Megalinedim) as CMegaLine;
               // The helper lines drawn by CreateLines are undone straight after the pick. The
@@ -115,7 +115,7 @@ namespace MTpro
               else if (mode == NutFalzDistanceModes.Middle)
                 _dist += wid / 2d;
 
-              ElvoRix.MTpro.NutFalzFunc.SetUtorData(element.Ks.ValueInt, minusCuboid, floatPlane, baseFaceSide, _dist);
+              MegaCAD.SelroDor.NutFalzFunc.SetUtorData(element.Ks.ValueInt, minusCuboid, floatPlane, baseFaceSide, _dist);
 
               operations.Nodes.Add(minusCuboid);
               

@@ -505,6 +505,33 @@ namespace MTpro
         }
 
         /// <summary>
+        /// Row 2's number decides the Var2 junction box, so it is checked again on every edit.
+        /// </summary>
+        private void textNumber2_TextChanged(object sender, EventArgs e)
+        {
+            if (Button == MTpro.ButtonSpecial.Var2)
+            {
+                EnableDisableBoxVar();
+            }
+        }
+
+        /// <summary>
+        /// OK is shown together with the value panel (see showHideTabPanel).
+        /// </summary>
+        private void panel1_VisibleChanged(object sender, EventArgs e)
+        {
+            btnOk.Visible = panel1.Visible;
+        }
+
+        /// <summary>
+        /// Writes Settings back to SettingsSpecialForms.xml, the file the constructor reads.
+        /// </summary>
+        private void WriteSettings()
+        {
+            VelraLin.XmlSettings.WriteToXmlFile(System.IO.Path.Combine(MelbeMex.Global.Params.IniPath, "SettingsSpecialForms.xml"), Settings);
+        }
+
+        /// <summary>
         /// The junction group box is disabled only when rb2 is checked and row 2's number parses to
         /// zero. For example, "0" with rb2 checked disables it, while "15" or rb2 unchecked enables
         /// it.

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Data;
-using System.Reflection;
 
 namespace MelbeMex
 {
@@ -244,6 +243,7 @@ namespace MelbeMex
             public DataColumn ACT_ART3Column { get { return Columns["ACT_ART3"]; } }
             public DataColumn AT_DESCColumn { get { return Columns["AT_DESC"]; } }
             public DataColumn ACT_DESC_ACTColumn { get { return Columns["ACT_DESC_ACT"]; } }
+            public DataColumn ACT_ARTColumn { get { return Columns["ACT_ART"]; } }
             public ACTIVITIESRow NewACTIVITIESRow() { return (ACTIVITIESRow)NewRow(); }
             public void AddACTIVITIESRow(ACTIVITIESRow row) { Rows.Add(row); }
             public void RemoveACTIVITIESRow(ACTIVITIESRow row) { Rows.Remove(row); }
@@ -267,6 +267,7 @@ namespace MelbeMex
                 AddColumn("ACT_ART3", typeof(int));
                 AddColumn("AT_DESC", typeof(string), 60);
                 AddColumn("ACT_DESC_ACT", typeof(string), 60);
+                AddColumn("ACT_ART", typeof(int));
             }
         }
         public partial class ACTIVITIESRow : TypedRow
@@ -288,6 +289,7 @@ namespace MelbeMex
             public int ACT_ART3 { get { return Get<int>("ACT_ART3"); } set { this["ACT_ART3"] = value; } }
             public string AT_DESC { get { return Get<string>("AT_DESC"); } set { this["AT_DESC"] = value; } }
             public string ACT_DESC_ACT { get { return Get<string>("ACT_DESC_ACT"); } set { this["ACT_DESC_ACT"] = value; } }
+            public int ACT_ART { get { return Get<int>("ACT_ART"); } set { this["ACT_ART"] = value; } }
         }
 
         public partial class ACTTYPEDataTable : TypedTable<ACTTYPERow>

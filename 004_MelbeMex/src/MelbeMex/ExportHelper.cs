@@ -433,7 +433,7 @@ namespace MelbeMex
                         da.Fill(dt);
                 }
             }
-            catch (Exception ex)
+            catch (SystemException ex)
             {
                 error = true;
                 MessageBoxes.ShowErrorException(ex);
@@ -460,7 +460,7 @@ namespace MelbeMex
                     }
                 }
             }
-            catch (Exception ex)
+            catch (SystemException ex)
             {
                 error = true;
                 MessageBoxes.ShowErrorException(ex);

@@ -58,6 +58,7 @@ public partial class FormOrders : Form
   }
   enum FilterType
   {
+    AllRecords,
     MegaCad,
     LoadOrders,
     LoadOrders1,

@@ -652,7 +652,7 @@ namespace ElvoRix.MTpro {
                       (holeNode as MTInteriorHoles).Parameters["LimF"].Value = GetEid(nParams["Fpth"].StringValue);
                       // Interior holes are not attached to an element. They go into the Interiors
                       // common node of a PositionNode root, so in file mode they are not added.
-                      CommonNode cNode = null;
+                      ComplexNode cNode = null;
                       PositionNode posNode = root as PositionNode;
                       if (posNode != null) {
                         cNode = posNode.AddCommonNode(CommonNodeNames.Interiors);
@@ -687,7 +687,7 @@ namespace ElvoRix.MTpro {
                       (holeNode as MTShelveHoles).Parameters["LimBa"].Value = GetEid(nParams["Bpth"].StringValue);
                       (holeNode as MTShelveHoles).Parameters["LimSh"].Value = GetEid(nParams["Shelf"].StringValue);
 
-                      CommonNode cNode = null;
+                      ComplexNode cNode = null;
                       PositionNode posNode = root as PositionNode;
                       if (posNode != null) {
                         cNode = posNode.AddCommonNode(CommonNodeNames.Interiors);

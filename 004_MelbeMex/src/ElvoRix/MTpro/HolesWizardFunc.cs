@@ -786,6 +786,54 @@ namespace ElvoRix.MTpro
         }
 
         /// <summary>
+        /// Adds shelf holes to interior spaces: in auto mode to every space, otherwise to one
+        /// picked space. Each space gets a clone of the template with the space's limits (negative
+        /// Eids for a space seen from behind); the clone goes under the space's shelf, or under the
+        /// interiors node when the space has none.
+        /// </summary>
+        public static void HolesShelves(MTproMacro mac, MTShelveHoles hole, bool auto)
+        {
+            PositionNode root = mac.NodeData as PositionNode;
+            root.MTproMac = mac;
+
+            ComplexNode nInterior = root.AddCommonNode(CommonNodeNames.Interiors);
+            Limits limits = new Limits(LimitTypes.LIM_NOT, mac, false, true);
+            limits.FindLimits(LimitTypes.LIM_NOT, nInterior.FullPath + ".Dummy");
+            limits = limits.WithShelves(root, hole.Parameters["NumS"].ValueInt > 0);
+
+            List<Limit> lims = new List<Limit>();
+            if (auto)
+                lims.AddRange(limits.Items);
+            else
+            {
+                Limit picked = limits.GetLimit(limits.SelectLimit(0, false));
+                if (picked != null) lims.Add(picked);
+            }
+
+            foreach (Limit lim in lims)
+            {
+                int sign = lim.FromBehind ? -1 : 1;
+                MTShelveHoles insert = (MTShelveHoles)hole.Clone();
+                insert.Poz = mac;
+                insert.Parameters["LimL"].Value = lim.Left == null ? 0 : sign * (int)lim.Left.Eid;
+                insert.Parameters["LimR"].Value = lim.Right == null ? 0 : sign * (int)lim.Right.Eid;
+                insert.Parameters["LimB"].Value = lim.Bottom == null ? 0 : sign * (int)lim.Bottom.Eid;
+                insert.Parameters["LimT"].Value = lim.Top == null ? 0 : sign * (int)lim.Top.Eid;
+                insert.Parameters["LimBa"].Value = lim.Back == null ? 0 : lim.Back.Eid;
+                insert.Parameters["LimFr"].Value = lim.Front == null ? 0 : lim.Front.Eid;
+                insert.Parameters["LimSh"].Value = lim.Shelf == null ? 0 : lim.Shelf.Eid;
+
+                if (lim.Shelf != null)
+                    lim.Shelf.Nodes.Add(insert, false);
+                else
+                    nInterior.Nodes.Add(insert, false);
+                insert.Insert(lim);
+            }
+            Megacad.Redraw();
+            mac.SaveEmbededData();
+        }
+
+        /// <summary>
         /// Lets the user re-pick the insert positions of a free hole on its current face. Markers
         /// already listed in PosH are shown green and the rest red; each click toggles a marker,
         /// and on exit the green ones are written back as a '#'-joined list of FaceOrigins values.

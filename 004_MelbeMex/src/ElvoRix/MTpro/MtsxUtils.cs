@@ -12,6 +12,7 @@ using VelraLin.LanguageSupport;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TextBox;
 using System.Security.Cryptography;
 using System.Xml.Linq;
+using static MelbeMex.Global;
 
 namespace ElvoRix.MTpro
 {
