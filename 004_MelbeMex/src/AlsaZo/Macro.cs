@@ -767,7 +767,7 @@ namespace AlsaZo
                 }
                 else if (ei.Color.ToArgb() != Megacad.Call.InvalidColor().ToArgb())
                 {
-                    obj.attr.rgb = new System.Drawing.Color?(ei.Color);
+                    obj.attr.rgb = ei.Color;
                 }
 
                 obj.ecs = ei.Ecs;

@@ -63,7 +63,7 @@ namespace Cnc3D
             cncSettings = pMtcData.CncSettings as CncSettingsAspan;
             pCode = new List<string>();
             // mitrovanca ni registrirana -> brez mitrovanja!
-            if( cncSettings.AutoMitter && !CopyProtection.IsRegistered( CopyProtectionModules.CncProcessor5ax, 0, false ) )
+            if( cncSettings.AutoMitter && !Global.CopyProtection.IsRegistered( CopyProtectionModules.CncProcessor5ax, 0, false ) )
                 cncSettings.AutoMitter = false;
         }
 

@@ -82,6 +82,7 @@ namespace Cnc3D
             ColHorHole8 = new Colour(Color.DarkCyan);
             ColNut = new Colour(Color.Orange);
             ColCut = new Colour(Color.Brown);
+            ColHoleT = new Colour(Color.DarkMagenta);
         }
 
         #region Common
@@ -606,6 +607,36 @@ namespace Cnc3D
 
         #endregion
 
+        #region Sketch
+        [CategoryEx("Sketch"), DisplayNameEx("EdgeDescType"), DescriptionEx("EdgeDescType")]
+        public EdgeDescTypes EdgeDescType { get; set; }
+
+        [CategoryEx("Sketch"), DisplayNameEx("PathWmf"), DescriptionEx("PathWmf")]
+        public string PathWmf { get; set; }
+
+        [CategoryEx("Sketch"), DisplayNameEx("JpgFormat"), DescriptionEx("JpgFormat"), UseCheckBox]
+        public bool JpgFormat { get; set; }
+
+        [CategoryEx("Sketch"), DisplayNameEx("WmfSizeX"), DescriptionEx("WmfSizeX")]
+        public short WmfSizeX { get; set; }
+
+        [CategoryEx("Sketch"), DisplayNameEx("WmfSizeY"), DescriptionEx("WmfSizeY")]
+        public short WmfSizeY { get; set; }
+
+        [CategoryEx("Sketch"), DisplayNameEx("WmfBlackAndWhite"), DescriptionEx("WmfBlackAndWhite"), UseCheckBox]
+        public bool WmfBlackAndWhite { get; set; }
+
+        [CategoryEx("Sketch"), DisplayNameEx("WmfWithDimensions"), DescriptionEx("WmfWithDimensions"), UseCheckBox]
+        public bool WmfWithDimensions { get; set; }
+
+        [CategoryEx("Sketch"), DisplayNameEx("WmfWithEdges"), DescriptionEx("WmfWithEdges"), UseCheckBox]
+        public bool WmfWithEdges { get; set; }
+
+        [CategoryEx("Sketch"), DisplayNameEx("WmfWithName"), DescriptionEx("WmfWithName"), UseCheckBox]
+        public bool WmfWithName { get; set; }
+
+        #endregion
+
         #region Colours
         [CategoryEx("Colours"), DisplayNameEx("ColRect"), DescriptionEx("ColRect"), Editor(typeof(ColorEditor), typeof(UITypeEditor))]
         public Colour ColRect { get; set; }
@@ -630,6 +661,9 @@ namespace Cnc3D
 
         [CategoryEx("Colours"), DisplayNameEx("ColCut"), DescriptionEx("ColCut"), Editor(typeof(ColorEditor), typeof(UITypeEditor))]
         public Colour ColCut { get; set; }
+
+        [CategoryEx("Colours"), DisplayNameEx("ColHoleT"), DescriptionEx("ColHoleT"), Editor(typeof(ColorEditor), typeof(UITypeEditor))]
+        public Colour ColHoleT { get; set; }
 
         #endregion
 
@@ -698,6 +732,9 @@ namespace Cnc3D
             DDOverlap = 10;
             DDArcAngle = 90;
             DDEntryCorner = 20;
+            PathWmf = "";
+            WmfSizeX = 800;
+            WmfSizeY = 600;
         }
 
         /// <summary>

@@ -77,15 +77,15 @@ namespace Cnc3D {
 
             // Options that are not licensed are switched off on the shared settings object itself,
             // so the change also affects every later reader of those settings.
-            if (cncSettings.AutoMitter && !Global.CopyProtection.IsRegistered(CopyProtectionModules.CncProcessor5ax))
+            if (cncSettings.AutoMitter && !Global.CopyProtection.IsRegistered(CopyProtectionModules.CncProcessor5ax, 0, false))
                 cncSettings.AutoMitter = false;
-            if (cncSettings.Nesting && !Global.CopyProtection.IsRegistered(CopyProtectionModules.CncNesting))
+            if (cncSettings.Nesting && !Global.CopyProtection.IsRegistered(CopyProtectionModules.CncNesting, 0, false))
                 cncSettings.Nesting = false;
-            if (cncSettings.InsertDowels && !Global.CopyProtection.IsRegistered(CopyProtectionModules.CncDowels)) {
+            if (cncSettings.InsertDowels && !Global.CopyProtection.IsRegistered(CopyProtectionModules.CncDowels, 0, false)) {
                 cncSettings.InsertDowels = false;
                 cncSettings.InsertDowels4x = false;
             }
-            if (cncSettings.Evolution && !Global.CopyProtection.IsRegistered(CopyProtectionModules.CncHopsEvolution))
+            if (cncSettings.Evolution && !Global.CopyProtection.IsRegistered(CopyProtectionModules.CncHopsEvolution, 0, false))
                 cncSettings.Evolution = false;
         }
 
@@ -869,7 +869,7 @@ namespace Cnc3D {
                         zg_zac = -(pMtc.deb - pArc.z1);
                         if (currPlane != HopsPlanes.Top)
                             zg_zac = pArc.z1;
-                        if (pKontura.FormType == KonturaFormTypes.OTHER)
+                        if (pKontura.FormType == KonturaFormTypes.Free)
                             AddStartPoint(pArc.x1, pArc.y1, zg_zac, pKontura);
                     }
 
@@ -898,7 +898,7 @@ namespace Cnc3D {
                         }
                     }
 
-                    if (pArc == pKontura.Last() && pKontura.FormType == KonturaFormTypes.OTHER)
+                    if (pArc == pKontura.Last() && pKontura.FormType == KonturaFormTypes.Free)
                         AddEndPoint(pKontura.LeadOut.Type, pKontura);
                 }
 

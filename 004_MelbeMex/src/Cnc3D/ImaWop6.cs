@@ -27,7 +27,7 @@ namespace Cnc3D
             // in the shared settings object, and WriteCut then skips all angled cuts.
             if (cncSettings.AutoMitter)
             {
-                if (!Global.CopyProtection.IsRegistered(CopyProtectionModules.CncProcessor5ax, 0))
+                if (!Global.CopyProtection.IsRegistered(CopyProtectionModules.CncProcessor5ax, 0, false))
                 {
                     cncSettings.AutoMitter = false;
                 }

@@ -89,7 +89,7 @@ namespace Cnc3D
                     top = true;
                     continue;
                 }
-                if (zaga.Side == Sides.BOTTOM)
+                if (zaga.Side == Sides.BOT)
                 {
                     SidesCount = MtcSides.AllBottom;
                     bottom = true;
@@ -105,7 +105,7 @@ namespace Cnc3D
                     top = true;
                     continue;
                 }
-                if (kontura.Side == Sides.BOTTOM)
+                if (kontura.Side == Sides.BOT)
                 {
                     SidesCount = MtcSides.AllBottom;
                     bottom = true;
@@ -357,7 +357,7 @@ namespace Cnc3D
                         hole.dep = zaga.Dep;
                         hole.PntCenter = zaga.PntEnd + -6 * zaga.DirLen;
                         hole.PntCenter = hole.PntCenter + 5 * zaga.DirWid;
-                        if (zaga.Side == Sides.BOTTOM)
+                        if (zaga.Side == Sides.BOT)
                         {
                             hole.zm = 0;
                             hole.dir = new CVector3D(0, 0, 1);
@@ -379,7 +379,7 @@ namespace Cnc3D
                         hole.dep = zaga.Dep;
                         hole.PntCenter = zaga.PntStart + 6 * zaga.DirLen;
                         hole.PntCenter = hole.PntCenter + 5 * zaga.DirWid;
-                        if (zaga.Side == Sides.BOTTOM)
+                        if (zaga.Side == Sides.BOT)
                         {
                             hole.zm = 0;
                             hole.dir = new CVector3D(0, 0, 1);
@@ -420,7 +420,7 @@ namespace Cnc3D
                         // and the repeat offset then points 4 further back toward the start.
                         hole.PntCenter = zaga.PntEnd + -hole.dia / 2 * zaga.DirLen;
                         hole.PntCenter = hole.PntCenter + zaga.Wid / 2 * zaga.DirWid;
-                        if (zaga.Side == Sides.BOTTOM)
+                        if (zaga.Side == Sides.BOT)
                         {
                             hole.zm = 0;
                             hole.dir = new CVector3D(0, 0, 1);
@@ -445,7 +445,7 @@ namespace Cnc3D
                         hole.dep = zaga.Dep;
                         hole.PntCenter = zaga.PntStart + hole.dia / 2 * zaga.DirLen;
                         hole.PntCenter = hole.PntCenter + zaga.Wid / 2 * zaga.DirWid;
-                        if (zaga.Side == Sides.BOTTOM)
+                        if (zaga.Side == Sides.BOT)
                         {
                             hole.zm = 0;
                             hole.dir = new CVector3D(0, 0, 1);

@@ -427,7 +427,7 @@ namespace Cnc3D
             // diameter matches below see the corrected values.
             this.pListHoles.ForEach(h => h.CorrectVerHoleDia(this.CncSettings.DiaVerCorr));
             this.pListHoles.RemoveAll(h => h.dia == 0);
-            if (this.CncSettings.HolesFilter == HoleFilters.Off)
+            if (this.CncSettings.HolesFilter == HoleFilters.AllHoles)
             {
                 return;
             }

@@ -452,7 +452,7 @@ namespace Cnc3D
                 || CncSettings is CncSettingsBiesseBpp && ((CncSettingsBiesseBpp)CncSettings).Type == BWtypes.SKIPPER
                 || CncSettings is CncSettingsBiesseBpp120 && ((CncSettingsBiesseBpp120)CncSettings).Type == BWtypes.SKIPPER;
 
-            if (State == States.Simple && cur_einfo.MTproType == MelbeMex.ElementTypes.Top)
+            if (State == States.MainCnc && cur_einfo.MTproType == MelbeMex.ElementTypes.Top)
             {
                 TurnMtc();
             }
@@ -460,7 +460,7 @@ namespace Cnc3D
             CurrentSide = 1;
             SetSidesCount();            
 
-            if(State != States.Simple)
+            if(State != States.MainCnc)
             {                
                 if (String.IsNullOrEmpty(CncSettings.CncListInfo) && String.IsNullOrEmpty(CncListAddOn)) // different by teh settings file so we check by  settings but not by nesting
                     CncListAddOn = "PN";
@@ -471,16 +471,16 @@ namespace Cnc3D
             if (SidesCount == MtcSides.AllBottom || (SidesCount == MtcSides.DoubleSided && cur_einfo.ChangeSides))
             {
                 TurnMtc();
-                if (State != States.Simple)
+                if (State != States.MainCnc)
                     CncListAddOn += "_O";
             }
-            else if (SidesCount == MtcSides.DoubleSided && !DoubleSided && State != States.Simple)
+            else if (SidesCount == MtcSides.DoubleSided && !DoubleSided && State != States.MainCnc)
             {
                 if (!DoubleSided)
                     CncListAddOn += "_2S";
             }
 
-            if (CncSettings.IsNesting && State == States.Simple)
+            if (CncSettings.IsNesting && State == States.MainCnc)
             {
                 if (cur_einfo.Texture == 1)
                     RotateMtc(-Math.PI / 2);
@@ -514,7 +514,7 @@ namespace Cnc3D
                 SetSidesCount();                
                 
             }
-            else if (!CncSettings.IsNesting && State == States.Simple && CncSettings.AutoFormatting && !CncSettings.FormattingRemoveOuter
+            else if (!CncSettings.IsNesting && State == States.MainCnc && CncSettings.AutoFormatting && !CncSettings.FormattingRemoveOuter
                 && String.IsNullOrEmpty(CncSettings.CombiControler) && String.IsNullOrEmpty(CncSettings.CombiControlerDowels))
             {
                 TransferHorHolesAfterEdgeToCombiControler("DOD");
@@ -782,7 +782,7 @@ namespace Cnc3D
             pListHoles = pListHoles.Except(hols).ToList();
 
             // sandvich horholes after edgegriding
-            if (State == Mtc.States.Simple && cur_einfo.IsSandwich())
+            if (State == Mtc.States.MainCnc && cur_einfo.IsSandwich())
                 MtcCombiControler.TransferHorHolesAfterEdgeToCombiControler("PN2");
         }
 

@@ -8,6 +8,8 @@ using VelraLin.LanguageSupport;
 using MelbeMex.Optimizer;
 using FirebirdSql.Data.FirebirdClient;
 using AlsaZo;
+using Classic = Cnc3D;
+using NcadCnc = Cnc3D;
 
 namespace Cnc3D
 {
@@ -468,7 +470,7 @@ namespace Cnc3D
 					// Only programs in the Default state switch the follow-up to the named
 					// controller. A name missing from the list aborts the whole run, so the
 					// writers collected after the loop never finish.
-					if (!string.IsNullOrEmpty(pMtc.CncSettings.CombiControler) && pMtc.State == Mtc.States.Default)
+					if (!string.IsNullOrEmpty(pMtc.CncSettings.CombiControler) && pMtc.State == Mtc.States.MainCnc)
 					{
 						List<CncSettingsBase> searchStd = Global.CncSettingsList.Items;
 
@@ -520,7 +522,7 @@ namespace Cnc3D
 
 				if (pMtc.MtcCombiControlerDowels != null && !pMtc.MtcCombiControlerDowels.IsEmpty())
 				{
-					if (!string.IsNullOrEmpty(pMtc.CncSettings.CombiControlerDowels) && pMtc.State == Mtc.States.Default)
+					if (!string.IsNullOrEmpty(pMtc.CncSettings.CombiControlerDowels) && pMtc.State == Mtc.States.MainCnc)
 					{
 						List<CncSettingsBase> searchStd = Global.CncSettingsList.Items;
 

@@ -21,7 +21,7 @@ namespace Cnc3D {
             string eInfo;
             // Black and white applies only to the image export. Sketches placed in the CAD drawing
             // always keep the configured colours.
-            bool blackWhite = drawWmf && this.Cnc.Settings.WmfBlackAndWhite;
+            bool blackWhite = drawWmf && this.CncSettings.WmfBlackAndWhite;
 
             // With no holes, subprograms, grooves, cuts or contours, nothing is drawn, not even
             // the outline or the file name.
@@ -86,14 +86,14 @@ namespace Cnc3D {
             rzD.PrintDimVal(rzD.value);
             rzD.GetDimVal((GetDimValFlags)DIMF_EXPORT.VIZ);
             if (drawWmf) {                          // jesli rysujemy wmf
-                if (this.Cnc.Settings.WmfBlackAndWhite) {  // w kolorze czarnym
+                if (this.CncSettings.WmfBlackAndWhite) {  // w kolorze czarnym
                     rzD.attr.rgb = System.Drawing.Color.Black;
                     rzD.trgb = System.Drawing.Color.Black;
                 }
             }
             // Dimensions always go into the CAD sketch, but into the image only when
             // WmfWithDimensions is set.
-            if (!drawWmf || (drawWmf && this.Cnc.Settings.WmfWithDimensions)) pMac.AddItem(rzD);
+            if (!drawWmf || (drawWmf && this.CncSettings.WmfWithDimensions)) pMac.AddItem(rzD);
 
             CMegaDimension_V szD = new CMegaDimension_V();
             szD.y1 = -this.nadmera_S;
@@ -108,12 +108,12 @@ namespace Cnc3D {
             szD.PrintDimVal(szD.value);
             szD.GetDimVal((GetDimValFlags)DIMF_EXPORT.VIZ);
             if (drawWmf) {                          // jesli rysujemy wmf
-                if (this.Cnc.Settings.WmfBlackAndWhite) {  // w kolorze czarnym
+                if (this.CncSettings.WmfBlackAndWhite) {  // w kolorze czarnym
                     szD.attr.rgb = System.Drawing.Color.Black;
                     szD.trgb = System.Drawing.Color.Black;
                 }
             }
-            if (!drawWmf || (drawWmf && this.Cnc.Settings.WmfWithDimensions)) pMac.AddItem(szD);
+            if (!drawWmf || (drawWmf && this.CncSettings.WmfWithDimensions)) pMac.AddItem(szD);
 
             #endregion Dimensions
 
@@ -136,8 +136,8 @@ namespace Cnc3D {
                     Cir.attr = new CMegaAttributes(MegaType.T_LINE);
                     // A depth equal to or greater than the thickness marks a through hole and gets
                     // its own colour.
-                    if (ho.dep >= this.deb) Cir.attr.rgb = blackWhite ? Color.Black : this.Cnc.Settings.ColHoleT.Col;
-                    else Cir.attr.rgb = blackWhite ? Color.Black : this.Cnc.Settings.ColVerHole.Col;
+                    if (ho.dep >= this.deb) Cir.attr.rgb = blackWhite ? Color.Black : this.CncSettings.ColHoleT.Col;
+                    else Cir.attr.rgb = blackWhite ? Color.Black : this.CncSettings.ColVerHole.Col;
                     // Holes from the other side are drawn with line style 2 so they can be told
                     // apart.
                     if (ho.dir.z == 1) Cir.attr.stl = 2;
@@ -202,7 +202,7 @@ namespace Cnc3D {
 
                 if (ho.type == MtcHoleTypes.Vertical)
                 {
-                    Cir.attr.rgb = blackWhite ? Color.Black : this.Cnc.Settings.ColVerHole.Col;
+                    Cir.attr.rgb = blackWhite ? Color.Black : this.CncSettings.ColVerHole.Col;
                     eInfo = "VER;";
                     eInfo += MtConvert.FormatUni(ho.dep);
                     ei.Clear();
@@ -220,8 +220,8 @@ namespace Cnc3D {
                     CVector2D v = new CVector2D();
                     v.x = ho.dir.x;
                     v.y = ho.dir.y;
-                    if (dia == 8) pl.attr.rgb = blackWhite ? Color.Black : this.Cnc.Settings.ColHorHole8.Col; // HMD's
-                    else pl.attr.rgb = blackWhite ? Color.Black : this.Cnc.Settings.ColHorHole.Col;
+                    if (dia == 8) pl.attr.rgb = blackWhite ? Color.Black : this.CncSettings.ColHorHole8.Col; // HMD's
+                    else pl.attr.rgb = blackWhite ? Color.Black : this.CncSettings.ColHorHole.Col;
                     eInfo = "HOR;;";
                     eInfo += MtConvert.FormatUni(ho.zm);
                     ei.Clear();
@@ -251,7 +251,7 @@ namespace Cnc3D {
             {
                 kon = this.pListKontura[i];
 
-                if (kon.Side == ToolCorrection.None && mode != 0) continue;
+                if (kon.Corr == ToolCorrection.No && mode != 0) continue;
                 // Once an image export has marked a contour, every later call of this method skips
                 // it.
                 if (kon.WmfDone) continue;
@@ -265,8 +265,8 @@ namespace Cnc3D {
                     Cir.pntCenter.y = kon.Items[0].PntCenter.y;
                     Cir.rd = kon.Items[0].Dia / 2;
                     double depth = this.deb - kon.Items[0].z1;
-                    if (depth >= this.deb) Cir.attr.rgb = blackWhite ? Color.Black : this.Cnc.Settings.ColHoleT.Col;
-                    else Cir.attr.rgb = blackWhite ? Color.Black : this.Cnc.Settings.ColVerHole.Col;
+                    if (depth >= this.deb) Cir.attr.rgb = blackWhite ? Color.Black : this.CncSettings.ColHoleT.Col;
+                    else Cir.attr.rgb = blackWhite ? Color.Black : this.CncSettings.ColVerHole.Col;
                     eInfo = "VER;";
                     eInfo += MtConvert.FormatUni(depth);
                     ei.Clear();
@@ -293,7 +293,7 @@ namespace Cnc3D {
                 
                 ei.Clear();
                 ei.Info.Add(eInfo);
-                Cir.attr.rgb = blackWhite ? Color.Black : this.Cnc.Settings.ColStart.Col;
+                Cir.attr.rgb = blackWhite ? Color.Black : this.CncSettings.ColStart.Col;
                 Cir.attr.iID = ei.StoreInfo();
                 // A tool with no diameter would give an invisible marker, so a red circle of
                 // radius 8 is drawn instead.
@@ -320,7 +320,7 @@ namespace Cnc3D {
                 for (int j = 0; j < kon.Count; j++) {
 
                     konD = kon[j];
-                    if (kon.Side == ToolCorrection.None && mode != 0) continue;
+                    if (kon.Corr == ToolCorrection.No && mode != 0) continue;
 
                     if (konD.type == MegaType.T_LINE) {
                         line = new CMegaLine();
@@ -328,7 +328,7 @@ namespace Cnc3D {
                         line.pntStart.y = konD.y1;
                         line.pntEnd.x = konD.x2;
                         line.pntEnd.y = konD.y2;
-                        line.attr.rgb = blackWhite ? Color.Black : this.Cnc.Settings.ColKon.Col;
+                        line.attr.rgb = blackWhite ? Color.Black : this.CncSettings.ColKon.Col;
                         pMac.AddItem(line);
                     }
                     else if (konD.type == MegaType.T_CIRARC) {
@@ -338,7 +338,7 @@ namespace Cnc3D {
                         Arc.rd = konD.r;
                         Arc.a1 = konD.a1;
                         Arc.a2 = konD.a2;
-                        Arc.attr.rgb = blackWhite ? Color.Black : this.Cnc.Settings.ColKon.Col;
+                        Arc.attr.rgb = blackWhite ? Color.Black : this.CncSettings.ColKon.Col;
                         pMac.AddItem(Arc);
                     }
                 }
@@ -350,10 +350,10 @@ namespace Cnc3D {
             for (int i = 0; i < this.pListNut.Count; i++)                                   // Nutowanie
             {
                 // With AutoNutFalz off, no groove is drawn or deleted.
-                if (!this.Cnc.Settings.AutoNutFalz) break;
+                if (!this.CncSettings.AutoNutFalz) break;
 
                 Nu = this.pListNut[i];
-                if (Nu.Side == ToolCorrection.None && mode != 0) continue;
+                if (Nu.Corr == ToolCorrection.No && mode != 0) continue;
                 double g1, h1, g2, h2;
                 g1 = Nu.xs;
                 h1 = Nu.ys;
@@ -361,7 +361,7 @@ namespace Cnc3D {
                 h2 = Nu.ye;
                 double ld = Nu.Wid;
                 pl = new Polyline();
-                pl.attr.rgb = blackWhite ? Color.Black : this.Cnc.Settings.ColNut.Col;
+                pl.attr.rgb = blackWhite ? Color.Black : this.CncSettings.ColNut.Col;
 
                 eInfo = "ZAGA;";
                 eInfo += MtConvert.FormatUni(Nu.Dep);
@@ -378,7 +378,7 @@ namespace Cnc3D {
 
                 // Without correction, the groove of width ld is centred on the path. From (0,0) to
                 // (100,0) with ld 8, this gives (0,4), (100,4), (100,-4), (0,-4), back to (0,4).
-                if (Nu.Corr == ToolCorrection.None)
+                if (Nu.Corr == ToolCorrection.No)
                 {
                     g = g1 - ld / 2 * Math.Sin(ang);
                     h = h1 + ld / 2 * Math.Cos(ang);
@@ -445,10 +445,10 @@ namespace Cnc3D {
                 c = pListCut[i];
                 // Angled cuts are only drawn when AutoMitter is on, and skipped ones are not
                 // deleted. Straight cuts are always drawn.
-                if (c.AngA != 0 && !this.Cnc.Settings.AutoMitter) continue;
+                if (c.AngA != 0 && !this.CncSettings.AutoMitter) continue;
 
                 pl = new Polyline();
-                pl.attr.rgb = blackWhite ? Color.Black : this.Cnc.Settings.ColCut.Col;
+                pl.attr.rgb = blackWhite ? Color.Black : this.CncSettings.ColCut.Col;
                 // Cuts with a negative angle are drawn in line style 3.
                 if (c.AngA < 0) pl.attr.stl = 3;
 
@@ -523,10 +523,10 @@ namespace Cnc3D {
             h = -Fname.dy2 - 60;
             Fname.pntStart.x = g;
             Fname.pntStart.y = h;
-            if (!drawWmf || (drawWmf && this.Cnc.Settings.WmfWithName)) pMac.AddItem(Fname);
+            if (!drawWmf || (drawWmf && this.CncSettings.WmfWithName)) pMac.AddItem(Fname);
 
             #region EdgeDescriptions
-            if (this.Cnc.Settings.EdgeDescType != EdgeDescTypes.None) {
+            if (this.CncSettings.EdgeDescType != EdgeDescTypes.None) {
                 // The edge text height grows with the panel. It is 20, becomes 30 when any side is
                 // 1000 or more, and 40 at 2000 or more. A 1500 by 600 panel gives 30 high and 19.5
                 // wide.
@@ -538,7 +538,7 @@ namespace Cnc3D {
                 CMegaTextLine tz = new CMegaTextLine();
                 CMegaTextLine tl = new CMegaTextLine();
                 CMegaTextLine td = new CMegaTextLine();
-                if (this.Cnc.Settings.EdgeDescType == EdgeDescTypes.MaterialKey) {
+                if (this.CncSettings.EdgeDescType == EdgeDescTypes.MaterialKey) {
                     ts.str = rob.rs.mat;
                     tz.str = rob.rz.mat;
                     tl.str = rob.rl.mat;
@@ -549,7 +549,7 @@ namespace Cnc3D {
                     var matz = MelbeMex.Material.Create(rob.rz.mat, null, null);
                     var matl = MelbeMex.Material.Create(rob.rl.mat, null, null);
                     var matd = MelbeMex.Material.Create(rob.rd.mat, null, null);
-                    switch (this.Cnc.Settings.EdgeDescType) {
+                    switch (this.CncSettings.EdgeDescType) {
                         case EdgeDescTypes.MaterialKey2:
                             ts.str = mats.Key2;
                             tz.str = matz.Key2;
@@ -607,10 +607,10 @@ namespace Cnc3D {
                 td.pntStart.x = g;
                 td.pntStart.y = h;
                 // Empty edge texts are never added.
-                if (!drawWmf && this.Cnc.Settings.EdgeDescType != EdgeDescTypes.None || (drawWmf && this.Cnc.Settings.WmfWithEdges)) { if (!String.IsNullOrEmpty(ts.str)) pMac.AddItem(ts); }
-                if (!drawWmf && this.Cnc.Settings.EdgeDescType != EdgeDescTypes.None || (drawWmf && this.Cnc.Settings.WmfWithEdges)) { if (!String.IsNullOrEmpty(tz.str)) pMac.AddItem(tz); }
-                if (!drawWmf && this.Cnc.Settings.EdgeDescType != EdgeDescTypes.None || (drawWmf && this.Cnc.Settings.WmfWithEdges)) { if (!String.IsNullOrEmpty(tl.str)) pMac.AddItem(tl); }
-                if (!drawWmf && this.Cnc.Settings.EdgeDescType != EdgeDescTypes.None || (drawWmf && this.Cnc.Settings.WmfWithEdges)) { if (!String.IsNullOrEmpty(td.str)) pMac.AddItem(td); }
+                if (!drawWmf && this.CncSettings.EdgeDescType != EdgeDescTypes.None || (drawWmf && this.CncSettings.WmfWithEdges)) { if (!String.IsNullOrEmpty(ts.str)) pMac.AddItem(ts); }
+                if (!drawWmf && this.CncSettings.EdgeDescType != EdgeDescTypes.None || (drawWmf && this.CncSettings.WmfWithEdges)) { if (!String.IsNullOrEmpty(tz.str)) pMac.AddItem(tz); }
+                if (!drawWmf && this.CncSettings.EdgeDescType != EdgeDescTypes.None || (drawWmf && this.CncSettings.WmfWithEdges)) { if (!String.IsNullOrEmpty(tl.str)) pMac.AddItem(tl); }
+                if (!drawWmf && this.CncSettings.EdgeDescType != EdgeDescTypes.None || (drawWmf && this.CncSettings.WmfWithEdges)) { if (!String.IsNullOrEmpty(td.str)) pMac.AddItem(td); }
             }
             #endregion EdgeDescriptions
 
@@ -628,8 +628,8 @@ namespace Cnc3D {
                 if (drawWmf) {                          // jesli rysujemy wmf
                     pMac.FillItems();
                     uint[] mItems = pMac.Items.Select(e => e.id).ToArray();
-                    short x = this.Cnc.Settings.WmfSizeX;
-                    short y = this.Cnc.Settings.WmfSizeY;
+                    short x = this.CncSettings.WmfSizeX;
+                    short y = this.CncSettings.WmfSizeY;
                     CMegaRect limRect = new CMegaRect();
                     // When both sizes are set, the image region is a square whose side is the
                     // longer edge plus two borders, with the shorter edge centred. For dol 1000,
@@ -637,7 +637,7 @@ namespace Cnc3D {
                     if (x * y > 0) {    // flag fixed size image
                         // Without any labels, a small border of 20 is enough. Otherwise, room is
                         // left for dimensions, name and edge texts.
-                        int border = (!this.Cnc.Settings.WmfWithEdges && !this.Cnc.Settings.WmfWithName && !this.Cnc.Settings.WmfWithDimensions) ? 20 : 200;
+                        int border = (!this.CncSettings.WmfWithEdges && !this.CncSettings.WmfWithName && !this.CncSettings.WmfWithDimensions) ? 20 : 200;
                         if (dol > sir) {
                             limRect.pntLowerLeft = new CPoint2D(-border, -border - (dol - sir) / 2);
                             limRect.pntUpperRight = new CPoint2D(dol + border, dol + border - (dol - sir) / 2);
@@ -648,17 +648,17 @@ namespace Cnc3D {
                         }
                     }
                     else {  // variable size image
-                        int border = (!this.Cnc.Settings.WmfWithEdges && !this.Cnc.Settings.WmfWithName && !this.Cnc.Settings.WmfWithDimensions) ? 20 : 150;
+                        int border = (!this.CncSettings.WmfWithEdges && !this.CncSettings.WmfWithName && !this.CncSettings.WmfWithDimensions) ? 20 : 150;
                         limRect.pntLowerLeft = new CPoint2D(-border, -border);
                         limRect.pntUpperRight = new CPoint2D(dol + border, sir + border);
                     }
-                    var wmfname = GetFullCncFileName(mode, this.Cnc.Settings.JpgFormat ? "jpg" : "wmf");
+                    var wmfname = GetFullCncFileName(mode, this.CncSettings.JpgFormat ? "jpg" : "wmf");
                     // With PathWmf set, the file goes into that folder, and the order is put in
                     // front of its name.
-                    if (!string.IsNullOrEmpty(this.Cnc.Settings.PathWmf)) wmfname = Path.Combine(this.Cnc.Settings.PathWmf, MelbeMex.Global.Mgt.Order + Path.GetFileName(wmfname));
+                    if (!string.IsNullOrEmpty(this.CncSettings.PathWmf)) wmfname = Path.Combine(this.CncSettings.PathWmf, MelbeMex.Global.Mgt.Order + Path.GetFileName(wmfname));
 
 
-                    if (this.Cnc.Settings.JpgFormat) {
+                    if (this.CncSettings.JpgFormat) {
                         // A missing size defaults to 300, and the other side is reduced to keep
                         // the aspect ratio. A 1400 by 1000 region gives 300 by 214.
                         if (x == 0) x = 300;

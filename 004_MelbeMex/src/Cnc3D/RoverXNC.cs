@@ -87,7 +87,7 @@ namespace Cnc3D
             line += "[PARAMETRI01]" + EOL;
             line += "N" + stevec.ToString() + " G71 HC=1" + SPACE;
             line += "LY=" + pMtc.sir.FormatUni() + SPACE;
-            if (cncSettings.Type == RoverTypes.RoverXnc_0 || cncSettings.Type == RoverTypes.RoverXnc_R)
+            if (cncSettings.Type == RoverTypes.RoverXnc || cncSettings.Type == RoverTypes.RoverXnc_R)
             {
                 line += "LZ=" + pMtc.deb.FormatUni() + SPACE;
                 line += "FIL=0 BLO=0 ACC=0 RUO=0 PRS=1 PRL=1 KA=0.000 ";

@@ -50,7 +50,7 @@ namespace Cnc3D
             // registered, so the change outlasts this instance.
             if (cncSettings.AutoMitter)
             {
-                if (!CopyProtection.IsRegistered(MelbeMex.CopyProtectionModules.CncProcessor5ax, 0, false))
+                if (!MelbeMex.Global.CopyProtection.IsRegistered(MelbeMex.CopyProtectionModules.CncProcessor5ax, 0, false))
                     cncSettings.AutoMitter = false;
             }
         }

@@ -47,7 +47,7 @@ namespace Cnc3D {
             if (cncSettings.AutoMitter) {
                 // Without a registered 5-axis module, AutoMitter is switched off in the shared
                 // settings object itself, not only for this run.
-                if (!Global.CopyProtection.IsRegistered(CopyProtectionModules.CncProcessor5ax)) {
+                if (!Global.CopyProtection.IsRegistered(CopyProtectionModules.CncProcessor5ax, 0, false)) {
                     cncSettings.AutoMitter = false;
                 }
             }

@@ -37,7 +37,7 @@ namespace Cnc3D
             g55 = "G55";
             // Auto mitring is switched off in the shared settings object whenever the 5-axis
             // module is not registered, so it stays off for later users of the same settings.
-            if (cncSettings.AutoMitter && MelbeMex.Global.CopyProtection.IsRegistered(CopyProtectionModules.CncProcessor5ax) == false)
+            if (cncSettings.AutoMitter && MelbeMex.Global.CopyProtection.IsRegistered(CopyProtectionModules.CncProcessor5ax, 0, false) == false)
             {
                 cncSettings.AutoMitter = false;
             }

@@ -40,7 +40,7 @@ namespace Cnc3D
             pSide5 = new List<string>();
             pSide6 = new List<string>();
             // test if copy protected
-            if (cncSettings.AutoMitter && !Global.CopyProtection.IsRegistered(CopyProtectionModules.CncProcessor5ax))
+            if (cncSettings.AutoMitter && !Global.CopyProtection.IsRegistered(CopyProtectionModules.CncProcessor5ax, 0, false))
             {
                 cncSettings.AutoMitter = false;
             }

@@ -124,7 +124,7 @@ namespace Cnc3D
 				if (hole.dir.z == 1)
 					continue;
 
-				if (hole.type == MtcHoleTypes.Verticall)
+				if (hole.type == MtcHoleTypes.Vertical)
 				{
 					String ver_modus = GetVerModus(hole.ver_modus);
 					continue;
@@ -360,7 +360,7 @@ namespace Cnc3D
 			for (int i = 0; i < pMtc.pListHoles.Count; i++)
 			{
 				MtcHole mtcHole = pMtc.pListHoles[i];
-				if (mtcHole.type != MtcHoleTypes.Verticall)
+				if (mtcHole.type != MtcHoleTypes.Vertical)
 					continue;
 				switch (side)
 				{

@@ -1330,7 +1330,7 @@ namespace Cnc3D
                     }
                 case KonturaTypes.POCKET:
                 case KonturaTypes.OpenPocket:
-                    if (pKontura.FormType != KonturaFormTypes.FreeForm)
+                    if (pKontura.FormType != KonturaFormTypes.Free)
                     {
                         break;
                     }
@@ -1456,7 +1456,7 @@ namespace Cnc3D
                     continue;
                 }
 
-                if (pKontura.Side == Sides.Bottom && cncSettings.DoubleSidedSpindles == false)
+                if (pKontura.Side == Sides.BOT && cncSettings.DoubleSidedSpindles == false)
                 {
                     continue;
                 }
@@ -1593,7 +1593,7 @@ namespace Cnc3D
             {
                 pZaga = pMtc.pListNut[i];
 
-                if (pZaga.Side == Sides.Bottom && cncSettings.DoubleSidedSpindles == false)
+                if (pZaga.Side == Sides.BOT && cncSettings.DoubleSidedSpindles == false)
                 {
                     continue;
                 }

@@ -140,7 +140,7 @@ namespace Cnc3D
 				// loop from skipping an element.
 				if (actHole.dir.z != 1) // delete straight vdrills
 				{
-					if (actHole.type == MtcHoleTypes.Straight)
+					if (actHole.type == MtcHoleTypes.Vertical)
 					{
 						// vertikalne navrtine
 						double currX = actHole.xm;
@@ -604,7 +604,7 @@ namespace Cnc3D
 
 					switch (actSub.type)
 					{
-						case MtcHoleTypes.Straight:
+						case MtcHoleTypes.Vertical:
 							AddSubProgram(VelraLin.MtConvert.FormatUni(actSub.xm),
 											VelraLin.MtConvert.FormatUni(currY),
 											VelraLin.MtConvert.FormatUni(0.0),

@@ -9,6 +9,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using ElvoRix.SelroDor;
+using VelraLin;
 
 namespace MTpro
 {
@@ -726,7 +727,7 @@ namespace MTpro
 
                         if (side == MThandleSides.HorMiddleBottom)
                         {
-                            han.Sides = Convert.ToString((int)MThandleSides.VerMiddleRight);
+                            han.Sides = Convert.ToString((int)MThandleSides.VerRightMiddle);
                         }
                         else
                         {

@@ -370,7 +370,7 @@ namespace MTpro
 
                 CMat44 cutPlaneInGlobal;
 
-                if (cutElementTypes == CutElementTypes.Select3Points)
+                if (cutElementTypes == CutElementTypes.Select3P)
                 {
                     CPoint3D or2 = new CPoint3D();
                     if (!Megacad.Call.GetPnt3D(or2, true))

@@ -213,7 +213,7 @@ namespace MTpro
                 // treats as equal still land in the same bucket; values on either side of an
                 // integer boundary may hash apart.
                 int i = (int)obj;
-                return new ia<int>(i).GetHashCode();
+                return i.GetHashCode();
             }
         }
         private static void ComputeExplode(MTproMacro mac, ExplodeProperties props)

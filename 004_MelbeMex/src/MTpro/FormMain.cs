@@ -3188,7 +3188,7 @@ namespace MTpro
                 par = node.Parameters.Where(param => !param.Reserved && string.IsNullOrEmpty(param.Formula)).ToList();
             }
             var listXmlNode = new List<string>();
-            listXmlNode.WriteToXmlList(par);
+            XmlSettings.WriteToXmlList(listXmlNode, par);
             // The custom format lets btnPaste find the list after the dialog has closed.
             Clipboard.SetData("EditVarParams", listXmlNode);
             FormAction = FormMainActions.CopyPasteVariables;

@@ -8,6 +8,8 @@ namespace MTpro
         Full = 0,
         Lookup = 1,
         SetVar = 2,
-        EditVar = 3
+        EditVar = 3,
+        /// <summary>Opened to add a position.</summary>
+        AddPosition = 4
     }
 }

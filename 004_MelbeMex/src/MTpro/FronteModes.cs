@@ -2,7 +2,7 @@ namespace MTpro
 {
 
     /// <summary>
-    /// Manual is 0 and is what an unset field holds; SelectToJoin is last at 3.
+    /// Manual is 0 and is what an unset field holds.
     /// </summary>
     public enum FronteModes
     {
@@ -16,6 +16,10 @@ namespace MTpro
         /// </summary>
         Multiselect = 2,
 
-        SelectToJoin = 3
+        SelectToJoin = 3,
+
+        /// <summary>One front only: placing fronts ends after the first.
+        /// </summary>
+        OneFront = 4
     }
 }

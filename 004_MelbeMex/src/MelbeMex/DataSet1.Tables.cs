@@ -528,20 +528,28 @@ namespace MelbeMex
             public DataColumn CUR_VALColumn { get { return Columns["CUR_VAL"]; } }
             public CURRENCYRow NewCURRENCYRow() { return (CURRENCYRow)NewRow(); }
             public void AddCURRENCYRow(CURRENCYRow row) { Rows.Add(row); }
+            public CURRENCYRow AddCURRENCYRow(string CUR_KEY, decimal CUR_VAL)
+            {
+                CURRENCYRow row = NewCURRENCYRow();
+                row["CUR_KEY"] = (object)CUR_KEY ?? DBNull.Value;
+                row["CUR_VAL"] = CUR_VAL;
+                Rows.Add(row);
+                return row;
+            }
             public void RemoveCURRENCYRow(CURRENCYRow row) { Rows.Remove(row); }
             protected override DataTable CreateInstance() { return new CURRENCYDataTable(); }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new CURRENCYRow(builder); }
             protected override void InitClass()
             {
                 AddColumn("CUR_KEY", typeof(string), 25);
-                AddColumn("CUR_VAL", typeof(string), 60);
+                AddColumn("CUR_VAL", typeof(decimal));
             }
         }
         public partial class CURRENCYRow : TypedRow
         {
             internal CURRENCYRow(DataRowBuilder rb) : base(rb) { }
             public string CUR_KEY { get { return Get<string>("CUR_KEY"); } set { this["CUR_KEY"] = value; } }
-            public string CUR_VAL { get { return Get<string>("CUR_VAL"); } set { this["CUR_VAL"] = value; } }
+            public decimal CUR_VAL { get { return Get<decimal>("CUR_VAL"); } set { this["CUR_VAL"] = value; } }
         }
 
         public partial class CUSTCONTACTSDataTable : TypedTable<CUSTCONTACTSRow>
@@ -5730,6 +5738,14 @@ namespace MelbeMex
             public DataColumn UN_KEYColumn { get { return Columns["UN_KEY"]; } }
             public UNITSRow NewUNITSRow() { return (UNITSRow)NewRow(); }
             public void AddUNITSRow(UNITSRow row) { Rows.Add(row); }
+            public UNITSRow AddUNITSRow(string UN_KEY, string UN_DESC)
+            {
+                UNITSRow row = NewUNITSRow();
+                row["UN_KEY"] = (object)UN_KEY ?? DBNull.Value;
+                row["UN_DESC"] = (object)UN_DESC ?? DBNull.Value;
+                Rows.Add(row);
+                return row;
+            }
             public void RemoveUNITSRow(UNITSRow row) { Rows.Remove(row); }
             protected override DataTable CreateInstance() { return new UNITSDataTable(); }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new UNITSRow(builder); }

@@ -53,6 +53,11 @@ namespace MelbeMex
   
   public class Workers
   {
+    /// <summary>
+    /// Work group tab chosen in the workers lookup (its tooltip text); empty for all.
+    /// </summary>
+    public static string WorkTab;
+
     public string GetValue(string value)
     {
       if (String.IsNullOrEmpty(value))

@@ -17,7 +17,7 @@ namespace MelbeMex
         /// level 0 lists all activities; 1 to 3 those whose type of that level is tabPage. search
         /// is a LIKE pattern on the description.
         /// </summary>
-        public void LoadActivites(int level, int tabPage, string search)
+        public void LoadActivites(int level = 0, int tabPage = 0, string search = "")
         {
             if (table == null)
                 LoadTable();

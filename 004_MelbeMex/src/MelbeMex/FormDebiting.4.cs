@@ -377,7 +377,7 @@ namespace MelbeMex
         {
             Print(true);
         }
-        private void Print(bool preview)
+        private void Print(bool preview = true)
         {
             try
             {

@@ -252,7 +252,7 @@ namespace MelbeMex
         /// <summary>
         /// Prepise datagridview2 z vrstnim redom iz baze.
         /// </summary>
-        private void FillDgv2(bool selChange, string MdlOrderNr = null)
+        private void FillDgv2(bool selChange = false, string MdlOrderNr = null)
         {
             try
             {

@@ -663,7 +663,7 @@ namespace MelbeMex
                 MessageBoxes.ShowErrorException(ex);
             }
         }
-        private void SaveMatLine(Boolean saveSettings)
+        private void SaveMatLine(Boolean saveSettings = false)
         {
             try
             {

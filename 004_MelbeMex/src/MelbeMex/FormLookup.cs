@@ -1823,7 +1823,7 @@ namespace MelbeMex
         }
         #endregion
         #region LoadOrders
-        public void LoadOrders(string yearFrom, string yearTo, bool fillPos, string desc, string orOrderNr, string field)
+        public void LoadOrders(string yearFrom, string yearTo, bool fillPos, string desc = "", string orOrderNr = "", string field = "")
         {
             try
             {                

@@ -48,35 +48,16 @@ namespace MelbeMex
                 
       
 
-        /// <summary>
-        /// Tip spiska, ki se prenaša
-        /// </summary>
-        private enum ManagerTypes
-        {
-            Materials,
-            Elements,
-            UserParameters,
-            PostCodes,
-            CountryCodes,
-            Costs,
-            Units,
-            Currencies,
-            Workers,
-            Customers,
-            Suppliers,
-            Activities,
-            Orders,
-            Projects,
-            Images,
-            Templates,
-            MatArts,
-        }
-
         #region Properties
         /// <summary>
         /// Last used folder for MTSX files
         /// </summary>
         private string lastFolderMtsx = string.Empty;
+
+        /// <summary>
+        /// WHERE part built by SplitSpace and SplitPlus from the search text.
+        /// </summary>
+        private static string Filter = string.Empty;
 
         /// <summary>
         /// Last used folder for MTSX files from FTP

@@ -378,14 +378,14 @@ namespace MelbeMex
                     {
                         // The output folder is created under the program path before the PDF is
                         // written. Explorer opens it only if generation succeeds.
-                        if (!Directory.Exists(Path.Combine(Global.Params.PlanlesPath, "Pdf", pathOrder)))
-                            Directory.CreateDirectory(Path.Combine(Global.Params.PlanlesPath, "Pdf", pathOrder));
+                        if (!Directory.Exists(Path.Combine(Global.Params.VellavikPath, "Pdf", pathOrder)))
+                            Directory.CreateDirectory(Path.Combine(Global.Params.VellavikPath, "Pdf", pathOrder));
 
                         UpdateBeforePrint(StatusMarOrder.Naroceno, supp);
 
                         if (GeneratePdf(false, AnswerMatOrder.Order, supp))
                         {
-                            System.Diagnostics.Process.Start("explorer.exe", Path.Combine(Global.Params.PlanlesPath, "Pdf", pathOrder));
+                            System.Diagnostics.Process.Start("explorer.exe", Path.Combine(Global.Params.VellavikPath, "Pdf", pathOrder));
                             dgvMATORDERDET.FirstDisplayedScrollingRowIndex = rowIndex;
                         }
                     }
@@ -398,21 +398,21 @@ namespace MelbeMex
 
                             if (cM.answerMatOrder == AnswerMatOrder.Enquiry)
                             {
-                                if (!Directory.Exists(Path.Combine(Global.Params.PlanlesPath, "Pdf", pathEnquiry)))
-                                    Directory.CreateDirectory(Path.Combine(Global.Params.PlanlesPath, "Pdf", pathEnquiry));
+                                if (!Directory.Exists(Path.Combine(Global.Params.VellavikPath, "Pdf", pathEnquiry)))
+                                    Directory.CreateDirectory(Path.Combine(Global.Params.VellavikPath, "Pdf", pathEnquiry));
 
                                 UpdateBeforePrintEnquiry(StatusMarOrder.Povprasevanje, supp);
                                 if (GeneratePdf(false, AnswerMatOrder.Enquiry, supp))
-                                    System.Diagnostics.Process.Start("explorer.exe", Path.Combine(Global.Params.PlanlesPath, "Pdf", pathEnquiry));
+                                    System.Diagnostics.Process.Start("explorer.exe", Path.Combine(Global.Params.VellavikPath, "Pdf", pathEnquiry));
                             }
                             else if (cM.answerMatOrder == AnswerMatOrder.Order)
                             {
-                                if (!Directory.Exists(Path.Combine(Global.Params.PlanlesPath, "Pdf", pathOrder)))
-                                    Directory.CreateDirectory(Path.Combine(Global.Params.PlanlesPath, "Pdf", pathOrder));
+                                if (!Directory.Exists(Path.Combine(Global.Params.VellavikPath, "Pdf", pathOrder)))
+                                    Directory.CreateDirectory(Path.Combine(Global.Params.VellavikPath, "Pdf", pathOrder));
 
                                 UpdateBeforePrint(StatusMarOrder.Naroceno, supp);
                                 if (GeneratePdf(false, AnswerMatOrder.Order, supp))
-                                    System.Diagnostics.Process.Start("explorer.exe", Path.Combine(Global.Params.PlanlesPath, "Pdf", pathOrder));
+                                    System.Diagnostics.Process.Start("explorer.exe", Path.Combine(Global.Params.VellavikPath, "Pdf", pathOrder));
                             }
                         }
 

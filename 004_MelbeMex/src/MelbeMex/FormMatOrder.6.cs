@@ -476,9 +476,9 @@ namespace MelbeMex
                                     // folder. Any value other than Enquiry is treated as an order
                                     // here.
                                     if (answerMatOrder == AnswerMatOrder.Enquiry)
-                                        fileNameFullPath = Path.Combine(Global.Params.PlanlesPath, "Pdf", pathEnquiry, pdfFileNameTemp);
+                                        fileNameFullPath = Path.Combine(Global.Params.VellavikPath, "Pdf", pathEnquiry, pdfFileNameTemp);
                                     else
-                                        fileNameFullPath = Path.Combine(Global.Params.PlanlesPath, "Pdf", pathOrder, pdfFileNameTemp);
+                                        fileNameFullPath = Path.Combine(Global.Params.VellavikPath, "Pdf", pathOrder, pdfFileNameTemp);
 
 
 
@@ -529,9 +529,9 @@ namespace MelbeMex
                                         // This is the same path the PDF was exported to just
                                         // above, rebuilt from the same parts.
                                         if (answerMatOrder == AnswerMatOrder.Enquiry)
-                                            fileFullNamePath = Path.Combine(Global.Params.PlanlesPath, "Pdf", pathEnquiry, pdfFileNameTemp);
+                                            fileFullNamePath = Path.Combine(Global.Params.VellavikPath, "Pdf", pathEnquiry, pdfFileNameTemp);
                                         else if (answerMatOrder == AnswerMatOrder.Order)
-                                            fileFullNamePath = Path.Combine(Global.Params.PlanlesPath, "Pdf", pathOrder, pdfFileNameTemp);
+                                            fileFullNamePath = Path.Combine(Global.Params.VellavikPath, "Pdf", pathOrder, pdfFileNameTemp);
 
 
                                         try
@@ -564,11 +564,11 @@ namespace MelbeMex
 
                                             if (answerMatOrder == AnswerMatOrder.Enquiry)
                                             {
-                                                Process.Start("explorer.exe", Path.Combine(Global.Params.PlanlesPath, "Pdf", pathEnquiry));
+                                                Process.Start("explorer.exe", Path.Combine(Global.Params.VellavikPath, "Pdf", pathEnquiry));
                                             }
                                             else
                                             {
-                                                Process.Start("explorer.exe", Path.Combine(Global.Params.PlanlesPath, "Pdf", pathOrder));
+                                                Process.Start("explorer.exe", Path.Combine(Global.Params.VellavikPath, "Pdf", pathOrder));
                                             }
                                         }
                                     }

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using VelraLin;
-using System.Web.UI.WebControls;
 using AlsaZo;
 using System.Linq;
 using System.Data;

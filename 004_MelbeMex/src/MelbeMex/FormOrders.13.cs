@@ -112,7 +112,7 @@ namespace MelbeMex
 
                 OpenFileDialog openFileDialog1 = new OpenFileDialog();
                 openFileDialog1.Filter = "CSV Files (*.csv)|*.csv|All files (*.*)|*.*";
-                openFileDialog1.InitialDirectory = Path.Combine(Global.Params.PlanlesPath, "Import");
+                openFileDialog1.InitialDirectory = Path.Combine(Global.Params.VellavikPath, "Import");
                 if (openFileDialog1.ShowDialog() == DialogResult.OK)
                 {
                     ImportOrMaterials import = new ImportOrMaterials();

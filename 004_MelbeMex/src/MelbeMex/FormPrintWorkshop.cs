@@ -363,7 +363,7 @@ namespace MelbeMex
                     }
                     else
                     {
-                        FileName = Path.Combine(Global.Params.PlanlesDataPath, ls.ListName + ".pdf");
+                        FileName = Path.Combine(Global.Params.VellavikDataPath, ls.ListName + ".pdf");
                         this.report1.Export(pdfExport, FileName);
                     }
 
@@ -418,7 +418,7 @@ namespace MelbeMex
                     }
                     else
                     {
-                        FileName = Path.Combine(Global.Params.PlanlesDataPath, ls.ListName + ".csv");
+                        FileName = Path.Combine(Global.Params.VellavikDataPath, ls.ListName + ".csv");
                         FileName = Path.ChangeExtension(FileName, ls.ListExtension);
 
                         this.report1.Export(csvExport, FileName);

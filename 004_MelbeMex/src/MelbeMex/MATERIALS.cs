@@ -67,6 +67,11 @@ namespace MelbeMex
             }
         }
 
+        public static int Count()
+        {
+            return Data.Count("MATERIALS", null, null, null);
+        }
+
         /// <summary>
         /// One above the highest MAT_ID, the id for a new material.
         /// </summary>

@@ -6,8 +6,8 @@ namespace MelbeMex
     /// </summary>
     public enum ManagerTypes
     {
-        Materials, Elements, UserParameters, MtsxFiles, PostCodes, CountryCodes, 
+        Materials, Elements, UserParameters, MtsxManager, PostCodes, CountryCodes, 
         Costs, Units, Currencies, Workers, Customers, Suppliers, Activities, 
-        Orders, Projects, Images, Templates, MatArts 
+        Orders, Projects, Images, Templates, MatArts, MegaCode
     }
 }

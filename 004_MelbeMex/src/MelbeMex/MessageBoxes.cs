@@ -18,7 +18,7 @@ namespace MelbeMex
         /// Always logs first; the generic box is shown only when no duplicate-record message was
         /// shown instead.
         /// </summary>
-        public static void ShowErrorException(SystemException ex)
+        public static void ShowErrorException(this SystemException ex)
         {
             Logger.Error(ex.StackTrace, ex.Message);
             if (ShowViolationMessage(ex))

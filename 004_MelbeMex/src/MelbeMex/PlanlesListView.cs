@@ -71,8 +71,10 @@ namespace MelbeMex
             }
         }
 
-        public string GetSelectedDataStr(PlanlesListView list, string key = null)
+        public string GetSelectedDataStr(PlanlesListView list = null, string key = null)
         {
+            // Without a list the list view itself is meant.
+            list = list ?? this;
             string str = string.Empty;
             // Over 1500 selected items yields an empty string, the same result as an empty
             // selection, so callers cannot tell the two apart.
@@ -111,8 +113,10 @@ namespace MelbeMex
             return str;
         }
 
-        public string GetSelectedDataInt(PlanlesListView list, string key = null)
+        public string GetSelectedDataInt(PlanlesListView list = null, string key = null)
         {
+            // Without a list the list view itself is meant.
+            list = list ?? this;
             string str = string.Empty;
             if (list.SelectedItems.Count > 1500) { return ""; }
             foreach (ListViewItem item in list.SelectedItems)
@@ -146,14 +150,18 @@ namespace MelbeMex
             return str;
         }
 
-        public int SelectedCount(PlanlesListView list)
+        public int SelectedCount(PlanlesListView list = null)
         {
+            // Without a list the list view itself is meant.
+            list = list ?? this;
             Int32 Count = list.SelectedItems.Count;
             return Count;
         }
 
-        public int Count(PlanlesListView list)
+        public int Count(PlanlesListView list = null)
         {
+            // Without a list the list view itself is meant.
+            list = list ?? this;
             Int32 Count = list.Items.Count;
             return Count;
         }

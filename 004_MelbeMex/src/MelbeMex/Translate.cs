@@ -45,5 +45,21 @@ namespace MelbeMex
                     dicDeu.Add(names[2], names[0]);
             }
         }
+
+        /// <summary>
+        /// The Slovenian name in the user's language (Croatian or German); unknown names and other
+        /// languages keep the Slovenian name.
+        /// </summary>
+        public string GetText(string name)
+        {
+            Tuple<string, string> names;
+            if (Global.Params == null || !dic.TryGetValue(name, out names))
+                return name;
+            if (Global.Params.Language == VelraLin.LanguageSupport.Languages.Hrvatski)
+                return names.Item1;
+            if (Global.Params.Language == VelraLin.LanguageSupport.Languages.Deutsch)
+                return names.Item2;
+            return name;
+        }
     }
 }

@@ -161,7 +161,7 @@ namespace MelbeMex
                 string cs = Global.DB.ConnectionString;
                 if (lang != null)
                 {
-                    cs = VelraLin.LanguageSupport.FBconnect.GetNewConnectionString(cs, lang);
+                    cs = FBconnect.GetNewConnectionString(cs, lang);
                 }
                 using (FirebirdSql.Data.FirebirdClient.FbConnection dbconn = new FirebirdSql.Data.FirebirdClient.FbConnection(cs))
                 {

@@ -8,6 +8,7 @@ namespace MelbeMex
         None = -1,
         L = 0,
         B = 1,
-        G = 2
+        G = 2,
+        D = 3
     }
 }

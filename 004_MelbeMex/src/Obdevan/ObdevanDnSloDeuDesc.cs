@@ -56,9 +56,9 @@ namespace Obdevan
                     if (_lang == ObdevanLanguage.deu)
                         fieldName = "MSF_DESC_DEU";
 
-                    // TB rows use columns prefixed MZN_, all others use MDN_.
+                    // MZN rows use columns prefixed MZN_, all others use MDN_.
                     string pFieldName = "MDN";
-                    if (obdevanType == ObdevanOrders.ObdevanTypes.TB)
+                    if (obdevanType == ObdevanOrders.ObdevanTypes.MZN)
                         pFieldName = "MZN";
 
 

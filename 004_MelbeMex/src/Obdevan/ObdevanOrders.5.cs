@@ -147,7 +147,7 @@ namespace Obdevan
                         using (Firebird.FbConnection connection = new Firebird.FbConnection(Global.DB.ConnectionString))
                         {
                             connection.Open();
-                            dataRowView["MDN_POS_KEY"] = this.GetLastPos(connection, 0, dataRowView["MDN_OR_KEY"].ToString()) + 1;
+                            dataRowView["MDN_POS_KEY"] = GetLastPos(connection, 0, dataRowView["MDN_OR_KEY"].ToString()) + 1;
                             connection.Dispose();
                         }
                     }
@@ -157,7 +157,7 @@ namespace Obdevan
                         using (Firebird.FbConnection connection = new Firebird.FbConnection(Global.DB.ConnectionString))
                         {
                             connection.Open();
-                            dataRowView["MDN_POS_KEY"] = this.GetLastPos(connection, 1, dataRowView["MDN_OR_KEY"].ToString()) + 1;
+                            dataRowView["MDN_POS_KEY"] = GetLastPos(connection, 1, dataRowView["MDN_OR_KEY"].ToString()) + 1;
                             connection.Dispose();
                         }
                     }
@@ -167,7 +167,7 @@ namespace Obdevan
                         using (Firebird.FbConnection connection = new Firebird.FbConnection(Global.DB.ConnectionString))
                         {
                             connection.Open();
-                            dataRowView["MDN_POS_KEY"] = this.GetLastPos(connection, 2, dataRowView["MDN_OR_KEY"].ToString()) + 1;
+                            dataRowView["MDN_POS_KEY"] = GetLastPos(connection, 2, dataRowView["MDN_OR_KEY"].ToString()) + 1;
                             connection.Dispose();
                         }
                     }
@@ -230,7 +230,7 @@ namespace Obdevan
                                 connection.Open();
 
                                 // find maximum position number and add number
-                                int lastPos = this.GetLastPos(connection, MtConvert.StrToInt(meludnRowNew.MDN_PODBOJ.ToString()), meludnRowNew.MDN_OR_KEY) + 1;
+                                int lastPos = GetLastPos(connection, MtConvert.StrToInt(meludnRowNew.MDN_PODBOJ.ToString()), meludnRowNew.MDN_OR_KEY) + 1;
 
                                 // Cast to short because MDN_POS_KEY is a short column. In the
                                 // default unchecked context a number above 32767 wraps to a

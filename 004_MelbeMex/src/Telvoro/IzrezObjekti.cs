@@ -136,12 +136,12 @@ namespace Telvoro {
             }
             else
                 return;
-            mac.AddMCmacro(MacName, Pmac);
+            mac.AddMCmacro(MacName, Pmac, 0, 0, 0, 0, 0);
             if(Type == IzreziTypes.Voda) {
                 CalcPlaceMac(obj.ecs, -Width / 2 + Height / 2);
-                mac.AddMCmacro(MacName2, Pmac);
+                mac.AddMCmacro(MacName2, Pmac, 0, 0, 0, 0, 0);
                 CalcPlaceMac(obj.ecs, Width / 2 - Height / 2);
-                mac.AddMCmacro(MacName2, Pmac);
+                mac.AddMCmacro(MacName2, Pmac, 0, 0, 0, 0, 0);
             }
         }
     }

@@ -790,7 +790,7 @@ namespace ElvoRix.MTpro
       {
         // Uses the inserted macro when there is one, otherwise the element. In the sweep and prism
         // cases macNew is null, so Position is not available here.
-        NodeObject obj = macro ?? createdElement;
+        NodeObject obj = (NodeObject)macro ?? createdElement;
         CPoint3D newPosition = new CPoint3D(Convert.ToDouble((obj.Parameters["X"] as ParFloat).Value), Convert.ToDouble((obj.Parameters["Y"] as ParFloat).Value), Convert.ToDouble((obj.Parameters["Z"] as ParFloat).Value));
         CPoint3D oldPosition = macNew.Position.Clone();
 

@@ -11,6 +11,11 @@ namespace ElvoRix.MTpro {
         
         Standard = 1, // 1
 
-        Tandem = 2 // 2
+        Tandem = 2, // 2
+
+        /// <summary>
+        /// Drives whose length is not chosen from the drive lengths.
+        /// </summary>
+        ClickIt = 3
     }
 }

@@ -960,7 +960,7 @@ namespace ElvoRix.MTpro
                 // are built on it alone.
                 if (mac.GetNode(cMac) != null)
                 {
-                    fronts.AddRange(emec.Items.Select(e => mac.GetNode(e) as MelbeMex.ElementNode).ToList());
+                    fronts.AddRange(emec.Items.Select(e => mac.GetNode(e) as ElvoRix.MTpro.ElementNode).ToList());
 
                     // FACE MARKERS CREATE
                     var faceMarkersGroup = CuboidFunc.CreateFaces(cMac as AlsaZo.CMegaObj3D);
@@ -1103,7 +1103,7 @@ namespace ElvoRix.MTpro
             double dist, minDist = double.MaxValue;
             ElementNode limit = null;
             double vratmidX = vrata.X.Value;
-            List<MelbeMex.ElementNode> elemsSel;
+            List<ElvoRix.MTpro.ElementNode> elemsSel;
             double midX = vratmidX + vrata.W.Value / 2;
             if (vrata.IsRot180)
             {
@@ -1151,7 +1151,7 @@ namespace ElvoRix.MTpro
             double minDist = double.MaxValue;
             ElementNode limit = null;
             double vratmidX = vrata.X.Value;
-            List<MelbeMex.ElementNode> elemsSel;
+            List<ElvoRix.MTpro.ElementNode> elemsSel;
             double midX = vratmidX + vrata.W.Value / 2;
             if (vrata.IsRot180)
             {
@@ -1214,7 +1214,7 @@ namespace ElvoRix.MTpro
             double dist;
             double minDist = double.MaxValue;
             ElementNode limit = null;
-            List<MelbeMex.ElementNode> elemsSel = listStranica.Where(e => e.Z.Value > vrata.Z.Value + vrata.L.Value / 2 && (e.Type == MelbeMex.ElementTypes.Top || e.Type == MelbeMex.ElementTypes.MiddleBottom || e.Type == MelbeMex.ElementTypes.DoorLift)).ToList();
+            List<ElvoRix.MTpro.ElementNode> elemsSel = listStranica.Where(e => e.Z.Value > vrata.Z.Value + vrata.L.Value / 2 && (e.Type == MelbeMex.ElementTypes.Top || e.Type == MelbeMex.ElementTypes.MiddleBottom || e.Type == MelbeMex.ElementTypes.DoorLift)).ToList();
             // When several candidates qualify, only active ones with thickness above 0 are kept;
             // this can leave the list empty and the result null.
             if (elemsSel.Count > 1)

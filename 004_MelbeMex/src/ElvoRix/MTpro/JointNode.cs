@@ -468,7 +468,7 @@ namespace ElvoRix.MTpro
             foreach (var tuple in related)
             {
                 if (!ReferenceEquals(tuple.Item1, joint) &&
-                   tuple.Item1.TwinType == ElvoRix.Locator.TwinTypes.None &&
+                   tuple.Item1.TwinType == ElvoRix.Locator.TwinTypes.Single &&
                    Compare.IsEqual(z0, tuple.Item2.Z.Value))
                 {
                     var oz1 = GetOriginComponent(tuple.Item2, maxIndex);
@@ -493,7 +493,7 @@ namespace ElvoRix.MTpro
             foreach (var tuple in related)
             {
                 if (!ReferenceEquals(tuple.Item1, joint) &&
-                   tuple.Item1.TwinType == ElvoRix.Locator.TwinTypes.None &&
+                   tuple.Item1.TwinType == ElvoRix.Locator.TwinTypes.Single &&
                    Compare.IsEqual(x0, tuple.Item2.X.Value))
                 {
                     var z1 = tuple.Item2.Z.Value;

@@ -56,9 +56,9 @@ namespace ElvoRix.MTpro
         void Init()
         {
             string mat = "7KSP0_STAND_VB";
-            if (ElvoRix.MTdata.Global.Params.Language == Languages.Deutsch)
+            if (MelbeMex.Global.Params.Language == Languages.Deutsch)
                 mat = "7BAND0_STAND_SB";
-            else if (ElvoRix.MTdata.Global.Params.Language == Languages.Hrvatski)
+            else if (MelbeMex.Global.Params.Language == Languages.Hrvatski)
                 mat = "7PAN0_STAND_VB";
             Parameters.Add(new ParString("Mat", LangSupp.MTpro.LoadString("Mat", "Material"), mat));
             Parameters.Add(new ParString("MatPl", LangSupp.MTpro.LoadString("MatPl", "Material montažne ploščice"), "BL_174H7130E"));

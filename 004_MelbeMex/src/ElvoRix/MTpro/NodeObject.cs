@@ -907,11 +907,11 @@ namespace ElvoRix.MTpro
         /// </summary>
         /// <param name="types">Tipos a encontrar.</param>
         /// <returns>Elementos encontrados.</returns>
-        public List<ElementNode> GetElements(ElementTypes[] types)
+        public List<ElementNode> GetElements(params ElementTypes[] types)
         {
             // FullDepth also collects elements nested inside matching elements. Only the element's
-            // own Act is checked, not its ancestors'. A null types array means every type.
-            var result = Filter((ElementNode node) => node.Act.ValueBool ? (types == null || types.Contains(node.Type)) : false, FilterOption.FullDepth);
+            // own Act is checked, not its ancestors'. No types (or null) means every type.
+            var result = Filter((ElementNode node) => node.Act.ValueBool ? (types == null || types.Length == 0 || types.Contains(node.Type)) : false, FilterOption.FullDepth);
 
             // Eliminar de la lista aquellos cuyo ascendiente más próximo es un Operational
             result.RemoveAll((ElementNode e) =>
@@ -969,7 +969,7 @@ namespace ElvoRix.MTpro
             return parameters;
         }
 
-        public List<HoleNode> GetHoles(HoleNode type)
+        public List<HoleNode> GetHoles(HoleNode type = null)
         {
             // The argument is used only as a sample of a runtime type. Only that exact type
             // matches, not its subclasses, and null means any hole.

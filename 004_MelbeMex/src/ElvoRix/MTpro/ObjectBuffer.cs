@@ -9,6 +9,7 @@ using System.Drawing;
 using ElvoRix.Locator;
 using VelraLin;
 using VelraLin.LanguageSupport;
+using MTpro;
 
 namespace ElvoRix.MTpro
 {

@@ -1,5 +1,3 @@
-using FirebirdSql.Data.FirebirdClient;
-
 namespace MelbeMex.DataSet1TableAdapters
 {
     // The table adapters of DataSet1 that have no designer code: all columns, key, Fill and the queries the screens call.

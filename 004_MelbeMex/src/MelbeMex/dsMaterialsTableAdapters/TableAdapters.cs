@@ -1,5 +1,3 @@
-using FirebirdSql.Data.FirebirdClient;
-
 namespace MelbeMex.dsMaterialsTableAdapters
 {
     // The table adapters of dsMaterials that have no designer code: all columns, key, Fill and the queries the screens call.

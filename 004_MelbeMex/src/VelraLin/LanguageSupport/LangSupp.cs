@@ -1002,7 +1002,7 @@ namespace VelraLin.LanguageSupport
             {
                 // Only SystemException-derived errors are caught here. Any error stops processing
                 // the remaining rows.
-                ShowErrorException(exc);
+                MessageBoxes.ShowErrorException(exc);
             }
         }
 
