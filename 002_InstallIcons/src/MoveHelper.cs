@@ -188,12 +188,12 @@ namespace InstallIcons
 
         private static string GetTranslateValueNew(string key, int language)
         {
-            var newName = string.Empty;
+            var newName = key;
 
             try
             {
-                // Only 1050 (Item1) and 1031 (Item2) give a name; any other language returns an
-                // empty string, which renames a file to its extension alone.
+                // Only 1050 (Item1) and 1031 (Item2) give a name; any other language keeps the
+                // Slovenian name.
                 if (language == 1050)
                 {
                     newName = translate.dic[key].Item1;

@@ -287,8 +287,8 @@ namespace MTpro
                 "VTSET",
                 "SETATTR",
                 "XHATCH",
-                "BW" }).Contains(strArgs.Parse()) ||
-                Global.CopyProtection.IsRegistered(CopyProtectionModules.BasicModule, CopyProtectionModes.Hidden, copyProtectionMessage)))
+                "BW" }).Contains(strArgs.Parse(' ', 0)) ||
+                Global.CopyProtection.IsRegistered(CopyProtectionModules.MTpro, CopyProtectionModes.Hidden, copyProtectionMessage)))
                 return 0;
 
             Global.CorrectCurrentCulture();
@@ -385,7 +385,7 @@ namespace MTpro
             else if (strArgs == "AOS")
                 Edit.ElementBooleanOperation(Operations.Subtract);
             else if (strArgs == "AA")
-                Edit.ElementBooleanOperation(Operations.Add);
+                Edit.ElementBooleanOperation(Operations.Sum);
             else if (strArgs == "AI")
                 Edit.ElementBooleanOperation(Operations.Intersect);
             else if (strArgs == "AC")
@@ -491,28 +491,28 @@ namespace MTpro
             else if (strArgs == "SE")
             {
                 // These list and layout commands are already past the basic-module check above.
-                // They also need the ElementListBasic module.
-                if (Global.CopyProtection.IsRegistered(CopyProtectionModules.ElementListBasic, CopyProtectionModes.Hidden, copyProtectionMessage))
-                    ElementList.Show(EInfoListTypes.MainElemlist);
+                // They also need the ElementList module.
+                if (Global.CopyProtection.IsRegistered(CopyProtectionModules.ElementList, CopyProtectionModes.Hidden, copyProtectionMessage))
+                    ElementList.Show(EInfoListTypes.All);
             }
             else if (strArgs == "SEL")
             {
-                if (Global.CopyProtection.IsRegistered(CopyProtectionModules.ElementListBasic, CopyProtectionModes.Hidden, copyProtectionMessage))
-                    ElementList.Show(EInfoListTypes.OwnerElemlist);
+                if (Global.CopyProtection.IsRegistered(CopyProtectionModules.ElementList, CopyProtectionModes.Hidden, copyProtectionMessage))
+                    ElementList.Show(EInfoListTypes.Sel);
             }
             else if (strArgs == "SELP")
             {
-                if (Global.CopyProtection.IsRegistered(CopyProtectionModules.ElementListBasic, CopyProtectionModes.Hidden, copyProtectionMessage))
-                    ElementList.Show(EInfoListTypes.Parelemlist);
+                if (Global.CopyProtection.IsRegistered(CopyProtectionModules.ElementList, CopyProtectionModes.Hidden, copyProtectionMessage))
+                    ElementList.Show(EInfoListTypes.SelP);
             }
             else if (strArgs == "SEMIN")
             {
-                if (Global.CopyProtection.IsRegistered(CopyProtectionModules.ElementListBasic, CopyProtectionModes.Hidden, copyProtectionMessage))
+                if (Global.CopyProtection.IsRegistered(CopyProtectionModules.ElementList, CopyProtectionModes.Hidden, copyProtectionMessage))
                     ElementList.ShowMini();
             }
             else if (strArgs == "SEADMIN")
             {
-                if (Global.CopyProtection.IsRegistered(CopyProtectionModules.ElementListBasic, CopyProtectionModes.Hidden, copyProtectionMessage))
+                if (Global.CopyProtection.IsRegistered(CopyProtectionModules.ElementList, CopyProtectionModes.Hidden, copyProtectionMessage))
                     ElementList.ShowAdmin();
             }
             else if (strArgs == "CH")
@@ -566,7 +566,7 @@ namespace MTpro
             else if (strArgs == "IT")
                 InfoText.InfoTextFunc();
             else if (strArgs == "ITMAN")
-                new InfoText().DrawText(InfoTextTypes.MinDistance, true, "MAN");
+                new InfoText().DrawText(InfoTextTypes.ElementNr, true, "MAN");
             else if (strArgs == "HLEL")
                 Tools.HighlightElement(false);
             else if (strArgs == "HLEL2")
@@ -636,22 +636,22 @@ namespace MTpro
                 Tools.ShowHideGabarid();
             else if (strArgs == "LAYNEW")
             {
-                if (Global.CopyProtection.IsRegistered(CopyProtectionModules.ElementListBasic, CopyProtectionModes.Hidden, copyProtectionMessage))
+                if (Global.CopyProtection.IsRegistered(CopyProtectionModules.ElementList, CopyProtectionModes.Hidden, copyProtectionMessage))
                     Layout.CreateNewLayout();
             }
             else if (strArgs == "LAYCOPY")
             {
-                if (Global.CopyProtection.IsRegistered(CopyProtectionModules.ElementListBasic, CopyProtectionModes.Hidden, copyProtectionMessage))
+                if (Global.CopyProtection.IsRegistered(CopyProtectionModules.ElementList, CopyProtectionModes.Hidden, copyProtectionMessage))
                     Layout.CopyCurrentLayout();
             }
             else if (strArgs == "LAYEDIT")
             {
-                if (Global.CopyProtection.IsRegistered(CopyProtectionModules.ElementListBasic, CopyProtectionModes.Hidden, copyProtectionMessage))
+                if (Global.CopyProtection.IsRegistered(CopyProtectionModules.ElementList, CopyProtectionModes.Hidden, copyProtectionMessage))
                     Layout.EditCurrentView();
             }
             else if (strArgs == "LAYSTF")
             {
-                if (Global.CopyProtection.IsRegistered(CopyProtectionModules.ElementListBasic, CopyProtectionModes.Hidden, copyProtectionMessage))
+                if (Global.CopyProtection.IsRegistered(CopyProtectionModules.ElementList, CopyProtectionModes.Hidden, copyProtectionMessage))
                     Layout.ScaleToFit();
             }
             else if (strArgs == "VTSET")
@@ -662,7 +662,7 @@ namespace MTpro
                 Tools.CreateQuader();
             else if (strArgs == "MR")
             {
-                if (Global.CopyProtection.IsRegistered(CopyProtectionModules.Megaview, CopyProtectionModes.Hidden, copyProtectionMessage))
+                if (Global.CopyProtection.IsRegistered(CopyProtectionModules.ExportMegaRAY, CopyProtectionModes.Hidden, copyProtectionMessage))
                     new MegaRAY().RenderAllEntities();
             }
             else if (strArgs == "PR")
@@ -693,7 +693,7 @@ namespace MTpro
                 MelbeMex.SelroDor.MathParserTests.Run(null);
             else if (strArgs == "CNC3D")
             {
-                if (Global.CopyProtection.IsRegistered(CopyProtectionModules.MegaCNC, CopyProtectionModes.Hidden, copyProtectionMessage))
+                if (Global.CopyProtection.IsRegistered(CopyProtectionModules.CncProcessor3D, CopyProtectionModes.Hidden, copyProtectionMessage))
                     Cnc.MainFunction();
             }
             else if (strArgs == "GRIMP")
@@ -783,7 +783,7 @@ namespace MTpro
         /// </summary>
         private void MainDialog()
         {        
-            using (FormMain form = new FormMain(FormMainModes.Standard, ""))
+            using (FormMain form = new FormMain(FormMainModes.Full, ""))
             {
                 form.MTproMacList = new MTproMacroList(true, true, false);
                 
@@ -828,15 +828,15 @@ namespace MTpro
                             case FormMainActions.ShowElement:
                                 Edit.ShowElement(form.SelectedNode);
                                 break; 
-                            case FormMainActions.HighlightElement:
+                            case FormMainActions.ShowCutPlane:
                                 (form.SelectedNode as CutNode).Highlight();
                                 break;
-                            case FormMainActions.HighlightSelectedMachParts:
+                            case FormMainActions.HideForm:
                                 // -1 sets every bit, so ClickEntity is called with all type flags
                                 // at once.
                                 Megacad.Call.ClickEntity(unchecked((MegaTypeFlags)(-1L)), false);
                                 break;
-                            case FormMainActions.ShowWsView:
+                            case FormMainActions.SaveWmfPicture:
                                 // Modify view
                                 Megacad.Call.MegaCMD("ViewDim");
                                 Megacad.Call.MegaCMD("HLineAll");

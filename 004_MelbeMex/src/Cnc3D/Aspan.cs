@@ -158,8 +158,8 @@ namespace Cnc3D
             for( int i = 0; i < pMtc.pListKontura.Count; i++ )
             {
                 MtcKontura pKont = pMtc.pListKontura[i];
-                // Contours marked NotMachined stay in the list, for example for the second side.
-                if( pKont.Side != MtcSides.NotMachined )
+                // Contours on the bottom side stay in the list, for example for the second side.
+                if( pKont.Side != Sides.BOT )
                 {
                     // Router drilling contours are skipped after a message and stay in the list.
                     if( pKont.IsHole() )
@@ -225,7 +225,7 @@ namespace Cnc3D
             for( int i = 0; i < pMtc.pListNut.Count; i++ )
             {
                 MtcZaga pZaga = pMtc.pListNut[i];
-                if( pZaga.Side != MtcSides.NotMachined )
+                if( pZaga.Side != Sides.BOT )
                 {
                     xs = MtConvert.FormatUni( pZaga.xs );
                     ys = MtConvert.FormatUni( pMtc.sir - pZaga.ys );

@@ -9,7 +9,6 @@ using System.Xml.Serialization;
 using AdvProperyGridControl;
 using ElvoRix;
 using MelbeMex;
-using VelraLin;
 using VelraLin.LanguageSupport;
 
 namespace Cnc3D

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using AlsaZo;
 using System.Linq;
 using VelraLin;
 using System.IO;
@@ -157,8 +158,8 @@ namespace Cnc3D
             for (int i = 0; i < pMtc.pListKontura.Count; i++)
             {
                 kon = pMtc.pListKontura[i];
-                // Contours marked DontProcess are skipped and stay in the list.
-                if (kon.Side == MtcSides.DontProcess) continue;
+                // Contours on the bottom side are skipped and stay in the list.
+                if (kon.Side == Sides.BOT) continue;
 
                 for (int j = 0; j < kon.Count; j++)
                 {
@@ -166,9 +167,9 @@ namespace Cnc3D
 
                     data = i.ToString() + "_" + j.ToString() + "=";
 
-                    if (konEl.type == MtcKonturaTypes.Line)
+                    if (konEl.type == MegaType.Line)
                         data += "LINE;";
-                    else if (konEl.type == MtcKonturaTypes.Arc)
+                    else if (konEl.type == MegaType.Arc)
                         data += "ARC;";
 
                     // Coordinates are written with 3 decimals, and the angles a1 and a2 with 8, so
@@ -223,7 +224,7 @@ namespace Cnc3D
             {
                 zaga = pMtc.pListNut[i];
 
-                if (zaga.Side == MtcSides.DontProcess) continue;
+                if (zaga.Side == Sides.BOT) continue;
                 string data;
 
                 data = i.ToString() + "=" + "ZAGA;";

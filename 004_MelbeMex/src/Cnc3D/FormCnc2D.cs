@@ -91,7 +91,12 @@ namespace Cnc3D
             if (ent == null)
                 return;
             if (ent is CMegaPolyLine)
+            {
+                // The values go into the panel's info first; then the outline, its dimensions
+                // and its label follow the changed oversizes.
                 Tools2D.WritePanel(ent, Data.Panel);
+                Tools2D.ExChangePanel(ent.id, Data.Panel);
+            }
             else if (ent is CMegaCircle)
                 Tools2D.WriteStartPoint(ent, this);
             Megacad.Savecount();

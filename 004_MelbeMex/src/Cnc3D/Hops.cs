@@ -850,8 +850,8 @@ namespace Cnc3D {
             for (int j = 0; j < pMtc.pListKontura.Count; j++) {
                 MtcKontura pKontura = pMtc.pListKontura[j];
 
-                // Contours marked for both sides are skipped here and are not removed.
-                if (pKontura.Side == MtcSide.BOTH)
+                // Contours on the bottom side are skipped here and are not removed.
+                if (pKontura.Side == Sides.BOT)
                     continue;
 
                 ProcessKontura(pKontura);
@@ -921,7 +921,7 @@ namespace Cnc3D {
 
             for (int i = 0; i < pMtc.pListNut.Count; i++) {
                 pStran = pMtc.pListNut[i];
-                if (pStran.Side == MtcSide.BOTH)
+                if (pStran.Side == Sides.BOT)
                     continue;
 
                 pSaw = pStran.GetSawTool(pMtc.CncSettings);
@@ -1169,7 +1169,7 @@ namespace Cnc3D {
                 if (pLamello.AngA == 90) {
                     // A vertical lamello more than 50 from every edge is not supported on 5 axes.
                     // Only a message is shown, but the lamello is still removed by the caller.
-                    if (pMtc.GetClosestEdgeSide(pLamello.PntCenter.x, pLamello.PntCenter.y, margin) == BorderSide.NOT_CLOSE) {
+                    if (pMtc.GetClosestEdgeSide(pLamello.PntCenter.x, pLamello.PntCenter.y, margin) == HorDirs.None) {
                         MessageBox.Show("Lamello in the middle not prepared.");
                         return;
                     }

@@ -585,9 +585,9 @@ namespace Cnc3D
                 {
                     pKontura = konturaGroup[i];
 
-                    // Contours with no side are skipped, yet they still take part in grouping and
+                    // Contours on the bottom side are skipped, yet they still take part in grouping and
                     // Multiply.
-                    if (pKontura.Side == MtcKonturaSides.None)
+                    if (pKontura.Side == Sides.BOT)
                         continue;
 
                     if (pKontura.IsHole())

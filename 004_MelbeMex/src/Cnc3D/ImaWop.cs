@@ -504,7 +504,7 @@ namespace Cnc3D
         /// </summary>
         string GetArcModus(MtcKonturaData pData)
         {
-            if (pData.ArcDir == MegaArcDirs.Clockwise)
+            if (pData.ArcDir == ArcDirs.CW)
                 return "G2";
 
             return "G3";
@@ -557,7 +557,7 @@ namespace Cnc3D
             for (int i = 0; i < pMtc.pListKontura.Count; i++)
             {
                 lKontura = pMtc.pListKontura[i];
-                if (lKontura.Side == MtcSides.NoneSide)
+                if (lKontura.Side == Sides.BOT)
                     continue;
 
                 if (lKontura.IsHole())
@@ -668,7 +668,7 @@ namespace Cnc3D
             {
                 lNut = pMtc.pListNut[i];
                 // Grooves with NoneSide are skipped and stay in the list.
-                if (lNut.Side == MtcSides.NoneSide)
+                if (lNut.Side == Sides.BOT)
                     continue;
 
                 // Start and end points are written straight from the groove data. Width and depth

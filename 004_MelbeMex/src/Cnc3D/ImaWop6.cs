@@ -588,7 +588,7 @@ namespace Cnc3D
 
         string GetArcModus(MtcKonturaData pData)
         {
-            if (pData.ArcDir == MtcArcDirs.MtcArcDirCCW)
+            if (pData.ArcDir == ArcDirs.CCW)
             {
                 return "G3";
             }
@@ -637,9 +637,9 @@ namespace Cnc3D
             {
                 MtcKontura pKontura = pMtc.pListKontura[pi];
 
-                // Contours with unknown side are skipped and not deleted, so they remain for the
+                // Contours on the bottom side are skipped and not deleted, so they remain for the
                 // other side.
-                if (pKontura.Side == MtcSide.SideUnknown) continue;
+                if (pKontura.Side == Sides.BOT) continue;
 
                 // Router contours marked as holes only show a message. Because the delete is in
                 // the else branch, they also stay in the list.
@@ -805,7 +805,7 @@ namespace Cnc3D
                 MtcZaga z = pMtc.pListNut[i];
 
                 // Grooves with unknown side are skipped and kept.
-                if (z.Side == MtcSide.SideUnknown) continue;
+                if (z.Side == Sides.BOT) continue;
 
                 sx0 = z.xs.FormatUni();
                 sy0 = z.ys.FormatUni();

@@ -531,7 +531,7 @@ namespace Cnc3D
       data.CAD = cadList.ToArray();
       try
       {
-        XmlSettings.WriteToXmlFile<KDTPanelFormat>(file_name, data);
+        XmlSettings.WriteToXmlFile(file_name, data);
       }
       catch (Exception ex)
       {

@@ -105,7 +105,7 @@ namespace Cnc3D
                 // hole gives Z-12.
                 drill_depth = MtConvert.FormatUni(-hole.dep);
 
-                if (hole.type == HoleYTypes.Vertical)
+                if (hole.type == MtcHoleTypes.Vertical)
                 {
                     // Row of rep holes stepped by dx and dy. For example, rep 3 with dx 32 from x
                     // 100 drills at 100, 132 and 164.
@@ -153,7 +153,7 @@ namespace Cnc3D
         private void GetArcModus(MtcKonturaData pData, out ArcModus modus)
         {
             modus.sign = pData.ArcLarge ? "-" : "";
-            modus.code = pData.ArcDir == ArcDirection.Left ? "03" : "02";
+            modus.code = pData.ArcDir == ArcDirs.CCW ? "03" : "02";
         }
 
         /// <summary>

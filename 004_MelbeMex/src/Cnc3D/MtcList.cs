@@ -38,7 +38,7 @@ namespace Cnc3D
 		/// <returns>programa Mtc</returns>
 		private Mtc GetMtc(string id)
 		{
-			return pPrograms.FirstOrDefault(m => m.GetCncFileName() == id);
+			return pPrograms.FirstOrDefault(m => m.GetCncFileName(1) == id);
 		}
 
 		/// <summary>

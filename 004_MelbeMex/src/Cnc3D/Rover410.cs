@@ -518,9 +518,9 @@ namespace Cnc3D
             {
                 pKont = pMtc.pListKontura[i];
 
-                // Items whose side equals the default MegaSide are left in the list and not
+                // Items on the bottom side (the default Sides value) are left in the list and not
                 // written in this pass.
-                if (pKont.Side != default(MegaSide))
+                if (pKont.Side != default(Sides))
                 {
                     if (pKont.IsHole())
                     {
@@ -672,7 +672,7 @@ namespace Cnc3D
             {
                 pZaga = pMtc.pListNut[i];
 
-                if (pZaga.Side != default(MegaSide))
+                if (pZaga.Side != default(Sides))
                 {
                     x1 = MtConvert.FormatUni(pZaga.xs);
                     y1 = MtConvert.FormatUni(pMtc.sir - pZaga.ys);

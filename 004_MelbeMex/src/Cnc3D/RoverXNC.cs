@@ -794,7 +794,7 @@ namespace Cnc3D
             for (int i = 0; i < pMtc.pListKontura.Count; i++)
             {
                 MtcKontura pKontura = pMtc.pListKontura[i];
-                if (pKontura.Side != MtcSides.BottomSide)
+                if (pKontura.Side != Sides.BOT)
                 {
                     if (pKontura.IsHole())
                     {
@@ -1043,7 +1043,7 @@ namespace Cnc3D
 
                 MtcZaga pZaga = pMtc.pListNut[i];
 
-                if (pZaga.Side != MtcSides.BottomSide)
+                if (pZaga.Side != Sides.BOT)
                 {
                     var saw = pZaga.GetSawTool(pMtc.CncSettings);
 

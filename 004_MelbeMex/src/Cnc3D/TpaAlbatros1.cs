@@ -258,7 +258,7 @@ namespace Cnc3D
         void GetArcModus(MtcKonturaData pData, out ArcModus modus)
         {
             modus.sign = (pData.ArcLarge) ? "1" : "0";
-            modus.code = (pData.ArcDir == MtcCircleDir.CCW) ? "1" : "0";
+            modus.code = (pData.ArcDir == ArcDirs.CCW) ? "1" : "0";
         }
 
         private enum LeadInOutTypes
@@ -372,8 +372,8 @@ namespace Cnc3D
             for (int k = 0; k < pMtc.pListKontura.Count; k++)
             {
                 MtcKontura kontura = pMtc.pListKontura[k];
-                // Contours with no side are skipped and also not deleted.
-                if (kontura.Side == MtcSidesIndexes.None) continue;
+                // Contours on the bottom side are skipped and also not deleted.
+                if (kontura.Side == Sides.BOT) continue;
 
                 ProcessKontura(kontura);
 
@@ -455,7 +455,7 @@ namespace Cnc3D
             for (int i = 0; i < pMtc.pListNut.Count; i++)
             {
                 MtcZaga zaga = pMtc.pListNut[i];
-                if (zaga.Side == MtcSidesIndexes.None) continue;
+                if (zaga.Side == Sides.BOT) continue;
 
                 Saw saw = zaga.GetSawTool(pMtc.CncSettings);
                 // Start and end are adjusted for the blade diameter before the cut is split into

@@ -378,7 +378,7 @@ namespace Cnc3D
             for (var i = 0; i < pMtc.pListKontura.Count; i++)
             {
                 kontura = pMtc.pListKontura[i];
-                if (kontura.Side == MegaType.SIDE_NONE)
+                if (kontura.Side == Sides.BOT)
                     continue;
                 ProcessKontura(kontura);
                 // When the whole contour is at one depth, the Z word is left out of each line and
@@ -455,7 +455,7 @@ namespace Cnc3D
             for (var i = 0; i < pMtc.pListNut.Count; i++)
             {
                 zaga = pMtc.pListNut[i];
-                if (zaga.Side == MegaType.SIDE_NONE) continue;
+                if (zaga.Side == Sides.BOT) continue;
                 Saw saw = zaga.GetSawTool(pMtc.CncSettings);
                 zaga.ProcessStartEnd(saw.Dia);
                 // Equal Y values mean a cut along X, and equal X values mean a cut along Y. Any

@@ -207,7 +207,7 @@ namespace Cnc3D {
                     hole_force = GetVerModus(pData.ver_modus);
                     // The drill found for the diameter is stored on the hole, and HoleDrillHsk
                     // later relies on it.
-                    pData.Drill = cncSettings.Drills.GetDrill(pData.dia);
+                    pData.Drill = cncSettings.Drills.GetDrill(pData.dia, hole_force);
                     if (pData.Drill.Type == "HSK") {
                         HoleDrillHsk(pData);
                     } else if (pData.dy == 0 && pData.dx != 0) {
@@ -519,7 +519,7 @@ namespace Cnc3D {
         private void WriteKontura() {
             for (int i = 0; i < pMtc.pListKontura.Count; i++) {
                 MtcKontura pKontura = pMtc.pListKontura[i];
-                if (pKontura.Side == MtcSide.Undefined) continue;
+                if (pKontura.Side == Sides.BOT) continue;
                 ProcessKontura(pKontura);
                 // When every point shares one z and the setting does not force z, lines and arcs
                 // leave #3 empty, so the machine keeps the start depth.
@@ -579,7 +579,7 @@ namespace Cnc3D {
             if (!cncSettings.AutoNutFalz) return;
             for (int i = 0; i < pMtc.pListNut.Count; i++) {
                 MtcZaga pData = pMtc.pListNut[i];
-                if (pData.Side == MtcSide.Undefined) continue;
+                if (pData.Side == Sides.BOT) continue;
                 Saw pTool = pData.GetSawTool(pMtc.CncSettings);
                 pData.ProcessStartEnd(pTool.Dia);
                 double cut_row = cncSettings.SlotScoring;

@@ -309,7 +309,7 @@ namespace Cnc3D
             for (int k = 0; k < pMtc.pListKontura.Count; k++)
             {
                 pKontura = pMtc.pListKontura[k];
-                if (pKontura.Side == BlockSides.Zad) //zadna-tà frekvenca ne preiduvat tokmu ta-pà
+                if (pKontura.Side == Sides.BOT) //zadna-tà frekvenca ne preiduvat tokmu ta-pà
                     continue;
                 // Contours that form a hole only raise a message. They are neither written nor
                 // removed.
@@ -392,7 +392,7 @@ namespace Cnc3D
             for (int k = 0; k < pMtc.pListNut.Count; k++)
             {
                 pZaga = pMtc.pListNut[k];
-                if (pZaga.Side == BlockSides.Zad)
+                if (pZaga.Side == Sides.BOT)
                     continue;
 
                 xs = MtConvert.FormatUni(pZaga.xs);

@@ -281,7 +281,7 @@ namespace Cnc3D
             for (int count = 0; count < pMtc.pListKontura.Count; count++)
             {
                 MtcKontura kontura = pMtc.pListKontura[count];
-                if (kontura.Side == MtcSides.None) continue;
+                if (kontura.Side == Sides.BOT) continue;
 
                 ProcessKontura(kontura);
 
@@ -363,7 +363,7 @@ namespace Cnc3D
             for (int i = 0; i < pMtc.pListNut.Count; i++)
             {
                 pZaga = pMtc.pListNut[i];
-                if (pZaga.Side == MtcSides.None) continue;
+                if (pZaga.Side == Sides.BOT) continue;
 
                 Saw sawTool = pZaga.GetSawTool(pMtc.CncSettings);
                 pZaga.ProcessStartEnd(sawTool.Dia);

@@ -393,7 +393,7 @@ namespace Cnc3D
         private void GetArcModus(MtcKonturaData pData, out ArcModus modus)
         {
             modus.sign = (pData.ArcLarge ? "1" : "0");
-            modus.code = (pData.ArcDir == AlsaZo.ArcDirections.ClockWise ? "1" : "0");
+            modus.code = (pData.ArcDir == ArcDirs.CW ? "1" : "0");
         }
 #region TpaCadVersion = "1.4.13.0"
         /// <summary>

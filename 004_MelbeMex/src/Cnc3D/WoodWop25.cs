@@ -364,7 +364,7 @@ namespace Cnc3D
                 pKon = pMtc.pListKontura[i];
                 // Non-format contours on the turned side are left for the second side. Format
                 // contours are written on both sides.
-                if ((pKon.Type != KonturaTypes.FORMAT) && (pKon.Side == MtcSides.TurnedSide))
+                if ((pKon.Type != KonturaTypes.FORMAT) && (pKon.Side == Sides.BOT))
                     continue;
 
                 if (pKon.Count > 0 && pKon.Type != KonturaTypes.FORMAT)
@@ -525,7 +525,7 @@ namespace Cnc3D
             for (int i = 0; i < pMtc.pListNut.Count; i++)
             {
                 pData = pMtc.pListNut[i];
-                if (pData.Side == MtcSides.TurnedSide)
+                if (pData.Side == Sides.BOT)
                     continue;
 
                 // The buffer is reset for each groove so the blocks do not build on earlier ones.

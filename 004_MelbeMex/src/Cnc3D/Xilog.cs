@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Linq;
+using AlsaZo;
 using MelbeMex;
 using VelraLin;
 
@@ -493,7 +494,7 @@ namespace Cnc3D
 				if (formatiranje && kontura.Tool.Key != toolOpen)
 					continue;
 
-				if (kontura.Side == MtcSides.None) continue;
+				if (kontura.Side == Sides.BOT) continue;
 
 
 				if (kontura.IsHole())
@@ -551,7 +552,7 @@ namespace Cnc3D
 			for (int i = 0; i < pMtc.pListNut.Count; i++)
 			{
 				MtcZaga zaga = pMtc.pListNut[i];
-				if (zaga.Side == MtcSides.None) continue;
+				if (zaga.Side == Sides.BOT) continue;
 
 				// Workplane is selected only when index 0 is reached; if that entry has side None,
 				// no explicit selection is made here.

@@ -653,9 +653,9 @@ namespace ElvoRix
             Info.Add(SF2mat);
             Info.Add(SB2mat);
             Info.Add(this.MulWithPosQty.BoolToStr());//65
-            // Qty is written with a 4.0 format argument, unlike the other doubles, which use the
-            // default FormatUni.
-            Info.Add(Qty.FormatUni(4.0));//66
+            // Qty is written with 4 decimals, unlike the other doubles, which use the default
+            // FormatUni.
+            Info.Add(Qty.FormatUni(4));//66
             Info.Add(EFet);
             Info.Add(EBet);
             Info.Add(ELet);//69

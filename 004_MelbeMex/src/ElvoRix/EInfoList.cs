@@ -271,7 +271,7 @@ namespace ElvoRix
             }
         }
 
-        public EInfo Find(string poz, string elemKey, uint eid, uint eidM)
+        public EInfo Find(string poz, string elemKey, uint eid, uint eidM = 0)
         {
             return this.FirstOrDefault(info => info.PosKey == poz && info.ElemKey == elemKey && info.Eid == eid && info.EidM == eidM);
         }

@@ -159,7 +159,7 @@ namespace ElvoRix
       {
         // The lines are reversed before pushing, so Pop returns them in file order. The file is
         // read as UTF-16 (Encoding.Unicode), the same encoding both Serialize methods write.
-        lines = new Stack<string>(File.ReadAllLines(iniFile, Encoding.Unicode).Reverse());
+        lines = new Stack<string>(Enumerable.Reverse(File.ReadAllLines(iniFile, Encoding.Unicode)));
         SkipEmpty();
         return true;
       }

@@ -249,7 +249,7 @@ namespace ElvoRix
                         arc.pntCenter.x = arc.pntCenter.x + cp_x - tx0;
                         arc.pntCenter.y = arc.pntCenter.y + cp_y - ty0;
 
-                        arc.attr = ent.Ent.attr.Clone() as CMegaAttrib;
+                        arc.attr = ent.Ent.attr.Clone() as CMegaAttributes;
                         ((CMegaEntity)arc).CreateEntity();
                     }
                 }

@@ -566,7 +566,7 @@ namespace MTpro
             using (FormLookup lk = new FormLookup(LookupTypes.LookupMaterials))
             {
                 lk.SelectSQL = FormLookup.SelectMaterialsWithHoles;
-                lk.SelectSQL += "WHERE MAT_DRILL=" + ((int)MaterialFlags.HandleLineChannel).ToString() +
+                lk.SelectSQL += "WHERE MAT_DRILL=" + ((int)DrillTypes.HandleProfile).ToString() +
                     " AND MH_HOLE_TYPE = 1" +
                     " AND       MH_INT1 IN(" + conns + ")" +
                     " AND MH_INT2=1" +

@@ -69,7 +69,7 @@ namespace MelbeMex
     public string GetValueDays(int value)
     {
       CultureInfo culture = null;
-      if (Global.Params.Language == Languages.Slovenian)
+      if (Global.Params.Language == Languages.Slovenski)
         culture = new CultureInfo("sl-SI");
       else if (Global.Params.Language == Languages.Hrvatski)
         culture = new CultureInfo("hr-HR");

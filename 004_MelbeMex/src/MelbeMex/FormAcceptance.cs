@@ -283,7 +283,7 @@ namespace MelbeMex
                                               " LPAD(EXTRACT(YEAR FROM MD_DATE), 4, '0') = " + i.ToString(), cn))
                         using (FbDataReader dr = cmd.ExecuteReader())
                         {
-                            if (dr.Read() && MelbeMex.VelraLin.MtConvert.StrToInt(dr["cou"].ToString()) > 0)
+                            if (dr.Read() && VelraLin.MtConvert.StrToInt(dr["cou"].ToString()) > 0)
                             {
                                 this.tabControl2.TabPages.Add(i.ToString());
                             }

@@ -725,7 +725,7 @@ namespace MelbeMex
 
                 // The current cell value is passed through a shared static field so the lookup can
                 // start from it.
-                VelraLin.CellValue2.Value2 = currentRow.Cells["MDL_MAT_KEY"].Value.ToString();
+                CellValue2.Value2 = currentRow.Cells["MDL_MAT_KEY"].Value.ToString();
                 using (FormLookup sForm = new FormLookup(LookupTypes.LookupMaterials))
                 {
                     sForm.FilterLookUpMaterial = true;
@@ -833,7 +833,7 @@ namespace MelbeMex
 
                 DataGridViewRow currentRow = this.dgvMATERIALDOCLINE.Rows[rowCur];
 
-                VelraLin.CellValue2.Value2 = currentRow.Cells["MDL_ORDER_NR"].Value.ToString();
+                CellValue2.Value2 = currentRow.Cells["MDL_ORDER_NR"].Value.ToString();
                 using (FormLookup f = new FormLookup(LookupTypes.LookupOrders))
                 {
                     // Only work orders that have a number and are not yet closed can be chosen.

@@ -283,7 +283,7 @@ namespace MelbeMex
                         SetFilterForMaterialdDoc(filterStatus);
 
                         mATERIALDOCLINEBindingSource.DataMember = "FK_MATERIALDOCLINE";
-                        this.mATERIALDOCLINETableAdapter.FillBySuppMaterialsMdKey(this.dsMaterials.MATERIALDOCLINE, (int)PlanLM.SettingsData.DocNumberTypes.Razknjizba, mdKey);
+                        this.mATERIALDOCLINETableAdapter.FillBySuppMaterialsMdKey(this.dsMaterials.MATERIALDOCLINE, (int)SettingsData.DocNumberTypes.Razknjizba, mdKey);
                         SetPos(mdKey);
                         FillAdditionData();
                         BtnExecuteDisable();
@@ -302,7 +302,7 @@ namespace MelbeMex
                         // The maximum comes from the record count, and Process steps a fake
                         // progress on its own thread while backgroundWorker2 fills the lines. The
                         // form stays disabled until RunWorkerCompleted turns it back on.
-                        this.progressBar1.Maximum = PlanLM.MaterialHelper.GetMaxRecord();
+                        this.progressBar1.Maximum = MaterialHelper.GetMaxRecord();
                         Thread myNewThread = new Thread(new ThreadStart(this.Process));
                         myNewThread.Start();
 
@@ -312,8 +312,8 @@ namespace MelbeMex
                         BtnExecuteDisable();
                     }
 
-                    AddTab((int)PlanLM.SettingsData.DocNumberTypes.Razknjizba);
-                    AddTab((int)PlanLM.SettingsData.DocNumberTypes.RazKnjPrejem);
+                    AddTab((int)SettingsData.DocNumberTypes.Razknjizba);
+                    AddTab((int)SettingsData.DocNumberTypes.RazKnjPrejem);
                     FillDgv2();
 
                     dgvMATERIALDOCLINE2.DataSource = dt;
@@ -409,7 +409,7 @@ namespace MelbeMex
         {
             try
             {
-                if (PlanLM.SettingsData.DocNumberTypes.Razknjizba == (PlanLM.SettingsData.DocNumberTypes)_type)
+                if (SettingsData.DocNumberTypes.Razknjizba == (SettingsData.DocNumberTypes)_type)
                 {
                     tabControl2.TabPages.Clear();
                 }
@@ -440,7 +440,7 @@ namespace MelbeMex
 
                                 if (dsMyDB.Read())
                                 {
-                                    if (PlanLM.SettingsData.DocNumberTypes.Razknjizba == (PlanLM.SettingsData.DocNumberTypes)_type)
+                                    if (SettingsData.DocNumberTypes.Razknjizba == (SettingsData.DocNumberTypes)_type)
                                     {
                                         if (VelraLin.MtConvert.StrToInt(dsMyDB["cou"].ToString()) > 0)
                                         {
@@ -528,7 +528,7 @@ namespace MelbeMex
         {
             // Every filter is forced to write-off documents (Razknjizba). The resulting filter is
             // kept in origFilter so it can be restored later.
-            this.mATERIALDOCBindingSource.Filter = "MD_TYPE=" + (int)PlanLM.SettingsData.DocNumberTypes.Razknjizba + " and " + filter;
+            this.mATERIALDOCBindingSource.Filter = "MD_TYPE=" + (int)SettingsData.DocNumberTypes.Razknjizba + " and " + filter;
             origFilter = this.mATERIALDOCBindingSource.Filter;
         }
 
@@ -704,7 +704,7 @@ namespace MelbeMex
                 }
                 DateTime MATERIALDOC_DATE = MATERIALDOCRow.MD_DATE;
 
-                MATERIALDOCRow.MD_TYPE = (int)PlanLM.SettingsData.DocNumberTypes.Razknjizba;
+                MATERIALDOCRow.MD_TYPE = (int)SettingsData.DocNumberTypes.Razknjizba;
                 MATERIALDOCRow.MD_STATUS = 0;
                 // The ID is the generator's current value plus one, read without incrementing the
                 // generator.
@@ -717,12 +717,12 @@ namespace MelbeMex
                 // Nalozi ponovno vse
                 if (firstRow == true)
                 {
-                    this.mATERIALDOCTableAdapter.FillByType(this.dsMaterials.MATERIALDOC, (int)PlanLM.SettingsData.DocNumberTypes.Razknjizba);
+                    this.mATERIALDOCTableAdapter.FillByType(this.dsMaterials.MATERIALDOC, (int)SettingsData.DocNumberTypes.Razknjizba);
                     SetFilterForMaterialdDoc("1=1");
                 }
 
                 tabControl2.TabPages.Clear();
-                AddTab((int)PlanLM.SettingsData.DocNumberTypes.Razknjizba);
+                AddTab((int)SettingsData.DocNumberTypes.Razknjizba);
 
                 // The new document is expected to be the last row under the current sort and
                 // filter.

@@ -97,7 +97,7 @@ namespace MelbeMex
             }
             catch (SystemException ex)
             {
-                VelraLin.MessageBoxes.ShowErrorException(ex);
+                MessageBoxes.ShowErrorException(ex);
             }
         }
 
@@ -298,7 +298,7 @@ namespace MelbeMex
             }
             catch (SystemException ex)
             {
-                VelraLin.MessageBoxes.ShowErrorException(ex);
+                MessageBoxes.ShowErrorException(ex);
             }
         }
 
@@ -492,7 +492,7 @@ namespace MelbeMex
             }
             catch (SystemException ex)
             {
-                VelraLin.MessageBoxes.ShowErrorException(ex);
+                MessageBoxes.ShowErrorException(ex);
                 return 0;
             }
             // When the query fails the result is 0, not a forecast ID, so callers must treat 0 as
@@ -522,7 +522,7 @@ namespace MelbeMex
             }
             catch (SystemException ex)
             {
-                VelraLin.MessageBoxes.ShowErrorException(ex);
+                MessageBoxes.ShowErrorException(ex);
                 return 0;
             }
             return MOD_ID + 1;

@@ -34,6 +34,9 @@ namespace MelbeMex
 		{
 			public static int TabPageOne;
 			public static int TabPageTwo;
+			public static int TabPageThree;
+			public static int TabPageFour;
+			public static int TabPageFive;
 			public static int Year;
 		}
 

@@ -34,39 +34,39 @@ namespace MelbeMex
 					if ((e.Value != null) && (e.Value.ToString() != "")) {
 						// The cast assumes the Side column holds a boxed int. Any other type
 						// throws and is reported through the catch below.
-						if ((int)e.Value == (int)InteriorHole.SideEnum.Left) {
+						if ((int)e.Value == (int)AlsaZo.CuboidFaces.Left) {
 							e.Value = LangSupp.Data.LoadString("InteriorSideLeft.Description");
-						} else if ((int)e.Value == (int)InteriorHole.SideEnum.Right) {
+						} else if ((int)e.Value == (int)AlsaZo.CuboidFaces.Right) {
 							e.Value = LangSupp.Data.LoadString("InteriorSideRight.Description");
-						} else if ((int)e.Value == (int)InteriorHole.SideEnum.Top) {
+						} else if ((int)e.Value == (int)AlsaZo.CuboidFaces.Top) {
 							e.Value = LangSupp.Data.LoadString("InteriorSideTop.Description");
-						} else if ((int)e.Value == (int)InteriorHole.SideEnum.Bottom) {
+						} else if ((int)e.Value == (int)AlsaZo.CuboidFaces.Bottom) {
 							e.Value = LangSupp.Data.LoadString("InteriorSideBottom.Description");
-						} else if ((int)e.Value == (int)InteriorHole.SideEnum.Back) {
+						} else if ((int)e.Value == (int)AlsaZo.CuboidFaces.Back) {
 							e.Value = LangSupp.Data.LoadString("InteriorSideBack.Description");
-						} else if ((int)e.Value == (int)InteriorHole.SideEnum.Front) {
+						} else if ((int)e.Value == (int)AlsaZo.CuboidFaces.Front) {
 							e.Value = LangSupp.Data.LoadString("InteriorSideFront.Description");
 						}
 					}
 				} else if (dgvInteriorHoles.Columns[e.ColumnIndex].DataPropertyName == "Origin") {
 					if ((e.Value != null) && (e.Value.ToString() != "")) {
-						if ((int)e.Value == (int)InteriorHole.OriginEnum.LeftTop) {
+						if ((int)e.Value == (int)AlsaZo.FaceOrigins.LeftTop) {
 							e.Value = LangSupp.Data.LoadString("InteriorOriginLeftTop.Description");
-						} else if ((int)e.Value == (int)InteriorHole.OriginEnum.LeftMiddle) {
+						} else if ((int)e.Value == (int)AlsaZo.FaceOrigins.LeftMiddle) {
 							e.Value = LangSupp.Data.LoadString("InteriorOriginLeftMiddle.Description");
-						} else if ((int)e.Value == (int)InteriorHole.OriginEnum.LeftBottom) {
+						} else if ((int)e.Value == (int)AlsaZo.FaceOrigins.LeftBottom) {
 							e.Value = LangSupp.Data.LoadString("InteriorOriginLeftBottom.Description");
-						} else if ((int)e.Value == (int)InteriorHole.OriginEnum.MiddleTop) {
+						} else if ((int)e.Value == (int)AlsaZo.FaceOrigins.MiddleTop) {
 							e.Value = LangSupp.Data.LoadString("InteriorOriginMiddleTop.Description");
-						} else if ((int)e.Value == (int)InteriorHole.OriginEnum.MiddleMiddle) {
+						} else if ((int)e.Value == (int)AlsaZo.FaceOrigins.MiddleMiddle) {
 							e.Value = LangSupp.Data.LoadString("InteriorOriginMiddleMiddle.Description");
-						} else if ((int)e.Value == (int)InteriorHole.OriginEnum.MiddleBottom) {
+						} else if ((int)e.Value == (int)AlsaZo.FaceOrigins.MiddleBottom) {
 							e.Value = LangSupp.Data.LoadString("InteriorOriginMiddleBottom.Description");
-						} else if ((int)e.Value == (int)InteriorHole.OriginEnum.RightTop) {
+						} else if ((int)e.Value == (int)AlsaZo.FaceOrigins.RightTop) {
 							e.Value = LangSupp.Data.LoadString("InteriorOriginRightTop.Description");
-						} else if ((int)e.Value == (int)InteriorHole.OriginEnum.RightMiddle) {
+						} else if ((int)e.Value == (int)AlsaZo.FaceOrigins.RightMiddle) {
 							e.Value = LangSupp.Data.LoadString("InteriorOriginRightMiddle.Description");
-						} else if ((int)e.Value == (int)InteriorHole.OriginEnum.RightBottom) {
+						} else if ((int)e.Value == (int)AlsaZo.FaceOrigins.RightBottom) {
 							e.Value = LangSupp.Data.LoadString("InteriorOriginRightBottom.Description");
 						}
 					}
@@ -187,14 +187,14 @@ namespace MelbeMex
 				if (dgvInteriorHoles.Columns[e.ColumnIndex].DataPropertyName == "Side") {
 					// An empty Side falls back to Left, so a row never keeps a null side.
 					if (dgvInteriorHoles.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == null) {
-						dgvInteriorHoles.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = (int)InteriorHole.SideEnum.Left;
+						dgvInteriorHoles.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = (int)AlsaZo.CuboidFaces.Left;
 					}
 				}
 				if (dgvInteriorHoles.Columns[e.ColumnIndex].DataPropertyName == "Origin") {
 					// Convert.ToString maps null to "", so both null and empty Origin fall back to
 					// LeftTop.
 					if (Convert.ToString(dgvInteriorHoles.Rows[e.RowIndex].Cells[e.ColumnIndex].Value) == "") {
-						dgvInteriorHoles.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = (int)InteriorHole.OriginEnum.LeftTop;
+						dgvInteriorHoles.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = (int)AlsaZo.FaceOrigins.LeftTop;
 					}
 				}
 			} catch (SystemException ex) {

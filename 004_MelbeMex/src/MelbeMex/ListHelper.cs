@@ -20,6 +20,7 @@ namespace MelbeMex
             public string ListSeparatator = string.Empty;
             public bool ListFNameFromOrder;
             public string ListName = string.Empty;
+            public string ListDesc = string.Empty;
         }
 
         /// <summary>
@@ -115,7 +116,7 @@ namespace MelbeMex
             {
                 conn.Open();
                 using (FbCommand cmd = new FbCommand("SELECT LIST_EXTENSION, LIST_DATASEPARATOR, LIST_FNAME_FROM_ORDER, " + listName +
-                    " AS LIST_NAME FROM LISTS WHERE LIST_ID = @LIST_ID", conn))
+                    " AS LIST_NAME, " + listDesc + " AS LIST_DESC FROM LISTS WHERE LIST_ID = @LIST_ID", conn))
                 {
                     cmd.Parameters.AddWithValue("@LIST_ID", listId);
                     using (FbDataReader dr = cmd.ExecuteReader())
@@ -126,6 +127,7 @@ namespace MelbeMex
                             ls.ListSeparatator = dr["LIST_DATASEPARATOR"].ToString();
                             ls.ListFNameFromOrder = MtConvert.StrToBool(dr["LIST_FNAME_FROM_ORDER"].ToString());
                             ls.ListName = System.Text.RegularExpressions.Regex.Replace(dr["LIST_NAME"].ToString(), @"[\\/:*?""<>|]", "");
+                            ls.ListDesc = dr["LIST_DESC"].ToString();
                         }
                     }
                 }

@@ -497,7 +497,14 @@ namespace MelbeMex
             return true;
         }
 
-        public bool IsRegistered(CopyProtectionModules module, int demoMessageDays, bool showMessage) {
+        /// <summary>
+        /// The check without a reminder of a demo's remaining days (Hidden), as IsRegistered(module, 0, showMessage).
+        /// </summary>
+        public bool IsRegistered(CopyProtectionModules module, CopyProtectionModes mode, bool showMessage) {
+            return IsRegistered(module, 0, showMessage);
+        }
+
+        public bool IsRegistered(CopyProtectionModules module, int demoMessageDays = 0, bool showMessage = false) {
             var m = Modules.Where(q => q.Module == module).FirstOrDefault();
 
             if(m == null) {

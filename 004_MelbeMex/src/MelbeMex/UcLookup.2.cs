@@ -627,7 +627,7 @@ namespace MelbeMex
 
                     // TabPageOne stores the chosen first-level tab. Convert.ToInt16 throws for
                     // numbers outside the Int16 range, which then goes to the error box.
-                    TabControl.TabPageOne = Convert.ToInt16(e.TabPage.Name);
+                    FormMatOrder.TabControl.TabPageOne = Convert.ToInt16(e.TabPage.Name);
 
                     if (looktype == LookupTypes.Materials)
                     {

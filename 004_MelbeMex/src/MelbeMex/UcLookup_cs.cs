@@ -149,7 +149,7 @@ namespace MelbeMex
         /// Level-2 tab selected. A numeric Name means a category: it reloads the parent form's list
         /// at level 2 for that id, then builds the level-3 tabs from its children. Any other Name
         /// is a fixed page such as the "all" tab or an order type. That case falls back to the
-        /// level-1 list, using the id saved in TabControl.TabPageOne.
+        /// level-1 list, using the id saved in FormMatOrder.TabControl.TabPageOne.
         /// </summary>
         private void tabControlSecond_Selected(object sender, TabControlEventArgs e)
         {
@@ -169,7 +169,7 @@ namespace MelbeMex
 
                     // The id is saved so that choosing the "all" tab on level 3 can reload level 2
                     // with it.
-                    TabControl.TabPageTwo = Convert.ToInt16(e.TabPage.Name);
+                    FormMatOrder.TabControl.TabPageTwo = Convert.ToInt16(e.TabPage.Name);
 
                     if (looktype == LookupTypes.Materials)
                     {
@@ -236,37 +236,37 @@ namespace MelbeMex
                     if (looktype == LookupTypes.Materials)
                     {
                         FormMaterials fem = this.ParentForm as FormMaterials;
-                        fem.LoadMaterials(1, TabControl.TabPageOne);
+                        fem.LoadMaterials(1, FormMatOrder.TabControl.TabPageOne);
                     }
                     else if (looktype == LookupTypes.LookupMaterials)
                     {
                         FormLookup fem = this.ParentForm as FormLookup;
-                        fem.LoadMaterials(1, TabControl.TabPageOne);
-                        Filter1.TabPageName = Convert.ToInt16(TabControl.TabPageOne);
+                        fem.LoadMaterials(1, FormMatOrder.TabControl.TabPageOne);
+                        Filter1.TabPageName = Convert.ToInt16(FormMatOrder.TabControl.TabPageOne);
                         FillTextSearchLookUpMaterials();
 
                     }
                     else if (looktype == LookupTypes.Elements)
                     {
                         FormElements fem = this.ParentForm as FormElements;
-                        fem.LoadElements(1, TabControl.TabPageOne);
+                        fem.LoadElements(1, FormMatOrder.TabControl.TabPageOne);
                     }
                     else if (looktype == LookupTypes.LookupElements)
                     {
                         FormLookup fem = this.ParentForm as FormLookup;
-                        fem.LoadElements(1, TabControl.TabPageOne);
+                        fem.LoadElements(1, FormMatOrder.TabControl.TabPageOne);
                     }
                     else if (looktype == LookupTypes.Activities)
                     {
                         FormActivities fem = this.ParentForm as FormActivities;
                         Filter1.MATART = 1;
-                        Filter1.TabPageName = Convert.ToInt16(TabControl.TabPageOne);
+                        Filter1.TabPageName = Convert.ToInt16(FormMatOrder.TabControl.TabPageOne);
                         fem.LoadActivites(1, Filter1.TabPageName);
                     }
                     else if (looktype == LookupTypes.LookupActivities)
                     {
                         Filter1.MATART = 1;
-                        Filter1.TabPageName = Convert.ToInt16(TabControl.TabPageOne);
+                        Filter1.TabPageName = Convert.ToInt16(FormMatOrder.TabControl.TabPageOne);
                         FillTextSearchActivities();
                     } 
                     else if (looktype == LookupTypes.Orders || looktype == LookupTypes.PrintOrders || looktype == LookupTypes.LookupOrders )
@@ -303,7 +303,7 @@ namespace MelbeMex
                     }
 
                     // TabPageName is reset to the level-1 id after any branch above set it.
-                    Filter1.TabPageName = TabControl.TabPageOne;
+                    Filter1.TabPageName = FormMatOrder.TabControl.TabPageOne;
                 }
 
                 
@@ -458,7 +458,7 @@ namespace MelbeMex
         /// <summary>
         /// Level-3 tab selected. It mirrors the level-2 handler one level deeper. A numeric Name
         /// loads level 3 and builds level 4. Anything else reloads level 2 with the saved
-        /// TabControl.TabPageTwo, or, for orders, picks a status.
+        /// FormMatOrder.TabControl.TabPageTwo, or, for orders, picks a status.
         /// </summary>
         private void tabControlThird_Selected(object sender, TabControlEventArgs e)
         {
@@ -473,7 +473,7 @@ namespace MelbeMex
                     tabControlFive.Visible = false;
                     // The id is saved so that choosing the "all" tab on level 4 can reload level
                     // 3.
-                    TabControl.TabPageThree = Convert.ToInt16(e.TabPage.Name);
+                    FormMatOrder.TabControl.TabPageThree = Convert.ToInt16(e.TabPage.Name);
 
                     if (looktype == LookupTypes.Materials)
                     {
@@ -527,38 +527,38 @@ namespace MelbeMex
                     if (looktype == LookupTypes.Materials)
                     {
                         FormMaterials fem = this.ParentForm as FormMaterials;
-                        fem.LoadMaterials(2, TabControl.TabPageTwo);
+                        fem.LoadMaterials(2, FormMatOrder.TabControl.TabPageTwo);
 
                     }
                     else if (looktype == LookupTypes.LookupMaterials)
                     {
                         FormLookup fem = this.ParentForm as FormLookup;
-                        fem.LoadMaterials(2, TabControl.TabPageTwo);
-                        Filter1.TabPageName = Convert.ToInt16(TabControl.TabPageTwo);
+                        fem.LoadMaterials(2, FormMatOrder.TabControl.TabPageTwo);
+                        Filter1.TabPageName = Convert.ToInt16(FormMatOrder.TabControl.TabPageTwo);
                         FillTextSearchLookUpMaterials();
 
                     }
                     else if (looktype == LookupTypes.Elements)
                     {
                         FormElements fem = this.ParentForm as FormElements;
-                        fem.LoadElements(2, TabControl.TabPageTwo);
+                        fem.LoadElements(2, FormMatOrder.TabControl.TabPageTwo);
                     }
                     else if (looktype == LookupTypes.LookupElements)
                     {
                         FormLookup fem = this.ParentForm as FormLookup;
-                        fem.LoadElements(2, TabControl.TabPageTwo);
+                        fem.LoadElements(2, FormMatOrder.TabControl.TabPageTwo);
                     }  
                     else if (looktype == LookupTypes.Activities)
                     {
                         FormActivities fem = this.ParentForm as FormActivities;
                         Filter1.MATART = 2;
-                        Filter1.TabPageName = Convert.ToInt16(TabControl.TabPageTwo);
-                        fem.LoadActivites(2, Convert.ToInt16(TabControl.TabPageTwo));
+                        Filter1.TabPageName = Convert.ToInt16(FormMatOrder.TabControl.TabPageTwo);
+                        fem.LoadActivites(2, Convert.ToInt16(FormMatOrder.TabControl.TabPageTwo));
                     }
                     else if (looktype == LookupTypes.LookupActivities)
                     {
                         Filter1.MATART = 2;
-                        Filter1.TabPageName = Convert.ToInt16(TabControl.TabPageTwo);
+                        Filter1.TabPageName = Convert.ToInt16(FormMatOrder.TabControl.TabPageTwo);
                         FillTextSearchActivities();
                     } 
                     else if (looktype == LookupTypes.Orders || looktype == LookupTypes.PrintOrders || looktype == LookupTypes.LookupOrders)
@@ -641,7 +641,7 @@ namespace MelbeMex
                     }
 
                     // TabPageName is reset to the level-2 id after the branches.
-                    Filter1.TabPageName = TabControl.TabPageTwo;
+                    Filter1.TabPageName = FormMatOrder.TabControl.TabPageTwo;
                 }
 
                 if (int.TryParse(e.TabPage.Name, out id))
@@ -705,7 +705,7 @@ namespace MelbeMex
                     tabControlFive.Visible = true;
                     // The id is saved so that choosing the "all" tab on level 5 can reload level
                     // 4.
-                    TabControl.TabPageFour = Convert.ToInt16(e.TabPage.Name);
+                    FormMatOrder.TabControl.TabPageFour = Convert.ToInt16(e.TabPage.Name);
 
                     if (looktype == LookupTypes.Materials)
                     {
@@ -744,29 +744,29 @@ namespace MelbeMex
                     if (looktype == LookupTypes.Materials)
                     {
                         FormMaterials fem = this.ParentForm as FormMaterials;
-                        fem.LoadMaterials(3, TabControl.TabPageThree);
+                        fem.LoadMaterials(3, FormMatOrder.TabControl.TabPageThree);
                     }
                     else if (looktype == LookupTypes.LookupMaterials)
                     {
                         FormLookup fem = this.ParentForm as FormLookup;
-                        fem.LoadMaterials(3, TabControl.TabPageThree);
-                        Filter1.TabPageName = Convert.ToInt16(TabControl.TabPageThree);
+                        fem.LoadMaterials(3, FormMatOrder.TabControl.TabPageThree);
+                        Filter1.TabPageName = Convert.ToInt16(FormMatOrder.TabControl.TabPageThree);
                         FillTextSearchLookUpMaterials();
 
                     }
                     else if (looktype == LookupTypes.Elements)
                     {
                         FormElements fem = this.ParentForm as FormElements;
-                        fem.LoadElements(3, TabControl.TabPageThree);
+                        fem.LoadElements(3, FormMatOrder.TabControl.TabPageThree);
                     }
                     else if (looktype == LookupTypes.LookupElements)
                     {
                         FormLookup fem = this.ParentForm as FormLookup;
-                        fem.LoadElements(3, TabControl.TabPageThree);
+                        fem.LoadElements(3, FormMatOrder.TabControl.TabPageThree);
                     }
 
                     Filter1.MATART = 3;
-                    Filter1.TabPageName = TabControl.TabPageThree;
+                    Filter1.TabPageName = FormMatOrder.TabControl.TabPageThree;
                 }
 
                 if (int.TryParse(e.TabPage.Name, out id))
@@ -830,7 +830,7 @@ namespace MelbeMex
                 if (int.TryParse(e.TabPage.Name, out id))
                 {
                     // Stored like the other levels, though no deeper handler here reads it.
-                    TabControl.TabPageFive = Convert.ToInt16(e.TabPage.Name);
+                    FormMatOrder.TabControl.TabPageFive = Convert.ToInt16(e.TabPage.Name);
                     if (looktype == LookupTypes.Materials)
                     {
                         FormMaterials fem = this.ParentForm as FormMaterials;
@@ -863,30 +863,30 @@ namespace MelbeMex
                     if (looktype == LookupTypes.Materials)
                     {
                         FormMaterials fem = this.ParentForm as FormMaterials;
-                        fem.LoadMaterials(4, TabControl.TabPageFour);
+                        fem.LoadMaterials(4, FormMatOrder.TabControl.TabPageFour);
                     }
                     else if (looktype == LookupTypes.LookupMaterials)
                     {
                         FormLookup fem = this.ParentForm as FormLookup;
-                        fem.LoadMaterials(4, TabControl.TabPageFour);
-                        Filter1.TabPageName = TabControl.TabPageFour;
+                        fem.LoadMaterials(4, FormMatOrder.TabControl.TabPageFour);
+                        Filter1.TabPageName = FormMatOrder.TabControl.TabPageFour;
                         FillTextSearchLookUpMaterials();
 
                     }
                     else if (looktype == LookupTypes.Elements)
                     {
                         FormElements fem = this.ParentForm as FormElements;
-                        fem.LoadElements(4, TabControl.TabPageFour);
+                        fem.LoadElements(4, FormMatOrder.TabControl.TabPageFour);
                     }
                     else if (looktype == LookupTypes.LookupElements)
                     {
                         FormLookup fem = this.ParentForm as FormLookup;
-                        fem.LoadElements(4, TabControl.TabPageFour);
+                        fem.LoadElements(4, FormMatOrder.TabControl.TabPageFour);
                     }
 
                     // TabPageName is already a short here, so no conversion is needed.
                     Filter1.MATART = 4;
-                    Filter1.TabPageName = TabControl.TabPageFour;
+                    Filter1.TabPageName = FormMatOrder.TabControl.TabPageFour;
                 }
                 txtFilterDesc.Text = string.Empty;
                 txtFilterCode.Text = string.Empty;

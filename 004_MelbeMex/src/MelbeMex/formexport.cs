@@ -255,9 +255,9 @@ namespace MelbeMex
 			this.lblMaterials = new System.Windows.Forms.Label();
 			this.lblElements = new System.Windows.Forms.Label();
 			this.lblPosition = new System.Windows.Forms.Label();
-			this.listBoxElements = new VelraLin.PlanlesListView();
-			this.listBoxMaterials = new VelraLin.PlanlesListView();
-			this.listBoxPosition = new VelraLin.PlanlesListView();
+			this.listBoxElements = new PlanlesListView();
+			this.listBoxMaterials = new PlanlesListView();
+			this.listBoxPosition = new PlanlesListView();
 			this.btnClose = new System.Windows.Forms.Button();
 			this.btnExport = new System.Windows.Forms.Button();
 			this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();

@@ -185,7 +185,7 @@ namespace Obdevan
                     // User can save Obdevan if at least new item was added
                     formOrders.btnObdevanOrderSave.Enabled = true;
 
-                    this.SetDataGridObdevanDnColor(formOrders.dgvMELUDN);
+                    SetDataGridObdevanDnColor(formOrders.dgvMELUDN);
                 }
             }
             catch (SystemException systemException)
@@ -253,7 +253,7 @@ namespace Obdevan
                 // move mELUDNBindingSource last
                 formOrders.mELUDNBindingSource.MoveLast();
 
-                this.SetDataGridObdevanDnColor(formOrders.dgvMELUDN);
+                SetDataGridObdevanDnColor(formOrders.dgvMELUDN);
             }
             catch (SystemException systemException)
             {
@@ -363,7 +363,7 @@ namespace Obdevan
                 }
                 formOrders.dgvMELUDN.CurrentCell = formOrders.dgvMELUDN[columnIndex, rowIndex];
                 formOrders.btnObdevanOrderSave.Enabled = false;
-                this.SetDataGridObdevanDnColor(formOrders.dgvMELUDN);
+                SetDataGridObdevanDnColor(formOrders.dgvMELUDN);
             }
             catch (SystemException systemException)
             {
@@ -390,7 +390,7 @@ namespace Obdevan
 
                     formOrders.mELUDNBindingSource.Position = position;
 
-                    this.SetDataGridObdevanDnColor(formOrders.dgvMELUDN);
+                    SetDataGridObdevanDnColor(formOrders.dgvMELUDN);
                 }
             }
             catch (SystemException systemException)

@@ -6,8 +6,8 @@ namespace ElvoRix.Locator {
     /// Axis-aligned 2D box. It starts empty and grows with each point passed to update.
     /// </summary>
     public class Box2 {
-        public CVector2D Min { get; private set; }
-        public CVector2D Max { get; private set; }
+        public CPoint2D Min { get; private set; }
+        public CPoint2D Max { get; private set; }
 
         public Box2() {
             reset();
@@ -17,8 +17,8 @@ namespace ElvoRix.Locator {
         public double h { get => Max.y - Min.y; }
 
         public void reset() {
-            Min = new CVector2D(double.MaxValue, double.MaxValue);
-            Max = new CVector2D(double.MinValue, double.MinValue);
+            Min = new CPoint2D(double.MaxValue, double.MaxValue);
+            Max = new CPoint2D(double.MinValue, double.MinValue);
         }
 
         public void update(CVector2D p) {

@@ -204,7 +204,7 @@ namespace ElvoRix.MTpro
         /// Returns null if either element or its macro is missing. The list returned without
         /// removeT12 is the cached instance itself, so callers that change it change the cache.
         /// </summary>
-        public static List<ElvoRix.Locator.Joint> getFromCache(ElvoRix.MTpro.ElementNode elementNode1, ElvoRix.MTpro.ElementNode elementNode2, bool removeT12, bool createNewIfNull)
+        public static List<ElvoRix.Locator.Joint> getFromCache(ElvoRix.MTpro.ElementNode elementNode1, ElvoRix.MTpro.ElementNode elementNode2, bool removeT12 = false, bool createNewIfNull = true)
         {
             if (elementNode1 == null || elementNode2 == null) return null;
 

@@ -1104,7 +1104,7 @@ namespace ElvoRix.MTpro
         /// -1 konec mer
         /// i<0 je red mere
         /// </returns>
-        public int SelectLimit(int start_idx, bool solid)
+        public int SelectLimit(int start_idx, bool solid = false)
         {
             CMat44 ecs = new CMat44();
             // Steps through the limits from start_idx, showing one at a time, and wraps to 0 after

@@ -53,7 +53,7 @@ namespace ElvoRix.MTpro
             return Convert.ToDouble(dRes);
         }
 
-        public void Insert(bool writeEinfo)
+        public void Insert(bool writeEinfo = true)
         {
             ElementNode driveBottom = null;
             string matV = "";

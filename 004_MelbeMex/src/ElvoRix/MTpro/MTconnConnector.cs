@@ -474,7 +474,7 @@ namespace ElvoRix.MTpro
         }
         #endregion
         #region Virtual Methods
-        public bool Insert(bool auto, bool prepareOnly, bool newConnector, bool writeEinfo, bool fromHolesWizard = false)
+        public bool Insert(bool auto, bool prepareOnly, bool newConnector = true, bool writeEinfo = true, bool fromHolesWizard = false)
         {
             try
             {

@@ -64,6 +64,25 @@ namespace ElvoRix.MTpro
         }
 
         /// <summary>
+        /// The faces of the body in drawing coordinates moved so that the body's lowest corner is
+        /// at the origin; shift is the move that was applied (minus that corner), which GetPPT
+        /// takes back when it draws a face.
+        /// </summary>
+        private List<Surface> GetSurfaces(CAdf adf, out CPoint3D shift)
+        {
+            Box3 box = new Box3();
+            for (int i = 0; i < adf.pnt_lst.Length; i++)
+            {
+                adf.pnt_lst[i] = adf.ecs * adf.pnt_lst[i];
+                box.update(adf.pnt_lst[i]);
+            }
+            for (int i = 0; i < adf.pnt_lst.Length; i++)
+                adf.pnt_lst[i] = (adf.pnt_lst[i] - box.Min).ToPoint3D();
+            shift = -box.Min;
+            return ElvoRix.Locator.Utils.toSurfaces(adf, false);
+        }
+
+        /// <summary>
         /// Choose excluded surfaces using nice GUI magic!
         /// </summary>
         /// <returns></returns>

@@ -56,13 +56,13 @@ namespace ElvoRix.SelroDor
                 new ParFloat(
                     "Mir",
                     false,
-                    LangSupp.SelroDor.LoadString("DefBoolCaption", "Ne/Da"),
-                    LangSupp.SelroDor.LoadString("Mir", "Druga stran"),
+                    LangSupp.MTpro.LoadString("DefBoolCaption", "Ne/Da"),
+                    LangSupp.MTpro.LoadString("Mir", "Druga stran"),
                     0.0)
             );
             Parameters["Mir"].Reserved = false;
 
-            Parameters.Add(new ParPpt("Ppt", LangSupp.SelroDor.LoadString("Ppt", "Točke črtovja")));
+            Parameters.Add(new ParPpt("Ppt", LangSupp.MTpro.LoadString("Ppt", "Točke črtovja")));
 
         }
 

@@ -48,7 +48,7 @@ namespace ElvoRix.SelroDor
 								// The new path is relative to the referring node; stripIfParent
 								// turns a path naming only a parent into its dot-only form, and
 								// the parameter name is appended with its dot.
-								string text2 = node.RelPathTo(replacement, desc: true);
+								string text2 = node.RelPathTo(replacement, includeTarget: true);
 								text2 = stripIfParent(text2);
 								text2 += item2.Substring(item2.LastIndexOf('.'));
 								item.Formula = item.Formula.Replace("[" + item2 + "]", "[" + text2 + "]");
@@ -129,7 +129,7 @@ namespace ElvoRix.SelroDor
 						}
 						if (fullPathNode != null)
 						{
-							string text3 = node.RelPathTo(fullPathNode, desc: true);
+							string text3 = node.RelPathTo(fullPathNode, includeTarget: true);
 							if (!text3.EndsWith("."))
 							{
 								text3 += ".";
@@ -566,7 +566,7 @@ namespace ElvoRix.SelroDor
 							{
 								// Any other unresolved reference reports the parameter and stops
 								// solving the whole tree at once.
-								MelbeMex.MessageBoxes.ShowInfo(LangSupp.SelroDor.LoadString("Msg.Parameter", "Parameter") + " '" + key + "' " + LangSupp.SelroDor.LoadString("Msg.ParameterReference", "referencira neveljavni parameter") + " '" + item2 + "'!");
+								MelbeMex.MessageBoxes.ShowInfo(LangSupp.MTpro.LoadString("Msg.Parameter", "Parameter") + " '" + key + "' " + LangSupp.MTpro.LoadString("Msg.ParameterReference", "referencira neveljavni parameter") + " '" + item2 + "'!");
 								return;
 							}
 						}
@@ -633,7 +633,7 @@ namespace ElvoRix.SelroDor
 				}
 				text5 = text5 + item4.Parent.FullPath + "." + item4.Name;
 			}
-			MelbeMex.MessageBoxes.ShowInfo(LangSupp.SelroDor.LoadString("Msg.CheckFormula", "Potrebno je preveriti formule v parametrih:") + "\n" + text5);
+			MelbeMex.MessageBoxes.ShowInfo(LangSupp.MTpro.LoadString("Msg.CheckFormula", "Potrebno je preveriti formule v parametrih:") + "\n" + text5);
 		}
 
 		private static void AfterSolve(Parameter parameter, Stack<Parameter> actParamStack)
@@ -664,7 +664,7 @@ namespace ElvoRix.SelroDor
                 {
                     if (parameter.Parent != null && parameter.Parent == item.Parent)
                     {
-                        MelbeMex.MessageBoxes.ShowInfo(LangSupp.SelroDor.LoadString("Msg.ErrorRecursiveAct", "Izračun ni pravilen. Parameter Act ne sme rekurzivno vsebovati klica parametera T istega objekta."));
+                        MelbeMex.MessageBoxes.ShowInfo(LangSupp.MTpro.LoadString("Msg.ErrorRecursiveAct", "Izračun ni pravilen. Parameter Act ne sme rekurzivno vsebovati klica parametera T istega objekta."));
                         break;
                     }
                 }
@@ -696,7 +696,7 @@ namespace ElvoRix.SelroDor
                 text = text + parameter2.Parent.FullPath + "." + parameter2.Name + " -> ";
                 parameter2 = parameterTrace[num];
                 text = text + parameter2.Parent.FullPath + "." + parameter2.Name;
-                MelbeMex.MessageBoxes.ShowError(LangSupp.SelroDor.LoadString("Msg.FormulaCanNotCalculate", "Formule ni mogoče izračunati, zaznana je bila ciklična referenca:") + " " + text);
+                MelbeMex.MessageBoxes.ShowError(LangSupp.MTpro.LoadString("Msg.FormulaCanNotCalculate", "Formule ni mogoče izračunati, zaznana je bila ciklična referenca:") + " " + text);
                 return;
             }
             // The trace holds only the current path; it is popped before evaluation so a parameter

@@ -8,6 +8,8 @@ using System.Linq;
 using ElvoRix;
 using ElvoRix.SelroDor;
 using ElvoRix.MTpro;
+using MelbeMex.MTpro;
+using MelbeMex.MTpro.Locator;
 using NetTopologySuite.Geometries;
 using NetTopologySuite.IO;
 using AlsaZo;
@@ -53,7 +55,7 @@ namespace MelbeMex.SelroDor
             // Text tokens such as 7NOG_50X17 are encoded before parsing; the same extractor must
             // later resolve a result back to text.
             expression = sd.Encode(new StringBuilder( expression));
-            SelroDorMathParser mp = new SelroDorMathParser(null,null, sd);
+            MTproMathParser mp = new MTproMathParser(null,null, sd);
             if (Parameter.ShouldSuppressErrors(expression))
                 mp.suppressErrors = true;
             decimal result = 0;
@@ -83,7 +85,7 @@ namespace MelbeMex.SelroDor
             expression = sd.Encode(new StringBuilder(expression));
             // par is handed to the parser, letting a bare name in the expression resolve through
             // it (see the X test below).
-            SelroDorMathParser mp = new SelroDorMathParser(null, par, sd);
+            MTproMathParser mp = new MTproMathParser(null, par, sd);
             if (Parameter.ShouldSuppressErrors(expression))
                 mp.suppressErrors = true;
             decimal result = 0;
@@ -292,16 +294,16 @@ namespace MelbeMex.SelroDor
             Variable("[ZHV]", "0");
             // With messages off, the fourth IF argument is stored in LastMessage instead of shown;
             // it is cleared first so an older message cannot satisfy the check.
-            SelroDorMathParser.ShowMessages = false;
-            SelroDorMathParser.LastMessage = "";
+            MTproMathParser.ShowMessages = false;
+            MTproMathParser.LastMessage = "";
             AssertEquals("IF(([ODU]<[Strop.T]) and ([ZHS]==1) and ([ZHV]==1);0;0;Preusko za veznu letviu iza leđa)", 0);
-            AssertEqualsNoEval("Preusko za veznu letviu iza leđa", SelroDorMathParser.LastMessage);
-            SelroDorMathParser.LastMessage = "";
+            AssertEqualsNoEval("Preusko za veznu letviu iza leđa", MTproMathParser.LastMessage);
+            MTproMathParser.LastMessage = "";
             // Lower-case "If" must behave like "IF".
             AssertEquals("If(([ODU]<[Strop.T]) and ([ZHS]==1) and ([ZHV]==1);0;0;Preusko za veznu letviu iza leđa)", 0);
-            AssertEqualsNoEval("Preusko za veznu letviu iza leđa", SelroDorMathParser.LastMessage);
+            AssertEqualsNoEval("Preusko za veznu letviu iza leđa", MTproMathParser.LastMessage);
 
-            SelroDorMathParser.ShowMessages = true;
+            MTproMathParser.ShowMessages = true;
 
             // Moving a formula from VINSKAPUZ to a node three levels below it turns one-dot
             // references into three-dot ones; [T] without a dot stays as is.
@@ -318,16 +320,16 @@ namespace MelbeMex.SelroDor
 
             Variable("[IZR_2]", "0");
             Variable("[IZR_4]", "1");
-            SelroDorMathParser.ShowMessages = false;
+            MTproMathParser.ShowMessages = false;
             AssertEquals("IF(([IZR_2] == 0) and([IZR_4] == 0); 0; 0; Preusko za vez iza leđa!)", 0);
-            AssertTrueNoEval(SelroDorMathParser.LastMessage != null && (SelroDorMathParser.LastMessage.Trim() == "Preusko za vez iza leđa!"));
-            SelroDorMathParser.ShowMessages = true;
+            AssertTrueNoEval(MTproMathParser.LastMessage != null && (MTproMathParser.LastMessage.Trim() == "Preusko za vez iza leđa!"));
+            MTproMathParser.ShowMessages = true;
 
-            SelroDorMathParser.ShowMessages = false;
+            MTproMathParser.ShowMessages = false;
             // A LangSupp: key without translation yields a fixed placeholder text as the message.
             AssertEquals("IF(([IZR_2] == 0) and([IZR_4] == 0); 0; 0;LangSupp:Msg.NotEnoughSpace)", 0);
-            AssertTrueNoEval(SelroDorMathParser.LastMessage != null && (SelroDorMathParser.LastMessage.Trim() == "Missing translation for key Msg.NotEnoughSpace"));
-            SelroDorMathParser.ShowMessages = true;
+            AssertTrueNoEval(MTproMathParser.LastMessage != null && (MTproMathParser.LastMessage.Trim() == "Missing translation for key Msg.NotEnoughSpace"));
+            MTproMathParser.ShowMessages = true;
 
             // Both flags are static; with them off every operand is bracketed and zero terms are
             // kept, and they are set back on afterwards.
