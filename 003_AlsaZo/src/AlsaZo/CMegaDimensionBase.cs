@@ -872,5 +872,13 @@ namespace AlsaZo
             // without a dimension instance. This method only stores the result.
             this.m_str = StaticPrintDimVal(dValue, tol1, tol2);
         }
+
+        /// <summary>
+        /// The value alone, without tolerances.
+        /// </summary>
+        public void PrintDimVal(double dValue)
+        {
+            PrintDimVal(dValue, null, null);
+        }
     }
 }

@@ -327,6 +327,24 @@ namespace AlsaZo
 		Tol = SetOptionsAndArrows, APPR = SetOptionsAndArrows, dc_ovrr = SetOptionsAndArrows,
 		MEGADIM_KASYS = PlaceText,
 	}
+	/// <summary>
+	/// How a dimension text is taken for export; VIZ is the visible text as it stands (JustTextBox).
+	/// </summary>
+	[CLSCompliant(false)]
+	public enum DIMF_EXPORT : ushort
+	{
+		VIZ = 0,
+	}
+	/// <summary>
+	/// Line style numbers of CMegaAttributes.stl as the callers use them: 1 solid, 2 the dash-dot
+	/// that the CNC sketch gives holes drilled from below, 3 dashed.
+	/// </summary>
+	public enum Linestyles : ushort
+	{
+		SOLID = 1,
+		DASHdot = 2,
+		DASH = 3,
+	}
 	[Flags()]
 	[CLSCompliant(false)]
 	public enum GetExactBodyBoxFlags : uint

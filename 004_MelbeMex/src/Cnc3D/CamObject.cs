@@ -416,7 +416,7 @@ namespace Cnc3D
 
         /// <summary>
         /// With checkPlanePocket set, the method does nothing unless a plane of type "Pocket"
-        /// exists, and in that case the result is always POCKET, never Islands. A contour of a
+        /// exists, and in that case the result is always POCKET, never BRAZDA4. A contour of a
         /// single item, or one whose first loop starts at x = 0, y = 0, is skipped.
         /// </summary>
         void CreatePocket(Plane p, double dep, Sides side, bool checkPlanePocket)
@@ -458,7 +458,7 @@ namespace Cnc3D
 
             Pocket = kl[0];
             Pocket.Side = side;
-            Pocket.Type = (kl.Count > 1 && !hasPlanePocket) ? KonturaTypes.Islands : KonturaTypes.POCKET;
+            Pocket.Type = (kl.Count > 1 && !hasPlanePocket) ? KonturaTypes.BRAZDA4 : KonturaTypes.POCKET;
 
             // Z is given in absolute terms: on top it is thickness minus depth, on the bottom the
             // depth itself.

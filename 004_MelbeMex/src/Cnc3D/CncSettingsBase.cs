@@ -19,6 +19,8 @@ namespace Cnc3D
     /// decides which writer MtcList uses and adds the machine's own values.
     /// </summary>
     [XmlInclude(typeof(CncSettingsAspan))]
+    [XmlInclude(typeof(CncSettingsBiesseBpp))]
+    [XmlInclude(typeof(CncSettingsBiesseBpp120))]
     [XmlInclude(typeof(CncSettingsBiesseCix))]
     [XmlInclude(typeof(CncSettingsFileMtc))]
     [XmlInclude(typeof(CncSettingsGannoMatIndex))]
@@ -31,6 +33,9 @@ namespace Cnc3D
     [XmlInclude(typeof(CncSettingsMach3))]
     [XmlInclude(typeof(CncSettingsMaestro))]
     [XmlInclude(typeof(CncSettingsMasterWork))]
+    [XmlInclude(typeof(CncSettingsMasterWorkDxf))]
+    [XmlInclude(typeof(CncSettingsMasterwood))]
+    [XmlInclude(typeof(CncSettingsOmalVelox))]
     [XmlInclude(typeof(CncSettingsPegasus))]
     [XmlInclude(typeof(CncSettingsRover410))]
     [XmlInclude(typeof(CncSettingsRoverXnc))]
@@ -42,6 +47,7 @@ namespace Cnc3D
     [XmlInclude(typeof(CncSettingsTpaOmal))]
     [XmlInclude(typeof(CncSettingsTpaVitap))]
     [XmlInclude(typeof(CncSettingsTpaWoodflash))]
+    [XmlInclude(typeof(CncSettingsTwinCam))]
     [XmlInclude(typeof(CncSettingsWoodWop))]
     [XmlInclude(typeof(CncSettingsWoodWop25))]
     [XmlInclude(typeof(CncSettingsXilog))]

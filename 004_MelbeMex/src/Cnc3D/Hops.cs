@@ -1275,7 +1275,7 @@ namespace Cnc3D {
 
             // With power pin, a one-sided panel that has vertical holes is turned before the first
             // file is written.
-            if(IsPowerPin && pMtc.HasVerticalHoles && pMtc.SidesCount == MtcSides.OneSided) {
+            if(IsPowerPin && pMtc.HasVerticalHoles && pMtc.SidesCount != MtcSides.DoubleSided) {
                 pMtc.TurnMtc();
             }
 

@@ -667,7 +667,7 @@ namespace Cnc3D
             for (int i = 0; i < pMtc.pListNut.Count; i++)
             {
                 lNut = pMtc.pListNut[i];
-                // Grooves with NoneSide are skipped and stay in the list.
+                // Grooves on the bottom side are skipped and stay in the list.
                 if (lNut.Side == Sides.BOT)
                     continue;
 

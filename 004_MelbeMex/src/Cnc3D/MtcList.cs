@@ -356,7 +356,7 @@ namespace Cnc3D
 									group.sir = la.Wid;
 									group.deb = matThick;
 
-									foreach (Part pa in la.Parts)
+									foreach (MelbeMex.Optimizer.Part pa in la.Parts)
 									{
 										string id = pa.Reference;
 										// Optimizer references use "-", so it is swapped for the

@@ -175,7 +175,7 @@ namespace Cnc3D
 				tool = cncSettings.Saws.GetCsaw();
 			}
 
-			if (tool.Type == Saw.SawType.None)
+			if (tool.Type == SawTypes.Undefined)
 				tool = cncSettings.Saws.GetCsaw();
 
 			return tool;

@@ -137,7 +137,7 @@ namespace Cnc3D
             string[] comments = pMtc.komentar.Split('|');
             for (int i = 0; i < comments.Length; i++)
             {
-                if (cncSettings.CommentType == RoverCommentTypes.N)
+                if (cncSettings.CommentType == RoverCommentTypes.MS)
                 {
                     line += "N" + stevec.ToString() + SPACE;
                     line += "MS=\"" + comments[i] + "\"" + EOL;

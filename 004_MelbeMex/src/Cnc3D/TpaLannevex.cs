@@ -146,7 +146,7 @@ namespace Cnc3D
                 }
                 else if (hole.type == MtcHoleTypes.Horizontal)
                 {
-                    int tool_number = cncSettings.Drills.GetToolNr(hole.dia, hole.hor_dir.ToString());
+                    string tool_number = cncSettings.Drills.GetToolNr(hole.dia, hole.hor_dir.ToString());
                     // 0 ali 180  - X
                     // 90 ali 270 gre v stranico
                     if (hole.hor_dir == HorDirs.XP) // 0 - D

@@ -617,7 +617,7 @@ namespace Cnc3D
 #endregion
 
         /// <summary>
-        /// Writes left-side contours and removes each one after writing. ProcessOpenPockets runs
+        /// Writes the contours not on the bottom side and removes each one after writing. ProcessOpenPockets runs
         /// first, so open pockets are already resolved before the loop.
         /// </summary>
         private void WriteKontura()
@@ -626,7 +626,7 @@ namespace Cnc3D
             for (int i = 0; i < pMtc.pListKontura.Count; i++)
             {
                 MtcKontura kontura = pMtc.pListKontura[i];
-                if (kontura.Side == MtcKonturaSides.LEFT)
+                if (kontura.Side != Sides.BOT)
                 {
                     ProcessKontura(kontura);
                     kontura.SetNoSteps();
@@ -674,7 +674,7 @@ namespace Cnc3D
         }
 
         /// <summary>
-        /// Saw grooves are written only when AutoNutFalz is on, and only for left-side grooves.
+        /// Saw grooves are written only when AutoNutFalz is on, and only for grooves not on the bottom side.
         /// Each groove is deleted after it is written.
         /// </summary>
         private void WriteZaga()
@@ -684,7 +684,7 @@ namespace Cnc3D
             for (int i = 0; i < pMtc.pListNut.Count; i++)
             {
                 MtcZaga zaga = pMtc.pListNut[i];
-                if (zaga.Side == MtcKonturaSides.LEFT)
+                if (zaga.Side != Sides.BOT)
                 {
                     Saw tool = zaga.GetSawTool(pMtc.CncSettings);
                     zaga.ProcessStartEnd(tool.Dia);

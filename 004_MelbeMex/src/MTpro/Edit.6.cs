@@ -649,7 +649,7 @@ namespace MTpro
                 ElementNode side = null;
                 if (s)
                 {
-                    side = mac.NodeData.GetElements(MelbeMex.ElementTypes.Toeboard).FirstOrDefault();
+                    side = mac.NodeData.GetElements(MelbeMex.ElementTypes.SideLeft).FirstOrDefault();
                 }
 
                 ElementNode baseNode = null;
@@ -728,7 +728,7 @@ namespace MTpro
 
                     if (bottom != null)
                     {
-                        // With the to-side option set, the middle side's Z follows the toeboard
+                        // With the to-side option set, the middle side's Z follows the left side
                         // rather than the bottom.
                         if (s)
                         {

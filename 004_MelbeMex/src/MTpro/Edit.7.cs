@@ -137,9 +137,9 @@ namespace MTpro
 
                 if( dType == DrillTypes.Connector )
                 {
-                    // Connectors may also be picked from generic drill materials or from materials
+                    // Connectors may also be picked from dowel materials or from materials
                     // whose MAT_W_UN is 'CON'.
-                    dialog.Filter += " OR MAT_DRILL=" + ( (int)DrillTypes.Generic ).ToString() + " OR MAT_W_UN='CON'";
+                    dialog.Filter += " OR MAT_DRILL=" + ( (int)DrillTypes.Dowel ).ToString() + " OR MAT_W_UN='CON'";
                 }
                 if( dialog.ShowDialog() == DialogResult.Cancel )
                 {
@@ -306,7 +306,7 @@ namespace MTpro
                             " LEFT JOIN IMAGES " +
                             " ON MAT_IMAGE_ID = IMG_ID WHERE MH_HOLE_TYPE = 4 AND " +
                             "(MH_INT1 = $XXX$) AND " +
-                            "MAT_DRILL=" + ( (int)DrillTypes.DrawerConstructionMaterial ).ToString() +
+                            "MAT_DRILL=" + ( (int)DrillTypes.Drawer ).ToString() +
                             " ORDER BY MAT_KEY;";
                 if (dialog.ShowDialog() == DialogResult.Cancel)
                 {

@@ -1155,7 +1155,7 @@ namespace MTpro
                 // An empty list leaves the counter at 0, so the first new element gets number 1.
                 if (infoList.Count > 0)
                 {
-                    if (settingsNumberingELEMENTS == null || settingsNumberingELEMENTS.Type == NumberingTypes.SeparateElements)
+                    if (settingsNumberingELEMENTS == null || settingsNumberingELEMENTS.Type == NumberingTypes.All)
                     {
                         // Elements numbered 100000 or higher are left out, so they do not push up
                         // the starting number for new elements. Max throws if every element is at

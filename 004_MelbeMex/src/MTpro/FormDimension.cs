@@ -29,8 +29,8 @@ namespace MTpro
             {
                 // The same defaults as a new dimension node: no layer or group set.
                 OfD = 100;
-                Lay = uint.MaxValue;
-                Grp = uint.MaxValue;
+                Lay = AlsaZo.Megacad.Call.InvalidAttribute();
+                Grp = AlsaZo.Megacad.Call.InvalidAttribute();
                 Pref = "";
                 Post = "";
             }

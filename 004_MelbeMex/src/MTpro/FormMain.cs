@@ -1319,9 +1319,9 @@ namespace MTpro
                                 using (var frm = new FormLookup(LookupTypes.LookupMaterials))
                                 {
                                     if (param.Name == "MatPl")
-                                        frm.Filter = "MAT_DRILL=" + ((int)DrillTypes.PhoneHole).ToString();
+                                        frm.Filter = "MAT_DRILL=" + ((int)DrillTypes.MountingPlate).ToString();
                                     else if (param.Name == "MatV")
-                                        frm.Filter = "MAT_DRILL=" + ((int)DrillTypes.Wedge).ToString();
+                                        frm.Filter = "MAT_DRILL=" + ((int)DrillTypes.Drawer).ToString();
                                     else if (param.Name == "MatF")
                                     {
                                         if (String.IsNullOrEmpty(newText))
@@ -1353,13 +1353,13 @@ namespace MTpro
                                         {
                                             frm.Filter = "";
                                             frm.SelectSQL = FormLookup.SelectMaterialsWithHoles;
-                                            frm.SelectSQL += "WHERE MAT_DRILL=" + ((int)DrillTypes.FreeLegHole).ToString() + " AND MH_HOLE_TYPE = 2 AND COALESCE(MH_INT2, 0) = 0" + " ORDER BY MAT_KEY";
+                                            frm.SelectSQL += "WHERE MAT_DRILL=" + ((int)DrillTypes.Leg).ToString() + " AND MH_HOLE_TYPE = 2 AND COALESCE(MH_INT2, 0) = 0" + " ORDER BY MAT_KEY";
                                         }
                                         else
                                         {
                                             frm.Filter = "MAT_DRILL=" + ((int)type).ToString();
                                             if (type == DrillTypes.Connector)
-                                                frm.Filter += " OR MAT_DRILL=" + ((int)DrillTypes.Fitting).ToString()
+                                                frm.Filter += " OR MAT_DRILL=" + ((int)DrillTypes.Dowel).ToString()
                                                     + " OR MAT_W_UN='CON'";
                                         }
                                     }

@@ -267,13 +267,13 @@ namespace MTpro
                 return false;
             List<ElementNode> backs = mac.NodeData.GetElements(ElementTypes.Back);
             var ecsFirstFront = fronts[0].GetManualyComputedEcs();
-            // Without a back panel, the first front's axes are used, or the axes of a Front-type
-            // element when one exists.
+            // Without a back panel, the first front's axes are used, or the axes of a left side
+            // when one exists.
             if (backs.Count == 0)
             {
                 normal = ecsFirstFront.VectorZ;
                 direction = ecsFirstFront.VectorX;
-                var sides = mac.NodeData.GetElements(ElementTypes.Front);
+                var sides = mac.NodeData.GetElements(ElementTypes.SideLeft);
                 if (sides.Count > 0)
                 {
                     var ecsSide = sides[0].GetManualyComputedEcs();
@@ -714,7 +714,7 @@ namespace MTpro
             nodeToCut.Parameters["Vis"].Changed = true;
 
 
-            ElementNode top = mac.NodeData.GetElements(ElementTypes.Front).FirstOrDefault();
+            ElementNode top = mac.NodeData.GetElements(ElementTypes.SideLeft).FirstOrDefault();
             if (top == null)
                 top = nodeToCut;
             top.SetParametersParent();
@@ -745,8 +745,8 @@ namespace MTpro
                         break;
                 }
 
-                // By default the cut sits at the top edge of the Front element, or of the node
-                // being cut when there is no Front, with its top flush and then moved by OffsetZ.
+                // By default the cut sits at the top edge of the left side, or of the node
+                // being cut when there is no left side, with its top flush and then moved by OffsetZ.
                 cut.Z.AssignFormula(top.Z.RelTo(cut) + top.L.RelTo(cut) - cut.L.RelTo(null) + matChannel.OffsetZ);
 
                 item.Cuts.Add(cut);
@@ -884,13 +884,13 @@ namespace MTpro
         }
 
         /// <summary>
-        /// A macro counts as a corner when the dominant axis of any Front's normal differs from
+        /// A macro counts as a corner when the dominant axis of any left side's normal differs from
         /// that of any right side.
         /// </summary>
         private static bool IsCornerPosition(MTproMacro mac)
         {
             //Corner pos?
-            var fronts = mac.NodeData.GetElements(ElementTypes.Front);
+            var fronts = mac.NodeData.GetElements(ElementTypes.SideLeft);
             var sides = mac.NodeData.GetElements(ElementTypes.SideRight);
             foreach (var front in fronts)
             {
@@ -938,7 +938,7 @@ namespace MTpro
                         top.Y.Formula += "+" + matChannel.CuttingWidth.FormatUni();
                 }
 
-                if (matChannel.ConectorType == HandleProfileConnectorTypes.VertikalniPritrdilec)
+                if (matChannel.ConectorType == HandleProfileConnectorTypes.Metalic)
                 {
                     try
                     {
@@ -1451,7 +1451,7 @@ namespace MTpro
         }
 
         /// <summary>
-        /// Cuts from every item of the same macro are searched; a cut on a Front returns at once,
+        /// Cuts from every item of the same macro are searched; a cut on a left side returns at once,
         /// otherwise a right side's cut is preferred over any other.
         /// </summary>
         private CuboidNode GetBestCutNode(MacroItem item)
@@ -1470,7 +1470,7 @@ namespace MTpro
                 {
                     switch (freont.Type)
                     {
-                        case ElementTypes.Front:
+                        case ElementTypes.SideLeft:
                             return cut;
                         case ElementTypes.SideRight:
                             side = cut;
@@ -1491,7 +1491,7 @@ namespace MTpro
                 return;
             bool perMacro = true;
 
-            if (perMacro && matChannel != null && matChannel.ConectorType == HandleProfileConnectorTypes.VertikalniPritrdilec)
+            if (perMacro && matChannel != null && matChannel.ConectorType == HandleProfileConnectorTypes.Metalic)
             {
                 AddChannelConnectorsPerMacro(prof as ElementNode, isMtsx);
                 return;
@@ -1530,7 +1530,7 @@ namespace MTpro
                 connItem.X.Value = nf.X.Value + (nf.T.Value) + dispo + zdir;
                 // The first connector is moved 80 inwards, and the extra right one 160 back, so
                 // they stay off the channel ends.
-                if (i == 0 && matChannel.ConectorType != HandleProfileConnectorTypes.VertikalniPritrdilec)
+                if (i == 0 && matChannel.ConectorType != HandleProfileConnectorTypes.Metalic)
                     connItem.X.Value += offc;
             }
             if (pextraconn != null)
@@ -1538,9 +1538,9 @@ namespace MTpro
                 var zdir = direction % pextraconn.GetManualyComputedEcs().Origin.ToVector3D() - popp;
                 connItem = prof.Nodes.Add(connItem.Clone(), false) as MacroNode;
                 connItem.X.Value = nf.X.Value + (nf.T.Value) + dispo + zdir - pextraconn.T.Value;
-                if (matChannel.ConectorType != HandleProfileConnectorTypes.VertikalniPritrdilec)
+                if (matChannel.ConectorType != HandleProfileConnectorTypes.Metalic)
                     connItem.X.Value -= (2 * offc);
-                if (matChannel.ConectorType == HandleProfileConnectorTypes.VertikalniPritrdilec)
+                if (matChannel.ConectorType == HandleProfileConnectorTypes.Metalic)
                     connItem.Ry.Value = 180;
             }
         }
@@ -1570,7 +1570,7 @@ namespace MTpro
             var pr = nf.Nodes.Add(pritrdilec.Clone(), false) as MacroNode;
             pr.SetParametersParent();
 
-            if (nf.Type == ElementTypes.Front)
+            if (nf.Type == ElementTypes.SideLeft)
             {
                 pr.X.AssignFormula(nf.X[pr] + nf.T[pr]);
             }
@@ -1630,7 +1630,7 @@ namespace MTpro
             if (connItem == null)
                 return null;
 
-            if (matChannel.ConectorType == HandleProfileConnectorTypes.VertikalniPritrdilec)
+            if (matChannel.ConectorType == HandleProfileConnectorTypes.Metalic)
                 connItem.Rx.Value = -90;
             connItem.Y.Formula = "[.Y]";
             if (matChannel.OffsetConnH == 0)

@@ -866,7 +866,7 @@ namespace MTpro
         public static bool HandleMiter()
         {
 
-            var list = new EntityList(MegaTypeFlags.ELEM.Flag());
+            var list = new EntityList(MegaTypeFlags.ELEM);
             list.SelectEntities();
             if (list.Items.Count != 2) return false;
 
@@ -1075,7 +1075,7 @@ namespace MTpro
 
         private static bool HandleMiterParametric()
         {
-            var list = new EntityList(MegaTypeFlags.ELEM.Flag());
+            var list = new EntityList(MegaTypeFlags.ELEM);
             list.SelectEntities();
             if (list.Items.Count != 2) return false;
 

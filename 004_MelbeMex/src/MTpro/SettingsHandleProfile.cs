@@ -23,7 +23,7 @@ namespace MTpro
             this.Odmik = 150;
             // For any language other than these three, Element and all material properties stay
             // null.
-            if (MelbeMex.Global.Params.Language == VelraLin.LanguageSupport.Languages.Srpski)
+            if (MelbeMex.Global.Params.Language == VelraLin.LanguageSupport.Languages.Slovenski)
             {
                 Element = "4ROCLET";
                 MaterialTop = "RU_2159B";

@@ -21,7 +21,7 @@ namespace MTpro
             StartNo = 1;
             Factor = 1;
             Frame = FrameText.None;
-            Style = uint.MaxValue;
+            Style = AlsaZo.Megacad.Call.InvalidAttribute();
         }
     }
 }

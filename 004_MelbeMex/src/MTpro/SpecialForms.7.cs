@@ -58,7 +58,7 @@ namespace MTpro
 
             #region Modyfikacja mask
 
-            var top = nodeObject.GetElements(MelbeMex.ElementTypes.Front).FirstOrDefault();
+            var top = nodeObject.GetElements(MelbeMex.ElementTypes.SideLeft).FirstOrDefault();
             var sideR = nodeObject.GetElements(MelbeMex.ElementTypes.SideRight).FirstOrDefault();
             var sideL = nodeObject.GetElements(MelbeMex.ElementTypes.Top).FirstOrDefault();
             var bottom = nodeObject.GetElements(MelbeMex.ElementTypes.Bottom).FirstOrDefault();
@@ -334,7 +334,7 @@ namespace MTpro
 
             #region Modyfikacja mask
 
-            var top = nodeObject.GetElements(MelbeMex.ElementTypes.Front).FirstOrDefault();
+            var top = nodeObject.GetElements(MelbeMex.ElementTypes.SideLeft).FirstOrDefault();
             var sideR = nodeObject.GetElements(MelbeMex.ElementTypes.SideRight).FirstOrDefault();
             var sideL = nodeObject.GetElements(MelbeMex.ElementTypes.Top).FirstOrDefault();
             var bottom = nodeObject.GetElements(MelbeMex.ElementTypes.Bottom).FirstOrDefault();

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using VelraLin;
 
-namespace MelbeMex
+namespace VelraLin
 {
     /// <summary>
     /// Question with two to four answer buttons of the caller's own texts. Each button carries a
@@ -17,6 +17,11 @@ namespace MelbeMex
         private FlowLayoutPanel panelButtons;
 
         public ButtonActions ButtonAction { get; private set; } = ButtonActions.Cancel;
+
+        /// <summary>
+        /// Height of the box's client area in pixels, for a message of many lines.
+        /// </summary>
+        public int SetClientSizeHeight { set { ClientSize = new Size(ClientSize.Width, value); } }
 
         public CustomMessageBox(CustomMessageBoxTypes type)
         {

@@ -355,16 +355,16 @@ namespace MelbeMex
                     {
                         // Numeric document types are replaced with the enum value, so the name is
                         // displayed instead of the number.
-                        if (e.Value.ToString() == Convert.ToString((int)CalcuateStockOnDay.InitState))
+                        if (e.Value.ToString() == Convert.ToString((int)MaterialCommerce.MdTypes.InitState))
                         {
                           e.Value =CalcuateStockOnDay.InitState;
                         }
 
-                        else if (e.Value.ToString() == Convert.ToString((int)CalcuateStockOnDay.Acceptance))
+                        else if (e.Value.ToString() == Convert.ToString((int)MaterialCommerce.MdTypes.Acceptance))
                         {
                             e.Value = CalcuateStockOnDay.Acceptance;
                         }
-                        else if (e.Value.ToString() == Convert.ToString((int)CalcuateStockOnDay.Debiting))
+                        else if (e.Value.ToString() == Convert.ToString((int)MaterialCommerce.MdTypes.Debiting))
                         {
                             e.Value = CalcuateStockOnDay.Debiting;
                         }
@@ -651,7 +651,7 @@ namespace MelbeMex
                                 // status equals the Acceptance value is the full new quantity
                                 // passed on as the stock change instead of the difference, so this
                                 // line must stay after the average calculation.
-                                if (MtConvert.StrToInt(row["MD_STATUS"].ToString()) == (int)CalcuateStockOnDay.Acceptance) stockDiff = qty1;
+                                if (MtConvert.StrToInt(row["MD_STATUS"].ToString()) == (int)MaterialCommerce.MdTypes.Acceptance) stockDiff = qty1;
 
                                 UpdateMstStock(rowPos.Cells["MDL_MAT_KEY"].Value.ToString(), stockDiff, AvPO, MtConvert.StrToInt(row["MD_STATUS"].ToString()));
                                 if (PR==true||LIQ==true)

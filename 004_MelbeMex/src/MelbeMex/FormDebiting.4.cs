@@ -414,7 +414,7 @@ namespace MelbeMex
                 var FileName = string.Empty;
                 string reportname = LangSupp.Data.LoadString("FormDebiting.ReportName", "Razknjižba");
 
-                if (Global.Params.Language == Languages.Slovenian)
+                if (Global.Params.Language == Languages.Slovenski)
                 {
                     FileName = Path.Combine(Global.Params.FrxPath, "Razknjizba.frx");
                 }

@@ -712,13 +712,13 @@ namespace MelbeMex
             // The grid sort is saved before the update and restored after it, because the update
             // and AcceptChanges can re-sort the bound rows. The header status is refreshed from
             // the saved line.
-            this.SaveSorting(dgvMATORDERDET);
+            SaveSorting(dgvMATORDERDET);
             this.Validate();
             this.mATORDERDETBindingSource.EndEdit();
             this.mATORDERDETTableAdapter.Update(this.dsMaterials.MATORDERDET);
             this.dsMaterials.MATORDERDET.AcceptChanges();
             this.RefreshHeaderStatus(currentLine);
-            this.RestoreSorting(dgvMATORDERDET);
+            RestoreSorting(dgvMATORDERDET);
         }
 
         private void dgvMATORDERDET_CellValueChanged(object sender, DataGridViewCellEventArgs e)

@@ -352,7 +352,7 @@ namespace MelbeMex
                     frm.SelectSQL = FormLookup.SelectMaterialsWithHoles;
                     // No space separates the hole-type number from ORDER BY; the SQL is still
                     // valid because a number ends the token.
-                    frm.SelectSQL += "WHERE MAT_DRILL=" + ((int)MaterialDrillTypes.CabinetHandhold).ToString() + "ORDER BY MAT_KEY";
+                    frm.SelectSQL += "WHERE MAT_DRILL=" + ((int)DrillTypes.Handle).ToString() + "ORDER BY MAT_KEY";
 
                     if (frm.ShowDialog() == DialogResult.OK)
                     {

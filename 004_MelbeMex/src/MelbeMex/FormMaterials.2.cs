@@ -119,7 +119,7 @@ namespace MelbeMex
                 this.ucLookup1.LoadData(new Languages?());
                 this.ChangeValueControl(this);
                 this.toolTipTurnOffTempActive.SetToolTip(this.btnTurnOffTempActive, LangSupp.Data.LoadString("FormMaterials.toolTipTurnOffTempActive", "Izključi vse pogoste"));
-                if (Global.Params.Language == Languages.SL)
+                if (Global.Params.Language == Languages.Slovenski)
                 {
                     this.lblPrevzem.Visible = true;
                 }
@@ -154,7 +154,7 @@ namespace MelbeMex
                 // The handler is called manually because no position change has fired yet. This
                 // fills the position-dependent controls for the first record.
                 this.mATERIALSBindingSource_PositionChanged(null, null);
-                VellavikPictureBoxClipboard.PictureBoxAddContexMenu(this.Picture, VellavikPictureBoxClipboard.FormName.FormMaterials, this);
+                PlanlesPictureBoxClipboard.PictureBoxAddContexMenu(this.Picture, PlanlesPictureBoxClipboard.FormName.FormMaterials, this);
                 this.sUPPCONTACTSBindingSource.RemoveFilter();
                 // The contacts table is filled before the combo is bound. The combo then has its
                 // items when ValueMember and DisplayMember are resolved.

@@ -563,7 +563,7 @@ namespace MelbeMex
 
                                 // The loaded picture is stored against the material's MAT_KEY. The
                                 // returned image key is not used here.
-                                VellavikPictureBoxClipboard.PastePicture(Picture, out matImageKey, matRow, null, matRow["MAT_KEY"].ToString());
+                                PlanlesPictureBoxClipboard.PastePicture(Picture, out matImageKey, matRow, null, matRow["MAT_KEY"].ToString());
 
                                 btnSave.Enabled = true;
                             }

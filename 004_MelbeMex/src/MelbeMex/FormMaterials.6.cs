@@ -171,7 +171,7 @@ namespace MelbeMex
         {
             // CellValue2 holds the key only while the lookup is open. Cancelling the lookup
             // returns the original key unchanged.
-            this.CellValue2.Value2 = matKey;
+            CellValue2.Value2 = matKey;
             string result = string.Empty;
             using (var f = new FormLookup(LookupTypes.LookupMaterials))
             {
@@ -187,7 +187,7 @@ namespace MelbeMex
                 }
             }
 
-            this.CellValue2.Value2 = string.Empty;
+            CellValue2.Value2 = string.Empty;
 
             return result;
         }
@@ -841,8 +841,8 @@ namespace MelbeMex
                         
                         // The shared cached copy is rebuilt from the saved dataset so that other
                         // screens reading StoreDataTable see the new values.
-                        this.StoreDataTable.dtMATERIALS.Clear();
-                        this.StoreDataTable.dtMATERIALS.Merge(this.dataSet1.MATERIALS);
+                        StoreDataTable.dtMATERIALS.Clear();
+                        StoreDataTable.dtMATERIALS.Merge(this.dataSet1.MATERIALS);
 
                         if (this.listBoxSlidingDoorSprem != null)
                         {
@@ -950,7 +950,7 @@ namespace MelbeMex
                                 "Material: {0} se uporablja kot nadaljevalni material: {1}Če ga boste izbrisali, se bo izbrisal tudi iz nadaljevalnih materialov. Ali želite nadaljevati?"),
                             currRow["MAT_KEY"] + " " + currRow["MAT_DESC"], string.Join(" ", orderNumbers.ToArray()));
                         
-                        var res1 = PlanlesDialog.ShowDelete(message, LangSupp.Data.LoadString("Msg.Question", "Vprašanje"));
+                        var res1 = VellavikDialog.ShowDelete(message, LangSupp.Data.LoadString("Msg.Question", "Vprašanje"));
                         if (res1 == DialogResult.No)
                         {
                             return;
@@ -1016,7 +1016,7 @@ namespace MelbeMex
                             parConti.Add(new ParametriSql("MC_MAT_KC", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, message.Length, message));
                             SqlFunc.ExecuteCmdSql("DELETE FROM MATCONTI WHERE MC_MAT_KC = @MC_MAT_KC", parConti, false);
                             this.mATCONTITableAdapter.FillByMatContiMaterials(this.dataSet1.MATCONTI);
-                            this.StoreDataTable.dtMATCONTI = this.dataSet1.MATCONTI.Copy();
+                            StoreDataTable.dtMATCONTI = this.dataSet1.MATCONTI.Copy();
                         }
 
                         var parIntl = new CollectionParametersSql();
@@ -1025,7 +1025,7 @@ namespace MelbeMex
                         SqlFunc.ExecuteCmdSql("DELETE FROM MATERIALSINTL WHERE MI_MAT_KEY  = @MI_MAT_KEY", parIntl, false);
 
                         this.mATSUPPTableAdapter.FillBySupplier(this.dataSet1.MATSUPP);
-                        this.StoreDataTable.dtMATSUPP = this.dataSet1.MATSUPP.Copy();
+                        StoreDataTable.dtMATSUPP = this.dataSet1.MATSUPP.Copy();
 
                         // A substitution record is written only when a replacement was chosen,
                         // linking the old key to the new one.

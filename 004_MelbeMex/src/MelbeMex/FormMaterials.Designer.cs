@@ -669,7 +669,6 @@ namespace MelbeMex
             this.lblTopOffsetFrontMM = new System.Windows.Forms.Label();
             this.txtMAT_COL_NCS = new System.Windows.Forms.TextBox();
             this.txtMAT_COL_RAL = new System.Windows.Forms.TextBox();
-            this.VellavikPictureBoxClipboard = new MelbeMex.UcPictureBox();
             this.SuspendLayout();
             var flowTabPageDobCene = new System.Windows.Forms.FlowLayoutPanel { Dock = System.Windows.Forms.DockStyle.Fill, AutoScroll = true, Name = "flowTabPageDobCene" };
             this.tabPageDobCene.Name = "tabPageDobCene";
@@ -2722,9 +2721,6 @@ namespace MelbeMex
             this.txtMAT_COL_RAL.Name = "txtMAT_COL_RAL";
             this.txtMAT_COL_RAL.Size = new System.Drawing.Size(150, 20);
             flowTabPageOsnPodatki.Controls.Add(this.txtMAT_COL_RAL);
-            this.VellavikPictureBoxClipboard.Name = "VellavikPictureBoxClipboard";
-            this.VellavikPictureBoxClipboard.Size = new System.Drawing.Size(300, 200);
-            flowTabPageOsnPodatki.Controls.Add(this.VellavikPictureBoxClipboard);
             this.txtMakroVezniki.TextChanged += this.txtMakroVezniki_TextChanged;
             this.picConnector.Paint += this.picConnector_Paint;
             this.txtMountingPlateMacro.TextChanged += this.txtMountingPlateMacro_TextChanged;
@@ -2781,6 +2777,5 @@ namespace MelbeMex
             this.PerformLayout();
         }
 
-        private MelbeMex.UcPictureBox VellavikPictureBoxClipboard;
     }
 }

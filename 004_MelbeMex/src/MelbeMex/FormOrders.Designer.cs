@@ -96,8 +96,8 @@ namespace MelbeMex
             this.textOP_DATE_INVOICE = new System.Windows.Forms.TextBox();
             this.tabPageMaterials = new System.Windows.Forms.TabPage();
             this.oRPOSMATBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.textOR_DATE_OFF = new System.Windows.Forms.TextBox();
-            this.textOR_DATE_OR = new System.Windows.Forms.TextBox();
+            this.textOR_DATE_OFF = new MelbeMex.TextBoxDate();
+            this.textOR_DATE_OR = new MelbeMex.TextBoxDate();
             this.oRDERSTableAdapter = new MelbeMex.DataSet1TableAdapters.ORDERSTableAdapter();
             this.aDVINVOICESBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.btnDeleteInfo = new System.Windows.Forms.Button();
@@ -108,7 +108,7 @@ namespace MelbeMex
             this.pictureOrderElement2 = new MelbeMex.UcPictureBox();
             this.pictureOrderElement3 = new MelbeMex.UcPictureBox();
             this.oRMATERIALSBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.textOR_DATE_CON_OFF = new System.Windows.Forms.TextBox();
+            this.textOR_DATE_CON_OFF = new MelbeMex.TextBoxDate();
             this.lblCustName = new System.Windows.Forms.Label();
             this.textOR_WORK_OFFER = new MelbeMex.TextBoxButton();
             this.btnNew = new System.Windows.Forms.Button();
@@ -290,8 +290,8 @@ namespace MelbeMex
             this.chbOE_CHANGESIDES = new System.Windows.Forms.CheckBox();
             this.lblMdnStNaroc = new System.Windows.Forms.Label();
             this.lblMDN_AB_KEYFilter = new System.Windows.Forms.Label();
-            this.OEA_LAY = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.OEC_PP = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.OEA_LAY = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.OEC_PP = new System.Windows.Forms.DataGridViewComboBoxColumn();
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
             this.toolTipService = new System.Windows.Forms.ToolTip(this.components);
             this.OrElementsBindingNavigator = new System.Windows.Forms.BindingNavigator(this.components);
@@ -303,7 +303,7 @@ namespace MelbeMex
             this.tabPageDelovniNalog = new System.Windows.Forms.TabPage();
             this.tabPageOdpreme = new System.Windows.Forms.TabPage();
             this.uNITSBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.OP_UNIT = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.OP_UNIT = new System.Windows.Forms.DataGridViewComboBoxColumn();
             this.cURRENCYBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.tabPonDelNalog = new System.Windows.Forms.TabPage();
             this.tabProdKriSlika = new System.Windows.Forms.TabPage();
@@ -481,9 +481,11 @@ namespace MelbeMex
             this.MELUABbindingNavigator = new System.Windows.Forms.BindingNavigator(this.components);
             this.MELUDNBindingNavigator = new System.Windows.Forms.BindingNavigator(this.components);
             this.MELUZNbindingNavigator = new System.Windows.Forms.BindingNavigator(this.components);
-            this.MZN_PODBOJ = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.MZN_PODBOJ = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.dataPodboj = new System.Data.DataTable();
             this.OE_MAT1_KEY2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.dataGridViewTextBoxColumn6 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dataGridViewTextBoxColumn6 = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.dataPodboj2 = new System.Data.DataTable();
             this.gBoxNadmere = new System.Windows.Forms.GroupBox();
             this.gBoxOsnMat = new System.Windows.Forms.GroupBox();
             this.gBoxPovrsine = new System.Windows.Forms.GroupBox();
@@ -2070,6 +2072,7 @@ namespace MelbeMex
             this.MZN_PODBOJ.Name = "MZN_PODBOJ";
             this.MZN_PODBOJ.DataPropertyName = "MZN_PODBOJ";
             this.MZN_PODBOJ.HeaderText = "MZN_PODBOJ";
+            this.MZN_PODBOJ.DataSource = this.dataPodboj;
             this.dgvMELUZN.Columns.Add(this.MZN_PODBOJ);
             this.OE_MAT1_KEY2.Name = "OE_MAT1_KEY2";
             this.OE_MAT1_KEY2.DataPropertyName = "OE_MAT1_KEY2";
@@ -2077,6 +2080,7 @@ namespace MelbeMex
             this.dgvORELEMENTS.Columns.Add(this.OE_MAT1_KEY2);
             this.dataGridViewTextBoxColumn6.Name = "dataGridViewTextBoxColumn6";
             this.dataGridViewTextBoxColumn6.HeaderText = "dataGridViewTextBoxColumn6";
+            this.dataGridViewTextBoxColumn6.DataSource = this.dataPodboj2;
             this.gBoxNadmere.Name = "gBoxNadmere";
             this.gBoxNadmere.Text = "gBoxNadmere";
             this.gBoxNadmere.Size = new System.Drawing.Size(300, 200);
@@ -2782,8 +2786,8 @@ namespace MelbeMex
         internal System.Windows.Forms.TextBox textOP_DATE_INVOICE;
         internal System.Windows.Forms.TabPage tabPageMaterials;
         internal System.Windows.Forms.BindingSource oRPOSMATBindingSource;
-        internal System.Windows.Forms.TextBox textOR_DATE_OFF;
-        internal System.Windows.Forms.TextBox textOR_DATE_OR;
+        internal MelbeMex.TextBoxDate textOR_DATE_OFF;
+        internal MelbeMex.TextBoxDate textOR_DATE_OR;
         internal MelbeMex.DataSet1TableAdapters.ORDERSTableAdapter oRDERSTableAdapter;
         internal System.Windows.Forms.BindingSource aDVINVOICESBindingSource;
         internal System.Windows.Forms.Button btnDeleteInfo;
@@ -2794,7 +2798,7 @@ namespace MelbeMex
         internal MelbeMex.UcPictureBox pictureOrderElement2;
         internal MelbeMex.UcPictureBox pictureOrderElement3;
         internal System.Windows.Forms.BindingSource oRMATERIALSBindingSource;
-        internal System.Windows.Forms.TextBox textOR_DATE_CON_OFF;
+        internal MelbeMex.TextBoxDate textOR_DATE_CON_OFF;
         internal System.Windows.Forms.Label lblCustName;
         internal MelbeMex.TextBoxButton textOR_WORK_OFFER;
         internal System.Windows.Forms.Button btnNew;
@@ -2976,8 +2980,8 @@ namespace MelbeMex
         internal System.Windows.Forms.CheckBox chbOE_CHANGESIDES;
         internal System.Windows.Forms.Label lblMdnStNaroc;
         internal System.Windows.Forms.Label lblMDN_AB_KEYFilter;
-        internal System.Windows.Forms.DataGridViewTextBoxColumn OEA_LAY;
-        internal System.Windows.Forms.DataGridViewTextBoxColumn OEC_PP;
+        internal System.Windows.Forms.DataGridViewComboBoxColumn OEA_LAY;
+        internal System.Windows.Forms.DataGridViewComboBoxColumn OEC_PP;
         internal System.Windows.Forms.ProgressBar progressBar1;
         internal System.Windows.Forms.ToolTip toolTipService;
         internal System.Windows.Forms.BindingNavigator OrElementsBindingNavigator;
@@ -2989,7 +2993,7 @@ namespace MelbeMex
         internal System.Windows.Forms.TabPage tabPageDelovniNalog;
         internal System.Windows.Forms.TabPage tabPageOdpreme;
         internal System.Windows.Forms.BindingSource uNITSBindingSource;
-        internal System.Windows.Forms.DataGridViewTextBoxColumn OP_UNIT;
+        internal System.Windows.Forms.DataGridViewComboBoxColumn OP_UNIT;
         internal System.Windows.Forms.BindingSource cURRENCYBindingSource;
         internal System.Windows.Forms.TabPage tabPonDelNalog;
         internal System.Windows.Forms.TabPage tabProdKriSlika;
@@ -3167,9 +3171,11 @@ namespace MelbeMex
         internal System.Windows.Forms.BindingNavigator MELUABbindingNavigator;
         internal System.Windows.Forms.BindingNavigator MELUDNBindingNavigator;
         internal System.Windows.Forms.BindingNavigator MELUZNbindingNavigator;
-        internal System.Windows.Forms.DataGridViewTextBoxColumn MZN_PODBOJ;
+        internal System.Windows.Forms.DataGridViewComboBoxColumn MZN_PODBOJ;
+        internal System.Data.DataTable dataPodboj;
         internal System.Windows.Forms.DataGridViewTextBoxColumn OE_MAT1_KEY2;
-        internal System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn6;
+        internal System.Windows.Forms.DataGridViewComboBoxColumn dataGridViewTextBoxColumn6;
+        internal System.Data.DataTable dataPodboj2;
         internal System.Windows.Forms.GroupBox gBoxNadmere;
         internal System.Windows.Forms.GroupBox gBoxOsnMat;
         internal System.Windows.Forms.GroupBox gBoxPovrsine;

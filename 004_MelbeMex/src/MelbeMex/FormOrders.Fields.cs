@@ -59,5 +59,13 @@ namespace MelbeMex
         /// Touch screen mode shows the optimizer's nudge buttons.
         /// </summary>
         private bool touchScreen;
+
+        /// <summary>
+        /// Moves to the order at position pos of the list (the lookup's selection).
+        /// </summary>
+        public void SetCurrentPosition(int pos)
+        {
+            oRDERSBindingSource.Position = pos;
+        }
     }
 }

@@ -29,18 +29,18 @@ namespace MelbeMex
         private void dgvMELUZN_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e) { obdevanOrders.CellFormating(this, e, 0); }
         private void dgvMELUZN_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e) { obdevanOrders.MELUZN_CellMouseClick(this, sender, e); }
         private void dgvMELUZN_CellValidating(object sender, DataGridViewCellValidatingEventArgs e) { obdevanOrders.MELUZN_CellValidating(this, sender, e); }
-        private void dgvMELUZN_CellEnter(object sender, DataGridViewCellEventArgs e) { obdevanOrders.MELUZN_CellEnter(this, sender, e); }
+        internal void dgvMELUZN_CellEnter(object sender, DataGridViewCellEventArgs e) { obdevanOrders.MELUZN_CellEnter(this, sender, e); }
         private void dgvMELUZN_KeyPress(object sender, KeyPressEventArgs e) { obdevanOrders.MELUZN_KeyPress(this, sender, e); }
         private void dgvMELUZN_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e) { obdevanOrders.dgvMELUZN_RowPostPaint(this, sender, e); }
         private void dgvMELUZN_CellPainting(object sender, DataGridViewCellPaintingEventArgs e) { obdevanOrders.dgvMELUZN_CellPainting(this, sender, e); }
         private void dgvMELUZN_CellEndEdit(object sender, DataGridViewCellEventArgs e) { obdevanOrders.dgvMELUZN_CellEndEdit(this, sender, e); }
-        private void dgvMELUZN_RowLeave(object sender, DataGridViewCellEventArgs e) { obdevanOrders.dgvMELUZN_RowLeave(this, sender, e); }
+        internal void dgvMELUZN_RowLeave(object sender, DataGridViewCellEventArgs e) { obdevanOrders.dgvMELUZN_RowLeave(this, sender, e); }
         private void dgvMELUZN_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e) { obdevanOrders.dgvMELUZN_ColumnHeaderMouseClick(this); }
         private void dgvMELUZN_Scroll(object sender, ScrollEventArgs e) { obdevanOrders.HideList(); }
         private void dgvMELUZN_MouseClick(object sender, MouseEventArgs e) { obdevanOrders.HideList(); }
         private void dgvMELUZN_DataError(object sender, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; }
         private void dgvMELUZN_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e) { AutoComplete(e, true); }
-        private void mELUZNBindingSource_CurrentChanged(object sender, EventArgs e) { obdevanOrders.mELUZNBindingSource_CurrentChanged(this); }
+        internal void mELUZNBindingSource_CurrentChanged(object sender, EventArgs e) { obdevanOrders.mELUZNBindingSource_CurrentChanged(this); }
         #endregion
 
         #region Work orders (MELUDN)

@@ -11,6 +11,14 @@ namespace MelbeMex
 {
 	public class Global
 	{
+		/// <summary>
+		/// MD_TYPE of a debiting document.
+		/// </summary>
+		public enum MaterialDocTypes
+		{
+			udTypeDEBITING = (int)SettingsData.DocNumberTypes.Razknjizba
+		}
+
 		public static Global Params;
 		public static FBconnect DB;
 		public static PositionNumber PosNr;
@@ -104,6 +112,15 @@ namespace MelbeMex
         public string AppPath
         {
             get { return MegacadPath; }
+        }
+
+        /// <summary>
+        /// The add-on's folder in the CAD host's folder (Convert.dll, Extra.def).
+        /// </summary>
+        [Browsable(false), XmlIgnore]
+        public string PlanlesPath
+        {
+            get { return Path.Combine(MegacadPath, "Planles\\"); }
         }
 		#endregion
 		#region Special users

@@ -19,6 +19,12 @@ namespace MelbeMex
         Top = 1,
 
         [DescriptionEx("Data;HandleProfileConnectorTypeBack")]
-        Back = 2
+        Back = 2,
+
+        /// <summary>
+        /// Vertical metal fastener: one per macro, turned upright, placed at TopOffsetFront.
+        /// </summary>
+        [DescriptionEx("Data;HandleProfileConnectorTypeMetalic")]
+        Metalic = 3
 	}
 }

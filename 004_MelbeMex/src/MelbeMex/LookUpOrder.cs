@@ -15,7 +15,7 @@ namespace MelbeMex
     {
         public void ShowOrder()
         {
-            using (FormLookup frmLookup = new FormLookup(AlsaZo.LookupTypes.LookupOrders))
+            using (FormLookup frmLookup = new FormLookup(LookupTypes.LookupOrders))
             {
                 try
                 {

@@ -37,7 +37,7 @@ namespace MelbeMex
                         localConnection.Open();
                         using (var localCommand = new FbCommand("", localConnection))
                         {
-                            using (var remoteConnection = ConnectToPlanlesServer(true))
+                            using (var remoteConnection = ConnectToVellavikServer(true))
                             {
                                 using (var remoteCommand = new FbCommand("SELECT * FROM IMAGES WHERE IMG_FILE = @IMG_FILE", remoteConnection))
                                 {

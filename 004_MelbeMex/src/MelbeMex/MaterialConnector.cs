@@ -80,6 +80,14 @@ namespace MelbeMex
             return HolesElement2.FirstOrDefault(h => h.Type == "L");
         }
 
+        /// <summary>
+        /// True when hole i of the first element is a lamello slot; false past the list's end.
+        /// </summary>
+        public bool IsLamello1(int i)
+        {
+            return i < HolesElement1.Count && HolesElement1[i].Type == "L";
+        }
+
         public MaterialConnector()
         {
             HolesElement1 = new BindingList<ConnectorHole>();

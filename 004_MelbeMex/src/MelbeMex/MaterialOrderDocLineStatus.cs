@@ -6,8 +6,8 @@ namespace MelbeMex
     /// </summary>
     public enum MaterialOrderDocLineStatus
     {
-        Odprto = StatusMarOrder.Naroceno,
-        Delno = StatusMarOrder.DelnoDobavljeno,
-        Zakljuceno = StatusMarOrder.Dobavljeno
+        Odprto = (int)StatusMarOrder.Naroceno,
+        Delno = (int)StatusMarOrder.DelnoDobavljeno,
+        Zakljuceno = (int)StatusMarOrder.Dobavljeno
     }
 }

@@ -563,6 +563,8 @@ namespace MelbeMex
   /// </summary>
   static public class MATERIALDOCLINE
   {
+    public const string MDL_ID = "MDL_ID";
+
     /// <summary>
     /// Returns true when a document line for the material refers to a nonzero document ID. That
     /// holds even if the MATERIALDOC row is missing, in which case mdType and mdKey stay unchanged.

@@ -1,3 +1,4 @@
+using System;
 using FirebirdSql.Data.FirebirdClient;
 using VelraLin;
 

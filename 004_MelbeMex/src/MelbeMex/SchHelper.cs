@@ -180,7 +180,7 @@ namespace MelbeMex
 				{
 					PictureBox pctImage = new PictureBox();
 					pctImage.Load(imgPath);
-					VellavikPictureBoxClipboard.PastePicture(pctImage, out panel, null, matKey, imgPath);
+					PlanlesPictureBoxClipboard.PastePicture(pctImage, out panel, null, matKey, imgPath);
 				}
 
 

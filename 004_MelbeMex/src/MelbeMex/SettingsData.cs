@@ -128,6 +128,16 @@ namespace MelbeMex
 		/// The numeric values are not contiguous: 2 and 4 are unused. Any stored or compared values
 		/// must keep these exact numbers.
 		/// </summary>
+		/// <summary>
+		/// State of a material document (MD_STATUS) that stock counts: confirmed, and debited
+		/// (booked with its invoice).
+		/// </summary>
+		public enum MatDocStat
+		{
+			Potrjen_dokument = 1,
+			Razknjizen_dokument = 2
+		}
+
 		public enum DocNumberTypes
 		{
 			ZacetnoStanje = 0,
@@ -426,7 +436,7 @@ namespace MelbeMex
         {
             String setDesc = String.Empty;
 
-            if (Global.Params.Language == Languages.Slovenščina)
+            if (Global.Params.Language == Languages.Slovenski)
             {
                 setDesc = "Vedno shrani spremembe";
             }

@@ -649,28 +649,28 @@ namespace MelbeMex
         #endregion
 
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
-        private System.Windows.Forms.GroupBox groupBox1;
+        internal System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Label labelData;
-        private System.Windows.Forms.BindingSource BindingSource;
+        internal System.Windows.Forms.BindingSource BindingSource;
         private System.Windows.Forms.Label lblFilterDesc2;
-        private System.Windows.Forms.Label lblFilterDesc;
+        internal System.Windows.Forms.Label lblFilterDesc;
         private System.Windows.Forms.Label lblFilterCust;
         private System.Windows.Forms.Label lblFilterProject;
         private System.Windows.Forms.Label lblFilterCode2;
         private System.Windows.Forms.Label lblFilterCode;
-        private System.Windows.Forms.CheckBox chbLevel3;
-        private System.Windows.Forms.CheckBox chbLevel2;
-        private System.Windows.Forms.CheckBox chbLevel1;
+        internal System.Windows.Forms.CheckBox chbLevel3;
+        internal System.Windows.Forms.CheckBox chbLevel2;
+        internal System.Windows.Forms.CheckBox chbLevel1;
         private System.Windows.Forms.CheckBox chbTemporay;
-        private System.Windows.Forms.Button btnNew;
+        internal System.Windows.Forms.Button btnNew;
         private System.Windows.Forms.Button button1;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.TabPage tabPageAll4;
         private System.Windows.Forms.TabPage tabPageAll3;
         private System.Windows.Forms.TabPage tabPageAll2;
         private System.Windows.Forms.TabPage tabPageAll;
-        private System.Windows.Forms.ComboBox cmbEditMaterial;
-        private System.Windows.Forms.CheckBox cboxDelete;
+        internal System.Windows.Forms.ComboBox cmbEditMaterial;
+        internal System.Windows.Forms.CheckBox cboxDelete;
         private DataSet1 dataSet1;
         private DataSet1TableAdapters.TableAdapterManager tableAdapterManager;
         private System.Windows.Forms.Label lblMAT_MANUF_KEY_FILTER;

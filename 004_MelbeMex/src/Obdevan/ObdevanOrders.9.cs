@@ -632,7 +632,7 @@ namespace Obdevan
         /// <summary>
         /// Runs a query on its own connection and loads the result into a table named "Result".
         /// </summary>
-        private static DataTable GetData(string query, ref bool Error, params FbParameter[] parameters)
+        internal static DataTable GetData(string query, ref bool Error, params FbParameter[] parameters)
         {
             var retval = new DataTable("Result");
 

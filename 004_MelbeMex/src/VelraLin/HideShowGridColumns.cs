@@ -83,7 +83,7 @@ namespace VelraLin
                     int
                         id;
                     byte[]
-                        picture = MelbeMex.VellavikPictureBoxClipboard.PastePicture(
+                        picture = MelbeMex.PlanlesPictureBoxClipboard.PastePicture(
                             pictureBox,
                             out id,
                             drv,
