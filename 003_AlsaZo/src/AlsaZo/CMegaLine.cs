@@ -57,6 +57,16 @@ namespace AlsaZo
             return CPoint2D.DistanceBetween(m_pntStart, m_pntEnd);
         }
 
+        /// <summary>
+        /// Swaps start and end; the drawing changes only with a later ExChangeEntity.
+        /// </summary>
+        public void Reverse()
+        {
+            CPoint2D pnt = m_pntStart;
+            m_pntStart = m_pntEnd;
+            m_pntEnd = pnt;
+        }
+
         internal override unsafe CMegaUnmanaged* MakeMegaCadData()
         {
             return MakeMegaCadData(sizeof(CUnmanagedLine));

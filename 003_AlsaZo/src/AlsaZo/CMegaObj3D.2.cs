@@ -89,7 +89,7 @@ namespace AlsaZo
         // ---- the solid kernel --------------------------------------------------------------------
 
         public CBox3D GetBodyBox() { return Module1.BodyBox(this); }
-        /// <summary>The box around the body itself, not its control points; the kernel gives it as GetBodyBox.</summary>
+        /// <summary>The exact bounding box; the kernel gives it as GetBodyBox.</summary>
         public CBox3D GetExactBodyBox(GetExactBodyBoxFlags flags) { return Module1.BodyBox(this); }
         public CPoint3D GetBodyGrav() { return null; }
         public CPoint3D GetCenterFromPoints() { return null; }

@@ -84,6 +84,6 @@ namespace AlsaZo
         // Dimension kinds this API does not list either (angle between four lines, arc length,
         // error mark): values of their own as well
         MEGA_DIM_ANGULAR_4L = 0x7FFB, MEGA_DIM_ARC = 0x7FFC, MEGA_DIM_ERRMARK = 0x7FFD,
-        Undefined = MT_DONT_CARE, MEGAWRL_TYPE_UNKNOWN = MT_DONT_CARE, SIDE_NONE = MT_DONT_CARE, mByte = MT_DONT_CARE,
+        Undefined = MT_DONT_CARE, MEGAWRL_TYPE_UNKNOWN = MT_DONT_CARE, mByte = MT_DONT_CARE,
     }
 }

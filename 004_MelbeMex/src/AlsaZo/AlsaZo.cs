@@ -11,6 +11,14 @@ namespace AlsaZo
     public static CMegaInterface Call;
     public static System.Version MinMegacadVersion = new Version("20.20.07.07");
 
+    /// <summary>
+    /// Entity filters by purpose; machining (holes, pockets) is carried by 3D bodies.
+    /// </summary>
+    public static class TypeFlags
+    {
+      public const MegaTypeFlags Machining = MegaTypeFlags.MTF_OBJ3D;
+    }
+
     public static bool CheckVersion(System.Version minVersion, bool showMessage = false)
     {
       if (Global.Params.MCver < minVersion)

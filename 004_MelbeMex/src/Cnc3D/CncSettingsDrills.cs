@@ -325,7 +325,7 @@ namespace Cnc3D
                 ret = string.Join(",", list);
             }
             else
-                ret = tool.Parse(',');
+                ret = tool.Parse(',', 0);
             return ret;
         }
 

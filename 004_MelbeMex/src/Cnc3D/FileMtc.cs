@@ -238,7 +238,7 @@ namespace Cnc3D
 
                 pCode.Add(data);
 
-                // The cut is removed once written. Cuts marked DontProcess were skipped earlier
+                // The cut is removed once written. Cuts on the bottom side were skipped earlier
                 // and stay in the list.
                 pMtc.DeleteNut(ref i);
 

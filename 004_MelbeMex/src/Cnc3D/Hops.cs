@@ -1051,7 +1051,7 @@ namespace Cnc3D {
 
                 // Vertical subprogram calls get Z 0. Horizontal ones get the hole's Z.
                 if (pHole.type == MtcHoleTypes.Vertical)
-                    SubProgramData(sx, sy, (0).FormatUni(), pHole.sub_program);
+                    SubProgramData(sx, sy, (0.0).FormatUni(), pHole.sub_program);
                 else if (pHole.type == MtcHoleTypes.Horizontal)
                     SubProgramData(sx, sy, pHole.zm.FormatUni(), pHole.sub_program);
 

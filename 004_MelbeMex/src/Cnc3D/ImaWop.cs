@@ -544,7 +544,7 @@ namespace Cnc3D
         }
 
         /// <summary>
-        /// Writes each contour that has a side, then removes it. Contours with NoneSide, and
+        /// Writes each contour not on the bottom side, then removes it. Bottom-side contours, and
         /// contours that IsHole reports as holes, are left in the list because the delete call is
         /// only reached in the milling branch.
         /// </summary>

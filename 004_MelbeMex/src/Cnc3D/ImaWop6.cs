@@ -804,7 +804,7 @@ namespace Cnc3D
             {
                 MtcZaga z = pMtc.pListNut[i];
 
-                // Grooves with unknown side are skipped and kept.
+                // Grooves on the bottom side are skipped and kept.
                 if (z.Side == Sides.BOT) continue;
 
                 sx0 = z.xs.FormatUni();
@@ -939,7 +939,7 @@ namespace Cnc3D
                     {
                         // Vertical entries pass zero for z and horizontal ones pass zm.
                         // SubProgramData does not write either value.
-                        SubProgramData(x, y, (0).FormatUni(), mh.sub_program, "");
+                        SubProgramData(x, y, (0.0).FormatUni(), mh.sub_program, "");
                     }
                     else if (mh.type == MtcHoleTypes.Horizontal)
                     {

@@ -199,30 +199,30 @@ namespace Cnc3D
             {
                 // A half turn exchanges opposite edges (L with D, S with Z) and diagonal corners
                 // (1 with 3, 2 with 4).
-                rob.rl.deb.Swap(ref rob.rd.deb);
-                rob.rs.deb.Swap(ref rob.rz.deb);
-                rob.rl.rf_nad.Swap(ref rob.rd.rf_nad);
-                rob.rs.rf_nad.Swap(ref rob.rz.rf_nad);
-                rob.rl.deb_nad.Swap(ref rob.rd.deb_nad);
-                rob.rs.deb_nad.Swap(ref rob.rz.deb_nad);
-                rob.rl.pz.Swap(ref rob.rd.pz);
-                rob.rs.pz.Swap(ref rob.rz.pz);
+                Utils2.Swap(ref rob.rl.deb, ref rob.rd.deb);
+                Utils2.Swap(ref rob.rs.deb, ref rob.rz.deb);
+                Utils2.Swap(ref rob.rl.rf_nad, ref rob.rd.rf_nad);
+                Utils2.Swap(ref rob.rs.rf_nad, ref rob.rz.rf_nad);
+                Utils2.Swap(ref rob.rl.deb_nad, ref rob.rd.deb_nad);
+                Utils2.Swap(ref rob.rs.deb_nad, ref rob.rz.deb_nad);
+                Utils2.Swap(ref rob.rl.pz, ref rob.rd.pz);
+                Utils2.Swap(ref rob.rs.pz, ref rob.rz.pz);
                 Utils2.Swap(ref rob.rl.obd, ref rob.rd.obd);
                 Utils2.Swap(ref rob.rs.obd, ref rob.rz.obd);
                 Utils2.Swap(ref rob.rl.mat, ref rob.rd.mat);
                 Utils2.Swap(ref rob.rs.mat, ref rob.rz.mat);
 
-                nadmera_L.Swap(ref nadmera_D);
-                nadmera_S.Swap(ref nadmera_Z);
+                Utils2.Swap(ref nadmera_L, ref nadmera_D);
+                Utils2.Swap(ref nadmera_S, ref nadmera_Z);
 
-                kor_nadmera_L.Swap(ref kor_nadmera_D);
-                kor_nadmera_S.Swap(ref kor_nadmera_Z);
+                Utils2.Swap(ref kor_nadmera_L, ref kor_nadmera_D);
+                Utils2.Swap(ref kor_nadmera_S, ref kor_nadmera_Z);
 
-                mont_nadmera_L.Swap(ref mont_nadmera_D);
-                mont_nadmera_S.Swap(ref mont_nadmera_Z);
+                Utils2.Swap(ref mont_nadmera_L, ref mont_nadmera_D);
+                Utils2.Swap(ref mont_nadmera_S, ref mont_nadmera_Z);
 
-                auto_nadmera_L.Swap(ref auto_nadmera_D);
-                auto_nadmera_S.Swap(ref auto_nadmera_Z);
+                Utils2.Swap(ref auto_nadmera_L, ref auto_nadmera_D);
+                Utils2.Swap(ref auto_nadmera_S, ref auto_nadmera_Z);
 
                 MelbeMex.VogalTypes v = rob.Corner3;
                 rob.Corner3 = rob.Corner1;
@@ -709,17 +709,17 @@ namespace Cnc3D
             MirrorZaga(false);
             MirrorCut(false);
 
-            rob.rl.deb.Swap(ref rob.rd.deb);
-            rob.rl.rf_nad.Swap(ref rob.rd.rf_nad);
-            rob.rl.deb_nad.Swap(ref rob.rd.deb_nad);
-            rob.rl.pz.Swap(ref rob.rd.pz);
+            Utils2.Swap(ref rob.rl.deb, ref rob.rd.deb);
+            Utils2.Swap(ref rob.rl.rf_nad, ref rob.rd.rf_nad);
+            Utils2.Swap(ref rob.rl.deb_nad, ref rob.rd.deb_nad);
+            Utils2.Swap(ref rob.rl.pz, ref rob.rd.pz);
             Utils2.Swap(ref rob.rl.obd, ref rob.rd.obd);
             Utils2.Swap(ref rob.rl.mat, ref rob.rd.mat);
 
-            nadmera_L.Swap(ref nadmera_D);
+            Utils2.Swap(ref nadmera_L, ref nadmera_D);
 
-            auto_nadmera_L.Swap(ref auto_nadmera_D);
-            mont_nadmera_L.Swap(ref mont_nadmera_D);
+            Utils2.Swap(ref auto_nadmera_L, ref auto_nadmera_D);
+            Utils2.Swap(ref mont_nadmera_L, ref mont_nadmera_D);
 
             VogalTypes v = rob.Corner1; rob.Corner1 = rob.Corner2;
             rob.Corner2 = v;
@@ -829,9 +829,9 @@ namespace Cnc3D
                 L.xe = dol - L.xe;
                 // After mirroring, start and end (ys/ye and closed-end flags included) swap so the
                 // groove keeps running in increasing X.
-                L.xs.Swap(ref L.xe);
-                L.ys.Swap(ref L.ye);
-                L.ClosedStart.Swap(ref L.ClosedEnd);
+                Utils2.Swap(ref L.xs, ref L.xe);
+                Utils2.Swap(ref L.ys, ref L.ye);
+                Utils2.Swap(ref L.ClosedStart, ref L.ClosedEnd);
                 if (turn)
                 {
                     L.TurnSide();
@@ -849,11 +849,11 @@ namespace Cnc3D
                 L.xeT = dol - L.xeT;
 
 
-                L.xs.Swap(ref L.xe);
-                L.xsT.Swap(ref L.xeT);
+                Utils2.Swap(ref L.xs, ref L.xe);
+                Utils2.Swap(ref L.xsT, ref L.xeT);
 
-                L.ys.Swap(ref L.ye);
-                L.ysT.Swap(ref L.yeT);
+                Utils2.Swap(ref L.ys, ref L.ye);
+                Utils2.Swap(ref L.ysT, ref L.yeT);
                 // A straight cut (AngA 0) keeps its depth when turned. Only an angled cut gets its
                 // tilt and Z reflected.
                 if (turn && L.AngA != 0)
@@ -956,20 +956,20 @@ namespace Cnc3D
             MirrorZaga(true);
             MirrorCut(true);
 
-            rob.rl.deb.Swap(ref rob.rd.deb);
-            rob.rl.rf_nad.Swap(ref rob.rd.rf_nad);
+            Utils2.Swap(ref rob.rl.deb, ref rob.rd.deb);
+            Utils2.Swap(ref rob.rl.rf_nad, ref rob.rd.rf_nad);
             Utils2.Swap(ref rob.rl.obd, ref rob.rd.obd);
             Utils2.Swap(ref rob.rl.mat, ref rob.rd.mat);
-            rob.rl.deb_nad.Swap(ref rob.rd.deb_nad);
-            rob.rl.pz.Swap(ref rob.rd.pz);
+            Utils2.Swap(ref rob.rl.deb_nad, ref rob.rd.deb_nad);
+            Utils2.Swap(ref rob.rl.pz, ref rob.rd.pz);
 
             VogalTypes v = rob.Corner1; rob.Corner1 = rob.Corner2;
             rob.Corner2 = v;
             v = rob.Corner4; rob.Corner4 = rob.Corner3;
             rob.Corner3 = v;
 
-            auto_nadmera_L.Swap(ref auto_nadmera_D);
-            mont_nadmera_L.Swap(ref mont_nadmera_D);
+            Utils2.Swap(ref auto_nadmera_L, ref auto_nadmera_D);
+            Utils2.Swap(ref mont_nadmera_L, ref mont_nadmera_D);
 
 
             // GetCncDataMirror is read here while CurrentSide still names the side before the

@@ -156,8 +156,8 @@ namespace Cnc3D
 			var vZ=new CVector3D(1, 0, 0);
 			// The rotation runs about -Z, so the computed start and end follow the entity angles
 			// in that sense from the +X direction.
-			PntStart=PntCenter+axis.RotateAboutAxis(a1)*vZ*r;
-			PntEnd=PntCenter+axis.RotateAboutAxis(a2)*vZ*r;
+			PntStart=PntCenter+ElvoRix.Locator.Utils.RotateAboutAxis(axis, a1)*vZ*r;
+			PntEnd=PntCenter+ElvoRix.Locator.Utils.RotateAboutAxis(axis, a2)*vZ*r;
 		// vt is the signed arc height from chord ends, radius and large-arc flag; here the arc is
 		// always treated as CCW.
 		vt=Utils2.RadiusToHeight(
@@ -174,8 +174,8 @@ namespace Cnc3D
 			a1=ell.start_angle.DegToRad();
 			a2=ell.end_angle.DegToRad();
 			var elNormal=(ell.minor_axis*ell.major_axis).CreateUnitVector().Round();
-			var axis1=elNormal.RotateAboutAxis(a1)*ell.major_axis;
-			var axis2=elNormal.RotateAboutAxis(a2)*ell.major_axis;
+			var axis1=ElvoRix.Locator.Utils.RotateAboutAxis(elNormal, a1)*ell.major_axis;
+			var axis2=ElvoRix.Locator.Utils.RotateAboutAxis(elNormal, a2)*ell.major_axis;
 			PntStart=PntCenter+axis1*ell.major_radius;
 			PntEnd=PntCenter+axis2*ell.major_radius;
 

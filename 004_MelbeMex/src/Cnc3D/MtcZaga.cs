@@ -438,10 +438,10 @@ namespace Cnc3D
 			// Only an open end whose direction matches one of the four axis directions, with a
 			// nonzero edge band on that panel side, gets the correction point.
 			if ((!ClosedEnd &&
-				((DirLen.AngleOfVector_XY().IsEqual(System.Math.PI) && robovi.rl.deb > 0)
-				|| (DirLen.AngleOfVector_XY().IsEqual(0) && robovi.rd.deb > 0)
-				|| (DirLen.AngleOfVector_XY().IsEqual(-System.Math.PI / 2) && robovi.rs.deb > 0)
-				|| (DirLen.AngleOfVector_XY().IsEqual(System.Math.PI / 2) && robovi.rz.deb > 0))))
+				((Compare.IsEqual(DirLen.AngleOfVector_XY(), System.Math.PI) && robovi.rl.deb > 0)
+				|| (Compare.IsEqual(DirLen.AngleOfVector_XY(), 0) && robovi.rd.deb > 0)
+				|| (Compare.IsEqual(DirLen.AngleOfVector_XY(), -System.Math.PI / 2) && robovi.rs.deb > 0)
+				|| (Compare.IsEqual(DirLen.AngleOfVector_XY(), System.Math.PI / 2) && robovi.rz.deb > 0))))
 			{
 				double xExt = falzTool.Dia;
 				var zagaClone = Clone();
@@ -478,7 +478,7 @@ namespace Cnc3D
 			if (!Cnc.Settings.FormattingRemoveOuter)
 				return retVal;
 
-			if ((!ClosedEnd && DirLen.AngleOfVector_XY().IsEqual(System.Math.PI) && robovi.rl.deb > 0))
+			if ((!ClosedEnd && Compare.IsEqual(DirLen.AngleOfVector_XY(), System.Math.PI) && robovi.rl.deb > 0))
 			{
 				double xExt = falzTool.Dia;
 				var zagaClone = Clone();
@@ -495,7 +495,7 @@ namespace Cnc3D
 				retVal.Add(linKont);
 			}
 
-			if (!ClosedStart && DirLen.AngleOfVector_XY().IsEqual(System.Math.PI) && robovi.rd.deb > 0)
+			if (!ClosedStart && Compare.IsEqual(DirLen.AngleOfVector_XY(), System.Math.PI) && robovi.rd.deb > 0)
 			{
 				double xExt = falzTool.Dia;
 				var zagaClone = Clone();

@@ -381,7 +381,7 @@ namespace Cnc3D
                }
                else if (pHole.type == MtcHoleTypes.Horizontal)
                {
-                   SubProgramData(pHole.xm.FormatUni(), (0).FormatUni(), (pHole.zm).FormatUni(), pHole.sub_program);
+                   SubProgramData(pHole.xm.FormatUni(), (0.0).FormatUni(), (pHole.zm).FormatUni(), pHole.sub_program);
                }
 
                pMtc.DeleteSubProgram(ref i);

@@ -250,7 +250,7 @@ namespace Cnc3D
             {
                 // Horizontal depths are rounded to one decimal before the lookup. Vertical depths
                 // below are compared without rounding.
-                if (dep.Round(1).IsEqual(item.Drawed))
+                if (Compare.IsEqual(dep.Round(1), item.Drawed))
                 {
                     this.dep = item.Exported;
                     break;
@@ -262,7 +262,7 @@ namespace Cnc3D
         {
             foreach (var item in Cnc.Settings.DepVerCorr)
             {
-                if (dep.IsEqual(item.Drawed))
+                if (Compare.IsEqual(dep, item.Drawed))
                 {
                     if (item.Exported < 0)
                     {
@@ -285,7 +285,7 @@ namespace Cnc3D
                 diaVerCorr = Cnc.Settings.DiaVerCorr;
             foreach (var item in diaVerCorr)
             {
-                if (dia.IsEqual(item.Drawed))
+                if (Compare.IsEqual(dia, item.Drawed))
                 {
                     // The original diameter is kept only when a correction applies, so SetOrigDia
                     // can restore it.
@@ -303,7 +303,7 @@ namespace Cnc3D
         {
             foreach (var item in Cnc.Settings.DiaHorCorr)
             {
-                if (dia.IsEqual(item.Drawed))
+                if (Compare.IsEqual(dia, item.Drawed))
                 {
                     dia = item.Exported;
                     break;

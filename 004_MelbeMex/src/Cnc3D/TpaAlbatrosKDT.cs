@@ -440,7 +440,7 @@ namespace Cnc3D
                 }
                 // DeleteKontura takes i by reference so the loop index can be adjusted after the
                 // removal. Every contour is removed after it is written, including the ones
-                // skipped earlier with SIDE_NONE only if they reach this line; those are left in
+                // skipped earlier on the bottom side only if they reach this line; those are left in
                 // the list.
                 pMtc.DeleteKontura(ref i);
             }

@@ -513,7 +513,7 @@ namespace Cnc3D {
         }
 
         /// <summary>
-        /// Contours with an undefined side stay in the list; all others are processed, written and
+        /// Contours on the bottom side stay in the list; all others are processed, written and
         /// deleted.
         /// </summary>
         private void WriteKontura() {

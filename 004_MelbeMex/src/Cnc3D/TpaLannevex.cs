@@ -88,10 +88,10 @@ namespace Cnc3D
                     param = sub.Parameters.Split(new char[] { ' ' });
                     if (param.Length == 4)
                     {
-                        path = param[0].Parse('=');
-                        y = param[1].Parse('=');
-                        z = param[2].Parse('=');
-                        x = param[3].Parse('=');
+                        path = param[0].Parse('=', 1);
+                        y = param[1].Parse('=', 1);
+                        z = param[2].Parse('=', 1);
+                        x = param[3].Parse('=', 1);
                         // The values go in as y, z, x while SubProgramData takes x, y, z, so the
                         // second token becomes #8020 and the third #8021; the swap is kept here on
                         // purpose, so keep it when changing either side.

@@ -109,8 +109,8 @@ namespace MTpro
               minusCuboid.T.Value = dep;
 
               // The distance is turned into a reference to the groove's far side. With wid 10,
-              // Middle adds 5 and LeftEdge adds 10.
-              if (mode == NutFalzDistanceModes.LeftEdge)
+              // Middle adds 5 and Outer adds 10.
+              if (mode == NutFalzDistanceModes.Outer)
                 _dist += wid;
               else if (mode == NutFalzDistanceModes.Middle)
                 _dist += wid / 2d;

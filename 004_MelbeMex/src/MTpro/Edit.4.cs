@@ -70,7 +70,7 @@ namespace MTpro
                                     continue;
                                 }
 
-                            case RoundOrChamferUserSelection.DefineNew:
+                            case RoundOrChamferUserSelection.ModifyNew:
                                 {
                                     _showemsg = false;
                                     break;

@@ -286,7 +286,6 @@ namespace MTpro {
 
         public enum RoundOrChamferUserSelection {
             ModifyNew,
-            DefineNew = ModifyNew,
             EditExisting,
             Cancel,
         }

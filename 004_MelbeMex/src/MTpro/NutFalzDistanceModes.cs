@@ -8,10 +8,6 @@ namespace MTpro {
         /// </summary>
         Outer = 0,
 
-        /// <summary>The groove's outer edge, the one the distance is measured to.
-        /// </summary>
-        LeftEdge = Outer,
-
         /// <summary>Middle.
         /// </summary>
         Middle = 1,

@@ -349,13 +349,13 @@ namespace MelbeMex
             public ADVINVOICESRow NewADVINVOICESRow() { return (ADVINVOICESRow)NewRow(); }
             public void AddADVINVOICESRow(ADVINVOICESRow row) { Rows.Add(row); }
             public void RemoveADVINVOICESRow(ADVINVOICESRow row) { Rows.Remove(row); }
-            public ADVINVOICESRow FindByADI_ORDERADI_NR(string ADI_ORDER, int ADI_NR) { return (ADVINVOICESRow)Rows.Find(new object[] { ADI_ORDER, ADI_NR }); }
+            public ADVINVOICESRow FindByADI_ORDERADI_NR(string ADI_ORDER, string ADI_NR) { return (ADVINVOICESRow)Rows.Find(new object[] { ADI_ORDER, ADI_NR }); }
             protected override DataTable CreateInstance() { return new ADVINVOICESDataTable(); }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new ADVINVOICESRow(builder); }
             protected override void InitClass()
             {
                 AddColumn("ADI_DATE", typeof(global::System.DateTime));
-                AddColumn("ADI_NR", typeof(int));
+                AddColumn("ADI_NR", typeof(string), 60);
                 AddColumn("ADI_ORDER", typeof(string), 60);
                 AddColumn("ADI_VAT", typeof(decimal));
                 AddColumn("ADI_VALUE", typeof(decimal));
@@ -369,7 +369,7 @@ namespace MelbeMex
         {
             internal ADVINVOICESRow(DataRowBuilder rb) : base(rb) { }
             public global::System.DateTime ADI_DATE { get { return Get<global::System.DateTime>("ADI_DATE"); } set { this["ADI_DATE"] = value; } }
-            public int ADI_NR { get { return Get<int>("ADI_NR"); } set { this["ADI_NR"] = value; } }
+            public string ADI_NR { get { return Get<string>("ADI_NR"); } set { this["ADI_NR"] = value; } }
             public string ADI_ORDER { get { return Get<string>("ADI_ORDER"); } set { this["ADI_ORDER"] = value; } }
             public decimal ADI_VAT { get { return Get<decimal>("ADI_VAT"); } set { this["ADI_VAT"] = value; } }
             public decimal ADI_VALUE { get { return Get<decimal>("ADI_VALUE"); } set { this["ADI_VALUE"] = value; } }
@@ -4152,7 +4152,7 @@ namespace MelbeMex
                 AddColumn("OR_CURRENCY", typeof(string), 60);
                 AddColumn("OR_PIC", typeof(byte[]));
                 AddColumn("OR_VALID_DAY", typeof(int));
-                AddColumn("OR_PAY_COND", typeof(string), 60);
+                AddColumn("OR_PAY_COND", typeof(int));
                 AddColumn("OR_WORK_H", typeof(string), 60);
                 AddColumn("OR_BOOKED", typeof(string), 60);
                 AddColumn("OR_MEMO_END", typeof(byte[]));
@@ -4238,7 +4238,7 @@ namespace MelbeMex
             public string OR_CURRENCY { get { return Get<string>("OR_CURRENCY"); } set { this["OR_CURRENCY"] = value; } }
             public byte[] OR_PIC { get { return Get<byte[]>("OR_PIC"); } set { this["OR_PIC"] = value; } }
             public int OR_VALID_DAY { get { return Get<int>("OR_VALID_DAY"); } set { this["OR_VALID_DAY"] = value; } }
-            public string OR_PAY_COND { get { return Get<string>("OR_PAY_COND"); } set { this["OR_PAY_COND"] = value; } }
+            public int OR_PAY_COND { get { return Get<int>("OR_PAY_COND"); } set { this["OR_PAY_COND"] = value; } }
             public string OR_WORK_H { get { return Get<string>("OR_WORK_H"); } set { this["OR_WORK_H"] = value; } }
             public string OR_BOOKED { get { return Get<string>("OR_BOOKED"); } set { this["OR_BOOKED"] = value; } }
             public byte[] OR_MEMO_END { get { return Get<byte[]>("OR_MEMO_END"); } set { this["OR_MEMO_END"] = value; } }

@@ -13,9 +13,9 @@ namespace MelbeMex
             _dgv.Visible = true;
 
             string TabPageName = string.Empty;
-            // Only MatNad and MatSupp get a localized title. Any other table type produces a tab
+            // Only MatConti and MatSupp get a localized title. Any other table type produces a tab
             // with an empty caption.
-            if (tableType == TableType.MatNad)
+            if (tableType == TableType.MatConti)
                 TabPageName = VelraLin.LanguageSupport.LangSupp.Data.LoadString("FormMaterials.gBoxNadMateriala", @"Nadaljevanje materiala");
             else if (tableType == TableType.MatSupp)
                 TabPageName = VelraLin.LanguageSupport.LangSupp.Data.LoadString("FormMaterials.tabPageDobCene", @"Dobavitelji/Cene");

@@ -17,7 +17,7 @@ namespace MelbeMex
 			string TabPageName = string.Empty;
 			// The label resources end with a colon, which is removed so the tab caption reads
 			// cleanly. Any other element type leaves the caption empty.
-			if (tableTypeElement == TableTypeElements.ElemSpec)
+			if (tableTypeElement == TableTypeElements.ElemExtraMat)
 				TabPageName = VelraLin.LanguageSupport.LangSupp.Data.LoadString("FormElements.lblPosebniMaterial", @"Posebni materiali:").Replace(":", "");
 			else if (tableTypeElement == TableTypeElements.ElemCnc)
 				TabPageName = VelraLin.LanguageSupport.LangSupp.Data.LoadString("FormElements.lblCncNastavitve", @"Cnc nastavitve:").Replace(":", "");

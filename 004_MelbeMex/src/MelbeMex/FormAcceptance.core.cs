@@ -100,7 +100,7 @@ namespace MelbeMex
                     }
 
                 //Import excelle
-                btnImport.Visible = mdocRow != null && SUPPLIERS.GetImportDeliveryType(mdocRow["MD_SUPP"].ToString())!=(int)ImportDeliveryType.None;
+                btnImport.Visible = mdocRow != null && SUPPLIERS.GetImportDeliveryType(mdocRow["MD_SUPP"].ToString())!=(int)ImportDeliveryTypes.None;
             }
             catch (SystemException ex)
             {

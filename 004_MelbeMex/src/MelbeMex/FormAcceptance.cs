@@ -167,6 +167,8 @@ namespace MelbeMex
             }
         }
 
+        delegate void UpdateProgressBarHandler(int status);
+
         private void CheckForCrossThread(int value)
         {
             // Progress is posted only when the call comes from the worker thread; a call on the UI

@@ -313,7 +313,7 @@ namespace MelbeMex
                     }
 
                     AddTab((int)SettingsData.DocNumberTypes.Razknjizba);
-                    AddTab((int)SettingsData.DocNumberTypes.RazKnjPrejem);
+                    AddTab((int)SettingsData.DocNumberTypes.PripravaRazknjizbe);
                     FillDgv2();
 
                     dgvMATERIALDOCLINE2.DataSource = dt;

@@ -21,6 +21,7 @@ namespace MelbeMex
             this.textBox = new System.Windows.Forms.TextBox();
             this.eLEMENTSBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.dgvELEMEXTRAMAT = new MelbeMex.VellavikGridView();
+            this.dgvELEMCNC = new MelbeMex.VellavikGridView();
             this.tabControlSecond = new System.Windows.Forms.TabControl();
             this.tabControlThird = new System.Windows.Forms.TabControl();
             this.tabControlFour = new System.Windows.Forms.TabControl();
@@ -57,6 +58,9 @@ namespace MelbeMex
             this.dgvELEMEXTRAMAT.Size = new System.Drawing.Size(900, 260);
             this.dgvELEMEXTRAMAT.Dock = System.Windows.Forms.DockStyle.Fill;
             gridsPanel.Controls.Add(this.dgvELEMEXTRAMAT);
+            this.dgvELEMCNC.Name = "dgvELEMCNC";
+            this.dgvELEMCNC.Size = new System.Drawing.Size(900, 260);
+            this.dgvELEMCNC.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControlSecond.Name = "tabControlSecond";
             this.tabControlSecond.Size = new System.Drawing.Size(300, 200);
             this.tabControlSecond.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -130,6 +134,7 @@ namespace MelbeMex
         internal System.Windows.Forms.TextBox textBox;
         internal System.Windows.Forms.BindingSource eLEMENTSBindingSource;
         internal MelbeMex.VellavikGridView dgvELEMEXTRAMAT;
+        internal MelbeMex.VellavikGridView dgvELEMCNC;
         internal System.Windows.Forms.TabControl tabControlSecond;
         internal System.Windows.Forms.TabControl tabControlThird;
         internal System.Windows.Forms.TabControl tabControlFour;

@@ -681,7 +681,7 @@ namespace MelbeMex
             {
                 bool _readOnly;
 
-                if (statusMarOrder == StatusMarOrder.INSERT)
+                if (statusMarOrder == StatusMarOrder.Vpripravi)
                 {
                     _readOnly = false;
                 }

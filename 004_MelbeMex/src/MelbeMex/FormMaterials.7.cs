@@ -289,7 +289,7 @@ namespace MelbeMex
             int vis = ucLookup1.dataGridView1.DisplayedRowCount(true);
             int i = 0;
             int row = mATERIALSBindingSource.Position;
-            var rows = ucLookup1.dataGridView1.Rows.Cast<DataGridViewRow>().ToArray().Reverse();
+            var rows = ucLookup1.dataGridView1.Rows.Cast<DataGridViewRow>().Reverse();
             foreach (DataGridViewRow r in rows)
             {
 

@@ -466,7 +466,7 @@ namespace MelbeMex
             SaveAdditionalData1();
             btnSave.Enabled = false;
             // Ponovno osveženje zaradi pravilnega vnosa novih pozicij in materialov
-            if (_FilterType == TableOrderNo.Del_nal)
+            if (_FilterType == FilterType.AllRecords)
             {
                 oRDERSTableAdapter.FillByDelNal(dataSet1.ORDERS, OrderNo);
                 oRPOSITIONSTableAdapter.FillByOrKey(dataSet1.ORPOSITIONS, OrderNo);

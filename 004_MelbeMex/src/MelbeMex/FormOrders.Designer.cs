@@ -92,8 +92,8 @@ namespace MelbeMex
             this.btnCopy = new System.Windows.Forms.Button();
             this.cmbOE_PRODUCTION_TYPE = new System.Windows.Forms.ComboBox();
             this.lblOR_CAD_FILEValue = new System.Windows.Forms.Label();
-            this.textOP_DATE_DELIVERY = new System.Windows.Forms.TextBox();
-            this.textOP_DATE_INVOICE = new System.Windows.Forms.TextBox();
+            this.textOP_DATE_DELIVERY = new MelbeMex.TextBoxDate();
+            this.textOP_DATE_INVOICE = new MelbeMex.TextBoxDate();
             this.tabPageMaterials = new System.Windows.Forms.TabPage();
             this.oRPOSMATBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.textOR_DATE_OFF = new MelbeMex.TextBoxDate();
@@ -336,6 +336,7 @@ namespace MelbeMex
             this.btnDeleteOrPosAct = new System.Windows.Forms.Button();
             this.btnFirstMELUZN = new System.Windows.Forms.Button();
             this.btnPreviousMELUZN = new System.Windows.Forms.Button();
+            this.bntNextMELUZN = new System.Windows.Forms.Button();
             this.btnLastMELUZN = new System.Windows.Forms.Button();
             this.btnObdevanZNGenText = new System.Windows.Forms.Button();
             this.btnObdevanZNGenDeuText = new System.Windows.Forms.Button();
@@ -483,7 +484,6 @@ namespace MelbeMex
             this.MELUZNbindingNavigator = new System.Windows.Forms.BindingNavigator(this.components);
             this.MZN_PODBOJ = new System.Windows.Forms.DataGridViewComboBoxColumn();
             this.dataPodboj = new System.Data.DataTable();
-            this.OE_MAT1_KEY2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn6 = new System.Windows.Forms.DataGridViewComboBoxColumn();
             this.dataPodboj2 = new System.Data.DataTable();
             this.gBoxNadmere = new System.Windows.Forms.GroupBox();
@@ -1678,6 +1678,9 @@ namespace MelbeMex
             this.btnPreviousMELUZN.Name = "btnPreviousMELUZN";
             this.btnPreviousMELUZN.Text = "btnPreviousMELUZN";
             flowTabPageDelovniNalog.Controls.Add(this.btnPreviousMELUZN);
+            this.bntNextMELUZN.Name = "bntNextMELUZN";
+            this.bntNextMELUZN.Text = "bntNextMELUZN";
+            flowTabPageDelovniNalog.Controls.Add(this.bntNextMELUZN);
             this.btnLastMELUZN.Name = "btnLastMELUZN";
             this.btnLastMELUZN.Text = "btnLastMELUZN";
             flowTabPageDelovniNalog.Controls.Add(this.btnLastMELUZN);
@@ -2074,10 +2077,6 @@ namespace MelbeMex
             this.MZN_PODBOJ.HeaderText = "MZN_PODBOJ";
             this.MZN_PODBOJ.DataSource = this.dataPodboj;
             this.dgvMELUZN.Columns.Add(this.MZN_PODBOJ);
-            this.OE_MAT1_KEY2.Name = "OE_MAT1_KEY2";
-            this.OE_MAT1_KEY2.DataPropertyName = "OE_MAT1_KEY2";
-            this.OE_MAT1_KEY2.HeaderText = "OE_MAT1_KEY2";
-            this.dgvORELEMENTS.Columns.Add(this.OE_MAT1_KEY2);
             this.dataGridViewTextBoxColumn6.Name = "dataGridViewTextBoxColumn6";
             this.dataGridViewTextBoxColumn6.HeaderText = "dataGridViewTextBoxColumn6";
             this.dataGridViewTextBoxColumn6.DataSource = this.dataPodboj2;
@@ -2782,8 +2781,8 @@ namespace MelbeMex
         internal System.Windows.Forms.Button btnCopy;
         internal System.Windows.Forms.ComboBox cmbOE_PRODUCTION_TYPE;
         internal System.Windows.Forms.Label lblOR_CAD_FILEValue;
-        internal System.Windows.Forms.TextBox textOP_DATE_DELIVERY;
-        internal System.Windows.Forms.TextBox textOP_DATE_INVOICE;
+        internal MelbeMex.TextBoxDate textOP_DATE_DELIVERY;
+        internal MelbeMex.TextBoxDate textOP_DATE_INVOICE;
         internal System.Windows.Forms.TabPage tabPageMaterials;
         internal System.Windows.Forms.BindingSource oRPOSMATBindingSource;
         internal MelbeMex.TextBoxDate textOR_DATE_OFF;
@@ -3026,6 +3025,7 @@ namespace MelbeMex
         internal System.Windows.Forms.Button btnDeleteOrPosAct;
         internal System.Windows.Forms.Button btnFirstMELUZN;
         internal System.Windows.Forms.Button btnPreviousMELUZN;
+        internal System.Windows.Forms.Button bntNextMELUZN;
         internal System.Windows.Forms.Button btnLastMELUZN;
         internal System.Windows.Forms.Button btnObdevanZNGenText;
         internal System.Windows.Forms.Button btnObdevanZNGenDeuText;
@@ -3173,7 +3173,6 @@ namespace MelbeMex
         internal System.Windows.Forms.BindingNavigator MELUZNbindingNavigator;
         internal System.Windows.Forms.DataGridViewComboBoxColumn MZN_PODBOJ;
         internal System.Data.DataTable dataPodboj;
-        internal System.Windows.Forms.DataGridViewTextBoxColumn OE_MAT1_KEY2;
         internal System.Windows.Forms.DataGridViewComboBoxColumn dataGridViewTextBoxColumn6;
         internal System.Data.DataTable dataPodboj2;
         internal System.Windows.Forms.GroupBox gBoxNadmere;

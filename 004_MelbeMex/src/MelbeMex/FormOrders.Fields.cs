@@ -34,10 +34,10 @@ namespace MelbeMex
         /// <summary>
         /// The element action waiting for the CAD host (distance pick, entity, info ...).
         /// </summary>
-        private ElementListActions CurrentAction;
+        internal ElementListActions CurrentAction;
         private int MegaCadRowIndex = -1;
-        private double MegacadDistance = -1;
-        private uint MegacadIID;
+        internal double MegacadDistance = -1;
+        internal ushort MegacadIID;
         private string getDistancePropertyName;
 
         /// <summary>

@@ -93,6 +93,19 @@ namespace MelbeMex
         private void tabControlMELUAB_Selected(object sender, TabControlEventArgs e) { obdevanOrders.tabControlMELUAB_Selected(this, sender, e); }
         #endregion
 
+        #region Filter and exports
+        private void chbShowObdevanConf_CheckStateChanged(object sender, EventArgs e) { obdevanOrders.tabControlObdevan_SelectedIndexChanged(this); }
+
+        // Stand-ins: the exports to the CNC machines, the accounting program, the robot printer and
+        // the other program are not in the project and their formats can't be worked out from
+        // here, so each tells the user that nothing is written.
+        private void btnObdevanOrderTransferTalsaren_Click(object sender, EventArgs e) { MessageBox.Show("Talsaren: transfer not available, nothing transferred"); }
+        private void btnObdevanOrderCreateCncDoors_Click(object sender, EventArgs e) { MessageBox.Show("CNC doors: program format not available, no file written to " + ObdevanOrders.Settings.PathCnc); }
+        private void btnObdevanOrderCreateCncPodboj_Click(object sender, EventArgs e) { MessageBox.Show("CNC frames: program format not available, no file written to " + ObdevanOrders.Settings.PathCncPodboji); }
+        private void btnObdevanOrderSaopMaterialno_Click(object sender, EventArgs e) { MessageBox.Show("SAOP: export format not available, no file written to " + ObdevanOrders.Settings.PathSaopFak); }
+        private void btnRoboTiskalnik_Click(object sender, EventArgs e) { MessageBox.Show("Robot printer: format not available, no file written to " + ObdevanOrders.Settings.PathRoboTiskalnik); }
+        #endregion
+
         /// <summary>
         /// Offers the values already used in the column while a collection (mzn) or work order
         /// cell is edited.

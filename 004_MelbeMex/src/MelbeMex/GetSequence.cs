@@ -101,7 +101,7 @@ namespace MelbeMex
 
                         string rotation = string.Empty;
 
-                        CncElementList lista = Cnc3D.Cnc.ElementList;
+                        Cnc3D.CncElementList lista = Cnc3D.Cnc.ElementList;
                         // The database row is tied to the 3D element through its ID. Without a
                         // match, no sequence can be built.
                         Cnc3D.CncEntity el = lista.FirstOrDefault(en => en.Entity.attr.iID == MtConvert.StrToInt(rdr["ID"].ToString()));
@@ -136,12 +136,12 @@ namespace MelbeMex
                                     // 3.0 give "8.0_3.0". UTO grooves get a "UTOR_SP_" prefix and
                                     // their width appended; all other types get "BRAZDA_SP_".
                                     helper_f = (zg.ys + zg.Wid / 2).FormatUni(1) + "_" + zg.Dep.FormatUni(1);
-                                    if (zg.Type == Cnc3D.eMtcZg.TypeUTO) helper_f = "UTOR_SP_" + helper_f + "_" + zg.Wid.FormatUni(1); else helper_f = "BRAZDA_SP_" + helper_f;
+                                    if (zg.Type == Cnc3D.ZagaTypes.NUT) helper_f = "UTOR_SP_" + helper_f + "_" + zg.Wid.FormatUni(1); else helper_f = "BRAZDA_SP_" + helper_f;
                                 }
                                 else if (el.pMtc.sir - zg.ys + zg.Wid / 2 <= 20)    // 2.0 mm
                                 {
                                     helper_b = (el.pMtc.sir - zg.ys + zg.Wid / 2).FormatUni(1) + "_" + zg.Dep.FormatUni(1);
-                                    if (zg.Type == Cnc3D.eMtcZg.TypeUTO) helper_b = "UTOR_SP_" + helper_b + "_" + zg.Wid.FormatUni(1); else helper_b = "BRAZDA_SP_" + helper_b;
+                                    if (zg.Type == Cnc3D.ZagaTypes.NUT) helper_b = "UTOR_SP_" + helper_b + "_" + zg.Wid.FormatUni(1); else helper_b = "BRAZDA_SP_" + helper_b;
                                 }
                             }
                             else if (zg.xs == zg.xe)    // X os
@@ -151,12 +151,12 @@ namespace MelbeMex
                                 if (zg.xs + zg.Wid / 2 <= 20)    // 2.0 mm
                                 {
                                     helper_l = (zg.xs + zg.Wid / 2).FormatUni(1) + "_" + zg.Dep.FormatUni(1);
-                                    if (zg.Type == Cnc3D.eMtcZg.TypeUTO) helper_l = "UTOR_SP_" + helper_l + "_" + zg.Wid.FormatUni(1); else helper_l = "BRAZDA_SP_" + helper_l;
+                                    if (zg.Type == Cnc3D.ZagaTypes.NUT) helper_l = "UTOR_SP_" + helper_l + "_" + zg.Wid.FormatUni(1); else helper_l = "BRAZDA_SP_" + helper_l;
                                 }
                                 else if (el.pMtc.dol - zg.xs + zg.Wid / 2 <= 20)    // 2.0 mm
                                 {
                                     helper_r = (el.pMtc.dol - zg.xs + zg.Wid / 2).FormatUni(1) + "_" + zg.Dep.FormatUni(1);
-                                    if (zg.Type == Cnc3D.eMtcZg.TypeUTO) helper_r = "UTOR_SP_" + helper_r + "_" + zg.Wid.FormatUni(1); else helper_r = "BRAZDA_SP_" + helper_r;
+                                    if (zg.Type == Cnc3D.ZagaTypes.NUT) helper_r = "UTOR_SP_" + helper_r + "_" + zg.Wid.FormatUni(1); else helper_r = "BRAZDA_SP_" + helper_r;
                                 }
                             }
                         }

@@ -507,6 +507,14 @@ namespace MelbeMex
 			}
 		}
 
+		/// <summary>
+		/// The office PCs that may also edit images; the code names none of them, so no machine matches.
+		/// </summary>
+		public static bool OrgCadPC
+		{
+			get { return false; }
+		}
+
 		#endregion
     }
 }

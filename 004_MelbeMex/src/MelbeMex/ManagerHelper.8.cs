@@ -180,7 +180,7 @@ namespace MelbeMex
                 // Transfers only run when both databases report the same version. Any other
                 // result, including newer or older, stops the upload.
                 COMPANY.DbVerComparison resultDBver = COMPANY.CompareDBver(Global.DB.ConnectionString, remoteConnectionString);
-                if (resultDBver != COMPANY.DbVerComparison.Equal)
+                if (resultDBver != COMPANY.DbVerComparison.Identical)
                 {
                     MessageBoxes.ShowInfo(LangSupp.Data.LoadString("Msg.DatabaseIsNoEqual", "Bazi nista uskaljeni. Prenos je prekinjen!"));
                     return;

@@ -8,6 +8,6 @@ namespace MelbeMex
     {
         Materials, Elements, UserParameters, MtsxManager, PostCodes, CountryCodes, 
         Costs, Units, Currencies, Workers, Customers, Suppliers, Activities, 
-        Orders, Projects, Images, Templates, MatArts, MegaCode
+        Orders, Projects, Images, Templates, MatArts, MegaCode, InflationRates
     }
 }

@@ -255,6 +255,10 @@ namespace MelbeMex
   /// </summary>
   static public class COMPANY
   {
+    // Table and column names, for SQL built from them
+    public const string TableName = "COMPANY";
+    public const string COMP_CURRENCY = "COMP_CURRENCY";
+
     /// <summary>
     /// Veljavna valuta
     /// </summary>

@@ -50,7 +50,18 @@ namespace MelbeMex
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		VogalTypes img_v4 { get; set; }
 
-		public ToolStripButton SaveButton { get; set; }
+		/// <summary>
+		/// The form's save button: a ToolStripButton or a Button.
+		/// </summary>
+		public Component SaveButton { get; set; }
+
+		private void EnableSave()
+		{
+			if (SaveButton is ToolStripItem)
+				((ToolStripItem)SaveButton).Enabled = true;
+			else if (SaveButton is Control)
+				((Control)SaveButton).Enabled = true;
+		}
 
 		public BindingSource DataSource { get; set; }
 
@@ -596,7 +607,7 @@ namespace MelbeMex
 			img_v1 = (VogalTypes)(((int)img_v1 + 1) % 3);
 			this.SetVogImg(1, img_v1);
 			// Any click counts as an edit, so saving is enabled even when there is no current row.
-			SaveButton.Enabled = true;
+			EnableSave();
 			DataRowView current = (DataRowView)this.DataSource.Current;
 			if (current != null)
 			{
@@ -610,7 +621,7 @@ namespace MelbeMex
 		{
 			img_v2 = (VogalTypes)(((int)img_v2 + 1) % 3);
 			this.SetVogImg(2, img_v2);
-			SaveButton.Enabled = true;
+			EnableSave();
 			DataRowView current = (DataRowView)this.DataSource.Current;
 			if (current != null)
 			{
@@ -622,7 +633,7 @@ namespace MelbeMex
 		{
 			img_v3 = (VogalTypes)(((int)img_v3 + 1) % 3);
 			this.SetVogImg(3, img_v3);
-			SaveButton.Enabled = true;
+			EnableSave();
 			DataRowView current = (DataRowView)this.DataSource.Current;
 			if (current != null)
 			{
@@ -634,7 +645,7 @@ namespace MelbeMex
 		{
 			img_v4 = (VogalTypes)(((int)img_v4 + 1) % 3);
 			this.SetVogImg(4, img_v4);
-			SaveButton.Enabled = true;
+			EnableSave();
 			DataRowView current = (DataRowView)this.DataSource.Current;
 			if (current != null)
 			{

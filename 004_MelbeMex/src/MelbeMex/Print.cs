@@ -506,6 +506,35 @@ namespace MelbeMex
         }
 
 
+        /// <summary>
+        /// The lines of an order confirmation (MELUDN rows of MDN_AB_KEY) with its header and the
+        /// customer. The confirmation key is the parameter @KEY, bound by the caller that runs it;
+        /// the header names the customer.
+        /// </summary>
+        public static string GetSql(string abKey, string custKey)
+        {
+            return " SELECT * FROM MELUDN " +
+                   " JOIN MELUAB ON (MELUAB.MAB_KEY = MELUDN.MDN_AB_KEY) " +
+                   " LEFT OUTER JOIN CUSTOMERS ON (CUSTOMERS.CUST_KEY = MELUAB.MAB_CUST) " +
+                   " WHERE MDN_AB_KEY = @KEY ORDER BY MDN_OR_KEY, MDN_PODBOJ, MDN_POS_KEY";
+        }
+
+        /// <summary>
+        /// "_DEU" for a customer in a German-speaking country (CUST_COUNTRY_K DE, AT or CH),
+        /// otherwise "".
+        /// </summary>
+        public static string GetCustomerLanguage(string custKey)
+        {
+            using (FbConnection conn = new FbConnection(Global.DB.ConnectionString))
+            using (FbCommand cmd = new FbCommand("SELECT CUST_COUNTRY_K FROM CUSTOMERS WHERE CUST_KEY = @CUST_KEY", conn))
+            {
+                conn.Open();
+                cmd.Parameters.AddWithValue("@CUST_KEY", custKey);
+                string country = (Convert.ToString(cmd.ExecuteScalar()) ?? "").Trim().ToUpper();
+                return country == "DE" || country == "AT" || country == "CH" ? "_DEU" : "";
+            }
+        }
+
         private static bool error = false;
         private static string order = string.Empty;
         public static bool UseCustomer = false;

@@ -8,6 +8,7 @@ namespace MelbeMex
     public enum ReportDesignShow
     {
         Design = 0,
-        Show = 1
+        Show = 1,
+        Run = 2
     }
 }

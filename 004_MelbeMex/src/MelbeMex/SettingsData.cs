@@ -142,6 +142,7 @@ namespace MelbeMex
 		{
 			ZacetnoStanje = 0,
 			Prevzemnica = 1,
+			Premestitev = 2,
 			Razknjizba = 3,
 			PripravaRazknjizbe = 5,
 			Invoice = 6,

@@ -255,7 +255,7 @@ namespace MelbeMex
             }
             catch (SystemException ex)
             {
-                Global.MThelper.ControlThreadSafe.MessageBoxes.ShowErrorException(ex);
+                MessageBoxes.ShowErrorException(ex);
             }
             return;
         }

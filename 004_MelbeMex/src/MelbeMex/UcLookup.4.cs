@@ -279,9 +279,9 @@ namespace MelbeMex
                 e.CellStyle.NullValue = null;
             }
 
-            // Standard mode looks for a picture file named after MAT_MC_MAT in the VIEW folder
+            // MegaCAD mode looks for a picture file named after MAT_MC_MAT in the VIEW folder
             // under the MegaCAD path.
-            if (Global.SettingsMTpro.LookupTextureType == LookupTextureTypes.Standard)
+            if (Global.SettingsMTpro.LookupTextureType == LookupTextureTypes.MegaCAD)
             {
                 // формируем пиктограмму
                 if (dataGridView1.Columns["IMG_BLOB"] != null && dataGridView1.Columns[e.ColumnIndex].DataPropertyName == "IMG_BLOB")

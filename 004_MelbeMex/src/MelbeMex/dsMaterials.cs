@@ -297,7 +297,7 @@ namespace MelbeMex
                 AddColumn("MOD_PRICE_DISC", typeof(decimal));
                 AddColumn("MAT_DESC", typeof(string), 60);
                 AddColumn("SUPP_NAME1", typeof(string), 60);
-                AddColumn("MST_QTY", typeof(decimal));
+                AddColumn("MST_QTY", typeof(string));
                 AddColumn("MAT_O_UN", typeof(string), 60);
                 AddColumn("MAT_KEY2", typeof(string), 25);
                 AddColumn("MST_QTY_MIN", typeof(decimal));
@@ -349,7 +349,7 @@ namespace MelbeMex
             public decimal MOD_PRICE_DISC { get { return Get<decimal>("MOD_PRICE_DISC"); } set { this["MOD_PRICE_DISC"] = value; } }
             public string MAT_DESC { get { return Get<string>("MAT_DESC"); } set { this["MAT_DESC"] = value; } }
             public string SUPP_NAME1 { get { return Get<string>("SUPP_NAME1"); } set { this["SUPP_NAME1"] = value; } }
-            public decimal MST_QTY { get { return Get<decimal>("MST_QTY"); } set { this["MST_QTY"] = value; } }
+            public string MST_QTY { get { return Get<string>("MST_QTY"); } set { this["MST_QTY"] = value; } }
             public string MAT_O_UN { get { return Get<string>("MAT_O_UN"); } set { this["MAT_O_UN"] = value; } }
             public string MAT_KEY2 { get { return Get<string>("MAT_KEY2"); } set { this["MAT_KEY2"] = value; } }
             public decimal MST_QTY_MIN { get { return Get<decimal>("MST_QTY_MIN"); } set { this["MST_QTY_MIN"] = value; } }

@@ -33,16 +33,16 @@ namespace Obdevan
         }
 
         /// <summary>
-        /// Loads ReportPath into Report and registers the rows of sql as MasterData, the company
-        /// and key as REPORT_NAME of Title. With design the designer opens and false is returned,
-        /// as after a failed query.
+        /// Loads ReportPath into Report and registers the rows of sql, run with key as @KEY, as
+        /// MasterData, the company and key as REPORT_NAME of Title. With design the designer opens
+        /// and false is returned, as after a failed query.
         /// </summary>
         public static bool Prepare(string sql, bool design, string key)
         {
             bool error = false;
             if (File.Exists(ReportPath))
                 Report.Load(ReportPath);
-            DataTable master = ObdevanOrders.GetData(sql, ref error);
+            DataTable master = ObdevanOrders.GetData(sql, ref error, new FbParameter("@KEY", key));
             if (error)
                 return false;
             Register(master, null, key, ref error);

@@ -531,7 +531,7 @@ namespace Obdevan
         /// Prints all dispatches in the date range. The order header in OrderData comes from the
         /// current dispatch row only.
         /// </summary>
-        public void PrintObdevanOdprema(FormOrders formOrders, bool design)
+        public void PrintObdevanOdprema(FormOrders formOrders, bool openFromReportDesigner)
         {
             try
             {
@@ -609,7 +609,7 @@ namespace Obdevan
                 // from showing while the others still run.
                 if (!Error)
                 {
-                    if (design)
+                    if (openFromReportDesigner)
                         Report.Design();
                     else
                         Report.Show();
@@ -667,7 +667,7 @@ namespace Obdevan
             return retval;
         }
 
-        public void PrintMaterialKrilaObdevanOdprema(FormOrders formOrders, bool design)
+        public void PrintMaterialKrilaObdevanOdprema(FormOrders formOrders, bool openFromReportDesigner)
         {
             try
             {
@@ -687,7 +687,7 @@ namespace Obdevan
                     Report.Load(Path.Combine(Global.Params.FrxPath, "DelovniNalogObdevanCustomerMat.frx"));
                 }
 
-                PrintMaterialObdevanOdprema(formOrders, design, Error, MasterData, Report, drv);
+                PrintMaterialObdevanOdprema(formOrders, openFromReportDesigner, Error, MasterData, Report, drv);
             }
             catch (SystemException E)
             {
@@ -695,7 +695,7 @@ namespace Obdevan
             }
         }
 
-        public void PrintMaterialPodbojObdevanOdprema(FormOrders formOrders, bool design)
+        public void PrintMaterialPodbojObdevanOdprema(FormOrders formOrders, bool openFromReportDesigner)
         {
             try
             {
@@ -713,7 +713,7 @@ namespace Obdevan
                     Report.Load(Path.Combine(Global.Params.FrxPath, "DelovniNalogObdevanCustomerMat.frx"));
                 }
 
-                PrintMaterialObdevanOdprema(formOrders, design, Error, MasterData, Report, drv);
+                PrintMaterialObdevanOdprema(formOrders, openFromReportDesigner, Error, MasterData, Report, drv);
             }
             catch (SystemException E)
             {

@@ -5,6 +5,19 @@ namespace VelraLin
 {
     public static class MtConvert
     {
+        /// <summary>
+        /// Decimal places for FormatUni.
+        /// </summary>
+        public const int DIGITS_1 = 1, DIGITS_2 = 2, DIGITS_4 = 4;
+
+        /// <summary>
+        /// The number of an enum member.
+        /// </summary>
+        public static int ToInt(Enum value)
+        {
+            return Convert.ToInt32(value);
+        }
+
         public static string FormatUni(double val)
         {
             return FormatUni(val, 1);

@@ -243,7 +243,7 @@ namespace ElvoRix.MTpro
 
             // A 500 x 500 x 0.1 cuboid stands in for the plane; it is deleted after the pick
             // whether or not the user cancelled.
-            CMegaObj3D obj = Obj3D.CreateCuboid(500, 500, 0.1);
+            CMegaObj3D obj = Obj3D.CreateCuboid(500, 500, 0.1, mtrans);
             obj.ecs = mtrans;
             obj.attr.rgb = System.Drawing.Color.Red;
             obj.attr.wid = 5;

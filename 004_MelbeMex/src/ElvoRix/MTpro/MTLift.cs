@@ -426,7 +426,7 @@ namespace ElvoRix.MTpro {
                 tempRef.reg.nsegmt = 6;
                 Megacad.Call.SetRefinement(tempRef);
                 var obj = Obj3D.CreateCylinder(dep, dia / 2.0, tcs);
-                SetAttributes(obj.attr, finalGeom: false);
+                SetAttributes(obj.attr, GetType(), false);
                 obj.appl.id = 1;
                 obj.appl.SetEid(eid, 1, 0);
                 // If creating the cylinder throws, the refinement is not put back. The catch in

@@ -526,7 +526,7 @@ namespace ElvoRix.MTpro
 					// entry whatever that setting is.
 					if (Global.SettingsMTpro.InsertMacSilencers)
 					{
-						Macro.InsertMacro2021(strPath, data.Item2, Macro3D.FindLastId(Poz.id), eid, pO: this, layer: Poz.GetLayer(matData), group: Poz.GetGroup(matData), color: matData.Col);
+						Macro.InsertMacro2021(strPath, data.Item2, Macro3D.FindLastId(Poz.id), eid, node: this, lay: Poz.GetLayer(matData), grp: Poz.GetGroup(matData), col: matData.Col);
 					}
 					InsertHoles(data, eid);
 				}

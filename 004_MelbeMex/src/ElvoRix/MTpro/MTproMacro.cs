@@ -1109,7 +1109,7 @@ namespace ElvoRix.MTpro
 
 
         public MTproMacro(CMegaMacro mac, bool loadStructure = true)
-            : base(mac)
+            : base(mac, false)
         {
 			if (mac == null)
                 return;

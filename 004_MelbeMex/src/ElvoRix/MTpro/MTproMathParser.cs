@@ -399,13 +399,13 @@ namespace ElvoRix.MTpro
             LocalFunctions.Add("r", input =>
             {
                  // Uses the points at index-1 and index; an index outside the table reads as the
-                 // origin, through ppt.
-                 return Convert.ToDecimal(Utils2.RadiusToHeight(ppt(Convert.ToInt32(input[0]) - 1), ppt(Convert.ToInt32(input[0])), (double)input[1], false));
+                 // origin, through ppt. The arc is taken counter-clockwise, as in the other callers.
+                 return Convert.ToDecimal(Utils2.RadiusToHeight(ppt(Convert.ToInt32(input[0]) - 1), ppt(Convert.ToInt32(input[0])), (double)input[1], false, false));
             });
 
             LocalFunctions.Add("R", input =>
             {
-                return Convert.ToDecimal(Utils2.RadiusToHeight(ppt(Convert.ToInt32(input[0]) - 1), ppt(Convert.ToInt32(input[0])), (double)input[1], true));
+                return Convert.ToDecimal(Utils2.RadiusToHeight(ppt(Convert.ToInt32(input[0]) - 1), ppt(Convert.ToInt32(input[0])), (double)input[1], true, false));
             });
 
             LocalFunctions.Add("FRRAD", input =>

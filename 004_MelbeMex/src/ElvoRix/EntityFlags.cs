@@ -1,0 +1,17 @@
+namespace ElvoRix
+{
+    /// <summary>
+    /// The kind flag of a 3D body, as CApplicationData.GetFlag reads it and SetEid writes it.
+    /// Element bodies carry 2. Bodies without a flag (fittings, bodies whose machining data was
+    /// removed) are neither cut nor cutters. A body that spans two elements (dowel, lamello)
+    /// is used up after two cuts, hence pconeflag = pnholeflag + 2.
+    /// </summary>
+    public static class EntityFlags
+    {
+        public const uint holeflag = 0;
+        public const uint pnholeflag = 1;
+        public const uint pconeflag = 3;
+        public const uint pblindflag = 4;
+        public const uint pholeflag = 5;
+    }
+}

@@ -1,0 +1,88 @@
+using System;
+using System.IO;
+using AlsaZo;
+using VelraLin;
+using Xunit;
+
+namespace Cnc3D.Tests
+{
+    /// <summary>
+    /// The CNC export: a panel's machining written as a machine program into the profile's folder,
+    /// and the machine profiles kept in the settings file.
+    /// </summary>
+    public class CncExportTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "cnc3d-" + Guid.NewGuid().ToString("N"));
+
+        public CncExportTests()
+        {
+            Directory.CreateDirectory(dir);
+            Cnc.Settings = new CncSettingsMach3 { Path = dir };
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        private static Mtc Panel(params MtcHole[] holes)
+        {
+            var mtc = new Mtc { fname = "P1", dol = 600, sir = 400, deb = 18 };
+            mtc.pListHoles.AddRange(holes);
+            return mtc;
+        }
+
+        private static MtcHole Hole(double x, double y, double dep, double dirZ)
+        {
+            return new MtcHole(600, 400, 18) { type = MtcHoleTypes.Vertical, dia = 8, xm = x, ym = y, dep = dep, dir = new CVector3D(0, 0, dirZ) };
+        }
+
+        [Fact]
+        public void TheProgramHoldsEachTopHoleAsADrillCycle()
+        {
+            Mtc mtc = Panel(Hole(100, 50, 12, -1));
+
+            new Mach3(mtc).WriteCode();
+
+            string[] lines = File.ReadAllLines(Path.Combine(dir, "P1.tap"));
+            Assert.Equal("G21", lines[1]);
+            Assert.Contains("G81 X100 Y50 Z-12 R6.", lines);
+            Assert.Equal("M30", lines[lines.Length - 1]);
+            Assert.Empty(mtc.pListHoles);
+        }
+
+        [Fact]
+        public void AHoleDrilledFromBelowIsLeftForTheOtherSide()
+        {
+            Mtc mtc = Panel(Hole(100, 50, 12, 1), Hole(200, 60, 5, -1));
+
+            new Mach3(mtc).WriteCode();
+
+            string text = File.ReadAllText(Path.Combine(dir, "P1.tap"));
+            Assert.DoesNotContain("X100", text);
+            Assert.Contains("G81 X200 Y60 Z-5 R6.", text);
+            Assert.Single(mtc.pListHoles);
+            Assert.Equal(1, mtc.pListHoles[0].dir.z);
+        }
+
+        [Fact]
+        public void TheProfilesComeBackFromTheSettingsFileWithTheirMachine()
+        {
+            var list = new CncSettingsList();
+            list.Items.Add(new CncSettingsMach3 { Description = "Router", Path = dir });
+            list.Items.Add(new CncSettingsXilog { Description = "Drill", Type = XilogTypes.XILOG_PLUS });
+            list.LastSetting = list.Items[1].ToString();
+            string file = Path.Combine(dir, "Cnc3D.xml");
+
+            XmlSettings.WriteToXmlFile(file, list);
+            var read = (CncSettingsList)XmlSettings.ReadFromXmlFile(file, typeof(CncSettingsList));
+
+            Assert.IsType<CncSettingsMach3>(read.Items[0]);
+            Assert.Equal(dir, read.Items[0].Path);
+            var last = Assert.IsType<CncSettingsXilog>(read.FindLastSetting());
+            Assert.Equal("Drill", last.Description);
+            Assert.Equal(XilogTypes.XILOG_PLUS, last.Type);
+            Assert.Null(read.FindByName("Mach3 - Other"));
+        }
+    }
+}
