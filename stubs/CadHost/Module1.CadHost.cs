@@ -1,8 +1,8 @@
 // Stand-in for the CAD host's native functions: the functions that Module1 calls and the host
 // program itself provides. It keeps a plain in-memory drawing (entities with ids from a counter,
 // macros, layers and groups, application ids, savecount, attributes, UCS, refinement, material
-// table); commands, prompts and screen calls are recorded, not drawn; the solid and face kernel
-// answers failure or nothing. Picks are answered from a scripted-picks file (see PicksFile);
+// table); commands, prompts and screen calls are recorded, not drawn; the solid kernel makes
+// cuboids only (a box per body), the rest of it and the face kernel answer failure or nothing. Picks are answered from a scripted-picks file (see PicksFile);
 // without one they answer "cancel". Every licence answer refuses.
 using System;
 using System.Collections.Generic;
@@ -91,6 +91,8 @@ internal partial class Module1
             }
             return a;
         }
+        // The host knows only its own entity types: an add-on's subclass is kept as the type it derives from.
+        if (src is CMegaEntity) while (t.Assembly != typeof(CMegaEntity).Assembly) t = t.BaseType;
         object dst = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(t);
         for (Type tt = t; tt != null && tt != typeof(object); tt = tt.BaseType)
             foreach (FieldInfo f in tt.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -428,7 +430,33 @@ internal partial class Module1
     internal static void ClosePolBody(ulong handle) { }
     internal static void ReleaseContour(ulong handle) { }
     internal static void SetACISTol(double tol) { }
-    internal static CBox3D BodyBox(CMegaObj3D obj) { return null; }
+    /// <summary>Bodies by handle: the only solids the stand-in's kernel makes are cuboids, kept as their half sizes about the body's origin.</summary>
+    private static readonly Dictionary<long, CPoint3D> sm_bodies = new Dictionary<long, CPoint3D>();
+
+    internal static CMegaObj3D Cuboid(double width, double depth, double height, CMat44 ecs)
+    {
+        CMegaObj3D obj = new CMegaObj3D();
+        obj.m_bHdl = sm_bodies.Count + 1;
+        sm_bodies[obj.m_bHdl] = new CPoint3D(width / 2.0, depth / 2.0, height / 2.0);
+        obj.ecs = ecs == null ? new CMat44() : ecs.Clone();
+        return obj;
+    }
+
+    /// <summary>The box of a cuboid's eight corners placed by its ecs; null for another body.</summary>
+    internal static CBox3D BodyBox(CMegaObj3D obj)
+    {
+        CPoint3D h;
+        if (obj == null || !sm_bodies.TryGetValue(obj.m_bHdl, out h)) return null;
+        CBox3D box = null;
+        for (int i = 0; i < 8; i++)
+        {
+            CPoint3D p = obj.ecs * new CPoint3D((i & 1) == 0 ? -h.m_x : h.m_x, (i & 2) == 0 ? -h.m_y : h.m_y, (i & 4) == 0 ? -h.m_z : h.m_z);
+            if (box == null) box = new CBox3D { LowerLeft = p, UpperRight = new CPoint3D(p.m_x, p.m_y, p.m_z) };
+            box.LowerLeft = new CPoint3D(Math.Min(box.LowerLeft.m_x, p.m_x), Math.Min(box.LowerLeft.m_y, p.m_y), Math.Min(box.LowerLeft.m_z, p.m_z));
+            box.UpperRight = new CPoint3D(Math.Max(box.UpperRight.m_x, p.m_x), Math.Max(box.UpperRight.m_y, p.m_y), Math.Max(box.UpperRight.m_z, p.m_z));
+        }
+        return box;
+    }
     internal static CMegaObj3D acd(CAdf adf, bool sheet) { return null; }
 
     // ---- session, interface, versions, licences ------------------------------------------------

@@ -437,7 +437,7 @@ namespace AlsaZo
 		//================ Solids (the host's kernel: no result without it) ================
 
 		public CMegaObj3D CopyBody(CMegaObj3D obj) { return obj == null ? null : new CMegaObj3D(obj); }
-		public CMegaObj3D CreateCuboid(double width, double depth, double height, CMat44 ecs) { return null; }
+		public CMegaObj3D CreateCuboid(double width, double depth, double height, CMat44 ecs) { return Module1.Cuboid(width, depth, height, ecs); }
 		public CMegaObj3D CreateCylinder(double height, double major, double minor, CMat44 ecs) { return null; }
 		public CMegaObj3D CreateCone(double height, double major, double minor, double top, CMat44 ecs) { return null; }
 		public CMegaObj3D CreateSphere(double rad, CMat44 ecs) { return null; }

@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AlsaZo;
+
+namespace Construction.Tests
+{
+    /// <summary>
+    /// The CAD host stand-in's drawing (internal class Module1 in AlsaZo.dll, reached by reflection):
+    /// an empty drawing, scripted picks, what was recorded.
+    /// </summary>
+    public static class Host
+    {
+        private static readonly Type module1 = typeof(CMegaEntity).Assembly.GetType("Module1", true);
+
+        /// <summary>Empties the drawing; the picks are answered from these lines (none: cancel).</summary>
+        public static void Reset(params string[] picks)
+        {
+            module1.GetMethod("ResetDrawing", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            Picks(picks);
+        }
+
+        /// <summary>The next picks are answered from these lines.</summary>
+        public static void Picks(params string[] picks)
+        {
+            string file = Path.GetFullPath("picks.txt");
+            File.WriteAllLines(file, picks);
+            module1.GetField("PicksFile", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, file);
+            module1.GetField("sm_picks", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        }
+
+        /// <summary>Commands, prompts and picks the host recorded.</summary>
+        public static List<string> Log
+        {
+            get { return (List<string>)module1.GetField("sm_log", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null); }
+        }
+
+        /// <summary>The entities of the drawing in drawing order.</summary>
+        public static List<CMegaEntity> Entities
+        {
+            get
+            {
+                var order = (List<uint>)module1.GetField("sm_order", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                return order.Select(id => CMegaEntity.GetEntity(id)).ToList();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Runs code while a timer answers each modal dialog it opens: answer(form) returns true when
+    /// it handled the form (set its entries and closed it), else the form is closed (cancel).
+    /// </summary>
+    public static class Answer
+    {
+        public static List<string> Dialogs(Func<Form, bool> answer, Action action)
+        {
+            var shown = new List<string>();
+            var seen = new HashSet<Form>();
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    // A form shown again (after a measure or a refused entry) is answered again.
+                    seen.RemoveWhere(f => !f.Visible);
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                    {
+                        if (!seen.Add(form)) continue;
+                        FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        shown.Add(text != null ? "MessageBox: " + text.GetValue(form) : form.GetType().Name + ": " + form.Text);
+                        if (text != null || !answer(form)) form.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
+        }
+
+        /// <summary>All controls of a form, in depth.</summary>
+        public static IEnumerable<Control> Controls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control cc in Controls(c)) yield return cc;
+            }
+        }
+
+        /// <summary>Presses the form's button with this text.</summary>
+        public static void Press(Form form, string text)
+        {
+            Controls(form).OfType<Button>().First(b => b.Text == text).PerformClick();
+        }
+    }
+}

@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ElvoRix;
+using ElvoRix.MTpro;
+using Xunit;
+
+namespace MTpro.Tests
+{
+    /// <summary>
+    /// The machining, holes and parametrise commands as MegaMain calls them, on an empty drawing of
+    /// the CAD host stand-in: each asks for its pick or opens its dialog, and a cancelled pick or a
+    /// closed dialog ends the command cleanly (no message, nothing drawn).
+    /// </summary>
+    [Collection("MTpro")]
+    public class MachiningCommandTests
+    {
+        /// <summary>What MegaMain calls for each command (005_MTpro/src/MegaInvoke.cs).</summary>
+        private static readonly Dictionary<string, Action> commands = new Dictionary<string, Action>
+        {
+            ["AD"] = AddNutFalz.Add, ["CSI"] = SifonCutting.Create, ["CCH"] = HandleChannel.Execute,
+            ["JCO"] = JunctionsFunc.Create, ["CC"] = CollisionControl.Process, ["EXPL"] = Explode.Execute,
+            ["ANALYZE"] = AnyalyzePrt.Execute, ["RM"] = Redraw.RedrawMacro, ["RMALL"] = Redraw.RedrawAllMacros,
+            ["STR"] = SpecialForms.SnapMacroToCeiling,
+            ["INSMAC"] = InsertMTproMacroFunc.InsertMTproMacro, ["INSMACMAN"] = InsertMTproMacroFunc.InsertMTproMacroManual,
+            ["INSMACCHG"] = InsertMTproMacroFunc.InsertMTproMacroChange, ["MB"] = BlockFunc.CreateBlock,
+            ["FS"] = ApplyFormFunc.Apply, ["UNDO"] = UndoNode.Undo,
+            ["CDHSH"] = MTconnHingeUtils.ConnectOrDisconnectHingesShelvesHoles,
+            ["PNTELP"] = () => new PointToElemPar(false).FindElemPar(), ["OBJBUFF"] = ObjectBuffer.Execute,
+            ["PEKS"] = () => Parametrise.EditKs(true),
+            ["PEL"] = () => { ElementNode node = null; Parametrise.EditLen(true, ref node, false, true, null); },
+            ["PEW"] = () => { ElementNode node = null; Parametrise.EditWid(true, ref node, false, true, null, false); },
+            ["PET"] = () => Parametrise.EditThk(true), ["PE"] = () => Parametrise.ParametriseElementNode(true),
+            ["PEX"] = () => Parametrise.EditT("X"), ["PEY"] = () => Parametrise.EditT("Y"), ["PEZ"] = () => Parametrise.EditT("Z"),
+            ["CH"] = Holes.Create, ["CHA"] = Holes.CreateAll, ["SH"] = Holes.Show, ["SHA"] = Holes.ShowAll,
+            ["HH"] = Holes.Hide, ["HHA"] = Holes.HideAll, ["MCH"] = Holes.MC_hole, ["COP"] = Holes.CreateOvalPocket,
+            ["MDH"] = Holes.MoveDeleteHoles, ["HW"] = HolesWizardFunc.HolesWizard,
+        };
+
+        public MachiningCommandTests(MTproStart start)
+        {
+        }
+
+        /// <summary>Runs the command on an empty drawing whose picks all answer cancel; returns what opened.</summary>
+        private static List<string> Run(string command)
+        {
+            Drawing.Reset("cancel", "cancel", "cancel");
+            var shown = Dialogs.Closing(commands[command]);
+            Assert.Empty(Drawing.Entities);
+            return shown;
+        }
+
+        [Theory]
+        [InlineData("AD", "pick entity: cancel")]
+        [InlineData("CCH", "pick select: cancel")]
+        [InlineData("CC", "pick entity: cancel")]
+        [InlineData("RM", "pick entity: cancel")]
+        [InlineData("INSMACMAN", "pick file: cancel")]
+        [InlineData("INSMACCHG", "pick entity: cancel")]
+        [InlineData("MB", "pick select: cancel")]
+        [InlineData("FS", "pick area: cancel")]
+        [InlineData("UNDO", "pick entity: cancel")]
+        [InlineData("CDHSH", "pick entity: cancel")]
+        [InlineData("PNTELP", "pick entity: cancel")]
+        [InlineData("OBJBUFF", "pick entity: cancel")]
+        [InlineData("PEKS", "pick select: cancel")]
+        [InlineData("CH", "pick entity: cancel")]
+        [InlineData("SH", "pick entity: cancel")]
+        [InlineData("HH", "pick entity: cancel")]
+        [InlineData("MCH", "pick select: cancel")]
+        [InlineData("MDH", "pick select: cancel")]
+        [InlineData("HW", "pick entity: cancel")]
+        public void CancelledPick_EndsTheCommand(string command, string pick)
+        {
+            Assert.Empty(Run(command));
+            // The pick was asked once: a cancel is not asked again.
+            Assert.Equal(new[] { pick }, Drawing.Log.Where(l => l.StartsWith("pick ")));
+        }
+
+        [Theory]
+        [InlineData("CSI", "FormSiphonCutting")]
+        [InlineData("JCO", "FormJunctions")]
+        [InlineData("EXPL", "FormExplode")]
+        [InlineData("ANALYZE", "FormAnalyzePrt")]
+        [InlineData("INSMAC", "FormInsertMacro")]
+        [InlineData("COP", "FormOval3D")]
+        public void ClosedDialog_EndsTheCommand(string command, string form)
+        {
+            Assert.Equal(new[] { form }, Run(command).Select(s => s.Split(':')[0]));
+            Assert.Empty(Drawing.Log.Where(l => l.StartsWith("pick ")));
+        }
+
+        /// <summary>The parametrise commands first ask whether an element or a tool is meant.</summary>
+        [Theory]
+        [InlineData("PEL")]
+        [InlineData("PEW")]
+        [InlineData("PET")]
+        [InlineData("PE")]
+        [InlineData("PEX")]
+        [InlineData("PEY")]
+        [InlineData("PEZ")]
+        public void ClosedQuestion_EndsTheParametrising(string command)
+        {
+            Assert.Equal(new[] { "CustomMessageBox" }, Run(command).Select(s => s.Split(':')[0]));
+            Assert.Empty(Drawing.Log.Where(l => l.StartsWith("pick ")));
+        }
+
+        /// <summary>The commands on every cabinet of the drawing find none and ask nothing.</summary>
+        [Theory]
+        [InlineData("RMALL")]
+        [InlineData("SHA")]
+        [InlineData("HHA")]
+        [InlineData("CHA")]
+        [InlineData("STR")]
+        public void EmptyDrawing_AllCabinetsCommandAsksNothing(string command)
+        {
+            Assert.Empty(Run(command));
+            Assert.Empty(Drawing.Log.Where(l => l.StartsWith("pick ")));
+        }
+    }
+}
