@@ -67,7 +67,7 @@ internal partial class Module1
     {
         sm_entities.Clear(); sm_order.Clear(); sm_pids.Clear(); sm_blocks.Clear(); sm_log.Clear();
         sm_applIds.Clear(); sm_layerFlags.Clear(); sm_materials.Clear();
-        sm_nextId = 1; sm_savecount = 0; sm_ucs = new CMat44(); sm_currentSheet = 0; sm_sheets.Clear(); sm_macroFiles.Clear(); sm_infos.Clear();
+        sm_nextId = 1; sm_savecount = 0; sm_ucs = new CMat44(); sm_currentSheet = 0; sm_sheets.Clear(); sm_macroFiles.Clear(); sm_infos.Clear(); sm_embedded.Clear();
         sm_selectFilter = ulong.MaxValue;
         sm_picks = null;
     }
@@ -126,14 +126,32 @@ internal partial class Module1
         int pos = idPrev == 0 ? -1 : sm_order.IndexOf(idPrev);
         if (pos < 0) sm_order.Add(id); else sm_order.Insert(pos + 1, id);
         sm_pids[id] = Guid.NewGuid().ToByteArray();
+        // An embedded file takes in the contents of the file it names (oname).
+        CMegaEmbeddedFile emb = copy as CMegaEmbeddedFile;
+        if (emb != null && emb.oname != null && File.Exists(emb.oname)) sm_embedded[id] = File.ReadAllBytes(emb.oname);
         Changed();
         return id;
     }
 
+    /// <summary>The contents of the embedded files, by id.</summary>
+    private static readonly Dictionary<uint, byte[]> sm_embedded = new Dictionary<uint, byte[]>();
+
+    /// <summary>A copy of the entity; an embedded file is written out again to a file of its own (fname).</summary>
     internal static CMegaEntity GetEntity(uint id)
     {
         CMegaEntity ent;
-        return sm_entities.TryGetValue(id, out ent) ? (CMegaEntity)DeepCopy(ent) : null;
+        if (!sm_entities.TryGetValue(id, out ent)) return null;
+        CMegaEntity copy = (CMegaEntity)DeepCopy(ent);
+        byte[] data;
+        if (copy is CMegaEmbeddedFile && sm_embedded.TryGetValue(id, out data))
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "CadHost-" + System.Diagnostics.Process.GetCurrentProcess().Id);
+            Directory.CreateDirectory(dir);
+            CMegaEmbeddedFile emb = (CMegaEmbeddedFile)copy;
+            emb.m_fname = Path.Combine(dir, id + Path.GetExtension(emb.oname));
+            File.WriteAllBytes(emb.m_fname, data);
+        }
+        return copy;
     }
 
     internal static short ExChangeEntity(uint id, CMegaEntity ent, CMat44 tm)
@@ -194,6 +212,20 @@ internal partial class Module1
             else if (t == MegaType.MT_ENDMAC && --depth == 0) break;
         }
         return ids;
+    }
+
+    /// <summary>True when the entity lies between a macro's header and its end.</summary>
+    internal static bool InMacro(uint id)
+    {
+        int depth = 0;
+        foreach (uint cur in sm_order)
+        {
+            if (cur == id) return depth > 0;
+            MegaType t = sm_entities[cur].type;
+            if (t == MegaType.MT_MACRO) depth++;
+            else if (t == MegaType.MT_ENDMAC && depth > 0) depth--;
+        }
+        return false;
     }
 
     internal static short DeleteMacro(uint id)

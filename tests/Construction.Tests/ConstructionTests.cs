@@ -1,12 +1,12 @@
 using System.Linq;
 using System.Windows.Forms;
-using ElvoRix.MTpro;
+using AlsaZo;
 using MTpro.Tests;
 using Xunit;
 
 namespace Construction.Tests
 {
-    /// <summary>The commands that build cabinets: AP, AS, EW, AOP, K, KE, KEM, II, HP.</summary>
+    /// <summary>The commands that build cabinets: AP.</summary>
     [Collection("MTpro")]
     public class ConstructionTests
     {
@@ -14,26 +14,82 @@ namespace Construction.Tests
         {
         }
 
-        /// <summary>AP: answers the position dialog with a name and size, outline only.</summary>
-        public static bool Position(Form form, string name)
+        /// <summary>
+        /// AP on an empty drawing: the position dialog answered with a name and "Outline only".
+        /// Returns the dialogs that opened.
+        /// </summary>
+        public static string[] AddOutlinePosition(string name)
         {
-            if (!(form is MTpro.FormPosition)) return false;
-            var boxes = Answer.Controls(form).OfType<TextBox>().ToList();
-            boxes[0].Text = name;
-            Answer.Controls(form).OfType<CheckBox>().First(c => c.Text == "Outline only").Checked = true;
-            Answer.Press(form, "OK");
-            return true;
+            Host.Reset();
+            return Answer.Dialogs(form =>
+            {
+                if (!(form is MTpro.FormPosition)) return false;
+                Answer.Controls(form).OfType<TextBox>().First().Text = name;
+                Answer.Controls(form).OfType<CheckBox>().First(c => c.Text == "Outline only").Checked = true;
+                Answer.Press(form, "OK");
+                return true;
+            }, MTpro.Construction.AddPosition).Select(s => s.Split(':')[0]).ToArray();
         }
 
         [Fact]
         public void AP_AddsAnOutlinePosition()
         {
-            Host.Reset();
-            var shown = Answer.Dialogs(f => Position(f, "P1"), MTpro.Construction.AddPosition);
+            Assert.Equal(new[] { "FormPosition" }, AddOutlinePosition("P1"));
 
-            System.IO.File.WriteAllLines("/tmp/hc1.shown", shown.Concat(Host.Entities.Select(e => e.type + " " + (e as AlsaZo.CMegaMacro)?.name + " " + e.appl?.id + " " + ((e as AlsaZo.CMegaMacro)?.info?.FirstOrDefault()) + " " + (e is AlsaZo.CMegaMacro ? new AlsaZo.Macro((AlsaZo.CMegaMacro)e).Is3D.ToString() : ""))).Concat(Host.Log));
-            Assert.Equal(new[] { "FormPosition" }, shown.Select(s => s.Split(':')[0]));
-            Assert.Equal(new[] { "P1" }, new MTproMacroList(true, true, false).Select(m => m.BasicInfo.PosName));
+            // One position macro: its basic info first, its tree embedded, its outline as lines.
+            CMegaMacro mac = Host.Entities.OfType<CMegaMacro>().Single();
+            Assert.Equal("P1", mac.name);
+            Assert.Equal("<Basic>", mac.info[0]);
+            Assert.Contains("  <PosName>P1</PosName>", mac.info);
+            Assert.True(Host.Entities[0].type == MegaType.MT_MACRO && Host.Entities[1].type == MegaType.MT_FEMBED);
+            Assert.Equal(12, Host.Entities.Count(e => e.type == MegaType.MT_LINE));
+            Assert.True(Host.Entities.Last().type == MegaType.MT_ENDMAC);
+        }
+
+        /// <summary>
+        /// AS on position P1 (picked by its first outline line): a board of 600 x 500 x 18 named
+        /// "Board" in coordinate system 1. Returns the dialogs that opened.
+        /// </summary>
+        public static string[] AddBoard()
+        {
+            Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_LINE).id);
+            return Answer.Dialogs(form =>
+            {
+                if (form is MTpro.FormAddElement)
+                {
+                    Answer.Controls(form).OfType<ComboBox>().First().SelectedItem = ElvoRix.MTpro.FormAddElementElements.Cuboid;
+                    var boxes = Answer.Controls(form).OfType<TextBox>().ToList();
+                    boxes[0].Text = "Board";
+                    boxes[3].Text = "600";
+                    boxes[4].Text = "500";
+                    boxes[5].Text = "18";
+                    Answer.Controls(form).OfType<CheckBox>().First(c => c.Text == "Automatic thickness").Checked = false;
+                }
+                else if (!(form is ElvoRix.MTpro.FormKs)) return false;
+                Answer.Press(form, "OK");
+                return true;
+            }, MTpro.Construction.AddElement).Select(s => s.Split(':')[0]).ToArray();
+        }
+
+        [Fact]
+        public void AS_AddsABoardToThePickedPosition()
+        {
+            AddOutlinePosition("P1");
+            string[] shown = AddBoard();
+            Assert.Equal(new[] { "FormAddElement", "FormKs" }, shown);
+
+            // The board is in P1's tree with its sizes, and drawn as one body in P1's macro.
+            var board = Tree().GetElements().Single();
+            Assert.Equal("Board", board.Name);
+            Assert.Equal(new[] { 600d, 500d, 18d }, new[] { board.L.Value, board.W.Value, board.T.Value });
+            CBox3D box = ((CMegaObj3D)Host.Entities.Single(e => e.type == MegaType.MT_OBJ3D)).GetBodyBox();
+            Assert.Equal(600d * 500d * 18d, (box.UpperRight.x - box.LowerLeft.x) * (box.UpperRight.y - box.LowerLeft.y) * (box.UpperRight.z - box.LowerLeft.z), 3);
+        }
+
+        /// <summary>The tree of position P1, as stored in the drawing.</summary>
+        public static ElvoRix.MTpro.NodeObject Tree()
+        {
+            return new ElvoRix.MTpro.MTproMacro(Host.Entities.OfType<CMegaMacro>().Single(m => m.name == "P1")).NodeData;
         }
     }
 }

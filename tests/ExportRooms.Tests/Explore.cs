@@ -11,8 +11,8 @@ namespace ExportRooms.Tests
     [Collection("MTpro")]
     public class Explore
     {
-        private readonly ITestOutputHelper o;
-        public Explore(MTproStart s, ITestOutputHelper o) { this.o = o; }
+        private readonly Out o = new Out();
+        public Explore(MTproStart s) { }
 
         [Fact]
         public void Dump()
@@ -23,7 +23,7 @@ namespace ExportRooms.Tests
                 var p = new PositionNode("P1", 600, 560, 720);
                 var c = new CuboidNode("Side");
                 c.L.Value = 720; c.W.Value = 560; c.T.Value = 18; c.Ks.Value = 1;
-                p.Nodes.Add(c, false);
+                if (Environment.GetEnvironmentVariable("WITHC") != null) p.Nodes.Add(c, false);
                 var m = MTproMacro.Create(p, new MTproBasicInfo("P1"));
                 o.WriteLine("macro " + (m == null ? "null" : m.id.ToString()));
             });
@@ -32,4 +32,8 @@ namespace ExportRooms.Tests
             foreach (var l in Host.Log()) o.WriteLine("log " + l);
         }
     }
+}
+namespace ExportRooms.Tests
+{
+    public class Out { public void WriteLine(string s) { System.IO.File.AppendAllText("/tmp/hc4.txt", s + "\n"); } }
 }

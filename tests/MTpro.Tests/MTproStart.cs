@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AlsaZo;
+using Microsoft.Win32;
 using Xunit;
 
 namespace MTpro.Tests
@@ -21,6 +22,8 @@ namespace MTpro.Tests
 
         public MTproStart()
         {
+            // The key of every Windows user where the start records its date (Mono's registry lacks it).
+            Registry.CurrentUser.CreateSubKey(@"System\CurrentControlSet").Dispose();
             MegaInvoke invoke = null;
             Shown = Dialogs.Closing(() => invoke = new MegaInvoke(new CMegaEnvironment(1, 1)));
             Invoke = invoke;

@@ -51,11 +51,20 @@ namespace MTpro.Tests
 
         public static List<string> Log { get { return (List<string>)Field("sm_log"); } }
 
-        /// <summary>A cabinet position (600 x 560 x 720, outline only) built by the project's construction code.</summary>
+        /// <summary>
+        /// A cabinet position (600 x 560 x 720) with its left side (Ks 4, 720 x 560 x 18), built by
+        /// the project's construction code: macro header, the side's solid (id 2), end, tree file.
+        /// </summary>
         public static MTproMacro Cabinet(string name = "P1")
         {
-            var bi = new MTproBasicInfo(name) { Width = 600, Depth = 560, Height = 720 };
-            return MTproMacro.Create(new PositionNode(name, 600, 560, 720), bi);
+            var pos = new PositionNode(name, 600, 560, 720);
+            var side = new CuboidNode("Side");
+            side.Ks.Value = 4;
+            side.L.Value = 720;
+            side.W.Value = 560;
+            side.T.Value = 18;
+            pos.Nodes.Add(side, false);
+            return MTproMacro.Create(pos, new MTproBasicInfo(name) { Width = 600, Depth = 560, Height = 720 });
         }
     }
 }

@@ -32,9 +32,9 @@ namespace MelbeMex.Tests
             Dispose();
             Exec("INSERT INTO ORDERS (OR_KEY) VALUES (@p0)", OrKey);
             Exec("INSERT INTO ORPOSITIONS (OP_OR_KEY, OP_POS_KEY, OP_QTY) VALUES (@p0, '1', 1)", OrKey);
-            Exec("INSERT INTO MATERIALS (MAT_KEY, MAT_W_UN, MAT_THICK, MAT_FACT, MAT_REST) VALUES ('PDT_B', 'M2', 18, 1, 0)");
-            Exec("INSERT INTO MATERIALS (MAT_KEY, MAT_W_UN, MAT_THICK, MAT_FACT, MAT_REST) VALUES ('PDT_E', 'M1', 2, 1, 0)");
-            Exec("INSERT INTO MATERIALS (MAT_KEY, MAT_W_UN, MAT_THICK, MAT_FACT, MAT_REST) VALUES ('PDT_H', 'KOS', 0, 1, 0)");
+            Exec("INSERT INTO MATERIALS (MAT_KEY, MAT_W_UN, MAT_THICK, MAT_FACT, MAT_REST, MAT_DRILL) VALUES ('PDT_B', 'M2', 18, 1, 0, 0)");
+            Exec("INSERT INTO MATERIALS (MAT_KEY, MAT_W_UN, MAT_THICK, MAT_FACT, MAT_REST, MAT_DRILL) VALUES ('PDT_E', 'M1', 2, 1, 0, 0)");
+            Exec("INSERT INTO MATERIALS (MAT_KEY, MAT_W_UN, MAT_THICK, MAT_FACT, MAT_REST, MAT_DRILL) VALUES ('PDT_H', 'KOS', 0, 1, 0, 0)");
             // Two pieces of 600 x 400 with a 2 mm front edge, and two hinges per piece.
             Exec("INSERT INTO ORELEMENTS (OE_OR_KEY, OE_EL_ID, OE_POS_KEY, OE_EL_KEY, OE_QTY, OE_LEN, OE_WID, OE_THK, OE_MAT1_KEY, OE_EF_MAT, OE_EF_THK) " +
                  "VALUES (@p0, 7, '1', 'PDT_EL', 2, 600, 400, 18, 'PDT_B', 'PDT_E', 2)", OrKey);

@@ -26,7 +26,7 @@ namespace AlsaZo
 		public CMegaEntity ClickEntity(MegaTypeFlags filter, CPoint2D pnt2, CPoint3D pnt3, SnapMode snap, bool fModify)
 		{
 			CMegaEntity ent = CMegaEntity.GetEntity(Module1.ClickEntityId());
-			if (ent == null || ((ulong)filter & (1UL << (int)ent.type)) == 0) return null;
+			if (ent == null || (((ulong)filter & (1UL << (int)ent.type)) == 0 && !((filter & MegaTypeFlags.chk_mac) != 0 && Module1.InMacro(ent.id)))) return null;
 			return ent;
 		}
 

@@ -69,7 +69,9 @@ namespace AlsaZo
         MEGA_DIM_ORDINATE = MT_T_DIM, HOLEDIMENSION = MT_T_DIM, // hole positions are dimensioned by ordinates
         // The dimension classes by letter: A angular, D diameter, H horizontal, P parallel, R radius, T ordinate, V vertical
         MX3201_EL = MT_A_DIM, MX3202_EL = MT_D_DIM, MX3203_EL = MT_H_DIM, MX3204_EL = MT_P_DIM, MX3205_EL = MT_R_DIM, MX3206_EL = MT_T_DIM, MX3207_EL = MT_V_DIM,
-        CU_BLOCK_REF = MT_MACRO, CU_MACRO = MT_MACRO, MEGA_MACRO = MT_MACRO, MESUBINS = MT_MACRO, MMACRO = MT_MACRO, PART = MT_MACRO,
+        // A block reference is a kind of its own (MTproMacroList tells it from a macro); 17 is free.
+        CU_BLOCK_REF = 17,
+        CU_MACRO = MT_MACRO, MEGA_MACRO = MT_MACRO, MESUBINS = MT_MACRO, MMACRO = MT_MACRO, PART = MT_MACRO,
         ENDMAC = MT_ENDMAC, MAC_END = MT_ENDMAC, MEGA_ENDMACRO = MT_ENDMAC, MESUBEND = MT_ENDMAC,
         TEXT = MT_TXTLIN, text = MT_TXTLIN,
         MEGA_TEXTBLOCK = MT_TXTBLK, MR_TEXT_BLOCK = MT_TXTBLK,

@@ -351,7 +351,7 @@ namespace VelraLin
             using (StringWriter sw = new StringWriter())
             {
                 ser.Serialize(sw, obj, ns);
-                string[] result = sw.ToString().Split(new string[] { "\r\n" }, StringSplitOptions.None);
+                string[] result = sw.ToString().Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
                 foreach (string s in result)
                 {
                     list.Add(s);

@@ -59,7 +59,7 @@ namespace ElvoRix.MTpro
 		}
 
         public MTproMacro(NodeObject nodeData, MTproBasicInfo basicInfo = null, CPoint3D basePnt = null, CMat44 mcs = null, CPoint3D rot = null, string oldPosName = null)
-            : base()
+            : this()
         {
 			if (nodeData == null)
                 return;
@@ -1083,8 +1083,8 @@ namespace ElvoRix.MTpro
 					int idx1 = line.IndexOf("<");
 					int idx2 = line.IndexOf(" ");
 					// The type is named by the first tag on the second line. For example
-					// "<ComplexNode xmlns=..." gives "MegaCAD.MTpro.ComplexNode".
-					t = "MegaCAD.MTpro." + line.Substring(idx1 + 1, idx2 - idx1 - 1);
+					// "<ComplexNode xmlns=..." gives "ElvoRix.MTpro.ComplexNode".
+					t = "ElvoRix.MTpro." + line.Substring(idx1 + 1, idx2 - idx1 - 1);
 				}
 			}
 
@@ -1102,7 +1102,7 @@ namespace ElvoRix.MTpro
 
 				int idx1 = line.IndexOf("<");
 				int idx2 = line.IndexOf(" ");
-				t = "MegaCAD.MTpro." + line.Substring(idx1 + 1, idx2 - idx1 - 1);
+				t = "ElvoRix.MTpro." + line.Substring(idx1 + 1, idx2 - idx1 - 1);
 			}
 			return t;
 		}
