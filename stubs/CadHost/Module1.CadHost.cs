@@ -67,7 +67,7 @@ internal partial class Module1
     {
         sm_entities.Clear(); sm_order.Clear(); sm_pids.Clear(); sm_blocks.Clear(); sm_log.Clear();
         sm_applIds.Clear(); sm_layerFlags.Clear(); sm_materials.Clear();
-        sm_nextId = 1; sm_savecount = 0; sm_ucs = new CMat44(); sm_currentSheet = 0; sm_sheets.Clear(); sm_macroFiles.Clear(); sm_infos.Clear(); sm_embedded.Clear();
+        sm_nextId = 1; sm_savecount = 0; sm_ucs = new CMat44(); sm_currentSheet = 0; sm_sheets.Clear(); sm_macroFiles.Clear(); sm_infos.Clear(); sm_embedded.Clear(); sm_deletedAfter.Clear();
         sm_selectFilter = ulong.MaxValue;
         sm_picks = null;
     }
@@ -123,6 +123,9 @@ internal partial class Module1
         CMegaEntity copy = (CMegaEntity)DeepCopy(ent);
         copy.id = id;
         sm_entities[id] = copy;
+        // A deleted entity keeps its place: after it means after the entity it followed.
+        uint before;
+        while (idPrev != 0 && !sm_entities.ContainsKey(idPrev) && sm_deletedAfter.TryGetValue(idPrev, out before)) idPrev = before;
         int pos = idPrev == 0 ? -1 : sm_order.IndexOf(idPrev);
         if (pos < 0) sm_order.Add(id); else sm_order.Insert(pos + 1, id);
         sm_pids[id] = Guid.NewGuid().ToByteArray();
@@ -174,9 +177,14 @@ internal partial class Module1
         return 1;
     }
 
+    /// <summary>Deleted ids and the id each one followed.</summary>
+    private static readonly Dictionary<uint, uint> sm_deletedAfter = new Dictionary<uint, uint>();
+
     internal static short DeleteEntity(uint id)
     {
         if (!sm_entities.Remove(id)) return 0;
+        int pos = sm_order.IndexOf(id);
+        sm_deletedAfter[id] = pos > 0 ? sm_order[pos - 1] : 0;
         sm_order.Remove(id);
         sm_pids.Remove(id);
         Changed();

@@ -24,7 +24,7 @@ namespace Construction.Tests
             return Answer.Dialogs(form =>
             {
                 if (!(form is MTpro.FormPosition)) return false;
-                Answer.Controls(form).OfType<TextBox>().First().Text = name;
+                Answer.Boxes(form)[0].Text = name;
                 Answer.Controls(form).OfType<CheckBox>().First(c => c.Text == "Outline only").Checked = true;
                 Answer.Press(form, "OK");
                 return true;
@@ -58,7 +58,7 @@ namespace Construction.Tests
                 if (form is MTpro.FormAddElement)
                 {
                     Answer.Controls(form).OfType<ComboBox>().First().SelectedItem = ElvoRix.MTpro.FormAddElementElements.Cuboid;
-                    var boxes = Answer.Controls(form).OfType<TextBox>().ToList();
+                    var boxes = Answer.Boxes(form);
                     boxes[0].Text = "Board";
                     boxes[3].Text = "600";
                     boxes[4].Text = "500";
@@ -84,6 +84,25 @@ namespace Construction.Tests
             Assert.Equal(new[] { 600d, 500d, 18d }, new[] { board.L.Value, board.W.Value, board.T.Value });
             CBox3D box = ((CMegaObj3D)Host.Entities.Single(e => e.type == MegaType.MT_OBJ3D)).GetBodyBox();
             Assert.Equal(600d * 500d * 18d, (box.UpperRight.x - box.LowerLeft.x) * (box.UpperRight.y - box.LowerLeft.y) * (box.UpperRight.z - box.LowerLeft.z), 3);
+        }
+
+        [Fact]
+        public void K_AddsTheDimensionsOfThePickedPosition()
+        {
+            AddOutlinePosition("P1");
+            AddBoard();
+            int before = Host.Entities.Count;
+            Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_LINE).id, "cancel");
+            var shown = Answer.Dialogs(form =>
+            {
+                if (!(form is MTpro.FormDimensions)) return false;
+                Answer.Press(form, "OK");
+                return true;
+            }, MTpro.Construction.AddDimensions).Select(s => s.Split(':')[0]);
+
+            System.IO.File.WriteAllLines("/tmp/hc1.shown", Host.Entities.Select(e => e.type + " " + e.id).Concat(Host.Log));
+            Assert.Equal(new[] { "FormDimensions" }, shown);
+            Assert.Single(Tree().Nodes.OfType<ElvoRix.MTpro.DimensionsNode>());
         }
 
         /// <summary>The tree of position P1, as stored in the drawing.</summary>

@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Windows.Forms;
+using AlsaZo;
 using MTpro.Tests;
 using Xunit;
 
@@ -42,6 +43,12 @@ namespace Construction.Tests
             return Host.Entities.Single(e => e.type == AlsaZo.MegaType.MT_OBJ3D).id;
         }
 
+        /// <summary>The only body of the drawing.</summary>
+        private static CMegaObj3D Body()
+        {
+            return (CMegaObj3D)Host.Entities.Single(e => e.type == MegaType.MT_OBJ3D);
+        }
+
         [Fact]
         public void DE_DeactivatesTheSelectedElement()
         {
@@ -66,6 +73,171 @@ namespace Construction.Tests
             MTpro.Edit.ShowAllElements();
             Assert.Equal(1d, ConstructionTests.Tree().GetElements().Single().Vis.Value);
             Assert.False(Host.Entities.Single(e => e.type == AlsaZo.MegaType.MT_OBJ3D).IsInvisible);
+        }
+
+        /// <summary>Answers the position dialog with this name and width.</summary>
+        private static bool PositionAs(Form form, string name, string width)
+        {
+            if (!(form is MTpro.FormPosition)) return false;
+            var boxes = Answer.Boxes(form);
+            boxes[0].Text = name;
+            boxes[3].Text = width;
+            Answer.Press(form, "OK");
+            return true;
+        }
+
+        [Fact]
+        public void EDITP_RenamesAndResizesThePickedPosition()
+        {
+            Cabinet();
+            Host.Picks("entity " + Host.Entities.First(e => e.type == AlsaZo.MegaType.MT_LINE).id, "cancel");
+
+            var shownX = Answer.Dialogs(f => PositionAs(f, "P2", "900"), MTpro.Edit.EditPosition);
+            System.IO.File.WriteAllLines("/tmp/hc1.shown", shownX.Concat(Host.Entities.Select(e => e.type + " " + e.id + " " + (e as AlsaZo.CMegaMacro)?.name)).Concat(Host.Log));
+            Assert.Equal(new[] { "FormPosition" }, shownX.Select(s => s.Split(':')[0]));
+            var mac = Host.Entities.OfType<AlsaZo.CMegaMacro>().Single();
+            Assert.Equal("P2", mac.name);
+            var tree = new ElvoRix.MTpro.MTproMacro(mac).NodeData as ElvoRix.MTpro.ComplexNode;
+            Assert.Equal("P2", tree.Name);
+            Assert.Equal(900d, tree.W.Value);
+        }
+
+        [Fact]
+        public void D_DeletesTheSelectedElement_AndItsEmptiedPosition()
+        {
+            uint board = Cabinet();
+            Host.Picks("select " + board, "cancel");
+
+            Assert.Equal(new[] { "CustomMessageBox" }, Choosing("btn2", MTpro.Edit.Delete));
+            Assert.DoesNotContain(Host.Entities, e => e is AlsaZo.CMegaMacro || e.type == AlsaZo.MegaType.MT_OBJ3D);
+        }
+
+        [Fact]
+        public void RAM_RenumbersThePositionsFromTheGivenNumber()
+        {
+            Cabinet();
+            var shown = Answer.Dialogs(form =>
+            {
+                if (form.GetType() != typeof(Form)) return false;
+                Answer.Boxes(form)[0].Text = "5";
+                Answer.Controls(form).OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+                return true;
+            }, MTpro.Edit.RenumberPositions);
+
+            Assert.Equal(new[] { "Form" }, shown.Select(s => s.Split(':')[0]));
+            // The name is the settings' prefix and the number 5 padded to their length.
+            var settings = MelbeMex.Global.SettingsData;
+            Assert.Equal(settings.OrdPosPrefix + 5.ToString("D" + settings.OrdPosLength), Host.Entities.OfType<AlsaZo.CMegaMacro>().Single().name);
+        }
+
+        [Fact]
+        public void MIS_AssignsRoomAndTypeToTheSelectedPositions()
+        {
+            Cabinet();
+            Host.Picks("select 1", "cancel");
+            var shown = Answer.Dialogs(form =>
+            {
+                if (!(form is MTpro.FormMacInfo)) return false;
+                Answer.Boxes(form)[0].Text = "Kitchen";
+                Answer.Boxes(form)[1].Text = "Base";
+                Answer.Press(form, "OK");
+                return true;
+            }, MTpro.Edit.AssignRoomPosArt);
+
+            Assert.Equal(new[] { "FormMacInfo" }, shown.Select(s => s.Split(':')[0]));
+            var info = new ElvoRix.MTpro.MTproMacro(Host.Entities.OfType<AlsaZo.CMegaMacro>().Single(), false).BasicInfo;
+            Assert.Equal("Kitchen", info.Room);
+            Assert.Equal("Base", info.PositionArt);
+        }
+
+        [Fact]
+        public void FE_LengthensThePickedBoard()
+        {
+            uint board = Cabinet();
+            Host.Picks("entity " + board, "cancel");
+            var shown = Answer.Dialogs(form =>
+            {
+                if (form is VelraLin.CustomMessageBox)
+                    Answer.Controls(form).OfType<Button>().First(b => b.Name == "btn1").PerformClick();
+                else if (form is MTpro.FormEditElement)
+                {
+                    Answer.Boxes(form)[0].Text = "100";
+                    Answer.Press(form, "OK");
+                }
+                else return false;
+                return true;
+            }, MTpro.Edit.EditElement);
+
+            Assert.Equal(new[] { "CustomMessageBox", "FormEditElement" }, shown.Select(s => s.Split(':')[0]));
+            Assert.Equal(700d, ConstructionTests.Tree().GetElements().Single().L.Value);
+            CBox3D box = Body().GetBodyBox();
+            Assert.Equal(700d * 500d * 18d, (box.UpperRight.x - box.LowerLeft.x) * (box.UpperRight.y - box.LowerLeft.y) * (box.UpperRight.z - box.LowerLeft.z), 3);
+        }
+
+        [Fact]
+        public void CM_CopiesThePickedPositionUnderTheNextName()
+        {
+            Cabinet();
+            Host.Picks("entity " + Host.Entities.First(e => e.type == AlsaZo.MegaType.MT_LINE).id);
+            string next = MelbeMex.Global.PosNr.GetNextPos();
+            var shown = Answer.Dialogs(form =>
+            {
+                if (form is VelraLin.CustomMessageBox)
+                    Answer.Controls(form).OfType<Button>().First(b => b.Name == "btn1").PerformClick();
+                else if (form is MTpro.FormInsertPoint || form is MTpro.FormCopyMove)
+                    Answer.Press(form, "OK");
+                else return false;
+                return true;
+            }, MTpro.Edit.CopyMove);
+
+            // The copy keeps its own name: the question whether copies count as the original is not answered yes.
+            Assert.Equal(new[] { "CustomMessageBox", "FormInsertPoint", "FormCopyMove", "MessageBox" }, shown.Select(s => s.Split(':')[0]));
+            Assert.Equal(new[] { next, "P1" }, Host.Entities.OfType<AlsaZo.CMegaMacro>().Select(m => m.name).OrderBy(n => n));
+            Assert.Equal(2, Host.Entities.Count(e => e.type == AlsaZo.MegaType.MT_OBJ3D));
+        }
+
+        [Fact]
+        public void RE_RotatesThePickedBoardByTheTypedAngle()
+        {
+            uint board = Cabinet();
+            CBox3D before = Body().GetBodyBox();
+            Host.Picks("entity " + board, "point 0 0 0", "point 100 100 0", "cancel");
+            var shown = Answer.Dialogs(form =>
+            {
+                if (form is MTpro.FormRotate)
+                    Answer.Press(form, "OK");
+                else if (form.GetType() == typeof(Form))
+                {
+                    Answer.Boxes(form)[0].Text = "90";
+                    Answer.Controls(form).OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+                }
+                else return false;
+                return true;
+            }, MTpro.Edit.Rotate);
+
+            Assert.Equal(new[] { "FormRotate", "Form" }, shown.Select(s => s.Split(':')[0]));
+            Assert.Equal(90d, ConstructionTests.Tree().GetElements().Single().Rz.Value);
+            // The body turned a quarter about Z: its extents in x and y swapped.
+            CBox3D after = Body().GetBodyBox();
+            Assert.Equal(before.UpperRight.y - before.LowerLeft.y, after.UpperRight.x - after.LowerLeft.x, 3);
+            Assert.Equal(before.UpperRight.x - before.LowerLeft.x, after.UpperRight.y - after.LowerLeft.y, 3);
+        }
+
+        [Fact]
+        public void CT_ChangesTheTypeOfThePickedElement()
+        {
+            uint board = Cabinet();
+            Host.Picks("entity " + board, "cancel");
+            var shown = Answer.Dialogs(form =>
+            {
+                if (!(form is MTpro.FormSelectEnum)) return false;
+                Answer.Controls(form).OfType<ListBox>().Single().SelectedItem = MelbeMex.ElementTypes.Shelf;
+                Answer.Press(form, "OK");
+                return true;
+            }, MTpro.Edit.ExChangeElementType);
+
+            Assert.Equal(new[] { "FormSelectEnum" }, shown.Select(s => s.Split(':')[0]));
+            Assert.Equal(MelbeMex.ElementTypes.Shelf, ConstructionTests.Tree().GetElements().Single().Type);
         }
     }
 }

@@ -12,7 +12,18 @@ namespace Construction.Tests
         public Explore(MTproStart start) { }
 
         [Fact]
-        public void Dump()
+        public void Dump2()
+        {
+            ConstructionTests.AddOutlinePosition("P1");
+            ConstructionTests.AddBoard();
+            var log = new System.Collections.Generic.List<string>();
+            log.Add("last " + Macro3D.FindLastId(1));
+            log.AddRange(Host.Entities.Select(e => e.type + " " + e.id));
+            System.IO.File.WriteAllLines("/tmp/hc1.explore", log);
+        }
+
+        [Fact]
+        public void Dump1()
         {
             ConstructionTests.AddOutlinePosition("P1");
             uint line = Host.Entities.First(e => e.type == AlsaZo.MegaType.MT_LINE).id;

@@ -89,6 +89,12 @@ namespace Construction.Tests
             }
         }
 
+        /// <summary>The form's text boxes in order, without those inside number boxes.</summary>
+        public static List<TextBox> Boxes(Form form)
+        {
+            return Controls(form).OfType<TextBox>().Where(t => !(t.Parent is UpDownBase)).ToList();
+        }
+
         /// <summary>Presses the form's button with this text.</summary>
         public static void Press(Form form, string text)
         {

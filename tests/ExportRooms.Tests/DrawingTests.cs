@@ -2,10 +2,11 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using AlsaZo;
-using MTpro.Tests;
-using Xunit;
+using ElvoRix.MTpro;
 
 namespace ExportRooms.Tests
 {
@@ -39,6 +40,50 @@ namespace ExportRooms.Tests
         public static List<string> Log()
         {
             return (List<string>)Field("sm_log");
+        }
+
+        /// <summary>
+        /// A cabinet built as the construction code builds a position: a 600 x 560 x 720 position
+        /// holding one 720 x 560 x 18 side.
+        /// </summary>
+        public static MTproMacro Cabinet(string name)
+        {
+            var pos = new PositionNode(name, 600, 560, 720);
+            var side = new CuboidNode("Side");
+            side.L.Value = 720; side.W.Value = 560; side.T.Value = 18; side.Ks.Value = 1;
+            pos.Nodes.Add(side, false);
+            return MTproMacro.Create(pos, new MTproBasicInfo(name));
+        }
+    }
+
+    /// <summary>Runs code while a timer presses OK on the named dialogs and closes every other one.</summary>
+    public static class Answer
+    {
+        public static List<string> Accepting(Action action, params string[] accept)
+        {
+            var shown = new List<string>();
+            var seen = new HashSet<Form>();
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        if (!seen.Add(form)) continue;
+                        FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        shown.Add(text != null ? "MessageBox: " + text.GetValue(form) : form.GetType().Name + ": " + form.Text);
+                        if (accept.Contains(form.GetType().Name) && form.AcceptButton != null)
+                            form.AcceptButton.PerformClick();
+                        else if (accept.Contains(form.GetType().Name))
+                            form.DialogResult = DialogResult.OK;
+                        else
+                            form.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
         }
     }
 }

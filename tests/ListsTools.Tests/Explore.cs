@@ -27,9 +27,11 @@ namespace ListsTools.Tests
             foreach (var e in Host.Entities) o.WriteLine(e.GetType().Name + " " + e.attr.iID);
             o.WriteLine(string.Join("\n", Host.Log));
             o.WriteLine("macros: " + string.Join(",", new MTproMacroList(true, true, false).Select(m => m.name)));
-            o.WriteLine("mgt elements: " + MelbeMex.Global.Mgt.Elements.Count);
-            var shown2 = MTpro.Tests.Dialogs.Closing(() => MTpro.ElementList.Show(ElvoRix.EInfoListTypes.All));
+            var shown2 = MTpro.Tests.Dialogs.Closing(() => { MelbeMex.Global.CorrectCurrentCulture(); JointCache.Clear(); MelbeMex.Global.ClearCache(); MelbeMex.Global.Mgt = ElvoRix.Mgt.Create(); MTpro.ElementList.Show(ElvoRix.EInfoListTypes.All); });
+            Host.Log.Clear();
             o.WriteLine(string.Join("\n", shown2));
+            o.WriteLine(string.Join("\n", Host.Log));
+            o.WriteLine("offer " + MelbeMex.Global.Mgt.Offer);
             Assert.True(false);
         }
     }

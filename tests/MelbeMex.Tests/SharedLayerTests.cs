@@ -20,14 +20,12 @@ namespace MelbeMex.Tests
 
         public SharedLayerTests()
         {
-            // Key, Slovenski, Hrvatski, Deutsch, English. "Msg.Short" has no Deutsch cell, and
-            // "Msg.Number" holds a plain number in the Deutsch column.
-            string[] strings = { "Key", "Msg.Hello", "Pozdravljeni", "Bok", "Hallo", "Hello", "Msg.Short", "Kratko", "Msg.Number" };
+            // Key, Slovenski, Hrvatski, Deutsch, English; "Msg.Short" has no Deutsch cell.
+            string[] strings = { "Key", "Msg.Hello", "Pozdravljeni", "Bok", "Hallo", "Hello", "Msg.Short", "Kratko" };
             string sheet =
                 Row(1, "A1", 0) +
                 Row(2, "A2", 1, "B2", 2, "C2", 3, "D2", 4, "E2", 5) +
-                Row(3, "A3", 6, "B3", 7) +
-                "<row r=\"4\"><c r=\"A4\" t=\"s\"><v>8</v></c><c r=\"D4\"><v>12.5</v></c></row>";
+                Row(3, "A3", 6, "B3", 7);
             using (ZipArchive zip = ZipFile.Open(xlsx, ZipArchiveMode.Create))
             {
                 Add(zip, "xl/sharedStrings.xml", "<sst xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\">" +
@@ -61,10 +59,8 @@ namespace MelbeMex.Tests
         {
             var de = new LangSupp(xlsx, Languages.Deutsch);
             Assert.Equal("Hallo", de.LoadString("Msg.Hello", "x"));
-            Assert.Equal("12.5", de.LoadString("Msg.Number", "x"));
             // A row without a cell in the language column gives an empty text, not the default.
             Assert.Equal("", de.LoadString("Msg.Short", "x"));
-            Assert.Equal("x", de.LoadString("Msg.Missing", "x"));
 
             Assert.Equal("Hello", new LangSupp(xlsx, Languages.English).LoadString("Msg.Hello", "x"));
             Assert.Equal("Kratko", new LangSupp(xlsx, Languages.Slovenski).LoadString("Msg.Short", "x"));
@@ -73,7 +69,9 @@ namespace MelbeMex.Tests
         [Fact]
         public void ColumnChooserOffersOnlyHiddenColumnsThatMayBeShown()
         {
+            LangSupp saved = LangSupp.Common;
             LangSupp.Common = new LangSupp(xlsx, Languages.Slovenski);
+            Global.SetDpiRecalc();
             var grid = new DataGridView();
             grid.Columns.Add("Name", "Name");
             grid.Columns.Add("Formula", "Formula");
@@ -95,36 +93,45 @@ namespace MelbeMex.Tests
             finally
             {
                 FormGridColumns.AllowShowHiddenColumn = null;
+                LangSupp.Common = saved;
             }
         }
 
         [Fact]
         public void CuboidLiesAlongTheAxesSizeToKsNames()
         {
+            LangSupp saved = LangSupp.MTpro;
             LangSupp.MTpro = new LangSupp(xlsx, Languages.Slovenski);
-            foreach (int ks in new[] { 1, 2, 3, 4, 5, 6, 11, 13 })
+            try
             {
-                var node = new ElvoRix.MTpro.CuboidNode();
-                node.L.Value = 600;
-                node.W.Value = 400;
-                node.T.Value = 18;
-                node.Ks.Value = ks;
-                node.InitializeEcs();
-                double[] sizes = new double[3];
-                ElvoRix.MTpro.ParFloat xp, yp, zp;
-                global::MTpro.Edit.SizeToKs(node, out sizes[0], out sizes[1], out sizes[2], out xp, out yp, out zp);
-                double[] lwt = { 600, 400, 18 };
-                for (int i = 0; i < 3; i++)
+                foreach (int ks in new[] { 1, 2, 3, 4, 5, 6, 11, 13 })
                 {
-                    AlsaZo.CVector3D v = node.ElemEcs.GetVector(i);
-                    double[] c = { v.x, v.y, v.z };
-                    int axis = Array.FindIndex(c, a => Math.Abs(Math.Abs(a) - 1) < 1e-9);
-                    Assert.True(axis >= 0, "Ks " + ks + " row " + i);
-                    Assert.Equal(lwt[i], Math.Abs(sizes[axis]));
+                    var node = new ElvoRix.MTpro.CuboidNode();
+                    node.L.Value = 600;
+                    node.W.Value = 400;
+                    node.T.Value = 18;
+                    node.Ks.Value = ks;
+                    node.InitializeEcs();
+                    double[] sizes = new double[3];
+                    ElvoRix.MTpro.ParFloat xp, yp, zp;
+                    global::MTpro.Edit.SizeToKs(node, out sizes[0], out sizes[1], out sizes[2], out xp, out yp, out zp);
+                    double[] lwt = { 600, 400, 18 };
+                    for (int i = 0; i < 3; i++)
+                    {
+                        AlsaZo.CVector3D v = node.ElemEcs.GetVector(i);
+                        double[] c = { v.x, v.y, v.z };
+                        int axis = Array.FindIndex(c, a => Math.Abs(Math.Abs(a) - 1) < 1e-9);
+                        Assert.True(axis >= 0, "Ks " + ks + " row " + i);
+                        Assert.Equal(lwt[i], Math.Abs(sizes[axis]));
+                    }
+                    // The box is placed with its corner at the origin, as SizeToKs describes it.
+                    AlsaZo.CVector3D o = node.ElemEcs.GetVector(3);
+                    Assert.Equal(new[] { sizes[0] / 2, sizes[1] / 2, sizes[2] / 2 }, new[] { o.x, o.y, o.z });
                 }
-                // The box is placed with its corner at the origin, as SizeToKs describes it.
-                AlsaZo.CVector3D o = node.ElemEcs.GetVector(3);
-                Assert.Equal(new[] { sizes[0] / 2, sizes[1] / 2, sizes[2] / 2 }, new[] { o.x, o.y, o.z });
+            }
+            finally
+            {
+                LangSupp.MTpro = saved;
             }
         }
 

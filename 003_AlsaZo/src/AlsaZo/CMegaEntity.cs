@@ -34,6 +34,7 @@ namespace AlsaZo
 [XmlInclude(typeof(CMegaDimension_T))]
 [XmlInclude(typeof(CMegaMidLine))]
 [XmlInclude(typeof(CMegaCircle))]
+[XmlInclude(typeof(CMegaEmbeddedFile))]
 public abstract partial class CMegaEntity :IDisposable
 {
    private CMegaAttributes amt;

@@ -86,7 +86,8 @@ namespace AlsaZo
 
 		private static IEnumerable<uint> Selected()
 		{
-			return Module1.SelectIds().Where(id => (Module1.sm_selectFilter & (1UL << (int)Module1.sm_entities[id].type)) != 0);
+			return Module1.SelectIds().Where(id => (Module1.sm_selectFilter & (1UL << (int)Module1.sm_entities[id].type)) != 0
+				|| ((Module1.sm_selectFilter & (ulong)MegaTypeFlags.chk_mac) != 0 && Module1.InMacro(id)));
 		}
 
 		// Funktion  :   Entities wählen (Filter von SelectInit) und an func übergeben

@@ -104,8 +104,8 @@ namespace AlsaZo
 		EntityChanged = 1,
 
 		// Other names the callers use
-		CB_CONTINUE = ContinueLoop, CB_Continue = ContinueLoop, CB_ON = ContinueLoop, CB_nextEnt = ContinueLoop, CONT = ContinueLoop, CONTINUE = ContinueLoop, Continue = ContinueLoop, DONE = ContinueLoop, MEGACAD_RETURN_OK = ContinueLoop, M_CALLBACK_NULL = ContinueLoop, NONE = ContinueLoop, NORMAL = ContinueLoop, OK = ContinueLoop, ST_OK = ContinueLoop, cont = ContinueLoop,
-		STOP = BreakLoop, ST_STOP = BreakLoop, TERMINATE = BreakLoop, quit = BreakLoop,
+		CB_CONTINUE = ContinueLoop, CB_Continue = ContinueLoop, CB_ON = ContinueLoop, CB_nextEnt = ContinueLoop, CONT = ContinueLoop, CONTINUE = ContinueLoop, Continue = ContinueLoop, MEGACAD_RETURN_OK = ContinueLoop, M_CALLBACK_NULL = ContinueLoop, NONE = ContinueLoop, NORMAL = ContinueLoop, OK = ContinueLoop, ST_OK = ContinueLoop, cont = ContinueLoop,
+		STOP = BreakLoop, ST_STOP = BreakLoop, DONE = BreakLoop, TERMINATE = BreakLoop, quit = BreakLoop,
 	}
 
 	[Flags()]

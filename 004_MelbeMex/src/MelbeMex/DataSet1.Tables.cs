@@ -1314,7 +1314,7 @@ namespace MelbeMex
                 AddColumn("EEM_MAT_W_UN", typeof(string), 60);
                 AddColumn("EEM_AUTO", typeof(int));
                 AddColumn("EEM_BUILTIN", typeof(int));
-                AddColumn("EEM_LAY", typeof(int));
+                AddColumn("EEM_LAY", typeof(string));
             }
         }
         public partial class ELEMEXTRAMATRow : TypedRow
@@ -1327,7 +1327,7 @@ namespace MelbeMex
             public string EEM_MAT_W_UN { get { return Get<string>("EEM_MAT_W_UN"); } set { this["EEM_MAT_W_UN"] = value; } }
             public int EEM_AUTO { get { return Get<int>("EEM_AUTO"); } set { this["EEM_AUTO"] = value; } }
             public int EEM_BUILTIN { get { return Get<int>("EEM_BUILTIN"); } set { this["EEM_BUILTIN"] = value; } }
-            public int EEM_LAY { get { return Get<int>("EEM_LAY"); } set { this["EEM_LAY"] = value; } }
+            public string EEM_LAY { get { return Get<string>("EEM_LAY"); } set { this["EEM_LAY"] = value; } }
         }
 
         public partial class EXPORTSDataTable : TypedTable<EXPORTSRow>
@@ -4859,7 +4859,7 @@ namespace MelbeMex
                 AddColumn("OEEM_BUILTIN", typeof(int));
                 AddColumn("OEEM_EL_ID", typeof(int));
                 AddColumn("OEEM_IDX", typeof(int));
-                AddColumn("OEEM_LAY", typeof(int));
+                AddColumn("OEEM_LAY", typeof(string));
                 AddColumn("OEEM_MAT_KEY", typeof(string), 25);
                 AddColumn("OEEM_OR_KEY", typeof(string), 25);
                 AddColumn("OEEM_QTY", typeof(decimal));
@@ -4874,7 +4874,7 @@ namespace MelbeMex
             public int OEEM_BUILTIN { get { return Get<int>("OEEM_BUILTIN"); } set { this["OEEM_BUILTIN"] = value; } }
             public int OEEM_EL_ID { get { return Get<int>("OEEM_EL_ID"); } set { this["OEEM_EL_ID"] = value; } }
             public int OEEM_IDX { get { return Get<int>("OEEM_IDX"); } set { this["OEEM_IDX"] = value; } }
-            public int OEEM_LAY { get { return Get<int>("OEEM_LAY"); } set { this["OEEM_LAY"] = value; } }
+            public string OEEM_LAY { get { return Get<string>("OEEM_LAY"); } set { this["OEEM_LAY"] = value; } }
             public string OEEM_MAT_KEY { get { return Get<string>("OEEM_MAT_KEY"); } set { this["OEEM_MAT_KEY"] = value; } }
             public string OEEM_OR_KEY { get { return Get<string>("OEEM_OR_KEY"); } set { this["OEEM_OR_KEY"] = value; } }
             public decimal OEEM_QTY { get { return Get<decimal>("OEEM_QTY"); } set { this["OEEM_QTY"] = value; } }
