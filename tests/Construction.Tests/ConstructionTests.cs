@@ -18,9 +18,9 @@ namespace Construction.Tests
         /// AP on an empty drawing: the position dialog answered with a name and "Outline only".
         /// Returns the dialogs that opened.
         /// </summary>
-        public static string[] AddOutlinePosition(string name)
+        public static string[] AddOutlinePosition(string name, bool emptyDrawing = true)
         {
-            Host.Reset();
+            if (emptyDrawing) Host.Reset();
             return Answer.Dialogs(form =>
             {
                 if (!(form is MTpro.FormPosition)) return false;
@@ -47,12 +47,13 @@ namespace Construction.Tests
         }
 
         /// <summary>
-        /// AS on position P1 (picked by its first outline line): a board of 600 x 500 x 18 named
+        /// AS on a position (picked by its first outline line): a board of 600 x 500 x 18 named
         /// "Board" in coordinate system 1. Returns the dialogs that opened.
         /// </summary>
-        public static string[] AddBoard()
+        public static string[] AddBoard(string position = "P1")
         {
-            Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_LINE).id);
+            // The first outline line after the position's macro header.
+            Host.Picks("entity " + Host.Entities.SkipWhile(e => !(e is CMegaMacro) || ((CMegaMacro)e).name != position).First(e => e.type == MegaType.MT_LINE).id);
             return Answer.Dialogs(form =>
             {
                 if (form is MTpro.FormAddElement)
@@ -91,7 +92,6 @@ namespace Construction.Tests
         {
             AddOutlinePosition("P1");
             AddBoard();
-            int before = Host.Entities.Count;
             Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_LINE).id, "cancel");
             var shown = Answer.Dialogs(form =>
             {
@@ -100,9 +100,10 @@ namespace Construction.Tests
                 return true;
             }, MTpro.Construction.AddDimensions).Select(s => s.Split(':')[0]);
 
-            System.IO.File.WriteAllLines("/tmp/hc1.shown", Host.Entities.Select(e => e.type + " " + e.id).Concat(Host.Log));
             Assert.Equal(new[] { "FormDimensions" }, shown);
+            // A dimensions node in the tree; width, depth and height dimensioned in the macro.
             Assert.Single(Tree().Nodes.OfType<ElvoRix.MTpro.DimensionsNode>());
+            Assert.Equal(3, Host.Entities.Count(e => e.type == MegaType.MT_P_DIM));
         }
 
         /// <summary>The tree of position P1, as stored in the drawing.</summary>

@@ -92,14 +92,39 @@ namespace Construction.Tests
             Cabinet();
             Host.Picks("entity " + Host.Entities.First(e => e.type == AlsaZo.MegaType.MT_LINE).id, "cancel");
 
-            var shownX = Answer.Dialogs(f => PositionAs(f, "P2", "900"), MTpro.Edit.EditPosition);
-            System.IO.File.WriteAllLines("/tmp/hc1.shown", shownX.Concat(Host.Entities.Select(e => e.type + " " + e.id + " " + (e as AlsaZo.CMegaMacro)?.name)).Concat(Host.Log));
-            Assert.Equal(new[] { "FormPosition" }, shownX.Select(s => s.Split(':')[0]));
+            Assert.Equal(new[] { "FormPosition" }, Answer.Dialogs(f => PositionAs(f, "P2", "900"), MTpro.Edit.EditPosition).Select(s => s.Split(':')[0]));
             var mac = Host.Entities.OfType<AlsaZo.CMegaMacro>().Single();
             Assert.Equal("P2", mac.name);
             var tree = new ElvoRix.MTpro.MTproMacro(mac).NodeData as ElvoRix.MTpro.ComplexNode;
             Assert.Equal("P2", tree.Name);
             Assert.Equal(900d, tree.W.Value);
+        }
+
+        [Fact]
+        public void EDITP_RefusesTheNameOfAnotherPosition()
+        {
+            Cabinet();
+            ConstructionTests.AddOutlinePosition("P2", false);
+            ConstructionTests.AddBoard("P2");
+            Host.Picks("entity " + Host.Entities.Last(e => e.type == AlsaZo.MegaType.MT_LINE).id, "cancel");
+            int answered = 0;
+            var shown = Answer.Dialogs(f => answered++ == 0 && PositionAs(f, "P1", "800"), MTpro.Edit.EditPosition);
+
+            // The message names the name in use; the dialog is offered again and cancelled.
+            Assert.Equal(new[] { "FormPosition", "MessageBox", "FormPosition" }, shown.Select(s => s.Split(':')[0]));
+            Assert.Contains("P1", shown[1]);
+            Assert.Equal(new[] { "P1", "P2" }, Host.Entities.OfType<AlsaZo.CMegaMacro>().Select(m => m.name).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void D_WithTheMacroPickCancelled_DeletesNothing()
+        {
+            Cabinet();
+            int count = Host.Entities.Count;
+            Host.Picks("cancel");
+
+            Assert.Equal(new[] { "CustomMessageBox" }, Choosing("btn1", MTpro.Edit.Delete));
+            Assert.Equal(count, Host.Entities.Count);
         }
 
         [Fact]

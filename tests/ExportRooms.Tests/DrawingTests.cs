@@ -56,9 +56,19 @@ namespace ExportRooms.Tests
         }
     }
 
-    /// <summary>Runs code while a timer presses OK on the named dialogs and closes every other one.</summary>
+    /// <summary>
+    /// Runs code while a timer presses OK on the named dialogs and closes every other one; a file
+    /// dialog named so (Mono's "DialogForm") is answered with File.
+    /// </summary>
     public static class Answer
     {
+        public static string File;
+
+        private static IEnumerable<Control> All(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+        }
+
         public static List<string> Accepting(Action action, params string[] accept)
         {
             var shown = new List<string>();
@@ -72,6 +82,8 @@ namespace ExportRooms.Tests
                         if (!seen.Add(form)) continue;
                         FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         shown.Add(text != null ? "MessageBox: " + text.GetValue(form) : form.GetType().Name + ": " + form.Text);
+                        if (accept.Contains(form.GetType().Name) && form.GetType().Name == "DialogForm")
+                            All(form).OfType<ComboBox>().First().Text = File;
                         if (accept.Contains(form.GetType().Name) && form.AcceptButton != null)
                             form.AcceptButton.PerformClick();
                         else if (accept.Contains(form.GetType().Name))

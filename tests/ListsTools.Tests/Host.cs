@@ -38,6 +38,17 @@ namespace ListsTools.Tests
             get { return (List<string>)module1.GetField("sm_log", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null); }
         }
 
+        /// <summary>A static field of the stand-in (the view's projection, the current file ...).</summary>
+        public static object Field(string name)
+        {
+            return module1.GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+        }
+
+        public static void SetField(string name, object value)
+        {
+            module1.GetField(name, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
+        }
+
         /// <summary>The entities of the drawing in drawing order.</summary>
         public static List<CMegaEntity> Entities
         {
@@ -46,6 +57,27 @@ namespace ListsTools.Tests
                 var order = (List<uint>)module1.GetField("sm_order", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
                 return order.Select(id => CMegaEntity.GetEntity(id)).ToList();
             }
+        }
+    }
+
+    /// <summary>Runs a command as MegaInvoke.MegaMain does after its licence checks.</summary>
+    public static class Command
+    {
+        /// <summary>
+        /// MegaMain's steps before the dispatch, then the command, while each dialog it opens is
+        /// answered (answer, see Answer.Dialogs) or closed; returns what opened.
+        /// </summary>
+        public static List<string> Run(Action command, Func<Form, bool> answer = null)
+        {
+            return Answer.Dialogs(answer ?? (f => false), () =>
+            {
+                MelbeMex.Global.CorrectCurrentCulture();
+                Megacad.Call.ApplicationStatus_SetMacUpdate(1, StatusValMacUpdateValue.Saved);
+                ElvoRix.MTpro.JointCache.Clear();
+                MelbeMex.Global.ClearCache();
+                MelbeMex.Global.Mgt = ElvoRix.Mgt.Create();
+                command();
+            });
         }
     }
 

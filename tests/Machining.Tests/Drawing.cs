@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using AlsaZo;
 using ElvoRix.MTpro;
 
@@ -65,6 +66,47 @@ namespace MTpro.Tests
             side.T.Value = 18;
             pos.Nodes.Add(side, false);
             return MTproMacro.Create(pos, new MTproBasicInfo(name) { Width = 600, Depth = 560, Height = 720 });
+        }
+
+        /// <summary>
+        /// Runs code while a timer answers each modal dialog that opens with the next of these
+        /// answers (once they are used up, the dialog is closed); returns the dialogs as
+        /// Dialogs.Closing does.
+        /// </summary>
+        public static List<string> Answering(Action action, params Action<Form>[] answers)
+        {
+            var shown = new List<string>();
+            var seen = new HashSet<Form>();
+            var next = new Queue<Action<Form>>(answers);
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && seen.Add(f)).ToList())
+                    {
+                        shown.Add(form.GetType().Name + ": " + form.Text);
+                        if (next.Count > 0) next.Dequeue()(form); else form.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
+        }
+
+        /// <summary>An answer: presses the dialog's button with this text.</summary>
+        public static Action<Form> Press(string text)
+        {
+            return form => Controls(form).OfType<Button>().First(b => b.Text == text).PerformClick();
+        }
+
+        public static IEnumerable<Control> Controls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in Controls(c)) yield return d;
+            }
         }
     }
 }

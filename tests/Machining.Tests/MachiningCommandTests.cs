@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
+using AlsaZo;
 using ElvoRix;
 using ElvoRix.MTpro;
 using Xunit;
@@ -48,6 +50,123 @@ namespace MTpro.Tests
             var shown = Dialogs.Closing(commands[command]);
             Assert.Empty(Drawing.Entities);
             return shown;
+        }
+
+        /// <summary>
+        /// Builds the cabinet (Drawing.Cabinet: its side is entity 2), then runs the command with
+        /// these picks; returns what opened.
+        /// </summary>
+        private static List<string> RunOnCabinet(string command, params string[] picks)
+        {
+            Drawing.Reset();
+            Assert.Empty(Dialogs.Closing(() => Assert.NotNull(Drawing.Cabinet())));
+            Drawing.Picks(picks);
+            return Dialogs.Closing(commands[command]);
+        }
+
+        /// <summary>The cabinet as the drawing holds it now.</summary>
+        private static MTproBasicInfo Stored()
+        {
+            MTproMacroList list = null;
+            Assert.Empty(Dialogs.Closing(() => list = new MTproMacroList(true, true, false)));
+            return list.Single().BasicInfo;
+        }
+
+        [Theory]
+        [InlineData("SH", "entity 2")]
+        [InlineData("SHA")]
+        public void ShowHoles_MarksTheCabinetToDrawItsHoles(string command, params string[] picks)
+        {
+            Assert.Empty(RunOnCabinet(command, picks));
+            Assert.True(Stored().DrawHoles);
+        }
+
+        [Theory]
+        [InlineData("HH", "entity 2")]
+        [InlineData("HHA")]
+        public void HideHoles_TakesTheMarkBack(string command, params string[] picks)
+        {
+            RunOnCabinet("SHA");
+            Drawing.Picks(picks);
+            Assert.Empty(Dialogs.Closing(commands[command]));
+            Assert.False(Stored().DrawHoles);
+        }
+
+        [Theory]
+        [InlineData("CH", "entity 2")]
+        [InlineData("CHA")]
+        public void CreateHoles_MarksTheCabinetsHolesCreated(string command, params string[] picks)
+        {
+            Assert.Empty(RunOnCabinet(command, picks));
+            Assert.True(Stored().HolesCreated);
+            Assert.Contains("MegaCMD RegenAll", Drawing.Log);
+        }
+
+        /// <summary>A redraw draws the cabinet's side and tree file anew, in the same place of the macro.</summary>
+        [Theory]
+        [InlineData("RM", "entity 2")]
+        [InlineData("RMALL")]
+        public void Redraw_DrawsTheCabinetAnew(string command, params string[] picks)
+        {
+            Assert.Empty(RunOnCabinet(command, picks));
+            var ents = Drawing.Entities;
+            Assert.Equal(new[] { MegaType.MT_MACRO, MegaType.MT_FEMBED, MegaType.MT_OBJ3D, MegaType.MT_ENDMAC }.Select(t => (int)t), ents.Select(e => (int)e.type));
+            Assert.DoesNotContain(ents, e => e.id == 2);
+            Assert.Equal("P1", Stored().PosName);
+        }
+
+        /// <summary>A picked cabinet or element leads to the command's dialog; closing it changes nothing.</summary>
+        [Theory]
+        [InlineData("AD", "entity 2", "FormNutFalz")]
+        [InlineData("PEKS", "select 2", "FormKs")]
+        [InlineData("INSMACCHG", "entity 2", "FormInsertMacro")]
+        [InlineData("MDH", "select 2", "FormMoveDeleteHoles")]
+        [InlineData("HW", "entity 2", "FormHolesWizard")]
+        public void Pick_OpensTheCommandsDialog(string command, string pick, string form)
+        {
+            Assert.Equal(new[] { form }, RunOnCabinet(command, pick).Select(s => s.Split(':')[0]));
+            Assert.Equal(new uint[] { 1, 4, 2, 3 }, Drawing.Entities.Select(e => e.id));
+        }
+
+        [Fact]
+        public void EditKs_GivesTheSelectedElementTheNewKs()
+        {
+            Drawing.Reset();
+            Assert.Empty(Dialogs.Closing(() => Drawing.Cabinet()));
+            Drawing.Picks("select 2");
+            var shown = Drawing.Answering(commands["PEKS"], form =>
+            {
+                Drawing.Controls(form).OfType<NumericUpDown>().Single().Value = 1;
+                Drawing.Press("OK")(form);
+            });
+
+            Assert.Equal(new[] { "FormKs: Ks" }, shown);
+            MTproMacroList list = null;
+            Assert.Empty(Dialogs.Closing(() => list = new MTproMacroList(true, true, false)));
+            Assert.Equal("1", list.Single().NodeData.GetElements().Single().Ks.Formula);
+            // The side was drawn anew.
+            Assert.DoesNotContain(Drawing.Entities, e => e.id == 2);
+        }
+
+        [Fact]
+        public void PointToElemPar_ShowsThePointInTheDrawingAndInTheCabinet()
+        {
+            var shown = RunOnCabinet("PNTELP", "entity 2", "point 10 -5 100");
+            Assert.Equal(new[] { "MessageBox: Absolutna kliknjena točka: 10, -5, 100", "MessageBox: Relativna točka v makru: 10, -5, 100" }, shown.Take(2));
+        }
+
+        [Fact]
+        public void CollisionControl_FindsNoCollisionInACabinetWithoutHoles()
+        {
+            // The host's pick of a macro is its header (entity 1).
+            Assert.Empty(RunOnCabinet("CC", "entity 1"));
+            Assert.Equal(new uint[] { 1, 4, 2, 3 }, Drawing.Entities.Select(e => e.id));
+        }
+
+        [Fact]
+        public void ConnectHinges_RefusesAPanel()
+        {
+            Assert.Equal(new[] { "MessageBox: Izberite kotno spono ali vrstne luknje" }, RunOnCabinet("CDHSH", "entity 2"));
         }
 
         [Theory]

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.Serialization;
-using System.Text;
 using ElvoRix.MTpro;
 using VelraLin;
 using Xunit;
@@ -10,8 +8,8 @@ using Xunit;
 namespace MelbeMex.Tests
 {
     /// <summary>
-    /// XmlSettings beyond the plain file round trip: the line list a macro keeps its info in, and
-    /// the encrypted read path as far as it goes without a key.
+    /// XmlSettings beyond the plain file round trip: the line list that variables and macro info
+    /// are kept in, and the encrypted read path as far as it goes without a key.
     /// </summary>
     public class XmlSettingsTests : IDisposable
     {
@@ -23,29 +21,28 @@ namespace MelbeMex.Tests
         }
 
         [Fact]
-        public void InfoLines_ReadBackUpToTheRootsClosingLine()
+        public void ParameterLines_ReadBackUpToTheRootsClosingLine()
         {
-            Global.SettingsData = (SettingsData)FormatterServices.GetUninitializedObject(typeof(SettingsData));
+            // The lines the variables screen copies and pastes.
             var list = new List<string>();
-            XmlSettings.WriteToXmlList(list, new MTproBasicInfo("P1") { Description = "Cabinet", QtyOrdered = 3 });
+            XmlSettings.WriteToXmlList(list, new List<Parameter> { new ParFloat("A") { Value = 2.5 }, new ParString { Name = "B", Value = "x" } });
 
             // No declaration line, and the root's closing tag is the last line.
-            Assert.StartsWith("<MTproBasicInfo", list[0]);
-            Assert.Equal("</MTproBasicInfo>", list[list.Count - 1]);
+            Assert.StartsWith("<ArrayOfParameter", list[0]);
+            Assert.Equal("</ArrayOfParameter>", list[list.Count - 1]);
             int count = list.Count;
 
-            // Lines a macro holds after the block are dropped from the list, the declaration the
-            // read adds is taken out again.
+            // Lines after the block are dropped from the list; the declaration the read adds is
+            // taken out again.
             list.Add("OTHER=1");
-            var info = (MTproBasicInfo)XmlSettings.ReadFromXmlList(list, typeof(MTproBasicInfo));
-            Assert.Equal("P1", info.PosName);
-            Assert.Equal("Cabinet", info.Description);
-            Assert.Equal(3, info.QtyOrdered);
+            var read = (List<Parameter>)XmlSettings.ReadFromXmlList(list, typeof(List<Parameter>));
+            Assert.Equal(2.5, Assert.IsType<ParFloat>(read[0]).Value);
+            Assert.Equal("x", Assert.IsType<ParString>(read[1]).Value);
             Assert.Equal(count, list.Count);
 
-            Assert.Null(XmlSettings.ReadFromXmlList(new List<string> { "<MTproBasicInfo>" }, typeof(MTproBasicInfo)));
-            Assert.Null(XmlSettings.ReadFromXmlList(new List<string>(), typeof(MTproBasicInfo)));
-            Assert.Null(XmlSettings.ReadFromXmlString("not xml", typeof(MTproBasicInfo)));
+            Assert.Null(XmlSettings.ReadFromXmlList(new List<string> { "<ArrayOfParameter>" }, typeof(List<Parameter>)));
+            Assert.Null(XmlSettings.ReadFromXmlList(new List<string>(), typeof(List<Parameter>)));
+            Assert.Null(XmlSettings.ReadFromXmlString("not xml", typeof(List<Parameter>)));
         }
 
         [Fact]
@@ -58,13 +55,13 @@ namespace MelbeMex.Tests
 
             // A file that is neither XML nor marked: both errors are shown and nothing is read.
             object read = null;
-            List<string> shown = Dialogs.Closing(() => read = XmlSettings.ReadFromXmlFile(file, typeof(MTproBasicInfo)));
+            List<string> shown = Dialogs.Closing(() => read = XmlSettings.ReadFromXmlFile(file, typeof(List<Parameter>)));
             Assert.Null(read);
             Assert.Equal(2, shown.Count);
             Assert.Equal("MessageBox: Error on deserialization file " + file, shown[0]);
 
             // A file that is not there is no error.
-            Assert.Null(XmlSettings.ReadFromXmlFile(file + ".none", typeof(MTproBasicInfo)));
+            Assert.Null(XmlSettings.ReadFromXmlFile(file + ".none", typeof(List<Parameter>)));
         }
     }
 }

@@ -32,6 +32,9 @@ namespace AlsaZo
 
         internal void Initialize(MegaType typ)
         {
+            // As the texts do, a new dimension starts with an empty value text and font.
+            m_val = new CTxtVal();
+            m_fnt = new CTxtFnt();
             base.attr.ReadDefaultAttributes(typ);
             base.type = typ;
         }

@@ -35,7 +35,7 @@ namespace ElvoRix
             MacFilename = "";
             txtName = AddRow("Name", new TextBox());
             cmbSize = AddRow("Size", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
-            cmbSize.Items.AddRange(new object[] { "A4", "A3", "A2", "A1", "A0", "Custom 1", "Custom 2", "Custom 3", "Custom 4", "Custom 5" });
+            cmbSize.Items.AddRange(new object[] { "A0", "A1", "A2", "A3", "A4", "Custom 1", "Custom 2", "Custom 3", "Custom 4", "Custom 5" });
             cmbOrientation = AddRow("Orientation", EnumCombo(typeof(SettingsLayout.OrientationType)));
             numLeft = AddRow("Margin left", Number(1, 0));
             numRight = AddRow("Margin right", Number(1, 0));

@@ -27,6 +27,11 @@ namespace MelbeMex
         public TextBox txtFilterProject;
         private TextBox textBoxMS_SUPP_NR;
 
+        public UcLookup()
+        {
+            InitializeComponent();
+        }
+
         private void FillTextSearchOrders()
         {
             var field = string.Empty;

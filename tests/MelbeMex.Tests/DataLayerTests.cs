@@ -1,0 +1,233 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
+using FirebirdSql.Data.FirebirdClient;
+using MelbeMex.DataSet1TableAdapters;
+using VelraLin.LanguageSupport;
+using Xunit;
+
+namespace MelbeMex.Tests
+{
+    /// <summary>
+    /// The data layer against the test database that .ci/firebird creates, with the connection
+    /// FBconnect builds: the typed adapters written through TableAdapterManager, the schema upgrade
+    /// on a database of an older version, and the plug-in's refusal of a newer one. The last two
+    /// work on a scratch database made for the test and dropped after it.
+    /// </summary>
+    public class DataLayerTests : IDisposable
+    {
+        private const string Data1 = "/var/lib/firebird/3.0/data/MelbeMex/Data1.fdb";
+        private const string OrKey = "MMTEST-RT";
+        private string scratch;
+
+        public DataLayerTests()
+        {
+            // Only what the connection, the adapters and the upgrade read.
+            Global.Params = (Global)FormatterServices.GetUninitializedObject(typeof(Global));
+            Global.Params.MegacadPath = Path.GetTempPath();
+            LangSupp.Data = (LangSupp)FormatterServices.GetUninitializedObject(typeof(LangSupp));
+            UseDatabase(Data1);
+            DeleteOrder();
+        }
+
+        public void Dispose()
+        {
+            UseDatabase(Data1);
+            DeleteOrder();
+            if (scratch != null)
+            {
+                FbConnection.ClearAllPools();
+                FbConnection.DropDatabase(Global.DB.GetConnectionStringBuilder("localhost", scratch, 3050, FbServerType.Default).ToString());
+            }
+        }
+
+        private static void UseDatabase(string file)
+        {
+            Global.DB = (FBconnect)FormatterServices.GetUninitializedObject(typeof(FBconnect));
+            Global.DB.Database = file;
+            Global.DB.Datasource = "localhost";
+            Global.DB.Port = 3050;
+            Global.DB.ServerType = FbServerType.Default;
+        }
+
+        /// <summary>A new database holding the given statements only; Global.DB points at it.</summary>
+        private void Scratch(params string[] statements)
+        {
+            scratch = Path.Combine(Path.GetDirectoryName(Data1), "scratch-" + Guid.NewGuid().ToString("N") + ".fdb");
+            UseDatabase(scratch);
+            FbConnection.CreateDatabase(Global.DB.ConnectionString);
+            foreach (string sql in statements)
+                Exec(sql);
+        }
+
+        private static void Exec(string sql, params object[] values)
+        {
+            using (var con = new FbConnection(Global.DB.ConnectionString))
+            {
+                con.Open();
+                using (var cmd = new FbCommand(sql, con))
+                {
+                    for (int i = 0; i < values.Length; i++)
+                        cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
+        private static object Scalar(string sql, params object[] values)
+        {
+            using (var con = new FbConnection(Global.DB.ConnectionString))
+            {
+                con.Open();
+                using (var cmd = new FbCommand(sql, con))
+                {
+                    for (int i = 0; i < values.Length; i++)
+                        cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                    return cmd.ExecuteScalar();
+                }
+            }
+        }
+
+        private static void DeleteOrder()
+        {
+            Exec("DELETE FROM ORPOSITIONS WHERE OP_OR_KEY = @p0", OrKey);
+            Exec("DELETE FROM ORDERS WHERE OR_KEY = @p0", OrKey);
+        }
+
+        private static int Fields(string table, string field)
+        {
+            return Convert.ToInt32(Scalar("SELECT COUNT(*) FROM RDB$RELATION_FIELDS WHERE RDB$RELATION_NAME = @p0 AND RDB$FIELD_NAME = @p1", table, field));
+        }
+
+        [Fact]
+        public void FBconnect_WritesDefaultsWhenMTconnIsMissing_ElseReadsIt()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "mtconn-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "Ini_dat"));
+            Global.Params.VellavikDataPath = dir;
+            Global.Params.VellavikPath = dir;
+            Global.Params.DataPath = "/srv/data";
+            try
+            {
+                FBconnect fb = FBconnect.Create();
+                Assert.Equal(Path.Combine("/srv/data", "Data1.fdb"), fb.Database);
+                var cs = new FbConnectionStringBuilder(fb.ConnectionString);
+                Assert.Equal("SYSDBA", cs.UserID);
+                Assert.Equal("masterkey", cs.Password);
+                Assert.Equal(FbServerType.Embedded, cs.ServerType);
+                Assert.True(cs.Pooling);
+                Assert.Equal(3050, cs.Port);
+
+                // The file written is read on the next start: here the test database on the server.
+                fb.Database = Data1;
+                fb.ServerType = FbServerType.Default;
+                VelraLin.XmlSettings.WriteToXmlFile(Path.Combine(dir, @"Ini_dat\MTconn.xml"), fb);
+                Global.DB = FBconnect.Create();
+                Assert.False(new FbConnectionStringBuilder(Global.DB.ConnectionString).Pooling);
+                // The script's database is at the version this build expects.
+                Assert.Equal(Metadata.CurrentDBver, COMPANY.GetDbVer(Global.DB.ConnectionString));
+
+                // The lookups open the language's own database beside the program.
+                Assert.Equal(Path.Combine(dir, "Ini_dat_hrv", "Data1.fdb"),
+                    new FbConnectionStringBuilder(FBconnect.GetNewConnectionString(Global.DB.ConnectionString, Languages.Hrvatski)).Database);
+                Assert.Equal(Data1, new FbConnectionStringBuilder(FBconnect.GetNewConnectionString(Global.DB.ConnectionString, Languages.English)).Database);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void UpdateAll_InsertsUpdatesAndDeletesTheChangedRows()
+        {
+            var ds = new DataSet1();
+            var manager = new TableAdapterManager { ORDERSTableAdapter = new ORDERSTableAdapter(), ORPOSITIONSTableAdapter = new ORPOSITIONSTableAdapter() };
+            DataSet1.ORDERSRow order = ds.ORDERS.NewORDERSRow();
+            order.OR_KEY = OrKey;
+            order.OR_SUBJ = "Kitchen";
+            ds.ORDERS.AddORDERSRow(order);
+            DataSet1.ORPOSITIONSRow pos = ds.ORPOSITIONS.NewORPOSITIONSRow();
+            pos.OP_OR_KEY = OrKey;
+            pos.OP_POS_KEY = "1";
+            pos.OP_POS_DESC = "Base unit";
+            ds.ORPOSITIONS.Rows.Add(pos);
+
+            Assert.Equal(2, manager.UpdateAll(ds));
+            Assert.False(ds.HasChanges());
+            Assert.Equal(0, manager.UpdateAll(ds));
+
+            order.OR_SUBJ = "Bathroom";
+            Assert.Equal(1, manager.UpdateAll(ds));
+
+            var orders = new DataSet1.ORDERSDataTable();
+            Assert.Equal(1, new ORDERSTableAdapter().FillByDelNal(orders, OrKey));
+            Assert.Equal("Bathroom", orders[0].OR_SUBJ);
+            var positions = new DataSet1.ORPOSITIONSDataTable();
+            Assert.Equal(1, new ORPOSITIONSTableAdapter().FillByOrKey(positions, OrKey));
+            Assert.Equal("Base unit", positions[0].OP_POS_DESC);
+
+            pos.Delete();
+            order.Delete();
+            Assert.Equal(2, manager.UpdateAll(ds));
+            Assert.Equal(0, new ORDERSTableAdapter().FillByDelNal(orders, OrKey));
+            Assert.Equal(0L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM ORPOSITIONS WHERE OP_OR_KEY = @p0", OrKey)));
+        }
+
+        [Fact]
+        public void ExecuteUpgrade_AddsWhatTheDatabaseLacks_AndSetsTheVersion()
+        {
+            // An old database: three tables with a few fields and rows; the others missing.
+            Scratch("CREATE TABLE COMPANY (COMP_NAME1 VARCHAR(60) NOT NULL, COMP_DB_VER INTEGER)",
+                    "CREATE TABLE ORDERS (OR_KEY VARCHAR(20) NOT NULL)",
+                    "CREATE TABLE ORPOSITIONS (OP_OR_KEY VARCHAR(20) NOT NULL)");
+            Exec("INSERT INTO COMPANY (COMP_NAME1, COMP_DB_VER) VALUES (@p0, @p1)", "Test", Metadata.CurrentDBver - 10);
+            Exec("INSERT INTO ORDERS (OR_KEY) VALUES (@p0)", "O1");
+            Exec("INSERT INTO ORPOSITIONS (OP_OR_KEY) VALUES (@p0)", "O1");
+
+            List<string> shown = Dialogs.Closing(Metadata.ExecuteUpgrade);
+
+            Assert.Equal(new[] { "MessageBox: Baza je bila uspešno posodobljena na verzijo: " + Metadata.CurrentDBver }, shown);
+            Assert.Equal(Metadata.CurrentDBver, COMPANY.GetDbVer(Global.DB.ConnectionString));
+            Assert.Equal(1, Fields("ORDERS", "OR_SUBJ"));
+            Assert.Equal(1, Fields("COMPANY", "COMP_NAME2"));
+            // A field the script has NOT NULL comes to a table with rows as a nullable one.
+            Assert.Equal(1, Fields("ORPOSITIONS", "OP_POS_KEY"));
+            Assert.Equal(1, Fields("MATERIALS", "MAT_KEY"));
+            Assert.Equal("O1", Scalar("SELECT OR_KEY FROM ORDERS"));
+
+            // At the current version nothing more happens.
+            Assert.Empty(Dialogs.Closing(Metadata.ExecuteUpgrade));
+        }
+
+        [Fact]
+        public void MegaMain_RefusesEveryCommandOnANewerDatabase()
+        {
+            Scratch("CREATE TABLE COMPANY (COMP_NAME1 VARCHAR(60) NOT NULL, COMP_DB_VER INTEGER)");
+            Exec("INSERT INTO COMPANY (COMP_NAME1, COMP_DB_VER) VALUES (@p0, @p1)", "Test", Metadata.CurrentDBver + 1);
+            // As after the plug-in's start: the host's version checked, a licence read (its
+            // ValidDate reached, so registration is offered).
+            var invoke = (global::MTpro.MegaInvoke)FormatterServices.GetUninitializedObject(typeof(global::MTpro.MegaInvoke));
+            typeof(global::MTpro.MegaInvoke).GetField("versionChecked", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(invoke, true);
+            CopyProtection saved = Global.CopyProtection;
+            Global.CopyProtection = (CopyProtection)FormatterServices.GetUninitializedObject(typeof(CopyProtection));
+            try
+            {
+                short result = 1;
+                // DATA passes the licence check; with the host absent it would fail past it.
+                List<string> shown = Dialogs.Closing(() => result = invoke.MegaMain("MTpro.dll", "DATA"));
+
+                Assert.Equal(0, result);
+                Assert.Equal(2, shown.Count);
+                Assert.Equal("MessageBox: Lokalna verzija ni posodobljena. Posodobite si program s funkcijo Online update.", shown[0]);
+                Assert.StartsWith("FormRegistration", shown[1]);
+            }
+            finally
+            {
+                Global.CopyProtection = saved;
+            }
+        }
+    }
+}
