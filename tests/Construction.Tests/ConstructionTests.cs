@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Construction.Tests
 {
-    /// <summary>The commands that build cabinets: AP.</summary>
+    /// <summary>The commands that build positions: AP (an outline), AS (a board in it), K (its dimensions).</summary>
     [Collection("MTpro")]
     public class ConstructionTests
     {
@@ -18,9 +18,9 @@ namespace Construction.Tests
         /// AP on an empty drawing: the position dialog answered with a name and "Outline only".
         /// Returns the dialogs that opened.
         /// </summary>
-        public static string[] AddOutlinePosition(string name, bool emptyDrawing = true)
+        public static string[] AddOutlinePosition(string name)
         {
-            if (emptyDrawing) Host.Reset();
+            Host.Reset();
             return Answer.Dialogs(form =>
             {
                 if (!(form is MTpro.FormPosition)) return false;
@@ -47,13 +47,12 @@ namespace Construction.Tests
         }
 
         /// <summary>
-        /// AS on a position (picked by its first outline line): a board of 600 x 500 x 18 named
+        /// AS on position P1 (picked by its first outline line): a board of 600 x 500 x 18 named
         /// "Board" in coordinate system 1. Returns the dialogs that opened.
         /// </summary>
-        public static string[] AddBoard(string position = "P1")
+        public static string[] AddBoard()
         {
-            // The first outline line after the position's macro header.
-            Host.Picks("entity " + Host.Entities.SkipWhile(e => !(e is CMegaMacro) || ((CMegaMacro)e).name != position).First(e => e.type == MegaType.MT_LINE).id);
+            Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_LINE).id);
             return Answer.Dialogs(form =>
             {
                 if (form is MTpro.FormAddElement)

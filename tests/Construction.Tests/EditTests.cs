@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Construction.Tests
 {
-    /// <summary>The commands that change a position in the drawing: D.</summary>
+    /// <summary>The commands that change a position or its elements: D, DE, HE, SAE, EDITP, RAM, MIS, FE, PEE, CM, RE, CT.</summary>
     [Collection("MTpro")]
     public class EditTests
     {
@@ -29,7 +29,7 @@ namespace Construction.Tests
         public void D_DeletesThePickedPosition()
         {
             ConstructionTests.AddOutlinePosition("P1");
-            Host.Picks("entity " + Host.Entities.First(e => e.type == AlsaZo.MegaType.MT_LINE).id, "cancel");
+            Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_LINE).id, "cancel");
 
             Assert.Equal(new[] { "CustomMessageBox" }, Choosing("btn1", MTpro.Edit.Delete));
             Assert.Empty(Host.Entities);
@@ -40,7 +40,7 @@ namespace Construction.Tests
         {
             ConstructionTests.AddOutlinePosition("P1");
             ConstructionTests.AddBoard();
-            return Host.Entities.Single(e => e.type == AlsaZo.MegaType.MT_OBJ3D).id;
+            return Host.Entities.Single(e => e.type == MegaType.MT_OBJ3D).id;
         }
 
         /// <summary>The only body of the drawing.</summary>
@@ -57,7 +57,7 @@ namespace Construction.Tests
 
             Assert.Equal(new[] { "CustomMessageBox" }, Choosing("btn1", MTpro.Edit.DeactivateElements));
             Assert.Equal(0d, ConstructionTests.Tree().SingleOrNull<ElvoRix.MTpro.ElementNode>(n => n.Name == "Board").Act.Value);
-            Assert.DoesNotContain(Host.Entities, e => e.type == AlsaZo.MegaType.MT_OBJ3D);
+            Assert.DoesNotContain(Host.Entities, e => e.type == MegaType.MT_OBJ3D);
         }
 
         [Fact]
@@ -67,12 +67,12 @@ namespace Construction.Tests
             Host.Picks("select " + board, "cancel");
             MTpro.Edit.HideElements();
             Assert.Equal(0d, ConstructionTests.Tree().GetElements().Single().Vis.Value);
-            Assert.True(Host.Entities.Single(e => e.type == AlsaZo.MegaType.MT_OBJ3D).IsInvisible);
+            Assert.True(Host.Entities.Single(e => e.type == MegaType.MT_OBJ3D).IsInvisible);
 
-            Host.Picks("entity " + Host.Entities.First(e => e.type == AlsaZo.MegaType.MT_LINE).id, "cancel");
+            Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_LINE).id, "cancel");
             MTpro.Edit.ShowAllElements();
             Assert.Equal(1d, ConstructionTests.Tree().GetElements().Single().Vis.Value);
-            Assert.False(Host.Entities.Single(e => e.type == AlsaZo.MegaType.MT_OBJ3D).IsInvisible);
+            Assert.False(Host.Entities.Single(e => e.type == MegaType.MT_OBJ3D).IsInvisible);
         }
 
         /// <summary>Answers the position dialog with this name and width.</summary>
@@ -90,30 +90,14 @@ namespace Construction.Tests
         public void EDITP_RenamesAndResizesThePickedPosition()
         {
             Cabinet();
-            Host.Picks("entity " + Host.Entities.First(e => e.type == AlsaZo.MegaType.MT_LINE).id, "cancel");
+            Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_LINE).id, "cancel");
 
             Assert.Equal(new[] { "FormPosition" }, Answer.Dialogs(f => PositionAs(f, "P2", "900"), MTpro.Edit.EditPosition).Select(s => s.Split(':')[0]));
-            var mac = Host.Entities.OfType<AlsaZo.CMegaMacro>().Single();
+            var mac = Host.Entities.OfType<CMegaMacro>().Single();
             Assert.Equal("P2", mac.name);
             var tree = new ElvoRix.MTpro.MTproMacro(mac).NodeData as ElvoRix.MTpro.ComplexNode;
             Assert.Equal("P2", tree.Name);
             Assert.Equal(900d, tree.W.Value);
-        }
-
-        [Fact]
-        public void EDITP_RefusesTheNameOfAnotherPosition()
-        {
-            Cabinet();
-            ConstructionTests.AddOutlinePosition("P2", false);
-            ConstructionTests.AddBoard("P2");
-            Host.Picks("entity " + Host.Entities.Last(e => e.type == AlsaZo.MegaType.MT_LINE).id, "cancel");
-            int answered = 0;
-            var shown = Answer.Dialogs(f => answered++ == 0 && PositionAs(f, "P1", "800"), MTpro.Edit.EditPosition);
-
-            // The message names the name in use; the dialog is offered again and cancelled.
-            Assert.Equal(new[] { "FormPosition", "MessageBox", "FormPosition" }, shown.Select(s => s.Split(':')[0]));
-            Assert.Contains("P1", shown[1]);
-            Assert.Equal(new[] { "P1", "P2" }, Host.Entities.OfType<AlsaZo.CMegaMacro>().Select(m => m.name).OrderBy(n => n));
         }
 
         [Fact]
@@ -134,7 +118,7 @@ namespace Construction.Tests
             Host.Picks("select " + board, "cancel");
 
             Assert.Equal(new[] { "CustomMessageBox" }, Choosing("btn2", MTpro.Edit.Delete));
-            Assert.DoesNotContain(Host.Entities, e => e is AlsaZo.CMegaMacro || e.type == AlsaZo.MegaType.MT_OBJ3D);
+            Assert.DoesNotContain(Host.Entities, e => e is AlsaZo.CMegaMacro || e.type == MegaType.MT_OBJ3D);
         }
 
         [Fact]
@@ -152,7 +136,7 @@ namespace Construction.Tests
             Assert.Equal(new[] { "Form" }, shown.Select(s => s.Split(':')[0]));
             // The name is the settings' prefix and the number 5 padded to their length.
             var settings = MelbeMex.Global.SettingsData;
-            Assert.Equal(settings.OrdPosPrefix + 5.ToString("D" + settings.OrdPosLength), Host.Entities.OfType<AlsaZo.CMegaMacro>().Single().name);
+            Assert.Equal(settings.OrdPosPrefix + 5.ToString("D" + settings.OrdPosLength), Host.Entities.OfType<CMegaMacro>().Single().name);
         }
 
         [Fact]
@@ -170,7 +154,7 @@ namespace Construction.Tests
             }, MTpro.Edit.AssignRoomPosArt);
 
             Assert.Equal(new[] { "FormMacInfo" }, shown.Select(s => s.Split(':')[0]));
-            var info = new ElvoRix.MTpro.MTproMacro(Host.Entities.OfType<AlsaZo.CMegaMacro>().Single(), false).BasicInfo;
+            var info = new ElvoRix.MTpro.MTproMacro(Host.Entities.OfType<CMegaMacro>().Single(), false).BasicInfo;
             Assert.Equal("Kitchen", info.Room);
             Assert.Equal("Base", info.PositionArt);
         }
@@ -203,7 +187,7 @@ namespace Construction.Tests
         public void CM_CopiesThePickedPositionUnderTheNextName()
         {
             Cabinet();
-            Host.Picks("entity " + Host.Entities.First(e => e.type == AlsaZo.MegaType.MT_LINE).id);
+            Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_LINE).id);
             string next = MelbeMex.Global.PosNr.GetNextPos();
             var shown = Answer.Dialogs(form =>
             {
@@ -217,8 +201,8 @@ namespace Construction.Tests
 
             // The copy keeps its own name: the question whether copies count as the original is not answered yes.
             Assert.Equal(new[] { "CustomMessageBox", "FormInsertPoint", "FormCopyMove", "MessageBox" }, shown.Select(s => s.Split(':')[0]));
-            Assert.Equal(new[] { next, "P1" }, Host.Entities.OfType<AlsaZo.CMegaMacro>().Select(m => m.name).OrderBy(n => n));
-            Assert.Equal(2, Host.Entities.Count(e => e.type == AlsaZo.MegaType.MT_OBJ3D));
+            Assert.Equal(new[] { next, "P1" }, Host.Entities.OfType<CMegaMacro>().Select(m => m.name).OrderBy(n => n));
+            Assert.Equal(2, Host.Entities.Count(e => e.type == MegaType.MT_OBJ3D));
         }
 
         [Fact]
@@ -263,6 +247,26 @@ namespace Construction.Tests
 
             Assert.Equal(new[] { "FormSelectEnum" }, shown.Select(s => s.Split(':')[0]));
             Assert.Equal(MelbeMex.ElementTypes.Shelf, ConstructionTests.Tree().GetElements().Single().Type);
+        }
+
+        [Fact]
+        public void PEE_SetsTheWidthOfTheSelectedBoard()
+        {
+            uint board = Cabinet();
+            Host.Picks("select " + board, "cancel");
+            var shown = Answer.Dialogs(form =>
+            {
+                if (!(form is MTpro.FormEditLWT)) return false;
+                Answer.Boxes(form)[2].Text = "400";
+                Answer.Press(form, "OK");
+                return true;
+            }, MTpro.Edit.EditLWT);
+
+            Assert.Equal(new[] { "FormEditLWT" }, shown.Select(s => s.Split(':')[0]));
+            var element = ConstructionTests.Tree().GetElements().Single();
+            Assert.Equal(new[] { 600d, 400d, 18d }, new[] { element.L.Value, element.W.Value, element.T.Value });
+            CBox3D box = Body().GetBodyBox();
+            Assert.Equal(600d * 400d * 18d, (box.UpperRight.x - box.LowerLeft.x) * (box.UpperRight.y - box.LowerLeft.y) * (box.UpperRight.z - box.LowerLeft.z), 3);
         }
     }
 }

@@ -26,7 +26,7 @@ namespace Construction.Tests
         /// <summary>The next picks are answered from these lines.</summary>
         public static void Picks(params string[] picks)
         {
-            string file = Path.GetFullPath("picks.txt");
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "picks.txt");
             File.WriteAllLines(file, picks);
             module1.GetField("PicksFile", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, file);
             module1.GetField("sm_picks", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);

@@ -42,5 +42,21 @@ namespace ExportRooms.Tests
             Assert.Equal(new[] { "Shelves" }, File.ReadAllLines(Path.Combine(Target, "USERPARAMETERS_slo.csv")));
             Assert.Empty(File.ReadAllLines(Path.Combine(Target, "USERPARAMETERS_deu.csv")));
         }
+    
+        [Fact]
+        public void Mxc_WritesOneCsvRowPerMaterialFormat()
+        {
+            string mxc = Path.GetFullPath("stock.mxc");
+            File.WriteAllLines(mxc, new[] { "<MAT>", "NAZIV=Oak", "FULLNAME=Oak 19", "GOD=0", "DOBAVLJAC=Wood Ltd",
+                "<DATA>", "DUZINA=2800", "SIRINA=2070", "DEB=19", "SIFRA=OK19", "CIJENA=45.5", "<ENDDATA>",
+                "<DATA>", "DUZINA=2800", "SIRINA=1030", "DEB=19", "SIFRA=OK19H", "CIJENA=23", "<ENDDATA>", "<ENDMAT>" });
+            Answer.File = mxc;
+
+            Assert.Single(Answer.Accepting(MxcFile.Convert, "DialogForm"));
+            string[] csv = File.ReadAllLines(Path.ChangeExtension(mxc, "csv"), System.Text.Encoding.Default);
+            Assert.Equal(3, csv.Length);
+            Assert.Equal("Oak;Oak 19;2800;2070;19;" + MtConvert.BoolToStr(true) + ";;OK19;Wood Ltd;;" + 45.5.ToString(), csv[1]);
+            Assert.StartsWith("Oak;Oak 19;2800;1030;19;", csv[2]);
+        }
     }
 }

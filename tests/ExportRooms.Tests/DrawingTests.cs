@@ -79,12 +79,16 @@ namespace ExportRooms.Tests
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
-                        if (!seen.Add(form)) continue;
+                        // One answered but still open is closed.
+                        if (!seen.Add(form)) { form.Close(); continue; }
                         FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         shown.Add(text != null ? "MessageBox: " + text.GetValue(form) : form.GetType().Name + ": " + form.Text);
                         if (accept.Contains(form.GetType().Name) && form.GetType().Name == "DialogForm")
-                            All(form).OfType<ComboBox>().First().Text = File;
-                        if (accept.Contains(form.GetType().Name) && form.AcceptButton != null)
+                        {
+                            All(form).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = File;
+                            All(form).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                        }
+                        else if (accept.Contains(form.GetType().Name) && form.AcceptButton != null)
                             form.AcceptButton.PerformClick();
                         else if (accept.Contains(form.GetType().Name))
                             form.DialogResult = DialogResult.OK;

@@ -21,6 +21,26 @@ namespace ExportRooms.Tests
         }
 
         [Fact]
+        public void Hide_HidesThePickedWallAndMarksItHidden()
+        {
+            // A room macro holding one wall macro with its body (ids 1..5: room, wall, body, ends).
+            Host.Reset("entity 3", "cancel");
+            var room = new AlsaZo.Macro("Room1");
+            room.AddMacro("Wall1", null);
+            room.AddItem(AlsaZo.Obj3D.CreateCuboid(4000, 100, 2500, new AlsaZo.CMat44()));
+            room.AddEndMacro();
+            room.CreateMacro();
+            Assert.Empty(Dialogs.Closing(Telvoro.Telvoro.Hide));
+
+            var ents = Host.Entities();
+            var wall = ents.OfType<AlsaZo.CMegaMacro>().Single(m => m.name == "Wall1");
+            Assert.True(wall.IsInvisible);
+            Assert.True(ents.OfType<AlsaZo.CMegaObj3D>().Single().IsInvisible);
+            Assert.False(ents.OfType<AlsaZo.CMegaMacro>().Single(m => m.name == "Room1").IsInvisible);
+            Assert.True(new ElvoRix.Macro3D(wall, true).Minfo.ReadBool("Hidden"));
+        }
+
+        [Fact]
         public void Mpt_RunsTheParserTests()
         {
             Assert.Equal(new[] { "MessageBox: All tests OK!" }, Dialogs.Closing(() => MelbeMex.SelroDor.MathParserTests.Run(null)));

@@ -95,11 +95,11 @@ namespace ListsTools.Tests
             {
                 timer.Tick += (sender, e) =>
                 {
-                    // A form shown again (after a measure or a refused entry) is answered again.
-                    seen.RemoveWhere(f => !f.Visible);
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
                     {
                         if (!seen.Add(form)) continue;
+                        // A form shown again (after a measure or a refused entry) is answered again.
+                        form.VisibleChanged += (sender2, e2) => { if (!form.Visible) seen.Remove(form); };
                         FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         shown.Add(text != null ? "MessageBox: " + text.GetValue(form) : form.GetType().Name + ": " + form.Text);
                         if (text != null || !answer(form)) form.Close();

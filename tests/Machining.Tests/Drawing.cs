@@ -48,8 +48,6 @@ namespace MTpro.Tests
             }
         }
 
-        public static List<CMegaMacro> Macros { get { return Entities.OfType<CMegaMacro>().ToList(); } }
-
         public static List<string> Log { get { return (List<string>)Field("sm_log"); } }
 
         /// <summary>
@@ -69,8 +67,8 @@ namespace MTpro.Tests
         }
 
         /// <summary>
-        /// Runs code while a timer answers each modal dialog that opens with the next of these
-        /// answers (once they are used up, the dialog is closed); returns the dialogs as
+        /// Runs code while a timer answers each modal dialog that opens (or opens again) with the next of these
+        /// answers (once they are used up, the dialog is closed; a message box is closed); returns the dialogs as
         /// Dialogs.Closing does.
         /// </summary>
         public static List<string> Answering(Action action, params Action<Form>[] answers)
@@ -82,10 +80,23 @@ namespace MTpro.Tests
             {
                 timer.Tick += (sender, e) =>
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && seen.Add(f)).ToList())
+                    // A dialog shown again is answered again.
+                    seen.RemoveWhere(f => !f.Visible);
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && seen.Add(f)).ToList())
                     {
-                        shown.Add(form.GetType().Name + ": " + form.Text);
-                        if (next.Count > 0) next.Dequeue()(form); else form.Close();
+                        FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        shown.Add(text != null ? "MessageBox: " + text.GetValue(form) : form.GetType().Name + ": " + form.Text);
+                        try
+                        {
+                            // Cancel, not Close: a dialog shown again keeps the result of its last showing.
+                            if (text == null && next.Count > 0) next.Dequeue()(form); else form.DialogResult = DialogResult.Cancel;
+                        }
+                        catch (Exception ex)
+                        {
+                            // A failed answer is recorded and its dialog closed, so the test fails instead of waiting.
+                            shown.Add(ex.GetType().Name + ": " + ex.Message);
+                            form.Close();
+                        }
                     }
                 };
                 timer.Start();

@@ -10,8 +10,9 @@ using Xunit;
 namespace MTpro.Tests
 {
     /// <summary>
-    /// The machining, holes and parametrise commands as MegaMain calls them, on an empty drawing of
-    /// the CAD host stand-in: each asks for its pick or opens its dialog, and a cancelled pick or a
+    /// The machining, holes and parametrise commands as MegaMain calls them, in the CAD host
+    /// stand-in's drawing: on a cabinet built by the construction code, what each command changes;
+    /// on an empty drawing, each asks for its pick or opens its dialog, and a cancelled pick or a
     /// closed dialog ends the command cleanly (no message, nothing drawn).
     /// </summary>
     [Collection("MTpro")]
@@ -117,8 +118,6 @@ namespace MTpro.Tests
 
         /// <summary>A picked cabinet or element leads to the command's dialog; closing it changes nothing.</summary>
         [Theory]
-        [InlineData("AD", "entity 2", "FormNutFalz")]
-        [InlineData("PEKS", "select 2", "FormKs")]
         [InlineData("INSMACCHG", "entity 2", "FormInsertMacro")]
         [InlineData("MDH", "select 2", "FormMoveDeleteHoles")]
         [InlineData("HW", "entity 2", "FormHolesWizard")]
@@ -126,6 +125,30 @@ namespace MTpro.Tests
         {
             Assert.Equal(new[] { form }, RunOnCabinet(command, pick).Select(s => s.Split(':')[0]));
             Assert.Equal(new uint[] { 1, 4, 2, 3 }, Drawing.Entities.Select(e => e.id));
+        }
+
+        /// <summary>The side's tree, as the drawing holds it now.</summary>
+        private static ElementNode StoredSide()
+        {
+            MTproMacroList list = null;
+            Assert.Empty(Dialogs.Closing(() => list = new MTproMacroList(true, true, false)));
+            return list.Single().NodeData.GetElements().Single();
+        }
+
+        [Fact]
+        public void AddNutFalz_CutsAGrooveAlongThePickedEdge()
+        {
+            Drawing.Reset();
+            Assert.Empty(Dialogs.Closing(() => Drawing.Cabinet()));
+            // The side, then the first of the edge lines drawn for the pick (5 on).
+            Drawing.Picks("entity 2", "entity 5");
+            var shown = Drawing.Answering(commands["AD"], Drawing.Press("OK"));
+
+            Assert.Equal(new[] { "FormNutFalz: Utor" }, shown);
+            var cut = Assert.IsType<OperationNode>(StoredSide().Nodes.Single());
+            Assert.Equal(Operations.Subtract, cut.Operation);
+            Assert.Equal("Utor", cut.Nodes.Single().Name);
+            Assert.DoesNotContain(Drawing.Entities, e => e.id == 2);
         }
 
         [Fact]
@@ -141,9 +164,7 @@ namespace MTpro.Tests
             });
 
             Assert.Equal(new[] { "FormKs: Ks" }, shown);
-            MTproMacroList list = null;
-            Assert.Empty(Dialogs.Closing(() => list = new MTproMacroList(true, true, false)));
-            Assert.Equal("1", list.Single().NodeData.GetElements().Single().Ks.Formula);
+            Assert.Equal("1", StoredSide().Ks.Formula);
             // The side was drawn anew.
             Assert.DoesNotContain(Drawing.Entities, e => e.id == 2);
         }
@@ -161,6 +182,47 @@ namespace MTpro.Tests
             // The host's pick of a macro is its header (entity 1).
             Assert.Empty(RunOnCabinet("CC", "entity 1"));
             Assert.Equal(new uint[] { 1, 4, 2, 3 }, Drawing.Entities.Select(e => e.id));
+        }
+
+        [Fact]
+        public void Analyze_CountsTheDrawing_AndDeletesTheChosenType()
+        {
+            Drawing.Reset();
+            Assert.Empty(Dialogs.Closing(() => Drawing.Cabinet()));
+            string count = null;
+            var shown = Drawing.Answering(commands["ANALYZE"], form =>
+            {
+                var rows = Drawing.Controls(form).ToList();
+                var macros = rows.OfType<RadioButton>().Single(r => r.Text == "Macros");
+                count = rows[rows.IndexOf(macros) + 1].Text;
+                macros.Checked = true;
+                Drawing.Press("Delete")(form);
+            });
+
+            Assert.Equal("1", count);
+            Assert.Equal(new[] { "FormAnalyzePrt: Analiza risbe", "MessageBox: Brisanje končano!", "FormAnalyzePrt: Analiza risbe" }, shown);
+            Assert.Empty(Drawing.Entities);
+        }
+
+        [Fact]
+        public void InsertMacroManual_BuildsTheCabinetOfThePickedMacroFile()
+        {
+            Drawing.Reset();
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "machining-tests", "P1.mac");
+            Assert.Empty(Dialogs.Closing(() =>
+            {
+                var mac = Drawing.Cabinet();
+                mac.name = file;
+                Assert.True(mac.SaveToFile(new CPoint3D(), SaveToFlags.CreatePath));
+                Assert.True(mac.Delete());
+            }));
+            Assert.Empty(Drawing.Entities);
+
+            Drawing.Picks("file " + file);
+            Assert.Empty(Dialogs.Closing(commands["INSMACMAN"]));
+
+            Assert.Equal("Side", StoredSide().Name);
+            Assert.Equal("P1", Stored().PosName);
         }
 
         [Fact]
