@@ -21,11 +21,12 @@ namespace ExportRooms.Tests
         }
 
         [Fact]
-        public void Hide_HidesThePickedWallAndMarksItHidden()
+        public void Hide_HidesThePickedWallAndMarksItHidden_ShowAllShowsTheRoomAgain()
         {
             // A room macro holding one wall macro with its body (ids 1..5: room, wall, body, ends).
-            Host.Reset("entity 3", "cancel");
+            Host.Reset("entity 3", "cancel", "entity 3");
             var room = new AlsaZo.Macro("Room1");
+            room.Info.Add("Type=Room");
             room.AddMacro("Wall1", null);
             room.AddItem(AlsaZo.Obj3D.CreateCuboid(4000, 100, 2500, new AlsaZo.CMat44()));
             room.AddEndMacro();
@@ -38,6 +39,9 @@ namespace ExportRooms.Tests
             Assert.True(ents.OfType<AlsaZo.CMegaObj3D>().Single().IsInvisible);
             Assert.False(ents.OfType<AlsaZo.CMegaMacro>().Single(m => m.name == "Room1").IsInvisible);
             Assert.True(new ElvoRix.Macro3D(wall, true).Minfo.ReadBool("Hidden"));
+
+            Assert.Empty(Dialogs.Closing(Telvoro.Telvoro.Show));
+            Assert.All(Host.Entities(), e => Assert.False(e.IsInvisible));
         }
 
         [Fact]

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace ListsTools.Tests
 {
-    /// <summary>The drawing tools of ElvoRix.Tools: BW, SETATTR, XHATCH, VIEW2UCS, GAB, XX.</summary>
+    /// <summary>The drawing tools of ElvoRix.Tools: BW, SETATTR, XHATCH, VIEW2UCS, GAB, XX, QUADER; ELL2ARCS.</summary>
     [Collection("MTpro")]
     public class ToolsTests
     {
@@ -137,6 +137,46 @@ namespace ListsTools.Tests
             Assert.Equal(x + 1.40, CMegaEntity.GetEntity(board).ecs.Origin.x, 6);
             Assert.False(System.IO.File.Exists(file));
             Assert.Contains("MegaCMD MacSave \"" + file + "\"", Host.Log);
+        }
+    
+        [Fact]
+        public void ELL2ARCS_ReplacesThePickedCircleByTwoHalfArcs()
+        {
+            Host.Reset();
+            var circle = new CMegaCircle(new CPoint2D(10, 20), 50);
+            circle.CreateEntity();
+            Host.Picks("entity " + circle.id);
+
+            Assert.Empty(Command.Run(EllipseToArcs.ClickEllipse));
+
+            Assert.Empty(Host.Entities.OfType<CMegaCircle>());
+            var arcs = Host.Entities.OfType<CMegaCircleArc>().ToList();
+            Assert.Equal(new[] { 0, Math.PI, Math.PI, 0 }, arcs.SelectMany(a => new[] { a.a1, a.a2 }));
+            Assert.All(arcs, a => Assert.Equal(new[] { 10.0, 20, 50 }, new[] { a.pntCenter.x, a.pntCenter.y, a.rd }));
+        }
+    
+        [Fact]
+        public void QUADER_DrawsACuboidMacroOfTheGivenSize()
+        {
+            Host.Reset();
+            int asked = 0;
+
+            var shown = Command.Run(Tools.CreateQuader, f =>
+            {
+                if (!(f is FormQuader) || asked++ > 0) return false;
+                var numbers = Answer.Controls(f).OfType<System.Windows.Forms.NumericUpDown>().ToList();
+                numbers[0].Value = 300;
+                numbers[1].Value = 200;
+                numbers[2].Value = 100;
+                Answer.Press(f, "OK");
+                return true;
+            });
+
+            // The dialog comes back after each cuboid until it is cancelled.
+            Assert.Equal(2, shown.Count);
+            Assert.Equal("Quader", Host.Entities.OfType<CMegaMacro>().Single().name);
+            CPoint3D centre = Host.Entities.OfType<CMegaObj3D>().Single().ecs.Origin;
+            Assert.Equal(new[] { 150.0, -100, 50 }, new[] { centre.x, centre.y, centre.z });
         }
     }
 }
