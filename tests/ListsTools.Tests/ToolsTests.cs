@@ -9,7 +9,7 @@ using Xunit;
 
 namespace ListsTools.Tests
 {
-    /// <summary>The drawing tools of ElvoRix.Tools: BW, SETATTR, XHATCH, VIEW2UCS, GAB, XX, QUADER; ELL2ARCS.</summary>
+    /// <summary>The drawing tools of ElvoRix.Tools: BW, SETATTR, XHATCH, VIEW2UCS, GAB, XX, DIR_DEL; ELL2ARCS, DIST.</summary>
     [Collection("MTpro")]
     public class ToolsTests
     {
@@ -156,27 +156,34 @@ namespace ListsTools.Tests
         }
     
         [Fact]
-        public void QUADER_DrawsACuboidMacroOfTheGivenSize()
+        public void DIR_DEL_DeletesTheGrainLinesOnly()
         {
             Host.Reset();
-            int asked = 0;
+            var grain = new CMegaLine(-35, 0, 35, 0);
+            grain.appl.id = 1;
+            grain.appl.L2 = 1000042u;
+            grain.CreateEntity();
+            uint plain = Line(Color.FromArgb(255, Color.Black)).id;
 
-            var shown = Command.Run(Tools.CreateQuader, f =>
+            Assert.Empty(Command.Run(Tools.DeleteDirLines));
+
+            Assert.Equal(new[] { plain }, Host.Entities.OfType<CMegaLine>().Select(l => l.id));
+        }
+    
+        [Fact]
+        public void DIST_ShowsTheDistanceOfTwoPickedPoints()
+        {
+            Host.Reset("point 10 10 5", "point 40 50 5");
+            string[] values = null;
+
+            var shown = Command.Run(Distance.DistanceFunc, f =>
             {
-                if (!(f is FormQuader) || asked++ > 0) return false;
-                var numbers = Answer.Controls(f).OfType<System.Windows.Forms.NumericUpDown>().ToList();
-                numbers[0].Value = 300;
-                numbers[1].Value = 200;
-                numbers[2].Value = 100;
-                Answer.Press(f, "OK");
-                return true;
+                values = Answer.Controls(f).OfType<System.Windows.Forms.TextBox>().Select(t => t.Text).ToArray();
+                return false;
             });
 
-            // The dialog comes back after each cuboid until it is cancelled.
-            Assert.Equal(2, shown.Count);
-            Assert.Equal("Quader", Host.Entities.OfType<CMegaMacro>().Single().name);
-            CPoint3D centre = Host.Entities.OfType<CMegaObj3D>().Single().ecs.Origin;
-            Assert.Equal(new[] { 150.0, -100, 50 }, new[] { centre.x, centre.y, centre.z });
+            Assert.Equal(new[] { "FormDistance" }, shown.Select(s => s.Split(':')[0]));
+            Assert.Equal(new[] { "30", "40", "0", "50" }, values);
         }
     }
 }

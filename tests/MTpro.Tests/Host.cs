@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using AlsaZo;
 
-namespace ListsTools.Tests
+namespace MTpro.Tests
 {
     /// <summary>
     /// The CAD host stand-in's drawing (internal class Module1 in AlsaZo.dll, reached by reflection):
@@ -26,7 +26,7 @@ namespace ListsTools.Tests
         /// <summary>The next picks are answered from these lines.</summary>
         public static void Picks(params string[] picks)
         {
-            string file = Path.GetFullPath("picks.txt");
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "picks.txt");
             File.WriteAllLines(file, picks);
             module1.GetField("PicksFile", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, file);
             module1.GetField("sm_picks", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
@@ -95,11 +95,11 @@ namespace ListsTools.Tests
             {
                 timer.Tick += (sender, e) =>
                 {
+                    // A form shown again (after a measure or a refused entry) is answered again.
+                    seen.RemoveWhere(f => !f.Visible);
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
                     {
                         if (!seen.Add(form)) continue;
-                        // A form shown again (after a measure or a refused entry) is answered again.
-                        form.VisibleChanged += (sender2, e2) => { if (!form.Visible) seen.Remove(form); };
                         FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         shown.Add(text != null ? "MessageBox: " + text.GetValue(form) : form.GetType().Name + ": " + form.Text);
                         if (text != null || !answer(form)) form.Close();
@@ -119,6 +119,12 @@ namespace ListsTools.Tests
                 yield return c;
                 foreach (Control cc in Controls(c)) yield return cc;
             }
+        }
+
+        /// <summary>The form's text boxes in order, without those inside number boxes.</summary>
+        public static List<TextBox> Boxes(Form form)
+        {
+            return Controls(form).OfType<TextBox>().Where(t => !(t.Parent is UpDownBase)).ToList();
         }
 
         /// <summary>Presses the form's button with this text.</summary>
