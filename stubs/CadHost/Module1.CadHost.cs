@@ -1,11 +1,13 @@
 // Stand-in for the CAD host's native functions: the functions that Module1 calls and the host
 // program itself provides. It keeps a plain in-memory drawing (entities with ids from a counter,
 // macros, layers and groups, application ids, savecount, attributes, UCS, refinement, material
-// table); commands, prompts and screen calls are recorded, not drawn; the solid kernel makes
-// cuboids only (a box per body), the rest of it and the face kernel answer failure or nothing. Picks are answered from a scripted-picks file (see PicksFile);
+// table); commands, prompts and screen calls are recorded, not drawn; the solid kernel keeps
+// bodies of planar faces (cuboids, prisms, ADF bodies, simple booleans, see Body), the rest of it
+// and the face kernel answer failure or nothing. Picks are answered from a scripted-picks file (see PicksFile);
 // without one they answer "cancel". Every licence answer refuses.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.IO;
 using System.Collections;
@@ -161,11 +163,23 @@ internal partial class Module1
     {
         if (!sm_entities.ContainsKey(id)) return 0;
         CMegaEntity copy = (CMegaEntity)DeepCopy(ent);
+        // A text line given the text block's type becomes a block of its one line.
+        if (copy is CMegaTextLine && copy.type == MegaType.MT_TXTBLK) copy = LineToBlock((CMegaTextLine)copy);
         copy.id = id;
         copy.ecs = tm.Clone();
         sm_entities[id] = copy;
         Changed();
         return 1;
+    }
+
+    /// <summary>A text block with the line's text and everything the two share.</summary>
+    private static CMegaTextBlock LineToBlock(CMegaTextLine line)
+    {
+        CMegaTextBlock block = new CMegaTextBlock(new string[] { line.str });
+        for (Type t = typeof(CMegaTextBase); t != typeof(object); t = t.BaseType)
+            foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                if (!typeof(Delegate).IsAssignableFrom(f.FieldType)) f.SetValue(block, f.GetValue(line));
+        return block;
     }
 
     internal static short ExChangeAttribs(uint id, CMegaAttributes attr)
@@ -470,34 +484,526 @@ internal partial class Module1
     internal static void ClosePolBody(ulong handle) { }
     internal static void ReleaseContour(ulong handle) { }
     internal static void SetACISTol(double tol) { }
-    /// <summary>Bodies by handle: the only solids the stand-in's kernel makes are cuboids, kept as their half sizes about the body's origin.</summary>
-    private static readonly Dictionary<long, CPoint3D> sm_bodies = new Dictionary<long, CPoint3D>();
+    // ---- solid kernel: bodies with planar faces ----------------------------------------------
 
-    internal static CMegaObj3D Cuboid(double width, double depth, double height, CMat44 ecs)
+    /// <summary>
+    /// A body of the stand-in's kernel: planar faces over points in the body's own coordinates
+    /// (the entity's ecs places it). A face is its outline and any holes, as point indices; an
+    /// outline runs anticlockwise seen from outside the body.
+    /// </summary>
+    internal class Body
+    {
+        internal List<CPoint3D> pts = new List<CPoint3D>();
+        internal List<List<int>> faces = new List<List<int>>();
+        internal List<int[]> holes = new List<int[]>();     // per face: the starts of its hole rings in the face list (none: empty)
+
+        internal void Add(List<int> outline) { faces.Add(outline); holes.Add(new int[0]); }
+    }
+
+    /// <summary>Bodies by handle.</summary>
+    private static readonly Dictionary<long, Body> sm_bodies = new Dictionary<long, Body>();
+
+    internal static CMegaObj3D NewBody(Body body, CMat44 ecs)
     {
         CMegaObj3D obj = new CMegaObj3D();
         obj.m_bHdl = sm_bodies.Count + 1;
-        sm_bodies[obj.m_bHdl] = new CPoint3D(width / 2.0, depth / 2.0, height / 2.0);
+        sm_bodies[obj.m_bHdl] = body;
         obj.ecs = ecs == null ? new CMat44() : ecs.Clone();
         return obj;
     }
 
-    /// <summary>The box of a cuboid's eight corners placed by its ecs; null for another body.</summary>
+    internal static Body BodyOf(CMegaObj3D obj)
+    {
+        Body b;
+        return obj != null && sm_bodies.TryGetValue(obj.m_bHdl, out b) ? b : null;
+    }
+
+    /// <summary>A cuboid about the origin of its ecs (CreateCuboid).</summary>
+    internal static CMegaObj3D Cuboid(double width, double depth, double height, CMat44 ecs)
+    {
+        List<CPoint2D> rect = new List<CPoint2D> { new CPoint2D(-width / 2, -depth / 2), new CPoint2D(width / 2, -depth / 2), new CPoint2D(width / 2, depth / 2), new CPoint2D(-width / 2, depth / 2) };
+        return NewBody(PrismBody(rect, new CVector3D(0, 0, height), -height / 2), ecs);
+    }
+
+    /// <summary>
+    /// A prism (CreatePrism): the first contour of ppt in the x-y plane of ecs (arcs in 16
+    /// steps), moved along vec (default z) by height; null for fewer than three points.
+    /// </summary>
+    internal static CMegaObj3D Prism(CPolyPt[] ppt, double height, CVector3D vec, CMat44 ecs)
+    {
+        List<CPoint2D> poly = Flatten(ppt);
+        if (poly.Count < 3 || height == 0.0) return null;
+        CVector3D dir = vec == null || vec.GetLength() == 0.0 ? new CVector3D(0, 0, 1) : vec / vec.GetLength();
+        return NewBody(PrismBody(poly, dir * height, 0.0), ecs);
+    }
+
+    /// <summary>The points of a polyline's first contour, arcs (mpd: the arc's height over its chord) in steps, without a closing repeat.</summary>
+    internal static List<CPoint2D> Flatten(CPolyPt[] ppt)
+    {
+        List<CPoint2D> pts = new List<CPoint2D>();
+        if (ppt == null) return pts;
+        for (int i = 0; i < ppt.Length; i++)
+        {
+            if (ppt[i].IsJump()) { if (pts.Count > 0) break; continue; }
+            CPoint2D b = ppt[i].pnt;
+            if (pts.Count > 0 && ppt[i].mpd != 0.0)
+            {
+                CPoint2D a = pts[pts.Count - 1];
+                double dx = b.m_x - a.m_x, dy = b.m_y - a.m_y, c = Math.Sqrt(dx * dx + dy * dy), h = ppt[i].mpd;
+                // The arc's centre and its sweep from a to b (h > 0: its middle lies to the right of the chord, as LoopPolyPt draws it).
+                double r = (c * c / 4.0 + h * h) / (2.0 * Math.Abs(h)), s = Math.Sign(h);
+                double mx = (a.m_x + b.m_x) / 2.0 - s * dy / c * (r - Math.Abs(h)), my = (a.m_y + b.m_y) / 2.0 + s * dx / c * (r - Math.Abs(h));
+                double a1 = Math.Atan2(a.m_y - my, a.m_x - mx), a2 = Math.Atan2(b.m_y - my, b.m_x - mx);
+                double sweep = a2 - a1;
+                if (h > 0) { while (sweep > 0) sweep -= 2 * Math.PI; } else { while (sweep < 0) sweep += 2 * Math.PI; }
+                for (int k = 1; k < 16; k++)
+                    pts.Add(new CPoint2D(mx + r * Math.Cos(a1 + sweep * k / 16), my + r * Math.Sin(a1 + sweep * k / 16)));
+            }
+            pts.Add(new CPoint2D(b.m_x, b.m_y));
+        }
+        if (pts.Count > 1 && Math.Abs(pts[0].m_x - pts[pts.Count - 1].m_x) < 1e-9 && Math.Abs(pts[0].m_y - pts[pts.Count - 1].m_y) < 1e-9) pts.RemoveAt(pts.Count - 1);
+        return pts;
+    }
+
+    /// <summary>The prism of poly (at height z0) moved by ext: bottom, top and one side face an edge.</summary>
+    private static Body PrismBody(List<CPoint2D> poly, CVector3D ext, double z0)
+    {
+        double area = 0.0;
+        for (int i = 0; i < poly.Count; i++)
+            area += poly[i].m_x * poly[(i + 1) % poly.Count].m_y - poly[(i + 1) % poly.Count].m_x * poly[i].m_y;
+        // The polygon runs anticlockwise about the direction of the extrusion.
+        List<CPoint2D> p = new List<CPoint2D>(poly);
+        if (area * ext.m_z < 0) p.Reverse();
+        int n = p.Count;
+        Body body = new Body();
+        foreach (CPoint2D q in p) body.pts.Add(new CPoint3D(q.m_x, q.m_y, z0));
+        foreach (CPoint2D q in p) body.pts.Add(new CPoint3D(q.m_x + ext.m_x, q.m_y + ext.m_y, z0 + ext.m_z));
+        List<int> bottom = new List<int>(), top = new List<int>();
+        for (int i = 0; i < n; i++) { bottom.Insert(0, i); top.Add(n + i); }
+        body.Add(bottom);
+        body.Add(top);
+        for (int i = 0; i < n; i++)
+            body.Add(new List<int> { i, (i + 1) % n, n + (i + 1) % n, n + i });
+        return body;
+    }
+
+    /// <summary>The box of the body's points placed by its ecs; null for no body.</summary>
     internal static CBox3D BodyBox(CMegaObj3D obj)
     {
-        CPoint3D h;
-        if (obj == null || !sm_bodies.TryGetValue(obj.m_bHdl, out h)) return null;
+        Body body = BodyOf(obj);
+        if (body == null || body.pts.Count == 0) return null;
         CBox3D box = null;
-        for (int i = 0; i < 8; i++)
+        foreach (CPoint3D q in body.pts)
         {
-            CPoint3D p = obj.ecs * new CPoint3D((i & 1) == 0 ? -h.m_x : h.m_x, (i & 2) == 0 ? -h.m_y : h.m_y, (i & 4) == 0 ? -h.m_z : h.m_z);
+            CPoint3D p = obj.ecs * q;
             if (box == null) box = new CBox3D { LowerLeft = p, UpperRight = new CPoint3D(p.m_x, p.m_y, p.m_z) };
             box.LowerLeft = new CPoint3D(Math.Min(box.LowerLeft.m_x, p.m_x), Math.Min(box.LowerLeft.m_y, p.m_y), Math.Min(box.LowerLeft.m_z, p.m_z));
             box.UpperRight = new CPoint3D(Math.Max(box.UpperRight.m_x, p.m_x), Math.Max(box.UpperRight.m_y, p.m_y), Math.Max(box.UpperRight.m_z, p.m_z));
         }
         return box;
     }
-    internal static CMegaObj3D acd(CAdf adf, bool sheet) { return null; }
+
+    /// <summary>
+    /// The body as an ADF (ToAdf): its points in its own coordinates, its ecs, and per face the
+    /// 1-based indices of its outline, each hole after a 0, the face ended by -1.
+    /// </summary>
+    internal static CAdf ToAdf(CMegaObj3D obj)
+    {
+        Body body = BodyOf(obj);
+        if (body == null) return null;
+        CAdf adf = new CAdf();
+        adf.pnt_lst = body.pts.Select(q => new CPoint3D(q.m_x, q.m_y, q.m_z)).ToArray();
+        List<int> pol = new List<int>();
+        for (int f = 0; f < body.faces.Count; f++)
+        {
+            List<int> ring = body.faces[f];
+            int[] holes = body.holes[f];
+            for (int i = 0; i < ring.Count; i++)
+            {
+                if (Array.IndexOf(holes, i) >= 0) pol.Add(0);
+                pol.Add(ring[i] + 1);
+            }
+            pol.Add(-1);
+        }
+        adf.pol_lst = pol.ToArray();
+        adf.ecs = obj.ecs.Clone();
+        return adf;
+    }
+
+    /// <summary>A body from an ADF (AdfToBody, AdfToSheet): the faces as the ADF lists them.</summary>
+    internal static CMegaObj3D acd(CAdf adf, bool sheet)
+    {
+        if (adf == null || adf.pnt_lst == null || adf.pol_lst == null || adf.pnt_lst.Length == 0) return null;
+        Body body = new Body();
+        foreach (CPoint3D q in adf.pnt_lst) body.pts.Add(new CPoint3D(q.m_x, q.m_y, q.m_z));
+        List<int> ring = new List<int>();
+        List<int> holes = new List<int>();
+        foreach (int v in adf.pol_lst)
+        {
+            if (v > 0) ring.Add(v - 1);
+            else if (v == 0) holes.Add(ring.Count);
+            else if (ring.Count > 0)
+            {
+                body.faces.Add(ring); body.holes.Add(holes.ToArray());
+                ring = new List<int>(); holes = new List<int>();
+            }
+        }
+        if (ring.Count > 0) { body.faces.Add(ring); body.holes.Add(holes.ToArray()); }
+        return NewBody(body, adf.ecs);
+    }
+
+    /// <summary>
+    /// The booleans, the simple way: the tool (placed by ecs when given, else by its own) and the
+    /// blank combined in the blank's coordinates. Unite keeps both bodies' faces (as lumps of one
+    /// body); subtract keeps the blank's faces (the stand-in cuts no holes); intersect is the
+    /// overlap of the two bodies' boxes. The operands are deleted from the drawing when asked.
+    /// </summary>
+    internal static CMegaObj3D Boolean(int op, CMegaObj3D tool, CMegaObj3D blank, bool del_t, bool del_b, CMat44 ecs)
+    {
+        Body t = BodyOf(tool), b = BodyOf(blank);
+        if (t == null || b == null) return null;
+        CMat44 back = blank.ecs.GetInverse();
+        List<CPoint3D> tpts = t.pts.Select(q => back * ((ecs ?? tool.ecs) * q)).ToList();
+        Body res = new Body();
+        res.pts.AddRange(b.pts.Select(q => new CPoint3D(q.m_x, q.m_y, q.m_z)));
+        for (int f = 0; f < b.faces.Count; f++) { res.faces.Add(new List<int>(b.faces[f])); res.holes.Add((int[])b.holes[f].Clone()); }
+        if (op == 0)
+        {
+            int off = res.pts.Count;
+            res.pts.AddRange(tpts);
+            for (int f = 0; f < t.faces.Count; f++) { res.faces.Add(t.faces[f].Select(i => i + off).ToList()); res.holes.Add((int[])t.holes[f].Clone()); }
+        }
+        else if (op == 2)
+        {
+            double[] lo = new double[3], hi = new double[3];
+            for (int k = 0; k < 3; k++)
+            {
+                lo[k] = Math.Max(b.pts.Min(q => Coord(q, k)), tpts.Min(q => Coord(q, k)));
+                hi[k] = Math.Min(b.pts.Max(q => Coord(q, k)), tpts.Max(q => Coord(q, k)));
+                if (hi[k] <= lo[k]) return null;
+            }
+            List<CPoint2D> rect = new List<CPoint2D> { new CPoint2D(lo[0], lo[1]), new CPoint2D(hi[0], lo[1]), new CPoint2D(hi[0], hi[1]), new CPoint2D(lo[0], hi[1]) };
+            res = PrismBody(rect, new CVector3D(0, 0, hi[2] - lo[2]), lo[2]);
+        }
+        if (del_t && tool.id != 0) DeleteEntity(tool.id);
+        if (del_b && blank.id != 0) DeleteEntity(blank.id);
+        CMegaObj3D obj = NewBody(res, blank.ecs);
+        obj.attr = blank.attr.Clone();
+        // The result is the blank changed: it keeps the blank's application data too.
+        obj.appl.AssignFrom(blank.appl);
+        return obj;
+    }
+
+    private static double Coord(CPoint3D p, int k) { return k == 0 ? p.m_x : k == 1 ? p.m_y : p.m_z; }
+
+    /// <summary>
+    /// A cylinder (CreateCylinder): the ellipse of radii major (x) and minor (y) about the origin of
+    /// ecs, in 32 steps, moved along z by height; null for no size.
+    /// </summary>
+    internal static CMegaObj3D Cylinder(double height, double major, double minor, CMat44 ecs)
+    {
+        if (height == 0.0 || major <= 0.0 || minor <= 0.0) return null;
+        List<CPoint2D> ring = new List<CPoint2D>();
+        for (int k = 0; k < 32; k++) ring.Add(new CPoint2D(major * Math.Cos(k * Math.PI / 16), minor * Math.Sin(k * Math.PI / 16)));
+        return NewBody(PrismBody(ring, new CVector3D(0, 0, height), 0.0), ecs);
+    }
+
+    /// <summary>
+    /// The part of the body above (upper) or below the x-y plane of plane (CutBodyPlane; plane in
+    /// the coordinates the body's ecs places it in): each face clipped, the cut closed by one face
+    /// (convex sections); null when nothing of the body lies on that side.
+    /// </summary>
+    internal static CMegaObj3D CutPlane(CMegaObj3D obj, bool upper, CMat44 plane)
+    {
+        Body b = BodyOf(obj);
+        if (b == null || plane == null) return null;
+        CMat44 inv = plane.GetInverse();
+        if (inv == null) return null;
+        Func<CPoint3D, CPoint3D> inPlane = q => inv * (obj.ecs * q);
+        Func<CPoint3D, double> side = q => (upper ? 1 : -1) * inPlane(q).m_z;
+        Body res = new Body();
+        List<CPoint3D> cap = new List<CPoint3D>();
+        Func<CPoint3D, int> add = q =>
+        {
+            int i = res.pts.FindIndex(r => (r - q).GetLength() < 1e-9);
+            if (i < 0) { res.pts.Add(q); i = res.pts.Count - 1; }
+            return i;
+        };
+        for (int f = 0; f < b.faces.Count; f++)
+        {
+            List<int> ring = b.faces[f];
+            int end = b.holes[f].Length > 0 ? b.holes[f].Min() : ring.Count;
+            List<int> kept = new List<int>();
+            for (int i = 0; i < end; i++)
+            {
+                CPoint3D p = b.pts[ring[i]], q = b.pts[ring[(i + 1) % end]];
+                double sp = side(p), sq = side(q);
+                if (sp >= -1e-9) kept.Add(add(p));
+                if (sp >= -1e-9 && Math.Abs(sp) <= 1e-9) cap.Add(p);
+                if ((sp > 1e-9 && sq < -1e-9) || (sp < -1e-9 && sq > 1e-9))
+                {
+                    CPoint3D x = p + (q - p) * (sp / (sp - sq));
+                    kept.Add(add(x));
+                    cap.Add(x);
+                }
+            }
+            if (kept.Count >= 3) res.Add(kept);
+        }
+        if (res.faces.Count == 0) return null;
+        // The cut face: its points in turn about their centre, seen from outside (against the kept side).
+        List<int> capIdx = cap.Select(add).Distinct().ToList();
+        if (capIdx.Count >= 3)
+        {
+            CPoint3D c = new CPoint3D(capIdx.Average(i => inPlane(res.pts[i]).m_x), capIdx.Average(i => inPlane(res.pts[i]).m_y), 0);
+            capIdx = capIdx.OrderBy(i => (upper ? -1 : 1) * Math.Atan2(inPlane(res.pts[i]).m_y - c.m_y, inPlane(res.pts[i]).m_x - c.m_x)).ToList();
+            res.Add(capIdx);
+        }
+        CMegaObj3D cut = NewBody(res, obj.ecs);
+        cut.attr = obj.attr.Clone();
+        cut.appl.AssignFrom(obj.appl);
+        return cut;
+    }
+
+    /// <summary>The body's faces as triangles of placed points (ear clipping in each face's plane; holes are left out).</summary>
+    internal static List<CPoint3D[]> Triangles(CMegaObj3D obj)
+    {
+        List<CPoint3D[]> tris = new List<CPoint3D[]>();
+        Body body = BodyOf(obj);
+        if (body == null) return tris;
+        for (int f = 0; f < body.faces.Count; f++)
+        {
+            List<int> ring = body.faces[f];
+            int end = body.holes[f].Length > 0 ? body.holes[f].Min() : ring.Count;
+            foreach (CPoint3D[] tri in Triangulate(ring.Take(end).Select(i => obj.ecs * body.pts[i]).ToList())) tris.Add(tri);
+        }
+        return tris;
+    }
+
+    /// <summary>The triangles of a planar polygon, each turned as the polygon.</summary>
+    internal static List<CPoint3D[]> Triangulate(List<CPoint3D> poly)
+    {
+        List<CPoint3D[]> tris = new List<CPoint3D[]>();
+        CVector3D n = Normal(poly);
+        List<CPoint3D> rest = new List<CPoint3D>(poly);
+        int guard = rest.Count * rest.Count;
+        for (int i = 0; rest.Count > 3 && guard-- > 0; i++)
+        {
+            int a = i % rest.Count, b = (i + 1) % rest.Count, c = (i + 2) % rest.Count;
+            CVector3D cross = (rest[b] - rest[a]) * (rest[c] - rest[b]);
+            if (Dot(cross, n) <= 0) continue;
+            bool ear = true;
+            for (int k = 0; k < rest.Count && ear; k++)
+                if (k != a && k != b && k != c && Inside(rest[k], rest[a], rest[b], rest[c], n)) ear = false;
+            if (!ear) continue;
+            tris.Add(new[] { rest[a], rest[b], rest[c] });
+            rest.RemoveAt(b);
+            i = -1;
+        }
+        if (rest.Count == 3) tris.Add(new[] { rest[0], rest[1], rest[2] });
+        return tris;
+    }
+
+    /// <summary>The polygon's normal by Newell's method (length: twice its area).</summary>
+    internal static CVector3D Normal(List<CPoint3D> poly)
+    {
+        CVector3D n = new CVector3D(0, 0, 0);
+        for (int i = 0; i < poly.Count; i++)
+        {
+            CPoint3D c = poly[i], d = poly[(i + 1) % poly.Count];
+            n.m_x += (c.m_y - d.m_y) * (c.m_z + d.m_z);
+            n.m_y += (c.m_z - d.m_z) * (c.m_x + d.m_x);
+            n.m_z += (c.m_x - d.m_x) * (c.m_y + d.m_y);
+        }
+        return n;
+    }
+
+    private static double Dot(CVector3D a, CVector3D b) { return a.m_x * b.m_x + a.m_y * b.m_y + a.m_z * b.m_z; }
+
+    private static bool Inside(CPoint3D p, CPoint3D a, CPoint3D b, CPoint3D c, CVector3D n)
+    {
+        return Dot((b - a) * (p - a), n) >= 0 && Dot((c - b) * (p - b), n) >= 0 && Dot((a - c) * (p - c), n) >= 0;
+    }
+
+    /// <summary>The volume (GetBodyVol) and centre of gravity (GetBodyGrav) of the closed body, from its triangles.</summary>
+    internal static double Volume(CMegaObj3D obj, out CPoint3D grav)
+    {
+        double vol = 0.0, gx = 0.0, gy = 0.0, gz = 0.0;
+        foreach (CPoint3D[] t in Triangles(obj))
+        {
+            double v = Dot(t[0].ToVector3D(), t[1].ToVector3D() * t[2].ToVector3D()) / 6.0;
+            vol += v;
+            gx += v * (t[0].m_x + t[1].m_x + t[2].m_x) / 4.0;
+            gy += v * (t[0].m_y + t[1].m_y + t[2].m_y) / 4.0;
+            gz += v * (t[0].m_z + t[1].m_z + t[2].m_z) / 4.0;
+        }
+        grav = vol == 0.0 ? null : new CPoint3D(gx / vol, gy / vol, gz / vol);
+        return vol;
+    }
+
+    /// <summary>
+    /// Writes the bodies' triangles and the closed polylines' faces as an STL file
+    /// (WriteEntitiesSTL), text or binary.
+    /// </summary>
+    internal static bool WriteStl(string fname, bool binary, IEnumerable<CMegaEntity> ents)
+    {
+        List<CPoint3D[]> tris = new List<CPoint3D[]>();
+        foreach (CMegaEntity ent in ents)
+        {
+            if (ent is CMegaObj3D) tris.AddRange(Triangles((CMegaObj3D)ent));
+            else if (ent is CMegaPolyLine)
+            {
+                List<CPoint2D> poly = Flatten(((CMegaPolyLine)ent).ppt);
+                if (poly.Count >= 3) tris.AddRange(Triangulate(poly.Select(q => ent.ecs * new CPoint3D(q.m_x, q.m_y, 0)).ToList()));
+            }
+        }
+        if (tris.Count == 0) return false;
+        System.Globalization.CultureInfo inv = System.Globalization.CultureInfo.InvariantCulture;
+        if (binary)
+            using (BinaryWriter w = new BinaryWriter(File.Create(fname)))
+            {
+                w.Write(new byte[80]);
+                w.Write((uint)tris.Count);
+                foreach (CPoint3D[] t in tris)
+                {
+                    CVector3D n = Normal(t.ToList());
+                    double l = n.GetLength() == 0.0 ? 1.0 : n.GetLength();
+                    foreach (double d in new[] { n.m_x / l, n.m_y / l, n.m_z / l }) w.Write((float)d);
+                    foreach (CPoint3D p in t) { w.Write((float)p.m_x); w.Write((float)p.m_y); w.Write((float)p.m_z); }
+                    w.Write((ushort)0);
+                }
+            }
+        else
+            using (StreamWriter w = new StreamWriter(fname))
+            {
+                w.WriteLine("solid CadHost");
+                foreach (CPoint3D[] t in tris)
+                {
+                    CVector3D n = Normal(t.ToList());
+                    double l = n.GetLength() == 0.0 ? 1.0 : n.GetLength();
+                    w.WriteLine(string.Format(inv, "  facet normal {0:E6} {1:E6} {2:E6}", n.m_x / l, n.m_y / l, n.m_z / l));
+                    w.WriteLine("    outer loop");
+                    foreach (CPoint3D p in t) w.WriteLine(string.Format(inv, "      vertex {0:E6} {1:E6} {2:E6}", p.m_x, p.m_y, p.m_z));
+                    w.WriteLine("    endloop");
+                    w.WriteLine("  endfacet");
+                }
+                w.WriteLine("endsolid CadHost");
+            }
+        return true;
+    }
+
+    /// <summary>
+    /// Writes the bodies as an ACIS text file (WriteSat), in the records of ACIS 7.0 whatever
+    /// version is asked: per body a body, lump and shell; per face a plane-surface face with one
+    /// loop (its outline) whose edges are straight curves of their own; false without bodies.
+    /// </summary>
+    internal static bool WriteSat(string fname, IEnumerable<CMegaObj3D> objs)
+    {
+        System.Globalization.CultureInfo inv = System.Globalization.CultureInfo.InvariantCulture;
+        List<string> recs = new List<string>();
+        Func<double, string> f = d => d.ToString("R", inv);
+        Func<CPoint3D, string> xyz = q => f(q.m_x) + " " + f(q.m_y) + " " + f(q.m_z);
+        foreach (CMegaObj3D obj in objs)
+        {
+            Body body = BodyOf(obj);
+            if (body == null) continue;
+            int b = recs.Count;
+            recs.Add("body $-1 $" + (b + 1) + " $-1 $-1 #");
+            recs.Add("lump $-1 $-1 $" + (b + 2) + " $" + b + " #");
+            recs.Add(null);             // the shell, once its first face is known
+            int prevFace = -1;
+            for (int fi = 0; fi < body.faces.Count; fi++)
+            {
+                int end = body.holes[fi].Length > 0 ? body.holes[fi].Min() : body.faces[fi].Count;
+                List<CPoint3D> ring = body.faces[fi].Take(end).Select(i => obj.ecs * body.pts[i]).ToList();
+                CVector3D n = Normal(ring);
+                if (ring.Count < 3 || n.GetLength() == 0.0) continue;
+                n = n / n.GetLength();
+                CVector3D u = ring[1] - ring[0];
+                u = u / u.GetLength();
+                int face = recs.Count, loop = face + 1, surf = face + 2, first = face + 3, k = ring.Count;
+                if (prevFace < 0) recs[b + 2] = "shell $-1 $-1 $-1 $" + face + " $-1 $" + (b + 1) + " #";
+                else recs[prevFace] = recs[prevFace].Replace("$NEXT", "$" + face);
+                prevFace = face;
+                recs.Add("face $-1 $NEXT $" + loop + " $" + (b + 2) + " $-1 $" + surf + " forward single #");
+                recs.Add("loop $-1 $-1 $" + first + " $" + face + " #");
+                recs.Add("plane-surface $-1 " + xyz(ring[0]) + " " + f(n.m_x) + " " + f(n.m_y) + " " + f(n.m_z) + " " + f(u.m_x) + " " + f(u.m_y) + " " + f(u.m_z) + " forward_v I I I I #");
+                // Per corner i: coedge, edge, vertex, point, straight-curve (5 records).
+                for (int i = 0; i < k; i++)
+                {
+                    int c = first + 5 * i, next = first + 5 * ((i + 1) % k), prev = first + 5 * ((i + k - 1) % k);
+                    CPoint3D a = ring[i], e = ring[(i + 1) % k];
+                    CVector3D d = e - a;
+                    double l = d.GetLength();
+                    recs.Add("coedge $-1 $" + next + " $" + prev + " $-1 $" + (c + 1) + " forward $" + loop + " $-1 #");
+                    recs.Add("edge $-1 $" + (c + 2) + " $" + (next + 2) + " $" + c + " $" + (c + 4) + " forward #");
+                    recs.Add("vertex $-1 $" + (c + 1) + " $" + (c + 3) + " #");
+                    recs.Add("point $-1 " + xyz(a) + " #");
+                    recs.Add("straight-curve $-1 " + xyz(a) + " " + f(d.m_x / l) + " " + f(d.m_y / l) + " " + f(d.m_z / l) + " I I #");
+                }
+            }
+            if (prevFace < 0) { recs.RemoveRange(b, 3); continue; }
+            recs[prevFace] = recs[prevFace].Replace("$NEXT", "$-1");
+        }
+        if (recs.Count == 0) return false;
+        using (StreamWriter w = new StreamWriter(fname))
+        {
+            w.WriteLine("700 0 1 0");
+            w.WriteLine("@7 CadHost @8 ACIS 7.0 @24 " + DateTime.Now.ToString("ddd MMM dd HH:mm:ss yyyy", inv));
+            w.WriteLine("1 9.9999999999999995e-007 1e-010");
+            foreach (string r in recs) w.WriteLine(r);
+            w.WriteLine("End-of-ACIS-data");
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// The parallel of a polyline (ParaPolyPt): each straight segment moved by dist to its left
+    /// (a negative dist: to its right), the corners where the moved segments meet; a closed
+    /// polyline stays closed. Arcs are taken as their chords. Null for fewer than two points.
+    /// </summary>
+    internal static CPolyPt[] ParaPolyPt(CPolyPt[] ppt, double dist)
+    {
+        List<CPoint2D> p = new List<CPoint2D>();
+        foreach (CPolyPt q in ppt ?? new CPolyPt[0])
+            if (!q.IsJump() && (p.Count == 0 || Math.Abs(p[p.Count - 1].m_x - q.pnt.m_x) + Math.Abs(p[p.Count - 1].m_y - q.pnt.m_y) > 1e-9)) p.Add(q.pnt);
+        if (p.Count < 2) return null;
+        bool closed = p.Count > 2 && Math.Abs(p[0].m_x - p[p.Count - 1].m_x) + Math.Abs(p[0].m_y - p[p.Count - 1].m_y) < 1e-9;
+        if (closed) p.RemoveAt(p.Count - 1);
+        int n = p.Count, segs = closed ? n : n - 1;
+        // The moved segments: a point and a direction each.
+        List<double[]> lines = new List<double[]>();
+        for (int i = 0; i < segs; i++)
+        {
+            CPoint2D a = p[i], b = p[(i + 1) % n];
+            double dx = b.m_x - a.m_x, dy = b.m_y - a.m_y, l = Math.Sqrt(dx * dx + dy * dy);
+            lines.Add(new[] { a.m_x - dy / l * dist, a.m_y + dx / l * dist, dx / l, dy / l });
+        }
+        List<CPolyPt> res = new List<CPolyPt>();
+        for (int i = 0; i < n; i++)
+        {
+            double[] prev = closed ? lines[(i + segs - 1) % segs] : (i > 0 ? lines[i - 1] : null);
+            double[] next = closed || i < segs ? lines[i % segs] : null;
+            double[] pt;
+            if (prev == null) pt = new[] { next[0], next[1] };
+            else if (next == null) pt = new[] { prev[0] + prev[2] * Dist(p[i - 1], p[i]), prev[1] + prev[3] * Dist(p[i - 1], p[i]) };
+            else
+            {
+                double den = prev[2] * next[3] - prev[3] * next[2];
+                if (Math.Abs(den) < 1e-12) pt = new[] { next[0], next[1] };
+                else
+                {
+                    double t = ((next[0] - prev[0]) * next[3] - (next[1] - prev[1]) * next[2]) / den;
+                    pt = new[] { prev[0] + prev[2] * t, prev[1] + prev[3] * t };
+                }
+            }
+            res.Add(new CPolyPt(0.0, pt[0], pt[1]));
+        }
+        if (closed) res.Add(new CPolyPt(res[0]));
+        return res.ToArray();
+    }
+
+    private static double Dist(CPoint2D a, CPoint2D b) { return Math.Sqrt((b.m_x - a.m_x) * (b.m_x - a.m_x) + (b.m_y - a.m_y) * (b.m_y - a.m_y)); }
+
 
     // ---- session, interface, versions, licences ------------------------------------------------
 
@@ -533,7 +1039,7 @@ internal partial class Module1
 
     /// <summary>
     /// The scripted-picks file: one answer a line, taken in order by the picks: "point x y z",
-    /// "entity id", "select id id ...", or "cancel". Empty lines and lines starting with # are
+    /// "entity id [x y z]", "select id id ...", or "cancel". Empty lines and lines starting with # are
     /// skipped. Without a file (or once it is used up) every pick answers cancel. Set by a test, or
     /// by CadHost.exe from its --picks option or the CADHOST_PICKS environment variable.
     /// </summary>
@@ -565,11 +1071,17 @@ internal partial class Module1
         return 1;
     }
 
+    /// <summary>The point of the last entity pick ("entity ID X Y Z"; the origin without one).</summary>
+    internal static CPoint3D sm_clickPnt = new CPoint3D();
+
     /// <summary>The id of a picked entity; 0 on cancel.</summary>
     internal static uint ClickEntityId()
     {
         string[] p = NextPick("entity");
         uint id;
+        sm_clickPnt = new CPoint3D();
+        if (p != null && p.Length >= 5)
+            sm_clickPnt = new CPoint3D(double.Parse(p[2], System.Globalization.CultureInfo.InvariantCulture), double.Parse(p[3], System.Globalization.CultureInfo.InvariantCulture), double.Parse(p[4], System.Globalization.CultureInfo.InvariantCulture));
         return p != null && p.Length >= 2 && uint.TryParse(p[1], out id) && sm_entities.ContainsKey(id) ? id : 0;
     }
 

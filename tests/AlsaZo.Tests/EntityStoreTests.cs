@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using AlsaZo;
 using Xunit;
 
@@ -91,11 +92,19 @@ namespace AlsaZo.Tests
         [Fact]
         public void MacroMembersLoopAndDeleteTogether()
         {
+            // Without a given point the host asks for it; a cancel places nothing.
+            Script("point 5 6 0", "cancel");
+            uint asked = iMega.CreateMacro(new CMegaMacro("asked"), new CMegaEntity[0], new CPlaceMac(), null, 0);
+            Assert.Equal(5.0, CMegaEntity.GetEntity(asked).ecs.Origin.x);
+            Assert.Equal(0u, iMega.CreateMacro(new CMegaMacro("none"), new CMegaEntity[0], new CPlaceMac(), null, 0));
+            Script();
+
             CMegaLine before = new CMegaLine(0, 0, 1, 0);
             before.CreateEntity();
-            CPlaceMac pmac = new CPlaceMac { dpt = new CPoint3D(10, 0, 0) };
+            CPlaceMac pmac = new CPlaceMac { dpt = new CPoint3D(10, 0, 0), flags = PlaceMacFlags.PMF_TAKE_DPT };
             uint mac = iMega.CreateMacro(new CMegaMacro("box"), new CMegaEntity[] { new CMegaLine(0, 0, 1, 0), new CMegaCircle(new CPoint2D(), 1) }, pmac, null, 0);
             Assert.NotEqual(0u, mac);
+
 
             List<MegaType> members = new List<MegaType>();
             iMega.MacroLoop(MegaTypeFlags.MTF_ALL, mac, (ent, o) => { members.Add(ent.type); return CB_Return.ContinueLoop; }, null);
@@ -103,7 +112,8 @@ namespace AlsaZo.Tests
 
             List<MegaType> top = new List<MegaType>();
             iMega.EntityLoop(MegaTypeFlags.MTF_ALL, (ent, o) => { top.Add(ent.type); return CB_Return.ContinueLoop; });
-            Assert.Equal(new[] { MegaType.MT_LINE, MegaType.MT_MACRO }, top.ToArray());
+            // The loop over the drawing goes into macros: header, members, end.
+            Assert.Equal(new[] { MegaType.MT_LINE, MegaType.MT_MACRO, MegaType.MT_LINE, MegaType.MT_CIRCLE, MegaType.MT_ENDMAC }, top.ToArray());
 
             double[,] mat = new double[3, 3];
             CPoint3D dpt = new CPoint3D();
@@ -112,6 +122,26 @@ namespace AlsaZo.Tests
 
             Assert.True(((CMegaMacro)CMegaEntity.GetEntity(mac)).Delete());
             Assert.Equal(new[] { before.id }, Module1.sm_order.ToArray());
+        }
+
+        [Fact]
+        public void ParallelOutlineAndPrismFollowThePolygon()
+        {
+            // A negative distance moves an anticlockwise outline outwards (the rooms' outer wall faces).
+            CPolyPt[] square = { new CPolyPt(0, 0, 0), new CPolyPt(0, 100, 0), new CPolyPt(0, 100, 100), new CPolyPt(0, 0, 100), new CPolyPt(0, 0, 0) };
+            CPolyPt[] outer = iMega.ParaPolyPt(square, -10, ParaPolyPtFlags.FALSE);
+            Assert.Equal(5, outer.Length);
+            Assert.Equal(new[] { -10.0, -10 }, new[] { outer[0].pnt.x, outer[0].pnt.y });
+            Assert.Equal(new[] { 110.0, 110 }, new[] { outer[2].pnt.x, outer[2].pnt.y });
+
+            // The prism keeps its polygon and height: box, volume and faces follow.
+            CMegaObj3D prism = iMega.CreatePrism(outer, 50, null, true, new CMat44(new CPoint3D(0, 0, 5)));
+            CBox3D box = prism.GetBodyBox();
+            Assert.Equal(new[] { -10.0, -10, 5, 110, 110, 55 }, new[] { box.LowerLeft.x, box.LowerLeft.y, box.LowerLeft.z, box.UpperRight.x, box.UpperRight.y, box.UpperRight.z });
+            Assert.Equal(120 * 120 * 50, prism.GetBodyVol(), 6);
+            CAdf adf = prism.ToAdf();
+            Assert.Equal(8, adf.pnt_lst.Length);
+            Assert.Equal(6, adf.pol_lst.Count(v => v == -1));
         }
 
         [Fact]

@@ -21,6 +21,14 @@ namespace Construction.Tests
         public static string[] AddOutlinePosition(string name)
         {
             Host.Reset();
+            // The new position is placed at the origin (the host asks for its point).
+            return AddOutline(name, "point 0 0 0");
+        }
+
+        /// <summary>AP on the drawing as it is: the position named so, placed at the picked point.</summary>
+        public static string[] AddOutline(string name, string point)
+        {
+            Host.Picks(point);
             return Answer.Dialogs(form =>
             {
                 if (!(form is MTpro.FormPosition)) return false;
@@ -47,25 +55,37 @@ namespace Construction.Tests
         }
 
         /// <summary>
-        /// AS on position P1 (picked by its first outline line): a board of 600 x 500 x 18 named
-        /// "Board" in coordinate system 1. Returns the dialogs that opened.
+        /// AS on a position (P1, picked by its first outline line, unless given): a board of
+        /// 600 x 500 x 18 named "Board" in coordinate system 1, placed at the point (0 0 0 unless
+        /// given). Returns the dialogs that opened.
         /// </summary>
-        public static string[] AddBoard()
+        public static string[] AddBoard(string position = "P1", string point = "point 0 0 0")
         {
-            Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_LINE).id);
+            return AddPart(position, point, "Board", null, 600, 500, 18, 1);
+        }
+
+        /// <summary>AS with the name, the type (null: as the dialog has it), the sizes and the coordinate system given.</summary>
+        public static string[] AddPart(string position, string point, string name, MelbeMex.ElementTypes? type, double l, double w, double t, int ks)
+        {
+            var lines = Host.Entities.SkipWhile(e => !(e is CMegaMacro) || ((CMegaMacro)e).name != position);
+            Host.Picks("entity " + lines.First(e => e.type == MegaType.MT_LINE).id, point);
             return Answer.Dialogs(form =>
             {
                 if (form is MTpro.FormAddElement)
                 {
-                    Answer.Controls(form).OfType<ComboBox>().First().SelectedItem = ElvoRix.MTpro.FormAddElementElements.Cuboid;
+                    var combos = Answer.Controls(form).OfType<ComboBox>().ToList();
+                    combos[0].SelectedItem = ElvoRix.MTpro.FormAddElementElements.Cuboid;
+                    if (type != null) combos[1].SelectedItem = type.Value;
                     var boxes = Answer.Boxes(form);
-                    boxes[0].Text = "Board";
-                    boxes[3].Text = "600";
-                    boxes[4].Text = "500";
-                    boxes[5].Text = "18";
+                    boxes[0].Text = name;
+                    boxes[3].Text = l.ToString();
+                    boxes[4].Text = w.ToString();
+                    boxes[5].Text = t.ToString();
                     Answer.Controls(form).OfType<CheckBox>().First(c => c.Text == "Automatic thickness").Checked = false;
                 }
-                else if (!(form is ElvoRix.MTpro.FormKs)) return false;
+                else if (form is ElvoRix.MTpro.FormKs)
+                    Answer.Controls(form).OfType<NumericUpDown>().Single().Value = ks;
+                else return false;
                 Answer.Press(form, "OK");
                 return true;
             }, MTpro.Construction.AddElement).Select(s => s.Split(':')[0]).ToArray();

@@ -101,6 +101,38 @@ namespace Construction.Tests
         }
 
         [Fact]
+        public void EDITP_WideningAPosition_MovesItsRightNeighbour()
+        {
+            // Positions with bodies: outline-only positions are not in the list of positions.
+            Cabinet();
+            double width = ((ElvoRix.MTpro.ComplexNode)ConstructionTests.Tree()).W.Value;
+            ConstructionTests.AddOutline("P2", "point " + width + " 0 0");
+            ConstructionTests.AddBoard("P2", "point " + width + " 0 0");
+            Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_LINE).id, "cancel");
+
+            var shown = Answer.Dialogs(f => PositionAs(f, "P1", (width + 100).ToString()), MTpro.Edit.EditPosition);
+            Assert.Equal(new[] { "FormPosition" }, shown.Select(s => s.Split(':')[0]));
+            var p2 = Host.Entities.OfType<CMegaMacro>().Single(m => m.name == "P2");
+            Assert.Equal(width + 100, new ElvoRix.MTpro.MTproMacro(p2, false).Position.x, 3);
+        }
+
+        [Fact]
+        public void EDITP_RenamingToAnExistingName_IsRefusedAndAskedAgain()
+        {
+            Cabinet();
+            ConstructionTests.AddOutline("P2", "point 2000 0 0");
+            ConstructionTests.AddBoard("P2", "point 2000 0 0");
+            Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_LINE).id, "cancel");
+            int times = 0;
+
+            // The name is refused with a message and the dialog opens again: cancelled there, nothing changes.
+            var shown = Answer.Dialogs(f => times++ == 0 && PositionAs(f, "P2", "900"), MTpro.Edit.EditPosition);
+            Assert.Equal(new[] { "FormPosition", "MessageBox", "FormPosition" }, shown.Select(s => s.Split(':')[0]));
+            Assert.Contains("P2", shown[1]);
+            Assert.Equal(new[] { "P1", "P2" }, Host.Entities.OfType<CMegaMacro>().Select(m => m.name));
+        }
+
+        [Fact]
         public void D_WithTheMacroPickCancelled_DeletesNothing()
         {
             Cabinet();
@@ -187,7 +219,7 @@ namespace Construction.Tests
         public void CM_CopiesThePickedPositionUnderTheNextName()
         {
             Cabinet();
-            Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_LINE).id);
+            Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_LINE).id, "point 1000 0 0");
             string next = MelbeMex.Global.PosNr.GetNextPos();
             var shown = Answer.Dialogs(form =>
             {

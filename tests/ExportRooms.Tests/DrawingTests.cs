@@ -29,6 +29,20 @@ namespace ExportRooms.Tests
             module1.GetField("PicksFile", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, file);
         }
 
+        public static void SetField(string name, object value)
+        {
+            module1.GetField(name, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
+        }
+
+        /// <summary>The next picks are answered from these lines.</summary>
+        public static void Picks(params string[] picks)
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllLines(file, picks);
+            module1.GetField("PicksFile", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, file);
+            module1.GetField("sm_picks", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        }
+
         public static List<CMegaEntity> Entities()
         {
             var list = new List<CMegaEntity>();
@@ -44,10 +58,12 @@ namespace ExportRooms.Tests
 
         /// <summary>
         /// A cabinet built as the construction code builds a position: a 600 x 560 x 720 position
-        /// holding one 720 x 560 x 18 side.
+        /// holding one 720 x 560 x 18 side, placed at x.
         /// </summary>
-        public static MTproMacro Cabinet(string name)
+        public static MTproMacro Cabinet(string name, double x = 0)
         {
+            // The host asks where to place the new position.
+            Picks("point " + x + " 0 0");
             var pos = new PositionNode(name, 600, 560, 720);
             var side = new CuboidNode("Side");
             side.L.Value = 720; side.W.Value = 560; side.T.Value = 18; side.Ks.Value = 1;
@@ -86,7 +102,7 @@ namespace ExportRooms.Tests
                         if (accept.Contains(form.GetType().Name) && form.GetType().Name == "DialogForm")
                         {
                             All(form).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = File;
-                            All(form).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                            All(form).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
                         }
                         else if (accept.Contains(form.GetType().Name) && form.AcceptButton != null)
                             form.AcceptButton.PerformClick();

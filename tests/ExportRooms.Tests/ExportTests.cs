@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using AlsaZo;
 using ElvoRix.MTpro;
 using MTpro;
@@ -55,6 +56,43 @@ namespace ExportRooms.Tests
         }
 
         [Fact]
+        public void Mr_WritesTheSceneOfTheCabinetForTheRenderer()
+        {
+            Host.Reset();
+            Host.Cabinet("P1");
+            string jobs = Path.GetFullPath("mr-jobs") + "/";
+            Directory.CreateDirectory(jobs);
+            File.Delete(jobs + "Job.tgf");
+            // The settings: the jobs folder, without starting the renderer (not installed here).
+            var shown = MTpro.Tests.Answer.Dialogs(form =>
+            {
+                if (!(form is global::MTpro.FormMegaRAY)) return false;
+                MTpro.Tests.Answer.Boxes(form)[0].Text = jobs;
+                MTpro.Tests.Answer.Controls(form).OfType<CheckBox>().Single().Checked = false;
+                form.DialogResult = DialogResult.OK;
+                return true;
+            }, () => new global::MTpro.MegaRAY().RenderAllEntities());
+            Assert.Equal("MessageBox: " + VelraLin.LanguageSupport.LangSupp.MTpro.LoadString("Ready", "Podatki so pripravljeni!"), shown.Last());
+            Assert.True(new FileInfo(jobs + "Job.tgf").Length > 0);
+        }
+
+        [Fact]
+        public void Pr_WritesTheCabinetAsAPovRayScene()
+        {
+            Host.Reset();
+            Host.Cabinet("P1");
+            // The element table in its fixed folder (here relative): no element types.
+            Directory.CreateDirectory("D:/MegaCAD_3D_2023_64/Vellavik/Ini_dat_slo");
+            File.WriteAllText("D:/MegaCAD_3D_2023_64/Vellavik/Ini_dat_slo/Element.dat", "");
+            string pov = Path.GetFullPath("pr-scene.pov");
+            File.Delete(pov);
+            Answer.File = pov;
+            Assert.Equal(new[] { "DialogForm: Open" }, Answer.Accepting(() => new MTpro.PovRay.PovRay().Export(), "DialogForm"));
+            // The side's box (720 x 560 x 18) is in the scene as its faces' triangles.
+            Assert.Contains("mesh", File.ReadAllText(pov));
+        }
+
+        [Fact]
         public void MrAndPr_OnADrawingWithoutBodies_SayThereAreNoObjects()
         {
             Host.Reset();
@@ -67,6 +105,22 @@ namespace ExportRooms.Tests
             var pr = Answer.Accepting(() => new MTpro.PovRay.PovRay().Export());
             Assert.Equal(noObjects, pr[0]);
             Assert.Equal("MessageBox: " + VelraLin.LanguageSupport.LangSupp.MTpro.LoadString("NoFile", "Vnesti morate ime datoteke!"), pr.Last());
+        }
+
+        [Fact]
+        public void Exstl_WritesTheSelectedPolygonAsTriangles()
+        {
+            Host.Reset();
+            var poly = new CMegaPolyLine();
+            poly.ppt = new[] { new CPolyPt(0, 0, 0), new CPolyPt(0, 100, 0), new CPolyPt(0, 100, 50), new CPolyPt(0, 0, 50), new CPolyPt(0, 0, 0) };
+            poly.CreateEntity();
+            Host.Picks("select " + poly.id);
+            string stl = Path.GetFullPath("exstl.stl");
+            File.Delete(stl);
+            Answer.File = stl;
+            Answer.Accepting(WriteStl.Save, "FormExportStl", "DialogForm");
+            // A text STL: the rectangle as two facets.
+            Assert.Equal(2, File.ReadAllLines(stl).Count(l => l.Trim().StartsWith("facet normal")));
         }
 
         [Fact]

@@ -20,11 +20,56 @@ namespace ExportRooms.Tests
             Assert.Contains("pick point: cancel", Host.Log());
         }
 
+        /// <summary>
+        /// Runs a room command, pressing OK on its room dialog once (shown again, it is cancelled);
+        /// returns the dialogs that opened.
+        /// </summary>
+        private static string[] Run(System.Action command)
+        {
+            int oks = 0;
+            return MTpro.Tests.Answer.Dialogs(form =>
+            {
+                if (!(form is Telvoro.FormTelvoro) || oks++ > 0) return false;
+                form.DialogResult = System.Windows.Forms.DialogResult.OK;
+                return true;
+            }, command).Select(x => x.Split(':')[0]).ToArray();
+        }
+
+        /// <summary>NEW: a rectangular room with its corner at the origin; returns the id of its first body.</summary>
+        private static uint NewRoom()
+        {
+            Host.Reset("point 0 0 0");
+            Assert.Equal(new[] { "FormTelvoro" }, Run(Telvoro.Telvoro.NewRoom));
+            return Host.Entities().OfType<AlsaZo.CMegaObj3D>().First().id;
+        }
+
+        [Fact]
+        public void New_WithOk_BuildsTheRoomAtThePickedCorner()
+        {
+            NewRoom();
+            var ents = Host.Entities();
+            Assert.Equal("Room1", ents.OfType<AlsaZo.CMegaMacro>().First().name);
+            Assert.True(ents.OfType<AlsaZo.CMegaObj3D>().Count() >= 4);
+        }
+
+        [Fact]
+        public void Edit_RebuildsThePickedRoom()
+        {
+            uint body = NewRoom();
+            int count = Host.Entities().Count;
+            Host.Picks("entity " + body);
+            // OK redraws the room and shows the dialog again, for the next change.
+            Assert.Equal(new[] { "FormTelvoro", "FormTelvoro" }, Run(Telvoro.Telvoro.EditRoom));
+            Assert.Equal("Room1", Host.Entities().OfType<AlsaZo.CMegaMacro>().First().name);
+            Assert.Equal(count, Host.Entities().Count);
+        }
+
         [Fact]
         public void Hide_HidesThePickedWallAndMarksItHidden_ShowAllShowsTheRoomAgain()
         {
             // A room macro holding one wall macro with its body (ids 1..5: room, wall, body, ends).
-            Host.Reset("entity 3", "cancel", "entity 3");
+            // The room's placing point first (the host asks it), then the command's picks.
+            Host.Reset("point 0 0 0", "entity 3", "cancel", "entity 3");
             var room = new AlsaZo.Macro("Room1");
             room.Info.Add("Type=Room");
             room.AddMacro("Wall1", null);

@@ -6,12 +6,61 @@ using Xunit;
 
 namespace ListsTools.Tests
 {
-    /// <summary>The element lists of MTpro.ElementList: SEMIN; the element numbers in the drawing: ITMAN.</summary>
+    /// <summary>The element lists of MTpro.ElementList: SE, SEL, SELP, SEMIN, SEADMIN, AUF_ID; the element numbers in the drawing: ITMAN.</summary>
     [Collection("MTpro")]
     public class ElementListTests
     {
         public ElementListTests(MTproStart start)
         {
+        }
+
+        /// <summary>
+        /// Lists the cabinet's board (picked when the list type asks) and, while the order form is
+        /// open, counts the order's element rows in the database and in the form.
+        /// </summary>
+        static int[] List(EInfoListTypes type)
+        {
+            uint board = ToolsTests.Cabinet();
+            Host.Picks("select " + board);
+            int[] rows = null;
+
+            var shown = Command.Run(() =>
+            {
+                // The order the list is for ends on a set date (the form's end date has no empty value).
+                MelbeMex.Global.Mgt.DateEndOrder = System.DateTime.Today;
+                MTpro.ElementList.Show(type);
+            }, f =>
+            {
+                using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(MelbeMex.Global.DB.ConnectionString))
+                using (var cmd = new FirebirdSql.Data.FirebirdClient.FbCommand("SELECT COUNT(*) FROM ORELEMENTS WHERE OE_OR_KEY = @key", conn))
+                {
+                    conn.Open();
+                    cmd.Parameters.AddWithValue("@key", MelbeMex.Global.Mgt.Offer);
+                    rows = new[] { System.Convert.ToInt32(cmd.ExecuteScalar()), ((MelbeMex.FormOrders)f).oRELEMENTSBindingSource.Count };
+                }
+                return false;
+            });
+
+            Assert.Equal(new[] { "FormOrders" }, shown.Select(s => s.Split(':')[0]));
+            return rows;
+        }
+
+        [Fact]
+        public void SE_WritesTheDrawingsElements_AndShowsThemInTheOrder()
+        {
+            Assert.Equal(new[] { 1, 1 }, List(EInfoListTypes.All));
+        }
+
+        [Fact]
+        public void SEL_WritesTheSelectedElements_AndShowsThemInTheOrder()
+        {
+            Assert.Equal(new[] { 1, 1 }, List(EInfoListTypes.Sel));
+        }
+
+        [Fact]
+        public void SELP_WritesTheSelectedPositionsElements_AndShowsThemInTheOrder()
+        {
+            Assert.Equal(new[] { 1, 1 }, List(EInfoListTypes.SelP));
         }
 
         [Fact]
@@ -38,6 +87,27 @@ namespace ListsTools.Tests
             Assert.Equal(7, new EInfo(iid).ElemNr);
             Assert.Equal("7", Host.Entities.OfType<CMegaTextLine>().Single().str);
             Assert.Single(Host.Entities.OfType<CMegaPolyLine>());
+        }
+
+        [Fact]
+        public void SEADMIN_WithoutAnOffer_IsRefused()
+        {
+            Host.Reset();
+
+            var shown = Command.Run(() =>
+            {
+                MelbeMex.Global.Mgt.Offer = MelbeMex.FormOrders.GetDummyOrKey();
+                MTpro.ElementList.ShowAdmin();
+            });
+
+            Assert.Equal(new[] { "MessageBox: Številka ponudbe ni definirana!" }, shown);
+        }
+
+        [Fact]
+        public void AUF_ID_WithoutItsValue_Throws()
+        {
+            // MegaMain hands the whole argument over; the order id follows "=".
+            Assert.Throws<System.IndexOutOfRangeException>(() => MTpro.ElementList.StartFendatorData("AUF_ID"));
         }
     }
 }

@@ -90,7 +90,8 @@ namespace ListsTools.Tests
         /// </summary>
         public static uint Cabinet()
         {
-            Host.Reset();
+            // The new position is placed at the origin (the host asks for its point).
+            Host.Reset("point 0 0 0");
             // The board's element: a row of the element table (its key alone).
             using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(MelbeMex.Global.DB.ConnectionString))
             {

@@ -26,7 +26,8 @@ namespace MTpro.Tests
         /// <summary>The next picks are answered from these lines.</summary>
         public static void Picks(params string[] picks)
         {
-            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "picks.txt");
+            // One file a test run: runs side by side in one folder must not answer each other's picks.
+            string file = Path.Combine(Path.GetTempPath(), "picks-" + System.Diagnostics.Process.GetCurrentProcess().Id + ".txt");
             File.WriteAllLines(file, picks);
             module1.GetField("PicksFile", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, file);
             module1.GetField("sm_picks", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
@@ -95,14 +96,25 @@ namespace MTpro.Tests
             {
                 timer.Tick += (sender, e) =>
                 {
-                    // A form shown again (after a measure or a refused entry) is answered again.
-                    seen.RemoveWhere(f => !f.Visible);
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
                     {
                         if (!seen.Add(form)) continue;
+                        // A form shown again (after a measure or a refused entry) is answered again: it
+                        // is hidden between its showings, often before the next tick.
+                        form.VisibleChanged += (s, a) => { if (!form.Visible) seen.Remove(form); };
                         FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         shown.Add(text != null ? "MessageBox: " + text.GetValue(form) : form.GetType().Name + ": " + form.Text);
-                        if (text != null || !answer(form)) form.Close();
+                        try
+                        {
+                            // Cancel, not Close: under Mono a form shown again keeps the result of its last showing.
+                            if (text != null || !answer(form)) form.DialogResult = DialogResult.Cancel;
+                        }
+                        catch (Exception ex)
+                        {
+                            // A failed answer is recorded and its form cancelled, so the test fails instead of waiting.
+                            shown.Add(ex.GetType().Name + ": " + ex.Message);
+                            form.DialogResult = DialogResult.Cancel;
+                        }
                     }
                 };
                 timer.Start();

@@ -55,7 +55,8 @@ namespace MTpro.Tests
                             FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                             shown.Add(text != null ? "MessageBox: " + text.GetValue(form) : form.GetType().Name + ": " + form.Text);
                         }
-                        form.Close();
+                        // Cancel, not Close: under Mono a form shown again keeps the result of its last showing.
+                        form.DialogResult = DialogResult.Cancel;
                     }
                 };
                 timer.Start();

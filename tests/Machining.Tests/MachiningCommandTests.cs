@@ -44,33 +44,75 @@ namespace MTpro.Tests
         {
         }
 
+        /// <summary>
+        /// A cabinet position (600 x 560 x 720, at the origin) with its left side (Ks 4, 720 x 560 x 18), built by
+        /// the project's construction code: macro header, the side's solid (id 2), end, tree file;
+        /// with outline, its 12 outline lines too; with second, a second side behind the first.
+        /// </summary>
+        public static MTproMacro Cabinet(string name = "P1", bool outline = false, string sideName = "Side", bool second = false)
+        {
+            var pos = new PositionNode(name, 600, 560, 720);
+            var side = new CuboidNode(sideName);
+            side.Ks.Value = 4;
+            side.L.Value = 720;
+            side.W.Value = 560;
+            side.T.Value = 18;
+            pos.Nodes.Add(side, false);
+            if (second)
+            {
+                // A second side against the first one's back face.
+                var back = (CuboidNode)side.Clone();
+                back.Name = "Side2";
+                back.Y.Value = 18;
+                pos.Nodes.Add(back, false);
+            }
+            return MTproMacro.Create(pos, new MTproBasicInfo(name) { Width = 600, Depth = 560, Height = 720, DrawGabarit = outline }, new CPoint3D());
+        }
+
+        /// <summary>An answer to the first dialog only; a dialog shown again is cancelled.</summary>
+        private static Func<Form, bool> Once(Action<Form> answer)
+        {
+            bool done = false;
+            return form =>
+            {
+                if (done) form.DialogResult = DialogResult.Cancel; else answer(form);
+                done = true;
+                return true;
+            };
+        }
+
         /// <summary>Runs the command on an empty drawing whose picks all answer cancel; returns what opened.</summary>
         private static List<string> Run(string command)
         {
-            Drawing.Reset("cancel", "cancel", "cancel");
+            Host.Reset("cancel", "cancel", "cancel");
             var shown = Dialogs.Closing(commands[command]);
-            Assert.Empty(Drawing.Entities);
+            Assert.Empty(Host.Entities);
             return shown;
         }
 
         /// <summary>
-        /// Builds the cabinet (Drawing.Cabinet: its side is entity 2), then runs the command with
+        /// Builds the cabinet (Cabinet: its side is entity 2), then runs the command with
         /// these picks; returns what opened.
         /// </summary>
         private static List<string> RunOnCabinet(string command, params string[] picks)
         {
-            Drawing.Reset();
-            Assert.Empty(Dialogs.Closing(() => Assert.NotNull(Drawing.Cabinet())));
-            Drawing.Picks(picks);
+            Host.Reset();
+            Assert.Empty(Dialogs.Closing(() => Assert.NotNull(Cabinet())));
+            Host.Picks(picks);
             return Dialogs.Closing(commands[command]);
         }
 
         /// <summary>The cabinet as the drawing holds it now.</summary>
         private static MTproBasicInfo Stored()
         {
+            return StoredMacro().BasicInfo;
+        }
+
+        private static MTproMacro StoredMacro()
+        {
             MTproMacroList list = null;
             Assert.Empty(Dialogs.Closing(() => list = new MTproMacroList(true, true, false)));
-            return list.Single().BasicInfo;
+            return list.Single();
         }
 
         [Theory]
@@ -88,7 +130,7 @@ namespace MTpro.Tests
         public void HideHoles_TakesTheMarkBack(string command, params string[] picks)
         {
             RunOnCabinet("SHA");
-            Drawing.Picks(picks);
+            Host.Picks(picks);
             Assert.Empty(Dialogs.Closing(commands[command]));
             Assert.False(Stored().DrawHoles);
         }
@@ -100,7 +142,7 @@ namespace MTpro.Tests
         {
             Assert.Empty(RunOnCabinet(command, picks));
             Assert.True(Stored().HolesCreated);
-            Assert.Contains("MegaCMD RegenAll", Drawing.Log);
+            Assert.Contains("MegaCMD RegenAll", Host.Log);
         }
 
         /// <summary>A redraw draws the cabinet's side and tree file anew, in the same place of the macro.</summary>
@@ -110,7 +152,7 @@ namespace MTpro.Tests
         public void Redraw_DrawsTheCabinetAnew(string command, params string[] picks)
         {
             Assert.Empty(RunOnCabinet(command, picks));
-            var ents = Drawing.Entities;
+            var ents = Host.Entities;
             Assert.Equal(new[] { MegaType.MT_MACRO, MegaType.MT_FEMBED, MegaType.MT_OBJ3D, MegaType.MT_ENDMAC }.Select(t => (int)t), ents.Select(e => (int)e.type));
             Assert.DoesNotContain(ents, e => e.id == 2);
             Assert.Equal("P1", Stored().PosName);
@@ -124,7 +166,7 @@ namespace MTpro.Tests
         public void Pick_OpensTheCommandsDialog(string command, string pick, string form)
         {
             Assert.Equal(new[] { form }, RunOnCabinet(command, pick).Select(s => s.Split(':')[0]));
-            Assert.Equal(new uint[] { 1, 4, 2, 3 }, Drawing.Entities.Select(e => e.id));
+            Assert.Equal(new uint[] { 1, 4, 2, 3 }, Host.Entities.Select(e => e.id));
         }
 
         /// <summary>The side's tree, as the drawing holds it now.</summary>
@@ -138,35 +180,35 @@ namespace MTpro.Tests
         [Fact]
         public void AddNutFalz_CutsAGrooveAlongThePickedEdge()
         {
-            Drawing.Reset();
-            Assert.Empty(Dialogs.Closing(() => Drawing.Cabinet()));
+            Host.Reset();
+            Assert.Empty(Dialogs.Closing(() => Cabinet()));
             // The side, then the first of the edge lines drawn for the pick (5 on).
-            Drawing.Picks("entity 2", "entity 5");
-            var shown = Drawing.Answering(commands["AD"], Drawing.Press("OK"));
+            Host.Picks("entity 2", "entity 5");
+            var shown = Answer.Dialogs(Once(f => Answer.Press(f, "OK")), commands["AD"]);
 
             Assert.Equal(new[] { "FormNutFalz: Utor" }, shown);
             var cut = Assert.IsType<OperationNode>(StoredSide().Nodes.Single());
             Assert.Equal(Operations.Subtract, cut.Operation);
             Assert.Equal("Utor", cut.Nodes.Single().Name);
-            Assert.DoesNotContain(Drawing.Entities, e => e.id == 2);
+            Assert.DoesNotContain(Host.Entities, e => e.id == 2);
         }
 
         [Fact]
         public void EditKs_GivesTheSelectedElementTheNewKs()
         {
-            Drawing.Reset();
-            Assert.Empty(Dialogs.Closing(() => Drawing.Cabinet()));
-            Drawing.Picks("select 2");
-            var shown = Drawing.Answering(commands["PEKS"], form =>
+            Host.Reset();
+            Assert.Empty(Dialogs.Closing(() => Cabinet()));
+            Host.Picks("select 2");
+            var shown = Answer.Dialogs(Once(form =>
             {
-                Drawing.Controls(form).OfType<NumericUpDown>().Single().Value = 1;
-                Drawing.Press("OK")(form);
-            });
+                Answer.Controls(form).OfType<NumericUpDown>().Single().Value = 1;
+                Answer.Press(form, "OK");
+            }), commands["PEKS"]);
 
             Assert.Equal(new[] { "FormKs: Ks" }, shown);
             Assert.Equal("1", StoredSide().Ks.Formula);
             // The side was drawn anew.
-            Assert.DoesNotContain(Drawing.Entities, e => e.id == 2);
+            Assert.DoesNotContain(Host.Entities, e => e.id == 2);
         }
 
         [Fact]
@@ -181,48 +223,290 @@ namespace MTpro.Tests
         {
             // The host's pick of a macro is its header (entity 1).
             Assert.Empty(RunOnCabinet("CC", "entity 1"));
-            Assert.Equal(new uint[] { 1, 4, 2, 3 }, Drawing.Entities.Select(e => e.id));
+            Assert.Equal(new uint[] { 1, 4, 2, 3 }, Host.Entities.Select(e => e.id));
         }
 
         [Fact]
         public void Analyze_CountsTheDrawing_AndDeletesTheChosenType()
         {
-            Drawing.Reset();
-            Assert.Empty(Dialogs.Closing(() => Drawing.Cabinet()));
+            Host.Reset();
+            Assert.Empty(Dialogs.Closing(() => Cabinet()));
             string count = null;
-            var shown = Drawing.Answering(commands["ANALYZE"], form =>
+            var shown = Answer.Dialogs(Once(form =>
             {
-                var rows = Drawing.Controls(form).ToList();
+                var rows = Answer.Controls(form).ToList();
                 var macros = rows.OfType<RadioButton>().Single(r => r.Text == "Macros");
                 count = rows[rows.IndexOf(macros) + 1].Text;
                 macros.Checked = true;
-                Drawing.Press("Delete")(form);
-            });
+                Answer.Press(form, "Delete");
+            }), commands["ANALYZE"]);
 
             Assert.Equal("1", count);
             Assert.Equal(new[] { "FormAnalyzePrt: Analiza risbe", "MessageBox: Brisanje končano!", "FormAnalyzePrt: Analiza risbe" }, shown);
-            Assert.Empty(Drawing.Entities);
+            Assert.Empty(Host.Entities);
+        }
+
+        /// <summary>The cabinet saved as the macro file P1.mac in a folder of its own, then deleted; returns the file.</summary>
+        public static string CabinetFile()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "machining-tests", "P1.mac");
+            Assert.Empty(Dialogs.Closing(() =>
+            {
+                var mac = Cabinet();
+                mac.name = file;
+                Assert.True(mac.SaveToFile(new CPoint3D(), SaveToFlags.CreatePath));
+                Assert.True(mac.Delete());
+            }));
+            return file;
         }
 
         [Fact]
         public void InsertMacroManual_BuildsTheCabinetOfThePickedMacroFile()
         {
-            Drawing.Reset();
-            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "machining-tests", "P1.mac");
-            Assert.Empty(Dialogs.Closing(() =>
-            {
-                var mac = Drawing.Cabinet();
-                mac.name = file;
-                Assert.True(mac.SaveToFile(new CPoint3D(), SaveToFlags.CreatePath));
-                Assert.True(mac.Delete());
-            }));
-            Assert.Empty(Drawing.Entities);
+            Host.Reset();
+            string file = CabinetFile();
+            Assert.Empty(Host.Entities);
 
-            Drawing.Picks("file " + file);
+            // The file, then where the host places it.
+            Host.Picks("file " + file, "point 0 0 0");
             Assert.Empty(Dialogs.Closing(commands["INSMACMAN"]));
 
             Assert.Equal("Side", StoredSide().Name);
             Assert.Equal("P1", Stored().PosName);
+        }
+
+        [Fact]
+        public void INSMAC_InsertsTheChosenMacroOfTheFolder()
+        {
+            Host.Reset();
+            string file = CabinetFile();
+            // The dialog lists the folder of its settings.
+            VelraLin.XmlSettings.WriteToXmlFile(System.IO.Path.Combine(MelbeMex.Global.Params.IniPath, "SettingsInsertMacro.xml"), new SettingsInsertMacro { FolderPath = System.IO.Path.GetDirectoryName(file) });
+            // Where the host places it.
+            Host.Picks("point 0 0 0");
+            int shown = 0;
+            var dialogs = Command.Run(commands["INSMAC"], form =>
+            {
+                // The first dialog inserts the listed macro, the position dialog keeps its name; shown again, it is closed.
+                if (shown++ == 0) Answer.Press(form, "Insert");
+                else if (form is FormPosition) Answer.Press(form, "OK");
+                else form.DialogResult = DialogResult.Cancel;
+                return true;
+            });
+
+            Assert.Equal(new[] { "FormInsertMacro", "FormPosition", "FormInsertMacro" }, dialogs.Select(s => s.Split(':')[0]));
+            Assert.Equal("Side", StoredSide().Name);
+            Assert.Equal("P1", Stored().PosName);
+        }
+
+        [Fact]
+        public void INSMACCHG_ReplacesThePickedCabinetByTheChosenMacro()
+        {
+            // Cabinet P2 with a "Door" is picked and gets the tree of P1.mac.
+            Host.Reset();
+            Assert.Empty(Command.Run(() => Assert.NotNull(Cabinet("P2", sideName: "Door"))));
+            string file = CabinetFile();
+            VelraLin.XmlSettings.WriteToXmlFile(System.IO.Path.Combine(MelbeMex.Global.Params.IniPath, "SettingsInsertMacro.xml"), new SettingsInsertMacro { FolderPath = System.IO.Path.GetDirectoryName(file) });
+            Host.Picks("entity " + Host.Entities.Single(e => e.type == MegaType.MT_OBJ3D).id, "cancel");
+            var dialogs = Command.Run(commands["INSMACCHG"], Once(form => Answer.Press(form, "Insert")));
+
+            Assert.Equal(new[] { "FormInsertMacro" }, dialogs.Select(s => s.Split(':')[0]));
+            Assert.Equal("Side", StoredSide().Name);
+            Assert.Equal("P2", Stored().PosName);
+        }
+
+        [Fact]
+        public void FS_SubtractsThePickedAreaFromTheSelectedElement()
+        {
+            Host.Reset();
+            Assert.Empty(Command.Run(() => Assert.NotNull(Cabinet())));
+            // A 100 x 100 square over the side's corner (as a prism), then the side; "Subtract" (the second button).
+            uint side = Host.Entities.Single(e => e.type == MegaType.MT_OBJ3D).id;
+            Host.Picks("area 0 0 100 0 100 -100 0 -100", "select " + side);
+            var shown = Command.Run(commands["FS"], Once(form => Answer.Controls(form).OfType<Button>().Single(b => b.Name == "btn2").PerformClick()));
+
+            Assert.Equal(new[] { "CustomMessageBox" }, shown.Select(s => s.Split(':')[0]));
+            var cut = Assert.IsType<OperationNode>(StoredSide().Nodes.Single());
+            Assert.Equal(Operations.Subtract, cut.Operation);
+            Assert.IsType<PrismNode>(cut.Nodes.Single());
+            // The side was drawn anew.
+            Assert.DoesNotContain(Host.Entities, e => e.id == side);
+        }
+
+        [Fact]
+        public void JCO_GroovesTheSecondPickedElement()
+        {
+            Host.Reset();
+            Assert.Empty(Command.Run(() => Assert.NotNull(Cabinet(second: true))));
+            var bodies = Host.Entities.Where(e => e.type == MegaType.MT_OBJ3D).Select(e => e.id).ToList();
+            Host.Picks("entity " + bodies[0], "entity " + bodies[1], "cancel");
+            var shown = Command.Run(commands["JCO"], Once(form =>
+            {
+                Answer.Controls(form).OfType<RadioButton>().Single(r => r.Text == "Utor").Checked = true;
+                Answer.Press(form, "OK");
+            }));
+            MTproMacroList list = null;
+            Assert.Empty(Dialogs.Closing(() => list = new MTproMacroList(true, true, false)));
+            var els = list.Single().NodeData.GetElements();
+
+            // The tongue on the first, the groove (3 deeper) in the second; the dialog comes back and is closed.
+            Assert.Equal(new[] { "FormJunctions", "FormJunctions" }, shown.Select(s => s.Split(':')[0]));
+            var tongue = Assert.IsType<OperationNode>(els.Single(e => e.Name == "Side").Nodes.Single());
+            var groove = Assert.IsType<OperationNode>(els.Single(e => e.Name == "Side2").Nodes.Single());
+            Assert.Equal(Operations.Sum, tongue.Operation);
+            Assert.Equal(Operations.Subtract, groove.Operation);
+            Assert.Equal(((CuboidNode)tongue.Nodes.Single()).T.Value + 3, ((CuboidNode)groove.Nodes.Single()).T.Value);
+        }
+
+        [Fact]
+        public void MB_MakesABlockOfTheSelectedElements()
+        {
+            // The block's element (BLOK) in the database.
+            using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(MelbeMex.Global.DB.ConnectionString))
+            {
+                conn.Open();
+                using (var cmd = new FirebirdSql.Data.FirebirdClient.FbCommand("UPDATE OR INSERT INTO ELEMENTS (EL_KEY, EL_DESC) VALUES (@key, @desc) MATCHING (EL_KEY)", conn))
+                {
+                    cmd.Parameters.AddWithValue("@key", "BLOK");
+                    cmd.Parameters.AddWithValue("@desc", "Block");
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            Host.Reset();
+            Assert.Empty(Command.Run(() => Assert.NotNull(Cabinet(second: true))));
+            // Both sides, then where the block goes.
+            Host.Picks("select " + string.Join(" ", Host.Entities.Where(e => e.type == MegaType.MT_OBJ3D).Select(e => e.id)), "point 1000 0 0");
+            var shown = Command.Run(commands["MB"], Once(f => Answer.Press(f, "Fixed dimension")));
+            MTproMacroList list = null;
+            Assert.Empty(Dialogs.Closing(() => list = new MTproMacroList(true, true, false)));
+            var blok = list.Single().NodeData.GetElements().Single(e => e.Name == "Blok");
+            // The block joins the cabinet with the sides' size, placed at the picked point.
+            Assert.Equal(new[] { "FormBlock" }, shown.Select(s => s.Split(':')[0]));
+            Assert.Equal(new[] { 720d, 560d, 18d, 1000d }, new[] { blok.L.Value, blok.W.Value, blok.T.Value, blok.X.Value });
+        }
+
+        [Fact]
+        public void EXPL_MovesThePickedElementAlongX()
+        {
+            Host.Reset();
+            Assert.Empty(Command.Run(() => Assert.NotNull(Cabinet())));
+            var before = ((CMegaObj3D)Host.Entities.Single(e => e.type == MegaType.MT_OBJ3D)).GetBodyBox();
+            Host.Picks("entity " + Host.Entities.Single(e => e.type == MegaType.MT_OBJ3D).id, "cancel");
+            // "+X" by the dialog's 100, then the dialog comes back and is closed.
+            var shown = Command.Run(commands["EXPL"], Once(f => Answer.Press(f, "+X")));
+
+            Assert.Equal(new[] { "FormExplode", "FormExplode" }, shown.Select(s => s.Split(':')[0]));
+            var after = ((CMegaObj3D)Host.Entities.Single(e => e.type == MegaType.MT_OBJ3D)).GetBodyBox();
+            Assert.Equal(before.LowerLeft.x + 100, after.LowerLeft.x, 3);
+            Assert.Equal("EXPLODE(100)", StoredSide().X.Formula);
+        }
+
+        [Fact]
+        public void STR_RaisesThePickedCabinetToBelowTheCeiling()
+        {
+            Host.Reset();
+            Assert.Empty(Command.Run(() => Assert.NotNull(Cabinet())));
+            // A ceiling body (application 2, L1 1) 2000 up, 100 thick, over the whole cabinet.
+            var at = new CMat44();
+            at.SetTranslation(300, -280, 2050);
+            var ceiling = Obj3D.CreateCuboid(2000, 2000, 100, at);
+            ceiling.appl.id = 2;
+            ceiling.appl.L1 = 1;
+            ceiling.CreateEntity();
+            // The cabinet's side, then the end of the picks.
+            Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_OBJ3D).id, "cancel");
+            Assert.Empty(Command.Run(commands["STR"]));
+            MTproMacroList list = null;
+            Assert.Empty(Dialogs.Closing(() => list = new MTproMacroList(true, true, false)));
+            // The cabinet's height: 50 below the ceiling's underside.
+            Assert.Equal(1950, ((ComplexNode)list.Single().NodeData).H.Value, 3);
+        }
+
+        /// <summary>Runs SF on the cabinet (the recess, VarI2, picked by its side); returns what opened and the name of the recess depth.</summary>
+        private static List<string> RecessCabinet(out string name)
+        {
+            Host.Reset();
+            Assert.Empty(Command.Run(() => Assert.NotNull(Cabinet())));
+            Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_OBJ3D).id);
+            string depth = null;
+            // The recess, confirmed; the dialog comes back and is closed.
+            var shown = Command.Run(SpecialForms.SpecialFormsFunc, Once(form =>
+            {
+                var variant = Answer.Controls(form).OfType<Button>().Single(b => b.Name == "btnVarI2");
+                ((TabControl)variant.Parent.Parent).SelectedTab = (TabPage)variant.Parent;
+                variant.PerformClick();
+                depth = Answer.Controls(form).OfType<TextBox>().Single(t => t.Name == "textStr1").Text;
+                // The left width's own name (its default repeats the right one's: a cyclic formula).
+                Answer.Controls(form).OfType<TextBox>().Single(t => t.Name == "textStr4").Text = "ODSL";
+                Answer.Controls(form).OfType<Button>().Single(b => b.Name == "btnOk").PerformClick();
+            }));
+            name = depth;
+            return shown;
+        }
+
+        [Fact]
+        public void SF_AddsTheRecessParametersToThePickedCabinet()
+        {
+            var shown = RecessCabinet(out string name);
+
+            Assert.Equal(new[] { "FormSpecialForms", "FormSpecialForms" }, shown.Select(s => s.Split(':')[0]));
+            // The cabinet has no typed sides: only the recess's parameters are added.
+            Assert.Contains(name, StoredMacro().NodeData.Parameters.Select(p => p.Name));
+        }
+
+        [Fact]
+        public void UNDO_TakesTheSpecialFormBack()
+        {
+            RecessCabinet(out string name);
+            Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_OBJ3D).id);
+            Assert.Empty(Command.Run(commands["UNDO"]));
+
+            Assert.DoesNotContain(name, StoredMacro().NodeData.Parameters.Select(p => p.Name));
+        }
+
+        [Fact]
+        public void CSI_CutsTheSiphonOutOfTheDrawer()
+        {
+            // A cabinet with a drawer of a back (500 x 150 x 16) and a bottom.
+            Host.Reset();
+            var pos = new PositionNode("P1", 600, 560, 720);
+            var drawer = (DrawerComplexNode)pos.Nodes.Add(new DrawerComplexNode("Drawer"), false);
+            var back = (CuboidNode)drawer.Nodes.Add(new CuboidNode("Back"), false);
+            back.Type = MelbeMex.ElementTypes.DrawerSideBack;
+            // The drawer's length as a formula (the back's pieces are worked out from it).
+            back.L.Formula = "500";
+            back.L.Value = 500;
+            back.W.Value = 150;
+            back.T.Value = 16;
+            var bottom = (CuboidNode)drawer.Nodes.Add(new CuboidNode("Bottom"), false);
+            bottom.Type = MelbeMex.ElementTypes.DrawerBottom;
+            bottom.L.Value = 500;
+            bottom.W.Value = 450;
+            bottom.T.Value = 10;
+            Assert.Empty(Command.Run(() => Assert.NotNull(MTproMacro.Create(pos, new MTproBasicInfo("P1") { Width = 600, Depth = 560, Height = 720 }, new CPoint3D()))));
+            Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_OBJ3D).id, "cancel");
+            // The dialog's siphon (type Zajera, 200 wide), confirmed; it comes back and is closed.
+            var shown = Command.Run(commands["CSI"], Once(f => Answer.Press(f, "OK")));
+
+            Assert.Equal(new[] { "FormSiphonCutting", "FormSiphonCutting" }, shown.Select(s => s.Split(':')[0]));
+            var els = StoredMacro().NodeData.GetElements();
+            // The back split in two pieces around the cut-out in the bottom, walled by three new sides.
+            Assert.Equal(new[] { "Back", "Bottom", "Back_0", "SideF", "SideL", "SideR" }, els.Select(e => e.Name));
+            Assert.Equal("(500)/2-([.Drawer.SIFW]/2)+[.Drawer.SIFO]", els[0].L.Formula);
+            var cut = Assert.IsType<OperationNode>(els.Single(e => e.Name == "Bottom").Nodes.Single());
+            Assert.Equal(Operations.Subtract, cut.Operation);
+        }
+
+        [Fact]
+        public void CSI_RefusesAPanelThatIsNoDrawerBack()
+        {
+            Host.Reset();
+            Assert.Empty(Command.Run(() => Assert.NotNull(Cabinet())));
+            Host.Picks("entity " + Host.Entities.Single(e => e.type == MegaType.MT_OBJ3D).id);
+            // The dialog confirmed, the side picked: refused, and the dialog comes back (closed).
+            var shown = Command.Run(commands["CSI"], Once(f => Answer.Press(f, "OK")));
+            Assert.Equal(new[] { "FormSiphonCutting", "MessageBox: Izberite zadnji del predala!", "FormSiphonCutting" }, shown.Select(s => s.StartsWith("Form") ? s.Split(':')[0] : s));
+            Assert.Empty(StoredSide().Nodes);
         }
 
         [Fact]
@@ -255,7 +539,7 @@ namespace MTpro.Tests
         {
             Assert.Empty(Run(command));
             // The pick was asked once: a cancel is not asked again.
-            Assert.Equal(new[] { pick }, Drawing.Log.Where(l => l.StartsWith("pick ")));
+            Assert.Equal(new[] { pick }, Host.Log.Where(l => l.StartsWith("pick ")));
         }
 
         [Theory]
@@ -268,7 +552,7 @@ namespace MTpro.Tests
         public void ClosedDialog_EndsTheCommand(string command, string form)
         {
             Assert.Equal(new[] { form }, Run(command).Select(s => s.Split(':')[0]));
-            Assert.Empty(Drawing.Log.Where(l => l.StartsWith("pick ")));
+            Assert.Empty(Host.Log.Where(l => l.StartsWith("pick ")));
         }
 
         /// <summary>The parametrise commands first ask whether an element or a tool is meant.</summary>
@@ -283,7 +567,7 @@ namespace MTpro.Tests
         public void ClosedQuestion_EndsTheParametrising(string command)
         {
             Assert.Equal(new[] { "CustomMessageBox" }, Run(command).Select(s => s.Split(':')[0]));
-            Assert.Empty(Drawing.Log.Where(l => l.StartsWith("pick ")));
+            Assert.Empty(Host.Log.Where(l => l.StartsWith("pick ")));
         }
 
         /// <summary>The commands on every cabinet of the drawing find none and ask nothing.</summary>
@@ -296,7 +580,7 @@ namespace MTpro.Tests
         public void EmptyDrawing_AllCabinetsCommandAsksNothing(string command)
         {
             Assert.Empty(Run(command));
-            Assert.Empty(Drawing.Log.Where(l => l.StartsWith("pick ")));
+            Assert.Empty(Host.Log.Where(l => l.StartsWith("pick ")));
         }
     }
 }

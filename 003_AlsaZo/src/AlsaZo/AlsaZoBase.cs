@@ -443,8 +443,7 @@ namespace AlsaZo
             AssignFrom(other);
         }
         /// <summary>
-        /// Only dpt is created here, while mcs and dcs stay null until they are assigned. Clone and
-        /// AssignFrom call Clone on both matrices, so they need mcs and dcs set first.
+        /// Only dpt is created here, while mcs and dcs stay null until they are assigned.
         /// </summary>
         public CPlaceMac()
         {
@@ -460,9 +459,6 @@ namespace AlsaZo
         public CMat44 dcs { get { return (_dcs); } set { _dcs = value; } }
         public PlaceMacFlags flags { get { return (_flags); } set { _flags = value; } }
 
-        /// <summary>
-        /// Clone has the same preconditions as AssignFrom: this.mcs and this.dcs must be set.
-        /// </summary>
         public CPlaceMac Clone()
         {
             CPlaceMac rv = new CPlaceMac();
@@ -471,7 +467,7 @@ namespace AlsaZo
         }
         /// <summary>
         /// The point and both matrices are copied rather than shared, so the copy can be changed
-        /// without touching other. other, other.dpt, other.mcs and other.dcs must all be non-null.
+        /// without touching other; a matrix that is not set stays null.
         /// </summary>
         public void AssignFrom(CPlaceMac other)
         {
@@ -480,8 +476,8 @@ namespace AlsaZo
             _zfac = other._zfac;
             _phi = other._phi;
             _dpt = new CPoint3D(other._dpt);
-            _mcs = other._mcs.Clone();
-            _dcs = other._dcs.Clone();
+            _mcs = other._mcs == null ? null : other._mcs.Clone();
+            _dcs = other._dcs == null ? null : other._dcs.Clone();
             _flags = other._flags;
         }
     }

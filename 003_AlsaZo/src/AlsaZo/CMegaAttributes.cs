@@ -16,8 +16,12 @@ namespace AlsaZo
     public ushort lay;
     public ushort grp;
     public ushort iID;
+    /// <summary>
+    /// Kept as its RGB value, as the host keeps it: a named colour reads back as a plain one.
+    /// </summary>
     [XmlIgnore()]
-    public Color rgb;
+    public Color rgb { get { return m_rgb; } set { m_rgb = Color.FromArgb(value.ToArgb()); } }
+    private Color m_rgb;
 
     public CMegaAttributes()
     {

@@ -27,6 +27,9 @@ namespace AlsaZo
 		{
 			CMegaEntity ent = CMegaEntity.GetEntity(Module1.ClickEntityId());
 			if (ent == null || (((ulong)filter & (1UL << (int)ent.type)) == 0 && !((filter & MegaTypeFlags.chk_mac) != 0 && Module1.InMacro(ent.id)))) return null;
+			CPoint3D p = Module1.sm_clickPnt;
+			if (!object.ReferenceEquals(pnt2, null)) { pnt2.m_x = p.m_x; pnt2.m_y = p.m_y; }
+			if (!object.ReferenceEquals(pnt3, null)) { pnt3.m_x = p.m_x; pnt3.m_y = p.m_y; pnt3.m_z = p.m_z; }
 			return ent;
 		}
 

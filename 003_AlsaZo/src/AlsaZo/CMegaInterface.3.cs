@@ -29,20 +29,7 @@ namespace AlsaZo
 			}
 		}
 
-		/// <summary>The ids of the drawing outside macros (a macro counts as its header).</summary>
-		private static IEnumerable<uint> TopLevelIds()
-		{
-			int depth = 0;
-			foreach (uint id in Module1.sm_order.ToArray())
-			{
-				MegaType t = Module1.sm_entities[id].type;
-				if (depth == 0) yield return id;
-				if (t == MegaType.MT_MACRO) depth++;
-				else if (t == MegaType.MT_ENDMAC && depth > 0) depth--;
-			}
-		}
-
-		// Funktion  :   alle Entities (ohne Makroinhalt) durchlaufen
+		// Funktion  :   alle Entities durchlaufen, die Makros mit Kopf, Inhalt und Endeintrag
 		public void EntityLoop(MegaTypeFlags filter, EntityCallback func)
 		{
 			EntityLoop(filter, func, null);
@@ -50,13 +37,13 @@ namespace AlsaZo
 
 		public void EntityLoop(MegaTypeFlags filter, EntityCallback func, object objPara)
 		{
-			Loop(TopLevelIds(), filter, func, objPara);
+			Loop(Module1.sm_order, filter, func, objPara);
 		}
 
 		// Funktion  :   alle Entities mit der Anwendungs-ID appId durchlaufen
 		public void EntityLoopApp(MegaTypeFlags filter, EntityCallback func, object objPara, ushort appId)
 		{
-			Loop(TopLevelIds().Where(id => Module1.sm_entities[id].appl != null && Module1.sm_entities[id].appl.id == appId), filter, func, objPara);
+			Loop(Module1.sm_order.Where(id => Module1.sm_entities[id].appl != null && Module1.sm_entities[id].appl.id == appId), filter, func, objPara);
 		}
 
 		// Funktion  :   alle Entities einschließlich Makroinhalt durchlaufen; appId 0: alle
@@ -65,9 +52,11 @@ namespace AlsaZo
 			Loop(Module1.sm_order.Where(id => appId == 0 || (Module1.sm_entities[id].appl != null && Module1.sm_entities[id].appl.id == appId)), filter, func, objPara);
 		}
 
-		// Funktion  :   die Entities des Makros start durchlaufen (ohne Kopf- und Endeintrag)
+		// Funktion  :   die Entities des Makros start durchlaufen (ohne Kopf- und Endeintrag);
+		//               start 0: die ganze Zeichnung
 		public void MacroLoop(MegaTypeFlags filter, uint start, EntityCallback func, object objPara)
 		{
+			if (start == 0) { Loop(Module1.sm_order, filter, func, objPara); return; }
 			List<uint> ids = Module1.MacroIds(start);
 			if (ids.Count > 2) Loop(ids.GetRange(1, ids.Count - 2), filter, func, objPara);
 		}
@@ -104,13 +93,17 @@ namespace AlsaZo
 				Loop(ids, MegaTypeFlags.MTF_ALL, func, objPara);
 		}
 
-		// Funktion  :   Entities wählen; func erhält jede gewählte Entity mit der Aktion select
+		// Funktion  :   Entities wählen; func erhält jede gewählte Entity mit der Aktion checking
+		//               (der Cursor steht darauf), dann mit der Aktion select (sie wird geklickt)
 		public void SelectLoopInf(MegaTypeFlags filter, SelectInfoCallback func, object objPara, int options)
 		{
 			Module1.SelectInit((uint)filter, (uint)((ulong)filter >> 32));
 			foreach (uint id in Selected().ToArray())
 			{
 				CSelectInfo info = new CSelectInfo();
+				info.ent = CMegaEntity.GetEntity(id);
+				info.action = SelInfoActions.checking;
+				func(info, objPara);
 				info.ent = CMegaEntity.GetEntity(id);
 				info.action = SelInfoActions.select;
 				if (func(info, objPara) == CB_Return.BreakLoop) break;
@@ -134,23 +127,31 @@ namespace AlsaZo
 		}
 
 		/// <summary>
-		/// The ids of the n entities of this type created last, the newest first (so with the
+		/// The ids of the n entities of this type (MT_DONT_CARE: any) created last, the newest first (so with the
 		/// macros of one insert the outer macro comes last).
 		/// </summary>
 		public uint[] GetLastValidIDs(uint n, MegaType type)
 		{
-			return Module1.sm_entities.Keys.Where(id => Module1.sm_entities[id].type == type).OrderByDescending(id => id).Take((int)n).ToArray();
+			return Module1.sm_entities.Keys.Where(id => type == MegaType.MT_DONT_CARE || Module1.sm_entities[id].type == type).OrderByDescending(id => id).Take((int)n).ToArray();
 		}
 
 		//================ Macros ================
 
 		/// <summary>
 		/// The macro header, its entities (ecs moved by the placing) and the end entity after idPrev.
-		/// Returns the id of the header, 0 on failure.
+		/// Without a given placing point (PMF_TAKE_DPT, PMF_TAKE_DPT3D) the host asks for it.
+		/// Returns the id of the header, 0 on failure or cancel.
 		/// </summary>
 		public uint CreateMacro(CMegaMacro mac, CMegaEntity[] ents, CPlaceMac pmac, CApplicationData appl, uint idPrev)
 		{
 			CMegaMacro head = (CMegaMacro)Module1.DeepCopy(mac);
+			if (pmac != null && (pmac.flags & (PlaceMacFlags.PMF_TAKE_DPT | PlaceMacFlags.PMF_TAKE_DPT3D)) == 0)
+			{
+				CPoint3D dpt = new CPoint3D().GetPnt3D(false);
+				if (dpt == null) return 0;
+				pmac = (CPlaceMac)Module1.DeepCopy(pmac);
+				pmac.dpt = dpt;
+			}
 			head.ecs = PlaceEcs(pmac);
 			if (appl != null) head.appl = appl;
 			if (!head.CreateEntity(idPrev)) return 0;
@@ -190,10 +191,10 @@ namespace AlsaZo
 			return 0;
 		}
 
-		// Funktion  :   Kopfdaten eines Makros ersetzen (null: unverändert)
+		// Funktion  :   Kopfdaten einer Entity (eines Makros, eines Körpers ...) ersetzen (null: unverändert)
 		public uint ExChangeHeadData(uint id, CMegaAttributes attr, CApplicationData appl, CMat44 mcs)
 		{
-			CMegaMacro mac = CMegaEntity.GetEntity(id) as CMegaMacro;
+			CMegaEntity mac = CMegaEntity.GetEntity(id);
 			if (mac == null) return 0;
 			if (attr != null) mac.attr = attr.Clone();
 			if (appl != null) mac.appl = appl;
@@ -432,27 +433,46 @@ namespace AlsaZo
 			return h > 0 ? new CMegaCircleArc(mx, my, r, a1, a2) : new CMegaCircleArc(mx, my, r, a2, a1);
 		}
 
-		// Offsetting a contour needs the host's geometry kernel; without it there is no result.
-		public CPolyPt[] ParaPolyPt(CPolyPt[] ppt, double dist, ParaPolyPtFlags flags) { return null; }
+		// Funktion  :   Parallele zu einer Polylinie im Abstand dist (links, negativ: rechts)
+		public CPolyPt[] ParaPolyPt(CPolyPt[] ppt, double dist, ParaPolyPtFlags flags) { return Module1.ParaPolyPt(ppt, dist); }
 
-		//================ Solids (the host's kernel: no result without it) ================
+		//================ Solids (the stand-in's kernel: cuboids, prisms, cylinders, simple booleans and plane cuts; the rest no result) ================
 
 		public CMegaObj3D CopyBody(CMegaObj3D obj) { return obj == null ? null : new CMegaObj3D(obj); }
 		public CMegaObj3D CreateCuboid(double width, double depth, double height, CMat44 ecs) { return Module1.Cuboid(width, depth, height, ecs); }
-		public CMegaObj3D CreateCylinder(double height, double major, double minor, CMat44 ecs) { return null; }
+		public CMegaObj3D CreateCylinder(double height, double major, double minor, CMat44 ecs) { return Module1.Cylinder(height, major, minor, ecs); }
 		public CMegaObj3D CreateCone(double height, double major, double minor, double top, CMat44 ecs) { return null; }
 		public CMegaObj3D CreateSphere(double rad, CMat44 ecs) { return null; }
 		public CMegaObj3D CreateTorus(double major, double minor, CMat44 ecs) { return null; }
-		public CMegaObj3D CreatePrism(CPolyPt[] ppt, double height, CVector3D vec, bool isSolid, CMat44 ecs) { return null; }
+		public CMegaObj3D CreatePrism(CPolyPt[] ppt, double height, CVector3D vec, bool isSolid, CMat44 ecs) { return Module1.Prism(ppt, height, vec, ecs); }
 		public CMegaObj3D PlanarFace(CPolyPt[] ppt, CMat44 ecs) { return null; }
 		public CMegaObj3D Pnt3DToFace(CPoint3D[] points) { return null; }
 		public CMegaObj3D PointsToFace(CPoint3D pnt1, CPoint3D pnt2, CPoint3D pnt3) { return null; }
-		public CMegaObj3D BodyUnite(CMegaObj3D tool, CMegaObj3D blank, bool del_t, bool del_b, CMat44 ecs) { return null; }
-		public CMegaObj3D BodySubtract(CMegaObj3D tool, CMegaObj3D blank, bool del_t, bool del_b, CMat44 ecs) { return null; }
-		public CMegaObj3D BodyIntersect(CMegaObj3D tool, CMegaObj3D blank, bool del_t, bool del_b, CMat44 ecs) { return null; }
-		public void HiddenLine2DSeg(CProjPara ppara, CMegaObj3D[] objs, HiddenLine2DSegCallback func, object objPara) { }
-		public bool WriteSat(string fname, uint version, int flags, IEnumerable<CMegaObj3D> objs) { return false; }
-		public bool WriteEntitiesSTL(string fname, bool fbinary, CStlSettings settings, IEnumerable<CMegaEntity> ents) { return false; }
+		public CMegaObj3D BodyUnite(CMegaObj3D tool, CMegaObj3D blank, bool del_t, bool del_b, CMat44 ecs) { return Module1.Boolean(0, tool, blank, del_t, del_b, ecs); }
+		public CMegaObj3D BodySubtract(CMegaObj3D tool, CMegaObj3D blank, bool del_t, bool del_b, CMat44 ecs) { return Module1.Boolean(1, tool, blank, del_t, del_b, ecs); }
+		public CMegaObj3D BodyIntersect(CMegaObj3D tool, CMegaObj3D blank, bool del_t, bool del_b, CMat44 ecs) { return Module1.Boolean(2, tool, blank, del_t, del_b, ecs); }
+		// The hidden-line view, the plain way: the twelve edges of each body's box, projected on
+		// the view's x and y axes, each handed on as a visible line.
+		public void HiddenLine2DSeg(CProjPara ppara, CMegaObj3D[] objs, HiddenLine2DSegCallback func, object objPara)
+		{
+			foreach (CMegaObj3D obj in objs)
+			{
+				CBox3D box = Module1.BodyBox(obj);
+				if (box == null) continue;
+				CVector3D[] c = new CVector3D[8];
+				for (int i = 0; i < 8; i++)
+					c[i] = new CVector3D((i & 1) == 0 ? box.LowerLeft.m_x : box.UpperRight.m_x, (i & 2) == 0 ? box.LowerLeft.m_y : box.UpperRight.m_y, (i & 4) == 0 ? box.LowerLeft.m_z : box.UpperRight.m_z);
+				for (int i = 0; i < 8; i++)
+					for (int bit = 1; bit < 8; bit <<= 1)
+						if ((i & bit) == 0)
+						{
+							CMegaLine line = new CMegaLine(c[i] % ppara.Xvec, c[i] % ppara.Yvec, c[i | bit] % ppara.Xvec, c[i | bit] % ppara.Yvec);
+							if (func(new CHid2DSeg { ent = line, obj3D = obj, vis = true }, objPara) == CB_Return.BreakLoop) return;
+						}
+			}
+		}
+		public bool WriteSat(string fname, uint version, int flags, IEnumerable<CMegaObj3D> objs) { return Module1.WriteSat(fname, objs); }
+		public bool WriteEntitiesSTL(string fname, bool fbinary, CStlSettings settings, IEnumerable<CMegaEntity> ents) { return Module1.WriteStl(fname, fbinary, ents); }
 
 		//================ Sheets, views, pictures ================
 
@@ -478,8 +498,32 @@ namespace AlsaZo
 		}
 
 		public CWSName GetWorkingSheet() { return null; }
-		public uint CreateWorkingView(CWorkingViewData wd) { Module1.Record("CreateWorkingView"); return 0; }
-		public uint CreateWorkingSheet(string name, uint[] ids, bool activate) { Module1.Record("CreateWorkingSheet " + name); return 0; }
+		/// <summary>The macros the working sheet last made shows (CreateWorkingSheet).</summary>
+		private static uint[] sm_workMacros = new uint[0];
+
+		/// <summary>
+		/// A view of the working sheet's bodies (HiddenLine2DSeg), each line with its body's
+		/// attributes and application data, moved so that their box starts at the lower left
+		/// corner of wd.rec, as a macro "name.V2D"; returns its id, 0 without lines.
+		/// </summary>
+		public uint CreateWorkingView(CWorkingViewData wd)
+		{
+			Module1.Record("CreateWorkingView " + wd.name);
+			CMegaObj3D[] objs = sm_workMacros.SelectMany(Module1.MacroIds).Select(id => CMegaEntity.GetEntity(id) as CMegaObj3D).Where(o => o != null).ToArray();
+			List<CMegaLine> lines = new List<CMegaLine>();
+			HiddenLine2DSeg(wd.ppara, objs, (seg, o) => { seg.ent.attr = seg.obj3D.attr.Clone(); seg.ent.appl = seg.obj3D.appl; lines.Add((CMegaLine)seg.ent); return CB_Return.cont; }, null);
+			if (lines.Count == 0) return 0;
+			double dx = wd.rec.pntLowerLeft.m_x - lines.Min(l => Math.Min(l.pntStart.m_x, l.pntEnd.m_x));
+			double dy = wd.rec.pntLowerLeft.m_y - lines.Min(l => Math.Min(l.pntStart.m_y, l.pntEnd.m_y));
+			foreach (CMegaLine l in lines)
+			{
+				l.pntStart = new CPoint2D(l.pntStart.m_x + dx, l.pntStart.m_y + dy);
+				l.pntEnd = new CPoint2D(l.pntEnd.m_x + dx, l.pntEnd.m_y + dy);
+			}
+			return CreateMacro(new CMegaMacro(wd.name + ".V2D"), lines.ToArray(), new CPlaceMac { flags = PlaceMacFlags.PMF_TAKE_DPT }, null, 0);
+		}
+
+		public uint CreateWorkingSheet(string name, uint[] ids, bool activate) { Module1.Record("CreateWorkingSheet " + name); sm_workMacros = ids; return 1; }
 		public uint CreateWorkCutView(string name, string link, CPolyPt[] cut, WorkCutViewFlags flags, CMegaRect rect, CGroupLayerBits lay, CGroupLayerBits grp) { Module1.Record("CreateWorkCutView " + name); return 0; }
 		public bool CreatePIX(string fname, CMegaRect rect, short x, short y, uint[] ids) { Module1.Record("CreatePIX " + fname); return false; }
 		public bool CreateWMF(string fname, CMegaRect rect, short x, short y, uint[] ids) { Module1.Record("CreateWMF " + fname); return false; }

@@ -380,7 +380,7 @@ namespace AlsaZo
 		public uint ExChangeEntity(CMegaEntity ent, CMat44 ecs)
 		{
 			// On success the id of the entity itself is returned; 0 means the exchange failed.
-			return (ent.ExChangeEntity(ecs) ? ent.id : (uint)0);
+			return (ent.ExChangeEntityApplyTransform(ecs) ? ent.id : (uint)0);
 		}
 		
 		// Funktion  :   Initialisiert die Objektselektionsroutine

@@ -91,11 +91,11 @@ namespace AlsaZo
         public CBox3D GetBodyBox() { return Module1.BodyBox(this); }
         /// <summary>The exact bounding box; the kernel gives it as GetBodyBox.</summary>
         public CBox3D GetExactBodyBox(GetExactBodyBoxFlags flags) { return Module1.BodyBox(this); }
-        public CPoint3D GetBodyGrav() { return null; }
+        public CPoint3D GetBodyGrav() { CPoint3D grav; Module1.Volume(this, out grav); return grav; }
         public CPoint3D GetCenterFromPoints() { return null; }
-        public double GetBodyVol() { return 0.0; }
-        public CMegaObj3D CutBodyPlane(bool upper, CMat44 plane) { return null; }
-        public CAdf ToAdf() { return null; }
+        public double GetBodyVol() { CPoint3D grav; return Module1.Volume(this, out grav); }
+        public CMegaObj3D CutBodyPlane(bool upper, CMat44 plane) { return Module1.CutPlane(this, upper, plane); }
+        public CAdf ToAdf() { return Module1.ToAdf(this); }
         public CVector3D PlaneNormal() { return null; }
         public int CountLumps() { return 0; }
         public CMegaObj3D[] SplitBodies() { return new CMegaObj3D[0]; }

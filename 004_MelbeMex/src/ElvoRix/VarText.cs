@@ -114,7 +114,7 @@ namespace ElvoRix
             EntityList typEntList = new EntityList();
             typEntList.Filter = MegaTypeFlags.BASE_TEXT;
             typEntList.EntityLoop();
-            varTextList = typEntList.Items.Where(ent => (ent as CMegaTextBlock).fVar == TextParametricFlags.MR_VARTEXT).ToList();
+            varTextList = typEntList.Items.Where(ent => (ent as CMegaTextBlock)?.fVar == TextParametricFlags.MR_VARTEXT).ToList();
 
             var dt = GetOrderData(Global.Mgt.Offer);
             string value;

@@ -48,9 +48,9 @@ namespace MTpro
 
                     string _remsg = "";
 
-                    // Stays true unless the user chooses DefineNew. When it is false, nodeChamfer
-                    // is left null, and a new Chamfer3DNode is added further down instead of an
-                    // existing one being edited.
+                    // Stays true unless the element has no chamfer yet or the user chooses
+                    // DefineNew. When it is false, nodeChamfer is left null, and a new
+                    // Chamfer3DNode is added further down instead of an existing one being edited.
                     bool _showemsg = true;
 
                     var parent = mac.GetNode(mtSel) as ElementNode;
@@ -82,6 +82,10 @@ namespace MTpro
                                     break;
                                 }
                         }
+                    }
+                    else
+                    {
+                        _showemsg = false;
                     }
 
                     if (_showemsg)

@@ -167,10 +167,11 @@ namespace MTpro
 
                                     Limit li = null;
                                     // If several limits match, the last one wins. The Z comparison
-                                    // is exact floating-point equality.
+                                    // is exact floating-point equality with the front's Z, which
+                                    // Limits sets as Z1 (the body's ecs origin is its centre).
                                     foreach (Limit d in limits)
                                     {
-                                        if (d.Z1 == elem1.Ent.ecs.Origin.z)
+                                        if (d.Z1 == node2.Z.Value)
                                         {
                                             li = d;
                                         }

@@ -31,7 +31,8 @@ namespace MTpro
         {
             if (disposing)
             {
-                connect.Dispose();
+                // Under Mono the form is disposed once already when its owner's dialog ends.
+                connect?.Dispose();
                 connect = null;
 
                 if (components != null)

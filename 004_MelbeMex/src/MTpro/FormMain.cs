@@ -147,6 +147,8 @@ namespace MTpro
                 dataGridView.SelectionMode = DataGridViewSelectionMode.RowHeaderSelect;
             }
             dataGridView.RowTemplate.Height = Global.DpiRecalc(22);
+            // The columns are found by their property names (Mono names generated columns by their display names).
+            dataGridView.ColumnAdded += (s, e) => e.Column.Name = e.Column.DataPropertyName;
             tcPaste.Enabled = false;
             this.disableDelete = false;
             this.mtproContext = new VellavikContextMenuStrip(this, VellavikContextMenuStrip.MenuItem.Dist);

@@ -833,6 +833,7 @@ namespace MelbeMex
             this.dgvORELEMEXTRAMAT.Size = new System.Drawing.Size(900, 260);
             flowTabElementi.Controls.Add(this.dgvORELEMEXTRAMAT);
             this.dgvORPOSITIONS.Name = "dgvORPOSITIONS";
+            this.dgvORPOSITIONS.DataSource = this.oRPOSITIONSBindingSource;
             this.dgvORPOSITIONS.Size = new System.Drawing.Size(900, 260);
             flowTabPozicije.Controls.Add(this.dgvORPOSITIONS);
             this.dgvORPOSMAT.Name = "dgvORPOSMAT";
@@ -861,6 +862,7 @@ namespace MelbeMex
             this.mELUZNBindingSource.DataSource = this.dataSet1;
             this.mELUZNBindingSource.DataMember = "MELUZN";
             this.dgvORELEMCNC.Name = "dgvORELEMCNC";
+            this.dgvORELEMCNC.DataSource = this.oRELEMCNCBindingSource;
             this.dgvORELEMCNC.Size = new System.Drawing.Size(900, 260);
             flowTabElementi.Controls.Add(this.dgvORELEMCNC);
             this.dtpDate.Name = "dtpDate";

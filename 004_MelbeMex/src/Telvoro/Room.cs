@@ -197,6 +197,7 @@ namespace Telvoro
         {
             WriteMinfo();
             new Bottom(this).Create();
+            MainWalls.DebTelvoro = DebTelvoro;
             MainWalls.Prepare(0);
             MainWalls.Create(true);
             for (int i = 0; i < SubWallSets.Count; i++)
@@ -355,6 +356,8 @@ namespace Telvoro
                 wall.ParentId = wallSet.id;
                 wallSet.Walls.Add(wall);
             }
+            // The outline from the walls, while their bodies are loaded (a wall's redraw needs it).
+            wallSet.SetPolyline();
         }
 
         /// <summary>

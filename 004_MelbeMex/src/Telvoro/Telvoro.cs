@@ -333,6 +333,8 @@ namespace Telvoro
                 while (true)
                 {
                     izrez = wall.Izrezi[i];
+                    // A cut read from the wall's info has no outline yet.
+                    izrez.PrepareData();
 
                     CMat44 mat = izrez.Ecs * izrez.EcsSubst;
                     CMegaObj3D newObj = Obj3D.CreatePrism(izrez.Ppt, izrez.DebIzreza, mat);

@@ -155,9 +155,8 @@ namespace Telvoro
 
             string[] nameParts = name.Split('_');
 
-            // The index is read from the second part of a name split on '_', which matches the
-            // "SubWall_room_idx" pattern only when the room name itself has no '_'.
-            int idx = MtConvert.StrToInt(nameParts[1]);
+            // The index is the third part of "SubWall_room_idx" (a '_' in the room name shifts it).
+            int idx = MtConvert.StrToInt(nameParts[2]);
 
             this.Prepare(idx);
 

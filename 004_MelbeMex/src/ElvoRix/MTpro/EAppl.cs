@@ -1,15 +1,14 @@
 namespace ElvoRix.MTpro
 {
     /// <summary>
-    /// Application ids the add-on writes into entities it draws for its own use; they are set and
-    /// looked for only by the add-on, so each must differ from the ids its holes and parts carry
-    /// (1 to 4).
+    /// Application ids the add-on writes into entities it draws for its own use.
     /// </summary>
     public enum EAppl : ushort
     {
         /// <summary>
-        /// The edges of a position's bounding box (Gabarit).
+        /// The edges of a position's bounding box (Gabarit): 3, the id Parametrise looks for
+        /// when an outline edge is picked (its L1 is the edge's number).
         /// </summary>
-        BBModelPosition = 101
+        BBModelPosition = 3
     }
 }

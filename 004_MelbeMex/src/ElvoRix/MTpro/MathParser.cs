@@ -50,6 +50,8 @@ namespace ElvoRix.MTpro
             {
                 // Angles are in radians.
                 LocalFunctions.Add("abs", x => Math.Abs(x[0]));
+                // The length formulas the add-on writes (ParamFunc.GetFormulaL) call it ABS.
+                LocalFunctions.Add("ABS", x => Math.Abs(x[0]));
                 LocalFunctions.Add("sqrt", x => (decimal)Math.Sqrt((double)x[0]));
                 LocalFunctions.Add("root", x => (decimal)Math.Pow((double)x[0], 1.0 / (double)x[1]));
                 LocalFunctions.Add("pow", x => (decimal)Math.Pow((double)x[0], (double)x[1]));

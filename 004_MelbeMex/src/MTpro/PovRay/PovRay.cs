@@ -299,12 +299,12 @@ namespace MTpro.PovRay
             var layerMatches = layStyle == AlsaZo.LayerGroupFlags.Hide ? false : true;
             var groupMatches = grpStyle == AlsaZo.LayerGroupFlags.Hide ? false : true;
 
-            if (layerMatches)
+            if (!layerMatches)
             {
                 return AlsaZo.CB_Return.Continue;
             }
 
-            if (groupMatches)
+            if (!groupMatches)
             {
                 return AlsaZo.CB_Return.Continue;
             }

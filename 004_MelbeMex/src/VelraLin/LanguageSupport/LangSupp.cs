@@ -484,8 +484,8 @@ namespace VelraLin.LanguageSupport
                             if (tsb is ToolStripButton || tsb is ToolStripDropDownButton)
                             {
                                 // For bracketed items only Text is translated, from Common, and
-                                // the tooltip is left unchanged.
-                                if (tsb.Text.StartsWith("["))
+                                // the tooltip is left unchanged. (Under Mono an item given no text has null Text.)
+                                if (tsb.Text != null && tsb.Text.StartsWith("["))
                                 {
                                     key = tsb.Text.Substring(1, tsb.Text.Length - 2);
                                     tsb.Text = Common.LoadString(key);

@@ -1,0 +1,164 @@
+using System.Linq;
+using System.Windows.Forms;
+using AlsaZo;
+using ElvoRix;
+using ElvoRix.MTpro;
+using MelbeMex;
+using ElvoRix.Locator;
+using Xunit;
+
+namespace MTpro.Tests
+{
+    /// <summary>
+    /// The commands that turn bodies and cabinets into joints and panels: OBJBUFF makes a body's faces
+    /// panels of a new position; MOZCAD finds the joint of two picked boards and lays out connectors on it;
+    /// HW's automatic run adds a connector node at each joint of the picked cabinet.
+    /// </summary>
+    [Collection("MTpro")]
+    public class JointsCommandTests
+    {
+        public JointsCommandTests(MTproStart start)
+        {
+        }
+
+        /// <summary>Runs parameterised SQL (@p0, @p1 ...) on the test database.</summary>
+        private static void Sql(string sql, params object[] values)
+        {
+            using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(Global.DB.ConnectionString))
+            {
+                conn.Open();
+                using (var cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(sql, conn))
+                {
+                    for (int i = 0; i < values.Length; i++)
+                        cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
+        [Fact]
+        public void OBJBUFF_MakesTheBodysFacesPanelsOfANewPosition()
+        {
+            Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_THICK, MAT_ROT, MAT_ID, MAT_FACT, MAT_REST) VALUES (@p0, @p1, @p2, @p3, @p4, 1, 0) MATCHING (MAT_KEY)", "BUFFMAT", "Board", 19, 0, 9201);
+            Sql("UPDATE OR INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_MAT1_KEY, EL_MAT1_QTY, EL_MAT1_THK) VALUES (@p0, @p1, @p2, 1, 19) MATCHING (EL_KEY)", "BUFF", "Buffer", "BUFFMAT");
+            Host.Reset();
+            var body = Obj3D.CreateCuboid(100, 50, 20, new CMat44());
+            body.CreateEntity();
+            // The body picked; no face excluded (the face pick cancelled); the position placed at the origin; the end.
+            Host.Picks("entity " + body.id, "cancel", "point 0 0 0", "cancel");
+            var shown = Command.Run(ObjectBuffer.Execute, form =>
+            {
+                if (form is FormLookup)
+                    ((FormLookup)form).KeyValue = "BUFF";
+                form.DialogResult = DialogResult.OK;
+                return true;
+            });
+
+            Assert.DoesNotContain(shown, s => s.StartsWith("MessageBox"));
+            MTproMacro mac = null;
+            Assert.Empty(Dialogs.Closing(() => mac = new MTproMacroList(true, true, false).Single()));
+            // Six faces, six panels of the element (Ks 99), with no face hatch left in the drawing.
+            var panels = mac.NodeData.GetElements().OfType<CuboidNode>().ToList();
+            Assert.Equal(6, panels.Count);
+            Assert.All(panels, p => Assert.Equal("BUFF", p.Elem.Value));
+            Assert.All(panels, p => Assert.Equal(99, p.Ks.Value));
+            // Each drawn as a body of the element's thickness (19), beside the picked body.
+            Assert.All(panels, p => Assert.Equal(19, p.T.Value));
+            Assert.Equal(7, Host.Entities.Count(e => e.type == MegaType.MT_OBJ3D));
+            Assert.DoesNotContain(Host.Entities, e => e is CMegaCrossHatch);
+        }
+
+        [Fact]
+        public void MOZCAD_FindsTheTJoint_AndLaysOutTheChosenDowel()
+        {
+            Dowel();
+            Host.Reset();
+            // A 600 x 400 x 18 board, and a second one standing on its middle (turned about X).
+            var bottom = Obj3D.CreateCuboid(600, 400, 18, new CMat44());
+            bottom.CreateEntity();
+            CMat44 ecs = new CMat44();
+            ecs.RotateAxisX(System.Math.PI / 2);
+            ecs.Move(0, 0, 209);
+            var upright = Obj3D.CreateCuboid(600, 400, 18, ecs);
+            upright.CreateEntity();
+            Host.Picks("entity " + bottom.id, "entity " + upright.id, "cancel");
+            string filter = null;
+            var shown = Command.Run(MegaCadJoints.Execute, form =>
+            {
+                filter = ((FormLookup)form).Filter;
+                ((FormLookup)form).KeyValue = "TDOWEL";
+                form.DialogResult = DialogResult.OK;
+                return true;
+            });
+
+            // The joint is found: the dowels and connectors are offered, and the chosen dowel is
+            // laid out with no error (its holes are drawn only with the drilling licence, absent here).
+            Assert.Equal(new[] { "FormLookup" }, shown.Select(s => s.Split(':')[0]));
+            Assert.Contains("MAT_DRILL=2 OR MAT_DRILL=1 OR MAT_W_UN='CON'", filter);
+        }
+
+        /// <summary>The dowel TDOWEL: 8 mm, 12 deep in the first board and 20 in the second.</summary>
+        private static void Dowel()
+        {
+            Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_ID, MAT_DRILL, MAT_FACT, MAT_REST) VALUES (@p0, @p0, @p1, @p2, 1, 0) MATCHING (MAT_KEY)", "TDOWEL", 9202, (int)DrillTypes.Dowel);
+            Sql("UPDATE OR INSERT INTO MATHOLES (MH_MAT_KEY, MH_HOLE_ID, MH_HOLE_TYPE, MH_DIA, MH_DOUBLE1, MH_DOUBLE2, MH_INT1) VALUES (@p0, 1, 1, @p1, @p2, @p3, 0) MATCHING (MH_MAT_KEY, MH_HOLE_ID, MH_HOLE_TYPE)", "TDOWEL", 8, 12, 20);
+            Global.MatObjectCache.Remove("TDOWEL");
+        }
+
+        [Fact]
+        public void HW_AutoAddsADowelConnectorAtTheSideAndBottomJoint()
+        {
+            Dowel();
+            Host.Reset();
+            // A cabinet of a side (Ks 4, at y -18..0) and a bottom (Ks 1) against the side's face.
+            var pos = new PositionNode("J1", 600, 560, 720);
+            var side = new CuboidNode("Side");
+            side.Ks.Value = 4;
+            side.Type = ElementTypes.SideLeft;
+            side.L.Value = 720;
+            side.W.Value = 560;
+            side.T.Value = 18;
+            pos.Nodes.Add(side, false);
+            var bottom = new CuboidNode("Bottom");
+            bottom.Ks.Value = 1;
+            bottom.Type = ElementTypes.Bottom;
+            bottom.L.Value = 560;
+            bottom.W.Value = 542;
+            bottom.T.Value = 18;
+            bottom.Y.Value = -18;
+            pos.Nodes.Add(bottom, false);
+            Assert.Empty(Dialogs.Closing(() => Assert.NotNull(MTproMacro.Create(pos, new MTproBasicInfo("J1") { Width = 600, Depth = 560, Height = 720 }, new CPoint3D()))));
+            Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_OBJ3D).id);
+            int wizard = 0;
+
+            var shown = Command.Run(HolesWizardFunc.HolesWizard, form =>
+            {
+                if (form is FormHolesWizardAuto)
+                {
+                    // Connectors only.
+                    var auto = (FormHolesWizardAuto)form;
+                    foreach (var box in new[] { auto.cBoxShelveHoles, auto.cBoxHinges, auto.cBoxConnHinSh, auto.cBoxHandles, auto.cBoxSilencer, auto.cBoxLegs })
+                        box.Checked = false;
+                    auto.cBoxConnectors.Checked = true;
+                    form.DialogResult = DialogResult.OK;
+                }
+                else if (wizard++ == 0)
+                {
+                    // The connector settings as saved ones hold them: the dowel, no default sides.
+                    ((FormHolesWizard)form).Settings.ConnConnector.Mat.Value = "TDOWEL";
+                    ((FormHolesWizard)form).Settings.ConnConnector.DefaultSides = new ConnectorSides();
+                    Answer.Press(form, "Auto");
+                }
+                else
+                    form.DialogResult = DialogResult.Cancel;
+                return true;
+            });
+
+            Assert.Equal(new[] { "FormHolesWizard", "FormHolesWizardAuto", "FormHolesWizard" }, shown.Select(s => s.Split(':')[0]));
+            MTproMacro mac = null;
+            Assert.Empty(Dialogs.Closing(() => mac = new MTproMacroList(true, true, false).Single()));
+            var conn = Assert.IsType<MTconnConnector>(mac.NodeData.Filter<MTconnConnector>(n => true).Single());
+            Assert.Equal("TDOWEL", conn.Mat.Value);
+        }
+    }
+}

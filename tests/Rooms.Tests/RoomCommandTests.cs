@@ -1,0 +1,280 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using AlsaZo;
+using MTpro.Tests;
+using Xunit;
+
+namespace Rooms.Tests
+{
+    /// <summary>The room planner's commands (Telvoro) on a room built by NEW.</summary>
+    [Collection("MTpro")]
+    public class RoomCommandTests
+    {
+        public RoomCommandTests(MTproStart start) { }
+
+        /// <summary>Runs a command; a dialog named form gets these text box values and OK (once), any other is cancelled.</summary>
+        private static List<string> Run(Action command, string form = null, params string[] values)
+        {
+            return Run(command, form, 1, values);
+        }
+
+        /// <summary>As Run, pressing OK on the form this many times.</summary>
+        private static List<string> Run(Action command, string form, int times, params string[] values)
+        {
+            return Command.Run(command, f =>
+            {
+                if (times == 0 || f.Name != form) return false;
+                // The dimension boxes, not those of the property grid.
+                var boxes = Answer.Boxes(f).Where(b => b.Parent is TableLayoutPanel).ToList();
+                for (int i = 0; i < values.Length; i++) if (values[i] != null) boxes[i].Text = values[i];
+                Answer.Press(f, "OK");
+                times--;
+                return true;
+            });
+        }
+
+        /// <summary>NEW: a 4000 x 3000 room with its corner at the origin.</summary>
+        private static void NewRoom()
+        {
+            Host.Reset("point 0 0 0");
+            Assert.Equal(new[] { "FormTelvoro: Prostor" }, Run(Telvoro.Telvoro.NewRoom, "FormTelvoro"));
+        }
+
+        /// <summary>The first body inside the first macro whose name starts with prefix.</summary>
+        private static uint Body(string prefix)
+        {
+            var ents = Host.Entities;
+            int at = ents.FindIndex(e => e is CMegaMacro && ((CMegaMacro)e).name.StartsWith(prefix));
+            return ents.Skip(at).OfType<CMegaObj3D>().First().id;
+        }
+
+        private static List<CMegaMacro> Macros(string prefix)
+        {
+            return Host.Entities.OfType<CMegaMacro>().Where(m => m.name.StartsWith(prefix)).ToList();
+        }
+
+        /// <summary>SW: a partition wall from (1000,0) to (1000,2000).</summary>
+        private static void SubWall()
+        {
+            NewRoom();
+            Host.Picks("entity " + Body("Wall_"), "point 1000 0 0", "point 1000 2000 0", "cancel");
+            Run(Telvoro.Telvoro.AddSubWall, "FormTelvoro");
+            Assert.Single(Macros("SubWall_"));
+        }
+
+        [Fact]
+        public void Esw_GivesEveryWallOfThePartitionTheNewThickness()
+        {
+            SubWall();
+            Host.Picks("entity " + Body("SubWall_"));
+            Assert.Equal(new[] { "FormTelvoro: Predelna stena" }, Run(Telvoro.Telvoro.EditSubWall, "FormTelvoro", "200"));
+            var walls = Host.Entities.SkipWhile(e => !(e is CMegaMacro && ((CMegaMacro)e).name.StartsWith("SubWall_")))
+                .OfType<CMegaMacro>().Where(m => m.name.StartsWith("Wall_")).ToList();
+            Assert.Single(walls);
+            Assert.Equal("SubWall_Room1_1", Assert.Single(Macros("SubWall_")).name);
+            Assert.All(walls, w => Assert.Equal(200, new ElvoRix.Macro3D(w, true).Minfo.ReadFloat("DebTelvoro")));
+        }
+
+        [Fact]
+        public void Izrvr_CutsTheOpeningIntoThePickedWall()
+        {
+            NewRoom();
+            Host.Picks("entity " + Body("Wall_"), "cancel");
+            bool done = false;
+            var shown = Command.Run(Telvoro.Telvoro.Izrez, f =>
+            {
+                if (done) return false;
+                // Under Mono the dialog closes (and copies the new cut) before OK reads the boxes:
+                // the value goes into the cut itself.
+                ((Telvoro.FormIzrez)f).Izrez.Height = 2050;
+                Answer.Press(f, "OK");
+                return done = true;
+            });
+            Assert.Equal(new[] { "FormIzrez: Izrez", "FormIzrez: Izrez" }, shown);
+            var wall = new ElvoRix.Macro3D(Macros("Wall_")[0], true);
+            Assert.StartsWith("0;900;2050;", wall.Minfo.ReadString("Izrez0", ""));
+        }
+
+        /// <summary>EPOL: the room's outline drawn as a polyline to edit.</summary>
+        private static CMegaPolyLine EditPolyline()
+        {
+            NewRoom();
+            Host.Picks("entity " + Body("Wall_"));
+            Assert.Empty(Run(Telvoro.Telvoro.EditPolyline));
+            return Assert.Single(Host.Entities.OfType<CMegaPolyLine>());
+        }
+
+        [Fact]
+        public void Epol_DrawsTheOutlineAndNotesItInTheRoom()
+        {
+            var poly = EditPolyline();
+            Assert.Equal(new[] { 0.0, 4000, 4000, 0, 0 }, poly.ppt.Select(p => p.pnt.x));
+            Assert.Equal(new[] { 0.0, 0, 3000, 3000, 0 }, poly.ppt.Select(p => p.pnt.y));
+            Assert.Equal(poly.id.ToString(), new ElvoRix.Macro3D(Macros("Room1")[0], true).Minfo.ReadString("EditPoly"));
+        }
+
+        [Fact]
+        public void Endpol_RebuildsTheWallsOnTheEditedOutlineAndDeletesIt()
+        {
+            var poly = EditPolyline();
+            var ppt = poly.ppt;
+            ppt[1].pnt = new CPoint2D(5000, 0);
+            poly.ppt = ppt;
+            poly.ExChangeEntity();
+            Host.Picks("entity " + Body("Wall_"));
+            Assert.Empty(Run(Telvoro.Telvoro.EndEditPolyline));
+            Assert.Empty(Host.Entities.OfType<CMegaPolyLine>());
+            Assert.Equal(new CPoint2D(5000, 0), new ElvoRix.Macro3D(Macros("Wall_")[0], true).Minfo.ReadPoint2D("PptEnd"));
+        }
+
+        [Fact]
+        public void Addp_InsertsThePickedPointIntoItsSegment()
+        {
+            var poly = EditPolyline();
+            Host.Picks("entity " + poly.id + " 2000 0 0");
+            Assert.Empty(Run(Telvoro.Telvoro.AddPointToPoly));
+            var ppt = ((CMegaPolyLine)CMegaEntity.GetEntity(poly.id)).ppt;
+            Assert.Equal(6, ppt.Length);
+            Assert.Equal(new CPoint2D(2000, 0), ppt[1].pnt);
+        }
+
+        [Fact]
+        public void Corrp_MovesThePickedCornerToTheNewPoint()
+        {
+            var poly = EditPolyline();
+            // The corner markers follow the polyline: the second corner's is the second one drawn.
+            Host.Picks("entity " + poly.id, "entity " + (poly.id + 2), "point 5000 0 0", "cancel");
+            Assert.Empty(Run(Telvoro.Telvoro.CorrectPolyPoint));
+            Assert.Equal(new CPoint2D(5000, 0), ((CMegaPolyLine)CMegaEntity.GetEntity(poly.id)).ppt[1].pnt);
+        }
+
+        [Fact]
+        public void Eizr_WritesTheEditedOpeningIntoTheWall()
+        {
+            NewRoom();
+            Host.Picks("entity " + Body("Wall_"), "cancel");
+            Run(Telvoro.Telvoro.Izrez, "FormIzrez");
+            string before = new ElvoRix.Macro3D(Macros("Wall_")[0], true).Minfo.ReadString("Izrez0");
+            Host.Picks("entity " + Body("Wall_"), "cancel", "cancel");
+            Assert.Equal(new[] { "FormIzrez: Izrez" }, Run(Telvoro.Telvoro.EditIzrez, "FormIzrez", "1234"));
+            string after = new ElvoRix.Macro3D(Macros("Wall_")[0], true).Minfo.ReadString("Izrez0");
+            Assert.NotEqual(before, after);
+            Assert.Equal("1234", after.Split(';')[1]);
+        }
+
+        [Fact]
+        public void Izrst_CutsTheRoofWindowIntoThePickedCeiling()
+        {
+            NewRoom();
+            Host.Picks("entity " + Body("Top_"), "entity " + Body("Wall_"));
+            Assert.Equal(new[] { "FormIzrez: Izrez", "FormIzrez: Izrez" }, Run(Telvoro.Telvoro.IzrezStrop, "FormIzrez"));
+            Assert.NotEqual("", new ElvoRix.Macro3D(Macros("Top_")[0], true).Minfo.ReadString("Izrez0", ""));
+        }
+
+        [Fact]
+        public void Rez_AddsTheAtticCutThroughThreeWallPointsToTheRoom()
+        {
+            NewRoom();
+            string wall = "entity " + Body("Wall_");
+            Host.Picks(wall, wall, wall, "cancel");
+            Assert.Equal(3, Run(Telvoro.Telvoro.MansardaRez, "FormMansardaRezPoint", 3).Count);
+            Assert.NotEqual("", new ElvoRix.Macro3D(Macros("Room1")[0], true).Minfo.ReadString("Rez0", ""));
+            Assert.Empty(Host.Entities.OfType<CMegaLine>());
+        }
+
+        [Fact]
+        public void Eizrst_Corrs_Emr_AreUnderConstructionAndChangeNothing()
+        {
+            NewRoom();
+            int count = Host.Entities.Count;
+            foreach (Action command in new Action[] { Telvoro.Telvoro.EditIzrezStrop, Telvoro.Telvoro.CorrectPolySegment, Telvoro.Telvoro.EditMansardaRez })
+                Assert.Equal(new[] { "MessageBox: Under construction!" }, Run(command));
+            Assert.Equal(count, Host.Entities.Count);
+        }
+
+        [Fact]
+        public void Assign_GivesTheSelectedPartsTheChosenMaterial()
+        {
+            NewRoom();
+            uint body = Body("Wall_");
+            Host.Picks("select " + body);
+            var shown = Command.Run(Telvoro.Telvoro.AssignElem, f =>
+            {
+                var selection = f.GetType().GetField("selection", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f);
+                if (selection.GetType().GetProperty("Material").GetValue(selection) != null) return false;
+                selection.GetType().GetProperty("Material").SetValue(selection, "Wood\\Oak");
+                Answer.Press(f, "OK");
+                return true;
+            });
+            Assert.Equal(2, shown.Count);
+            Assert.Equal("Wood\\Oak", new ElvoRix.ElemInfo(CMegaEntity.GetEntity(body).attr.iID).Info[2]);
+        }
+
+        [Fact]
+        public void Fjxml_BuildsTheScannedRoomWithItsPassage()
+        {
+            Host.Reset();
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "room-" + System.Diagnostics.Process.GetCurrentProcess().Id + ".xml");
+            System.IO.File.WriteAllText(file, @"<?xml version=""1.0""?>
+<FLEXICADXML><VERSION>1</VERSION><RESERVED>0</RESERVED><ROOMELEMENTS>
+<Floor><LayerName Value=""R1.floor""/><Vertices><Vertex Value=""(0,0,0)""/><Vertex Value=""(4000,0,0)""/><Vertex Value=""(4000,3000,0)""/><Vertex Value=""(0,3000,0)""/></Vertices></Floor>
+<Ceiling><LayerName Value=""R1.ceiling""/><Vertices><Vertex Value=""(0,0,2600)""/></Vertices></Ceiling>
+<Wall><LayerName Value=""R1.wall1""/></Wall>
+<Passage><LayerName Value=""R1.wall1""/><Width Value=""900""/><Height Value=""2000""/><InsertionPointProjectedOnPlane Value=""(500,0,0)""/></Passage>
+</ROOMELEMENTS></FLEXICADXML>");
+            var shown = Command.Run(() => new Telvoro.Flexijet().ReadRoomData(), f =>
+            {
+                if (f.GetType().Name != "DialogForm") return false;
+                Answer.Controls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                Answer.Controls(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+                return true;
+            });
+            Assert.Equal(new string[] { "DialogForm: Open" }, shown);
+            var room = Assert.Single(Macros("RoomR1"));
+            var wall = new ElvoRix.Macro3D(Macros("Wall_")[0], true);
+            Assert.Equal(2600, new ElvoRix.Macro3D(room, true).Minfo.ReadFloat("Visina"));
+            Assert.Equal(4, Macros("Wall_").Count);
+            Assert.StartsWith("0;900;2000;500;", wall.Minfo.ReadString("Izrez0", ""));
+            System.IO.File.Delete(file);
+        }
+
+        [Fact]
+        public void Esw_OnAnOuterWall_IsRefused_AndAPickThatIsNoWallIsAskedAgain()
+        {
+            NewRoom();
+            int count = Host.Entities.Count;
+            Host.Picks("entity " + Body("Wall_"));
+            Assert.Equal(new[] { "MessageBox: Klikniti morate predelno steno." }, Run(Telvoro.Telvoro.EditSubWall));
+            Host.Picks("entity " + Body("Bottom_"), "cancel");
+            Assert.Equal(new[] { "MessageBox: Klikniti morate steno." }, Run(Telvoro.Telvoro.EditIzrez));
+            Assert.Equal(count, Host.Entities.Count);
+        }
+
+        [Fact]
+        public void Fjxml_CancelledFileDialog_AndEndpolWithoutEpol_ChangeNothing()
+        {
+            NewRoom();
+            int count = Host.Entities.Count;
+            Assert.Equal(new[] { "DialogForm: Open" }, Run(() => new Telvoro.Flexijet().ReadRoomData()));
+            Host.Picks("entity " + Body("Wall_"));
+            Assert.Empty(Run(Telvoro.Telvoro.EndEditPolyline));
+            Assert.Equal(count, Host.Entities.Count);
+        }
+    
+        [Fact]
+        public void Rez_CancelledAtTheSecondWall_AndAssignWithoutMaterial_LeaveTheRoomAsItWas()
+        {
+            NewRoom();
+            var before = Host.Entities.Select(e => e.id + ":" + e.attr.iID).ToList();
+            Host.Picks("entity " + Body("Wall_"), "cancel");
+            Assert.Equal(2, Run(Telvoro.Telvoro.MansardaRez, "FormMansardaRezPoint", 2).Count);
+            Assert.Equal("", new ElvoRix.Macro3D(Macros("Room1")[0], true).Minfo.ReadString("Rez0", ""));
+            // An empty material shows the dialog again and selects nothing.
+            Assert.Equal(2, Run(Telvoro.Telvoro.AssignElem, "FormAssignMat").Count);
+            Assert.DoesNotContain(Host.Log, l => l.StartsWith("pick select"));
+            Assert.Equal(before, Host.Entities.Select(e => e.id + ":" + e.attr.iID));
+        }
+    }
+}
