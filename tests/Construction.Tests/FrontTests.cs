@@ -1,7 +1,6 @@
 using System.Linq;
 using AlsaZo;
 using ElvoRix.MTpro;
-using FirebirdSql.Data.FirebirdClient;
 using MelbeMex;
 using MTpro.Tests;
 using Xunit;
@@ -16,25 +15,10 @@ namespace Construction.Tests
         {
         }
 
-        /// <summary>Runs SQL on the test database with values @p0, @p1 ...</summary>
-        private static void Sql(string sql, params object[] values)
-        {
-            using (var conn = new FbConnection(Global.DB.ConnectionString))
-            {
-                conn.Open();
-                using (var cmd = new FbCommand(sql, conn))
-                {
-                    for (int i = 0; i < values.Length; i++)
-                        cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                    cmd.ExecuteNonQuery();
-                }
-            }
-        }
-
         /// <summary>A material of this kind, with the id given.</summary>
         private static void Material(string key, DrillTypes drill, int id)
         {
-            Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_ID, MAT_DRILL, MAT_FACT, MAT_REST) VALUES (@p0, @p0, @p1, @p2, 1, 0) MATCHING (MAT_KEY)", key, id, (int)drill);
+            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_ID, MAT_DRILL, MAT_FACT, MAT_REST) VALUES (@p0, @p0, @p1, @p2, 1, 0) MATCHING (MAT_KEY)", key, id, (int)drill);
             Global.MatObjectCache.Remove(key);
         }
 
@@ -51,8 +35,8 @@ namespace Construction.Tests
         public void HP_CutsAHandleProfileIntoTheSelectedFront()
         {
             Material("THP", DrillTypes.HandleProfile, 9301);
-            Sql("UPDATE MATERIALS SET MAT_MAC = @p0 WHERE MAT_KEY = @p1", "THP.mac", "THP");
-            Sql("UPDATE OR INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_MAT1_KEY) VALUES (@p0, @p1, @p2) MATCHING (EL_KEY)", "THPE", "Handle profile", "THP");
+            Host.Sql("UPDATE MATERIALS SET MAT_MAC = @p0 WHERE MAT_KEY = @p1", "THP.mac", "THP");
+            Host.Sql("UPDATE OR INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_MAT1_KEY) VALUES (@p0, @p1, @p2) MATCHING (EL_KEY)", "THPE", "Handle profile", "THP");
             ConstructionTests.AddOutlinePosition("P1");
             ProfileMacro("THP.mac");
             ConstructionTests.AddPart("P1", "point 0 0 0", "Door", ElementTypes.DoorLeft, 720, 400, 18, 4);
@@ -107,9 +91,9 @@ namespace Construction.Tests
         {
             Material(key, DrillTypes.Drawer, id);
             foreach (int length in lengths)
-                Sql("UPDATE OR INSERT INTO MATHOLES (MH_MAT_KEY, MH_HOLE_ID, MH_HOLE_TYPE) VALUES (@p0, @p1, 1) MATCHING (MH_MAT_KEY, MH_HOLE_ID)", key, length);
+                Host.Sql("UPDATE OR INSERT INTO MATHOLES (MH_MAT_KEY, MH_HOLE_ID, MH_HOLE_TYPE) VALUES (@p0, @p1, 1) MATCHING (MH_MAT_KEY, MH_HOLE_ID)", key, length);
             // Its settings row: the runners sit with no offset.
-            Sql("UPDATE OR INSERT INTO MATHOLES (MH_MAT_KEY, MH_HOLE_ID, MH_HOLE_TYPE, MH_STR3, MH_STR5) VALUES (@p0, 4, 4, @p1, @p2) MATCHING (MH_MAT_KEY, MH_HOLE_ID)", key, "0,0,0", template);
+            Host.Sql("UPDATE OR INSERT INTO MATHOLES (MH_MAT_KEY, MH_HOLE_ID, MH_HOLE_TYPE, MH_STR3, MH_STR5) VALUES (@p0, 4, 4, @p1, @p2) MATCHING (MH_MAT_KEY, MH_HOLE_ID)", key, "0,0,0", template);
         }
 
         /// <summary>A drawer named so, of runner material matV and depth formula depth, with a bottom as deep as the drawer.</summary>

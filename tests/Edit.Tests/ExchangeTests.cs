@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AlsaZo;
-using FirebirdSql.Data.FirebirdClient;
 using ElvoRix.MTpro;
 using MelbeMex;
 using MTpro.Tests;
@@ -22,26 +21,11 @@ namespace Edit.Tests
         {
         }
 
-        /// <summary>Runs SQL on the test database with values @p0, @p1 ...</summary>
-        public static void Sql(string sql, params object[] values)
-        {
-            using (var conn = new FbConnection(Global.DB.ConnectionString))
-            {
-                conn.Open();
-                using (var cmd = new FbCommand(sql, conn))
-                {
-                    for (int i = 0; i < values.Length; i++)
-                        cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                    cmd.ExecuteNonQuery();
-                }
-            }
-        }
-
         /// <summary>A fitting material of this drill type with one hole row: 2 holes 5 mm wide, 128 apart.</summary>
         public static void Fitting(string key, DrillTypes drill, int id)
         {
-            Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_ID, MAT_DRILL, MAT_FACT, MAT_REST) VALUES (@p0, @p0, @p1, @p2, 1, 0) MATCHING (MAT_KEY)", key, id, (int)drill);
-            Sql("UPDATE OR INSERT INTO MATHOLES (MH_MAT_KEY, MH_HOLE_ID, MH_HOLE_TYPE, MH_INT1, MH_DOUBLE1, MH_DIA, MH_DEP) VALUES (@p0, 1, 1, 2, 128, 5, '12') MATCHING (MH_MAT_KEY, MH_HOLE_ID)", key);
+            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_ID, MAT_DRILL, MAT_FACT, MAT_REST) VALUES (@p0, @p0, @p1, @p2, 1, 0) MATCHING (MAT_KEY)", key, id, (int)drill);
+            Host.Sql("UPDATE OR INSERT INTO MATHOLES (MH_MAT_KEY, MH_HOLE_ID, MH_HOLE_TYPE, MH_INT1, MH_DOUBLE1, MH_DIA, MH_DEP) VALUES (@p0, 1, 1, 2, 128, 5, '12') MATCHING (MH_MAT_KEY, MH_HOLE_ID)", key);
         }
 
         /// <summary>
@@ -192,7 +176,7 @@ namespace Edit.Tests
             Host.Reset();
             FrameTemplate();
             // The element the door becomes (English settings).
-            Sql("UPDATE OR INSERT INTO ELEMENTS (EL_KEY, EL_DESC) VALUES (@p0, @p1) MATCHING (EL_KEY)", "FR_OUTER", "Outer front");
+            Host.Sql("UPDATE OR INSERT INTO ELEMENTS (EL_KEY, EL_DESC) VALUES (@p0, @p1) MATCHING (EL_KEY)", "FR_OUTER", "Outer front");
             Cabinet("P1", 600);
             Host.Picks("select " + Body("P1", "Door"), "cancel");
 

@@ -76,7 +76,7 @@ namespace Edit.Tests
             ProfileMacro("grip.mac");
             Fitting("EHP1", DrillTypes.HandleProfile, 9221);
             Fitting("EHP2", DrillTypes.HandleProfile, 9222);
-            Sql("UPDATE MATERIALS SET MAT_MAC = @p0 WHERE MAT_KEY IN ('EHP1', 'EHP2')", "grip.mac");
+            Host.Sql("UPDATE MATERIALS SET MAT_MAC = @p0 WHERE MAT_KEY IN ('EHP1', 'EHP2')", "grip.mac");
             var profile = new ProfilNode("Grip") { Type = ElementTypes.HandleProfile };
             profile.Mat.Value = "EHP1";
             Cabinet("P1", 600, 0, ElementTypes.DoorLeft, profile);

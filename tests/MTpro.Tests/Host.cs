@@ -50,6 +50,21 @@ namespace MTpro.Tests
             module1.GetField(name, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
         }
 
+        /// <summary>Runs SQL on the test database with the values @p0, @p1 ...</summary>
+        public static void Sql(string sql, params object[] values)
+        {
+            using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(MelbeMex.Global.DB.ConnectionString))
+            {
+                conn.Open();
+                using (var cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(sql, conn))
+                {
+                    for (int i = 0; i < values.Length; i++)
+                        cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
         /// <summary>The entities of the drawing in drawing order.</summary>
         public static List<CMegaEntity> Entities
         {

@@ -21,26 +21,11 @@ namespace MTpro.Tests
         {
         }
 
-        /// <summary>Runs parameterised SQL (@p0, @p1 ...) on the test database.</summary>
-        private static void Sql(string sql, params object[] values)
-        {
-            using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(Global.DB.ConnectionString))
-            {
-                conn.Open();
-                using (var cmd = new FirebirdSql.Data.FirebirdClient.FbCommand(sql, conn))
-                {
-                    for (int i = 0; i < values.Length; i++)
-                        cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                    cmd.ExecuteNonQuery();
-                }
-            }
-        }
-
         [Fact]
         public void OBJBUFF_MakesTheBodysFacesPanelsOfANewPosition()
         {
-            Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_THICK, MAT_ROT, MAT_ID, MAT_FACT, MAT_REST) VALUES (@p0, @p1, @p2, @p3, @p4, 1, 0) MATCHING (MAT_KEY)", "BUFFMAT", "Board", 19, 0, 9201);
-            Sql("UPDATE OR INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_MAT1_KEY, EL_MAT1_QTY, EL_MAT1_THK) VALUES (@p0, @p1, @p2, 1, 19) MATCHING (EL_KEY)", "BUFF", "Buffer", "BUFFMAT");
+            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_THICK, MAT_ROT, MAT_ID, MAT_FACT, MAT_REST) VALUES (@p0, @p1, @p2, @p3, @p4, 1, 0) MATCHING (MAT_KEY)", "BUFFMAT", "Board", 19, 0, 9201);
+            Host.Sql("UPDATE OR INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_MAT1_KEY, EL_MAT1_QTY, EL_MAT1_THK) VALUES (@p0, @p1, @p2, 1, 19) MATCHING (EL_KEY)", "BUFF", "Buffer", "BUFFMAT");
             Host.Reset();
             var body = Obj3D.CreateCuboid(100, 50, 20, new CMat44());
             body.CreateEntity();
@@ -100,8 +85,8 @@ namespace MTpro.Tests
         /// <summary>The dowel TDOWEL: 8 mm, 12 deep in the first board and 20 in the second.</summary>
         private static void Dowel()
         {
-            Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_ID, MAT_DRILL, MAT_FACT, MAT_REST) VALUES (@p0, @p0, @p1, @p2, 1, 0) MATCHING (MAT_KEY)", "TDOWEL", 9202, (int)DrillTypes.Dowel);
-            Sql("UPDATE OR INSERT INTO MATHOLES (MH_MAT_KEY, MH_HOLE_ID, MH_HOLE_TYPE, MH_DIA, MH_DOUBLE1, MH_DOUBLE2, MH_INT1) VALUES (@p0, 1, 1, @p1, @p2, @p3, 0) MATCHING (MH_MAT_KEY, MH_HOLE_ID, MH_HOLE_TYPE)", "TDOWEL", 8, 12, 20);
+            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_ID, MAT_DRILL, MAT_FACT, MAT_REST) VALUES (@p0, @p0, @p1, @p2, 1, 0) MATCHING (MAT_KEY)", "TDOWEL", 9202, (int)DrillTypes.Dowel);
+            Host.Sql("UPDATE OR INSERT INTO MATHOLES (MH_MAT_KEY, MH_HOLE_ID, MH_HOLE_TYPE, MH_DIA, MH_DOUBLE1, MH_DOUBLE2, MH_INT1) VALUES (@p0, 1, 1, @p1, @p2, @p3, 0) MATCHING (MH_MAT_KEY, MH_HOLE_ID, MH_HOLE_TYPE)", "TDOWEL", 8, 12, 20);
             Global.MatObjectCache.Remove("TDOWEL");
         }
 

@@ -41,7 +41,7 @@ namespace Tools.Tests
         public void EEDG_PutsTheBandChosenInTheLookupOnThePickedSide()
         {
             CMegaEntity board = ElementToolsTests.Cabinet();
-            ElementToolsTests.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_THICK, MAT_COL2, MAT_ID, MAT_FACT, MAT_REST, MAT_LEVEL1) VALUES (@p0, @p1, @p2, @p3, @p4, 1, 0, 1) MATCHING (MAT_KEY)", "TABS2", "Edge 2", 1, 0x0000FF, 9104);
+            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_THICK, MAT_COL2, MAT_ID, MAT_FACT, MAT_REST, MAT_LEVEL1) VALUES (@p0, @p1, @p2, @p3, @p4, 1, 0, 1) MATCHING (MAT_KEY)", "TABS2", "Edge 2", 1, 0x0000FF, 9104);
             Host.Picks("select " + board.id);
             Command.Run(() => ElvoRix.Tools.ShowEdges(true));
             CMegaEntity marker = Host.Entities.Single(e => e.appl.L1 == 10000000 && e.appl.L2 == 1);
@@ -92,7 +92,7 @@ namespace Tools.Tests
         public void DIR_OPGL_TurnsTheGrainOfThePickedBody_AndItsViewMaterial()
         {
             CMegaEntity board = ElementToolsTests.Cabinet();
-            ElementToolsTests.Sql("UPDATE MATERIALS SET MAT_MC_MAT = @p0 WHERE MAT_KEY = @p1", "Oak", "TMAT");
+            Host.Sql("UPDATE MATERIALS SET MAT_MC_MAT = @p0 WHERE MAT_KEY = @p1", "Oak", "TMAT");
             System.IO.Directory.CreateDirectory("View");
             System.IO.File.WriteAllLines(System.IO.Path.Combine("View", "Standard.msl"), new[] { "Oak", "Oak#Z90" });
             Host.Picks("entity " + board.id, "cancel");

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using AlsaZo;
 using ElvoRix;
 using ElvoRix.MTpro;
-using FirebirdSql.Data.FirebirdClient;
 using MelbeMex;
 using MTpro.Tests;
 using Xunit;
@@ -20,21 +19,6 @@ namespace Tools.Tests
         {
         }
 
-        /// <summary>Runs SQL on the test database with the values @p0, @p1 ...</summary>
-        public static void Sql(string sql, params object[] values)
-        {
-            using (var conn = new FbConnection(Global.DB.ConnectionString))
-            {
-                conn.Open();
-                using (var cmd = new FbCommand(sql, conn))
-                {
-                    for (int i = 0; i < values.Length; i++)
-                        cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                    cmd.ExecuteNonQuery();
-                }
-            }
-        }
-
         /// <summary>
         /// A new drawing with one cabinet: a new position holding one 720 x 560 x 19 board of
         /// element TSIDE (material TMAT, front edge TABS), built as the add-element command builds
@@ -43,9 +27,9 @@ namespace Tools.Tests
         public static CMegaEntity Cabinet()
         {
             Host.Reset();
-            Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_THICK, MAT_ROT, MAT_ID, MAT_FACT, MAT_REST) VALUES (@p0, @p1, @p2, @p3, @p4, 1, 0) MATCHING (MAT_KEY)", "TMAT", "Board", 19, 0, 9101);
-            Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_THICK, MAT_COL2, MAT_ID, MAT_FACT, MAT_REST) VALUES (@p0, @p1, @p2, @p3, @p4, 1, 0) MATCHING (MAT_KEY)", "TABS", "Edge", 2, 0x00FF00, 9102);
-            Sql("UPDATE OR INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_MAT1_KEY, EL_MAT1_THK, EL_EF_MAT, EL_EF_THK, EL_DIRLINE) VALUES (@p0, @p1, @p2, 19, @p3, 2, 1) MATCHING (EL_KEY)", "TSIDE", "Side", "TMAT", "TABS");
+            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_THICK, MAT_ROT, MAT_ID, MAT_FACT, MAT_REST) VALUES (@p0, @p1, @p2, @p3, @p4, 1, 0) MATCHING (MAT_KEY)", "TMAT", "Board", 19, 0, 9101);
+            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_THICK, MAT_COL2, MAT_ID, MAT_FACT, MAT_REST) VALUES (@p0, @p1, @p2, @p3, @p4, 1, 0) MATCHING (MAT_KEY)", "TABS", "Edge", 2, 0x00FF00, 9102);
+            Host.Sql("UPDATE OR INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_MAT1_KEY, EL_MAT1_THK, EL_EF_MAT, EL_EF_THK, EL_DIRLINE) VALUES (@p0, @p1, @p2, 19, @p3, 2, 1) MATCHING (EL_KEY)", "TSIDE", "Side", "TMAT", "TABS");
             return Position(0);
         }
 
@@ -81,7 +65,7 @@ namespace Tools.Tests
         public void HATCHCOL_ColoursTheHatchesByTheirMaterialHatch()
         {
             Host.Reset();
-            Sql("UPDATE OR INSERT INTO MATERIALHATCH (MHA_NAME, MHA_HATCH_COL) VALUES (@p0, @p1) MATCHING (MHA_NAME)", "TOAK", unchecked((int)0xFF336699));
+            Host.Sql("UPDATE OR INSERT INTO MATERIALHATCH (MHA_NAME, MHA_HATCH_COL) VALUES (@p0, @p1) MATCHING (MHA_NAME)", "TOAK", unchecked((int)0xFF336699));
             var hatch = new CMegaCrossHatch { nam = "_SOLID_", ppt = new[] { new CPolyPt(0, 0, 0), new CPolyPt(0, 10, 0), new CPolyPt(0, 10, 10) } };
             hatch.attr.iID = Megacad.Call.StoreInfo(new CEntInfo { astr = new[] { "MAT_KENN=TOAK" } });
             hatch.CreateEntity();
@@ -113,7 +97,7 @@ namespace Tools.Tests
         {
             CMegaEntity board = Cabinet();
             // The lookup lists the materials of the levels its settings check (1 to 3).
-            Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_THICK, MAT_ID, MAT_FACT, MAT_REST, MAT_LEVEL1) VALUES (@p0, @p1, @p2, @p3, 1, 0, 1) MATCHING (MAT_KEY)", "TMAT2", "Board 2", 19, 9103);
+            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_THICK, MAT_ID, MAT_FACT, MAT_REST, MAT_LEVEL1) VALUES (@p0, @p1, @p2, @p3, 1, 0, 1) MATCHING (MAT_KEY)", "TMAT2", "Board 2", 19, 9103);
             Host.Picks("select " + board.id);
 
             Assert.Empty(RunWithLookupOn("TMAT2", ElvoRix.Tools.EditMaterial));
