@@ -1,7 +1,7 @@
 namespace MTpro
 {
     /// <summary>
-    /// The additional variables that special forms Var4a, Var4b, Var4c, Var8a and Var8b share.
+    /// The additional variables that special forms Var4a, Var4b, Var4c, Var4d, Var8a and Var8b share.
     /// </summary>
     public abstract class MTVarOptions
     {
