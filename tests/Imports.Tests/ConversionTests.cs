@@ -49,7 +49,7 @@ namespace Imports.Tests
         public void ConvMtsFile_WritesTheTreeOfThePickedFile()
         {
             string mts = Mts("mts/Cab.mts", Cabinet);
-            Assert.Single(Command.Run(ConvertMts.ConvertMtsFile, Files.Dialogs(mts)));
+            Assert.Single(Command.Run(ConvertMts.ConvertMtsFile, Answer.Files(mts)));
 
             Mtsx mtsx = Read(mts);
             Assert.Equal("Test cabinet", mtsx.Description);
@@ -67,7 +67,7 @@ namespace Imports.Tests
         public void ConvMtsFile_ReportsUnknownKeys()
         {
             string mts = Mts("mts/Odd.mts", Cabinet.Take(7).Concat(new[] { "Foo=1", "Param=W=600=|Zz=1=", "Oper=0", "Mtype=50" }).ToArray());
-            var shown = Command.Run(ConvertMts.ConvertMtsFile, Files.Dialogs(mts));
+            var shown = Command.Run(ConvertMts.ConvertMtsFile, Answer.Files(mts));
 
             Assert.Equal(new[] { "MessageBox: " + mts + "\n\nUnknown key: Foo in section [N1]" }, shown.Skip(1));
             var cab = Read(mts).NodeData;

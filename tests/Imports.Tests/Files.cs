@@ -1,13 +1,9 @@
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Runtime.InteropServices;
-using System.Windows.Forms;
-using MTpro.Tests;
 
 namespace Imports.Tests
 {
-    /// <summary>Input files at the fixed paths the code reads, and Mono's file dialogs answered.</summary>
+    /// <summary>Input files at the fixed paths the code reads.</summary>
     public static class Files
     {
         [DllImport("libc")]
@@ -27,22 +23,6 @@ namespace Imports.Tests
             int cut = path.LastIndexOf('/');
             if (cut < 0) symlink(file, path);
             else symlink(Path.GetDirectoryName(file), path.Substring(0, cut));
-        }
-
-        /// <summary>
-        /// An answer for Command.Run: each file dialog (Mono's "DialogForm") gets the next of these
-        /// files and is confirmed; a form shown as the last of them stays unanswered (cancel).
-        /// </summary>
-        public static System.Func<Form, bool> Dialogs(params string[] files)
-        {
-            var next = new Queue<string>(files);
-            return form =>
-            {
-                if (form.GetType().Name != "DialogForm" || next.Count == 0) return false;
-                Answer.Controls(form).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = next.Dequeue();
-                Answer.Controls(form).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-                return true;
-            };
         }
     }
 }

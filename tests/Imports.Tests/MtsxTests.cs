@@ -97,7 +97,7 @@ namespace Imports.Tests
         public void TRANSMTSX_TranslatesNothingFromEnglish()
         {
             File.Delete("D:/MTtranslate/mtsxfiles.csv");
-            var shown = Command.Run(() => MtsxUtils.InteractiveTranslation("D:\\MTtranslate"), Files.Dialogs(shelf));
+            var shown = Command.Run(() => MtsxUtils.InteractiveTranslation("D:\\MTtranslate"), Answer.Files(shelf));
             Assert.Equal(new[] { "DialogForm", "MessageBox" }, shown.Select(s => s.Split(':')[0]));
             Assert.False(File.Exists("D:/MTtranslate/mtsxfiles.csv"));
         }
@@ -122,7 +122,7 @@ namespace Imports.Tests
             Global.Params.Language = Languages.Slovenski;
             try
             {
-                var shown = Command.Run(() => MtsxUtils.InteractiveTranslation("D:\\MTtranslate"), Files.Dialogs(shelf, saved[0], saved[1]));
+                var shown = Command.Run(() => MtsxUtils.InteractiveTranslation("D:\\MTtranslate"), Answer.Files(shelf, saved[0], saved[1]));
                 Assert.Equal("MessageBox: Prevajanje končano!", shown.Last());
             }
             finally

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -7,12 +8,34 @@ using Xunit;
 
 namespace MTpro.Tests
 {
-    /// <summary>The commands that edit a drawn position: EDITVAR (the free variables over the selected elements), AOP (origin points).</summary>
+    /// <summary>The commands that edit a drawn position: EDITM (the whole tree of a position), EDITVAR (the free variables over the selected elements), AOP (origin points).</summary>
     [Collection("MTpro")]
     public class EditMacroTests
     {
         public EditMacroTests(MTproStart start)
         {
+        }
+
+        static EditMacroTests()
+        {
+            TypeDescriptor.AddProvider(new ParameterDescription(), typeof(Parameter));
+        }
+
+        /// <summary>
+        /// Mono binds a grid to the properties of the list's first item, .NET to those of the list's
+        /// item type; FormMain's parameter lists mix ParFloat and ParString (each hides Value), so
+        /// the tests give every parameter Parameter's properties, as .NET binds them.
+        /// </summary>
+        private class ParameterDescription : TypeDescriptionProvider
+        {
+            public ParameterDescription() : base(TypeDescriptor.GetProvider(typeof(Parameter)))
+            {
+            }
+
+            public override ICustomTypeDescriptor GetTypeDescriptor(System.Type objectType, object instance)
+            {
+                return base.GetTypeDescriptor(typeof(Parameter), null);
+            }
         }
 
         /// <summary>The tree of position P1 as stored in the drawing.</summary>
@@ -81,6 +104,28 @@ namespace MTpro.Tests
             });
 
             Assert.Equal(new[] { "FormMain" }, shown.Select(s => s.Split(':')[0]));
+            Assert.Equal(650d, Tree().GetElements().Single().L.Value);
+        }
+
+        [Fact]
+        public void EDITM_SetsTheSideLengthInTheTree_AndRedrawsThePosition()
+        {
+            Host.Picks("entity " + Corpus());
+
+            // The form comes back after each drawing; its second showing is cancelled.
+            int shownCount = 0;
+            var shown = Command.Run(Edit.EditMacro, form =>
+            {
+                if (shownCount++ > 0) return false;
+                var tree = (TreeView)typeof(FormMain).GetField("treeView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text.Contains("Left"));
+                var grid = (DataGridView)typeof(FormMain).GetField("dataGridView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Name"].Value == "L").Cells["Value"].Value = 650d;
+                ((ToolStripButton)typeof(FormMain).GetField("btnDraw", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).PerformClick();
+                return true;
+            });
+
+            Assert.Equal(new[] { "FormMain", "FormMain" }, shown.Select(s => s.Split(':')[0]));
             Assert.Equal(650d, Tree().GetElements().Single().L.Value);
         }
     }

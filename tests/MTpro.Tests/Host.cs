@@ -138,6 +138,22 @@ namespace MTpro.Tests
             return shown;
         }
 
+        /// <summary>
+        /// An answer for Command.Run: each file dialog (Mono's "DialogForm") gets the next of these
+        /// files and is confirmed; a form shown as the last of them stays unanswered (cancel).
+        /// </summary>
+        public static Func<Form, bool> Files(params string[] files)
+        {
+            var next = new Queue<string>(files);
+            return form =>
+            {
+                if (form.GetType().Name != "DialogForm" || next.Count == 0) return false;
+                Answer.Controls(form).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = next.Dequeue();
+                Answer.Controls(form).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                return true;
+            };
+        }
+
         /// <summary>All controls of a form, in depth.</summary>
         public static IEnumerable<Control> Controls(Control parent)
         {

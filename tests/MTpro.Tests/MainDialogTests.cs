@@ -78,9 +78,41 @@ namespace MTpro.Tests
         }
 
         [Fact]
-        public void CROP_OpensTheCropScreen()
+        public void CROP_SavesTheDraggedPartOfTheOpenedPicture()
         {
-            Assert.Equal(new[] { "FormCrop" }, Command.Run(() => { using (var form = new MelbeMex.FormCrop()) form.ShowDialog(); }).Select(s => s.Split(':')[0]));
+            string picture = System.IO.Path.GetFullPath("crop-in.png"), part = System.IO.Path.GetFullPath("crop-out.png");
+            System.IO.File.Delete(part);
+            using (var bitmap = new System.Drawing.Bitmap(40, 20))
+            {
+                bitmap.SetPixel(5, 5, System.Drawing.Color.Red);
+                bitmap.Save(picture);
+            }
+            var files = Answer.Files(picture, part);
+
+            var shown = Command.Run(() => { using (var form = new MelbeMex.FormCrop()) form.ShowDialog(); }, form =>
+            {
+                if (!(form is MelbeMex.FormCrop)) return files(form);
+                // After this tick, so that the timer answers the file dialogs the buttons open.
+                form.BeginInvoke((MethodInvoker)(() =>
+                {
+                    Answer.Press(form, "Odpri");
+                    // A drag over the left half of the zoomed picture box: the picture's left half.
+                    var box = Answer.Controls(form).OfType<PictureBox>().Single();
+                    var handlers = typeof(MelbeMex.FormCrop).GetMethods(BindingFlags.Instance | BindingFlags.NonPublic);
+                    handlers.Single(m => m.Name == "pictureBox1_MouseDown").Invoke(form, new object[] { box, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                    handlers.Single(m => m.Name == "pictureBox1_MouseMove").Invoke(form, new object[] { box, new MouseEventArgs(MouseButtons.Left, 0, box.ClientSize.Width / 2, box.ClientSize.Height, 0) });
+                    Answer.Press(form, "Shrani");
+                    form.DialogResult = DialogResult.Cancel;
+                }));
+                return true;
+            });
+
+            Assert.Equal(new[] { "FormCrop", "DialogForm", "DialogForm" }, shown.Select(s => s.Split(':')[0]));
+            using (var saved = new System.Drawing.Bitmap(part))
+            {
+                Assert.Equal(new System.Drawing.Size(20, 20), saved.Size);
+                Assert.Equal(System.Drawing.Color.Red.ToArgb(), saved.GetPixel(5, 5).ToArgb());
+            }
         }
     }
 }
