@@ -129,9 +129,8 @@ namespace MTpro.Tests
                 }
                 else if (wizard++ == 0)
                 {
-                    // The connector settings as saved ones hold them: the dowel, no default sides.
+                    // The connector's dowel.
                     ((FormHolesWizard)form).Settings.ConnConnector.Mat.Value = "TDOWEL";
-                    ((FormHolesWizard)form).Settings.ConnConnector.DefaultSides = new ConnectorSides();
                     Answer.Press(form, "Auto");
                 }
                 else
@@ -144,6 +143,8 @@ namespace MTpro.Tests
             Assert.Empty(Dialogs.Closing(() => mac = new MTproMacroList(true, true, false).Single()));
             var conn = Assert.IsType<MTconnConnector>(mac.NodeData.Filter<MTconnConnector>(n => true).Single());
             Assert.Equal("TDOWEL", conn.Mat.Value);
+            // ConnectorSides.SetDefaults gives a left side and a bottom the side "true" (Mir 1).
+            Assert.Equal(1d, System.Convert.ToDouble(conn.Parameters["Mir"].Value));
         }
     }
 }

@@ -39,6 +39,9 @@ namespace MTpro
         {
             Settings = new HolesWizardFormSettings();
             Settings.ReadNodesName();
+            // The connectors' default sides, which the automatic run reads, start at ConnectorSides' defaults.
+            Settings.ConnConnector.DefaultSides = new ConnectorSides();
+            Settings.ConnConnector.DefaultSides.SetDefaults();
             nodes = new Dictionary<DrillTypes, NodeObject>
             {
                 { DrillTypes.ShelveHoles, Settings.ShelveHoles },
