@@ -104,6 +104,27 @@ namespace ListsTools.Tests
         }
 
         [Fact]
+        public void SEADMIN_StartsTheAdminProgramWithTheOffer()
+        {
+            // The admin program beside the add-on (a script that writes its arguments here).
+            string program = System.IO.Path.Combine(MelbeMex.Global.Params.AppPath, "MTadmin.exe"), args = System.IO.Path.GetFullPath("admin-args.txt");
+            System.IO.File.Delete(args);
+            System.IO.File.WriteAllText(program, "#!/bin/sh\necho \"$@\" > '" + args + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x \"" + program.Replace('\\', '/') + "\"").WaitForExit();
+
+            var shown = Command.Run(() =>
+            {
+                MelbeMex.Global.Mgt.Offer = "P-0042";
+                MTpro.ElementList.ShowAdmin();
+            });
+
+            Assert.Empty(shown);
+            for (int i = 0; i < 50 && !System.IO.File.Exists(args); i++) System.Threading.Thread.Sleep(100);
+            Assert.Equal("O=P-0042", System.IO.File.ReadAllText(args).Trim());
+            System.IO.File.Delete(program);
+        }
+
+        [Fact]
         public void AUF_ID_WithoutItsValue_Throws()
         {
             // MegaMain hands the whole argument over; the order id follows "=".
