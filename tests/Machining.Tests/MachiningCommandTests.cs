@@ -386,6 +386,19 @@ namespace MTpro.Tests
         }
 
         [Fact]
+        public void MB_WithItsPlacingCancelled_AddsNoBlock()
+        {
+            Host.Reset();
+            Assert.Empty(Command.Run(() => Assert.NotNull(Cabinet(second: true))));
+            Host.Picks("select " + string.Join(" ", Host.Entities.Where(e => e.type == MegaType.MT_OBJ3D).Select(e => e.id)), "cancel");
+
+            Assert.Equal(new[] { "FormBlock" }, Command.Run(commands["MB"], Once(f => Answer.Press(f, "Fixed dimension"))).Select(s => s.Split(':')[0]));
+            MTproMacroList list = null;
+            Assert.Empty(Dialogs.Closing(() => list = new MTproMacroList(true, true, false)));
+            Assert.DoesNotContain(list.Single().NodeData.GetElements(), e => e.Name == "Blok");
+        }
+
+        [Fact]
         public void EXPL_MovesThePickedElementAlongX()
         {
             Host.Reset();
@@ -507,6 +520,81 @@ namespace MTpro.Tests
             var shown = Command.Run(commands["CSI"], Once(f => Answer.Press(f, "OK")));
             Assert.Equal(new[] { "FormSiphonCutting", "MessageBox: Izberite zadnji del predala!", "FormSiphonCutting" }, shown.Select(s => s.StartsWith("Form") ? s.Split(':')[0] : s));
             Assert.Empty(StoredSide().Nodes);
+        }
+
+        /// <summary>
+        /// A cabinet with two sides (Ks 3) and a door (Ks 4) over their front edges; the handle profile
+        /// THC (cut 60 high, 20 deep) whose profile is the macro THC.mac, and its element THCE. Returns
+        /// the id of the door's body.
+        /// </summary>
+        private static uint DoorCabinet()
+        {
+            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_ID, MAT_DRILL, MAT_FACT, MAT_REST, MAT_MAC) VALUES (@p0, @p0, @p1, @p2, 1, 0, @p3) MATCHING (MAT_KEY)", "THC", 9204, (int)MelbeMex.DrillTypes.HandleProfile, "THC.mac");
+            Host.Sql("UPDATE OR INSERT INTO MATHOLES (MH_MAT_KEY, MH_HOLE_ID, MH_HOLE_TYPE, MH_INT1, MH_INT2, MH_DOUBLE1, MH_DOUBLE2, MH_STR2, MH_STR3, MH_STR4) VALUES (@p0, 1, 1, 3, 1, 60, 20, @p1, @p2, @p3) MATCHING (MH_MAT_KEY, MH_HOLE_ID, MH_HOLE_TYPE)", "THC", "0#0#0#0", "0", "0#0#0");
+            Host.Sql("UPDATE OR INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_MAT1_KEY) VALUES (@p0, @p1, @p2) MATCHING (EL_KEY)", "THCE", "Handle channel", "THC");
+            MelbeMex.Global.MatObjectCache.Remove("THC");
+            Host.Reset();
+            // The profile: a 20 x 20 square.
+            var outline = new CMegaPolyLine { ppt = new[] { new CPolyPt(0, 0, 0), new CPolyPt(0, 20, 0), new CPolyPt(0, 20, 20), new CPolyPt(0, 0, 20), new CPolyPt(0, 0, 0) } };
+            outline.CreateEntity();
+            Megacad.Call.SaveToMac(new CMegaMacro(System.IO.Path.Combine(MelbeMex.Global.Params.MacPath, "THC.mac")), new CPoint3D(), new[] { outline.id }, SaveToFlags.CreatePath);
+            outline.Delete();
+
+            var pos = new PositionNode("P1", 600, 560, 720);
+            foreach (var side in new[] { new CuboidNode("Left") { Type = MelbeMex.ElementTypes.SideLeft }, new CuboidNode("Right") { Type = MelbeMex.ElementTypes.SideRight } })
+            {
+                side.Ks.Value = 3;
+                side.X.Value = side.Name == "Left" ? 0 : 582;
+                side.L.Value = 720;
+                side.W.Value = 560;
+                side.T.Value = 18;
+                pos.Nodes.Add(side, false);
+            }
+            var door = new CuboidNode("Door") { Type = MelbeMex.ElementTypes.DoorLeft };
+            door.Ks.Value = 4;
+            door.Y.Value = -560;
+            door.L.Value = 720;
+            door.W.Value = 600;
+            door.T.Value = 18;
+            pos.Nodes.Add(door, false);
+            Assert.Empty(Command.Run(() => MTproMacro.Create(pos, new MTproBasicInfo("P1") { Width = 600, Depth = 560, Height = 720 }, new CPoint3D())));
+            return Host.Entities.Single(e => e.type == MegaType.MT_OBJ3D && e.appl.GetEid() == door.Eid).id;
+        }
+
+        [Fact]
+        public void CCH_CutsTheChannelOverTheSelectedDoor_AndAddsItsProfile()
+        {
+            uint picked = DoorCabinet();
+            // The door, then where the profile's macro is placed each time it is read; then the end.
+            Host.Picks("select " + picked, "point 0 0 0", "point 0 0 0", "point 0 0 0", "point 0 0 0", "cancel");
+            var shown = Command.Run(commands["CCH"], form =>
+            {
+                if (form is MelbeMex.FormLookup)
+                    ((MelbeMex.FormLookup)form).KeyValue = "THC";
+                else
+                    Answer.Boxes(form)[0].Text = "THCE";
+                form.DialogResult = DialogResult.OK;
+                return true;
+            });
+
+            Assert.Equal(new[] { "FormLookup", "FormHandleChannel" }, shown.Select(s => s.Split(':')[0]));
+            var tree = StoredMacro().NodeData;
+            // The channel (60 high, 20 deep) among the fronts, with the profile of THC along the whole cabinet.
+            var channel = tree.Filter<ComplexNode>(n => n.Type == ComplexTypes.HandleChannel).Single();
+            Assert.Equal(new[] { 600d, 20d, 60d }, new[] { channel.W.Value, channel.D.Value, channel.H.Value });
+            var profile = Assert.IsType<ProfilNode>(channel.Nodes.Single());
+            Assert.Equal("THC", profile.Mat.Value);
+            Assert.Equal(600d, profile.L.Value, 3);
+            // The profile is drawn as a body of its own.
+            Assert.Contains(Host.Entities, e => e.type == MegaType.MT_OBJ3D && e.appl.GetEid() == profile.Eid);
+            // Both sides cut at their top by the channel's cross-section.
+            foreach (var name in new[] { "Left", "Right" })
+            {
+                var cut = Assert.IsType<OperationNode>(tree.GetElements().Single(e => e.Name == name).Nodes.Single());
+                Assert.Equal(Operations.Subtract, cut.Operation);
+                var izrez = cut.Filter<CuboidNode>(n => true).Single();
+                Assert.Equal(new[] { 60d, 20d, 660d }, new[] { izrez.L.Value, izrez.W.Value, izrez.Z.Value });
+            }
         }
 
         [Fact]

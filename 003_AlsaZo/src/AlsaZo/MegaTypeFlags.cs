@@ -61,13 +61,15 @@ namespace AlsaZo
         LINE = MTF_LINE, ENT_LINE = MTF_LINE, LINE3D = MTF_LINE, M_LINE = MTF_LINE, lineApp = MTF_LINE, Megalinedim = MTF_LINE,
         ARC = MTF_C_ARC, Arc = MTF_C_ARC, CARC = MTF_C_ARC,
         CIRCLE = MTF_CIRCLE, Circle = MTF_CIRCLE, CPOINT = MTF_CIRCLE,
-        MAC = MTF_MACRO, MACRO = MTF_MACRO, MACRO2 = MTF_MACRO, Macro = MTF_MACRO, MMACRO = MTF_MACRO, macro = MTF_MACRO, CU_MACRO = MTF_MACRO, CU_BLOCK_REF = MTF_MACRO, MEGA_TYPE_MACRO = MTF_MACRO, TF_MACREF = MTF_MACRO, MEGA_TYPE_UNIT_BOMPOS = MTF_MACRO,
+        MAC = MTF_MACRO, MACRO = MTF_MACRO, MACRO2 = MTF_MACRO, MMACRO = MTF_MACRO, macro = MTF_MACRO, CU_MACRO = MTF_MACRO, CU_BLOCK_REF = MTF_MACRO, MEGA_TYPE_MACRO = MTF_MACRO, TF_MACREF = MTF_MACRO, MEGA_TYPE_UNIT_BOMPOS = MTF_MACRO,
         BODY = MTF_OBJ3D, BODY_EXT = MTF_OBJ3D, ENT_OBJ3D = MTF_OBJ3D, MEGAMTCUBOID = MTF_OBJ3D, MegaCuboid = MTF_OBJ3D, Megaobject = MTF_OBJ3D, MEGA_TYPE_ELEMENT_TOOL = MTF_OBJ3D, MEGA_TYPE_OBJECT_3D = MTF_OBJ3D, Obj3DOnly = MTF_OBJ3D, ODT_OBJ = MTF_OBJ3D, POLY_MESH = MTF_OBJ3D, SLAB = MTF_OBJ3D, SOLID3D = MTF_OBJ3D, SOLIDUM = MTF_OBJ3D, TOOL = MTF_OBJ3D, body = MTF_OBJ3D, RHOMBUS = MTF_OBJ3D, INVENTOR = MTF_OBJ3D,
         // A part, one of its tools or an outline edge line (Parametrise's border picks).
         ENT_WITH_TOOL = MTF_OBJ3D | MTF_LINE,
         // A face or an edge line (Chamfer3D's edge picks).
         SURFACEOREDGE = MTF_OBJ3D | MTF_LINE,
         BASE_TEXT = MTF_TXTLIN | MTF_TXTBLK, TEXT_LINE = MTF_TXTLIN, text = MTF_TXTLIN, textAtt = MTF_TXTLIN, MESSAGE = MTF_TXTLIN,
+        // Macro also takes what stands inside a macro: CCH selects the fronts' parts and finds their cabinets.
+        Macro = MTF_MACRO | chk_mac,
         // Point also takes the parts: Round3D and the tool delete pick parts with it.
         M_POINT = MTF_POINT, Point = MTF_POINT | MTF_OBJ3D, ENT_PARAM_MARKER = MTF_POINT,
         M_POLYLINE = MTF_POLYLN, PLINE = MTF_POLYLN, PolyLine = MTF_POLYLN, Polyline = MTF_POLYLN, polyline = MTF_POLYLN, POLYGON = MTF_POLYLN,

@@ -435,9 +435,9 @@ namespace ElvoRix.MTpro
             MTproBasicInfo info = new MTproBasicInfo(posName);
             info.Description = "Blok";
             blockMac = MTproMacro.Create(posNode, info);
-            // An id of 0 means no entity was created, and CreateBlock then stops before any IDs
-            // are written.
-            if (blockMac.id == 0) return false;
+            // No macro (Create gives null when no entity was created, as when the placing is
+            // cancelled): CreateBlock then stops before any IDs are written.
+            if (blockMac == null) return false;
 
             return true;
         }
