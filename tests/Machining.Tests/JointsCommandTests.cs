@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using AlsaZo;
@@ -12,7 +13,8 @@ namespace MTpro.Tests
     /// <summary>
     /// The commands that turn bodies and cabinets into joints and panels: OBJBUFF makes a body's faces
     /// panels of a new position; MOZCAD finds the joint of two picked boards and lays out connectors on it;
-    /// HW's automatic run adds a connector node at each joint of the picked cabinet.
+    /// HW's automatic run adds a connector node at each joint of the picked cabinet; MDH shifts a picked
+    /// connector hole.
     /// </summary>
     [Collection("MTpro")]
     public class JointsCommandTests
@@ -90,12 +92,14 @@ namespace MTpro.Tests
             Global.MatObjectCache.Remove("TDOWEL");
         }
 
-        [Fact]
-        public void HW_AutoAddsADowelConnectorAtTheSideAndBottomJoint()
+        /// <summary>
+        /// HW's automatic run (connectors only, the dowel TDOWEL) on a cabinet of a side (Ks 4, at y
+        /// -18..0) and a bottom (Ks 1) against the side's face; returns the dialogs shown.
+        /// </summary>
+        private static List<string> ConnectedCabinet()
         {
             Dowel();
             Host.Reset();
-            // A cabinet of a side (Ks 4, at y -18..0) and a bottom (Ks 1) against the side's face.
             var pos = new PositionNode("J1", 600, 560, 720);
             var side = new CuboidNode("Side");
             side.Ks.Value = 4;
@@ -116,7 +120,7 @@ namespace MTpro.Tests
             Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_OBJ3D).id);
             int wizard = 0;
 
-            var shown = Command.Run(HolesWizardFunc.HolesWizard, form =>
+            return Command.Run(HolesWizardFunc.HolesWizard, form =>
             {
                 if (form is FormHolesWizardAuto)
                 {
@@ -137,14 +141,52 @@ namespace MTpro.Tests
                     form.DialogResult = DialogResult.Cancel;
                 return true;
             });
+        }
+
+        /// <summary>The stored cabinet and its one connector.</summary>
+        private static MTconnConnector StoredConnector(out MTproMacro mac)
+        {
+            MTproMacro stored = null;
+            Assert.Empty(Dialogs.Closing(() => stored = new MTproMacroList(true, true, false).Single()));
+            mac = stored;
+            return Assert.IsType<MTconnConnector>(stored.NodeData.Filter<MTconnConnector>(n => true).Single());
+        }
+
+        [Fact]
+        public void HW_AutoAddsADowelConnectorAtTheSideAndBottomJoint()
+        {
+            var shown = ConnectedCabinet();
 
             Assert.Equal(new[] { "FormHolesWizard", "FormHolesWizardAuto", "FormHolesWizard" }, shown.Select(s => s.Split(':')[0]));
-            MTproMacro mac = null;
-            Assert.Empty(Dialogs.Closing(() => mac = new MTproMacroList(true, true, false).Single()));
-            var conn = Assert.IsType<MTconnConnector>(mac.NodeData.Filter<MTconnConnector>(n => true).Single());
+            var conn = StoredConnector(out _);
             Assert.Equal("TDOWEL", conn.Mat.Value);
             // ConnectorSides.SetDefaults gives a left side and a bottom the side "true" (Mir 1).
             Assert.Equal(1d, System.Convert.ToDouble(conn.Parameters["Mir"].Value));
+        }
+
+        [Fact]
+        public void MDH_ShiftsThePickedConnectorHole()
+        {
+            ConnectedCabinet();
+            var conn = StoredConnector(out MTproMacro mac);
+            // The connector's second hole in the cabinet, as the drilling module draws it (which needs
+            // its licence, absent here): a body carrying the connector's eid and the hole's index.
+            var hole = Obj3D.CreateCylinder(12, 4, new CMat44());
+            hole.appl.id = 1;
+            hole.appl.SetEid(conn.Eid, 1);
+            hole.appl.L2 = 1;
+            hole.CreateAndDispose(Macro3D.FindLastId(mac.id));
+            Host.Picks("select " + hole.id, "cancel");
+
+            var shown = Command.Run(Holes.MoveDeleteHoles, form =>
+            {
+                Answer.Boxes(form)[0].Text = "5";
+                form.DialogResult = DialogResult.OK;
+                return true;
+            });
+
+            Assert.Equal(new[] { "FormMoveDeleteHoles" }, shown.Select(s => s.Split(':')[0]));
+            Assert.Equal("2:5", StoredConnector(out _).Parameters["HC"].StringValue);
         }
     }
 }
