@@ -50,9 +50,8 @@ namespace ExportRooms.Tests
             File.WriteAllLines(mxc, new[] { "<MAT>", "NAZIV=Oak", "FULLNAME=Oak 19", "GOD=0", "DOBAVLJAC=Wood Ltd",
                 "<DATA>", "DUZINA=2800", "SIRINA=2070", "DEB=19", "SIFRA=OK19", "CIJENA=45.5", "<ENDDATA>",
                 "<DATA>", "DUZINA=2800", "SIRINA=1030", "DEB=19", "SIFRA=OK19H", "CIJENA=23", "<ENDDATA>", "<ENDMAT>" });
-            Answer.File = mxc;
 
-            Assert.Single(Answer.Accepting(MxcFile.Convert, "DialogForm"));
+            Assert.Single(Answer.Dialogs(Answer.Files(mxc), MxcFile.Convert));
             string[] csv = File.ReadAllLines(Path.ChangeExtension(mxc, "csv"), System.Text.Encoding.Default);
             Assert.Equal(3, csv.Length);
             Assert.Equal("Oak;Oak 19;2800;2070;19;" + MtConvert.BoolToStr(true) + ";;OK19;Wood Ltd;;" + 45.5.ToString(), csv[1]);

@@ -23,7 +23,7 @@ namespace ExportRooms.Tests
             Directory.CreateDirectory("F:");
             File.Delete("F:/poppro.xml");
             Host.Reset();
-            Assert.Empty(Dialogs.Closing(() => { Host.Cabinet("P1"); new MegacadXml().Save(); }));
+            Assert.Empty(Dialogs.Closing(() => { Drawing.Cabinet("P1"); new MegacadXml().Save(); }));
 
             // Read back as IXML reads it: one MTpro macro holding its tree file and the side's body.
             var xml = (MegacadXml)XmlSettings.ReadFromXmlFile("F:/poppro.xml", typeof(MegacadXml));
@@ -41,13 +41,12 @@ namespace ExportRooms.Tests
         {
             Directory.CreateDirectory("F:");
             Host.Reset();
-            Dialogs.Closing(() => { Host.Cabinet("P1"); new MegacadXml().Save(); });
+            Dialogs.Closing(() => { Drawing.Cabinet("P1"); new MegacadXml().Save(); });
             Host.Reset();
-            Answer.File = Path.GetFullPath("F:/poppro.xml");
 
-            Assert.Equal(new[] { "DialogForm: Select MegaCAD XML file" }, Answer.Accepting(MegacadXml.Read, "DialogForm"));
+            Assert.Equal(new[] { "DialogForm: Select MegaCAD XML file" }, Answer.Dialogs(Answer.Files(Path.GetFullPath("F:/poppro.xml")), MegacadXml.Read));
             // The bodies come back through the host's kernel (AdfToBody); the macro and its tree file through the code.
-            var ents = Host.Entities();
+            var ents = Host.Entities;
             Assert.Equal("P1", ents.OfType<CMegaMacro>().Single().name);
             string tree = ents.OfType<CMegaEmbeddedFile>().Single().oname;
             var pos = (PositionNode)XmlSettings.ReadFromXmlFile(tree, typeof(PositionNode));
@@ -59,16 +58,16 @@ namespace ExportRooms.Tests
         public void Mr_WritesTheSceneOfTheCabinetForTheRenderer()
         {
             Host.Reset();
-            Host.Cabinet("P1");
+            Drawing.Cabinet("P1");
             string jobs = Path.GetFullPath("mr-jobs") + "/";
             Directory.CreateDirectory(jobs);
             File.Delete(jobs + "Job.tgf");
             // The settings: the jobs folder, without starting the renderer (not installed here).
-            var shown = MTpro.Tests.Answer.Dialogs(form =>
+            var shown = Answer.Dialogs(form =>
             {
                 if (!(form is global::MTpro.FormMegaRAY)) return false;
-                MTpro.Tests.Answer.Boxes(form)[0].Text = jobs;
-                MTpro.Tests.Answer.Controls(form).OfType<CheckBox>().Single().Checked = false;
+                Answer.Boxes(form)[0].Text = jobs;
+                Answer.Controls(form).OfType<CheckBox>().Single().Checked = false;
                 form.DialogResult = DialogResult.OK;
                 return true;
             }, () => new global::MTpro.MegaRAY().RenderAllEntities());
@@ -80,14 +79,13 @@ namespace ExportRooms.Tests
         public void Pr_WritesTheCabinetAsAPovRayScene()
         {
             Host.Reset();
-            Host.Cabinet("P1");
+            Drawing.Cabinet("P1");
             // The element table in its fixed folder (here relative): no element types.
             Directory.CreateDirectory("D:/MegaCAD_3D_2023_64/Vellavik/Ini_dat_slo");
             File.WriteAllText("D:/MegaCAD_3D_2023_64/Vellavik/Ini_dat_slo/Element.dat", "");
             string pov = Path.GetFullPath("pr-scene.pov");
             File.Delete(pov);
-            Answer.File = pov;
-            Assert.Equal(new[] { "DialogForm: Open" }, Answer.Accepting(() => new MTpro.PovRay.PovRay().Export(), "DialogForm"));
+            Assert.Equal(new[] { "DialogForm: Open" }, Answer.Dialogs(Answer.Files(pov), () => new MTpro.PovRay.PovRay().Export()));
             // The side's box (720 x 560 x 18) is in the scene as its faces' triangles.
             Assert.Contains("mesh", File.ReadAllText(pov));
         }
@@ -99,10 +97,15 @@ namespace ExportRooms.Tests
             string noObjects = "MessageBox: " + VelraLin.LanguageSupport.LangSupp.MTpro.LoadString("NoObjects", "Na risbi ni 3D objektov!");
 
             // MR: after its settings dialog; PR: before its file dialog, whose cancel needs a name.
-            var mr = Answer.Accepting(() => new global::MTpro.MegaRAY().RenderAllEntities(), "FormMegaRAY");
+            var mr = Answer.Dialogs(form =>
+            {
+                if (!(form is global::MTpro.FormMegaRAY)) return false;
+                form.DialogResult = DialogResult.OK;
+                return true;
+            }, () => new global::MTpro.MegaRAY().RenderAllEntities());
             Assert.StartsWith("FormMegaRAY:", mr[0]);
             Assert.Equal(noObjects, mr[1]);
-            var pr = Answer.Accepting(() => new MTpro.PovRay.PovRay().Export());
+            var pr = Dialogs.Closing(() => new MTpro.PovRay.PovRay().Export());
             Assert.Equal(noObjects, pr[0]);
             Assert.Equal("MessageBox: " + VelraLin.LanguageSupport.LangSupp.MTpro.LoadString("NoFile", "Vnesti morate ime datoteke!"), pr.Last());
         }
@@ -117,8 +120,13 @@ namespace ExportRooms.Tests
             Host.Picks("select " + poly.id);
             string stl = Path.GetFullPath("exstl.stl");
             File.Delete(stl);
-            Answer.File = stl;
-            Answer.Accepting(WriteStl.Save, "FormExportStl", "DialogForm");
+            var file = Answer.Files(stl);
+            Answer.Dialogs(form =>
+            {
+                if (!(form is FormExportStl)) return file(form);
+                form.DialogResult = DialogResult.OK;
+                return true;
+            }, WriteStl.Save);
             // A text STL: the rectangle as two facets.
             Assert.Equal(2, File.ReadAllLines(stl).Count(l => l.Trim().StartsWith("facet normal")));
         }
@@ -128,8 +136,13 @@ namespace ExportRooms.Tests
         {
             Host.Reset("select");
             Assert.Equal(new[] { "FormExportStl: " + VelraLin.LanguageSupport.LangSupp.MTpro.LoadString("ExportStl", "Izvoz STL") },
-                Answer.Accepting(WriteStl.Save, "FormExportStl"));
-            Assert.Contains("pick select: select", Host.Log());
+                Answer.Dialogs(form =>
+                {
+                    if (!(form is FormExportStl)) return false;
+                    form.DialogResult = DialogResult.OK;
+                    return true;
+                }, WriteStl.Save));
+            Assert.Contains("pick select: select", Host.Log);
         }
     }
 }

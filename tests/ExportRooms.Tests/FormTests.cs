@@ -24,7 +24,13 @@ namespace ExportRooms.Tests
             try
             {
                 using (var form = new FormSettings())
-                    Assert.Equal(new[] { "FormSettings: " + form.Text }, Answer.Accepting(() => form.ShowDialog(), "FormSettings"));
+                    Assert.Equal(new[] { "FormSettings: " + form.Text }, Answer.Dialogs(f =>
+                    {
+                        if (!(f is FormSettings)) return false;
+                        // An OK that does not close the form (a failed save) leaves it to be cancelled.
+                        f.AcceptButton.PerformClick();
+                        return f.DialogResult == DialogResult.OK;
+                    }, () => form.ShowDialog()));
                 Assert.Contains("<LastPosName>SetupTest</LastPosName>", File.ReadAllText(Path.Combine(Global.Params.IniPath, "MegaT.xml")));
             }
             finally
@@ -38,7 +44,12 @@ namespace ExportRooms.Tests
         public void Uv_OkStoresTheUserParametersTable()
         {
             using (var form = new FormParameters(false, null))
-                Assert.Equal(new[] { "FormParameters: " + form.Text }, Answer.Accepting(() => form.ShowDialog(), "FormParameters"));
+                Assert.Equal(new[] { "FormParameters: " + form.Text }, Answer.Dialogs(f =>
+                {
+                    if (!(f is FormParameters)) return false;
+                    f.DialogResult = DialogResult.OK;
+                    return true;
+                }, () => form.ShowDialog()));
         }
     
         [Fact]

@@ -15,9 +15,14 @@ namespace ExportRooms.Tests
         {
             Host.Reset("cancel");
             Assert.StartsWith("FormTelvoro:", Assert.Single(Dialogs.Closing(Telvoro.Telvoro.NewRoom)));
-            Assert.StartsWith("FormTelvoro:", Assert.Single(Answer.Accepting(Telvoro.Telvoro.NewRoom, "FormTelvoro")));
-            Assert.Empty(Host.Entities());
-            Assert.Contains("pick point: cancel", Host.Log());
+            Assert.StartsWith("FormTelvoro:", Assert.Single(Answer.Dialogs(form =>
+            {
+                if (!(form is Telvoro.FormTelvoro)) return false;
+                form.DialogResult = System.Windows.Forms.DialogResult.OK;
+                return true;
+            }, Telvoro.Telvoro.NewRoom)));
+            Assert.Empty(Host.Entities);
+            Assert.Contains("pick point: cancel", Host.Log);
         }
 
         /// <summary>
@@ -27,7 +32,7 @@ namespace ExportRooms.Tests
         private static string[] Run(System.Action command)
         {
             int oks = 0;
-            return MTpro.Tests.Answer.Dialogs(form =>
+            return Answer.Dialogs(form =>
             {
                 if (!(form is Telvoro.FormTelvoro) || oks++ > 0) return false;
                 form.DialogResult = System.Windows.Forms.DialogResult.OK;
@@ -40,14 +45,14 @@ namespace ExportRooms.Tests
         {
             Host.Reset("point 0 0 0");
             Assert.Equal(new[] { "FormTelvoro" }, Run(Telvoro.Telvoro.NewRoom));
-            return Host.Entities().OfType<AlsaZo.CMegaObj3D>().First().id;
+            return Host.Entities.OfType<AlsaZo.CMegaObj3D>().First().id;
         }
 
         [Fact]
         public void New_WithOk_BuildsTheRoomAtThePickedCorner()
         {
             NewRoom();
-            var ents = Host.Entities();
+            var ents = Host.Entities;
             Assert.Equal("Room1", ents.OfType<AlsaZo.CMegaMacro>().First().name);
             Assert.True(ents.OfType<AlsaZo.CMegaObj3D>().Count() >= 4);
         }
@@ -56,12 +61,12 @@ namespace ExportRooms.Tests
         public void Edit_RebuildsThePickedRoom()
         {
             uint body = NewRoom();
-            int count = Host.Entities().Count;
+            int count = Host.Entities.Count;
             Host.Picks("entity " + body);
             // OK redraws the room and shows the dialog again, for the next change.
             Assert.Equal(new[] { "FormTelvoro", "FormTelvoro" }, Run(Telvoro.Telvoro.EditRoom));
-            Assert.Equal("Room1", Host.Entities().OfType<AlsaZo.CMegaMacro>().First().name);
-            Assert.Equal(count, Host.Entities().Count);
+            Assert.Equal("Room1", Host.Entities.OfType<AlsaZo.CMegaMacro>().First().name);
+            Assert.Equal(count, Host.Entities.Count);
         }
 
         [Fact]
@@ -78,7 +83,7 @@ namespace ExportRooms.Tests
             room.CreateMacro();
             Assert.Empty(Dialogs.Closing(Telvoro.Telvoro.Hide));
 
-            var ents = Host.Entities();
+            var ents = Host.Entities;
             var wall = ents.OfType<AlsaZo.CMegaMacro>().Single(m => m.name == "Wall1");
             Assert.True(wall.IsInvisible);
             Assert.True(ents.OfType<AlsaZo.CMegaObj3D>().Single().IsInvisible);
@@ -86,7 +91,7 @@ namespace ExportRooms.Tests
             Assert.True(new ElvoRix.Macro3D(wall, true).Minfo.ReadBool("Hidden"));
 
             Assert.Empty(Dialogs.Closing(Telvoro.Telvoro.Show));
-            Assert.All(Host.Entities(), e => Assert.False(e.IsInvisible));
+            Assert.All(Host.Entities, e => Assert.False(e.IsInvisible));
         }
 
         [Fact]
@@ -99,10 +104,10 @@ namespace ExportRooms.Tests
         public void Cnc3D_OpensItsDialog_AndACancelLeavesTheDrawing()
         {
             Host.Reset();
-            Host.Cabinet("P1");
-            int count = Host.Entities().Count;
+            Drawing.Cabinet("P1");
+            int count = Host.Entities.Count;
             Assert.StartsWith("FormCnc:", Dialogs.Closing(Cnc3D.Cnc.MainFunction).First());
-            Assert.Equal(count, Host.Entities().Count);
+            Assert.Equal(count, Host.Entities.Count);
         }
     }
 }
