@@ -18,19 +18,21 @@ namespace ListsTools.Tests
         /// Lists the cabinet's board (picked when the list type asks) and, while the order form is
         /// open, counts the order's element rows in the database and in the form.
         /// </summary>
-        static int[] List(EInfoListTypes type)
+        static int[] List(EInfoListTypes type, System.DateTime endOfOrder = default(System.DateTime))
         {
             uint board = ToolsTests.Cabinet();
             Host.Picks("select " + board);
             int[] rows = null;
+            string shownEnd = null;
 
             var shown = Command.Run(() =>
             {
-                // The order the list is for ends on a set date (the form's end date has no empty value).
-                MelbeMex.Global.Mgt.DateEndOrder = System.DateTime.Today;
+                // An open order has no end date (DateTime.MinValue).
+                MelbeMex.Global.Mgt.DateEndOrder = endOfOrder;
                 MTpro.ElementList.Show(type);
             }, f =>
             {
+                shownEnd = ((System.Windows.Forms.Control)typeof(MelbeMex.FormOrders).GetField("textOR_DATE_END_OR", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f)).Text;
                 using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(MelbeMex.Global.DB.ConnectionString))
                 using (var cmd = new FirebirdSql.Data.FirebirdClient.FbCommand("SELECT COUNT(*) FROM ORELEMENTS WHERE OE_OR_KEY = @key", conn))
                 {
@@ -42,6 +44,7 @@ namespace ListsTools.Tests
             });
 
             Assert.Equal(new[] { "FormOrders" }, shown.Select(s => s.Split(':')[0]));
+            Assert.Equal(endOfOrder == default(System.DateTime) ? "" : endOfOrder.ToString("dd.MM.yyyy"), shownEnd);
             return rows;
         }
 
@@ -49,6 +52,12 @@ namespace ListsTools.Tests
         public void SE_WritesTheDrawingsElements_AndShowsThemInTheOrder()
         {
             Assert.Equal(new[] { 1, 1 }, List(EInfoListTypes.All));
+        }
+
+        [Fact]
+        public void SE_ForAFinishedOrder_ShowsItsEndDate()
+        {
+            Assert.Equal(new[] { 1, 1 }, List(EInfoListTypes.All, new System.DateTime(2026, 3, 5)));
         }
 
         [Fact]

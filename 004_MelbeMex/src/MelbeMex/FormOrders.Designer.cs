@@ -16,8 +16,8 @@ namespace MelbeMex
             this.oRDERSBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.tableAdapterManager = new DataSet1TableAdapters.TableAdapterManager();
             this.oRELEMENTSBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            this.textOR_DATE_END_OR = new System.Windows.Forms.DateTimePicker();
-            this.textOR_DATE_DEL_TERM = new System.Windows.Forms.DateTimePicker();
+            this.textOR_DATE_END_OR = new DateTimePicker();
+            this.textOR_DATE_DEL_TERM = new DateTimePicker();
             this.dgvORELEMENTS = new MelbeMex.VellavikGridView();
             this.OE_EL_ID = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.OE_MC3D = new System.Windows.Forms.DataGridViewCheckBoxColumn();
@@ -777,6 +777,9 @@ namespace MelbeMex
             this.oRDERSBindingSource.DataMember = "ORDERS";
             this.oRELEMENTSBindingSource.DataSource = this.dataSet1;
             this.oRELEMENTSBindingSource.DataMember = "ORELEMENTS";
+            // The two pickers show the order's dates (no date for an empty field); the code writes them back.
+            this.textOR_DATE_END_OR.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.oRDERSBindingSource, "OR_DATE_END_OR", true, System.Windows.Forms.DataSourceUpdateMode.Never, System.Windows.Forms.DateTimePicker.MinimumDateTime));
+            this.textOR_DATE_DEL_TERM.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.oRDERSBindingSource, "OR_DATE_DEL_TERM", true, System.Windows.Forms.DataSourceUpdateMode.Never, System.Windows.Forms.DateTimePicker.MinimumDateTime));
             this.textOR_DATE_END_OR.Name = "textOR_DATE_END_OR";
             this.textOR_DATE_END_OR.Size = new System.Drawing.Size(150, 20);
             flowTabOsnPodatki.Controls.Add(this.textOR_DATE_END_OR);
