@@ -93,16 +93,7 @@ namespace ListsTools.Tests
             // The new position is placed at the origin (the host asks for its point).
             Host.Reset("point 0 0 0");
             // The board's element: a row of the element table (its key alone).
-            using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(MelbeMex.Global.DB.ConnectionString))
-            {
-                conn.Open();
-                using (var cmd = new FirebirdSql.Data.FirebirdClient.FbCommand("UPDATE OR INSERT INTO ELEMENTS (EL_KEY, EL_DESC) VALUES (@key, @desc) MATCHING (EL_KEY)", conn))
-                {
-                    cmd.Parameters.AddWithValue("@key", "SIDE");
-                    cmd.Parameters.AddWithValue("@desc", "Side");
-                    cmd.ExecuteNonQuery();
-                }
-            }
+            Host.Sql("UPDATE OR INSERT INTO ELEMENTS (EL_KEY, EL_DESC) VALUES (@p0, @p1) MATCHING (EL_KEY)", "SIDE", "Side");
             var props = new FormAddElementProperties { Name = "Side", ElemKey = "SIDE", ElementType = FormAddElementElements.Cuboid, Length = 720, Width = 560, Thick = 19, AutoThk = false };
             Assert.Empty(Command.Run(() => AddElementFunc.CreateNewPosition(AddElementFunc.CreateCuboid(props, "Side", 1, null), props)));
             return Host.Entities.Single(e => e.type == MegaType.MT_OBJ3D).id;

@@ -362,16 +362,7 @@ namespace MTpro.Tests
         public void MB_MakesABlockOfTheSelectedElements()
         {
             // The block's element (BLOK) in the database.
-            using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(MelbeMex.Global.DB.ConnectionString))
-            {
-                conn.Open();
-                using (var cmd = new FirebirdSql.Data.FirebirdClient.FbCommand("UPDATE OR INSERT INTO ELEMENTS (EL_KEY, EL_DESC) VALUES (@key, @desc) MATCHING (EL_KEY)", conn))
-                {
-                    cmd.Parameters.AddWithValue("@key", "BLOK");
-                    cmd.Parameters.AddWithValue("@desc", "Block");
-                    cmd.ExecuteNonQuery();
-                }
-            }
+            Host.Sql("UPDATE OR INSERT INTO ELEMENTS (EL_KEY, EL_DESC) VALUES (@p0, @p1) MATCHING (EL_KEY)", "BLOK", "Block");
             Host.Reset();
             Assert.Empty(Command.Run(() => Assert.NotNull(Cabinet(second: true))));
             // Both sides, then where the block goes.
