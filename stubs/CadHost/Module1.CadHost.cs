@@ -2,8 +2,8 @@
 // program itself provides. It keeps a plain in-memory drawing (entities with ids from a counter,
 // macros, layers and groups, application ids, savecount, attributes, UCS, refinement, material
 // table); commands, prompts and screen calls are recorded, not drawn; the solid kernel keeps
-// bodies of planar faces (cuboids, prisms, ADF bodies, simple booleans, see Body), the rest of it
-// and the face kernel answer failure or nothing. Picks are answered from a scripted-picks file (see PicksFile);
+// bodies of planar faces (cuboids, prisms, ADF bodies, simple booleans, see Body; walking them and
+// the face queries in Module1.Solids.cs), the rest of it and the face lists answer failure or nothing. Picks are answered from a scripted-picks file (see PicksFile);
 // without one they answer "cancel". Every licence answer refuses.
 using System;
 using System.Collections.Generic;
@@ -496,6 +496,7 @@ internal partial class Module1
         internal List<CPoint3D> pts = new List<CPoint3D>();
         internal List<List<int>> faces = new List<List<int>>();
         internal List<int[]> holes = new List<int[]>();     // per face: the starts of its hole rings in the face list (none: empty)
+        internal List<Cyl> cyls = new List<Cyl>();           // the cylinders whose side faces it holds (Module1.Solids.cs)
 
         internal void Add(List<int> outline) { faces.Add(outline); holes.Add(new int[0]); }
     }
@@ -550,9 +551,9 @@ internal partial class Module1
             {
                 CPoint2D a = pts[pts.Count - 1];
                 double dx = b.m_x - a.m_x, dy = b.m_y - a.m_y, c = Math.Sqrt(dx * dx + dy * dy), h = ppt[i].mpd;
-                // The arc's centre and its sweep from a to b (h > 0: its middle lies to the right of the chord, as LoopPolyPt draws it).
+                // The arc's centre and its sweep from a to b (h > 0: clockwise, its middle to the left of the chord; h < 0: anticlockwise, as LoopPolyPt draws it).
                 double r = (c * c / 4.0 + h * h) / (2.0 * Math.Abs(h)), s = Math.Sign(h);
-                double mx = (a.m_x + b.m_x) / 2.0 - s * dy / c * (r - Math.Abs(h)), my = (a.m_y + b.m_y) / 2.0 + s * dx / c * (r - Math.Abs(h));
+                double mx = (a.m_x + b.m_x) / 2.0 + s * dy / c * (r - Math.Abs(h)), my = (a.m_y + b.m_y) / 2.0 - s * dx / c * (r - Math.Abs(h));
                 double a1 = Math.Atan2(a.m_y - my, a.m_x - mx), a2 = Math.Atan2(b.m_y - my, b.m_x - mx);
                 double sweep = a2 - a1;
                 if (h > 0) { while (sweep > 0) sweep -= 2 * Math.PI; } else { while (sweep < 0) sweep += 2 * Math.PI; }
@@ -653,9 +654,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The booleans, the simple way: the tool (placed by ecs when given, else by its own) and the
+    /// The booleans, the simple way: the tool (placed by its own ecs, then by ecs when given) and the
     /// blank combined in the blank's coordinates. Unite keeps both bodies' faces (as lumps of one
-    /// body); subtract keeps the blank's faces (the stand-in cuts no holes); intersect is the
+    /// body); subtract keeps the blank's faces and cuts the tool's cylinders into them as holes
+    /// (CutHoles; other tools cut nothing); intersect is the
     /// overlap of the two bodies' boxes. The operands are deleted from the drawing when asked.
     /// </summary>
     internal static CMegaObj3D Boolean(int op, CMegaObj3D tool, CMegaObj3D blank, bool del_t, bool del_b, CMat44 ecs)
@@ -663,10 +665,15 @@ internal partial class Module1
         Body t = BodyOf(tool), b = BodyOf(blank);
         if (t == null || b == null) return null;
         CMat44 back = blank.ecs.GetInverse();
-        List<CPoint3D> tpts = t.pts.Select(q => back * ((ecs ?? tool.ecs) * q)).ToList();
+        CMat44 place = ecs == null ? tool.ecs : CMat44.Superposition(tool.ecs, ecs);
+        List<CPoint3D> tpts = t.pts.Select(q => back * (place * q)).ToList();
         Body res = new Body();
         res.pts.AddRange(b.pts.Select(q => new CPoint3D(q.m_x, q.m_y, q.m_z)));
         for (int f = 0; f < b.faces.Count; f++) { res.faces.Add(new List<int>(b.faces[f])); res.holes.Add((int[])b.holes[f].Clone()); }
+        Func<CPoint3D, CPoint3D> toBlank = q => back * ((ecs ?? tool.ecs) * q);
+        res.cyls.AddRange(b.cyls);
+        if (op == 0) res.cyls.AddRange(t.cyls.Select(c => c.Moved(toBlank)));
+        if (op == 1) CutHoles(res, t.cyls.Select(c => c.Moved(toBlank)));
         if (op == 0)
         {
             int off = res.pts.Count;
@@ -705,7 +712,9 @@ internal partial class Module1
         if (height == 0.0 || major <= 0.0 || minor <= 0.0) return null;
         List<CPoint2D> ring = new List<CPoint2D>();
         for (int k = 0; k < 32; k++) ring.Add(new CPoint2D(major * Math.Cos(k * Math.PI / 16), minor * Math.Sin(k * Math.PI / 16)));
-        return NewBody(PrismBody(ring, new CVector3D(0, 0, height), 0.0), ecs);
+        Body body = PrismBody(ring, new CVector3D(0, 0, height), 0.0);
+        body.cyls.Add(new Cyl { c0 = new CPoint3D(0, 0, 0), axis = new CVector3D(0, 0, height), ux = new CVector3D(major, 0, 0), uy = new CVector3D(0, minor, 0) });
+        return NewBody(body, ecs);
     }
 
     /// <summary>

@@ -5,10 +5,12 @@
 //   --picks FILE      the scripted answers for the picks (see Module1.PicksFile)
 //   --host-file NAME  also puts this program under NAME in its folder, for a plug-in that reads
 //                     the host program's file version from there
-// What the host was asked to do (commands, prompts, picks) is printed when the command returns.
+// What the host was asked to do (commands, prompts, picks) is printed when the command returns;
+// then the program ends at once, as the host's process would, whatever the plug-in still runs.
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 // The host's version, which the plug-ins check (MegaMain needs at least 20.20.07.07).
@@ -37,6 +39,14 @@ internal static class Program
             Module1.MegaMain(p, p);
         }
         foreach (string line in Module1.sm_log) Console.WriteLine(line);
+        // The plug-in's background work (its loaders reading the database) ends with the process:
+        // the runtime's own shutdown would stop those threads one by one, and each would report
+        // its broken connection in a message box.
+        Console.Out.Flush();
+        _exit(0);
         return 0;
     }
+
+    [DllImport("libc")]
+    private static extern void _exit(int status);
 }

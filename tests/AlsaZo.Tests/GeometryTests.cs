@@ -66,7 +66,7 @@ namespace AlsaZo.Tests
             Assert.Equal(-4.0, iMega.CalcPatternSArea(new[] { square[0], square[3], square[2], square[1] }), 9);
 
             // A half circle of radius 1 bulging out of the bottom edge, and a second contour.
-            CPolyPt[] rounded = { new CPolyPt(0, 0, 0), new CPolyPt(1, 2, 0), new CPolyPt(0, 2, 2), new CPolyPt(0, 0, 2),
+            CPolyPt[] rounded = { new CPolyPt(0, 0, 0), new CPolyPt(-1, 2, 0), new CPolyPt(0, 2, 2), new CPolyPt(0, 0, 2),
                 new CPolyPt(CPolyPt.Jump, 0, 0), new CPolyPt(0, 5, 5), new CPolyPt(0, 6, 5), new CPolyPt(0, 6, 6) };
             Assert.Equal(4.0 + Math.PI / 2 + 0.5, iMega.CalcPatternArea(rounded), 9);
             Assert.Equal(6.0 + Math.PI + 2 + Math.Sqrt(2), iMega.CalcPatternPerimeter(rounded), 9);

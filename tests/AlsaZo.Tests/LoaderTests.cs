@@ -32,7 +32,8 @@ namespace AlsaZo.Tests
 
         /// <summary>
         /// The host's start runs a plug-in command through the loader: the plug-in gets the
-        /// environment, then the command, and draws through the API.
+        /// environment, then the command, and draws through the API; then it ends at once, though
+        /// the plug-in still has a loader running.
         /// </summary>
         [Fact]
         public void HostStartRunsThePluginCommand()
@@ -44,11 +45,14 @@ namespace AlsaZo.Tests
             };
             using (Process p = Process.Start(psi))
             {
+                bool ended = p.WaitForExit(20000);
+                if (!ended) p.Kill();
+                Assert.True(ended);
                 string output = p.StandardOutput.ReadToEnd();
-                Assert.True(p.WaitForExit(60000));
                 Assert.Contains("plug-in: got CMegaEnvironment", output);
                 Assert.Contains("plug-in MegaMain: AlsaZo.Tests.dll HELLO", output);
                 Assert.Contains("MegaCMD HELLO 1", output);
+                Assert.DoesNotContain("plug-in box", output);
             }
         }
 

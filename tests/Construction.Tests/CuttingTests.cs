@@ -104,6 +104,31 @@ namespace Construction.Tests
         }
 
         [Fact]
+        public void ASumOfThreeBoxes_IsUnitedWithTheBoard()
+        {
+            Host.Reset("point 0 0 0");
+            var pos = new PositionNode("P1", 800, 560, 720);
+            var board = new CuboidNode("Board");
+            board.L.Value = 600;
+            board.W.Value = 500;
+            board.T.Value = 18;
+            var sum = board.Nodes.Add(new OperationNode(Operations.Sum), false);
+            for (int i = 0; i < 3; i++)
+            {
+                // Three blocks standing on the board, 10 high, the last one 30.
+                var block = new CuboidNode("Block" + i);
+                block.L.Value = 50; block.W.Value = 50; block.T.Value = i == 2 ? 30 : 10;
+                block.X.Value = 100 * i; block.Z.Value = 18;
+                sum.Nodes.Add(block, false);
+            }
+            pos.Nodes.Add(board, false);
+            MTproMacro.Create(pos);
+
+            CBox3D box = Host.Entities.OfType<CMegaObj3D>().Single().GetBodyBox();
+            Assert.Equal(48d, box.UpperRight.z - box.LowerLeft.z, 6);
+        }
+
+        [Fact]
         public void EDITCUTT_SetsTheParameterOfTheCuttingInThePickedBoard()
         {
             uint id = CutBoard();

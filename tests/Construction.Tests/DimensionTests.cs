@@ -56,6 +56,26 @@ namespace Construction.Tests
         }
 
         [Fact]
+        public void KE_DimensionsTheNeighbouringPanelsOfThePickedPosition()
+        {
+            // A left side standing at x 0..18 (Ks 3) and a bottom lying against it (x 18..582).
+            Host.Reset();
+            var pos = new ElvoRix.MTpro.PositionNode("P1", 600, 560, 720);
+            var side = new ElvoRix.MTpro.CuboidNode("Side") { Type = MelbeMex.ElementTypes.SideLeft };
+            side.L.Value = 720; side.W.Value = 560; side.T.Value = 18; side.Ks.Value = 3;
+            var bottom = new ElvoRix.MTpro.CuboidNode("Bottom") { Type = MelbeMex.ElementTypes.Bottom };
+            bottom.L.Value = 564; bottom.W.Value = 560; bottom.T.Value = 18; bottom.Ks.Value = 1; bottom.X.Value = 18;
+            pos.Nodes.Add(side, false);
+            pos.Nodes.Add(bottom, false);
+            Assert.Empty(Dialogs.Closing(() => Assert.NotNull(ElvoRix.MTpro.MTproMacro.Create(pos, new ElvoRix.MTpro.MTproBasicInfo("P1") { Width = 600, Depth = 560, Height = 720 }, new CPoint3D()))));
+            Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_OBJ3D).id);
+
+            Assert.Equal(new[] { "FormDimension", "FormDimension" }, AddDimension("VH_ELEMENTS"));
+            // The side found as the bottom's left neighbour (by the centres of their points): a Z dimension between them, on the bottom.
+            Assert.Single(ConstructionTests.Tree().GetElements().Single(e => e.Name == "Bottom").Nodes.OfType<ElvoRix.MTpro.DimensionNode>());
+        }
+
+        [Fact]
         public void KE_WithThePickOnNoBoard_AddsNoDimensionAndAsksAgain()
         {
             ConstructionTests.AddOutlinePosition("P1");

@@ -219,7 +219,8 @@ namespace Construction.Tests
         public void CM_CopiesThePickedPositionUnderTheNextName()
         {
             Cabinet();
-            Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_LINE).id, "point 1000 0 0");
+            CBox3D board = Body().GetBodyBox();
+            Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_LINE).id, "point 1600 250 0");
             string next = MelbeMex.Global.PosNr.GetNextPos();
             var shown = Answer.Dialogs(form =>
             {
@@ -235,6 +236,12 @@ namespace Construction.Tests
             Assert.Equal(new[] { "CustomMessageBox", "FormInsertPoint", "FormCopyMove", "MessageBox" }, shown.Select(s => s.Split(':')[0]));
             Assert.Equal(new[] { next, "P1" }, Host.Entities.OfType<CMegaMacro>().Select(m => m.name).OrderBy(n => n));
             Assert.Equal(2, Host.Entities.Count(e => e.type == MegaType.MT_OBJ3D));
+            // The insert point (the first choice: front bottom left) lies on the picked point: the copy's origin is as far behind it as the position is deep.
+            var copy = new ElvoRix.MTpro.MTproMacro(Host.Entities.OfType<CMegaMacro>().Single(m => m.name == next));
+            Assert.Equal(new[] { 1600d, 250d + copy.BasicInfo.Depth, 0d }, new[] { copy.Position.x, copy.Position.y, copy.Position.z });
+            CBox3D moved = ((CMegaObj3D)Host.Entities.Last(e => e.type == MegaType.MT_OBJ3D)).GetBodyBox();
+            Assert.Equal(board.LowerLeft.x + 1600d, moved.LowerLeft.x, 3);
+            Assert.Equal(board.LowerLeft.y + 250d + copy.BasicInfo.Depth, moved.LowerLeft.y, 3);
         }
 
         [Fact]

@@ -99,7 +99,7 @@ namespace Edit.Tests
             CabinetAndNextId();
             Host.Picks("select " + Body("P1", "Side"), "select " + Body("P1", "Door"));
 
-            Assert.Equal(new[] { "MessageBox: Želite izbrisati orodje?" }, Command.Run(() => MTpro.Edit.ElementBooleanOperation(Operations.Sum)));
+            Assert.Equal(new[] { "MessageBox: Ali želite izbrisati orodje?" }, Command.Run(() => MTpro.Edit.ElementBooleanOperation(Operations.Sum)));
 
             var copy = Side().Nodes.OfType<OperationNode>().Single().Nodes.OfType<ElementNode>().Single();
             Assert.Equal("[" + TreeIO.GetRelPath(copy.FullPath, Door("P1").FullPath, true) + ".L]", copy.L.Formula);

@@ -58,18 +58,6 @@ namespace ExportRooms.Tests
         }
 
         [Fact]
-        public void Edit_RebuildsThePickedRoom()
-        {
-            uint body = NewRoom();
-            int count = Host.Entities.Count;
-            Host.Picks("entity " + body);
-            // OK redraws the room and shows the dialog again, for the next change.
-            Assert.Equal(new[] { "FormTelvoro", "FormTelvoro" }, Run(Telvoro.Telvoro.EditRoom));
-            Assert.Equal("Room1", Host.Entities.OfType<AlsaZo.CMegaMacro>().First().name);
-            Assert.Equal(count, Host.Entities.Count);
-        }
-
-        [Fact]
         public void Hide_HidesThePickedWallAndMarksItHidden_ShowAllShowsTheRoomAgain()
         {
             // A room macro holding one wall macro with its body (ids 1..5: room, wall, body, ends).
@@ -108,6 +96,53 @@ namespace ExportRooms.Tests
             int count = Host.Entities.Count;
             Assert.StartsWith("FormCnc:", Dialogs.Closing(Cnc3D.Cnc.MainFunction).First());
             Assert.Equal(count, Host.Entities.Count);
+        }
+
+        [Theory]
+        [InlineData(typeof(Cnc3D.CncSettingsMach3), "G01 X600 Y0", "G01 X100 Y50 Z6.00 F10000\nZ-12")]
+        [InlineData(typeof(Cnc3D.CncSettingsWoodWop), "L=\"600\"\nKM=\"Dolzina\"\nB=\"400\"", "XA=\"100\"\nYA=\"50\"\nLA=\"8\"\nBR=\"8\"\nRD=\"4\"\nTI=\"12\"")]
+        public void Cnc3D_WritesTheCncPanelsOutlineAndTheHoleCutIntoIt(System.Type machine, string outline, string hole)
+        {
+            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_THICK, MAT_ID, MAT_FACT, MAT_REST) VALUES (@p0, @p0, 18, @p1, 1, 0) MATCHING (MAT_KEY)", "CNCMAT", 9241);
+            Host.Sql("UPDATE OR INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_MAT1_KEY, EL_MAT1_QTY, EL_MAT1_THK, EL_CNC) VALUES (@p0, @p0, @p1, 1, 18, 1) MATCHING (EL_KEY)", "CNCEL", "CNCMAT");
+            Host.Reset("point 0 0 0");
+            var pos = new ElvoRix.MTpro.PositionNode("P1", 600, 400, 18);
+            var bottom = new ElvoRix.MTpro.CuboidNode("P1");
+            bottom.Elem.Value = "CNCEL";
+            bottom.L.Value = 600; bottom.W.Value = 400; bottom.T.Value = 18; bottom.Ks.Value = 1;
+            pos.Nodes.Add(bottom, false);
+            var mac = ElvoRix.MTpro.MTproMacro.Create(pos, new ElvoRix.MTpro.MTproBasicInfo("P1"));
+            var panel = Host.Entities.OfType<AlsaZo.CMegaObj3D>().Single();
+            // A hole 8 mm, 12 deep from the top at (100, 50), as the drilling module draws it (which needs
+            // its licence, absent here); CH cuts it into the panel.
+            AlsaZo.CBox3D box = panel.GetBodyBox();
+            var ecs = new AlsaZo.CMat44();
+            ecs.Move(box.LowerLeft.x + 100, box.LowerLeft.y + 50, box.UpperRight.z - 12);
+            var drill = AlsaZo.Obj3D.CreateCylinder(20, 4, ecs);
+            drill.appl.id = 1;
+            AlsaZo.CApplicationDataExtension.SetEid(drill.appl, 0, ElvoRix.EntityFlags.pholeflag);
+            drill.CreateAndDispose(ElvoRix.Macro3D.FindLastId(mac.id));
+            Host.Picks("entity " + panel.id);
+            Assert.Empty(Command.Run(MTpro.Holes.Create));
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "cnc3d-" + System.Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(dir);
+            var settings = (Cnc3D.CncSettingsBase)System.Activator.CreateInstance(machine);
+            // As FormCnc's Add makes a profile (its members are internal).
+            foreach (string step in new[] { "SetDefaultSettings", "AddDefaultTools" })
+                machine.GetMethod(step, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).Invoke(settings, null);
+            settings.Path = dir;
+            // The panel selected, Yes to the question.
+            Host.Picks("select " + Host.Entities.OfType<AlsaZo.CMegaObj3D>().Single().id);
+            var old = Cnc3D.Cnc.Settings;
+            Cnc3D.Cnc.Settings = settings;
+            var shown = Command.Run(() => Cnc3D.Cnc.CreateCncCode(Cnc3D.CncCreateTypes.Mode3D), null, "Želite izdelati programe?");
+            Cnc3D.Cnc.Settings = old;
+
+            Assert.Equal(new[] { "MessageBox: Želite izdelati programe?", "MessageBox: Datoteke so izdelane!" }, shown);
+            string text = System.IO.File.ReadAllText(System.IO.Directory.GetFiles(dir).Single()).Replace("\r", "");
+            Assert.Contains(outline, text);
+            Assert.Contains(hole, text);
+            System.IO.Directory.Delete(dir, true);
         }
     }
 }

@@ -72,13 +72,9 @@ namespace MTpro.Tests
         public void AOP_MovesTheCorpusBackByABW_AndAddsFourOriginPoints()
         {
             uint side = Corpus();
-            // The origin points' macro: one point in the program's macro folder.
-            var point = new CMegaPoint { pnt = new CPoint2D() };
-            point.CreateEntity();
-            Megacad.Call.SaveToMac(new CMegaMacro(System.IO.Path.Combine(MelbeMex.Global.Params.MacPath, "baugruppen_3d_mt", "3d_macro", "bezugspunkt", "punkt.mac")), new CPoint3D(), new[] { point.id }, SaveToFlags.CreatePath);
-            point.Delete();
             Host.Picks("entity " + side);
 
+            // The origin points' macro is the program's own (Mac\baugruppen_3d_mt\3d_macro\bezugspunkt\punkt.mac).
             Assert.Empty(Command.Run(Construction.AddOriginPoints));
 
             var corpus = (ComplexNode)Tree().Nodes.Single(n => n.Name == "Corpus");
@@ -86,6 +82,8 @@ namespace MTpro.Tests
             Assert.Equal(49d, System.Convert.ToDouble(corpus.Parameters["ABW"].Value));
             var points = Tree().Nodes.Single(n => n.Name == "BezugsPunkte").Nodes.Cast<MacroNode>();
             Assert.Equal(new[] { "UntenLinks", "UntenRechts", "ObenRechts", "ObenLinks" }, points.Select(n => n.Name));
+            // Drawn at the position's front corners, bottom and top.
+            Assert.Equal(new[] { "0 0 0", "800 0 0", "800 0 720", "0 0 720" }, Host.Entities.OfType<CMegaPoint>().Select(p => p.ecs * p.pnt.ToPoint3D()).Select(q => q.x + " " + q.y + " " + q.z).Distinct());
         }
 
         [Fact]

@@ -50,8 +50,8 @@ namespace MTpro.Tests
             module1.GetField(name, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
         }
 
-        /// <summary>Runs SQL on the test database with the values @p0, @p1 ...</summary>
-        public static void Sql(string sql, params object[] values)
+        /// <summary>Runs SQL on the test database with the values @p0, @p1 ...; returns the first value it reads.</summary>
+        public static object Sql(string sql, params object[] values)
         {
             using (var conn = new FirebirdSql.Data.FirebirdClient.FbConnection(MelbeMex.Global.DB.ConnectionString))
             {
@@ -60,7 +60,7 @@ namespace MTpro.Tests
                 {
                     for (int i = 0; i < values.Length; i++)
                         cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                    cmd.ExecuteNonQuery();
+                    return cmd.ExecuteScalar();
                 }
             }
         }
@@ -83,7 +83,7 @@ namespace MTpro.Tests
         /// MegaMain's steps before the dispatch, then the command, while each dialog it opens is
         /// answered (answer, see Answer.Dialogs) or closed; returns what opened.
         /// </summary>
-        public static List<string> Run(Action command, Func<Form, bool> answer = null)
+        public static List<string> Run(Action command, Func<Form, bool> answer = null, string yes = null)
         {
             return Answer.Dialogs(answer ?? (f => false), () =>
             {
@@ -93,7 +93,7 @@ namespace MTpro.Tests
                 MelbeMex.Global.ClearCache();
                 MelbeMex.Global.Mgt = ElvoRix.Mgt.Create();
                 command();
-            });
+            }, yes);
         }
     }
 
@@ -103,7 +103,7 @@ namespace MTpro.Tests
     /// </summary>
     public static class Answer
     {
-        public static List<string> Dialogs(Func<Form, bool> answer, Action action)
+        public static List<string> Dialogs(Func<Form, bool> answer, Action action, string yes = null)
         {
             var shown = new List<string>();
             var seen = new HashSet<Form>();
@@ -122,7 +122,9 @@ namespace MTpro.Tests
                         try
                         {
                             // Cancel, not Close: under Mono a form shown again keeps the result of its last showing.
-                            if (text != null || !answer(form)) form.DialogResult = DialogResult.Cancel;
+                            // The message box whose text is yes (a question) is answered Yes.
+                            if (text != null && yes != null && (string)text.GetValue(form) == yes) form.DialogResult = DialogResult.Yes;
+                            else if (text != null || !answer(form)) form.DialogResult = DialogResult.Cancel;
                         }
                         catch (Exception ex)
                         {
@@ -149,9 +151,64 @@ namespace MTpro.Tests
             {
                 if (form.GetType().Name != "DialogForm" || next.Count == 0) return false;
                 Answer.Controls(form).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = next.Dequeue();
-                Answer.Controls(form).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                var held = StopThumbnails(form);
+                try
+                {
+                    Answer.Controls(form).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                }
+                finally
+                {
+                    foreach (object lockobject in held) System.Threading.Monitor.Exit(lockobject);
+                }
                 return true;
             };
+        }
+
+        /// <summary>
+        /// Mono's file view lists the folder on a thread, then makes thumbnails of the pictures it lists
+        /// on another that holds a lock while it invokes the dialog's thread, and closing the dialog waits
+        /// on that lock: the two would wait on each other. Once the list is there, the thread is told to
+        /// stop, what it invokes is run, and its lock is held (returned) until the dialog has closed.
+        /// </summary>
+        private static List<object> StopThumbnails(Form dialog)
+        {
+            const BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
+            var held = new List<object>();
+            foreach (ListView view in Controls(dialog).OfType<ListView>())
+            {
+                var listed = DateTime.Now.AddSeconds(3);
+                while (view.Items.Count == 0 && DateTime.Now < listed)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                object creator = view.GetType().GetField("thumbCreator", own)?.GetValue(view);
+                if (creator == null) continue;
+                creator.GetType().GetField("stopped", own).SetValue(creator, true);
+                object lockobject = creator.GetType().GetField("lockobject", own).GetValue(creator);
+                var until = DateTime.Now.AddSeconds(10);
+                do Application.DoEvents();
+                while (!System.Threading.Monitor.TryEnter(lockobject, 50) && DateTime.Now < until);
+                if (System.Threading.Monitor.IsEntered(lockobject)) held.Add(lockobject);
+            }
+            return held;
+        }
+
+        /// <summary>
+        /// Waits, as a user does, until the background workers of a form (a screen loads its other
+        /// grids on one) or of the start have finished: what is worked or closed meanwhile shares its
+        /// data with them.
+        /// </summary>
+        public static void Loaded(object owner)
+        {
+            var until = DateTime.Now.AddSeconds(60);
+            foreach (FieldInfo field in owner.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Where(f => f.FieldType == typeof(System.ComponentModel.BackgroundWorker)))
+                while (((System.ComponentModel.BackgroundWorker)field.GetValue(owner))?.IsBusy == true)
+                {
+                    if (DateTime.Now > until) throw new TimeoutException(field.Name + " still runs");
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
         }
 
         /// <summary>All controls of a form, in depth.</summary>

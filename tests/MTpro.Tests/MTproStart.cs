@@ -25,7 +25,7 @@ namespace MTpro.Tests
             // The key of every Windows user where the start records its date (Mono's registry lacks it).
             Registry.CurrentUser.CreateSubKey(@"System\CurrentControlSet").Dispose();
             MegaInvoke invoke = null;
-            Shown = Dialogs.Closing(() => invoke = new MegaInvoke(new CMegaEnvironment(1, 1)));
+            Shown = Dialogs.Closing(() => { invoke = new MegaInvoke(new CMegaEnvironment(1, 1)); Answer.Loaded(invoke); });
             Invoke = invoke;
         }
     }

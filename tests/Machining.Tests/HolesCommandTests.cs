@@ -49,17 +49,19 @@ namespace MTpro.Tests
             Host.Reset();
             var shown = Command.Run(Holes.CreateOvalPocket, form =>
             {
+                // Index 7; L 160, W 40, R 20, H 12; step 2: L 80, W 30, R 15, H 5.
+                var numbers = Answer.Controls(form).OfType<NumericUpDown>().ToList();
+                decimal[] values = { 7, 160, 40, 20, 12, 80, 30, 15, 5 };
+                for (int i = 0; i < values.Length; i++) numbers[i].Value = values[i];
                 Answer.Press(form, "OK");
                 return true;
             });
 
             Assert.Equal(new[] { "FormOval3D" }, shown.Select(s => s.Split(':')[0]));
-            // One step (the second is 0 x 0): the form's pocket, 10 deep, drawn as a free hole.
-            var pocket = (CMegaObj3D)Bodies().Single();
-            Assert.Equal(1, pocket.appl.id);
-            Assert.Equal(4u, pocket.appl.GetFlag());
-            CBox3D box = pocket.GetBodyBox();
-            Assert.Equal(10, box.UpperRight.x - box.LowerLeft.x, 3);
+            // Two steps (x: depth, y: width, z: length), each as long and wide as typed with its rounded ends, drawn as free holes.
+            var boxes = Bodies().Cast<CMegaObj3D>().Select(b => b.GetBodyBox()).ToList();
+            Assert.All(Bodies(), b => Assert.Equal(4u, b.appl.GetFlag()));
+            Assert.Equal(new[] { 12d, 40d, 160d, 5d, 30d, 80d }, boxes.SelectMany(b => new[] { b.UpperRight.x - b.LowerLeft.x, b.UpperRight.y - b.LowerLeft.y, b.UpperRight.z - b.LowerLeft.z }).Select(d => System.Math.Round(d, 3)));
         }
 
         [Fact]

@@ -379,6 +379,8 @@ namespace MTpro.Tests
         [Fact]
         public void MB_WithItsPlacingCancelled_AddsNoBlock()
         {
+            // The block's element, as above: without it MB stops before the placing ("Element ne obstaja").
+            Host.Sql("UPDATE OR INSERT INTO ELEMENTS (EL_KEY, EL_DESC) VALUES (@p0, @p1) MATCHING (EL_KEY)", "BLOK", "Block");
             Host.Reset();
             Assert.Empty(Command.Run(() => Assert.NotNull(Cabinet(second: true))));
             Host.Picks("select " + string.Join(" ", Host.Entities.Where(e => e.type == MegaType.MT_OBJ3D).Select(e => e.id)), "cancel");
@@ -525,8 +527,8 @@ namespace MTpro.Tests
             Host.Sql("UPDATE OR INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_MAT1_KEY) VALUES (@p0, @p1, @p2) MATCHING (EL_KEY)", "THCE", "Handle channel", "THC");
             MelbeMex.Global.MatObjectCache.Remove("THC");
             Host.Reset();
-            // The profile: a 20 x 20 square.
-            var outline = new CMegaPolyLine { ppt = new[] { new CPolyPt(0, 0, 0), new CPolyPt(0, 20, 0), new CPolyPt(0, 20, 20), new CPolyPt(0, 0, 20), new CPolyPt(0, 0, 0) } };
+            // The profile: a 20 x 20 square, drawn as ProfilNode places profiles (left of the y axis, above the x axis).
+            var outline = new CMegaPolyLine { ppt = new[] { new CPolyPt(0, 0, 0), new CPolyPt(0, -20, 0), new CPolyPt(0, -20, 20), new CPolyPt(0, 0, 20), new CPolyPt(0, 0, 0) } };
             outline.CreateEntity();
             Megacad.Call.SaveToMac(new CMegaMacro(System.IO.Path.Combine(MelbeMex.Global.Params.MacPath, "THC.mac")), new CPoint3D(), new[] { outline.id }, SaveToFlags.CreatePath);
             outline.Delete();
@@ -576,8 +578,11 @@ namespace MTpro.Tests
             var profile = Assert.IsType<ProfilNode>(channel.Nodes.Single());
             Assert.Equal("THC", profile.Mat.Value);
             Assert.Equal(600d, profile.L.Value, 3);
-            // The profile is drawn as a body of its own.
-            Assert.Contains(Host.Entities, e => e.type == MegaType.MT_OBJ3D && e.appl.GetEid() == profile.Eid);
+            // The profile is drawn as a body of its own, 20 x 20 and as long as the cabinet is wide;
+            // the profile's macro, read from its file, is not left in the drawing.
+            CBox3D box = ((CMegaObj3D)Host.Entities.Single(e => e.type == MegaType.MT_OBJ3D && e.appl.GetEid() == profile.Eid)).GetBodyBox();
+            Assert.Equal(new[] { 600d, 20d, 20d }, new[] { box.UpperRight.x - box.LowerLeft.x, box.UpperRight.y - box.LowerLeft.y, box.UpperRight.z - box.LowerLeft.z }.Select(d => System.Math.Round(d, 3)));
+            Assert.DoesNotContain(Host.Entities, e => e is CMegaMacro && ((CMegaMacro)e).name.EndsWith("THC.mac"));
             // Both sides cut at their top by the channel's cross-section.
             foreach (var name in new[] { "Left", "Right" })
             {

@@ -28,6 +28,7 @@ namespace Rooms.Tests
                 if (times == 0 || f.Name != form) return false;
                 // The dimension boxes, not those of the property grid.
                 var boxes = Answer.Boxes(f).Where(b => b.Parent is TableLayoutPanel).ToList();
+                shownValues = boxes.Select(b => b.Text).ToList();
                 for (int i = 0; i < values.Length; i++) if (values[i] != null) boxes[i].Text = values[i];
                 Answer.Press(f, "OK");
                 times--;
@@ -35,11 +36,42 @@ namespace Rooms.Tests
             });
         }
 
-        /// <summary>NEW: a 4000 x 3000 room with its corner at the origin.</summary>
-        private static void NewRoom()
+        /// <summary>What the last answered dialog's dimension boxes showed.</summary>
+        private static List<string> shownValues;
+
+        /// <summary>
+        /// NEW: a room of these sizes (height, wall, ceiling, length, width) with its corner at
+        /// (x, y); by default 4000 x 3000 at the origin.
+        /// </summary>
+        private static void NewRoom(int x = 0, int y = 0, params string[] sizes)
         {
-            Host.Reset("point 0 0 0");
-            Assert.Equal(new[] { "FormTelvoro: Prostor" }, Run(Telvoro.Telvoro.NewRoom, "FormTelvoro"));
+            Host.Reset("point " + x + " " + y + " 0");
+            if (sizes.Length == 0) sizes = new[] { "2500", "100", "100", "4000", "3000" };
+            Assert.Equal(new[] { "FormTelvoro: Prostor" }, Run(Telvoro.Telvoro.NewRoom, "FormTelvoro", sizes));
+        }
+
+        private static CBox3D Box(uint body)
+        {
+            return ((CMegaObj3D)CMegaEntity.GetEntity(body)).GetBodyBox();
+        }
+
+        private static void AssertBox(double[] expected, CBox3D box)
+        {
+            Assert.Equal(expected, new[] { box.LowerLeft.x, box.LowerLeft.y, box.LowerLeft.z, box.UpperRight.x, box.UpperRight.y, box.UpperRight.z }.Select(v => Math.Round(v, 3)));
+        }
+
+        [Fact]
+        public void Edit_ShowsTheRoomsSizes_AndRebuildsItWithTheTypedOnes()
+        {
+            NewRoom(1000, 500, "2700", "150", "200", "5200", "3600");
+            Host.Picks("entity " + Body("Wall_"));
+            // OK redraws the room and shows the dialog again, for the next change.
+            Assert.Equal(new[] { "FormTelvoro: Prostor", "FormTelvoro: Prostor" },
+                Run(Telvoro.Telvoro.EditRoom, "FormTelvoro", "2450", "170", "230", "4800", "3300"));
+            Assert.Equal(new[] { "2700", "150", "200", "5200", "3600" }, shownValues);
+            Assert.Equal("Room1", Assert.Single(Macros("Room")).name);
+            // The ceiling lies on the walls' outside, at the room's height.
+            AssertBox(new double[] { 830, 330, 2450, 5970, 3970, 2680 }, Box(Body("Top_")));
         }
 
         /// <summary>The first body inside the first macro whose name starts with prefix.</summary>
@@ -77,24 +109,21 @@ namespace Rooms.Tests
             Assert.All(walls, w => Assert.Equal(200, new ElvoRix.Macro3D(w, true).Minfo.ReadFloat("DebTelvoro")));
         }
 
+        /// <summary>The openings' dialog starts from the types' own defaults: no saved template.</summary>
+        private static void NoIzrezTemplate()
+        {
+            System.IO.File.Delete(System.IO.Path.Combine(MelbeMex.Global.Params.IniPath, "TelvoroIzrez.xml"));
+        }
+
         [Fact]
-        public void Izrvr_CutsTheOpeningIntoThePickedWall()
+        public void Izrvr_CutsTheOpeningOfTheTypedSizesIntoThePickedWall()
         {
             NewRoom();
+            NoIzrezTemplate();
             Host.Picks("entity " + Body("Wall_"), "cancel");
-            bool done = false;
-            var shown = Command.Run(Telvoro.Telvoro.Izrez, f =>
-            {
-                if (done) return false;
-                // Under Mono the dialog closes (and copies the new cut) before OK reads the boxes:
-                // the value goes into the cut itself.
-                ((Telvoro.FormIzrez)f).Izrez.Height = 2050;
-                Answer.Press(f, "OK");
-                return done = true;
-            });
-            Assert.Equal(new[] { "FormIzrez: Izrez", "FormIzrez: Izrez" }, shown);
+            Assert.Equal(new[] { "FormIzrez: Izrez", "FormIzrez: Izrez" }, Run(Telvoro.Telvoro.Izrez, "FormIzrez", "1100", "2150", "700"));
             var wall = new ElvoRix.Macro3D(Macros("Wall_")[0], true);
-            Assert.StartsWith("0;900;2050;", wall.Minfo.ReadString("Izrez0", ""));
+            Assert.StartsWith("0;1100;2150;700;", wall.Minfo.ReadString("Izrez0", ""));
         }
 
         /// <summary>EPOL: the room's outline drawn as a polyline to edit.</summary>
@@ -165,12 +194,15 @@ namespace Rooms.Tests
         }
 
         [Fact]
-        public void Izrst_CutsTheRoofWindowIntoThePickedCeiling()
+        public void Izrst_CutsTheRoofWindowIntoThePickedCeiling_WhichStaysInPlace()
         {
-            NewRoom();
-            Host.Picks("entity " + Body("Top_"), "entity " + Body("Wall_"));
-            Assert.Equal(new[] { "FormIzrez: Izrez", "FormIzrez: Izrez" }, Run(Telvoro.Telvoro.IzrezStrop, "FormIzrez"));
-            Assert.NotEqual("", new ElvoRix.Macro3D(Macros("Top_")[0], true).Minfo.ReadString("Izrez0", ""));
+            NewRoom(1000, 500, "2700", "150", "200", "5200", "3600");
+            NoIzrezTemplate();
+            uint top = Body("Top_");
+            Host.Picks("entity " + top, "entity " + Body("Wall_"));
+            Assert.Equal(new[] { "FormIzrez: Izrez", "FormIzrez: Izrez" }, Run(Telvoro.Telvoro.IzrezStrop, "FormIzrez", "1300", "900", "600"));
+            Assert.StartsWith("7;1300;900;600;", new ElvoRix.Macro3D(Macros("Top_")[0], true).Minfo.ReadString("Izrez0", ""));
+            AssertBox(new double[] { 850, 350, 2700, 6350, 4250, 2900 }, Box(top));
         }
 
         [Fact]
@@ -224,13 +256,7 @@ namespace Rooms.Tests
 <Wall><LayerName Value=""R1.wall1""/></Wall>
 <Passage><LayerName Value=""R1.wall1""/><Width Value=""900""/><Height Value=""2000""/><InsertionPointProjectedOnPlane Value=""(500,0,0)""/></Passage>
 </ROOMELEMENTS></FLEXICADXML>");
-            var shown = Command.Run(() => new Telvoro.Flexijet().ReadRoomData(), f =>
-            {
-                if (f.GetType().Name != "DialogForm") return false;
-                Answer.Controls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                Answer.Controls(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
-                return true;
-            });
+            var shown = Command.Run(() => new Telvoro.Flexijet().ReadRoomData(), Answer.Files(file));
             Assert.Equal(new string[] { "DialogForm: Open" }, shown);
             var room = Assert.Single(Macros("RoomR1"));
             var wall = new ElvoRix.Macro3D(Macros("Wall_")[0], true);

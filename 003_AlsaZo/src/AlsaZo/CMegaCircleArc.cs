@@ -13,6 +13,17 @@ namespace AlsaZo
             return MakeMegaCadData(sizeof(CUnmanagedCircleArc));
         }
 
+        /// <summary>
+        /// The arc's length: the radius times the sweep from a1 anticlockwise to a2 (radians); a
+        /// whole turn when they meet.
+        /// </summary>
+        public override double GetLength()
+        {
+            double sweep = (m_a2 - m_a1) % (2.0 * System.Math.PI);
+            if (sweep <= 0.0) sweep += 2.0 * System.Math.PI;
+            return m_rd * sweep;
+        }
+
 
 
         public CMegaCircleArc(CPoint2D pnt, double rd, double a1, double a2)

@@ -47,7 +47,7 @@ namespace AlsaZo
 
 		/// <summary>
 		/// what: 0 perimeter, 1 area, 3 signed area (counter-clockwise positive) of the closed contours
-		/// of ppt; a jump starts a new contour. An arc is given by the mpd (arc height; positive bulges
+		/// of ppt; a jump starts a new contour. An arc is given by the mpd (arc height; negative bulges
 		/// to the right of the chord, outwards on a counter-clockwise contour) of its end point.
 		/// </summary>
 		private double CalcPatternDouble(int what, IEnumerable<CPolyPt> ppt)
@@ -87,7 +87,7 @@ namespace AlsaZo
 			double r = (c * c / 4.0 + h * h) / (2.0 * Math.Abs(h));
 			double phi = 4.0 * Math.Atan(2.0 * Math.Abs(h) / c);
 			len += r * phi;
-			return area + Math.Sign(h) * r * r / 2.0 * (phi - Math.Sin(phi));
+			return area - Math.Sign(h) * r * r / 2.0 * (phi - Math.Sin(phi));
 		}
 
 		// Funktion :   Schwerpunkt der Fläche eines PPTs (geradlinig)
@@ -131,15 +131,14 @@ namespace AlsaZo
 			return 0;
 		}
 
-		// STL output needs the solid kernel's triangles; without them there is nothing to write.
 		public bool WriteSTL(string fname, WriteStlFlags flags, CStlSettings settings, IEnumerable<CMegaObj3D> obj)
 		{
-			return false;
+			return Module1.WriteStl(fname, (flags & WriteStlFlags.Binary) != 0, obj);
 		}
 
 		private CMegaObj3D MultiUnite(CMegaObj3D[] tools, CMegaObj3D first, bool del_t, bool del_b, CMat44 ecs)
 		{
-			return null;
+			return Module1.MultiUnite(tools, first, del_t, del_b, ecs);
 		}
 	}
 }

@@ -139,7 +139,8 @@ namespace AlsaZo
 
 		/// <summary>
 		/// The macro header, its entities (ecs moved by the placing) and the end entity after idPrev.
-		/// Without a given placing point (PMF_TAKE_DPT, PMF_TAKE_DPT3D) the host asks for it.
+		/// Without a given placing point (PMF_TAKE_DPT, PMF_TAKE_DPT3D) the host asks for it. With an
+		/// mcs its origin is the handle that lands on the placing point; the header keeps the placing.
 		/// Returns the id of the header, 0 on failure or cancel.
 		/// </summary>
 		public uint CreateMacro(CMegaMacro mac, CMegaEntity[] ents, CPlaceMac pmac, CApplicationData appl, uint idPrev)
@@ -152,14 +153,15 @@ namespace AlsaZo
 				pmac = (CPlaceMac)Module1.DeepCopy(pmac);
 				pmac.dpt = dpt;
 			}
-			head.ecs = PlaceEcs(pmac);
+			CMat44 place = PlaceEcs(pmac);
+			head.ecs = pmac != null && pmac.mcs != null ? CMat44.Superposition(pmac.mcs, place) : place;
 			if (appl != null) head.appl = appl;
 			if (!head.CreateEntity(idPrev)) return 0;
 			uint prev = head.id;
 			foreach (CMegaEntity e in ents)
 			{
 				CMegaEntity copy = (CMegaEntity)Module1.DeepCopy(e);
-				copy.ecs = CMat44.Superposition(copy.ecs, head.ecs);
+				copy.ecs = CMat44.Superposition(copy.ecs, place);
 				copy.CreateEntity(prev);
 				prev = copy.id;
 			}
@@ -171,7 +173,7 @@ namespace AlsaZo
 		{
 			CMat44 ecs = new CMat44();
 			if (pmac == null) return ecs;
-			if (pmac.mcs != null) ecs = pmac.mcs.Clone();
+			if (pmac.mcs != null) ecs = pmac.mcs.GetInverse();
 			if (pmac.phi != 0.0) ecs.RotateAxisZ(pmac.phi);
 			if (pmac.dpt != null) ecs.Move(pmac.dpt);
 			return ecs;
@@ -191,14 +193,15 @@ namespace AlsaZo
 			return 0;
 		}
 
-		// Funktion  :   Kopfdaten einer Entity (eines Makros, eines Körpers ...) ersetzen (null: unverändert)
+		// Funktion  :   Kopfdaten einer Entity (eines Makros, eines Körpers ...) ersetzen (null: unverändert);
+		//               mcs bewegt das Koordinatensystem des Kopfes von seiner Lage aus (die Einträge bleiben)
 		public uint ExChangeHeadData(uint id, CMegaAttributes attr, CApplicationData appl, CMat44 mcs)
 		{
 			CMegaEntity mac = CMegaEntity.GetEntity(id);
 			if (mac == null) return 0;
 			if (attr != null) mac.attr = attr.Clone();
 			if (appl != null) mac.appl = appl;
-			return Module1.ExChangeEntity(id, mac, mcs ?? mac.ecs) != 0 ? id : 0;
+			return Module1.ExChangeEntity(id, mac, mcs == null ? mac.ecs : CMat44.Superposition(mac.ecs, mcs)) != 0 ? id : 0;
 		}
 
 		public uint ExChangeAttribs(uint id, CMegaAttributes attr)
@@ -208,7 +211,8 @@ namespace AlsaZo
 
 		/// <summary>
 		/// Writes the entities as a macro file (relative to basePoint); the stand-in host keeps
-		/// their data with the file's full name, so InsertMacro can place them again.
+		/// their data with the file's full name, so InsertMacro can place them again. The file
+		/// names the macro and holds its points, a line "point X Y Z" each (see MacroFileOf).
 		/// </summary>
 		public bool SaveToMac(CMegaMacro mac, CPoint3D basePoint, uint[] ids, SaveToFlags flags)
 		{
@@ -229,11 +233,34 @@ namespace AlsaZo
 				ents.Add(ent);
 			}
 			Module1.sm_macroFiles[fname] = new Module1.MacroFile { info = mac.info, ents = ents };
-			File.WriteAllText(fname, "macro " + Path.GetFileName(fname) + ", " + ents.Count + " entities\n");
+			System.Globalization.CultureInfo inv = System.Globalization.CultureInfo.InvariantCulture;
+			File.WriteAllText(fname, "macro " + Path.GetFileName(fname) + ", " + ents.Count + " entities\n" + string.Concat(ents.OfType<CMegaPoint>()
+				.Select(p => p.ecs * p.pnt.ToPoint3D()).Select(q => string.Format(inv, "point {0} {1} {2}\n", q.m_x, q.m_y, q.m_z))));
 			return true;
 		}
 
-		// Funktion  :   Makrodatei einfügen; 0 bei Fehler
+		/// <summary>
+		/// The macro file: as SaveToMac kept it in this session, else read from its lines (a point
+		/// for each "point X Y Z", other lines skipped); null when there is no such file.
+		/// </summary>
+		private static Module1.MacroFile MacroFileOf(string fname)
+		{
+			Module1.MacroFile file;
+			if (fname == null) return null;
+			if (Module1.sm_macroFiles.TryGetValue(Path.GetFullPath(fname), out file)) return file;
+			if (!File.Exists(fname)) return null;
+			file = new Module1.MacroFile { ents = new List<CMegaEntity>() };
+			foreach (string line in File.ReadAllLines(fname))
+			{
+				string[] w = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+				if (w.Length != 4 || w[0] != "point") continue;
+				double[] xyz = w.Skip(1).Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+				file.ents.Add(new CMegaPoint { pnt = new CPoint2D(xyz[0], xyz[1]), ecs = new CMat44(new CPoint3D(0, 0, xyz[2])) });
+			}
+			return file;
+		}
+
+		// Funktion  :   Makrodatei einfügen; die Zahl der Entities nach dem Kopf (Inhalt und Ende), 0 bei Fehler
 		public ushort InsertMacro(string fname, EntityCallback func, object objPara, CPlaceMac pmac)
 		{
 			return InsertMacro(fname, func, objPara, pmac, 0);
@@ -241,8 +268,8 @@ namespace AlsaZo
 
 		public ushort InsertMacro(string fname, EntityCallback func, object objPara, CPlaceMac pmac, uint idPrev)
 		{
-			Module1.MacroFile file;
-			if (fname == null || !Module1.sm_macroFiles.TryGetValue(Path.GetFullPath(fname), out file)) return 0;
+			Module1.MacroFile file = MacroFileOf(fname);
+			if (file == null) return 0;
 			CMegaMacro mac = new CMegaMacro(fname);
 			mac.info = file.info;
 			uint id = CreateMacro(mac, file.ents.ToArray(), pmac, null, idPrev);
@@ -250,16 +277,18 @@ namespace AlsaZo
 			if (func != null)
 			{
 				Loop(new uint[] { id }, MegaTypeFlags.MTF_ALL, func, objPara);
-				MacroLoop(MegaTypeFlags.MTF_ALL, id, func, objPara);
+				// The entities as the file holds them: a callback that makes its own copies places them itself.
+				foreach (CMegaEntity e in file.ents)
+					if (func((CMegaEntity)Module1.DeepCopy(e), objPara) == CB_Return.BreakLoop) break;
 			}
-			return 1;
+			return (ushort)(Module1.MacroIds(id).Count - 1);
 		}
 
 		// Funktion  :   Kopfdaten einer Makrodatei; null, wenn es sie nicht gibt
 		public CMacInfo GetMacroFileInfoXY(string fname, CMegaRect rect)
 		{
-			Module1.MacroFile file;
-			if (fname == null || !Module1.sm_macroFiles.TryGetValue(Path.GetFullPath(fname), out file)) return null;
+			Module1.MacroFile file = MacroFileOf(fname);
+			if (file == null) return null;
 			CMacInfo info = new CMacInfo();
 			info.info = file.info;
 			return info;
@@ -421,33 +450,33 @@ namespace AlsaZo
 			}
 		}
 
-		/// <summary>The arc from a to b whose middle lies h to the right of the chord (left when h &lt; 0).</summary>
+		/// <summary>The arc from a to b whose middle lies h to the left of the chord, clockwise (h &lt; 0: to the right, anticlockwise).</summary>
 		private static CMegaCircleArc ArcOf(CPoint2D a, CPoint2D b, double h)
 		{
 			double dx = b.m_x - a.m_x, dy = b.m_y - a.m_y, c = Math.Sqrt(dx * dx + dy * dy);
 			double r = (c * c / 4.0 + h * h) / (2.0 * Math.Abs(h));
 			double d = r - Math.Abs(h);
 			double s = Math.Sign(h);
-			double mx = (a.m_x + b.m_x) / 2.0 - s * dy / c * d, my = (a.m_y + b.m_y) / 2.0 + s * dx / c * d;
+			double mx = (a.m_x + b.m_x) / 2.0 + s * dy / c * d, my = (a.m_y + b.m_y) / 2.0 - s * dx / c * d;
 			double a1 = Math.Atan2(a.m_y - my, a.m_x - mx), a2 = Math.Atan2(b.m_y - my, b.m_x - mx);
-			return h > 0 ? new CMegaCircleArc(mx, my, r, a1, a2) : new CMegaCircleArc(mx, my, r, a2, a1);
+			return h < 0 ? new CMegaCircleArc(mx, my, r, a1, a2) : new CMegaCircleArc(mx, my, r, a2, a1);
 		}
 
 		// Funktion  :   Parallele zu einer Polylinie im Abstand dist (links, negativ: rechts)
 		public CPolyPt[] ParaPolyPt(CPolyPt[] ppt, double dist, ParaPolyPtFlags flags) { return Module1.ParaPolyPt(ppt, dist); }
 
-		//================ Solids (the stand-in's kernel: cuboids, prisms, cylinders, simple booleans and plane cuts; the rest no result) ================
+		//================ Solids (handed on to the host's kernel) ================
 
 		public CMegaObj3D CopyBody(CMegaObj3D obj) { return obj == null ? null : new CMegaObj3D(obj); }
 		public CMegaObj3D CreateCuboid(double width, double depth, double height, CMat44 ecs) { return Module1.Cuboid(width, depth, height, ecs); }
 		public CMegaObj3D CreateCylinder(double height, double major, double minor, CMat44 ecs) { return Module1.Cylinder(height, major, minor, ecs); }
-		public CMegaObj3D CreateCone(double height, double major, double minor, double top, CMat44 ecs) { return null; }
-		public CMegaObj3D CreateSphere(double rad, CMat44 ecs) { return null; }
-		public CMegaObj3D CreateTorus(double major, double minor, CMat44 ecs) { return null; }
+		public CMegaObj3D CreateCone(double height, double major, double minor, double top, CMat44 ecs) { return Module1.Cone(height, major, minor, top, ecs); }
+		public CMegaObj3D CreateSphere(double rad, CMat44 ecs) { return Module1.Refuse("CreateSphere"); }
+		public CMegaObj3D CreateTorus(double major, double minor, CMat44 ecs) { return Module1.Refuse("CreateTorus"); }
 		public CMegaObj3D CreatePrism(CPolyPt[] ppt, double height, CVector3D vec, bool isSolid, CMat44 ecs) { return Module1.Prism(ppt, height, vec, ecs); }
-		public CMegaObj3D PlanarFace(CPolyPt[] ppt, CMat44 ecs) { return null; }
-		public CMegaObj3D Pnt3DToFace(CPoint3D[] points) { return null; }
-		public CMegaObj3D PointsToFace(CPoint3D pnt1, CPoint3D pnt2, CPoint3D pnt3) { return null; }
+		public CMegaObj3D PlanarFace(CPolyPt[] ppt, CMat44 ecs) { return Module1.Sheet(Module1.Flatten(ppt).Select(q => new CPoint3D(q.m_x, q.m_y, 0)).ToList(), ecs); }
+		public CMegaObj3D Pnt3DToFace(CPoint3D[] points) { return Module1.Sheet(points.ToList(), null); }
+		public CMegaObj3D PointsToFace(CPoint3D pnt1, CPoint3D pnt2, CPoint3D pnt3) { return Module1.Sheet(new List<CPoint3D> { pnt1, pnt2, pnt3 }, null); }
 		public CMegaObj3D BodyUnite(CMegaObj3D tool, CMegaObj3D blank, bool del_t, bool del_b, CMat44 ecs) { return Module1.Boolean(0, tool, blank, del_t, del_b, ecs); }
 		public CMegaObj3D BodySubtract(CMegaObj3D tool, CMegaObj3D blank, bool del_t, bool del_b, CMat44 ecs) { return Module1.Boolean(1, tool, blank, del_t, del_b, ecs); }
 		public CMegaObj3D BodyIntersect(CMegaObj3D tool, CMegaObj3D blank, bool del_t, bool del_b, CMat44 ecs) { return Module1.Boolean(2, tool, blank, del_t, del_b, ecs); }
@@ -497,7 +526,7 @@ namespace AlsaZo
 				if (func((CLayoutDta)Module1.DeepCopy(dta), objPara) == CB_Return.BreakLoop) break;
 		}
 
-		public CWSName GetWorkingSheet() { return null; }
+		public CWSName GetWorkingSheet() { return Module1.GetWorkingSheet(); }
 		/// <summary>The macros the working sheet last made shows (CreateWorkingSheet).</summary>
 		private static uint[] sm_workMacros = new uint[0];
 
@@ -523,10 +552,10 @@ namespace AlsaZo
 			return CreateMacro(new CMegaMacro(wd.name + ".V2D"), lines.ToArray(), new CPlaceMac { flags = PlaceMacFlags.PMF_TAKE_DPT }, null, 0);
 		}
 
-		public uint CreateWorkingSheet(string name, uint[] ids, bool activate) { Module1.Record("CreateWorkingSheet " + name); sm_workMacros = ids; return 1; }
+		public uint CreateWorkingSheet(string name, uint[] ids, bool activate) { sm_workMacros = ids; return Module1.CreateWorkingSheet(name); }
 		public uint CreateWorkCutView(string name, string link, CPolyPt[] cut, WorkCutViewFlags flags, CMegaRect rect, CGroupLayerBits lay, CGroupLayerBits grp) { Module1.Record("CreateWorkCutView " + name); return 0; }
-		public bool CreatePIX(string fname, CMegaRect rect, short x, short y, uint[] ids) { Module1.Record("CreatePIX " + fname); return false; }
-		public bool CreateWMF(string fname, CMegaRect rect, short x, short y, uint[] ids) { Module1.Record("CreateWMF " + fname); return false; }
+		public bool CreatePIX(string fname, CMegaRect rect, short x, short y, uint[] ids) { return Module1.CreatePicture("CreatePIX", fname); }
+		public bool CreateWMF(string fname, CMegaRect rect, short x, short y, uint[] ids) { return Module1.CreatePicture("CreateWMF", fname); }
 
 		/// <summary>Hides or shows the entities as the IV_These flags say.</summary>
 		public void SetVisibility(uint[] ids, SetVisibilityFlags flags)

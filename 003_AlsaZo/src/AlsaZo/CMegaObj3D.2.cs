@@ -4,8 +4,7 @@ namespace AlsaZo
 {
     /// <summary>
     /// The body operations. The position of a body is its ecs; the name is kept with the body. What
-    /// needs the host's solid kernel answers with the kernel's failure (null, false, 0) when the
-    /// host has none.
+    /// needs the host's solid kernel hands on to it (Module1).
     /// </summary>
     public partial class CMegaObj3D
     {
@@ -92,27 +91,27 @@ namespace AlsaZo
         /// <summary>The exact bounding box; the kernel gives it as GetBodyBox.</summary>
         public CBox3D GetExactBodyBox(GetExactBodyBoxFlags flags) { return Module1.BodyBox(this); }
         public CPoint3D GetBodyGrav() { CPoint3D grav; Module1.Volume(this, out grav); return grav; }
-        public CPoint3D GetCenterFromPoints() { return null; }
+        public CPoint3D GetCenterFromPoints() { return Module1.CenterFromPoints(this); }
         public double GetBodyVol() { CPoint3D grav; return Module1.Volume(this, out grav); }
         public CMegaObj3D CutBodyPlane(bool upper, CMat44 plane) { return Module1.CutPlane(this, upper, plane); }
         public CAdf ToAdf() { return Module1.ToAdf(this); }
-        public CVector3D PlaneNormal() { return null; }
-        public int CountLumps() { return 0; }
-        public CMegaObj3D[] SplitBodies() { return new CMegaObj3D[0]; }
-        public bool IsPlanarFace() { return false; }
-        public bool CleanBody() { return false; }
-        public bool MergeOper(MergeOperFlags flags) { return false; }
-        public CVector3D FaceNormal(FaceNormalFlags flags, CPoint3D pkt, CSubEnt subent) { return null; }
-        public CPolyPt[] SubFaceToPpt(CSubEnt subent) { return null; }
-        public CSubEnt FindFace(CPoint3D pkt) { return null; }
-        public void TraverseBody(TraverseBodyFlags flags, TraverseCallback func, object para) { }
-        public void FirstFace(TraverseBodyFlags flags, TraverseCallback func, object para, CSubEnt subentCoEdge) { }
-        public void SecondFace(TraverseBodyFlags flags, TraverseCallback func, object para, CSubEnt subentCoEdge) { }
-        public void TesselateBody(TessalateCallback cb, CStlSettings stlSettings, object objUserPara) { }
+        public CVector3D PlaneNormal() { return Module1.PlaneNormal(this); }
+        public int CountLumps() { return Module1.CountLumps(this); }
+        public CMegaObj3D[] SplitBodies() { return Module1.SplitBodies(this); }
+        public bool IsPlanarFace() { return Module1.IsPlanarFace(this); }
+        public bool CleanBody() { return Module1.CleanBody(this); }
+        public bool MergeOper(MergeOperFlags flags) { return Module1.MergeOper(this, flags); }
+        public CVector3D FaceNormal(FaceNormalFlags flags, CPoint3D pkt, CSubEnt subent) { return Module1.FaceNormal(this, pkt, subent); }
+        public CPolyPt[] SubFaceToPpt(CSubEnt subent) { return Module1.SubFaceToPpt(this, subent); }
+        public CSubEnt FindFace(CPoint3D pkt) { return Module1.FindFace(this, pkt); }
+        public void TraverseBody(TraverseBodyFlags flags, TraverseCallback func, object para) { Module1.TraverseBody(this, flags, func, para); }
+        public void FirstFace(TraverseBodyFlags flags, TraverseCallback func, object para, CSubEnt subentCoEdge) { Module1.EdgeFace(this, false, flags, func, para, subentCoEdge); }
+        public void SecondFace(TraverseBodyFlags flags, TraverseCallback func, object para, CSubEnt subentCoEdge) { Module1.EdgeFace(this, true, flags, func, para, subentCoEdge); }
+        public void TesselateBody(TessalateCallback cb, CStlSettings stlSettings, object objUserPara) { Module1.TesselateBody(this, cb, stlSettings, objUserPara); }
 
         public static CMegaObj3D CreateSweepBody(CPolyPt[] ppt_path, CMat44 ecs_path, CPolyPt[] ppt_prof, CMat44 ecs_prof, bool rigid, bool is_solid)
         {
-            return null;
+            return Module1.Sweep(ppt_path, ecs_path, ppt_prof, ecs_prof);
         }
 
         internal static unsafe CMegaObj3D FinishBooleanOperation(_Obj3D* resUnmanaged, _Obj3D* toolUnmanaged, _Obj3D* blankUnmanaged, CMegaObj3D[] tools, CMegaObj3D blank, [MarshalAs(UnmanagedType.U1)] bool del_t, [MarshalAs(UnmanagedType.U1)] bool del_b)

@@ -51,7 +51,9 @@ namespace AlsaZo
         NOINSERT = PMF_ONLY1, QueryProcrident = PMF_ONLY1,
         REPLACE_PARENT = PMF_EXCLUSIVE, AllAppIdOwn = PMF_EXCLUSIVE, PlaceMacReadonly = PMF_EXCLUSIVE,
         QUIET = PMF_SKIP_KILL, NO_EXLOAD = PMF_SKIP_KILL,
-        Explode = PMF_VARIABLEN, DrawMacroContours = PMF_VARIABLEN, UpdateEvery = PMF_VARIABLEN, PlaceMacRedraw = PMF_VARIABLEN,
-        DontRotate = PMF_SIZE_AS_IS, IsRounded = PMF_SIZE_AS_IS, Ignorebasementperimeter = PMF_SIZE_AS_IS, IncludeFaceMachiningWork = PMF_SIZE_AS_IS, BeamSawViewHWT = PMF_SIZE_AS_IS, BorderSawViewHWT = PMF_SIZE_AS_IS, _8A0_DEFAULT_FLAG = PMF_SIZE_AS_IS, disptil = PMF_SIZE_AS_IS, mirror = PMF_SIZE_AS_IS, tilerel = PMF_SIZE_AS_IS,
+        Explode = PMF_VARIABLEN, UpdateEvery = PMF_VARIABLEN, PlaceMacRedraw = PMF_VARIABLEN,
+        // MacroNode places its macro at the point and in the system it works out (dpt, dcs).
+        DrawMacroContours = PMF_TAKE_DPT3D, BeamSawViewHWT = PMF_TAKE_DCS,
+        DontRotate = PMF_SIZE_AS_IS, IsRounded = PMF_SIZE_AS_IS, Ignorebasementperimeter = PMF_SIZE_AS_IS, IncludeFaceMachiningWork = PMF_SIZE_AS_IS, BorderSawViewHWT = PMF_SIZE_AS_IS, _8A0_DEFAULT_FLAG = PMF_SIZE_AS_IS, disptil = PMF_SIZE_AS_IS, mirror = PMF_SIZE_AS_IS, tilerel = PMF_SIZE_AS_IS,
     }
 }

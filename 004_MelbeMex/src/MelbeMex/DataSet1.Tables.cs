@@ -2372,7 +2372,7 @@ namespace MelbeMex
                 AddColumn("MAT_MC_MAT_NO_EDGE", typeof(string), 60);
                 AddColumn("MAT_COL_RAL", typeof(string), 4);
                 AddColumn("MAT_COL_NCS", typeof(string), 15);
-                AddColumn("MST_QTY", typeof(decimal));
+                AddColumn("MST_QTY", typeof(string));
                 AddColumn("MAT_PIC", typeof(byte[]));
                 AddColumn("MAT_PIC_FILE", typeof(string), 255);
                 AddColumn("MH_HOLE_TYPE", typeof(int));
@@ -2400,6 +2400,11 @@ namespace MelbeMex
                 AddColumn("MAT_DESC_ENG", typeof(string), 60);
                 AddColumn("MAT_DESC2_ENG", typeof(string), 60);
                 AddColumn("MAT_MEMO_ENG", typeof(byte[]));
+                // A new material's defaults, as Material and the material import write them.
+                Columns["MAT_FACT"].DefaultValue = 1m;
+                Columns["MAT_REST"].DefaultValue = 0m;
+                Columns["MAT_LAYER"].DefaultValue = 268435456L * 15;
+                Columns["MAT_GROUP"].DefaultValue = 268435456L * 15;
             }
         }
         public partial class MATERIALSRow : TypedRow
@@ -2470,7 +2475,7 @@ namespace MelbeMex
             public string MAT_MC_MAT_NO_EDGE { get { return Get<string>("MAT_MC_MAT_NO_EDGE"); } set { this["MAT_MC_MAT_NO_EDGE"] = value; } }
             public string MAT_COL_RAL { get { return Get<string>("MAT_COL_RAL"); } set { this["MAT_COL_RAL"] = value; } }
             public string MAT_COL_NCS { get { return Get<string>("MAT_COL_NCS"); } set { this["MAT_COL_NCS"] = value; } }
-            public decimal MST_QTY { get { return Get<decimal>("MST_QTY"); } set { this["MST_QTY"] = value; } }
+            public string MST_QTY { get { return Get<string>("MST_QTY"); } set { this["MST_QTY"] = value; } }
             public byte[] MAT_PIC { get { return Get<byte[]>("MAT_PIC"); } set { this["MAT_PIC"] = value; } }
             public string MAT_PIC_FILE { get { return Get<string>("MAT_PIC_FILE"); } set { this["MAT_PIC_FILE"] = value; } }
             public int MH_HOLE_TYPE { get { return Get<int>("MH_HOLE_TYPE"); } set { this["MH_HOLE_TYPE"] = value; } }

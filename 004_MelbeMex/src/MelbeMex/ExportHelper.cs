@@ -114,10 +114,11 @@ namespace MelbeMex
                     return;
                 }
 
-                string filter = " AND SESSION_ID = " + sessionId
-                    + ListFilter(listBoxPosition, "POS_KEY")
-                    + ListFilter(listBoxMaterials, "MAT1_KEY")
-                    + ListFilter(listBoxElements, "EL_KEY")
+                var parameters = new Dictionary<string, object> { { "@SESSION_ID", sessionId } };
+                string filter = " AND SESSION_ID = @SESSION_ID"
+                    + ListFilter(listBoxPosition, "POS_KEY", parameters)
+                    + ListFilter(listBoxMaterials, "MAT1_KEY", parameters)
+                    + ListFilter(listBoxElements, "EL_KEY", parameters)
                     + LayerFilter(settings);
                 string statement = AddFilter(settings.Sql, filter);
 
@@ -133,12 +134,12 @@ namespace MelbeMex
 
                 if (expName.StartsWith("Selco", StringComparison.OrdinalIgnoreCase))
                 {
-                    SelcoQuickOpti.Export(settings, statement, filePath, sessionId);
+                    SelcoQuickOpti.Export(settings, statement, filePath, sessionId, parameters);
                     return;
                 }
 
                 bool error = false;
-                DataTable dt = GetData(statement.Replace("AND 2=2", ""), ref error);
+                DataTable dt = GetData(statement.Replace("AND 2=2", ""), ref error, parameters);
                 if (error)
                     return;
 
@@ -288,15 +289,20 @@ namespace MelbeMex
         }
 
         /// <summary>
-        /// " AND field IN (...)" for the selected items of a list, or empty when none or all are
-        /// selected.
+        /// " AND field IN (@field0, ...)" for the selected items of a list, their texts added to
+        /// parameters; empty when none, all or (as GetSelectedDataStr) over 1500 are selected.
         /// </summary>
-        private static string ListFilter(PlanlesListView list, string field)
+        private static string ListFilter(PlanlesListView list, string field, Dictionary<string, object> parameters)
         {
-            if (list == null || list.SelectedItems.Count == 0 || list.SelectedItems.Count == list.Items.Count)
+            if (list == null || list.SelectedItems.Count == 0 || list.SelectedItems.Count == list.Items.Count || list.SelectedItems.Count > 1500)
                 return string.Empty;
-            string values = list.GetSelectedDataStr(list, null);
-            return string.IsNullOrEmpty(values) ? string.Empty : " AND " + field + " IN (" + values + ") ";
+            var names = new List<string>();
+            foreach (ListViewItem item in list.SelectedItems)
+            {
+                names.Add("@" + field + names.Count);
+                parameters[names[names.Count - 1]] = item.Text ?? string.Empty;
+            }
+            return " AND " + field + " IN (" + string.Join(", ", names) + ") ";
         }
 
         /// <summary>
@@ -421,7 +427,7 @@ namespace MelbeMex
         /// <summary>
         /// The rows of a query; on an error shows it, sets error and returns an empty table.
         /// </summary>
-        public static DataTable GetData(string sql, ref bool error)
+        public static DataTable GetData(string sql, ref bool error, IDictionary<string, object> parameters = null)
         {
             var dt = new DataTable();
             try
@@ -429,7 +435,7 @@ namespace MelbeMex
                 using (FbConnection conn = new FbConnection(Global.DB.ConnectionString))
                 {
                     conn.Open();
-                    using (var da = new FbDataAdapter(sql, conn))
+                    using (var da = new FbDataAdapter(AddParameters(new FbCommand(sql, conn), parameters)))
                         da.Fill(dt);
                 }
             }
@@ -439,6 +445,17 @@ namespace MelbeMex
                 MessageBoxes.ShowErrorException(ex);
             }
             return dt;
+        }
+
+        /// <summary>
+        /// Adds the statement's values (named as in the statement) to the command.
+        /// </summary>
+        public static FbCommand AddParameters(FbCommand command, IDictionary<string, object> parameters)
+        {
+            if (parameters != null)
+                foreach (var p in parameters)
+                    command.Parameters.AddWithValue(p.Key, p.Value);
+            return command;
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using FirebirdSql.Data.FirebirdClient;
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -580,7 +581,9 @@ namespace MelbeMex
             try
             {
                 double d = 0;
-                foreach (DataGridViewRow r in dgvMATERIALDOCLINE.Rows)
+                // Over a copy: reading a shared row's cells unshares it, which under Mono
+                // changes the collection being enumerated.
+                foreach (DataGridViewRow r in dgvMATERIALDOCLINE.Rows.Cast<DataGridViewRow>().ToList())
                 {
                     // Empty or null value cells, including the new-row placeholder, are skipped.
                     if (r.Cells["MDL_VALUE"].Value != null && r.Cells["MDL_VALUE"].Value.ToString() != "")

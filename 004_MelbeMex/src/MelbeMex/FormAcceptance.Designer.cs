@@ -809,7 +809,7 @@ namespace MelbeMex
             // 
             // textMD_DOFA_NR
             // 
-            this.textMD_DOFA_NR.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.mATERIALDOCBindingSource, "MD_DOFA_NR", true));
+            this.textMD_DOFA_NR.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.mATERIALDOCBindingSource, "MD_DOFA_NR", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.textMD_DOFA_NR.Location = new System.Drawing.Point(528, 56);
             this.textMD_DOFA_NR.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
             this.textMD_DOFA_NR.Name = "textMD_DOFA_NR";
@@ -839,7 +839,7 @@ namespace MelbeMex
             // 
             // textMD_DELIVERY
             // 
-            this.textMD_DELIVERY.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.mATERIALDOCBindingSource, "MD_DELIVERY", true));
+            this.textMD_DELIVERY.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.mATERIALDOCBindingSource, "MD_DELIVERY", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.textMD_DELIVERY.Location = new System.Drawing.Point(104, 56);
             this.textMD_DELIVERY.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
             this.textMD_DELIVERY.Name = "textMD_DELIVERY";
@@ -936,7 +936,7 @@ namespace MelbeMex
             this.textMD_SUPP.Button.TabIndex = 0;
             this.textMD_SUPP.Button.TabStop = false;
             this.textMD_SUPP.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
-            this.textMD_SUPP.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.mATERIALDOCBindingSource, "MD_SUPP", true));
+            this.textMD_SUPP.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.mATERIALDOCBindingSource, "MD_SUPP", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.textMD_SUPP.Location = new System.Drawing.Point(104, 32);
             this.textMD_SUPP.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
             this.textMD_SUPP.Name = "textMD_SUPP";
@@ -946,7 +946,7 @@ namespace MelbeMex
             // 
             // textMD_TEXT
             // 
-            this.textMD_TEXT.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.mATERIALDOCBindingSource, "MD_TEXT", true));
+            this.textMD_TEXT.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.mATERIALDOCBindingSource, "MD_TEXT", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.textMD_TEXT.Location = new System.Drawing.Point(104, 127);
             this.textMD_TEXT.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
             this.textMD_TEXT.Name = "textMD_TEXT";

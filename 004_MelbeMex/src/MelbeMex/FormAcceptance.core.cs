@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 
@@ -163,7 +164,8 @@ namespace MelbeMex
                                 mATERIALDOCTableAdapter.Update(this.dsMaterials.MATERIALDOC);
                             }
 
-                            if (this.btnSaveLine.Enabled == true && dgvMATERIALDOCLINE.CurrentCell != null)
+                            // Under Mono the current cell can be the empty new-line row, with no line behind it.
+                            if (this.btnSaveLine.Enabled == true && dgvMATERIALDOCLINE.CurrentCell != null && mATERIALDOCLINEBindingSource.Current != null)
                             {
                                 int currentPosition = 0;
 
@@ -227,15 +229,15 @@ namespace MelbeMex
                     string mdDofaDate = this.textMD_DOFA_DATE.Text;
                     string mdDate = this.textMD_DATE.Text;
                     DataRowView mdocRow = (DataRowView)mATERIALDOCBindingSource.Current;
-                    // An empty text box stores DBNull in the column. Any other text goes through
-                    // Convert.ToDateTime, and text that does not parse lands in the catch below.
+                    // An empty text box stores DBNull in the column. Any other text is read as the
+                    // boxes show it (dd.MM.yyyy), and text that does not parse lands in the catch below.
                     if (mdDelDate == string.Empty)
                     {
                         mdocRow["MD_DEL_DATE"] = DBNull.Value;
                         this.textMD_DEL_DATE.Text = string.Empty;
                     }
                     else
-                        mdocRow["MD_DEL_DATE"] = Convert.ToDateTime(mdDelDate);
+                        mdocRow["MD_DEL_DATE"] = DateTime.ParseExact(mdDelDate, "dd.MM.yyyy", CultureInfo.CurrentCulture);
 
                      if (mdDofaDate == string.Empty)
                     {
@@ -243,7 +245,7 @@ namespace MelbeMex
                         this.textMD_DOFA_DATE.Text = string.Empty;
                     }
                      else
-                         mdocRow["MD_DOFA_DATE"] = Convert.ToDateTime(mdDofaDate);
+                         mdocRow["MD_DOFA_DATE"] = DateTime.ParseExact(mdDofaDate, "dd.MM.yyyy", CultureInfo.CurrentCulture);
 
                      if (mdDate == string.Empty)
                      {
@@ -251,7 +253,7 @@ namespace MelbeMex
                          this.textMD_DATE.Text = string.Empty;
                      }
                      else
-                         mdocRow["MD_DATE"] = Convert.ToDateTime(mdDate);
+                         mdocRow["MD_DATE"] = DateTime.ParseExact(mdDate, "dd.MM.yyyy", CultureInfo.CurrentCulture);
 
                     lblMD_KEYValue.Text=rowPosition;
                 }

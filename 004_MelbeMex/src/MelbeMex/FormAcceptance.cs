@@ -46,6 +46,8 @@ namespace MelbeMex
                 System.Runtime.ProfileOptimization.SetProfileRoot(System.IO.Path.GetDirectoryName(Application.ExecutablePath));
                 System.Runtime.ProfileOptimization.StartProfile("FormAcceptance.Profile");
                 InitializeComponent();
+                // The header's boxes are written as typed (Mono's Validate writes no binding back).
+                TypedBindings.Apply(this, true);
                 this.MinimumSize = new System.Drawing.Size(Global.DpiRecalc(1100), Global.DpiRecalc(525));
                 // The cell-change handler is unhooked while the form builds and loads the grids,
                 // and is hooked again in Shown. Without this, filling the lines would fire it for
@@ -112,6 +114,11 @@ namespace MelbeMex
                 }
                 else
                 {
+                    // The line source is bound to its relation before the documents are read: Mono drops
+                    // the designer's, and set over a filled document list its grid refuses it. The
+                    // lines' grid hears of them once filled, on this thread (Mono's grid fails on the worker's).
+                    this.mATERIALDOCLINEBindingSource.DataMember = "FK_MATERIALDOCLINE";
+                    this.mATERIALDOCLINEBindingSource.RaiseListChangedEvents = false;
                     this.mATERIALDOCTableAdapter.FillBySuppAcceptance(this.dsMaterials.MATERIALDOC);
                     filterStatus = "1=1";
                     SetFilterForMaterialdDoc(FormAcceptance.filterStatus);
@@ -196,6 +203,8 @@ namespace MelbeMex
         {
             this.progressBar1.Visible = false;
             this.Enabled = true;
+            this.mATERIALDOCLINEBindingSource.RaiseListChangedEvents = true;
+            this.mATERIALDOCLINEBindingSource.ResetBindings(false);
             FillAdditionData();
             CalculateTotal();
             // Double-click handling on the grids stays inert until this flag is set, so clicks

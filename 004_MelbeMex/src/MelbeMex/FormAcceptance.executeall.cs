@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using MelbeMex;
@@ -206,19 +207,19 @@ namespace MelbeMex
                 else
                 {
                     if (this.textMD_DEL_DATE.Text != " " && this.textMD_DEL_DATE.Text != "")
-                        mdParams.Add(new ParametriSql("MD_DEL_DATE", Convert.ToDateTime(this.textMD_DEL_DATE.Text)));
+                        mdParams.Add(new ParametriSql("MD_DEL_DATE", DateTime.ParseExact(this.textMD_DEL_DATE.Text, "dd.MM.yyyy", CultureInfo.CurrentCulture)));
                     else
                         mdParams.Add(new ParametriSql("MD_DEL_DATE", DBNull.Value));
 
 
                     if (this.textMD_DATE.Text != " " && this.textMD_DATE.Text != "")
-                        mdParams.Add(new ParametriSql("MD_DATE", Convert.ToDateTime(this.textMD_DATE.Text)));
+                        mdParams.Add(new ParametriSql("MD_DATE", DateTime.ParseExact(this.textMD_DATE.Text, "dd.MM.yyyy", CultureInfo.CurrentCulture)));
                     else
                         mdParams.Add(new ParametriSql("MD_DATE", DBNull.Value));
 
 
                     if (this.textMD_DOFA_DATE.Text != " " && this.textMD_DOFA_DATE.Text != "")
-                        mdParams.Add(new ParametriSql("MD_DOFA_DATE", Convert.ToDateTime(this.textMD_DOFA_DATE.Text)));
+                        mdParams.Add(new ParametriSql("MD_DOFA_DATE", DateTime.ParseExact(this.textMD_DOFA_DATE.Text, "dd.MM.yyyy", CultureInfo.CurrentCulture)));
                     else
                         mdParams.Add(new ParametriSql("MD_DOFA_DATE", DBNull.Value));
 

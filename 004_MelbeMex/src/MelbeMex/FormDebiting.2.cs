@@ -292,8 +292,8 @@ namespace MelbeMex
                     string Key = this.lblMD_KEYValue.Text.Trim();
                     string Date = this.textMD_DATE.Text;
                     DataRowView R = (DataRowView)this.mATERIALDOCBindingSource.Current;
-                    // An empty date box stores DBNull in MD_DATE. Otherwise the text is converted
-                    // with the current culture, and text that cannot be parsed raises an error
+                    // An empty date box stores DBNull in MD_DATE. Otherwise the text is read as the
+                    // box shows it (dd.MM.yyyy), and text that cannot be parsed raises an error
                     // that is shown by the catch below.
                     if (String.Equals(Date, String.Empty))
                     {
@@ -302,7 +302,7 @@ namespace MelbeMex
                     }
                     else
                     {
-                            R["MD_DATE"] = Convert.ToDateTime(Date);
+                            R["MD_DATE"] = DateTime.ParseExact(Date, "dd.MM.yyyy", System.Globalization.CultureInfo.CurrentCulture);
                     }
                     this.lblMD_KEYValue.Text = Key;
                 }

@@ -1,6 +1,7 @@
 using FirebirdSql.Data.FirebirdClient;
 using VelraLin;
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
@@ -147,7 +148,9 @@ namespace MelbeMex
             try
             {
                 double total = 0;
-                foreach (DataGridViewRow row in dgvMATERIALDOCLINE.Rows)
+                // Over a copy: reading a shared row's cells unshares it, which under Mono
+                // changes the collection being enumerated.
+                foreach (DataGridViewRow row in dgvMATERIALDOCLINE.Rows.Cast<DataGridViewRow>().ToList())
                 {
                     // Cells that are null or empty are skipped, so blank lines add nothing to the
                     // total.

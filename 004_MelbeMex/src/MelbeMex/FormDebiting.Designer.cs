@@ -1394,7 +1394,7 @@ namespace MelbeMex {
             // 
             // textMD_TEXT
             // 
-            this.textMD_TEXT.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.mATERIALDOCBindingSource, "MD_TEXT", true));
+            this.textMD_TEXT.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.mATERIALDOCBindingSource, "MD_TEXT", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.textMD_TEXT.Location = new System.Drawing.Point(411, 7);
             this.textMD_TEXT.Margin = new System.Windows.Forms.Padding(2);
             this.textMD_TEXT.Multiline = true;
@@ -1404,7 +1404,7 @@ namespace MelbeMex {
             // 
             // textMD_DATE
             // 
-            this.textMD_DATE.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.mATERIALDOCBindingSource, "MD_DATE", true));
+            this.textMD_DATE.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.mATERIALDOCBindingSource, "MD_DATE", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.textMD_DATE.Location = new System.Drawing.Point(248, 7);
             this.textMD_DATE.Margin = new System.Windows.Forms.Padding(2);
             this.textMD_DATE.MaxLength = 10;

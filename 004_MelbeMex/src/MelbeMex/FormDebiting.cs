@@ -210,6 +210,8 @@ namespace MelbeMex
                 System.Runtime.ProfileOptimization.StartProfile("FormDebiting.Profile");
 
                 InitializeComponent();
+                // The header's boxes are written as typed (Mono's Validate writes no binding back).
+                TypedBindings.Apply(this, true);
 
                 this.mATERIALDOCBindingNavigator.Dock = DockStyle.Fill;
                 this.bindingNavigatorMatOrder.Dock = DockStyle.Fill;
@@ -294,6 +296,11 @@ namespace MelbeMex
                     }
                     else
                     {
+                        // The line source is bound to its relation before the documents are read: Mono drops
+                        // the designer's, and set over a filled document list its grid refuses it. The
+                        // lines' grid hears of them once filled, on this thread (Mono's grid fails on the worker's).
+                        mATERIALDOCLINEBindingSource.DataMember = "FK_MATERIALDOCLINE";
+                        mATERIALDOCLINEBindingSource.RaiseListChangedEvents = false;
                         this.mATERIALDOCTableAdapter.FillByType(this.dsMaterials.MATERIALDOC, 3);
                         filterStatus = "1=1";
                         SetFilterForMaterialdDoc(filterStatus);
@@ -398,6 +405,8 @@ namespace MelbeMex
         {
             this.progressBar1.Visible = false;
             this.Enabled = true;
+            mATERIALDOCLINEBindingSource.RaiseListChangedEvents = true;
+            mATERIALDOCLINEBindingSource.ResetBindings(false);
         }
 
         /// <summary>
@@ -721,12 +730,16 @@ namespace MelbeMex
                     SetFilterForMaterialdDoc("1=1");
                 }
 
+                // The lines' grid is bound again once the new document is current: Mono's grid, told of
+                // the lines of each document passed, moves to a line the emptied list has lost ("list position").
+                dgvMATERIALDOCLINE.DataSource = null;
                 tabControl2.TabPages.Clear();
                 AddTab((int)SettingsData.DocNumberTypes.Razknjizba);
 
                 // The new document is expected to be the last row under the current sort and
                 // filter.
                 mATERIALDOCBindingSource.MoveLast();
+                dgvMATERIALDOCLINE.DataSource = mATERIALDOCLINEBindingSource;
                 tabControl1.SelectedIndex = 2;
 
                 // The date shown is the one set above, and it is written back to the current row

@@ -65,8 +65,8 @@ namespace MelbeMex
                 {
                     foreach (DataRow row in table.Rows)
                     {
-                        // Each row is copied as text, so MA_ID values compared later through
-                        // SelectedValue are strings, not the database type.
+                        // Each row is copied as text; the MA_ID column takes it back as an int, so
+                        // SelectedValue is an int, as the saved and looked-up ids are.
                         dt.Rows.Add(row["MA_ID"].ToString(), row["MA_DESC"].ToString());
                     }
                 }

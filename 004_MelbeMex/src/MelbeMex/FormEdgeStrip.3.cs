@@ -67,8 +67,8 @@ namespace MelbeMex
                     {
                         foreach (DataRow itemRow in item.Rows)
                         {
-                            // Values are stored as strings, so SelectedValue passed on to the next
-                            // level is the text form of MA_ID.
+                            // The MA_ID column takes the text back as an int; SelectedValue passed on
+                            // to the next level is its text form.
                             table3.Rows.Add(new object[] { itemRow["MA_ID"].ToString(), itemRow["MA_DESC"].ToString() });
                         }
                     }

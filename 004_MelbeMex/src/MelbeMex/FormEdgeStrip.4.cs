@@ -48,7 +48,7 @@ namespace MelbeMex
                     da1.Fill(ds, "MATART");
                 }
 
-                table3.Columns.Add("MA_ID");
+                table3.Columns.Add("MA_ID", typeof(int));
                 table3.Columns.Add("MA_DESC");
             }
             catch (SystemException ex)
@@ -82,15 +82,15 @@ namespace MelbeMex
                     DataSet ds = new DataSet();
                     da1.Fill(ds, "MATART");
                     DataTable table3 = new DataTable();
-                    table3.Columns.Add("MA_ID");
+                    table3.Columns.Add("MA_ID", typeof(int));
                     table3.Columns.Add("MA_DESC");
 
                     foreach (DataTable table in ds.Tables)
                     {
                         foreach (DataRow row in table.Rows)
                         {
-                            // Ids are stored as strings, so SelectedValue is later a string and is
-                            // converted back with MtConvert.StrToInt.
+                            // Ids are held as ints (Mono's SelectedValue finds only an equal value, so
+                            // an int id is not found among strings); it is read back with StrToInt.
                             table3.Rows.Add(new object[] { row["MA_ID"].ToString(), row["MA_DESC"].ToString() });
                         }
                     }
@@ -137,7 +137,7 @@ namespace MelbeMex
                         // once.
                         da1.Fill(ds, "MATART");
                         table3 = new DataTable();
-                        table3.Columns.Add("MA_ID");
+                        table3.Columns.Add("MA_ID", typeof(int));
                         table3.Columns.Add("MA_DESC");
 
                         foreach (DataTable table in ds.Tables)

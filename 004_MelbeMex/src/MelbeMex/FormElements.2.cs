@@ -42,6 +42,8 @@ namespace MelbeMex
 				ProfileOptimization.StartProfile("FormElements.Profile");
 
 				this.InitializeComponent();
+				// An empty picture or check field of an element shows nothing (see TypedBindings).
+				TypedBindings.Apply(this, false);
 				this.Load += this.FormElements_Load;
 
 				if (Global.Params.InMegaCAD)
@@ -217,7 +219,10 @@ namespace MelbeMex
 				// The form works on a merged copy in dataSet1. Changes made here reach
 				// StoreDataTable.dtElements only when the whole table is copied back, as after a
 				// key rename.
+				// Detached while merging, as the reloads do: Mono moves the position through -1 meanwhile.
+				this.eLEMENTSBindingSource.PositionChanged -= new EventHandler(this.eLEMENTSBindingSource_PositionChanged);
 				this.dataSet1.ELEMENTS.Merge(StoreDataTable.dtElements);
+				this.eLEMENTSBindingSource.PositionChanged += new EventHandler(this.eLEMENTSBindingSource_PositionChanged);
 
 				this.ucLookup1.dataGridView1.DataSource = null;
 
@@ -558,7 +563,10 @@ namespace MelbeMex
 			this.eLEMCNCTableAdapter.Fill(this.dataSet1.ELEMCNC);
 			this.dgvELEMCNC.DataSource = this.eLEMCNCBindingSource;
 			this.bindingNavigatorELECNC.BindingSource = this.eLEMCNCBindingSource;
+			// Unbound while filled, as the grids above: Mono's grid, bound, takes the position before the rows and adds one.
+			this.dgvELEMACT.DataSource = null;
 			this.eLEMACTTableAdapter.FillByActivites(this.dataSet1.ELEMACT);
+			this.dgvELEMACT.DataSource = this.eLEMACTBindingSource;
 		}
 
 		/// <summary>
@@ -568,6 +576,8 @@ namespace MelbeMex
 		/// </summary>
 		public void LoadElements(int ElArt, int TabPage)
 		{
+			// Mono's list keeps a position past the filtered rows (its fields and grid then fail); the first row stands.
+			this.eLEMENTSBindingSource.Position = 0;
 			if (ElArt == 0)
 			{
 				this.eLEMENTSBindingSource.Filter = "EL_KEY <> ''";
@@ -602,6 +612,7 @@ namespace MelbeMex
 			// Wildcards in the text stay active, and field is inserted as it is. A null search
 			// becomes an empty literal, which matches only empty values.
 			search = search != null ? search.Replace("'", "''") : null;
+			this.eLEMENTSBindingSource.Position = 0;
 
 			if (ElArt == 0)
 			{

@@ -673,6 +673,10 @@ namespace MelbeMex
                     // value still being typed into a control, or the current grid row, would not
                     // yet be in the DataSet and would be left out of the save.
                     this.Validate();
+                    // Mono's Validate does nothing: the box still being typed in writes its value here,
+                    // and the grid cell still being typed in ends its edit.
+                    if (this.ActiveControl != null) foreach (Binding binding in this.ActiveControl.DataBindings) binding.WriteValue();
+                    if (this.ActiveControl is IDataGridViewEditingControl) ((IDataGridViewEditingControl)this.ActiveControl).EditingControlDataGridView.EndEdit();
                     eLEMENTSBindingSource.EndEdit();
                     eLEMEXTRAMATBindingSource.EndEdit();
                     eLEMCNCBindingSource.EndEdit();

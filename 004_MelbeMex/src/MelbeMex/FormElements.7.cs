@@ -2511,8 +2511,8 @@ namespace MelbeMex
             // 
             // eLEMACTBindingSource
             // 
-            this.eLEMACTBindingSource.DataMember = "ELEMENTS_ELEMACT";
             this.eLEMACTBindingSource.DataSource = this.eLEMENTSBindingSource;
+            this.eLEMACTBindingSource.DataMember = "ELEMENTS_ELEMACT";
             // 
             // tabPageLastSlika
             // 

@@ -357,7 +357,7 @@ namespace MelbeMex
             dsMaterials.MATORDER.AcceptChanges();
             this.mATORDERBindingSource.RemoveFilter();
             //Ker je ta datum ujet v bindingsource kot varnost da se datum ne briše.
-            this.mATORDERBindingSource.Position = this.mATORDERBindingSource.Find("MO_KEY", value.Quoted().ToUpper());
+            this.mATORDERBindingSource.Position = this.mATORDERBindingSource.Find("MO_KEY", value.ToUpper());
             textMO_DATE.Text = String.Format(dt.ToShortDateString(), "dd.MM.yyyy");
             DataRowView drV = (DataRowView)this.mATORDERBindingSource.Current;
 
@@ -499,6 +499,8 @@ namespace MelbeMex
 
                                 this.dsMaterials.MATORDERDET.Rows.Add(newRow);
                                 this.mATORDERDETBindingSource.MoveLast();
+                                // Mono's grid does not follow the position to an order's first line: the new line is made current.
+                                this.dgvMATORDERDET.CurrentCell = this.dgvMATORDERDET.Rows[this.mATORDERDETBindingSource.Position].Cells[0];
                                 this.btnSaveMatOrderDet.Enabled = true;
                                 UseData();
                                 //set focus grid...
@@ -524,6 +526,7 @@ namespace MelbeMex
 
                                         this.dsMaterials.MATORDERDET.Rows.Add(newRow);
                                         this.mATORDERDETBindingSource.MoveLast();
+                                        this.dgvMATORDERDET.CurrentCell = this.dgvMATORDERDET.Rows[this.mATORDERDETBindingSource.Position].Cells[0];
                                     }
                                     tReader2.Close();
                                 }

@@ -67,6 +67,7 @@ namespace MelbeMex
             this.mATORDERBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.dsMaterials = new MelbeMex.dsMaterials();
             this.tabControlFirst = new System.Windows.Forms.TabControl();
+            this.tabPageAll = new System.Windows.Forms.TabPage();
             this.label4 = new System.Windows.Forms.Label();
             this.tabControlSecond = new System.Windows.Forms.TabControl();
             this.tabPageAll4 = new System.Windows.Forms.TabPage();
@@ -381,6 +382,7 @@ namespace MelbeMex
             // tabControlFirst
             // 
             this.tabControlFirst.Alignment = System.Windows.Forms.TabAlignment.Bottom;
+            this.tabControlFirst.Controls.Add(this.tabPageAll);
             this.tabControlFirst.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.tabControlFirst.Location = new System.Drawing.Point(2, 435);
             this.tabControlFirst.Name = "tabControlFirst";
@@ -389,6 +391,16 @@ namespace MelbeMex
             this.tabControlFirst.Size = new System.Drawing.Size(1688, 22);
             this.tabControlFirst.TabIndex = 7;
             this.tabControlFirst.Selected += new System.Windows.Forms.TabControlEventHandler(this.tabControlFirst_Selected);
+            // 
+            // tabPageAll
+            // 
+            this.tabPageAll.Controls.Add(this.label4);
+            this.tabPageAll.Location = new System.Drawing.Point(4, 4);
+            this.tabPageAll.Name = "tabPageAll";
+            this.tabPageAll.Size = new System.Drawing.Size(1680, 0);
+            this.tabPageAll.TabIndex = 0;
+            this.tabPageAll.Text = "Vsi";
+            this.tabPageAll.UseVisualStyleBackColor = true;
             // 
             // label4
             // 
@@ -868,9 +880,8 @@ namespace MelbeMex
             // 
             // mATORDERDETBindingSource
             // 
-            this.mATORDERDETBindingSource.DataMember = "FK_MATORDERDET";
             this.mATORDERDETBindingSource.DataSource = this.mATORDERBindingSource;
-            this.mATORDERDETBindingSource.Sort = "MOD_ID ASC";
+            this.mATORDERDETBindingSource.DataMember = "FK_MATORDERDET";
             // 
             // panel5
             // 
@@ -1485,7 +1496,7 @@ namespace MelbeMex
             // 
             // textMO_TEXT
             // 
-            this.textMO_TEXT.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.mATORDERBindingSource, "MO_TEXT", true));
+            this.textMO_TEXT.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.mATORDERBindingSource, "MO_TEXT", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.textMO_TEXT.Location = new System.Drawing.Point(480, 8);
             this.textMO_TEXT.Margin = new System.Windows.Forms.Padding(2);
             this.textMO_TEXT.Multiline = true;

@@ -56,6 +56,7 @@ namespace MelbeMex
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.TabControl tabControlFirst;
+        private TabPage tabPageAll;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.TabControl tabControlSecond;
         private TabPage tabPageAll4;
@@ -226,6 +227,8 @@ namespace MelbeMex
                 System.Runtime.ProfileOptimization.SetProfileRoot(System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath));
                 System.Runtime.ProfileOptimization.StartProfile("FormMatOrder.Profile");
                 InitializeComponent();
+                // The order's text is written as typed (Mono's Validate writes nothing), and only then (see TypedBindings).
+                TypedBindings.Apply(this, true);
 
                 // These handlers are detached so that filling the grids during load does not fire
                 // them. CurrentItemChanged is attached again in the finally block of
@@ -345,13 +348,20 @@ namespace MelbeMex
                     else
                     {
                         this.dsMaterials.EnforceConstraints = false;
+                        // Detached while filling: Mono moves the position through -1 meanwhile.
+                        this.mATORDERBindingSource.PositionChanged -= this.mATORDERBindingSource_PositionChanged;
                         this.mATORDERTableAdapter.FillByWithOrder(this.dsMaterials.MATORDER);
+                        this.mATORDERBindingSource.PositionChanged += this.mATORDERBindingSource_PositionChanged;
                         if (Global.SettingsData.MatOrderDescOrder)
                             mATORDERBindingSource.Sort = "MO_KEY DESC";
                         else
                             mATORDERBindingSource.Sort = "MO_KEY ASC";
 
                         this.mATORDERDETTableAdapter.FillBySuppMatStoc(this.dsMaterials.MATORDERDET);
+                        // Mono's grid finds its columns' fields only when bound, and it was bound to the lines of no
+                        // order (the list was still empty): it is bound again now that the lines are read.
+                        this.dgvMATORDERDET.DataSource = null;
+                        this.dgvMATORDERDET.DataSource = this.mATORDERDETBindingSource;
                     }
 
 
@@ -560,7 +570,12 @@ namespace MelbeMex
                     if (FromOrder == true)
                         this.mATORDERTableAdapter.FillByMoKey(this.dsMaterials.MATORDER, current["MO_KEY"].ToString());
                     else
+                    {
+                        // Detached while filling, as on load.
+                        this.mATORDERBindingSource.PositionChanged -= this.mATORDERBindingSource_PositionChanged;
                         this.mATORDERTableAdapter.FillByWithOrder(this.dsMaterials.MATORDER);
+                        this.mATORDERBindingSource.PositionChanged += this.mATORDERBindingSource_PositionChanged;
+                    }
                     if (Global.SettingsData.MatOrderDescOrder)
                         mATORDERBindingSource.Sort = "MO_KEY DESC";
                     else
@@ -611,7 +626,12 @@ namespace MelbeMex
                     if (FromOrder == true)
                         this.mATORDERTableAdapter.FillByMoKey(this.dsMaterials.MATORDER, current["MO_KEY"].ToString());
                     else
+                    {
+                        // Detached while filling, as on load.
+                        this.mATORDERBindingSource.PositionChanged -= this.mATORDERBindingSource_PositionChanged;
                         this.mATORDERTableAdapter.FillByWithOrder(this.dsMaterials.MATORDER);
+                        this.mATORDERBindingSource.PositionChanged += this.mATORDERBindingSource_PositionChanged;
+                    }
                     if (Global.SettingsData.MatOrderDescOrder)
                         mATORDERBindingSource.Sort = "MO_KEY DESC";
                     else

@@ -17,21 +17,30 @@ namespace MelbeMex
         }
 
         /// <summary>
-        /// The stock of the materials whose key contains code (or desc, when no code is given).
+        /// The quantities the lookup tab lists (positive or negative ones; null: all).
+        /// </summary>
+        private string tabFilter;
+
+        /// <summary>
+        /// The stock of the materials whose key contains code (or desc, when no code is given),
+        /// of the quantities the lookup tab lists.
         /// </summary>
         public void LoadFromLookUp(string desc, string code)
         {
             if (table == null)
                 LoadTable();
             string search = string.IsNullOrEmpty(code) ? desc : code;
-            SetListFilter(string.IsNullOrEmpty(search) ? null : "MST_MAT_KEY LIKE '%" + Escape(search) + "%'");
+            string filter = string.IsNullOrEmpty(search) ? null : "MST_MAT_KEY LIKE '%" + Escape(search) + "%'";
+            SetListFilter(tabFilter == null ? filter : filter == null ? tabFilter : filter + " AND " + tabFilter);
         }
 
         /// <summary>
-        /// Search from a lookup tab: the tab only groups the list, the search texts filter it.
+        /// Search from a lookup tab: the positive and the negative quantities' tabs list only those,
+        /// the search texts filter it.
         /// </summary>
         public void SetFilter(string tabPageName, string desc, string code)
         {
+            tabFilter = tabPageName == "PozStock" ? "MST_QTY > 0" : tabPageName == "NegStock" ? "MST_QTY < 0" : null;
             LoadFromLookUp(desc, code);
         }
 

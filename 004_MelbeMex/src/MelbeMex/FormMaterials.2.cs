@@ -40,6 +40,8 @@ namespace MelbeMex
                 ProfileOptimization.StartProfile("FormMaterials.Profile");
                 this.settingsCompany = new SettingsCompany();
                 this.InitializeComponent();
+                // An empty number field of a material shows nothing, and only what is typed is written (see TypedBindings).
+                TypedBindings.Apply(this, true);
                 if (Global.Params.InMegaCAD)
                 {
                     this.btnMAT_LAYER.Cursor = Cursors.Hand;

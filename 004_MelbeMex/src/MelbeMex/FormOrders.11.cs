@@ -459,11 +459,13 @@ namespace MelbeMex
             oRDERSBindingSource.EndEdit();
             removeUnsedRow();
             tableAdapterManager.UpdateAll(dataSet1);
+            // The memos are written before AcceptChanges: under Mono its reset of the list raises
+            // PositionChanged, which reloads the memo boxes from the database.
+            SaveAdditionalData1();
             // AcceptChanges clears the RowState of ORDERS after the update, so the following steps
             // and a later UpdateAll do not send the same changes again.
             dataSet1.ORDERS.AcceptChanges();
 
-            SaveAdditionalData1();
             btnSave.Enabled = false;
             // Ponovno osveženje zaradi pravilnega vnosa novih pozicij in materialov
             if (_FilterType == FilterType.AllRecords)

@@ -460,6 +460,8 @@ namespace MelbeMex
                             oRELEMENTSBindingSource.Sort = null;
                             oRELEMENTSBindingSource.AddNew();
                             oRELEMENTSBindingSource.MoveLast();
+                            // Mono's grid learns of the new row only after the move, so it is made current here.
+                            dgvORELEMENTS.CurrentCell = dgvORELEMENTS["OE_POS_KEY", oRELEMENTSBindingSource.Position];
 
                             if (!string.IsNullOrEmpty(fl.KeyValue))
                             {
@@ -511,6 +513,8 @@ namespace MelbeMex
                             dataSet1.ORELEMENTS.Rows.Add(eleRowNew);
 
                             oRELEMENTSBindingSource.MoveLast();
+                            // As above: Mono's grid learns of the new row only after the move.
+                            dgvORELEMENTS.CurrentCell = dgvORELEMENTS["OE_POS_KEY", oRELEMENTSBindingSource.Position];
                             dgvORELEMENTS.Refresh();
 
                             CopyDataFromElements(fl.KeyValue, false);

@@ -67,6 +67,8 @@ namespace MelbeMex
             // Designer controls must exist before anything below touches them;
             // CustomFieldPositions then moves fields, so it has to run after InitializeComponent.
             InitializeComponent();
+            // Only what is typed is written, so that an order shown is not changed (see TypedBindings).
+            TypedBindings.Apply(this, true);
             CustomFieldPositions.SetPosition(this);
 
             // -1 marks that no CAD row or distance has been picked yet.

@@ -183,7 +183,7 @@ namespace MelbeMex {
         }
 
         /// <summary>
-        /// Writes every non-new grid row through UpdateOrInsert, linked to the current element's
+        /// Writes every non-new grid row with a material through UpdateOrInsert, linked to the current element's
         /// order key and element id. It does nothing when no element is current. Rows are written
         /// only when the change flag is set, but the flag is cleared afterwards either way.
         /// </summary>
@@ -198,7 +198,9 @@ namespace MelbeMex {
 
                 if (orElementExtraMatChange) {
                     foreach (DataGridViewRow row in dgvORELEMEXTRAMAT.Rows) {
-                        if (!row.IsNewRow) {
+                        // Rows with no material code are left out, as the position materials' save
+                        // discards them (Mono's grid adds an empty row besides the one typed into).
+                        if (!row.IsNewRow && Convert.ToString(row.Cells["OEEM_MAT_KEY"].Value) != string.Empty) {
 
                             // An empty OEEM_IDX converts to the insert case. The returned key is
                             // written back below, so saving again updates the row instead of
@@ -577,6 +579,9 @@ namespace MelbeMex {
                     this.dgvORELEMCNC.EndEdit();
                     this.oRELEMACTBindingSource.EndEdit();
                     this.dgvORELEMACT.EndEdit();
+                    // Under Mono the element's boxes do not follow what the copy wrote through the grid.
+                    foreach (Binding binding in oRELEMENTSBindingSource.CurrencyManager.Bindings)
+                        binding.ReadValue();
                 }
             }
             catch (SystemException ex) {

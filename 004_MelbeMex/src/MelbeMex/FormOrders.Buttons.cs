@@ -173,6 +173,10 @@ namespace MelbeMex
         /// </summary>
         private void ORDERSBindingSource_PositionChanged(object sender, EventArgs e)
         {
+            // Under Mono the boxes are filled only after this handler, so the name lookups below
+            // would copy the customer and workers of the order left into this one.
+            foreach (Binding binding in oRDERSBindingSource.CurrencyManager.Bindings)
+                binding.ReadValue();
             FillAdditionDataOrders();
             if (tabControl1.SelectedTab == tabPozicije)
                 FillOrPositions();

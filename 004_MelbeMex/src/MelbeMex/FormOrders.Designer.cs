@@ -28,6 +28,9 @@ namespace MelbeMex
             this.OEEM_AUTO = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.OEEM_BUILTIN = new System.Windows.Forms.DataGridViewComboBoxColumn();
             this.OEEM_LAY = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.OEEM_IDX = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.OEEM_MAT_DESC = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.OEEM_MAT_W_UN = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.oRELEMACTBindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.oRELEMACTTableAdapter = new MelbeMex.DataSet1TableAdapters.ORELEMACTTableAdapter();
             this.OEA_OR_KEY = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -82,6 +85,7 @@ namespace MelbeMex
             this.chbShowObdevanConf = new System.Windows.Forms.CheckBox();
             this.tabControlPosition = new System.Windows.Forms.TabControl();
             this.tabControlFirst = new System.Windows.Forms.TabControl();
+            this.tabPageAll5 = new System.Windows.Forms.TabPage();
             this.textOE_SUR_B2 = new MelbeMex.TextBoxButton();
             this.btnSaveOrMaterials = new System.Windows.Forms.Button();
             this.btnSaveOrPostMat = new System.Windows.Forms.Button();
@@ -652,6 +656,17 @@ namespace MelbeMex
             this.toolTipObdevanZNGenDeuText = new System.Windows.Forms.ToolTip(this.components);
             this.toolTipObdevanZNGenText = new System.Windows.Forms.ToolTip(this.components);
             this.toolTipObdevanZnPrice = new System.Windows.Forms.ToolTip(this.components);
+            // The adapters that UpdateAll writes the order and its parts through.
+            this.tableAdapterManager.ORDERSTableAdapter = this.oRDERSTableAdapter;
+            this.tableAdapterManager.ORPOSITIONSTableAdapter = this.oRPOSITIONSTableAdapter;
+            this.tableAdapterManager.ORELEMENTSTableAdapter = this.oRELEMENTSTableAdapter;
+            this.tableAdapterManager.ORPOSMATTableAdapter = this.oRPOSMATTableAdapter;
+            this.tableAdapterManager.ORACTIVITIESTableAdapter = this.oRACTIVITIESTableAdapter;
+            this.tableAdapterManager.ORPOSACTTableAdapter = this.oRPOSACTTableAdapter;
+            this.tableAdapterManager.ORMATERIALSTableAdapter = this.oRMATERIALSTableAdapter;
+            this.tableAdapterManager.ORELEMCNCTableAdapter = this.oRELEMCNCTableAdapter;
+            this.tableAdapterManager.ORELEMACTTableAdapter = this.oRELEMACTTableAdapter;
+            this.tableAdapterManager.ADVINVOICESTableAdapter = this.aDVINVOICESTableAdapter;
             this.SuspendLayout();
             var flowTabPozMaterial = new System.Windows.Forms.FlowLayoutPanel { Dock = System.Windows.Forms.DockStyle.Fill, AutoScroll = true, Name = "flowTabPozMaterial" };
             this.tabPozMaterial.Name = "tabPozMaterial";
@@ -692,12 +707,12 @@ namespace MelbeMex
             this.tabPageDelovniNalog.Name = "tabPageDelovniNalog";
             this.tabPageDelovniNalog.Text = "PageDelovniNalog";
             this.tabPageDelovniNalog.Controls.Add(flowTabPageDelovniNalog);
-            this.tabControl1.TabPages.Add(this.tabPageDelovniNalog);
+            this.tabControl2.TabPages.Add(this.tabPageDelovniNalog);
             var flowTabPageOdpreme = new System.Windows.Forms.FlowLayoutPanel { Dock = System.Windows.Forms.DockStyle.Fill, AutoScroll = true, Name = "flowTabPageOdpreme" };
             this.tabPageOdpreme.Name = "tabPageOdpreme";
             this.tabPageOdpreme.Text = "PageOdpreme";
             this.tabPageOdpreme.Controls.Add(flowTabPageOdpreme);
-            this.tabControl1.TabPages.Add(this.tabPageOdpreme);
+            this.tabControl2.TabPages.Add(this.tabPageOdpreme);
             var flowTabPonDelNalog = new System.Windows.Forms.FlowLayoutPanel { Dock = System.Windows.Forms.DockStyle.Fill, AutoScroll = true, Name = "flowTabPonDelNalog" };
             this.tabPonDelNalog.Name = "tabPonDelNalog";
             this.tabPonDelNalog.Text = "PonDelNalog";
@@ -717,7 +732,9 @@ namespace MelbeMex
             this.tabIzbor.Name = "tabIzbor";
             this.tabIzbor.Text = "Izbor";
             this.tabIzbor.Controls.Add(flowTabIzbor);
-            this.tabControl1.TabPages.Add(this.tabIzbor);
+            // The order list and the order's header are the first two pages of the offer/order page's tabs
+            // (a double-click in the list opens index 1).
+            this.tabControl2.TabPages.Insert(0, this.tabIzbor);
             var flowTabPageAddData = new System.Windows.Forms.FlowLayoutPanel { Dock = System.Windows.Forms.DockStyle.Fill, AutoScroll = true, Name = "flowTabPageAddData" };
             this.tabPageAddData.Name = "tabPageAddData";
             this.tabPageAddData.Text = "PageAddData";
@@ -772,7 +789,12 @@ namespace MelbeMex
             this.tabOsnPodatki.Name = "tabOsnPodatki";
             this.tabOsnPodatki.Text = "OsnPodatki";
             this.tabOsnPodatki.Controls.Add(flowTabOsnPodatki);
-            this.tabControl1.TabPages.Add(this.tabOsnPodatki);
+            this.tabControl2.TabPages.Insert(1, this.tabOsnPodatki);
+            // The offer status and the order status are two groups of radio buttons.
+            var flowOfferStatus = new System.Windows.Forms.FlowLayoutPanel { AutoSize = true, Name = "flowOfferStatus" };
+            var flowOrderStatus = new System.Windows.Forms.FlowLayoutPanel { AutoSize = true, Name = "flowOrderStatus" };
+            flowTabOsnPodatki.Controls.Add(flowOfferStatus);
+            flowTabOsnPodatki.Controls.Add(flowOrderStatus);
             this.oRDERSBindingSource.DataSource = this.dataSet1;
             this.oRDERSBindingSource.DataMember = "ORDERS";
             this.oRELEMENTSBindingSource.DataSource = this.dataSet1;
@@ -787,6 +809,8 @@ namespace MelbeMex
             this.textOR_DATE_DEL_TERM.Size = new System.Drawing.Size(150, 20);
             flowTabOsnPodatki.Controls.Add(this.textOR_DATE_DEL_TERM);
             this.dgvORELEMENTS.Name = "dgvORELEMENTS";
+            // Elements are added through New (a position first), as the other screens' document grids.
+            this.dgvORELEMENTS.AllowUserToAddRows = false;
             this.dgvORELEMENTS.Size = new System.Drawing.Size(900, 260);
             flowTabElementi.Controls.Add(this.dgvORELEMENTS);
             this.OE_EL_ID.Name = "OE_EL_ID";
@@ -797,6 +821,9 @@ namespace MelbeMex
             this.OE_MC3D.DataPropertyName = "OE_MC3D";
             this.OE_MC3D.HeaderText = "OE_MC3D";
             this.dgvORELEMENTS.Columns.Add(this.OE_MC3D);
+            // The columns the grid's default layout (FormAndGridsSettings) and the code name.
+            foreach (string name in new[] { "OE_POS_KEY", "OE_EL_NR", "OE_EL_KEY", "OE_EL_DESC", "OE_MAT1_KEY", "MAT_DESC1", "OE_QTY", "OE_LEN", "OE_WID", "OE_THK", "OE_EF_MAT", "OE_EB_MAT", "OE_EL_MAT", "OE_ER_MAT" })
+                this.dgvORELEMENTS.Columns.Add(new System.Windows.Forms.DataGridViewTextBoxColumn { Name = name, DataPropertyName = name, HeaderText = name });
             this.oRELEMCNCBindingSource.DataSource = this.dataSet1;
             this.oRELEMCNCBindingSource.DataMember = "ORELEMCNC";
             this.OEEM_MAT_KEY.Name = "OEEM_MAT_KEY";
@@ -819,6 +846,18 @@ namespace MelbeMex
             this.OEEM_LAY.DataPropertyName = "OEEM_LAY";
             this.OEEM_LAY.HeaderText = "OEEM_LAY";
             this.dgvORELEMEXTRAMAT.Columns.Add(this.OEEM_LAY);
+            this.OEEM_IDX.Name = "OEEM_IDX";
+            this.OEEM_IDX.DataPropertyName = "OEEM_IDX";
+            this.OEEM_IDX.HeaderText = "OEEM_IDX";
+            this.dgvORELEMEXTRAMAT.Columns.Add(this.OEEM_IDX);
+            this.OEEM_MAT_DESC.Name = "OEEM_MAT_DESC";
+            this.OEEM_MAT_DESC.DataPropertyName = "OEEM_MAT_DESC";
+            this.OEEM_MAT_DESC.HeaderText = "OEEM_MAT_DESC";
+            this.dgvORELEMEXTRAMAT.Columns.Add(this.OEEM_MAT_DESC);
+            this.OEEM_MAT_W_UN.Name = "OEEM_MAT_W_UN";
+            this.OEEM_MAT_W_UN.DataPropertyName = "OEEM_MAT_W_UN";
+            this.OEEM_MAT_W_UN.HeaderText = "OEEM_MAT_W_UN";
+            this.dgvORELEMEXTRAMAT.Columns.Add(this.OEEM_MAT_W_UN);
             this.oRELEMACTBindingSource.DataSource = this.dataSet1;
             this.oRELEMACTBindingSource.DataMember = "ORELEMACT";
             this.OEA_OR_KEY.Name = "OEA_OR_KEY";
@@ -841,9 +880,15 @@ namespace MelbeMex
             flowTabPozicije.Controls.Add(this.dgvORPOSITIONS);
             this.dgvORPOSMAT.Name = "dgvORPOSMAT";
             this.dgvORPOSMAT.Size = new System.Drawing.Size(900, 260);
+            // The columns the grid's default layout (FormAndGridsSettings) and the code name.
+            foreach (string name in new[] { "OPM_MAT_KEY", "OPM_MAT_DESC", "OPM_QTY", "OPM_MAT_W_UN", "OPM_MTIMP" })
+                this.dgvORPOSMAT.Columns.Add(new System.Windows.Forms.DataGridViewTextBoxColumn { Name = name, DataPropertyName = name, HeaderText = name });
             flowTabPozMaterial.Controls.Add(this.dgvORPOSMAT);
             this.dgvORMATERIALS.Name = "dgvORMATERIALS";
             this.dgvORMATERIALS.Size = new System.Drawing.Size(900, 260);
+            // The columns the grid's default layout (FormAndGridsSettings) and the code name.
+            foreach (string name in new[] { "OM_MAT_KEY", "MAT_DESC", "OM_QTY", "OM_MAT_W_UN" })
+                this.dgvORMATERIALS.Columns.Add(new System.Windows.Forms.DataGridViewTextBoxColumn { Name = name, DataPropertyName = name, HeaderText = name });
             flowTabMaterials.Controls.Add(this.dgvORMATERIALS);
             this.btnSaveOrElements.Name = "btnSaveOrElements";
             this.btnSaveOrElements.Text = "btnSaveOrElements";
@@ -899,7 +944,7 @@ namespace MelbeMex
             flowTabPozMaterial.Controls.Add(this.btnSave);
             this.tabControl2.Name = "tabControl2";
             this.tabControl2.Size = new System.Drawing.Size(300, 200);
-            flowTabPozMaterial.Controls.Add(this.tabControl2);
+            flowTabPonDelNalog.Controls.Add(this.tabControl2);
             this.tabControl1.Name = "tabControl1";
             this.tabControl1.Size = new System.Drawing.Size(300, 200);
             this.tabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -910,6 +955,7 @@ namespace MelbeMex
             this.textOR_KEY.Size = new System.Drawing.Size(150, 20);
             flowTabOsnPodatki.Controls.Add(this.textOR_KEY);
             this.textOP_POS_KEY.Name = "textOP_POS_KEY";
+            this.textOP_POS_KEY.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.oRPOSITIONSBindingSource, "OP_POS_KEY", true, System.Windows.Forms.DataSourceUpdateMode.Never));
             this.textOP_POS_KEY.Size = new System.Drawing.Size(150, 20);
             flowTabPozicije.Controls.Add(this.textOP_POS_KEY);
             this.textOE_MAT2_KEY.Name = "textOE_MAT2_KEY";
@@ -922,6 +968,7 @@ namespace MelbeMex
             this.textOE_VAR_F.Size = new System.Drawing.Size(150, 20);
             flowTabElementi.Controls.Add(this.textOE_VAR_F);
             this.textOR_CUST.Name = "textOR_CUST";
+            this.textOR_CUST.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.oRDERSBindingSource, "OR_CUST", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.textOR_CUST.Size = new System.Drawing.Size(150, 20);
             flowTabOsnPodatki.Controls.Add(this.textOR_CUST);
             this.btnCopyInfo.Name = "btnCopyInfo";
@@ -972,7 +1019,11 @@ namespace MelbeMex
             flowTabPozicije.Controls.Add(this.tabControlPosition);
             this.tabControlFirst.Name = "tabControlFirst";
             this.tabControlFirst.Size = new System.Drawing.Size(300, 200);
-            flowTabPozMaterial.Controls.Add(this.tabControlFirst);
+            // The element list's position tabs: the fixed first tab lists all of the order's elements.
+            this.tabPageAll5.Name = "tabPageAll5";
+            this.tabPageAll5.Text = "Vsi";
+            this.tabControlFirst.TabPages.Add(this.tabPageAll5);
+            flowTabElementi.Controls.Add(this.tabControlFirst);
             this.textOE_SUR_B2.Name = "textOE_SUR_B2";
             this.textOE_SUR_B2.Size = new System.Drawing.Size(150, 20);
             flowTabElementi.Controls.Add(this.textOE_SUR_B2);
@@ -986,6 +1037,7 @@ namespace MelbeMex
             this.btnSaveADVINVOICES.Text = "btnSaveADVINVOICES";
             flowTabAddData.Controls.Add(this.btnSaveADVINVOICES);
             this.textOR_WORK_LEADER.Name = "textOR_WORK_LEADER";
+            this.textOR_WORK_LEADER.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.oRDERSBindingSource, "OR_WORK_LEADER", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.textOR_WORK_LEADER.Size = new System.Drawing.Size(150, 20);
             flowTabOsnPodatki.Controls.Add(this.textOR_WORK_LEADER);
             this.textOE_PIC_FILE.Name = "textOE_PIC_FILE";
@@ -1051,6 +1103,7 @@ namespace MelbeMex
             this.lblCustName.AutoSize = true;
             flowTabOsnPodatki.Controls.Add(this.lblCustName);
             this.textOR_WORK_OFFER.Name = "textOR_WORK_OFFER";
+            this.textOR_WORK_OFFER.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.oRDERSBindingSource, "OR_WORK_OFFER", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.textOR_WORK_OFFER.Size = new System.Drawing.Size(150, 20);
             flowTabOsnPodatki.Controls.Add(this.textOR_WORK_OFFER);
             this.btnNew.Name = "btnNew";
@@ -1107,6 +1160,7 @@ namespace MelbeMex
             this.textOE_MAT1_THK.Size = new System.Drawing.Size(150, 20);
             flowTabElementi.Controls.Add(this.textOE_MAT1_THK);
             this.cmbOR_CUST_CONT.Name = "cmbOR_CUST_CONT";
+            this.cmbOR_CUST_CONT.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.oRDERSBindingSource, "OR_CUST_CONT", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.cmbOR_CUST_CONT.Size = new System.Drawing.Size(150, 20);
             flowTabOsnPodatki.Controls.Add(this.cmbOR_CUST_CONT);
             this.textOE_SUR_F.Name = "textOE_SUR_F";
@@ -1132,6 +1186,7 @@ namespace MelbeMex
             this.oR_WORK_OFFERTextBoxName.Size = new System.Drawing.Size(150, 20);
             flowTabPozMaterial.Controls.Add(this.oR_WORK_OFFERTextBoxName);
             this.txtOR_PROJECT.Name = "txtOR_PROJECT";
+            this.txtOR_PROJECT.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.oRDERSBindingSource, "OR_PROJECT", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.txtOR_PROJECT.Size = new System.Drawing.Size(150, 20);
             flowTabOsnPodatki.Controls.Add(this.txtOR_PROJECT);
             this.dgvOptiLayouts.Name = "dgvOptiLayouts";
@@ -1192,11 +1247,11 @@ namespace MelbeMex
             this.rbOR_OFFER_STATUS1.Name = "rbOR_OFFER_STATUS1";
             this.rbOR_OFFER_STATUS1.Text = "rbOR_OFFER_STATUS1";
             this.rbOR_OFFER_STATUS1.AutoSize = true;
-            flowTabOsnPodatki.Controls.Add(this.rbOR_OFFER_STATUS1);
+            flowOfferStatus.Controls.Add(this.rbOR_OFFER_STATUS1);
             this.rbOR_ORDER_STATUS.Name = "rbOR_ORDER_STATUS";
             this.rbOR_ORDER_STATUS.Text = "rbOR_ORDER_STATUS";
             this.rbOR_ORDER_STATUS.AutoSize = true;
-            flowTabOsnPodatki.Controls.Add(this.rbOR_ORDER_STATUS);
+            flowOrderStatus.Controls.Add(this.rbOR_ORDER_STATUS);
             this.textOR_MEMO_CUST.Name = "textOR_MEMO_CUST";
             this.textOR_MEMO_CUST.Size = new System.Drawing.Size(150, 20);
             flowTabOsnPodatki.Controls.Add(this.textOR_MEMO_CUST);
@@ -1207,6 +1262,7 @@ namespace MelbeMex
             this.textOR_MEMO_END.Size = new System.Drawing.Size(150, 20);
             flowTabOsnPodatki.Controls.Add(this.textOR_MEMO_END);
             this.textOR_ORDER_NR.Name = "textOR_ORDER_NR";
+            this.textOR_ORDER_NR.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.oRDERSBindingSource, "OR_ORDER_NR", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.textOR_ORDER_NR.Size = new System.Drawing.Size(150, 20);
             flowTabOsnPodatki.Controls.Add(this.textOR_ORDER_NR);
             this.btnExport.Name = "btnExport";
@@ -1273,6 +1329,7 @@ namespace MelbeMex
             this.pictureBoxOE_ER_BA.Size = new System.Drawing.Size(300, 200);
             flowTabElementi.Controls.Add(this.pictureBoxOE_ER_BA);
             this.textOP_POS_DESC.Name = "textOP_POS_DESC";
+            this.textOP_POS_DESC.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.oRPOSITIONSBindingSource, "OP_POS_DESC", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.textOP_POS_DESC.Size = new System.Drawing.Size(150, 20);
             flowTabPozicije.Controls.Add(this.textOP_POS_DESC);
             this.OrPositionsbindingNavigator.Dock = System.Windows.Forms.DockStyle.Top;
@@ -1296,6 +1353,7 @@ namespace MelbeMex
             this.oP_UNITComboBox.Size = new System.Drawing.Size(150, 20);
             flowTabPozMaterial.Controls.Add(this.oP_UNITComboBox);
             this.cmbOR_CURRENCY.Name = "cmbOR_CURRENCY";
+            this.cmbOR_CURRENCY.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.oRDERSBindingSource, "OR_CURRENCY", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.cmbOR_CURRENCY.Size = new System.Drawing.Size(150, 20);
             flowTabOsnPodatki.Controls.Add(this.cmbOR_CURRENCY);
             this.pictureOrderPosition.Name = "pictureOrderPosition";
@@ -1304,23 +1362,23 @@ namespace MelbeMex
             this.rbOR_OFFER_STATUS2.Name = "rbOR_OFFER_STATUS2";
             this.rbOR_OFFER_STATUS2.Text = "rbOR_OFFER_STATUS2";
             this.rbOR_OFFER_STATUS2.AutoSize = true;
-            flowTabOsnPodatki.Controls.Add(this.rbOR_OFFER_STATUS2);
+            flowOfferStatus.Controls.Add(this.rbOR_OFFER_STATUS2);
             this.rbOR_ORDER_STATUS1.Name = "rbOR_ORDER_STATUS1";
             this.rbOR_ORDER_STATUS1.Text = "rbOR_ORDER_STATUS1";
             this.rbOR_ORDER_STATUS1.AutoSize = true;
-            flowTabOsnPodatki.Controls.Add(this.rbOR_ORDER_STATUS1);
+            flowOrderStatus.Controls.Add(this.rbOR_ORDER_STATUS1);
             this.rbOR_ORDER_STATUS2.Name = "rbOR_ORDER_STATUS2";
             this.rbOR_ORDER_STATUS2.Text = "rbOR_ORDER_STATUS2";
             this.rbOR_ORDER_STATUS2.AutoSize = true;
-            flowTabOsnPodatki.Controls.Add(this.rbOR_ORDER_STATUS2);
+            flowOrderStatus.Controls.Add(this.rbOR_ORDER_STATUS2);
             this.rbOR_ORDER_STATUS3.Name = "rbOR_ORDER_STATUS3";
             this.rbOR_ORDER_STATUS3.Text = "rbOR_ORDER_STATUS3";
             this.rbOR_ORDER_STATUS3.AutoSize = true;
-            flowTabOsnPodatki.Controls.Add(this.rbOR_ORDER_STATUS3);
+            flowOrderStatus.Controls.Add(this.rbOR_ORDER_STATUS3);
             this.rbOR_ORDER_STATUS4.Name = "rbOR_ORDER_STATUS4";
             this.rbOR_ORDER_STATUS4.Text = "rbOR_ORDER_STATUS4";
             this.rbOR_ORDER_STATUS4.AutoSize = true;
-            flowTabOsnPodatki.Controls.Add(this.rbOR_ORDER_STATUS4);
+            flowOrderStatus.Controls.Add(this.rbOR_ORDER_STATUS4);
             this.btnPrintCustomers.Name = "btnPrintCustomers";
             this.btnPrintCustomers.Text = "btnPrintCustomers";
             flowTabOsnPodatki.Controls.Add(this.btnPrintCustomers);
@@ -1844,12 +1902,15 @@ namespace MelbeMex
             this.OrMaterialsBindingNavigator.Name = "OrMaterialsBindingNavigator";
             this.OrMaterialsBindingNavigator.BindingSource = this.oRMATERIALSBindingSource;
             this.textOR_CALC_VAL.Name = "textOR_CALC_VAL";
+            this.textOR_CALC_VAL.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.oRDERSBindingSource, "OR_CALC_VAL", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.textOR_CALC_VAL.Size = new System.Drawing.Size(150, 20);
             flowTabOsnPodatki.Controls.Add(this.textOR_CALC_VAL);
             this.textOP_NR_DELIVERY.Name = "textOP_NR_DELIVERY";
+            this.textOP_NR_DELIVERY.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.oRPOSITIONSBindingSource, "OP_NR_DELIVERY", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.textOP_NR_DELIVERY.Size = new System.Drawing.Size(150, 20);
             flowTabPozicije.Controls.Add(this.textOP_NR_DELIVERY);
             this.textOP_NR_INVOICE.Name = "textOP_NR_INVOICE";
+            this.textOP_NR_INVOICE.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.oRPOSITIONSBindingSource, "OP_NR_INVOICE", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.textOP_NR_INVOICE.Size = new System.Drawing.Size(150, 20);
             flowTabPozicije.Controls.Add(this.textOP_NR_INVOICE);
             this.chbOE_USE_SF.Name = "chbOE_USE_SF";
@@ -2063,9 +2124,11 @@ namespace MelbeMex
             this.lblKW.AutoSize = true;
             flowTabPozMaterial.Controls.Add(this.lblKW);
             this.textOR_PAY_COND1.Name = "textOR_PAY_COND1";
+            this.textOR_PAY_COND1.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.oRDERSBindingSource, "OR_PAY_COND", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.textOR_PAY_COND1.Size = new System.Drawing.Size(150, 20);
             flowTabOsnPodatki.Controls.Add(this.textOR_PAY_COND1);
             this.textOR_PAY_COND.Name = "textOR_PAY_COND";
+            this.textOR_PAY_COND.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.oRDERSBindingSource, "OR_PAY_COND", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.textOR_PAY_COND.Size = new System.Drawing.Size(150, 20);
             flowTabOsnPodatki.Controls.Add(this.textOR_PAY_COND);
             this.MELUABbindingNavigator.Dock = System.Windows.Forms.DockStyle.Top;
@@ -2719,6 +2782,23 @@ namespace MelbeMex
             this.Controls.Add(this.MELUABbindingNavigator);
             this.Controls.Add(this.MELUDNBindingNavigator);
             this.Controls.Add(this.MELUZNbindingNavigator);
+            // The element's boxes show and write the current element's field named after them (OE_...), on change,
+            // as the code commits them on leaving a box and its save cannot validate under Mono.
+            foreach (System.Windows.Forms.Control box in new System.Windows.Forms.Control[] {
+                this.textOE_EB_MAT, this.textOE_EL_MAT, this.textOE_EF_MAT, this.textOE_ER_MAT, this.textOE_MAT1_KEY, this.textOE_MAT2_KEY,
+                this.textOE_VAR_F, this.textOE_VAR_B, this.textOE_SUR_F2, this.textOE_SUR_B, this.textOE_SUR_B2, this.textOE_PIC_FILE,
+                this.textOE_PIC_FILE2, this.textOE_EF_THK, this.textOE_EB_THK, this.textOE_EL_THK, this.textOE_ER_THK, this.textOE_MAT2_THK,
+                this.textOE_MAT1_THK, this.textOE_SUR_F, this.textOE_EF_RIB, this.textOE_EB_RIB, this.textOE_EL_RIB, this.textOE_ER_RIB,
+                this.textOE_COR_OD_WF, this.textOE_COR_OD_WB, this.textOE_COR_OD_LL, this.textOE_COR_OD_LR, this.textOE_MON_OD_WF,
+                this.textOE_MON_OD_WB, this.textOE_MON_OD_LL, this.textOE_MON_OD_LR, this.textOE_EF_ET, this.textOE_EB_ET, this.textOE_EL_ET,
+                this.textOE_ER_ET, this.textOE_MAT1_QTY, this.textOE_MAT2_QTY, this.textOE_COR_OD_T, this.textOE_REMARK, this.textOE_REMARK2,
+                this.textOE_REMARK3, this.textOE_BOX, this.textOE_BOX2, this.chbOE_CNC, this.chbOE_SAW, this.chbOE_DEF_TEXTURE,
+                this.chbOE_MUL_WITH_POSQTY, this.chbOE_DIRLINE, this.chbOE_CHANGESIDES, this.chbOE_USE_SF, this.chbOE_USE_SB, this.textOE_CNC_PROG,
+                this.textOE_CNC_PROG2, this.textOE_BLOK_ID, this.textOE_BLOK_ELEM_ID, this.textOE_CNC_PROG3, this.textOE_CNC_PROG4, this.textOE_PLAN,
+                this.textOE_OVER_QTY, this.textOE_CNCLIST, this.textOE_EF_BA, this.textOE_EB_BA, this.textOE_EL_BA, this.textOE_ER_BA,
+                this.chbOE_EF_CNC, this.chbOE_EB_CNC, this.chbOE_EL_CNC, this.chbOE_ER_CNC })
+                box.DataBindings.Add(new System.Windows.Forms.Binding(box is System.Windows.Forms.CheckBox ? "CheckState" : "Text", this.oRELEMENTSBindingSource,
+                    box.Name.Substring(box.Name.IndexOf("OE_")), true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.ClientSize = new System.Drawing.Size(1280, 800);
             this.Name = "FormOrders";
             this.Text = "FormOrders";
@@ -2728,6 +2808,9 @@ namespace MelbeMex
 
         internal MelbeMex.VellavikGridView dgvADVINVOICES;
         internal MelbeMex.VellavikGridView dgvORELEMEXTRAMAT;
+        private System.Windows.Forms.DataGridViewTextBoxColumn OEEM_IDX;
+        private System.Windows.Forms.DataGridViewTextBoxColumn OEEM_MAT_DESC;
+        private System.Windows.Forms.DataGridViewTextBoxColumn OEEM_MAT_W_UN;
         internal MelbeMex.VellavikGridView dgvORPOSITIONS;
         internal MelbeMex.VellavikGridView dgvORPOSMAT;
         internal MelbeMex.VellavikGridView dgvORMATERIALS;
@@ -2776,6 +2859,7 @@ namespace MelbeMex
         internal System.Windows.Forms.CheckBox chbShowObdevanConf;
         internal System.Windows.Forms.TabControl tabControlPosition;
         internal System.Windows.Forms.TabControl tabControlFirst;
+        internal System.Windows.Forms.TabPage tabPageAll5;
         internal MelbeMex.TextBoxButton textOE_SUR_B2;
         internal System.Windows.Forms.Button btnSaveOrMaterials;
         internal System.Windows.Forms.Button btnSaveOrPostMat;

@@ -63,7 +63,10 @@ namespace MelbeMex
         {
             if (dgvORELEMENTS.CurrentCell == null)
                 return;
-            dgvORELEMENTS.Rows[dgvORELEMENTS.CurrentCell.RowIndex].Cells[column].Value = value;
+            // A value its column cannot hold (an empty number) is dropped, as Windows' grid hands it to
+            // DataError, which ignores it; Mono's grid throws.
+            try { dgvORELEMENTS.Rows[dgvORELEMENTS.CurrentCell.RowIndex].Cells[column].Value = value; }
+            catch (System.ArgumentException) { }
             btnSaveOrElements.Enabled = true;
         }
     

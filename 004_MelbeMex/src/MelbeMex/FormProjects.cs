@@ -24,7 +24,7 @@ namespace MelbeMex
         public RoomMatrixTexts TranslateRoomMatrix { get; set; } = new RoomMatrixTexts();
 
         public FormProjects()
-            : base("FormProjects", "Projekti", "PROJECTS", "PR_KEY", "PR_DESC", LookupTypes.None)
+            : base("FormProjects", "Projekti", "PROJECTS", "PR_KEY", "PR_DESC", LookupTypes.LookupProjects)
         {
             Load += FormProjects_Load;
             ucLookup1.dataGridView1.CellDoubleClick += (sender, e) =>

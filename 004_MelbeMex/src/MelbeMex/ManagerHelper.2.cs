@@ -93,7 +93,7 @@ namespace MelbeMex{
                     if (reader.Read()){
                         foreach (string fieldName in listFieldsMaterialNames){
                             if (fieldName != "MAT_ID" &&
-                                fieldName != "MAT_MEMO" &&
+                                TS_MATERIALS[fieldName].SimpleType != DBsimpleTypes.Blob &&
                                 fieldName != "MAT_IMAGE_ID")
                             {
                                 if (multyCopyParameters != null)
@@ -122,16 +122,16 @@ namespace MelbeMex{
                                     AddFiledWithValue(cmdDestination, fieldName.ToString(), reader[fieldName].ToString(), TS_MATERIALS);
                                 }
                                 
-                            }else if (fieldName == "MAT_MEMO"){
-                                // A NULL or empty memo turns into an empty string here, and then
-                                // into a NULL parameter. Otherwise the raw blob bytes are copied
-                                // unchanged.
+                            }else if (TS_MATERIALS[fieldName].SimpleType == DBsimpleTypes.Blob){
+                                // A NULL or empty blob (memo, picture, language memos) turns into an
+                                // empty string here, and then into a NULL parameter. Otherwise the
+                                // raw blob bytes are copied unchanged.
                                 byte[] bytes = Encoding.UTF8.GetBytes(reader[fieldName].ToString());
                                 if (bytes.Length > 0){
                                     byte[] blobValue = (byte[])reader[fieldName];
-                                    cmdDestination.Parameters.Add("@MAT_MEMO", FbDbType.Binary).Value = blobValue;
+                                    cmdDestination.Parameters.Add("@" + fieldName, FbDbType.Binary).Value = blobValue;
                                 }else{
-                                    cmdDestination.Parameters.Add("@MAT_MEMO", FbDbType.Binary).Value = DBNull.Value;
+                                    cmdDestination.Parameters.Add("@" + fieldName, FbDbType.Binary).Value = DBNull.Value;
                                 }
                             }else if (fieldName.ToString() == "MAT_IMAGE_ID"){
                                 // Any non-numeric or non-positive id ends up as NULL. The real

@@ -328,7 +328,8 @@ namespace MelbeMex
                     conn.Open();
                     using (FbCommand cmd = new FbCommand(sql, conn))
                     {
-                        cmd.Parameters.Add("@OEEM_IDX", FbDbType.Integer).Value = orElemExtraMatBp.OeemIdx;
+                        // A new row (0) is sent without an index: the table's insert trigger gives it the next one.
+                        cmd.Parameters.Add("@OEEM_IDX", FbDbType.Integer).Value = orElemExtraMatBp.OeemIdx == 0 ? null : orElemExtraMatBp.OeemIdx;
                         // The VarChar sizes (13, 25, 2) bound the values that are sent for these
                         // columns.
                         cmd.Parameters.Add("@OEEM_OR_KEY", FbDbType.VarChar, 13, "OEEM_OR_KEY").Value = orElemExtraMatBp.OeemOrKey;

@@ -6,14 +6,19 @@ namespace MelbeMex
     public class PlanlesListView : ListView
     {
         private bool selectAll;
+        private bool created;
 
         public PlanlesListView()
         {
             this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
+            created = true;
         }
 
         protected override void OnLayout(LayoutEventArgs levent)
         {
+            // Mono's ListView lays out its own header while it is being built, before View can be set.
+            if (!created)
+                return;
             this.FullRowSelect = true;
             this.UseCompatibleStateImageBehavior = false;
             this.View = System.Windows.Forms.View.Details;

@@ -16,7 +16,7 @@ namespace MelbeMex
     public static class SelcoQuickOpti
     {
         public static void Export(ExportHelper.ExportSettings exportSettings, string statement, string filePath,
-            long sessionId)
+            long sessionId, IDictionary<string, object> parameters)
         {
             try
             {
@@ -43,7 +43,7 @@ namespace MelbeMex
                                 " LEFT JOIN MATERIALS ON MATERIALS.MAT_KEY = LISTELEMENTS.MAT1_KEY " + whereClause;
 
                     using (FbCommand command = new FbCommand(query, con))
-                    using (var reader = command.ExecuteReader())
+                    using (var reader = ExportHelper.AddParameters(command, parameters).ExecuteReader())
                     {
                         while (reader.Read())
                         {
@@ -64,6 +64,7 @@ namespace MelbeMex
                             using (FbCommand cmd = new FbCommand(querynew, con))
                             {
                                 cmd.Parameters.AddWithValue("@MAT1_KEY", matno);
+                                ExportHelper.AddParameters(cmd, parameters);
                                 using (var read = cmd.ExecuteReader())
                                 {
                                     dt.Load(read);

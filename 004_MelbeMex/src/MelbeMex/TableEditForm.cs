@@ -65,6 +65,8 @@ namespace MelbeMex
             bindingNavigator1.Items.Add(new ToolStripSeparator());
             bindingNavigator1.Items.Add(btnSave);
             bindingNavigator1.BindingSource = bindingSource;
+            // The new record is the current one (under Mono the list keeps its row otherwise).
+            bindingNavigator1.AddNewItem.Click += (sender, e) => bindingSource.Position = bindingSource.Count - 1;
             bindingNavigator1.Dock = DockStyle.Top;
             bindingNavigator1.Name = "bindingNavigator1";
 
@@ -141,7 +143,9 @@ namespace MelbeMex
                 var text = new TextBox();
                 text.Dock = DockStyle.Fill;
                 text.Name = "text" + column.ColumnName;
-                text.DataBindings.Add("Text", bindingSource, column.ColumnName, true, DataSourceUpdateMode.OnValidation);
+                var binding = text.DataBindings.Add("Text", bindingSource, column.ColumnName, true, DataSourceUpdateMode.OnPropertyChanged);
+                // Only what is typed is written, so that a record shown is not changed (see TypedBindings).
+                TypedBindings.WriteTypedOnly(binding);
 
                 panelDetail.Controls.Add(label);
                 panelDetail.Controls.Add(text);
@@ -154,6 +158,8 @@ namespace MelbeMex
         /// </summary>
         protected void SetListFilter(string filter)
         {
+            // Mono's list keeps a position past the filtered rows (its fields and the closing then fail); the first row stands.
+            bindingSource.Position = 0;
             if (string.IsNullOrEmpty(filter))
                 bindingSource.RemoveFilter();
             else
@@ -184,9 +190,21 @@ namespace MelbeMex
             try
             {
                 Validate();
+                string key = CurrentKey;
                 bindingSource.EndEdit();
                 if (table != null && table.GetChanges() != null)
+                {
+                    bool added = table.GetChanges(DataRowState.Added) != null;
                     adapter.Update(table);
+                    // A new row is read again with the id the database gave it (its later saves find it by that id)
+                    // and stays the current one (Mono's list keeps the position it had before the sort placed it).
+                    if (added)
+                    {
+                        table.Clear();
+                        adapter.Fill(table);
+                        bindingSource.Position = bindingSource.Find(keyField, key);
+                    }
+                }
                 OnSaved();
                 return true;
             }

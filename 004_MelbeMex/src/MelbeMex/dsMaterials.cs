@@ -18,7 +18,7 @@ namespace MelbeMex
             Tables.Add(new MATORDERDETDataTable());
             Tables.Add(new MATSTOCKDataTable());
             Relations.Add(new DataRelation("FK_MATERIALDOCLINE", Tables["MATERIALDOC"].Columns["MD_ID"], Tables["MATERIALDOCLINE"].Columns["MDL_MD_ID"], false));
-            Relations.Add(new DataRelation("FK_MATORDERDET", Tables["MATORDER"].Columns["MO_KEY"], Tables["MATORDERDET"].Columns["MOD_MO_KEY"], false));
+            Relations.Add(new DataRelation("FK_MATORDERDET", Tables["MATORDER"].Columns["MO_KEY"], Tables["MATORDERDET"].Columns["MOD_MO_KEY"]));
         }
 
         public MATERIALDOCDataTable MATERIALDOC { get { return (MATERIALDOCDataTable)Tables["MATERIALDOC"]; } }
@@ -198,6 +198,7 @@ namespace MelbeMex
                 AddColumn("MO_STATUS", typeof(int));
                 AddColumn("MO_TEXT", typeof(string), 255);
                 AddColumn("MO_DATE_DESC", typeof(global::System.DateTime));
+                AddColumn("OR_ORDER_NR", typeof(string), 20);
                 SetKey("MO_KEY");
             }
         }
@@ -316,6 +317,8 @@ namespace MelbeMex
                 AddColumn("MOD_MIN_QTY", typeof(decimal));
                 AddColumn("MOD_FAKTURA", typeof(string), 60);
                 AddColumn("MOD_MS_O_UN", typeof(string), 60);
+                AddColumn("QTY_RESERVED", typeof(decimal));
+                AddColumn("AVAILABLE", typeof(decimal));
             }
         }
         public partial class MATORDERDETRow : DataSet1.TypedRow

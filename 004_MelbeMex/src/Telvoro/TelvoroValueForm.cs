@@ -10,7 +10,8 @@ namespace Telvoro
     /// Base of the room planning dialogs: the object's dimensions in text boxes (their context
     /// menu can take a distance from the drawing), its other values in a property grid. Taking a
     /// distance closes the dialog with OK and ActionContext set; the caller measures into
-    /// CurrentTextBox and shows the dialog again. OK writes the text boxes into the object.
+    /// CurrentTextBox and shows the dialog again. The boxes show the object's values as they are
+    /// when the dialog is shown; OK writes the text boxes into the object before it closes.
     /// </summary>
     public class TelvoroValueForm : Form
     {
@@ -29,8 +30,10 @@ namespace Telvoro
             table = new TableLayoutPanel { ColumnCount = 2, AutoSize = true, Dock = DockStyle.Top, Padding = new Padding(6) };
             Grid = new PropertyGrid { Dock = DockStyle.Fill, ToolbarVisible = false };
 
-            Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
-            ok.Click += (s, e) => { if (!ReadFields()) DialogResult = DialogResult.None; };
+            // The button closes only after the boxes are written (Mono closes the form before the
+            // click handlers of a button that has a DialogResult).
+            Button ok = new Button { Text = "OK" };
+            ok.Click += (s, e) => { if (ReadFields()) DialogResult = DialogResult.OK; };
             Button cancel = new Button { Text = LangSupp.MTpro.LoadString("Cancel", "Prekliči"), DialogResult = DialogResult.Cancel };
             Buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, FlowDirection = FlowDirection.RightToLeft };
             Buttons.Controls.Add(cancel);
@@ -60,8 +63,7 @@ namespace Telvoro
             fields.Clear();
             foreach (string property in properties)
             {
-                double value = (double)obj.GetType().GetProperty(property).GetValue(obj, null);
-                TextBox box = new TextBox { Width = 120, Text = value.ToString(CultureInfo.CurrentCulture) };
+                TextBox box = new TextBox { Width = 120, Text = ValueText(property) };
                 ContextMenuStrip menu = new ContextMenuStrip();
                 menu.Items.Add(LangSupp.MTpro.LoadString("Telvoro.Distance", "Razdalja iz risbe"), null, (s, e) =>
                 {
@@ -77,9 +79,20 @@ namespace Telvoro
             Grid.SelectedObject = obj;
         }
 
+        private string ValueText(string property)
+        {
+            double value = (double)target.GetType().GetProperty(property).GetValue(target, null);
+            return value.ToString(CultureInfo.CurrentCulture);
+        }
+
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
+            // A measured distance stays in its box; otherwise the boxes show the object as it is now.
+            if (!ActionContext)
+            {
+                foreach (var field in fields) field.Key.Text = ValueText(field.Value);
+            }
             ActionContext = false;
             Grid.Refresh();
         }

@@ -197,7 +197,6 @@ namespace Telvoro
                 CMegaObj3D stropMod = SubtractIzrez(strop, izrez);
                 if (stropMod == null) { return; }
 
-                stropMod.ecs = new CMat44();
                 strop.ExChangeEntity(stropMod);
                 // The new body's translation is set relative to the macro position, so it is not
                 // offset a second time.

@@ -257,6 +257,9 @@ namespace VelraLin
                         {
                             ((Form)sender).Size = Size;
                         }
+                        // Windows keeps a form to its MinimumSize; Mono's Form does not (FormElements' 400x250
+                        // fallback left its lookup grid no whole row, and Mono's grid then scrolled to row -1).
+                        ((Form)sender).Size = new Size(Math.Max(((Form)sender).Width, ((Form)sender).MinimumSize.Width), Math.Max(((Form)sender).Height, ((Form)sender).MinimumSize.Height));
                     }
                 }
 

@@ -14,5 +14,11 @@ namespace MelbeMex.Properties
         {
             return new Bitmap(16, 16);
         }
+
+        // The one-argument form too (the base's would look for a resource file this class has none of).
+        public override object GetObject(string name)
+        {
+            return GetObject(name, null);
+        }
     }
 }

@@ -1,0 +1,35 @@
+using System.Windows.Forms;
+
+namespace MelbeMex
+{
+    /// <summary>
+    /// The data screens' bindings as the designer sets them up, under Mono: its Binding drops the
+    /// formattingEnabled the designer passes (an empty field then throws instead of showing nothing),
+    /// and writes a box back into the record while filling it (the row then looks changed).
+    /// </summary>
+    internal static class TypedBindings
+    {
+        /// <summary>Every binding below parent formats; with writeTypedOnly, those that write on change write only what is typed.</summary>
+        public static void Apply(Control parent, bool writeTypedOnly)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                foreach (Binding binding in c.DataBindings)
+                {
+                    binding.FormattingEnabled = true;
+                    // Windows shows a number field's 1 as a tick; Mono cannot turn the number into a CheckState.
+                    if (binding.PropertyName == "CheckState") binding.Format += (sender, e) => { if (e.Value is short) e.Value = (short)e.Value == 0 ? CheckState.Unchecked : CheckState.Checked; };
+                    if (writeTypedOnly && binding.DataSourceUpdateMode == DataSourceUpdateMode.OnPropertyChanged) WriteTypedOnly(binding);
+                }
+                Apply(c, writeTypedOnly);
+            }
+        }
+
+        /// <summary>The binding writes nothing while it fills its box from the record.</summary>
+        public static void WriteTypedOnly(Binding binding)
+        {
+            binding.Format += (sender, e) => binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+            binding.BindingComplete += (sender, e) => binding.DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
+        }
+    }
+}

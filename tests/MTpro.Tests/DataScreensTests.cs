@@ -1,0 +1,880 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using FirebirdSql.Data.FirebirdClient;
+using Xunit;
+
+namespace MTpro.Tests
+{
+    /// <summary>
+    /// The screens that DATA's data screen (FormData) opens: each through its button, a record added
+    /// with the screen's own buttons and read back from the database.
+    /// </summary>
+    [Collection("MTpro")]
+    public class DataScreensTests
+    {
+        private readonly MTproStart start;
+
+        public DataScreensTests(MTproStart start)
+        {
+            this.start = start;
+        }
+
+        /// <summary>
+        /// DATA, then FormData's button; the screen is worked by work (after its first tick) and
+        /// closed, the other dialogs by answer. Returns what opened.
+        /// </summary>
+        private List<string> Open(string button, Action<Form> work, Func<Form, bool> answer = null, string yes = null)
+        {
+            bool clicked = false, opened = false;
+            Exception failed = null;
+            var shown = Command.Run(() => start.Invoke.MegaMain("MTpro.dll", "DATA"), form =>
+            {
+                if (form is MelbeMex.FormData && !clicked)
+                {
+                    clicked = true;
+                    form.BeginInvoke((MethodInvoker)(() =>
+                    {
+                        Answer.Controls(form).OfType<Button>().Single(b => b.Name == button).PerformClick();
+                        form.DialogResult = DialogResult.Cancel;
+                    }));
+                    return true;
+                }
+                // The screen, not a message box that its opening shows (also owned by FormData).
+                if (form.Owner is MelbeMex.FormData && form.GetType().Assembly != typeof(Form).Assembly && !opened)
+                {
+                    opened = true;
+                    // A failing work still closes the screen (its failure is the test's), so nothing waits on it.
+                    form.BeginInvoke((MethodInvoker)(() => { try { Answer.Loaded(form); work(form); } catch (Exception ex) { failed = ex; } form.Close(); }));
+                    return true;
+                }
+                return answer != null && answer(form);
+            }, yes);
+            if (failed != null) throw new AggregateException(string.Join(" | ", shown), failed);
+            return shown;
+        }
+
+        /// <summary>What opened was these forms in turn (a failure names each with its text).</summary>
+        private static void Shown(IEnumerable<string> expected, List<string> shown)
+        {
+            Assert.True(expected.SequenceEqual(shown.Select(s => s.Split(':')[0])), "shown: " + string.Join(" | ", shown));
+        }
+
+        private static T Field<T>(Form form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+        }
+
+        /// <summary>Types text into a box as a user does (the screens mark a change on a key press).</summary>
+        private static void Type(TextBox box, string text)
+        {
+            box.Text = text;
+            typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyPressEventArgs('x') });
+        }
+
+        /// <summary>The input boxes' answers: these keys in turn, each confirmed; then cancel.</summary>
+        private static Func<Form, bool> Key(params string[] keys)
+        {
+            var next = new Queue<string>(keys);
+            return form =>
+            {
+                if (form.GetType() != typeof(Form) || next.Count == 0) return false;
+                Answer.Boxes(form).Single().Text = next.Dequeue();
+                Answer.Press(form, "OK");
+                return true;
+            };
+        }
+
+        [Fact]
+        public void Materials_NewMaterial_IsSavedWithWhatWasTyped()
+        {
+            string key = "VL-OAK." + DateTime.Now.Ticks % 100000000;
+            string desc = null;
+
+            var shown = Open("btnMaterials", form =>
+            {
+                Field<ToolStripButton>(form, "btnNew").PerformClick();
+                Application.DoEvents();
+                Type(Field<TextBox>(form, "textMAT_DESC"), "Oak veneer board");
+                Type(Field<TextBox>(form, "textMAT_THICK"), "18.5");
+                Field<ToolStripButton>(form, "btnSave").PerformClick();
+                desc = Field<TextBox>(form, "textMAT_DESC").Text;
+            }, Key(key));
+
+            Shown(new[] { "FormData", "FormMaterials", "Form" }, shown);
+            Assert.Equal("Oak veneer board", Host.Sql("SELECT MAT_DESC FROM MATERIALS WHERE MAT_KEY = @p0", key));
+            Assert.Equal(18.5m, Host.Sql("SELECT MAT_THICK FROM MATERIALS WHERE MAT_KEY = @p0", key));
+            Assert.Equal(1m, Host.Sql("SELECT MAT_FACT FROM MATERIALS WHERE MAT_KEY = @p0", key));
+            Assert.Equal("Oak veneer board", desc);
+        }
+
+        [Fact]
+        public void Materials_KeyWithIllegalCharacters_IsAskedAgain_AndNothingSaved()
+        {
+            string key = "VL OAK " + DateTime.Now.Ticks % 100000000;
+
+            var shown = Open("btnMaterials", form => Field<ToolStripButton>(form, "btnNew").PerformClick(), Key(key));
+
+            Shown(new[] { "FormData", "FormMaterials", "Form", "MessageBox", "Form" }, shown);
+            Assert.Contains("nedovoljene znake", shown[3]);
+            Assert.Equal(0L, Host.Sql("SELECT COUNT(*) FROM MATERIALS WHERE MAT_KEY = @p0", key.ToUpper()));
+        }
+
+        [Fact]
+        public void Orders_NewOffer_IsSavedAsAnOrder()
+        {
+            string key = "VL-" + DateTime.Now.Ticks % 100000000;
+
+            // In the CAD host the screen hides its New button (one order a drawing); its handler
+            // is what that button runs.
+            var shown = Open("btnOrders", form =>
+            {
+                ((MelbeMex.FormOrders)form).btnNew_Click(null, null);
+                // The order's header page, as a user opens it.
+                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPonDelNalog");
+                Application.DoEvents();
+                Type(Field<TextBox>(form, "textOR_ORDER_NR"), "NAR-2611-B");
+                Type(Field<TextBox>(form, "textOR_WORK_LEADER"), "VL-MIHA");
+                typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field<Button>(form, "btnSave"), new object[] { EventArgs.Empty });
+            }, Key(key));
+
+            Shown(new[] { "FormData", "FormOrders", "Form" }, shown);
+            Assert.Equal("NAR-2611-B", Host.Sql("SELECT OR_ORDER_NR FROM ORDERS WHERE OR_KEY = @p0", key));
+            Assert.Equal("VL-MIHA", Host.Sql("SELECT OR_WORK_LEADER FROM ORDERS WHERE OR_KEY = @p0", key));
+        }
+
+        [Fact]
+        public void MatOrders_NewOrderWithALine_IsSavedAndShownAgain()
+        {
+            string mat = "VL-MO" + DateTime.Now.Ticks % 100000000;
+            Host.Sql("UPDATE OR INSERT INTO SETTINGS (SET_KEY, SET_VAL) VALUES ('MatOrderNextNr', @p0) MATCHING (SET_KEY)", (DateTime.Now.Ticks % 1000000 + 1).ToString());
+            string key = "X" + MelbeMex.SettingsData.GetNextDocNr(MelbeMex.SettingsData.DocNumberTypes.MatOrder);
+            Host.Sql("INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_O_UN) VALUES (@p0, 'Oak board', 'm2')", mat);
+
+            var shown = Open("btnMatOrder", form =>
+            {
+                Field<ToolStripButton>(form, "btnNewToolStrip").PerformClick();
+                Type(Field<TextBox>(form, "textMO_TEXT"), "Oak for kitchen Novak");
+                Field<ToolStripButton>(form, "btnSave").PerformClick();
+                Field<ToolStripButton>(form, "btnNewMatOrderDet").PerformClick();
+                // The quantity typed into the new line, then saved.
+                var lines = Field<DataGridView>(form, "dgvMATORDERDET");
+                lines.CurrentCell = lines.CurrentRow.Cells["mODQTYDataGridViewTextBoxColumn"];
+                lines.BeginEdit(true);
+                lines.EditingControl.Text = "7.5";
+                lines.EndEdit();
+                Field<ToolStripButton>(form, "btnSaveMatOrderDet").PerformClick();
+            }, form =>
+            {
+                if (!(form is MelbeMex.FormLookup)) return false;
+                ((MelbeMex.FormLookup)form).KeyValue = mat;
+                form.DialogResult = DialogResult.OK;
+                return true;
+            });
+
+            Shown(new[] { "FormData", "FormMatOrder", "FormLookup" }, shown);
+            Assert.Equal("Oak for kitchen Novak", Host.Sql("SELECT MO_TEXT FROM MATORDER WHERE MO_KEY = @p0", key));
+            Assert.Equal(7.5m, Host.Sql("SELECT MOD_QTY FROM MATORDERDET WHERE MOD_MO_KEY = @p0 AND MOD_MAT = @p1", key, mat));
+
+            // Opened again, the screen lists the order with its line.
+            string text = null, line = null;
+            shown = Open("btnMatOrder", form =>
+            {
+                var orders = Field<BindingSource>(form, "mATORDERBindingSource");
+                orders.Position = orders.Find("MO_KEY", key);
+                text = Field<TextBox>(form, "textMO_TEXT").Text;
+                var current = (System.Data.DataRowView)Field<BindingSource>(form, "mATORDERDETBindingSource").Current;
+                line = current["MOD_MAT"] + " " + current["MOD_QTY"];
+            });
+            Shown(new[] { "FormData", "FormMatOrder" }, shown);
+            Assert.Equal("Oak for kitchen Novak", text);
+            Assert.Equal(mat + " 7.5", line);
+        }
+
+        [Fact]
+        public void MatOrders_DeletedOrder_TakesItsLinesAlong()
+        {
+            string key = "VL" + DateTime.Now.Ticks % 100000000;
+            Host.Sql("INSERT INTO MATORDER (MO_KEY, MO_DATE, MO_TEXT) VALUES (@p0, @p1, 'Doors Kranjc')", key, DateTime.Now);
+            Host.Sql("INSERT INTO MATORDERDET (MOD_ID, MOD_MO_KEY, MOD_MAT, MOD_QTY, MOD_IDX) VALUES (GEN_ID(MATORDERDET_ID_GEN, 1), @p0, 'VL-BEECH', 3, 1)", key);
+
+            var shown = Open("btnMatOrder", form =>
+            {
+                var orders = Field<BindingSource>(form, "mATORDERBindingSource");
+                orders.Position = orders.Find("MO_KEY", key);
+                Field<ToolStripButton>(form, "btnDelete").PerformClick();
+            }, null, "Ali ste prepričani, da želite izbrisati zapis " + key + " iz tabele  Naročanje materialov?");
+
+            Shown(new[] { "FormData", "FormMatOrder", "MessageBox" }, shown);
+            Assert.Equal(0L, Host.Sql("SELECT COUNT(*) FROM MATORDER WHERE MO_KEY = @p0", key));
+            Assert.Equal(0L, Host.Sql("SELECT COUNT(*) FROM MATORDERDET WHERE MOD_MO_KEY = @p0", key));
+        }
+
+        /// <summary>The base-data screens (TableEditForm): Add, the fields typed, Save.</summary>
+        private List<string> AddRecord(string button, params string[] fieldsAndValues)
+        {
+            return Open(button, form =>
+            {
+                var navigator = Answer.Controls(form).OfType<BindingNavigator>().Single();
+                navigator.AddNewItem.PerformClick();
+                for (int i = 0; i < fieldsAndValues.Length; i += 2)
+                    Answer.Controls(form).OfType<TextBox>().Single(t => t.Name == "text" + fieldsAndValues[i]).Text = fieldsAndValues[i + 1];
+                navigator.Items.OfType<ToolStripButton>().Single(b => b.Name == "btnSave").PerformClick();
+            });
+        }
+
+        [Fact]
+        public void Projects_NewProject_IsSaved()
+        {
+            string key = "VLP" + DateTime.Now.Ticks % 1000000;
+            object before = Host.Sql("SELECT COUNT(*) FROM PROJECTS");
+
+            var shown = AddRecord("btnProjects", "PR_KEY", key, "PR_DESC", "Kitchen Novak");
+
+            Shown(new[] { "FormData", "FormProjects" }, shown);
+            Assert.Equal("Kitchen Novak", Host.Sql("SELECT PR_DESC FROM PROJECTS WHERE PR_KEY = @p0", key));
+            // A new row, not the current one renamed.
+            Assert.Equal((long)before + 1, Host.Sql("SELECT COUNT(*) FROM PROJECTS"));
+        }
+
+        [Fact]
+        public void Projects_ClosedWithoutEdits_AsksNothing()
+        {
+            string key = "VLQ" + DateTime.Now.Ticks % 1000000;
+            // A record with an empty field and one with values, so the boxes show both.
+            Host.Sql("INSERT INTO PROJECTS (PR_KEY, PR_DESC) VALUES (@p0, NULL)", key + "A");
+            Host.Sql("INSERT INTO PROJECTS (PR_KEY, PR_DESC, PR_DATE) VALUES (@p0, 'Bath Kranjc', '2026-03-01')", key + "B");
+
+            // The save question, should it come, is answered Yes (a cancel keeps the screen open).
+            var shown = Open("btnProjects", form =>
+            {
+                var list = Answer.Controls(form).OfType<BindingNavigator>().Single().BindingSource;
+                list.Position = list.Find("PR_KEY", key + "A");
+                Application.DoEvents();
+                list.Position = list.Find("PR_KEY", key + "B");
+                Application.DoEvents();
+            }, null, "Shranim spremembe?");
+
+            Shown(new[] { "FormData", "FormProjects" }, shown);
+            Assert.Equal(DBNull.Value, Host.Sql("SELECT PR_DESC FROM PROJECTS WHERE PR_KEY = @p0", key + "A"));
+        }
+
+        [Fact]
+        public void MatStock_StockTyped_IsSavedAgainAfterCorrecting_AndListedByItsTab()
+        {
+            string key = "VLS" + DateTime.Now.Ticks % 1000000;
+            Host.Sql("INSERT INTO MATSTOCK (MST_MAT_KEY, MST_QTY) VALUES (@p0, 12)", key + "P");
+            var listed = new List<string>();
+            string read = null;
+            bool inList = false;
+
+            var shown = Open("btnMatStock", form =>
+            {
+                var navigator = Answer.Controls(form).OfType<BindingNavigator>().Single();
+                var save = navigator.Items.OfType<ToolStripButton>().Single(b => b.Name == "btnSave");
+                try
+                {
+                    navigator.AddNewItem.PerformClick();
+                    Type(Box(form, "textMST_MAT_KEY"), key);
+                    Type(Box(form, "textMST_QTY"), "-4");
+                    Type(Box(form, "textMST_QTY_MIN"), "5");
+                    save.PerformClick();
+                    // The quantity corrected and saved again (the new row is found by the id the database gave it).
+                    Type(Box(form, "textMST_QTY"), "-6");
+                    save.PerformClick();
+                    // From the last row (the list holds a positive one) to the negative quantities' tab.
+                    navigator.MoveLastItem.PerformClick();
+                    var lookup = Field<MelbeMex.UcLookup>(form, "ucLookup1");
+                    lookup.tabControlFirst.SelectedTab = lookup.tabControlFirst.TabPages["NegStock"];
+                    Application.DoEvents();
+                    listed.AddRange(navigator.BindingSource.List.Cast<System.Data.DataRowView>().Select(r => r["MST_MAT_KEY"].ToString()));
+                }
+                finally
+                {
+                    // A position past the listed rows is noted, the list shown whole and a failed save dropped, so the screen closes.
+                    inList = navigator.BindingSource.Position < navigator.BindingSource.Count;
+                    navigator.BindingSource.RemoveFilter();
+                    navigator.BindingSource.CancelEdit();
+                    Field<System.Data.DataTable>(form, "table").RejectChanges();
+                }
+            });
+            Open("btnMatStock", form =>
+            {
+                var list = Answer.Controls(form).OfType<BindingNavigator>().Single().BindingSource;
+                list.Position = list.Find("MST_MAT_KEY", key);
+                Application.DoEvents();
+                read = Box(form, "textMST_QTY").Text + " " + Box(form, "textMST_QTY_MIN").Text;
+            });
+
+            Shown(new[] { "FormData", "FormMatStock" }, shown);
+            Assert.Equal(-6m, Host.Sql("SELECT MST_QTY FROM MATSTOCK WHERE MST_MAT_KEY = @p0", key));
+            Assert.Equal(1L, Host.Sql("SELECT COUNT(*) FROM MATSTOCK WHERE MST_MAT_KEY = @p0", key));
+            Assert.Contains(key, listed);
+            Assert.DoesNotContain(key + "P", listed);
+            Assert.True(inList, "the current row is one of those listed");
+            Assert.Equal("-6 5", read.Replace(".0000", ""));
+        }
+
+        [Fact]
+        public void Exports_NewExport_IsSavedWithTheIdTheDatabaseGives()
+        {
+            string key = "VLE" + DateTime.Now.Ticks % 1000000;
+            string read = null;
+
+            var shown = Open("btnExports", form =>
+            {
+                var navigator = Answer.Controls(form).OfType<BindingNavigator>().Single();
+                try
+                {
+                    navigator.AddNewItem.PerformClick();
+                    Type(Box(form, "textEXP_NAME"), key);
+                    Type(Box(form, "textEXP_PATH"), @"c:\cnc\export");
+                    Type(Box(form, "textEXP_EXTENSION"), "csv");
+                    navigator.Items.OfType<ToolStripButton>().Single(b => b.Name == "btnSave").PerformClick();
+                }
+                finally
+                {
+                    // A failed save is dropped, so the screen closes without asking.
+                    navigator.BindingSource.CancelEdit();
+                    Field<System.Data.DataTable>(form, "table").RejectChanges();
+                }
+            });
+            Open("btnExports", form =>
+            {
+                var list = Answer.Controls(form).OfType<BindingNavigator>().Single().BindingSource;
+                list.Position = list.Find("EXP_NAME", key);
+                Application.DoEvents();
+                read = Box(form, "textEXP_PATH").Text + " " + Box(form, "textEXP_EXTENSION").Text;
+            });
+
+            Shown(new[] { "FormData", "FormExports" }, shown);
+            Assert.Equal("csv", Host.Sql("SELECT EXP_EXTENSION FROM EXPORTS WHERE EXP_NAME = @p0", key));
+            Assert.Equal(@"c:\cnc\export csv", read);
+        }
+
+        /// <summary>The one-table screens' box of a column (made when the table is read).</summary>
+        private static TextBox Box(Form form, string name)
+        {
+            return Answer.Controls(form).OfType<TextBox>().Single(t => t.Name == name);
+        }
+
+        [Fact]
+        public void Elements_NewElement_IsSavedWithWhatWasTyped()
+        {
+            string key = "VL-EL" + DateTime.Now.Ticks % 100000000;
+            // An element before and one after the new one: Mono's lookup grid scrolls to it.
+            foreach (string k in new[] { key + "A", key + "C" })
+                Host.Sql("INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_ID) VALUES (@p0, @p1, (SELECT COALESCE(MAX(EL_ID), 0) + 1 FROM ELEMENTS))", k, "Side panel");
+
+            var shown = Open("btnElements", form =>
+            {
+                Field<ToolStripButton>(form, "btnNew").PerformClick();
+                Application.DoEvents();
+                Type(Field<TextBox>(form, "textEL_DESC"), "Cabinet door left");
+                // The last box typed in, still focused when Save is clicked.
+                Field<TextBox>(form, "textEL_REMARK").Focus();
+                Type(Field<TextBox>(form, "textEL_REMARK"), "Glass insert");
+                Field<ToolStripButton>(form, "btnSave").PerformClick();
+            }, Key(key + "B"));
+
+            Shown(new[] { "FormData", "FormElements", "Form" }, shown);
+            Assert.Equal("Cabinet door left", Host.Sql("SELECT EL_DESC FROM ELEMENTS WHERE EL_KEY = @p0", key + "B"));
+            Assert.Equal("Glass insert", Host.Sql("SELECT EL_REMARK FROM ELEMENTS WHERE EL_KEY = @p0", key + "B"));
+        }
+
+        [Fact]
+        public void Elements_DescriptionFilter_ListsOnlyTheMatchingElements()
+        {
+            string key = "VL-EF" + DateTime.Now.Ticks % 100000000;
+            foreach (string k in new[] { key + "A", key + "B" })
+                Host.Sql("INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_ID) VALUES (@p0, @p1, (SELECT COALESCE(MAX(EL_ID), 0) + 1 FROM ELEMENTS))", k, "Plinth " + k);
+            var listed = new List<string>();
+
+            var shown = Open("btnElements", form =>
+            {
+                var lookup = Field<UserControl>(form, "ucLookup1");
+                var box = Answer.Controls(lookup).OfType<TextBox>().Single(t => t.Name == "txtFilterDesc");
+                box.Text = "Plinth " + key + "B";
+                lookup.GetType().GetMethod("txtFilterDesc_KeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lookup, new object[] { box, new KeyEventArgs(Keys.B) });
+                Application.DoEvents();
+                listed.AddRange(Field<BindingSource>(form, "eLEMENTSBindingSource").Cast<System.Data.DataRowView>().Select(r => (string)r["EL_KEY"]));
+            });
+
+            Shown(new[] { "FormData", "FormElements" }, shown);
+            Assert.Equal(new[] { key + "B" }, listed);
+        }
+
+        [Fact]
+        public void Elements_ExtraMaterialEdited_IsSavedAndReadBack()
+        {
+            // Listed first (the screen opens at the first element), each with an extra material and an activity.
+            string key = "0VL-EX" + DateTime.Now.Ticks % 100000000;
+            // The elements name a board: the materials page shows its thickness (an empty one, unparsed, keeps Mono's screen open).
+            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_THICK, MAT_ID, MAT_FACT, MAT_REST) VALUES ('VL-BOARD18', 'Board 18', 18, (SELECT COALESCE(MAX(MAT_ID), 0) + 1 FROM MATERIALS), 1, 0) MATCHING (MAT_KEY)");
+            foreach (string k in new[] { key + "A", key + "B" })
+            {
+                Host.Sql("INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_ID, EL_MAT1_KEY, EL_MAT2_KEY, EL_EF_MAT, EL_EB_MAT, EL_EL_MAT, EL_ER_MAT) VALUES (@p0, @p1, (SELECT COALESCE(MAX(EL_ID), 0) + 1 FROM ELEMENTS), @p2, @p2, @p2, @p2, @p2, @p2)", k, "Drawer " + k, "VL-BOARD18");
+                Host.Sql("INSERT INTO ELEMEXTRAMAT (EEM_EL_KEY, EEM_MAT_KEY, EEM_QTY) VALUES (@p0, 'HINGE-35', 2)", k);
+                Host.Sql("INSERT INTO ELEMACT (EAC_EL_KEY, EAC_ACT_KEY, EAC_DIFF_FAC) VALUES (@p0, 'MONT', 1.5)", k);
+            }
+            object read = null;
+            // The user picks the other element in the list, then this one, and opens its materials page (under Mono
+            // a move to an element with fewer extra materials shows "list position", see README).
+            Func<Form, DataGridView> select = form =>
+            {
+                var list = Field<BindingSource>(form, "eLEMENTSBindingSource");
+                foreach (string k in new[] { key + "B", key + "A" })
+                {
+                    list.Position = list.Find("EL_KEY", k);
+                    Application.DoEvents();
+                }
+                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPageMaterial");
+                Application.DoEvents();
+                return Field<DataGridView>(form, "dgvELEMEXTRAMAT");
+            };
+            try
+            {
+                var shown = Open("btnElements", form =>
+                {
+                    var grid = select(form);
+                    grid.Focus();
+                    grid.CurrentCell = grid[grid.Columns["EEM_QTY"].Index, 0];
+                    grid.BeginEdit(true);
+                    Application.DoEvents();
+                    grid.EditingControl.Text = "5";
+                    typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid.EditingControl, new object[] { new PreviewKeyDownEventArgs(Keys.D5) });
+                    Field<ToolStripButton>(form, "btnSave").PerformClick();
+                });
+                shown.AddRange(Open("btnElements", form => read = select(form)["EEM_QTY", 0].Value));
+
+                Shown(new[] { "FormData", "FormElements", "FormData", "FormElements" }, shown);
+                Assert.Equal(5m, Host.Sql("SELECT EEM_QTY FROM ELEMEXTRAMAT WHERE EEM_EL_KEY = @p0", key + "A"));
+                Assert.Equal(2m, Host.Sql("SELECT EEM_QTY FROM ELEMEXTRAMAT WHERE EEM_EL_KEY = @p0", key + "B"));
+                Assert.Equal(2L, Host.Sql("SELECT COUNT(*) FROM ELEMACT WHERE EAC_EL_KEY STARTING WITH @p0", key));
+                Assert.Equal(5m, read);
+            }
+            finally
+            {
+                // Listed first, they would be every later opening's first element.
+                Host.Sql("DELETE FROM ELEMEXTRAMAT WHERE EEM_EL_KEY STARTING WITH @p0", key);
+                Host.Sql("DELETE FROM ELEMACT WHERE EAC_EL_KEY STARTING WITH @p0", key);
+                Host.Sql("DELETE FROM ELEMENTS WHERE EL_KEY STARTING WITH @p0", key);
+            }
+        }
+
+        [Fact]
+        public void Orders_ExistingOrderEdited_ReadsBackAfterReopening()
+        {
+            string key = "VO" + DateTime.Now.Ticks % 100000000, worker = "W" + key.Substring(4);
+            Host.Sql("INSERT INTO CUSTOMERS (CUST_KEY, CUST_NAME1) VALUES (@p0, 'Mizarstvo Kos')", key + "C");
+            Host.Sql("INSERT INTO WORKERS (WORK_KEY, WORK_NAME1) VALUES (@p0, 'Janez Hribar')", worker);
+            Host.Sql("INSERT INTO PROJECTS (PR_KEY, PR_DESC) VALUES (@p0, 'House Kos')", key + "P");
+            Host.Sql("INSERT INTO ORDERS (OR_KEY, OR_DATE_OFF, OR_PAY_COND, OR_ORDER_STATUS, OR_OFFER_STATUS) VALUES (@p0, '2026-01-05', 0, 0, 0)", key);
+            string[] boxes = { "textOR_CUST", "textOR_ORDER_NR", "textOR_WORK_LEADER", "textOR_WORK_OFFER", "txtOR_PROJECT", "textOR_DATE_OFF",
+                "textOR_DATE_OR", "textOR_DATE_CON_OFF", "textOR_MEMO_CUST", "textOR_MEMO_PROD", "textOR_MEMO_END", "textOR_CALC_VAL", "textOR_PAY_COND" };
+            string[] typed = { key + "C", "NAR-3104", worker, worker, key + "P", "03.02.2026", "04.02.2026", "05.02.2026", "Oak, oiled", "Edges 2 mm", "Mounted", "CALC-7", "30" };
+            // The user picks the order in the list and double-clicks it: its header page opens.
+            Action<Form> select = form =>
+            {
+                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPonDelNalog");
+                Application.DoEvents();
+                ((MelbeMex.FormOrders)form).SetCurrentPosition(Field<BindingSource>(form, "oRDERSBindingSource").Find("OR_KEY", key));
+                ((MelbeMex.FormOrders)form).OrdersDataGridViewDobleClick();
+                Application.DoEvents();
+            };
+
+            var shown = Open("btnOrders", form =>
+            {
+                select(form);
+                for (int i = 0; i < boxes.Length; i++) Type(Field<TextBox>(form, boxes[i]), typed[i]);
+                Field<DateTimePicker>(form, "textOR_DATE_DEL_TERM").Value = new DateTime(2026, 3, 9);
+                Field<RadioButton>(form, "rbOR_OFFER_STATUS2").PerformClick();
+                Field<RadioButton>(form, "rbOR_ORDER_STATUS3").PerformClick();
+                typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field<Button>(form, "btnSave"), new object[] { EventArgs.Empty });
+            });
+            string[] read = null;
+            shown.AddRange(Open("btnOrders", form =>
+            {
+                select(form);
+                read = boxes.Select(b => Field<TextBox>(form, b).Text).ToArray();
+            }));
+
+            Shown(new[] { "FormData", "FormOrders", "FormData", "FormOrders" }, shown);
+            Assert.Equal(typed, read);
+            string[] columns = { "OR_CUST", "OR_ORDER_NR", "OR_WORK_LEADER", "OR_WORK_OFFER", "OR_PROJECT", "OR_CALC_VAL", "OR_PAY_COND", "OR_DATE_OR", "OR_DATE_DEL_TERM", "OR_OFFER_STATUS", "OR_ORDER_STATUS" };
+            Assert.Equal(new object[] { key + "C", "NAR-3104", worker, worker, key + "P", "CALC-7", 30, new DateTime(2026, 2, 4), new DateTime(2026, 3, 9), 1, 3 },
+                columns.Select(c => Host.Sql("SELECT " + c + " FROM ORDERS WHERE OR_KEY = @p0", key)));
+            Assert.Equal("Oak, oiled", System.Text.Encoding.UTF8.GetString((byte[])Host.Sql("SELECT OR_MEMO_CUST FROM ORDERS WHERE OR_KEY = @p0", key)));
+        }
+
+        [Fact]
+        public void Orders_NewPosition_IsSavedWithWhatWasTyped()
+        {
+            string key = "VQ" + DateTime.Now.Ticks % 100000000;
+            Host.Sql("INSERT INTO ORDERS (OR_KEY, OR_DATE_OFF, OR_PAY_COND, OR_ORDER_STATUS, OR_OFFER_STATUS) VALUES (@p0, '2026-01-05', 0, 0, 0)", key);
+            var click = typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
+
+            var shown = Open("btnOrders", form =>
+            {
+                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPonDelNalog");
+                Application.DoEvents();
+                ((MelbeMex.FormOrders)form).SetCurrentPosition(Field<BindingSource>(form, "oRDERSBindingSource").Find("OR_KEY", key));
+                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPozicije");
+                Application.DoEvents();
+                click.Invoke(Field<Button>(form, "btnNewOrPosition"), new object[] { EventArgs.Empty });
+                Type(Field<TextBox>(form, "textOP_POS_DESC"), "Kitchen wall unit");
+                Type(Field<TextBox>(form, "textOP_NR_DELIVERY"), "DOB-44");
+                click.Invoke(Field<Button>(form, "btnSaveOrPosition"), new object[] { EventArgs.Empty });
+            }, f => { Answer.Boxes(f).Single().Text = "P-7"; Answer.Press(f, "OK"); return true; });
+
+            Shown(new[] { "FormData", "FormOrders", "FormNewPosition" }, shown);
+            Assert.Equal("Kitchen wall unit", Host.Sql("SELECT OP_POS_DESC FROM ORPOSITIONS WHERE OP_OR_KEY = @p0 AND OP_POS_KEY = 'P-7'", key));
+            Assert.Equal("DOB-44", Host.Sql("SELECT OP_NR_DELIVERY FROM ORPOSITIONS WHERE OP_OR_KEY = @p0 AND OP_POS_KEY = 'P-7'", key));
+        }
+
+        [Fact]
+        public void Orders_NewElement_IsSavedWithWhatWasTyped()
+        {
+            string key = "VE" + DateTime.Now.Ticks % 100000000;
+            Host.Sql("INSERT INTO ORDERS (OR_KEY, OR_DATE_OFF, OR_PAY_COND, OR_ORDER_STATUS, OR_OFFER_STATUS) VALUES (@p0, '2026-01-05', 0, 0, 0)", key);
+            Host.Sql("INSERT INTO ORPOSITIONS (OP_OR_KEY, OP_POS_KEY, OP_POS_DESC) VALUES (@p0, 'P-3', 'Kitchen')", key);
+            Host.Sql("UPDATE OR INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_NR) VALUES (@p0, 'Side panel', 7) MATCHING (EL_KEY)", "VL-SIDE");
+            var click = typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
+            var lookups = new Queue<string>(new[] { "P-3", "VL-SIDE" });
+            string[] typed = { "OE_QTY", "4", "OE_LEN", "812.5", "OE_WID", "396", "OE_EL_DESC", "Left side" };
+            // The order picked in the list, then its elements page.
+            Action<Form> select = form =>
+            {
+                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPonDelNalog");
+                Application.DoEvents();
+                ((MelbeMex.FormOrders)form).SetCurrentPosition(Field<BindingSource>(form, "oRDERSBindingSource").Find("OR_KEY", key));
+                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabElementi");
+                Application.DoEvents();
+            };
+
+            // New asks for the position, then the element; the user types into the row and the boxes.
+            var shown = Open("btnOrders", form =>
+            {
+                select(form);
+                click.Invoke(Field<Button>(form, "btnNewOrElements"), new object[] { EventArgs.Empty });
+                var grid = Field<DataGridView>(form, "dgvORELEMENTS");
+                for (int i = 0; i < typed.Length; i += 2)
+                {
+                    grid.CurrentCell = grid.CurrentRow.Cells[typed[i]];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = typed[i + 1];
+                    grid.EndEdit();
+                }
+                Type(Field<TextBox>(form, "textOE_REMARK"), "Grain vertical");
+                Type(Field<TextBox>(form, "textOE_MAT1_QTY"), "2");
+                click.Invoke(Field<CheckBox>(form, "chbOE_SAW"), new object[] { EventArgs.Empty });
+                click.Invoke(Field<Button>(form, "btnSaveOrElements"), new object[] { EventArgs.Empty });
+            }, f =>
+            {
+                if (!(f is MelbeMex.FormLookup)) return false;
+                ((MelbeMex.FormLookup)f).KeyValue = lookups.Dequeue();
+                f.DialogResult = DialogResult.OK;
+                return true;
+            });
+            string[] read = null;
+            shown.AddRange(Open("btnOrders", form =>
+            {
+                select(form);
+                var row = Field<DataGridView>(form, "dgvORELEMENTS").CurrentRow;
+                read = new[] { "OE_POS_KEY", "OE_EL_KEY", "OE_QTY", "OE_LEN", "OE_WID", "OE_EL_DESC" }.Select(c => Convert.ToString(row.Cells[c].Value))
+                    .Concat(new[] { Field<TextBox>(form, "textOE_REMARK").Text, Field<TextBox>(form, "textOE_MAT1_QTY").Text, Field<CheckBox>(form, "chbOE_SAW").Checked.ToString() }).ToArray();
+            }));
+
+            Shown(new[] { "FormData", "FormOrders", "FormLookup", "FormLookup", "FormData", "FormOrders" }, shown);
+            Assert.Equal(new[] { "P-3", "VL-SIDE", "4", "812.5", "396", "Left side", "Grain vertical", "2", "True" }, read);
+            Assert.Equal(new object[] { 4m, 812.5m, 396m, "Left side", "Grain vertical", (short)2, (short)1 },
+                new[] { "OE_QTY", "OE_LEN", "OE_WID", "OE_EL_DESC", "OE_REMARK", "OE_MAT1_QTY", "OE_SAW" }.Select(c => Host.Sql("SELECT " + c + " FROM ORELEMENTS WHERE OE_OR_KEY = @p0 AND OE_POS_KEY = 'P-3'", key)));
+        }
+
+        [Fact]
+        public void Orders_ElementExtraMaterial_IsSavedWithItsQuantity()
+        {
+            string key = "VM" + DateTime.Now.Ticks % 100000000;
+            Host.Sql("INSERT INTO ORDERS (OR_KEY, OR_DATE_OFF, OR_PAY_COND, OR_ORDER_STATUS, OR_OFFER_STATUS) VALUES (@p0, '2026-01-05', 0, 0, 0)", key);
+            Host.Sql("INSERT INTO ORPOSITIONS (OP_OR_KEY, OP_POS_KEY, OP_POS_DESC) VALUES (@p0, 'P-1', 'Kitchen')", key);
+            Host.Sql("INSERT INTO ORELEMENTS (OE_OR_KEY, OE_EL_ID, OE_IDX, OE_POS_KEY, OE_EL_DESC, OE_QTY) VALUES (@p0, 100001, 1, 'P-1', 'Door', 2)", key);
+            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_W_UN) VALUES ('VL-HINGE', 'Hinge', 'kos') MATCHING (MAT_KEY)");
+            // Another order's extra material, stored at index 0 as this screen stored its new ones before.
+            Host.Sql("UPDATE OR INSERT INTO ORELEMEXTRAMAT (OEEM_IDX, OEEM_OR_KEY, OEEM_EL_ID, OEEM_MAT_KEY, OEEM_QTY) VALUES (0, 'VM-OTHER', 100001, 'VL-HINGE', 9) MATCHING (OEEM_IDX)");
+            var click = typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
+            // The order picked in the list, then its elements page.
+            Action<Form> select = form =>
+            {
+                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPonDelNalog");
+                Application.DoEvents();
+                ((MelbeMex.FormOrders)form).SetCurrentPosition(Field<BindingSource>(form, "oRDERSBindingSource").Find("OR_KEY", key));
+                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabElementi");
+                Application.DoEvents();
+            };
+
+            // The material picked with the lookup (double-click in the grid's new row), its quantity typed, saved.
+            var shown = Open("btnOrders", form =>
+            {
+                select(form);
+                var grid = Field<DataGridView>(form, "dgvORELEMEXTRAMAT");
+                grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["OEEM_MAT_KEY"];
+                typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, grid.CurrentCell.RowIndex) });
+                grid.CurrentCell = grid.CurrentRow.Cells["OEEM_QTY"];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "3";
+                typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid.EditingControl, new object[] { new PreviewKeyDownEventArgs(Keys.D3) });
+                grid.EndEdit();
+                click.Invoke(Field<Button>(form, "btnSaveOrElements"), new object[] { EventArgs.Empty });
+            }, f =>
+            {
+                if (!(f is MelbeMex.FormLookup)) return false;
+                ((MelbeMex.FormLookup)f).KeyValue = "VL-HINGE";
+                f.DialogResult = DialogResult.OK;
+                return true;
+            });
+            string[] read = null;
+            shown.AddRange(Open("btnOrders", form =>
+            {
+                select(form);
+                read = Field<DataGridView>(form, "dgvORELEMEXTRAMAT").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
+                    .Select(r => r.Cells["OEEM_MAT_KEY"].Value + " " + Convert.ToDecimal(r.Cells["OEEM_QTY"].Value).ToString("0.##")).ToArray();
+            }));
+
+            Shown(new[] { "FormData", "FormOrders", "FormLookup", "FormData", "FormOrders" }, shown);
+            Assert.Equal(new[] { "VL-HINGE 3" }, read);
+            Assert.Equal(new object[] { 1L, 3m }, new[] { "COUNT(*)", "MAX(OEEM_QTY)" }.Select(c => Host.Sql("SELECT " + c + " FROM ORELEMEXTRAMAT WHERE OEEM_OR_KEY = @p0 AND OEEM_EL_ID = 100001", key)));
+            Assert.Equal(9m, Host.Sql("SELECT OEEM_QTY FROM ORELEMEXTRAMAT WHERE OEEM_OR_KEY = 'VM-OTHER'"));
+        }
+
+        [Fact]
+        public void Orders_NewElementOnAPositionTab_IsSavedInThatPosition()
+        {
+            string key = "VT" + DateTime.Now.Ticks % 100000000;
+            Host.Sql("INSERT INTO ORDERS (OR_KEY, OR_DATE_OFF, OR_PAY_COND, OR_ORDER_STATUS, OR_OFFER_STATUS) VALUES (@p0, '2026-01-05', 0, 0, 0)", key);
+            foreach (string pos in new[] { "P-1", "P-2" })
+                Host.Sql("INSERT INTO ORPOSITIONS (OP_OR_KEY, OP_POS_KEY, OP_POS_DESC) VALUES (@p0, @p1, 'Kitchen')", key, pos);
+            Host.Sql("UPDATE OR INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_NR) VALUES (@p0, 'Side panel', 7) MATCHING (EL_KEY)", "VL-SIDE");
+            var click = typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
+            // The order picked in the list, then its elements page and the second position's tab.
+            Action<Form> select = form =>
+            {
+                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPonDelNalog");
+                Application.DoEvents();
+                ((MelbeMex.FormOrders)form).SetCurrentPosition(Field<BindingSource>(form, "oRDERSBindingSource").Find("OR_KEY", key));
+                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabElementi");
+                Application.DoEvents();
+                Field<TabControl>(form, "tabControlFirst").SelectedTab = Field<TabControl>(form, "tabControlFirst").TabPages["P-2"];
+                Application.DoEvents();
+            };
+
+            // New asks for the element only; its quantity typed into the new row, saved.
+            var shown = Open("btnOrders", form =>
+            {
+                select(form);
+                click.Invoke(Field<Button>(form, "btnNewOrElements"), new object[] { EventArgs.Empty });
+                var grid = Field<DataGridView>(form, "dgvORELEMENTS");
+                grid.CurrentCell = grid.CurrentRow.Cells["OE_QTY"];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "5";
+                grid.EndEdit();
+                click.Invoke(Field<Button>(form, "btnSaveOrElements"), new object[] { EventArgs.Empty });
+            }, f =>
+            {
+                if (!(f is MelbeMex.FormLookup)) return false;
+                ((MelbeMex.FormLookup)f).KeyValue = "VL-SIDE";
+                f.DialogResult = DialogResult.OK;
+                return true;
+            });
+            string[] read = null;
+            shown.AddRange(Open("btnOrders", form =>
+            {
+                select(form);
+                var row = Field<DataGridView>(form, "dgvORELEMENTS").CurrentRow;
+                read = new[] { "OE_POS_KEY", "OE_EL_KEY", "OE_QTY", "OE_EL_DESC" }.Select(c => Convert.ToString(row.Cells[c].Value)).ToArray();
+            }));
+
+            Shown(new[] { "FormData", "FormOrders", "FormLookup", "FormData", "FormOrders" }, shown);
+            Assert.Equal(new[] { "P-2", "VL-SIDE", "5", "Side panel" }, read);
+            Assert.Equal("P-2 VL-SIDE 5.0000", Host.Sql("SELECT LIST(OE_POS_KEY || ' ' || OE_EL_KEY || ' ' || OE_QTY) FROM ORELEMENTS WHERE OE_OR_KEY = @p0", key));
+        }
+
+        [Fact]
+        public void Receipts_NewReceipt_IsSavedWithWhatWasTyped()
+        {
+            string key = "PRV-" + DateTime.Now.Ticks % 100000000;
+
+            var shown = Open("btnAcceptance", form =>
+            {
+                // The lines page, as a user sees a receipt's lines before New.
+                Field<TabControl>(form, "tabControl1").SelectedIndex = 1;
+                Application.DoEvents();
+                Field<ToolStripButton>(form, "btnNewToolStrip").PerformClick();
+                Application.DoEvents();
+                Type(Field<TextBox>(form, "textMD_DELIVERY"), "DOB-5521");
+                Type(Field<TextBox>(form, "textMD_TEXT"), "Board delivery");
+                Field<ToolStripButton>(form, "btnSave").PerformClick();
+            }, f =>
+            {
+                if (!(f is MelbeMex.FormNewAcceptance)) return false;
+                Answer.Boxes(f)[0].Text = key;
+                Answer.Press(f, "OK");
+                return true;
+            });
+
+            // The supplier lookup that New opens is cancelled.
+            Shown(new[] { "FormData", "FormAcceptance", "FormNewAcceptance", "FormLookup" }, shown);
+            Assert.Equal("DOB-5521", Host.Sql("SELECT MD_DELIVERY FROM MATERIALDOC WHERE MD_KEY = @p0", key));
+            Assert.Equal("Board delivery", Host.Sql("SELECT MD_TEXT FROM MATERIALDOC WHERE MD_KEY = @p0", key));
+            Assert.Equal(DateTime.Today, Host.Sql("SELECT MD_DATE FROM MATERIALDOC WHERE MD_KEY = @p0", key));
+        }
+
+        [Fact]
+        public void Receipts_ReceiptWithALine_IsPreviewed()
+        {
+            string key = "PRV-" + DateTime.Now.Ticks % 100000000;
+            int id = (int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE");
+            Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, 1, 0, @p2)", id, key, DateTime.Today);
+            Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY, MDL_PRICE) VALUES (@p0, 1, 'VL-PLY18', 4, 12.5)", id);
+
+            var shown = Open("btnAcceptance", form =>
+            {
+                var docs = Field<BindingSource>(form, "mATERIALDOCBindingSource");
+                docs.Position = docs.Find("MD_KEY", key);
+                Field<TabControl>(form, "tabControl1").SelectedIndex = 1;
+                Application.DoEvents();
+                Field<Button>(form, "btnPrint").PerformClick();
+            });
+
+            Shown(new[] { "FormData", "FormAcceptance", "PreviewForm" }, shown);
+        }
+
+        [Fact]
+        public void Debitings_NewDebiting_IsSavedWithWhatWasTyped_AndShownAgain()
+        {
+            int year = DateTime.Now.Year - 1;
+            // The accounting year and the debitings' counter, as configured, read as the start reads them.
+            Host.Sql("UPDATE OR INSERT INTO SETTINGS (SET_KEY, SET_VAL) VALUES ('MatCommCalcYear', @p0) MATCHING (SET_KEY)", year.ToString());
+            Host.Sql("UPDATE OR INSERT INTO SETTINGS (SET_KEY, SET_VAL) VALUES ('MatCommRazknjizbaNextNr', @p0) MATCHING (SET_KEY)", (DateTime.Now.Ticks % 1000000 + 1).ToString());
+            MelbeMex.Global.SettingsData = new MelbeMex.SettingsData(true);
+            string key = MelbeMex.SettingsData.GetNextDocNr(MelbeMex.SettingsData.DocNumberTypes.Razknjizba).ToUpper();
+            int id = (int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE");
+            Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, 3, 0, @p2)", id, "RAZ-" + id, new DateTime(year, 12, 30));
+            Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY) VALUES (@p0, 1, 'VL-PLY18', 2)", id);
+
+            // New over the listed debitings (on a new database the first one read has lines), the remark typed, Save.
+            var shown = Open("btnDebiting", form =>
+            {
+                Field<TabControl>(form, "tabControl1").SelectedIndex = 1;
+                Application.DoEvents();
+                Field<ToolStripButton>(form, "btnNewToolStrip").PerformClick();
+                Application.DoEvents();
+                Type(Field<TextBox>(form, "textMD_TEXT"), "Beech for kitchen Novak");
+                Field<ToolStripButton>(form, "btnSave").PerformClick();
+            });
+
+            Shown(new[] { "FormData", "FormDebiting" }, shown);
+            Assert.Equal("Beech for kitchen Novak", Host.Sql("SELECT MD_TEXT FROM MATERIALDOC WHERE MD_KEY = @p0", key));
+            Assert.Equal(new DateTime(year, 12, 31), Host.Sql("SELECT MD_DATE FROM MATERIALDOC WHERE MD_KEY = @p0", key));
+
+            // Opened again, the screen lists the debiting with its remark.
+            string text = null;
+            shown = Open("btnDebiting", form =>
+            {
+                var docs = Field<BindingSource>(form, "mATERIALDOCBindingSource");
+                text = (string)((System.Data.DataRowView)docs[docs.Find("MD_KEY", key)])["MD_TEXT"];
+            });
+            Shown(new[] { "FormData", "FormDebiting" }, shown);
+            Assert.Equal("Beech for kitchen Novak", text);
+        }
+
+        [Fact]
+        public void EdgeStrip_Generated_AreSavedWithTheCategoriesPicked_ReadBackOnReopening()
+        {
+            string dec = "D" + DateTime.Now.Ticks % 100000;
+            int id = (int)(DateTime.Now.Ticks % 1000000) + 100000;
+            Host.Sql("INSERT INTO MATART (MA_ID, MA_IDX, MA_PAR_ID, MA_DESC) VALUES (@p0, @p0, -1, 'Edges')", id);
+            Host.Sql("INSERT INTO MATART (MA_ID, MA_IDX, MA_PAR_ID, MA_DESC) VALUES (@p0, @p0, @p1, 'ABS edges')", id + 1, id);
+            string[] read = null;
+
+            var shown = Open("btnEdgeStrip", form =>
+            {
+                Field<TextBox>(form, "textDecore").Text = dec;
+                Field<TextBox>(form, "textEdgePrefix").Focus();
+                Field<TextBox>(form, "textEdgePrefix").Text = "VX";
+                Field<ComboBox>(form, "cmbMAT_ART1").SelectedValue = id;
+                Field<ComboBox>(form, "cmbMAT_ART2").SelectedValue = id + 1;
+                Field<Button>(form, "btnGenerateEdge").Focus();
+                Field<Button>(form, "btnGenerateEdge").PerformClick();
+            });
+            shown.AddRange(Open("btnEdgeStrip", form => read = new[] { "textDecore", "textEdgePrefix" }.Select(b => Field<TextBox>(form, b).Text)
+                .Concat(new[] { "cmbMAT_ART1", "cmbMAT_ART2" }.Select(c => Convert.ToString(Field<ComboBox>(form, c).SelectedValue))).ToArray()));
+
+            Assert.Equal(new[] { "FormData", "FormEdgeStrip", "MessageBox: Generator robnih trakov je končan!", "FormData", "FormEdgeStrip" }, shown.Select(s => s.StartsWith("Form") ? s.Split(':')[0] : s));
+            // Four thicknesses by five widths, each with the categories picked.
+            Assert.Equal(20L, Host.Sql("SELECT COUNT(*) FROM MATERIALS WHERE MAT_KEY STARTING 'VX_' AND MAT_DECORE = @p0 AND MAT_ART1 = @p1 AND MAT_ART2 = @p2", dec, id, id + 1));
+            Assert.Equal("ABS " + dec + " 0.8/23 mm ", Host.Sql("SELECT MAT_DESC FROM MATERIALS WHERE MAT_KEY = @p0", "VX_" + dec + "_A0823"));
+            Assert.Equal(new[] { dec, "VX", id.ToString(), (id + 1).ToString() }, read);
+        }
+
+        [Fact]
+        public void Manager_MaterialCopiedToAnotherDatabase_IsSavedThere_AndExportedToCsv()
+        {
+            string key = "VLM" + DateTime.Now.Ticks % 100000000;
+            Host.Sql("INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_THICK, MAT_MEMO_ENG) VALUES (@p0, 'Walnut board', 21.5, @p1)", key, new byte[] { 79, 105, 108 });
+            // Another database, made from the program's schema script as a new one is.
+            string other = Path.Combine(Path.GetDirectoryName(MelbeMex.Global.DB.Database), "manager-" + Guid.NewGuid().ToString("N") + ".fdb");
+            var builder = MelbeMex.Global.DB.GetConnectionStringBuilder("localhost", other, 3050, FbServerType.Default);
+            builder.Charset = "WIN1250";
+            FbConnection.CreateDatabase(builder.ToString());
+            try
+            {
+                using (var conn = new FbConnection(builder.ToString()))
+                using (var schema = new StreamReader(typeof(MelbeMex.Global).Assembly.GetManifestResourceStream("MelbeMex.Schema.sql")))
+                {
+                    var script = new FirebirdSql.Data.Isql.FbScript(schema.ReadToEnd());
+                    script.Parse();
+                    var batch = new FirebirdSql.Data.Isql.FbBatchExecution(conn);
+                    batch.AppendSqlStatements(script);
+                    batch.Execute();
+                }
+
+                var shown = Open("btnManager", form =>
+                {
+                    Field<TextBox>(form, "textDatasource").Text = "localhost";
+                    Field<Control>(form, "textDatabase").Text = other;
+                    Field<TextBox>(form, "textPort").Text = "3050";
+                    Field<Button>(form, "btnConnect").PerformClick();
+                    foreach (DataGridViewRow row in Field<DataGridView>(form, "dgvLocal").Rows) row.Selected = (string)row.Cells["MAT_KEY"].Value == key;
+                    Field<Button>(form, "btnRight").PerformClick();
+                    foreach (DataGridViewRow row in Field<DataGridView>(form, "dgvRemote").Rows) row.Selected = (string)row.Cells["MAT_KEY"].Value == key;
+                    Field<Button>(form, "btnCsvExport").PerformClick();
+                }, null, "Ali prepišem obstoječe podatke?");
+
+                Assert.Equal(new[] { "FormData", "FormManager", "MessageBox: Ali prepišem obstoječe podatke?", "MessageBox: Uspešno kopirano!",
+                    "MessageBox: Uspešno ustvarjena datoteka: " + Path.Combine(MelbeMex.Global.Params.DataPath, "Materials.csv") }, shown.Select(s => s.StartsWith("Form") ? s.Split(':')[0] : s));
+                using (var conn = new FbConnection(builder.ToString()))
+                {
+                    conn.Open();
+                    var cmd = new FbCommand("SELECT MAT_DESC, MAT_THICK, MAT_MEMO_ENG FROM MATERIALS WHERE MAT_KEY = @p0", conn);
+                    cmd.Parameters.AddWithValue("@p0", key);
+                    using (var reader = cmd.ExecuteReader())
+                    {
+                        Assert.True(reader.Read());
+                        Assert.Equal(new object[] { "Walnut board", 21.5m, new byte[] { 79, 105, 108 } }, new[] { reader[0], reader[1], reader[2] });
+                    }
+                }
+                string csv = File.ReadAllText(Path.Combine(MelbeMex.Global.Params.DataPath, "Materials.csv"));
+                Assert.StartsWith("MAT_KEY;", csv);
+                Assert.Matches("\n" + key + ";[^;]*;Walnut board;", csv);
+            }
+            finally
+            {
+                FbConnection.ClearAllPools();
+                FbConnection.DropDatabase(builder.ToString());
+            }
+        }
+    }
+}
