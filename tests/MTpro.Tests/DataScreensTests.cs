@@ -57,10 +57,11 @@ namespace MTpro.Tests
             return shown;
         }
 
-        /// <summary>What opened was these forms in turn (a failure names each with its text).</summary>
+        /// <summary>What opened was these forms in turn (a failure names each with its text, and the error log's end).</summary>
         private static void Shown(IEnumerable<string> expected, List<string> shown)
         {
-            Assert.True(expected.SequenceEqual(shown.Select(s => s.Split(':')[0])), "shown: " + string.Join(" | ", shown));
+            string log = File.Exists(MelbeMex.Logger.LogFilePath) ? File.ReadAllText(MelbeMex.Logger.LogFilePath) : string.Empty;
+            Assert.True(expected.SequenceEqual(shown.Select(s => s.Split(':')[0])), "shown: " + string.Join(" | ", shown) + "\nerror log: " + log.Substring(Math.Max(0, log.Length - 3000)));
         }
 
         private static T Field<T>(Form form, string name)
