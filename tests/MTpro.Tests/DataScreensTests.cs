@@ -792,6 +792,54 @@ namespace MTpro.Tests
         }
 
         [Fact]
+        public void Debitings_LineAdded_IsSavedAndShownAgain()
+        {
+            int id = (int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE");
+            Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, 3, 0, @p2)", id, "RAZ-" + id, new DateTime(DateTime.Now.Year - 1, 12, 30));
+            // With a line already (under Mono, moving to a debiting without lines shows "list position", see README).
+            Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY) VALUES (@p0, 1, 'VL-PLY18', 2)", id);
+            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_O_UN) VALUES ('VL-BEECH18', 'Beech board', 'm2') MATCHING (MAT_KEY)");
+            // The debiting picked in the list and double-clicked: its lines page opens.
+            Func<Form, DataGridView> select = form =>
+            {
+                Field<TabControl>(form, "tabControl1").SelectedIndex = 1;
+                Application.DoEvents();
+                var docs = Field<BindingSource>(form, "mATERIALDOCBindingSource");
+                docs.Position = docs.Find("MD_KEY", "RAZ-" + id);
+                form.GetType().GetMethod("dgvMATERIALDOC_CellMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, null });
+                Application.DoEvents();
+                return Field<DataGridView>(form, "dgvMATERIALDOCLINE");
+            };
+
+            // The material picked with the lookup (double-click in the grid's new row), its quantity typed, saved.
+            var shown = Open("btnDebiting", form =>
+            {
+                var grid = select(form);
+                grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["MDL_MAT_KEY"];
+                typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, grid.CurrentCell.RowIndex) });
+                grid.CurrentCell = grid.CurrentRow.Cells["MDL_QTY"];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "3";
+                grid.EndEdit();
+                Field<ToolStripButton>(form, "btnSave").PerformClick();
+            }, f =>
+            {
+                if (!(f is MelbeMex.FormLookup)) return false;
+                ((MelbeMex.FormLookup)f).KeyValue = "VL-BEECH18";
+                f.DialogResult = DialogResult.OK;
+                return true;
+            });
+            string[] read = null;
+            shown.AddRange(Open("btnDebiting", form => read = select(form).Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
+                .Select(r => r.Cells["MDL_MAT_KEY"].Value + " " + r.Cells["MDL_QTY"].Value).ToArray()));
+
+            Shown(new[] { "FormData", "FormDebiting", "FormLookup", "FormData", "FormDebiting" }, shown);
+            Assert.Equal("2 3.0000", Host.Sql("SELECT LIST(MDL_IDX || ' ' || MDL_QTY) FROM MATERIALDOCLINE WHERE MDL_MD_ID = @p0 AND MDL_MAT_KEY = 'VL-BEECH18'", id));
+            // The lines with a material (Mono's grid adds an empty line too when its new row is entered, see README).
+            Assert.Equal(new[] { "VL-PLY18 2", "VL-BEECH18 3" }, read.Where(l => !l.StartsWith(" ")));
+        }
+
+        [Fact]
         public void EdgeStrip_Generated_AreSavedWithTheCategoriesPicked_ReadBackOnReopening()
         {
             string dec = "D" + DateTime.Now.Ticks % 100000;
