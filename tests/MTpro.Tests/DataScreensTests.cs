@@ -76,6 +76,19 @@ namespace MTpro.Tests
             typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyPressEventArgs('x') });
         }
 
+        /// <summary>The lookups' answers: these keys in turn, each picked; then cancel.</summary>
+        private static Func<Form, bool> Lookup(params string[] keys)
+        {
+            var next = new Queue<string>(keys);
+            return form =>
+            {
+                if (!(form is MelbeMex.FormLookup) || next.Count == 0) return false;
+                ((MelbeMex.FormLookup)form).KeyValue = next.Dequeue();
+                form.DialogResult = DialogResult.OK;
+                return true;
+            };
+        }
+
         /// <summary>The input boxes' answers: these keys in turn, each confirmed; then cancel.</summary>
         private static Func<Form, bool> Key(params string[] keys)
         {
@@ -168,13 +181,7 @@ namespace MTpro.Tests
                 lines.EditingControl.Text = "7.5";
                 lines.EndEdit();
                 Field<ToolStripButton>(form, "btnSaveMatOrderDet").PerformClick();
-            }, form =>
-            {
-                if (!(form is MelbeMex.FormLookup)) return false;
-                ((MelbeMex.FormLookup)form).KeyValue = mat;
-                form.DialogResult = DialogResult.OK;
-                return true;
-            });
+            }, Lookup(mat));
 
             Shown(new[] { "FormData", "FormMatOrder", "FormLookup" }, shown);
             Assert.Equal("Oak for kitchen Novak", Host.Sql("SELECT MO_TEXT FROM MATORDER WHERE MO_KEY = @p0", key));
@@ -544,7 +551,6 @@ namespace MTpro.Tests
             Host.Sql("INSERT INTO ORPOSITIONS (OP_OR_KEY, OP_POS_KEY, OP_POS_DESC) VALUES (@p0, 'P-3', 'Kitchen')", key);
             Host.Sql("UPDATE OR INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_NR) VALUES (@p0, 'Side panel', 7) MATCHING (EL_KEY)", "VL-SIDE");
             var click = typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
-            var lookups = new Queue<string>(new[] { "P-3", "VL-SIDE" });
             string[] typed = { "OE_QTY", "4", "OE_LEN", "812.5", "OE_WID", "396", "OE_EL_DESC", "Left side" };
             // The order picked in the list, then its elements page.
             Action<Form> select = form =>
@@ -573,13 +579,7 @@ namespace MTpro.Tests
                 Type(Field<TextBox>(form, "textOE_MAT1_QTY"), "2");
                 click.Invoke(Field<CheckBox>(form, "chbOE_SAW"), new object[] { EventArgs.Empty });
                 click.Invoke(Field<Button>(form, "btnSaveOrElements"), new object[] { EventArgs.Empty });
-            }, f =>
-            {
-                if (!(f is MelbeMex.FormLookup)) return false;
-                ((MelbeMex.FormLookup)f).KeyValue = lookups.Dequeue();
-                f.DialogResult = DialogResult.OK;
-                return true;
-            });
+            }, Lookup("P-3", "VL-SIDE"));
             string[] read = null;
             shown.AddRange(Open("btnOrders", form =>
             {
@@ -629,13 +629,7 @@ namespace MTpro.Tests
                 typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid.EditingControl, new object[] { new PreviewKeyDownEventArgs(Keys.D3) });
                 grid.EndEdit();
                 click.Invoke(Field<Button>(form, "btnSaveOrElements"), new object[] { EventArgs.Empty });
-            }, f =>
-            {
-                if (!(f is MelbeMex.FormLookup)) return false;
-                ((MelbeMex.FormLookup)f).KeyValue = "VL-HINGE";
-                f.DialogResult = DialogResult.OK;
-                return true;
-            });
+            }, Lookup("VL-HINGE"));
             string[] read = null;
             shown.AddRange(Open("btnOrders", form =>
             {
@@ -682,13 +676,7 @@ namespace MTpro.Tests
                 grid.EditingControl.Text = "5";
                 grid.EndEdit();
                 click.Invoke(Field<Button>(form, "btnSaveOrElements"), new object[] { EventArgs.Empty });
-            }, f =>
-            {
-                if (!(f is MelbeMex.FormLookup)) return false;
-                ((MelbeMex.FormLookup)f).KeyValue = "VL-SIDE";
-                f.DialogResult = DialogResult.OK;
-                return true;
-            });
+            }, Lookup("VL-SIDE"));
             string[] read = null;
             shown.AddRange(Open("btnOrders", form =>
             {
@@ -822,13 +810,7 @@ namespace MTpro.Tests
                 grid.EditingControl.Text = "3";
                 grid.EndEdit();
                 Field<ToolStripButton>(form, "btnSave").PerformClick();
-            }, f =>
-            {
-                if (!(f is MelbeMex.FormLookup)) return false;
-                ((MelbeMex.FormLookup)f).KeyValue = "VL-BEECH18";
-                f.DialogResult = DialogResult.OK;
-                return true;
-            });
+            }, Lookup("VL-BEECH18"));
             string[] read = null;
             shown.AddRange(Open("btnDebiting", form => read = select(form).Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
                 .Select(r => r.Cells["MDL_MAT_KEY"].Value + " " + r.Cells["MDL_QTY"].Value).ToArray()));
