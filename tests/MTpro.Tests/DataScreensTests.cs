@@ -525,22 +525,35 @@ namespace MTpro.Tests
             Host.Sql("INSERT INTO ORDERS (OR_KEY, OR_DATE_OFF, OR_PAY_COND, OR_ORDER_STATUS, OR_OFFER_STATUS) VALUES (@p0, '2026-01-05', 0, 0, 0)", key);
             var click = typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
 
-            var shown = Open("btnOrders", form =>
+            Action<Form> select = form =>
             {
                 Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPonDelNalog");
                 Application.DoEvents();
                 ((MelbeMex.FormOrders)form).SetCurrentPosition(Field<BindingSource>(form, "oRDERSBindingSource").Find("OR_KEY", key));
                 Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPozicije");
                 Application.DoEvents();
+            };
+
+            var shown = Open("btnOrders", form =>
+            {
+                select(form);
                 click.Invoke(Field<Button>(form, "btnNewOrPosition"), new object[] { EventArgs.Empty });
                 Type(Field<TextBox>(form, "textOP_POS_DESC"), "Kitchen wall unit");
                 Type(Field<TextBox>(form, "textOP_NR_DELIVERY"), "DOB-44");
                 click.Invoke(Field<Button>(form, "btnSaveOrPosition"), new object[] { EventArgs.Empty });
             }, f => { Answer.Boxes(f).Single().Text = "P-7"; Answer.Press(f, "OK"); return true; });
+            // New gives the position quantity 1; the insert leaves it to the database's default.
+            object qty = null;
+            shown.AddRange(Open("btnOrders", form =>
+            {
+                select(form);
+                qty = Field<BindingSource>(form, "oRPOSITIONSBindingSource").Cast<System.Data.DataRowView>().Single(v => v["OP_POS_KEY"].Equals("P-7"))["OP_QTY"];
+            }));
 
-            Shown(new[] { "FormData", "FormOrders", "FormNewPosition" }, shown);
-            Assert.Equal("Kitchen wall unit", Host.Sql("SELECT OP_POS_DESC FROM ORPOSITIONS WHERE OP_OR_KEY = @p0 AND OP_POS_KEY = 'P-7'", key));
-            Assert.Equal("DOB-44", Host.Sql("SELECT OP_NR_DELIVERY FROM ORPOSITIONS WHERE OP_OR_KEY = @p0 AND OP_POS_KEY = 'P-7'", key));
+            Shown(new[] { "FormData", "FormOrders", "FormNewPosition", "FormData", "FormOrders" }, shown);
+            Assert.Equal(new object[] { "Kitchen wall unit", "DOB-44", 1m }, new[] { "OP_POS_DESC", "OP_NR_DELIVERY", "OP_QTY" }
+                .Select(c => Host.Sql("SELECT " + c + " FROM ORPOSITIONS WHERE OP_OR_KEY = @p0 AND OP_POS_KEY = 'P-7'", key)));
+            Assert.Equal(1m, qty);
         }
 
         [Fact]
