@@ -244,26 +244,64 @@ namespace Rooms.Tests
             Assert.Equal("Wood\\Oak", new ElvoRix.ElemInfo(CMegaEntity.GetEntity(body).attr.iID).Info[2]);
         }
 
-        [Fact]
-        public void Fjxml_BuildsTheScannedRoomWithItsPassage()
+        /// <summary>FJXML: room R1 of a scan with these floor corners, ceiling height and further elements.</summary>
+        private static void Fjxml(string corners, int height, string elements = "")
         {
             Host.Reset();
             string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "room-" + System.Diagnostics.Process.GetCurrentProcess().Id + ".xml");
             System.IO.File.WriteAllText(file, @"<?xml version=""1.0""?>
 <FLEXICADXML><VERSION>1</VERSION><RESERVED>0</RESERVED><ROOMELEMENTS>
-<Floor><LayerName Value=""R1.floor""/><Vertices><Vertex Value=""(0,0,0)""/><Vertex Value=""(4000,0,0)""/><Vertex Value=""(4000,3000,0)""/><Vertex Value=""(0,3000,0)""/></Vertices></Floor>
-<Ceiling><LayerName Value=""R1.ceiling""/><Vertices><Vertex Value=""(0,0,2600)""/></Vertices></Ceiling>
-<Wall><LayerName Value=""R1.wall1""/></Wall>
-<Passage><LayerName Value=""R1.wall1""/><Width Value=""900""/><Height Value=""2000""/><InsertionPointProjectedOnPlane Value=""(500,0,0)""/></Passage>
+<Floor><LayerName Value=""R1.floor""/><Vertices>" + string.Concat(corners.Split(' ').Select(c => "<Vertex Value=\"(" + c + ",0)\"/>")) + @"</Vertices></Floor>
+<Ceiling><LayerName Value=""R1.ceiling""/><Vertices><Vertex Value=""(0,0," + height + @")""/></Vertices></Ceiling>
+<Wall><LayerName Value=""R1.wall1""/></Wall>" + elements + @"
 </ROOMELEMENTS></FLEXICADXML>");
             var shown = Command.Run(() => new Telvoro.Flexijet().ReadRoomData(), Answer.Files(file));
             Assert.Equal(new string[] { "DialogForm: Open" }, shown);
+            System.IO.File.Delete(file);
+        }
+
+        [Fact]
+        public void Fjxml_BuildsTheScannedRoomWithItsPassage()
+        {
+            Fjxml("0,0 4000,0 4000,3000 0,3000", 2600, @"
+<Passage><LayerName Value=""R1.wall1""/><Width Value=""900""/><Height Value=""2000""/><InsertionPointProjectedOnPlane Value=""(500,0,0)""/></Passage>");
             var room = Assert.Single(Macros("RoomR1"));
             var wall = new ElvoRix.Macro3D(Macros("Wall_")[0], true);
             Assert.Equal(2600, new ElvoRix.Macro3D(room, true).Minfo.ReadFloat("Visina"));
             Assert.Equal(4, Macros("Wall_").Count);
             Assert.StartsWith("0;900;2000;500;", wall.Minfo.ReadString("Izrez0", ""));
-            System.IO.File.Delete(file);
+        }
+
+        /// <summary>The end points of the room's walls, relative to the room.</summary>
+        private static List<CPoint2D> Outline()
+        {
+            return Macros("Wall_").Select(w => new ElvoRix.Macro3D(w, true).Minfo.ReadPoint2D("PptEnd")).ToList();
+        }
+
+        [Fact]
+        public void Edit_KeepsTheOutlineOfAScannedRoom()
+        {
+            Fjxml("0,0 5200,0 5200,2400 2600,2400 2600,4000 0,4000", 2450);
+            var outline = Outline();
+            Host.Picks("entity " + Body("Wall_"));
+            Run(Telvoro.Telvoro.EditRoom, "FormTelvoro");
+            Assert.Equal(6, outline.Count);
+            Assert.Equal(outline, Outline());
+        }
+
+        [Fact]
+        public void Endpol_WithOneCornerFewer_LeavesNoOldWall_AndEditKeepsTheOutline()
+        {
+            var poly = EditPolyline();
+            poly.ppt = poly.ppt.Where((p, i) => i != 2).ToArray();
+            poly.ExChangeEntity();
+            Host.Picks("entity " + Body("Wall_"));
+            Run(Telvoro.Telvoro.EndEditPolyline);
+            var triangle = new[] { new CPoint2D(4000, 0), new CPoint2D(0, 3000), new CPoint2D(0, 0) };
+            Assert.Equal(triangle, Outline());
+            Host.Picks("entity " + Body("Wall_"));
+            Run(Telvoro.Telvoro.EditRoom, "FormTelvoro");
+            Assert.Equal(triangle, Outline());
         }
 
         [Fact]

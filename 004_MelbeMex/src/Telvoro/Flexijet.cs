@@ -68,6 +68,7 @@ namespace Telvoro
                 }
 
                 var r = new Room();
+                r.Rectangular = false;
 
                 r.Mac3D.name = "Room" + roomLayerName;
                 r.Visina = height;

@@ -213,7 +213,7 @@ namespace Telvoro
 
         /// <summary>
         /// Replaces the room in the drawing by a new build from its current values (walls keep
-        /// their cuts, hidden parts stay hidden).
+        /// their cuts, hidden parts stay hidden; walls past a shorter outline go).
         /// </summary>
         public void Redraw()
         {
@@ -221,6 +221,9 @@ namespace Telvoro
                 Mac3D.DeleteMacro();
             Mac3D.id = 0;
             Mac3D.Items.Clear();
+            int segs = MainWalls.Poly.ppt.Length - 1;
+            if (MainWalls.Walls.Count > segs)
+                MainWalls.Walls.RemoveRange(segs, MainWalls.Walls.Count - segs);
             CreateNewRoom();
         }
 
@@ -441,7 +444,7 @@ namespace Telvoro
 
         /// <summary>
         /// Rebuilds the clicked room's walls on the polyline that EditPolyline drew, and deletes
-        /// the polyline.
+        /// the polyline. The room's outline is a free one from then on.
         /// </summary>
         public void EndEditPolyline()
         {
@@ -458,6 +461,7 @@ namespace Telvoro
                 poly.AddPoint(new CPolyPt(p.mpd, p.pnt.x - Mac3D.Position.x, p.pnt.y - Mac3D.Position.y));
             edited.Delete();
             MainWalls.Poly = poly;
+            Rectangular = false;
             EditMode = true;
             Redraw();
         }
