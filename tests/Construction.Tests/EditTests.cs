@@ -245,6 +245,28 @@ namespace Construction.Tests
         }
 
         [Fact]
+        public void CM_CopiesTheSelectedElement_AndLeavesTheOriginalWhereItWas()
+        {
+            uint board = Cabinet();
+            CBox3D before = Body().GetBodyBox();
+            Host.Picks("select " + board, "point 0 -22 0", "point 250 -22 800");
+            var shown = Answer.Dialogs(form =>
+            {
+                if (form is VelraLin.CustomMessageBox)
+                    Answer.Controls(form).OfType<Button>().First(b => b.Name == "btn2").PerformClick();
+                else if (form is MTpro.FormCopyMove)
+                    Answer.Press(form, "OK");
+                else return false;
+                return true;
+            }, MTpro.Edit.CopyMove);
+
+            Assert.Equal(new[] { "CustomMessageBox", "FormCopyMove" }, shown.Select(s => s.Split(':')[0]));
+            var boxes = Host.Entities.OfType<CMegaObj3D>().Select(b => b.GetBodyBox()).ToList();
+            Assert.Equal(new[] { before.LowerLeft.x, before.LowerLeft.y, before.LowerLeft.z, before.LowerLeft.x + 250, before.LowerLeft.y, before.LowerLeft.z + 800 },
+                boxes.SelectMany(b => new[] { b.LowerLeft.x, b.LowerLeft.y, b.LowerLeft.z }).Select(v => System.Math.Round(v, 3)));
+        }
+
+        [Fact]
         public void RE_RotatesThePickedBoardByTheTypedAngle()
         {
             uint board = Cabinet();

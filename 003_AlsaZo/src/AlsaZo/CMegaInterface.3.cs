@@ -467,7 +467,15 @@ namespace AlsaZo
 
 		//================ Solids (handed on to the host's kernel) ================
 
-		public CMegaObj3D CopyBody(CMegaObj3D obj) { return obj == null ? null : new CMegaObj3D(obj); }
+		// A copy is a new body outside the drawing (id 0): changing it leaves the original as it is.
+		public CMegaObj3D CopyBody(CMegaObj3D obj)
+		{
+			if (obj == null) return null;
+			CMegaObj3D copy = new CMegaObj3D(obj);
+			copy.id = 0;
+			copy.m_bHdl = Module1.NewBody((Module1.Body)Module1.DeepCopy(Module1.BodyOf(obj)), null).m_bHdl;
+			return copy;
+		}
 		public CMegaObj3D CreateCuboid(double width, double depth, double height, CMat44 ecs) { return Module1.Cuboid(width, depth, height, ecs); }
 		public CMegaObj3D CreateCylinder(double height, double major, double minor, CMat44 ecs) { return Module1.Cylinder(height, major, minor, ecs); }
 		public CMegaObj3D CreateCone(double height, double major, double minor, double top, CMat44 ecs) { return Module1.Cone(height, major, minor, top, ecs); }
