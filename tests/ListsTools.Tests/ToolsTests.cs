@@ -148,6 +148,23 @@ namespace ListsTools.Tests
         }
     
         [Fact]
+        public void ELL2ARCS_ReplacesThePickedEllipseByTheTypedNumberOfArcsPerQuarter()
+        {
+            Host.Reset();
+            var ellipse = new CMegaEllipse { pntCenter = new CPoint2D(10, 20), ra = 50, rb = 30 };
+            ellipse.CreateEntity();
+            Host.Picks("entity " + ellipse.id, "input 2");
+
+            Assert.Empty(Command.Run(EllipseToArcs.ClickEllipse));
+
+            Assert.Empty(Host.Entities.OfType<CMegaEllipse>());
+            var arcs = Host.Entities.OfType<CMegaCircleArc>().ToList();
+            Assert.Equal(8, arcs.Count);
+            // Each arc starts on the ellipse.
+            Assert.All(arcs, a => Assert.Equal(1, System.Math.Pow((a.pntCenter.x + a.rd * System.Math.Cos(a.a1) - 10) / 50, 2) + System.Math.Pow((a.pntCenter.y + a.rd * System.Math.Sin(a.a1) - 20) / 30, 2), 6));
+        }
+    
+        [Fact]
         public void DIR_DEL_DeletesTheGrainLinesOnly()
         {
             Host.Reset();

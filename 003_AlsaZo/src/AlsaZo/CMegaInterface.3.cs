@@ -364,12 +364,30 @@ namespace AlsaZo
 			return basic[((col % 16) + 16) % 16];
 		}
 
-		// Dialogs of the host: the stand-in answers cancel, which leaves the value as it was.
+		// The colour, layer, group and width dialogs of the host: the stand-in answers cancel, which leaves the value as it was.
 		public Color DoColourDlg(Color col) { Module1.Record("DoColourDlg"); return col; }
 		public uint DoLayerDlg(uint lay) { Module1.Record("DoLayerDlg"); return lay; }
 		public uint DoGroupDlg(uint grp) { Module1.Record("DoGroupDlg"); return grp; }
 		public uint DoWidthDlg(uint wid) { Module1.Record("DoWidthDlg"); return wid; }
-		public int DlgInput(string caption, CDlgDta[] values) { Module1.Record("DlgInput " + caption); return 0; }
+
+		// Funktion  :   Eingabedialog: the values in turn from an "input V V ..." line of the picks
+		// file (fields of the other kinds keep theirs); 1 on OK, 0 on cancel
+		public int DlgInput(string caption, CDlgDta[] values)
+		{
+			Module1.Record("DlgInput " + caption);
+			string[] p = Module1.NextPick("input");
+			if (p == null) return 0;
+			for (int i = 0; i < values.Length && i + 1 < p.Length; i++)
+				switch (values[i].type)
+				{
+					case DlgDataType.DLG_Sht: values[i].sVal = short.Parse(p[i + 1]); break;
+					case DlgDataType.DLG_Lng: values[i].lVal = int.Parse(p[i + 1]); break;
+					case DlgDataType.DLG_Phi: case DlgDataType.DLG_Len: case DlgDataType.DLG_Fac: values[i].dVal = double.Parse(p[i + 1], System.Globalization.CultureInfo.InvariantCulture); break;
+					case DlgDataType.DLG_Str: values[i].strVal = p[i + 1]; break;
+					case DlgDataType.DLG_Chk: case DlgDataType.DLG_Rad: values[i].bVal = p[i + 1] != "0"; break;
+				}
+			return 1;
+		}
 
 		// Funktion  :   Dateiauswahl; null bei Abbruch
 		public string GetFilename(string title, string pattern)
