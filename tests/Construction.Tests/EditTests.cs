@@ -261,6 +261,7 @@ namespace Construction.Tests
             }, MTpro.Edit.CopyMove);
 
             Assert.Equal(new[] { "CustomMessageBox", "FormCopyMove" }, shown.Select(s => s.Split(':')[0]));
+            // The original stays where it was; the copy lies as far from it as the second point from the first.
             var boxes = Host.Entities.OfType<CMegaObj3D>().Select(b => b.GetBodyBox()).ToList();
             Assert.Equal(new[] { before.LowerLeft.x, before.LowerLeft.y, before.LowerLeft.z, before.LowerLeft.x + 250, before.LowerLeft.y, before.LowerLeft.z + 800 },
                 boxes.SelectMany(b => new[] { b.LowerLeft.x, b.LowerLeft.y, b.LowerLeft.z }).Select(v => System.Math.Round(v, 3)));
