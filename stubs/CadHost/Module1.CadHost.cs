@@ -588,15 +588,15 @@ internal partial class Module1
         return body;
     }
 
-    /// <summary>The box of the body's points placed by its ecs; null for no body.</summary>
-    internal static CBox3D BodyBox(CMegaObj3D obj)
+    /// <summary>The box of the body's points in its own coordinates (GetBodyBox: the box in its ecs), or placed by its ecs; null for no body.</summary>
+    internal static CBox3D BodyBox(CMegaObj3D obj, bool placed)
     {
         Body body = BodyOf(obj);
         if (body == null || body.pts.Count == 0) return null;
         CBox3D box = null;
         foreach (CPoint3D q in body.pts)
         {
-            CPoint3D p = obj.ecs * q;
+            CPoint3D p = placed ? obj.ecs * q : q;
             if (box == null) box = new CBox3D { LowerLeft = p, UpperRight = new CPoint3D(p.m_x, p.m_y, p.m_z) };
             box.LowerLeft = new CPoint3D(Math.Min(box.LowerLeft.m_x, p.m_x), Math.Min(box.LowerLeft.m_y, p.m_y), Math.Min(box.LowerLeft.m_z, p.m_z));
             box.UpperRight = new CPoint3D(Math.Max(box.UpperRight.m_x, p.m_x), Math.Max(box.UpperRight.m_y, p.m_y), Math.Max(box.UpperRight.m_z, p.m_z));

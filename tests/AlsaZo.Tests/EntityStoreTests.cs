@@ -134,10 +134,10 @@ namespace AlsaZo.Tests
             Assert.Equal(new[] { -10.0, -10 }, new[] { outer[0].pnt.x, outer[0].pnt.y });
             Assert.Equal(new[] { 110.0, 110 }, new[] { outer[2].pnt.x, outer[2].pnt.y });
 
-            // The prism keeps its polygon and height: box, volume and faces follow.
+            // The prism keeps its polygon and height: box (in its ecs), volume and faces follow.
             CMegaObj3D prism = iMega.CreatePrism(outer, 50, null, true, new CMat44(new CPoint3D(0, 0, 5)));
             CBox3D box = prism.GetBodyBox();
-            Assert.Equal(new[] { -10.0, -10, 5, 110, 110, 55 }, new[] { box.LowerLeft.x, box.LowerLeft.y, box.LowerLeft.z, box.UpperRight.x, box.UpperRight.y, box.UpperRight.z });
+            Assert.Equal(new[] { -10.0, -10, 0, 110, 110, 50 }, new[] { box.LowerLeft.x, box.LowerLeft.y, box.LowerLeft.z, box.UpperRight.x, box.UpperRight.y, box.UpperRight.z });
             Assert.Equal(120 * 120 * 50, prism.GetBodyVol(), 6);
             CAdf adf = prism.ToAdf();
             Assert.Equal(8, adf.pnt_lst.Length);

@@ -50,7 +50,7 @@ namespace Construction.Tests
             var cut = ConstructionTests.Tree().GetElements().Single().Nodes.OfType<CutNode>().Single();
             Assert.Equal(300d, cut.OffX.Value, 3);
             // The board redrawn cut: its half beyond x = 300 (the red preview, layer 0xffff, is the host's to undo).
-            CBox3D box = Host.Entities.OfType<CMegaObj3D>().Single(e => e.attr.lay != 0xffff).GetBodyBox();
+            CBox3D box = Host.PlacedBox(Host.Entities.OfType<CMegaObj3D>().Single(e => e.attr.lay != 0xffff));
             Assert.Equal(new[] { 300d, 600d }, new[] { box.LowerLeft.x, box.UpperRight.x });
         }
 
@@ -73,7 +73,7 @@ namespace Construction.Tests
             Assert.Single(shown);
             var cut = ConstructionTests.Tree().GetElements().Single().Nodes.OfType<CutNode>().Single();
             Assert.Equal(350d, cut.OffX.Value, 3);
-            CBox3D box = Host.Entities.OfType<CMegaObj3D>().Single(e => e.attr.lay != 0xffff).GetBodyBox();
+            CBox3D box = Host.PlacedBox(Host.Entities.OfType<CMegaObj3D>().Single(e => e.attr.lay != 0xffff));
             Assert.Equal(350d, box.LowerLeft.x, 3);
         }
 

@@ -219,7 +219,7 @@ namespace Construction.Tests
         public void CM_CopiesThePickedPositionUnderTheNextName()
         {
             Cabinet();
-            CBox3D board = Body().GetBodyBox();
+            CBox3D board = Host.PlacedBox(Body());
             Host.Picks("entity " + Host.Entities.First(e => e.type == MegaType.MT_LINE).id, "point 1600 250 0");
             string next = MelbeMex.Global.PosNr.GetNextPos();
             var shown = Answer.Dialogs(form =>
@@ -239,7 +239,7 @@ namespace Construction.Tests
             // The insert point (the first choice: front bottom left) lies on the picked point: the copy's origin is as far behind it as the position is deep.
             var copy = new ElvoRix.MTpro.MTproMacro(Host.Entities.OfType<CMegaMacro>().Single(m => m.name == next));
             Assert.Equal(new[] { 1600d, 250d + copy.BasicInfo.Depth, 0d }, new[] { copy.Position.x, copy.Position.y, copy.Position.z });
-            CBox3D moved = ((CMegaObj3D)Host.Entities.Last(e => e.type == MegaType.MT_OBJ3D)).GetBodyBox();
+            CBox3D moved = Host.PlacedBox((CMegaObj3D)Host.Entities.Last(e => e.type == MegaType.MT_OBJ3D));
             Assert.Equal(board.LowerLeft.x + 1600d, moved.LowerLeft.x, 3);
             Assert.Equal(board.LowerLeft.y + 250d + copy.BasicInfo.Depth, moved.LowerLeft.y, 3);
         }
@@ -248,7 +248,7 @@ namespace Construction.Tests
         public void RE_RotatesThePickedBoardByTheTypedAngle()
         {
             uint board = Cabinet();
-            CBox3D before = Body().GetBodyBox();
+            CBox3D before = Host.PlacedBox(Body());
             Host.Picks("entity " + board, "point 0 0 0", "point 100 100 0", "cancel");
             var shown = Answer.Dialogs(form =>
             {
@@ -266,7 +266,7 @@ namespace Construction.Tests
             Assert.Equal(new[] { "FormRotate", "Form" }, shown.Select(s => s.Split(':')[0]));
             Assert.Equal(90d, ConstructionTests.Tree().GetElements().Single().Rz.Value);
             // The body turned a quarter about Z: its extents in x and y swapped.
-            CBox3D after = Body().GetBodyBox();
+            CBox3D after = Host.PlacedBox(Body());
             Assert.Equal(before.UpperRight.y - before.LowerLeft.y, after.UpperRight.x - after.LowerLeft.x, 3);
             Assert.Equal(before.UpperRight.x - before.LowerLeft.x, after.UpperRight.y - after.LowerLeft.y, 3);
         }

@@ -71,7 +71,7 @@ namespace Edit.Tests
 
         public static CBox3D Box(uint body)
         {
-            return ((CMegaObj3D)CMegaEntity.GetEntity(body)).GetBodyBox();
+            return Host.PlacedBox((CMegaObj3D)CMegaEntity.GetEntity(body));
         }
 
         /// <summary>The macro of this name, as the drawing holds it now.</summary>

@@ -99,9 +99,9 @@ namespace ExportRooms.Tests
         }
 
         [Theory]
-        [InlineData(typeof(Cnc3D.CncSettingsMach3), "G01 X600 Y0", "G01 X100 Y50 Z6.00 F10000\nZ-12")]
-        [InlineData(typeof(Cnc3D.CncSettingsWoodWop), "L=\"600\"\nKM=\"Dolzina\"\nB=\"400\"", "XA=\"100\"\nYA=\"50\"\nLA=\"8\"\nBR=\"8\"\nRD=\"4\"\nTI=\"12\"")]
-        public void Cnc3D_WritesTheCncPanelsOutlineAndTheHoleCutIntoIt(System.Type machine, string outline, string hole)
+        [InlineData(typeof(Cnc3D.CncSettingsMach3), 1, "G01 X600 Y0", "G01 X100 Y50 Z6.00 F10000\nZ-12")]
+        [InlineData(typeof(Cnc3D.CncSettingsWoodWop), 3, "L=\"600\"\nKM=\"Dolzina\"\nB=\"400\"\nKM=\"Sirina\"\nD=\"18\"", "XA=\"100\"\nYA=\"50\"\nLA=\"8\"\nBR=\"8\"\nRD=\"4\"\nTI=\"12\"")]
+        public void Cnc3D_WritesTheCncPanelsOutlineAndTheHoleCutIntoIt(System.Type machine, int ks, string outline, string hole)
         {
             Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_THICK, MAT_ID, MAT_FACT, MAT_REST) VALUES (@p0, @p0, 18, @p1, 1, 0) MATCHING (MAT_KEY)", "CNCMAT", 9241);
             Host.Sql("UPDATE OR INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_MAT1_KEY, EL_MAT1_QTY, EL_MAT1_THK, EL_CNC) VALUES (@p0, @p0, @p1, 1, 18, 1) MATCHING (EL_KEY)", "CNCEL", "CNCMAT");
@@ -109,16 +109,16 @@ namespace ExportRooms.Tests
             var pos = new ElvoRix.MTpro.PositionNode("P1", 600, 400, 18);
             var bottom = new ElvoRix.MTpro.CuboidNode("P1");
             bottom.Elem.Value = "CNCEL";
-            bottom.L.Value = 600; bottom.W.Value = 400; bottom.T.Value = 18; bottom.Ks.Value = 1;
+            bottom.L.Value = 600; bottom.W.Value = 400; bottom.T.Value = 18; bottom.Ks.Value = ks;
             pos.Nodes.Add(bottom, false);
             var mac = ElvoRix.MTpro.MTproMacro.Create(pos, new ElvoRix.MTpro.MTproBasicInfo("P1"));
             var panel = Host.Entities.OfType<AlsaZo.CMegaObj3D>().Single();
             // A hole 8 mm, 12 deep from the top at (100, 50), as the drilling module draws it (which needs
-            // its licence, absent here); CH cuts it into the panel.
+            // its licence, absent here); CH cuts it into the panel. Ks 3 stands the panel up (its length along z).
             AlsaZo.CBox3D box = panel.GetBodyBox();
             var ecs = new AlsaZo.CMat44();
             ecs.Move(box.LowerLeft.x + 100, box.LowerLeft.y + 50, box.UpperRight.z - 12);
-            var drill = AlsaZo.Obj3D.CreateCylinder(20, 4, ecs);
+            var drill = AlsaZo.Obj3D.CreateCylinder(20, 4, ecs * panel.ecs);
             drill.appl.id = 1;
             AlsaZo.CApplicationDataExtension.SetEid(drill.appl, 0, ElvoRix.EntityFlags.pholeflag);
             drill.CreateAndDispose(ElvoRix.Macro3D.FindLastId(mac.id));

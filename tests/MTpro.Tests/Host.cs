@@ -50,6 +50,14 @@ namespace MTpro.Tests
             module1.GetField(name, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
         }
 
+        /// <summary>The body's box as it lies in the drawing: its points placed by its ecs (GetBodyBox measures in the ecs).</summary>
+        public static CBox3D PlacedBox(CMegaObj3D body)
+        {
+            CAdf adf = body.ToAdf();
+            var p = adf.pnt_lst.Select(q => adf.ecs * q).ToList();
+            return new CBox3D { LowerLeft = new CPoint3D(p.Min(q => q.x), p.Min(q => q.y), p.Min(q => q.z)), UpperRight = new CPoint3D(p.Max(q => q.x), p.Max(q => q.y), p.Max(q => q.z)) };
+        }
+
         /// <summary>Runs SQL on the test database with the values @p0, @p1 ...; returns the first value it reads.</summary>
         public static object Sql(string sql, params object[] values)
         {

@@ -59,7 +59,7 @@ namespace MTpro.Tests
 
             Assert.Equal(new[] { "FormOval3D" }, shown.Select(s => s.Split(':')[0]));
             // Two steps (x: depth, y: width, z: length), each as long and wide as typed with its rounded ends, drawn as free holes.
-            var boxes = Bodies().Cast<CMegaObj3D>().Select(b => b.GetBodyBox()).ToList();
+            var boxes = Bodies().Cast<CMegaObj3D>().Select(Host.PlacedBox).ToList();
             Assert.All(Bodies(), b => Assert.Equal(4u, b.appl.GetFlag()));
             Assert.Equal(new[] { 12d, 40d, 160d, 5d, 30d, 80d }, boxes.SelectMany(b => new[] { b.UpperRight.x - b.LowerLeft.x, b.UpperRight.y - b.LowerLeft.y, b.UpperRight.z - b.LowerLeft.z }).Select(d => System.Math.Round(d, 3)));
         }

@@ -396,13 +396,13 @@ namespace MTpro.Tests
         {
             Host.Reset();
             Assert.Empty(Command.Run(() => Assert.NotNull(Cabinet())));
-            var before = ((CMegaObj3D)Host.Entities.Single(e => e.type == MegaType.MT_OBJ3D)).GetBodyBox();
+            var before = Host.PlacedBox((CMegaObj3D)Host.Entities.Single(e => e.type == MegaType.MT_OBJ3D));
             Host.Picks("entity " + Host.Entities.Single(e => e.type == MegaType.MT_OBJ3D).id, "cancel");
             // "+X" by the dialog's 100, then the dialog comes back and is closed.
             var shown = Command.Run(commands["EXPL"], Once(f => Answer.Press(f, "+X")));
 
             Assert.Equal(new[] { "FormExplode", "FormExplode" }, shown.Select(s => s.Split(':')[0]));
-            var after = ((CMegaObj3D)Host.Entities.Single(e => e.type == MegaType.MT_OBJ3D)).GetBodyBox();
+            var after = Host.PlacedBox((CMegaObj3D)Host.Entities.Single(e => e.type == MegaType.MT_OBJ3D));
             Assert.Equal(before.LowerLeft.x + 100, after.LowerLeft.x, 3);
             Assert.Equal("EXPLODE(100)", StoredSide().X.Formula);
         }

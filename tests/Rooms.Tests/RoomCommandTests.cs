@@ -52,7 +52,7 @@ namespace Rooms.Tests
 
         private static CBox3D Box(uint body)
         {
-            return ((CMegaObj3D)CMegaEntity.GetEntity(body)).GetBodyBox();
+            return Host.PlacedBox((CMegaObj3D)CMegaEntity.GetEntity(body));
         }
 
         private static void AssertBox(double[] expected, CBox3D box)

@@ -127,12 +127,14 @@ namespace Tools.Tests
                 return true;
             });
 
-            // The body is replaced by one of the element, measured along the UCS axes (200 x 100 x 19).
+            // The body is replaced by one of the element at its own size (100 x 200 x 19), its ecs along the UCS axes.
             Assert.Equal(new[] { "FormLookup" }, forms.Select(f => f.Split(':')[0]));
             Assert.Null(CMegaEntity.GetEntity(body.id));
             var made = (CMegaObj3D)Host.Entities.Single(e => e.type == MegaType.MT_OBJ3D);
             Assert.Equal("TSIDE", new EInfo(made.attr.iID).ElemKey);
             Assert.Equal(new[] { 0.0, 1, 0 }, new[] { made.ecs.VectorX.x, made.ecs.VectorX.y, made.ecs.VectorX.z }.Select(v => System.Math.Round(v, 6)));
+            CBox3D box = made.GetBodyBox();
+            Assert.Equal(new[] { 100.0, 200, 19 }, new[] { box.UpperRight.x - box.LowerLeft.x, box.UpperRight.y - box.LowerLeft.y, box.UpperRight.z - box.LowerLeft.z }.Select(v => System.Math.Round(v, 6)));
         }
 
         [Fact]

@@ -486,7 +486,7 @@ namespace AlsaZo
 		{
 			foreach (CMegaObj3D obj in objs)
 			{
-				CBox3D box = Module1.BodyBox(obj);
+				CBox3D box = Module1.BodyBox(obj, true);
 				if (box == null) continue;
 				CVector3D[] c = new CVector3D[8];
 				for (int i = 0; i < 8; i++)

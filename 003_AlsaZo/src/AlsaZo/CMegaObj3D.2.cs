@@ -87,9 +87,9 @@ namespace AlsaZo
 
         // ---- the solid kernel --------------------------------------------------------------------
 
-        public CBox3D GetBodyBox() { return Module1.BodyBox(this); }
+        public CBox3D GetBodyBox() { return Module1.BodyBox(this, false); }
         /// <summary>The exact bounding box; the kernel gives it as GetBodyBox.</summary>
-        public CBox3D GetExactBodyBox(GetExactBodyBoxFlags flags) { return Module1.BodyBox(this); }
+        public CBox3D GetExactBodyBox(GetExactBodyBoxFlags flags) { return Module1.BodyBox(this, false); }
         public CPoint3D GetBodyGrav() { CPoint3D grav; Module1.Volume(this, out grav); return grav; }
         public CPoint3D GetCenterFromPoints() { return Module1.CenterFromPoints(this); }
         public double GetBodyVol() { CPoint3D grav; return Module1.Volume(this, out grav); }

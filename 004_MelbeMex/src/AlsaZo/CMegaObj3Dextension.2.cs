@@ -181,8 +181,7 @@ namespace AlsaZo
         #endregion
 
         /// <summary>
-        /// The sizes come from the body's exact bounding box along X, Y and Z, so they only match
-        /// the panel when it is axis-aligned.
+        /// The sizes come from the body's exact bounding box along the X, Y and Z of its ecs.
         /// </summary>
         public static void GetCuboidDimensions(this CMegaObj3D obj, out Double len, out Double wid, out Double thk)
         {
