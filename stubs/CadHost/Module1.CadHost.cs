@@ -493,6 +493,7 @@ internal partial class Module1
     /// </summary>
     internal class Body
     {
+        internal CMat44 made;                                 // the ecs the body was made with: the kernel's coordinates, a plane cut's frame
         internal List<CPoint3D> pts = new List<CPoint3D>();
         internal List<List<int>> faces = new List<List<int>>();
         internal List<int[]> holes = new List<int[]>();     // per face: the starts of its hole rings in the face list (none: empty)
@@ -510,6 +511,7 @@ internal partial class Module1
         obj.m_bHdl = sm_bodies.Count + 1;
         sm_bodies[obj.m_bHdl] = body;
         obj.ecs = ecs == null ? new CMat44() : ecs.Clone();
+        if (body.made == null) body.made = obj.ecs.Clone();
         return obj;
     }
 
@@ -692,6 +694,7 @@ internal partial class Module1
             List<CPoint2D> rect = new List<CPoint2D> { new CPoint2D(lo[0], lo[1]), new CPoint2D(hi[0], lo[1]), new CPoint2D(hi[0], hi[1]), new CPoint2D(lo[0], hi[1]) };
             res = PrismBody(rect, new CVector3D(0, 0, hi[2] - lo[2]), lo[2]);
         }
+        res.made = b.made;
         if (del_t && tool.id != 0) DeleteEntity(tool.id);
         if (del_b && blank.id != 0) DeleteEntity(blank.id);
         CMegaObj3D obj = NewBody(res, blank.ecs);
@@ -719,8 +722,9 @@ internal partial class Module1
 
     /// <summary>
     /// The part of the body above (upper) or below the x-y plane of plane (CutBodyPlane; plane in
-    /// the coordinates the body's ecs places it in): each face clipped, the cut closed by one face
-    /// (convex sections); null when nothing of the body lies on that side.
+    /// the kernel's coordinates of the body, those of the ecs it was made with, whatever ecs places it
+    /// now): each face clipped, the cut closed by one face (convex sections); null when nothing of
+    /// the body lies on that side.
     /// </summary>
     internal static CMegaObj3D CutPlane(CMegaObj3D obj, bool upper, CMat44 plane)
     {
@@ -728,7 +732,7 @@ internal partial class Module1
         if (b == null || plane == null) return null;
         CMat44 inv = plane.GetInverse();
         if (inv == null) return null;
-        Func<CPoint3D, CPoint3D> inPlane = q => inv * (obj.ecs * q);
+        Func<CPoint3D, CPoint3D> inPlane = q => inv * (b.made * q);
         Func<CPoint3D, double> side = q => (upper ? 1 : -1) * inPlane(q).m_z;
         Body res = new Body();
         List<CPoint3D> cap = new List<CPoint3D>();
@@ -759,6 +763,7 @@ internal partial class Module1
             if (kept.Count >= 3) res.Add(kept);
         }
         if (res.faces.Count == 0) return null;
+        res.made = b.made;
         // The cut face: its points in turn about their centre, seen from outside (against the kept side).
         List<int> capIdx = cap.Select(add).Distinct().ToList();
         if (capIdx.Count >= 3)

@@ -217,6 +217,19 @@ namespace Rooms.Tests
         }
 
         [Fact]
+        public void Rez_CutsThePickedWallsByThePlaneThroughTheirPoints()
+        {
+            NewRoom();
+            Func<int, CMegaObj3D> wall = i => Host.Entities.SkipWhile(e => !(e is CMegaMacro) || ((CMegaMacro)e).name != "Wall_Room1_0_" + i).OfType<CMegaObj3D>().First();
+            Host.Picks("entity " + wall(0).id + " 2000 -50 0", "entity " + wall(1).id + " 4050 1500 0", "entity " + wall(2).id + " 2000 3050 0", "cancel");
+            Assert.Equal(3, Run(Telvoro.Telvoro.MansardaRez, "FormMansardaRezPoint", 3, "1000").Count);
+            // The points lie 1000 from the ends of the front and right walls at the room's height, and
+            // at the knee height 1000 at the back wall's end: that wall's outer face slopes from it.
+            var top = wall(2).ToAdf().pnt_lst.Where(q => q.y == 0 && q.z > 0).Select(q => Math.Round(q.z, 1)).OrderBy(z => z);
+            Assert.Equal(new[] { 1000, 2333.3 }, top);
+        }
+
+        [Fact]
         public void Eizrst_Corrs_Emr_AreUnderConstructionAndChangeNothing()
         {
             NewRoom();
