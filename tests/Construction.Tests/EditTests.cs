@@ -248,7 +248,7 @@ namespace Construction.Tests
         public void CM_CopiesTheSelectedElement_AndLeavesTheOriginalWhereItWas()
         {
             uint board = Cabinet();
-            CBox3D before = Body().GetBodyBox();
+            CBox3D before = Host.PlacedBox(Body());
             Host.Picks("select " + board, "point 0 -22 0", "point 250 -22 800");
             var shown = Answer.Dialogs(form =>
             {
@@ -262,7 +262,7 @@ namespace Construction.Tests
 
             Assert.Equal(new[] { "CustomMessageBox", "FormCopyMove" }, shown.Select(s => s.Split(':')[0]));
             // The original stays where it was; the copy lies as far from it as the second point from the first.
-            var boxes = Host.Entities.OfType<CMegaObj3D>().Select(b => b.GetBodyBox()).ToList();
+            var boxes = Host.Entities.OfType<CMegaObj3D>().Select(Host.PlacedBox).ToList();
             Assert.Equal(new[] { before.LowerLeft.x, before.LowerLeft.y, before.LowerLeft.z, before.LowerLeft.x + 250, before.LowerLeft.y, before.LowerLeft.z + 800 },
                 boxes.SelectMany(b => new[] { b.LowerLeft.x, b.LowerLeft.y, b.LowerLeft.z }).Select(v => System.Math.Round(v, 3)));
         }
