@@ -359,6 +359,19 @@ namespace MTpro.Tests
         }
 
         [Fact]
+        public void JCO_DialogHoldsEveryControl()
+        {
+            // Its rows span both columns of the dialog's table (FormPlain.AddWide), the OK/Cancel row too.
+            var outside = new List<string>();
+            Assert.Equal(new[] { "FormJunctions" }, Command.Run(commands["JCO"], form =>
+            {
+                outside.AddRange(Answer.Controls(form).Where(c => !form.ClientRectangle.Contains(form.RectangleToClient(c.RectangleToScreen(c.ClientRectangle)))).Select(c => c.Text));
+                return false;
+            }).Select(s => s.Split(':')[0]));
+            Assert.Empty(outside);
+        }
+
+        [Fact]
         public void MB_MakesABlockOfTheSelectedElements()
         {
             // The block's element (BLOK) in the database.

@@ -56,6 +56,8 @@ namespace MTpro
         protected T AddWide<T>(T control) where T : Control
         {
             int row = table.RowCount++;
+            // It keeps the width it was given (the table lays it out at its columns' width).
+            control.MinimumSize = new Size(control.Width, 0);
             table.Controls.Add(control, 0, row);
             table.SetColumnSpan(control, 2);
             return control;
@@ -92,6 +94,16 @@ namespace MTpro
             panel.Controls.Add(measure);
             AddRow(label, panel);
             return textBox;
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            // Mono's TableLayoutPanel leaves a control over both columns out of its preferred width: the
+            // table is made as wide as the widest of them, as given or as filled since (a row of buttons).
+            foreach (Control c in table.Controls)
+                if (table.GetColumnSpan(c) > 1)
+                    table.MinimumSize = new Size(Math.Max(table.MinimumSize.Width, Math.Max(c.PreferredSize.Width, c.MinimumSize.Width) + c.Margin.Horizontal + table.Padding.Horizontal), 0);
+            base.OnLoad(e);
         }
 
         protected override void OnShown(EventArgs e)
