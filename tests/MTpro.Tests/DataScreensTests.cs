@@ -161,6 +161,29 @@ namespace MTpro.Tests
         }
 
         [Fact]
+        public void Orders_WithNoSavedLayout_OpensAtItsMinimumSize()
+        {
+            // No layout saved by an earlier opening.
+            File.Delete(Path.Combine(MelbeMex.Global.Params.IniPath, "FormOrders.xml"));
+            System.Drawing.Size size = default, min = default;
+            System.Drawing.Rectangle client = default, grid = default;
+
+            var shown = Open("btnOrders", form =>
+            {
+                size = form.Size;
+                min = form.MinimumSize;
+                client = form.ClientRectangle;
+                var dgv = Field<DataGridView>(form, "dgvORPOSMAT");
+                grid = form.RectangleToClient(dgv.RectangleToScreen(dgv.ClientRectangle));
+            });
+
+            Shown(new[] { "FormData", "FormOrders" }, shown);
+            Assert.True(size.Width >= min.Width && size.Height >= min.Height, size + " < " + min);
+            // The order list and the first page's grid beside it are whole.
+            Assert.True(client.Contains(grid), grid + " outside " + client);
+        }
+
+        [Fact]
         public void MatOrders_NewOrderWithALine_IsSavedAndShownAgain()
         {
             string mat = "VL-MO" + DateTime.Now.Ticks % 100000000;

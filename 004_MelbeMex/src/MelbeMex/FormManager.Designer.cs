@@ -251,6 +251,8 @@ namespace MelbeMex
             this.Controls.Add(gridsPanel);
             this.Controls.Add(flowMain);
             this.ClientSize = new System.Drawing.Size(1280, 800);
+            // The flow of boxes holds its rows in its 180 from about 780 wide; the grids below keep their 260.
+            this.MinimumSize = new System.Drawing.Size(800, 480);
             this.Name = "FormManager";
             this.Text = "FormManager";
             this.ResumeLayout(false);

@@ -2800,6 +2800,8 @@ namespace MelbeMex
                 box.DataBindings.Add(new System.Windows.Forms.Binding(box is System.Windows.Forms.CheckBox ? "CheckState" : "Text", this.oRELEMENTSBindingSource,
                     box.Name.Substring(box.Name.IndexOf("OE_")), true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.ClientSize = new System.Drawing.Size(1280, 800);
+            // The order list (330) beside a page's 900-wide grid; the navigators and tab headers above the grid and its row of buttons.
+            this.MinimumSize = new System.Drawing.Size(1280, 540);
             this.Name = "FormOrders";
             this.Text = "FormOrders";
             this.ResumeLayout(false);
