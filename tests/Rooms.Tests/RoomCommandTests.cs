@@ -219,14 +219,15 @@ namespace Rooms.Tests
         [Fact]
         public void Rez_CutsThePickedWallsByThePlaneThroughTheirPoints()
         {
-            NewRoom();
+            NewRoom(1000, 500);
             Func<int, CMegaObj3D> wall = i => Host.Entities.SkipWhile(e => !(e is CMegaMacro) || ((CMegaMacro)e).name != "Wall_Room1_0_" + i).OfType<CMegaObj3D>().First();
-            Host.Picks("entity " + wall(0).id + " 2000 -50 0", "entity " + wall(1).id + " 4050 1500 0", "entity " + wall(2).id + " 2000 3050 0", "cancel");
+            Host.Picks("entity " + wall(0).id + " 1500 450 0", "entity " + wall(0).id + " 4500 450 0", "entity " + wall(2).id + " 4500 3550 0", "cancel");
             Assert.Equal(3, Run(Telvoro.Telvoro.MansardaRez, "FormMansardaRezPoint", 3, "1000").Count);
-            // The points lie 1000 from the ends of the front and right walls at the room's height, and
-            // at the knee height 1000 at the back wall's end: that wall's outer face slopes from it.
-            var top = wall(2).ToAdf().pnt_lst.Where(q => q.y == 0 && q.z > 0).Select(q => Math.Round(q.z, 1)).OrderBy(z => z);
-            Assert.Equal(new[] { 1000, 2333.3 }, top);
+            // The points lie 1000 from either end of the front wall at the room's height, and at the
+            // knee height 1000 at the back wall's start: the plane falls 1500 over the room's 3000,
+            // so the front wall's top stands at 2500 on the outline, the back wall's at 1050 inside.
+            Assert.Equal(2500, Math.Round(Box(wall(0).id).UpperRight.z, 3));
+            Assert.Equal(1050, Math.Round(Box(wall(2).id).UpperRight.z, 3));
         }
 
         [Fact]

@@ -125,30 +125,30 @@ namespace Telvoro
 
         /// <summary>
         /// The outline of new walls, relative to the room's position. A rectangle of Dolzina x
-        /// Sirina is placed at a picked corner (an edited room keeps its position); any other
+        /// Sirina is placed at a picked corner (an edited room keeps its first corner); any other
         /// outline is picked point by point until the user cancels. Returns null when cancelled
-        /// or with fewer than two points. A new main outline sets the room's position to its
-        /// first point.
+        /// or with fewer than two points. A new room keeps the position 0 with its outline in the
+        /// drawing's coordinates, as FJXML builds one: REZ reads a wall not yet placed, and EIZR
+        /// places a rebuilt wall, without the room's position.
         /// </summary>
         public Polyline GetNewPolyline(bool rectangular)
         {
             CPoint3D origin = Mac3D.Position;
             if (rectangular)
             {
+                CPoint2D pnt = EditMode ? MainWalls.Poly.ppt[0].pnt : new CPoint2D();
                 if (!EditMode && !SubWallMode)
                 {
-                    CPoint2D pnt = new CPoint2D();
                     Megacad.Call.SetFuncText(LangSupp.MTpro.LoadString("Telvoro.Corner", "Kot prostora"));
                     if (!Megacad.Call.GetPnt(pnt, true))
                         return null;
-                    Mac3D.Position = new CPoint3D(pnt.x, pnt.y, 0);
                 }
                 Polyline rect = new Polyline();
-                rect.AddPoint(new CPolyPt(0, 0, 0));
-                rect.AddPoint(new CPolyPt(0, Dolzina, 0));
-                rect.AddPoint(new CPolyPt(0, Dolzina, Sirina));
-                rect.AddPoint(new CPolyPt(0, 0, Sirina));
-                rect.AddPoint(new CPolyPt(0, 0, 0));
+                rect.AddPoint(new CPolyPt(0, pnt.x, pnt.y));
+                rect.AddPoint(new CPolyPt(0, pnt.x + Dolzina, pnt.y));
+                rect.AddPoint(new CPolyPt(0, pnt.x + Dolzina, pnt.y + Sirina));
+                rect.AddPoint(new CPolyPt(0, pnt.x, pnt.y + Sirina));
+                rect.AddPoint(new CPolyPt(0, pnt.x, pnt.y));
                 return rect;
             }
 
@@ -164,11 +164,6 @@ namespace Telvoro
             if (points.Count < 2)
                 return null;
 
-            if (!SubWallMode && !EditMode)
-            {
-                Mac3D.Position = new CPoint3D(points[0].x, points[0].y, 0);
-                origin = Mac3D.Position;
-            }
             Polyline poly = new Polyline();
             foreach (CPoint2D p in points)
                 poly.AddPoint(new CPolyPt(0, p.x - origin.x, p.y - origin.y));
