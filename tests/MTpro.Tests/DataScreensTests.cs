@@ -570,13 +570,49 @@ namespace MTpro.Tests
             shown.AddRange(Open("btnOrders", form =>
             {
                 select(form);
-                qty = Field<BindingSource>(form, "oRPOSITIONSBindingSource").Cast<System.Data.DataRowView>().Single(v => v["OP_POS_KEY"].Equals("P-7"))["OP_QTY"];
+                qty = Field<DataGridView>(form, "dgvORPOSITIONS").Rows.Cast<DataGridViewRow>().Single(r => "P-7".Equals(r.Cells["OP_POS_KEY"].Value)).Cells["OP_QTY"].Value;
             }));
 
             Shown(new[] { "FormData", "FormOrders", "FormNewPosition", "FormData", "FormOrders" }, shown);
             Assert.Equal(new object[] { "Kitchen wall unit", "DOB-44", 1m }, new[] { "OP_POS_DESC", "OP_NR_DELIVERY", "OP_QTY" }
                 .Select(c => Host.Sql("SELECT " + c + " FROM ORPOSITIONS WHERE OP_OR_KEY = @p0 AND OP_POS_KEY = 'P-7'", key)));
             Assert.Equal(1m, qty);
+        }
+
+        [Fact]
+        public void Orders_ReopenedOnAnOrder_ShowsItsSavedPositionsInTheGrid()
+        {
+            string key = "VP" + DateTime.Now.Ticks % 100000000;
+            foreach (string order in new[] { key, key + "B" })
+                Host.Sql("INSERT INTO ORDERS (OR_KEY, OR_DATE_OFF, OR_PAY_COND, OR_ORDER_STATUS, OR_OFFER_STATUS) VALUES (@p0, '2026-01-05', 0, 0, 0)", order);
+            Host.Sql("INSERT INTO ORPOSITIONS (OP_OR_KEY, OP_POS_KEY, OP_POS_DESC, OP_NR_DELIVERY) VALUES (@p0, 'P-11', 'Vitrina leva', 'DOB-1')", key);
+            Host.Sql("INSERT INTO ORPOSITIONS (OP_OR_KEY, OP_POS_KEY, OP_POS_DESC, OP_NR_DELIVERY) VALUES (@p0, 'P-12', 'Vitrina desna', 'DOB-2')", key);
+            Host.Sql("INSERT INTO ORPOSITIONS (OP_OR_KEY, OP_POS_KEY, OP_POS_DESC, OP_NR_DELIVERY) VALUES (@p0, 'P-1', 'Omara', 'DOB-3')", key + "B");
+            var read = new List<string>();
+            object[] listed = null;
+
+            // The order picked in the list (double-click), its positions page; then another order and back.
+            var shown = Open("btnOrders", form =>
+            {
+                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPonDelNalog");
+                Application.DoEvents();
+                ((MelbeMex.FormOrders)form).SetCurrentPosition(Field<BindingSource>(form, "oRDERSBindingSource").Find("OR_KEY", key));
+                ((MelbeMex.FormOrders)form).OrdersDataGridViewDobleClick();
+                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPozicije");
+                foreach (string k in new[] { key, key + "B", key })
+                {
+                    ((MelbeMex.FormOrders)form).SetCurrentPosition(Field<BindingSource>(form, "oRDERSBindingSource").Find("OR_KEY", k));
+                    Application.DoEvents();
+                    read.Add(string.Join(", ", Field<DataGridView>(form, "dgvORPOSITIONS").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
+                        .Select(r => string.Join(" ", new[] { "OP_POS_KEY", "OP_POS_DESC", "OP_NR_DELIVERY" }.Select(c => r.Cells[c].Value)) + " " + Convert.ToDecimal(r.Cells["OP_QTY"].Value).ToString("0.##"))));
+                }
+                listed = Field<BindingSource>(form, "oRPOSITIONSBindingSource").Cast<System.Data.DataRowView>().Select(v => v["OP_OR_KEY"]).ToArray();
+            });
+
+            Shown(new[] { "FormData", "FormOrders" }, shown);
+            Assert.Equal(new[] { "P-11 Vitrina leva DOB-1 1, P-12 Vitrina desna DOB-2 1", "P-1 Omara DOB-3 1", "P-11 Vitrina leva DOB-1 1, P-12 Vitrina desna DOB-2 1" }, read);
+            // No empty row (one without order or key) besides the order's positions.
+            Assert.Equal(new object[] { key, key }, listed);
         }
 
         [Fact]

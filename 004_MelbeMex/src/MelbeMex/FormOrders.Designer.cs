@@ -876,6 +876,9 @@ namespace MelbeMex
             flowTabElementi.Controls.Add(this.dgvORELEMEXTRAMAT);
             this.dgvORPOSITIONS.Name = "dgvORPOSITIONS";
             this.dgvORPOSITIONS.DataSource = this.oRPOSITIONSBindingSource;
+            // Positions are added through New (their key asked), as the elements. Mono's grid, holding only its new row when a
+            // refill told it of the order's positions, entered that row (an empty position) and showed none of them.
+            this.dgvORPOSITIONS.AllowUserToAddRows = false;
             this.dgvORPOSITIONS.Size = new System.Drawing.Size(900, 260);
             flowTabPozicije.Controls.Add(this.dgvORPOSITIONS);
             this.dgvORPOSMAT.Name = "dgvORPOSMAT";
