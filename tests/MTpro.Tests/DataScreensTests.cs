@@ -225,6 +225,51 @@ namespace MTpro.Tests
             Assert.Equal(mat + " 7.5", line);
         }
 
+        /// <summary>
+        /// A screen of records with lines, worked step by step: a key picks that record in the list (on
+        /// the list's tab) and double-clicks it, which opens its lines; a number clicks that line.
+        /// Returns the lines (material and quantity) shown after each pick.
+        /// </summary>
+        private static List<string> Picked(Form form, int listTab, string list, string lines, string key, string mat, string qty, params object[] steps)
+        {
+            var read = new List<string>();
+            var listGrid = Field<DataGridView>(form, list);
+            var linesGrid = Field<DataGridView>(form, lines);
+            foreach (object step in steps)
+            {
+                if (step is int)
+                {
+                    linesGrid.CurrentCell = linesGrid.Rows[(int)step].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                    continue;
+                }
+                Field<TabControl>(form, "tabControl1").SelectedIndex = listTab;
+                Application.DoEvents();
+                listGrid.CurrentCell = listGrid.Rows.Cast<DataGridViewRow>().Single(r => ((System.Data.DataRowView)r.DataBoundItem)[key].Equals(step)).Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                form.GetType().GetMethod(list + "_CellMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, null });
+                Application.DoEvents();
+                read.Add(string.Join(", ", linesGrid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => ((System.Data.DataRowView)r.DataBoundItem)[mat] + " " + ((System.Data.DataRowView)r.DataBoundItem)[qty])));
+            }
+            return read;
+        }
+
+        [Fact]
+        public void MatOrders_MovedFromALaterLine_ToOneWithFewerLines_ShowsItsOwnLines()
+        {
+            string key = "VL" + DateTime.Now.Ticks % 100000000;
+            foreach (string order in new[] { key + "A", key + "B" })
+                Host.Sql("INSERT INTO MATORDER (MO_KEY, MO_DATE, MO_TEXT) VALUES (@p0, @p1, 'Doors Kranjc')", order, DateTime.Now);
+            Host.Sql("INSERT INTO MATORDERDET (MOD_ID, MOD_MO_KEY, MOD_MAT, MOD_QTY, MOD_IDX) VALUES (GEN_ID(MATORDERDET_ID_GEN, 1), @p0, 'VL-BEECH', 3, 1)", key + "A");
+            Host.Sql("INSERT INTO MATORDERDET (MOD_ID, MOD_MO_KEY, MOD_MAT, MOD_QTY, MOD_IDX) VALUES (GEN_ID(MATORDERDET_ID_GEN, 1), @p0, 'VL-OAK', 2, 2)", key + "A");
+            Host.Sql("INSERT INTO MATORDERDET (MOD_ID, MOD_MO_KEY, MOD_MAT, MOD_QTY, MOD_IDX) VALUES (GEN_ID(MATORDERDET_ID_GEN, 1), @p0, 'VL-ASH', 1, 1)", key + "B");
+
+            // The first order's second line clicked, then the order with one line picked, and back.
+            List<string> read = null;
+            var shown = Open("btnMatOrder", form => read = Picked(form, 0, "dgvMATORDER", "dgvMATORDERDET", "MO_KEY", "MOD_MAT", "MOD_QTY", key + "A", 1, key + "B", key + "A"));
+
+            Shown(new[] { "FormData", "FormMatOrder" }, shown);
+            Assert.Equal(new[] { "VL-BEECH 3, VL-OAK 2", "VL-ASH 1", "VL-BEECH 3, VL-OAK 2" }, read);
+        }
+
         [Fact]
         public void MatOrders_DeletedOrder_TakesItsLinesAlong()
         {
@@ -777,6 +822,23 @@ namespace MTpro.Tests
         }
 
         [Fact]
+        public void Receipts_MovedToOneWithoutLines_AndBack_EachShowsItsOwnLines()
+        {
+            int with = (int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE");
+            int none = (int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE");
+            foreach (int id in new[] { with, none })
+                Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, 1, 0, @p2)", id, "PRV-" + id, DateTime.Today);
+            Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY, MDL_PRICE) VALUES (@p0, 1, 'VL-PLY18', 4, 12.5)", with);
+            Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY, MDL_PRICE) VALUES (@p0, 2, 'VL-PLY19', 6, 12.5)", with);
+
+            List<string> read = null;
+            var shown = Open("btnAcceptance", form => read = Picked(form, 0, "dgvMATERIALDOC", "dgvMATERIALDOCLINE", "MD_KEY", "MDL_MAT_KEY", "MDL_QTY", "PRV-" + with, "PRV-" + none, "PRV-" + with, "PRV-" + none));
+
+            Shown(new[] { "FormData", "FormAcceptance" }, shown);
+            Assert.Equal(new[] { "VL-PLY18 4, VL-PLY19 6", "", "VL-PLY18 4, VL-PLY19 6", "" }, read);
+        }
+
+        [Fact]
         public void Debitings_NewDebiting_IsSavedWithWhatWasTyped_AndShownAgain()
         {
             int year = DateTime.Now.Year - 1;
@@ -820,7 +882,7 @@ namespace MTpro.Tests
         {
             int id = (int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE");
             Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, 3, 0, @p2)", id, "RAZ-" + id, new DateTime(DateTime.Now.Year - 1, 12, 30));
-            // With a line already (under Mono, moving to a debiting without lines shows "list position", see README).
+            // With a line already (under Mono, entering the new row of a debiting without lines leaves the current cell off the material's column).
             Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY) VALUES (@p0, 1, 'VL-PLY18', 2)", id);
             Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_O_UN) VALUES ('VL-BEECH18', 'Beech board', 'm2') MATCHING (MAT_KEY)");
             // The debiting picked in the list and double-clicked: its lines page opens.
@@ -855,6 +917,24 @@ namespace MTpro.Tests
             Assert.Equal("2 3.0000", Host.Sql("SELECT LIST(MDL_IDX || ' ' || MDL_QTY) FROM MATERIALDOCLINE WHERE MDL_MD_ID = @p0 AND MDL_MAT_KEY = 'VL-BEECH18'", id));
             // The lines with a material (Mono's grid adds an empty line too when its new row is entered, see README).
             Assert.Equal(new[] { "VL-PLY18 2", "VL-BEECH18 3" }, read.Where(l => !l.StartsWith(" ")));
+        }
+
+        [Fact]
+        public void Debitings_MovedToOneWithoutLines_AndBack_EachShowsItsOwnLines()
+        {
+            int with = (int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE");
+            int none = (int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE");
+            foreach (int id in new[] { with, none })
+                Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, 3, 0, @p2)", id, "RAZ-" + id, new DateTime(DateTime.Now.Year - 1, 12, 30));
+            Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY) VALUES (@p0, 1, 'VL-PLY18', 2)", with);
+            Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY) VALUES (@p0, 2, 'VL-PLY19', 3)", with);
+
+            // To the debiting without lines and back, twice: the second time from the first one's second line.
+            List<string> read = null;
+            var shown = Open("btnDebiting", form => read = Picked(form, 1, "dgvMATERIALDOC", "dgvMATERIALDOCLINE", "MD_KEY", "MDL_MAT_KEY", "MDL_QTY", "RAZ-" + with, "RAZ-" + none, "RAZ-" + with, 1, "RAZ-" + none, "RAZ-" + with));
+
+            Shown(new[] { "FormData", "FormDebiting" }, shown);
+            Assert.Equal(new[] { "VL-PLY18 2, VL-PLY19 3", "", "VL-PLY18 2, VL-PLY19 3", "", "VL-PLY18 2, VL-PLY19 3" }, read);
         }
 
         [Fact]

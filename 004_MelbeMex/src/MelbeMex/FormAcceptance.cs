@@ -119,6 +119,14 @@ namespace MelbeMex
                     // lines' grid hears of them once filled, on this thread (Mono's grid fails on the worker's).
                     this.mATERIALDOCLINEBindingSource.DataMember = "FK_MATERIALDOCLINE";
                     this.mATERIALDOCLINEBindingSource.RaiseListChangedEvents = false;
+                    // Mono's lines source, handed a receipt with fewer lines, tells their grid of a change of fields
+                    // before its position is brought into them, and the grid moves to a line they lack ("list
+                    // position"): a position past them is brought in first, as the change of fields is announced.
+                    this.mATERIALDOCLINEBindingSource.CurrencyManager.MetaDataChanged += (s, a) =>
+                    {
+                        if (this.mATERIALDOCLINEBindingSource.Position >= this.mATERIALDOCLINEBindingSource.Count)
+                            this.mATERIALDOCLINEBindingSource.CurrencyManager.Refresh();
+                    };
                     this.mATERIALDOCTableAdapter.FillBySuppAcceptance(this.dsMaterials.MATERIALDOC);
                     filterStatus = "1=1";
                     SetFilterForMaterialdDoc(FormAcceptance.filterStatus);
@@ -204,7 +212,12 @@ namespace MelbeMex
             this.progressBar1.Visible = false;
             this.Enabled = true;
             this.mATERIALDOCLINEBindingSource.RaiseListChangedEvents = true;
+            // Mono's grid, told of the filled lines while it still shows only its new row, takes the
+            // first line for that row and adds an empty one: its new row is left out while it is told.
+            bool addRows = dgvMATERIALDOCLINE.AllowUserToAddRows;
+            dgvMATERIALDOCLINE.AllowUserToAddRows = false;
             this.mATERIALDOCLINEBindingSource.ResetBindings(false);
+            dgvMATERIALDOCLINE.AllowUserToAddRows = addRows;
             FillAdditionData();
             CalculateTotal();
             // Double-click handling on the grids stays inert until this flag is set, so clicks
