@@ -452,8 +452,7 @@ namespace MTpro.Tests
                 Host.Sql("INSERT INTO ELEMACT (EAC_EL_KEY, EAC_ACT_KEY, EAC_DIFF_FAC) VALUES (@p0, 'MONT', 1.5)", k);
             }
             object read = null;
-            // The user picks the other element in the list, then this one, and opens its materials page (under Mono
-            // a move to an element with fewer extra materials shows "list position", see README).
+            // The user picks the other element in the list, then this one, and opens its materials page.
             Func<Form, DataGridView> select = form =>
             {
                 var list = Field<BindingSource>(form, "eLEMENTSBindingSource");
@@ -492,6 +491,47 @@ namespace MTpro.Tests
                 // Listed first, they would be every later opening's first element.
                 Host.Sql("DELETE FROM ELEMEXTRAMAT WHERE EEM_EL_KEY STARTING WITH @p0", key);
                 Host.Sql("DELETE FROM ELEMACT WHERE EAC_EL_KEY STARTING WITH @p0", key);
+                Host.Sql("DELETE FROM ELEMENTS WHERE EL_KEY STARTING WITH @p0", key);
+            }
+        }
+
+        [Fact]
+        public void Elements_MovedToAnElementWithNoExtraMaterialsAndBack_ShowsEachOnesRows()
+        {
+            // Listed first (the screen opens at the first element): A with two extra materials, B with none.
+            string key = "0VL-EM" + DateTime.Now.Ticks % 100000000;
+            // The elements name a board, as above; the extra materials are materials (the grid checks them).
+            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_THICK, MAT_ID, MAT_FACT, MAT_REST) VALUES ('VL-BOARD18', 'Board 18', 18, (SELECT COALESCE(MAX(MAT_ID), 0) + 1 FROM MATERIALS), 1, 0) MATCHING (MAT_KEY)");
+            foreach (string m in new[] { "VL-KNOB", "VL-CATCH" })
+                Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_ID, MAT_FACT, MAT_REST) VALUES (@p0, @p0, (SELECT COALESCE(MAX(MAT_ID), 0) + 1 FROM MATERIALS), 1, 0) MATCHING (MAT_KEY)", m);
+            foreach (string k in new[] { key + "A", key + "B" })
+                Host.Sql("INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_ID, EL_MAT1_KEY, EL_MAT2_KEY, EL_EF_MAT, EL_EB_MAT, EL_EL_MAT, EL_ER_MAT) VALUES (@p0, @p1, (SELECT COALESCE(MAX(EL_ID), 0) + 1 FROM ELEMENTS), @p2, @p2, @p2, @p2, @p2, @p2)", k, "Door " + k, "VL-BOARD18");
+            foreach (string m in new[] { "VL-KNOB", "VL-CATCH" })
+                Host.Sql("INSERT INTO ELEMEXTRAMAT (EEM_EL_KEY, EEM_MAT_KEY, EEM_QTY) VALUES (@p0, @p1, 2)", key + "A", m);
+            var rows = new List<string>();
+            try
+            {
+                var shown = Open("btnElements", form =>
+                {
+                    var list = Field<BindingSource>(form, "eLEMENTSBindingSource");
+                    var grid = Field<DataGridView>(form, "dgvELEMEXTRAMAT");
+                    Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPageMaterial");
+                    // The user picks them in turn with the materials page open.
+                    foreach (string k in new[] { key + "A", key + "B", key + "A" })
+                    {
+                        list.Position = list.Find("EL_KEY", k);
+                        Application.DoEvents();
+                        rows.Add(k.Substring(key.Length) + ":" + string.Join(",", grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["EEM_MAT_KEY"].Value)));
+                    }
+                });
+
+                Shown(new[] { "FormData", "FormElements" }, shown);
+                Assert.Equal(new[] { "A:VL-KNOB,VL-CATCH", "B:", "A:VL-KNOB,VL-CATCH" }, rows);
+            }
+            finally
+            {
+                // Listed first, they would be every later opening's first element.
+                Host.Sql("DELETE FROM ELEMEXTRAMAT WHERE EEM_EL_KEY STARTING WITH @p0", key);
                 Host.Sql("DELETE FROM ELEMENTS WHERE EL_KEY STARTING WITH @p0", key);
             }
         }

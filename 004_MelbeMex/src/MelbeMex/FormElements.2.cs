@@ -45,6 +45,26 @@ namespace MelbeMex
 				// An empty picture or check field of an element shows nothing (see TypedBindings).
 				TypedBindings.Apply(this, false);
 				this.Load += this.FormElements_Load;
+				// Mono's BindingSource over an element's rows hands its grid the next element's rows before its
+				// CurrencyManager leaves the old position ("list position", or the cell being edited written into the
+				// next element's row): the grids end their edit and let go of their rows on CurrentChanged (before the
+				// rows' BindingSources, which follow CurrentItemChanged, take the next element's rows) and are bound
+				// again after them, no cell entering its edit meanwhile (Mono's grid focuses its editor before filling
+				// it, and the grid so left writes the empty editor into the row).
+				DataGridView[] rowGrids = { this.dgvELEMEXTRAMAT, this.dgvELEMCNC, this.dgvELEMACT };
+				BindingSource[] rowSources = { this.eLEMEXTRAMATBindingSource, this.eLEMCNCBindingSource, this.eLEMACTBindingSource };
+				bool rebinding = false;
+				foreach (DataGridView grid in rowGrids) grid.CellBeginEdit += (sender, e) => e.Cancel |= rebinding;
+				this.eLEMENTSBindingSource.CurrencyManager.CurrentChanged += (sender, e) =>
+				{
+					for (int i = 0; i < rowGrids.Length; i++) { rowGrids[i].EndEdit(DataGridViewDataErrorContexts.LeaveControl); rowSources[i].EndEdit(); rowGrids[i].DataSource = null; }
+				};
+				this.eLEMENTSBindingSource.CurrencyManager.CurrentItemChanged += (sender, e) =>
+				{
+					rebinding = true;
+					for (int i = 0; i < rowGrids.Length; i++) rowGrids[i].DataSource = rowSources[i];
+					rebinding = false;
+				};
 
 				if (Global.Params.InMegaCAD)
 				{
