@@ -119,14 +119,7 @@ namespace MelbeMex
                     // lines' grid hears of them once filled, on this thread (Mono's grid fails on the worker's).
                     this.mATERIALDOCLINEBindingSource.DataMember = "FK_MATERIALDOCLINE";
                     this.mATERIALDOCLINEBindingSource.RaiseListChangedEvents = false;
-                    // Mono's lines source, handed a receipt with fewer lines, tells their grid of a change of fields
-                    // before its position is brought into them, and the grid moves to a line they lack ("list
-                    // position"): a position past them is brought in first, as the change of fields is announced.
-                    this.mATERIALDOCLINEBindingSource.CurrencyManager.MetaDataChanged += (s, a) =>
-                    {
-                        if (this.mATERIALDOCLINEBindingSource.Position >= this.mATERIALDOCLINEBindingSource.Count)
-                            this.mATERIALDOCLINEBindingSource.CurrencyManager.Refresh();
-                    };
+                    TypedBindings.KeepPosition(this.mATERIALDOCLINEBindingSource);
                     this.mATERIALDOCTableAdapter.FillBySuppAcceptance(this.dsMaterials.MATERIALDOC);
                     filterStatus = "1=1";
                     SetFilterForMaterialdDoc(FormAcceptance.filterStatus);

@@ -301,14 +301,7 @@ namespace MelbeMex
                         // lines' grid hears of them once filled, on this thread (Mono's grid fails on the worker's).
                         mATERIALDOCLINEBindingSource.DataMember = "FK_MATERIALDOCLINE";
                         mATERIALDOCLINEBindingSource.RaiseListChangedEvents = false;
-                        // Mono's lines source, handed a document with fewer lines, tells their grid of a change of fields
-                        // before its position is brought into them, and the grid moves to a line they lack ("list
-                        // position"): a position past them is brought in first, as the change of fields is announced.
-                        mATERIALDOCLINEBindingSource.CurrencyManager.MetaDataChanged += (s, a) =>
-                        {
-                            if (mATERIALDOCLINEBindingSource.Position >= mATERIALDOCLINEBindingSource.Count)
-                                mATERIALDOCLINEBindingSource.CurrencyManager.Refresh();
-                        };
+                        TypedBindings.KeepPosition(mATERIALDOCLINEBindingSource);
                         this.mATERIALDOCTableAdapter.FillByType(this.dsMaterials.MATERIALDOC, 3);
                         filterStatus = "1=1";
                         SetFilterForMaterialdDoc(filterStatus);

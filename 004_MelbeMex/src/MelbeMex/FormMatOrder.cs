@@ -362,14 +362,7 @@ namespace MelbeMex
                         // order (the list was still empty): it is bound again now that the lines are read.
                         this.dgvMATORDERDET.DataSource = null;
                         this.dgvMATORDERDET.DataSource = this.mATORDERDETBindingSource;
-                        // Mono's lines source, handed an order with fewer lines, tells their grid of a change of fields
-                        // before its position is brought into them, and the grid moves to a line they lack ("list
-                        // position"): a position past them is brought in first, as the change of fields is announced.
-                        this.mATORDERDETBindingSource.CurrencyManager.MetaDataChanged += (s, a) =>
-                        {
-                            if (this.mATORDERDETBindingSource.Position >= this.mATORDERDETBindingSource.Count)
-                                this.mATORDERDETBindingSource.CurrencyManager.Refresh();
-                        };
+                        TypedBindings.KeepPosition(this.mATORDERDETBindingSource);
                     }
 
 

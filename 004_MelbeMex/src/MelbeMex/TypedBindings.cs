@@ -31,5 +31,19 @@ namespace MelbeMex
             binding.Format += (sender, e) => binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
             binding.BindingComplete += (sender, e) => binding.DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
         }
+
+        /// <summary>
+        /// Mono's lines source, handed a record with fewer lines, tells their grid of a change of fields before
+        /// its position is brought into them, and the grid moves to a line they lack ("list position"): a
+        /// position past them is brought in first, as the change of fields is announced.
+        /// </summary>
+        public static void KeepPosition(BindingSource lines)
+        {
+            lines.CurrencyManager.MetaDataChanged += (sender, e) =>
+            {
+                if (lines.Position >= lines.Count)
+                    lines.CurrencyManager.Refresh();
+            };
+        }
     }
 }
