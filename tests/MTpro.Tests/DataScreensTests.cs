@@ -701,6 +701,44 @@ namespace MTpro.Tests
         }
 
         [Fact]
+        public void Orders_PickedOrder_ShowsItsMaterialsAndActivities()
+        {
+            string key = "VG" + DateTime.Now.Ticks % 100000000;
+            foreach (string order in new[] { key, key + "B" })
+                Host.Sql("INSERT INTO ORDERS (OR_KEY, OR_DATE_OFF, OR_PAY_COND, OR_ORDER_STATUS, OR_OFFER_STATUS) VALUES (@p0, '2026-01-05', 0, 0, 0)", order);
+            Host.Sql("INSERT INTO ORMATERIALS (OM_OR_KEY, OM_MAT_KEY, OM_QTY) VALUES (@p0, 'VL-GLASS', 4)", key);
+            Host.Sql("INSERT INTO ORACTIVITIES (OA_OR_KEY, OA_ACT_KEY, OA_QTY) VALUES (@p0, 'VA-TRANS', 1.5)", key);
+            var read = new List<string>();
+            // Each grid's page, the grid, its key and quantity columns.
+            string[][] grids = { new[] { "tabMaterials", "dgvORMATERIALS", "OM_MAT_KEY", "OM_QTY" }, new[] { "tabAddData", "dgvORACTIVITIES", "OA_ACT_KEY", "OA_QTY" } };
+
+            // The order picked in the list (double-click), each grid's page; then an order without rows and back.
+            var shown = Open("btnOrders", form =>
+            {
+                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPonDelNalog");
+                Application.DoEvents();
+                ((MelbeMex.FormOrders)form).SetCurrentPosition(Field<BindingSource>(form, "oRDERSBindingSource").Find("OR_KEY", key));
+                ((MelbeMex.FormOrders)form).OrdersDataGridViewDobleClick();
+                foreach (string k in new[] { key, key + "B", key })
+                {
+                    ((MelbeMex.FormOrders)form).SetCurrentPosition(Field<BindingSource>(form, "oRDERSBindingSource").Find("OR_KEY", k));
+                    Application.DoEvents();
+                    read.Add(string.Join("; ", grids.Select(g =>
+                    {
+                        Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, g[0]);
+                        Application.DoEvents();
+                        return g[1] + ": " + string.Join(", ", Field<DataGridView>(form, g[1]).Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
+                            .Select(r => r.Cells[g[2]].Value + " " + Convert.ToDecimal(r.Cells[g[3]].Value).ToString("0.##")));
+                    })));
+                }
+            });
+
+            Shown(new[] { "FormData", "FormOrders" }, shown);
+            string mine = "dgvORMATERIALS: VL-GLASS 4; dgvORACTIVITIES: VA-TRANS 1.5";
+            Assert.Equal(new[] { mine, "dgvORMATERIALS: ; dgvORACTIVITIES: ", mine }, read);
+        }
+
+        [Fact]
         public void Orders_NewElement_IsSavedWithWhatWasTyped()
         {
             string key = "VE" + DateTime.Now.Ticks % 100000000;

@@ -904,6 +904,9 @@ namespace MelbeMex
             flowTabElementi.Controls.Add(this.dgvORELEMACT);
             this.dgvORACTIVITIES.Name = "dgvORACTIVITIES";
             this.dgvORACTIVITIES.Size = new System.Drawing.Size(900, 260);
+            // The columns the code names (its rows come over a relation, whose columns Mono's grid does not make).
+            foreach (string name in new[] { "OA_ACT_KEY", "ACT_DESC", "OA_DIFF_FAC", "OA_QTY" })
+                this.dgvORACTIVITIES.Columns.Add(new System.Windows.Forms.DataGridViewTextBoxColumn { Name = name, DataPropertyName = name, HeaderText = name });
             flowTabAddData.Controls.Add(this.dgvORACTIVITIES);
             this.oRPOSITIONSBindingSource.DataSource = this.dataSet1;
             this.oRPOSITIONSBindingSource.DataMember = "ORPOSITIONS";
@@ -1096,8 +1099,8 @@ namespace MelbeMex
             this.pictureOrderElement3.Name = "pictureOrderElement3";
             this.pictureOrderElement3.Size = new System.Drawing.Size(300, 200);
             flowTabElementi.Controls.Add(this.pictureOrderElement3);
-            this.oRMATERIALSBindingSource.DataSource = this.dataSet1;
-            this.oRMATERIALSBindingSource.DataMember = "ORMATERIALS";
+            this.oRMATERIALSBindingSource.DataSource = this.oRDERSBindingSource;
+            this.oRMATERIALSBindingSource.DataMember = "FK_ORDERS_ORMATERIALS";
             this.textOR_DATE_CON_OFF.Name = "textOR_DATE_CON_OFF";
             this.textOR_DATE_CON_OFF.Size = new System.Drawing.Size(150, 20);
             flowTabOsnPodatki.Controls.Add(this.textOR_DATE_CON_OFF);
@@ -1178,8 +1181,8 @@ namespace MelbeMex
             this.textObdevanABFindByStevilkaNarocila.Name = "textObdevanABFindByStevilkaNarocila";
             this.textObdevanABFindByStevilkaNarocila.Size = new System.Drawing.Size(150, 20);
             flowTabPageDelovniNalog.Controls.Add(this.textObdevanABFindByStevilkaNarocila);
-            this.oRACTIVITIESBindingSource.DataSource = this.dataSet1;
-            this.oRACTIVITIESBindingSource.DataMember = "ORACTIVITIES";
+            this.oRACTIVITIESBindingSource.DataSource = this.oRDERSBindingSource;
+            this.oRACTIVITIESBindingSource.DataMember = "FK_ORDERS_ORACTIVITIES";
             this.oRPOSACTBindingSource.DataSource = this.dataSet1;
             this.oRPOSACTBindingSource.DataMember = "ORPOSACT";
             this.textFrom.Name = "textFrom";
@@ -2774,6 +2777,20 @@ namespace MelbeMex
             flowTabPageDelovniNalog.Controls.Add(this.textMDN_DESC);
             this.Load += this.FormOrders_Load;
             this.Shown += this.FormOrders_Shown;
+            // The order's materials and activities, which the constructor fills only into a visible grid (none is before the
+            // screen is shown); each grid shows the current order's. Mono's grid, holding only its new row when told of the
+            // filled rows, took the first for that row and added an empty one: they are filled with it off.
+            this.Shown += (s, e) =>
+            {
+                dgvORMATERIALS.AllowUserToAddRows = dgvORACTIVITIES.AllowUserToAddRows = false;
+                oRMATERIALSTableAdapter.FillByMat(dataSet1.ORMATERIALS);
+                oRACTIVITIESTableAdapter.FillByActivities(dataSet1.ORACTIVITIES);
+                dgvORMATERIALS.AllowUserToAddRows = dgvORACTIVITIES.AllowUserToAddRows = true;
+                TypedBindings.KeepPosition(oRMATERIALSBindingSource);
+                TypedBindings.KeepPosition(oRACTIVITIESBindingSource);
+                dgvORMATERIALS.DataSource = oRMATERIALSBindingSource;
+                dgvORACTIVITIES.DataSource = oRACTIVITIESBindingSource;
+            };
             this.Controls.Add(this.tabControl1);
             this.Controls.Add(this.ucLookup1);
             this.Controls.Add(this.OrdersBindingNavigator);
