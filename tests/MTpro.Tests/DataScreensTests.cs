@@ -686,6 +686,7 @@ namespace MTpro.Tests
                 Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPozicije");
                 foreach (string k in new[] { key, key + "B", key })
                 {
+                    Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPozicije");
                     ((MelbeMex.FormOrders)form).SetCurrentPosition(Field<BindingSource>(form, "oRDERSBindingSource").Find("OR_KEY", k));
                     Application.DoEvents();
                     read.Add(string.Join(", ", Field<DataGridView>(form, "dgvORPOSITIONS").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
@@ -701,18 +702,22 @@ namespace MTpro.Tests
         }
 
         [Fact]
-        public void Orders_PickedOrder_ShowsItsMaterialsAndActivities()
+        public void Orders_PickedOrder_ShowsItsAndItsPositionsMaterialsAndActivities()
         {
             string key = "VG" + DateTime.Now.Ticks % 100000000;
             foreach (string order in new[] { key, key + "B" })
                 Host.Sql("INSERT INTO ORDERS (OR_KEY, OR_DATE_OFF, OR_PAY_COND, OR_ORDER_STATUS, OR_OFFER_STATUS) VALUES (@p0, '2026-01-05', 0, 0, 0)", order);
+            Host.Sql("INSERT INTO ORPOSITIONS (OP_OR_KEY, OP_POS_KEY, OP_POS_DESC) VALUES (@p0, 'P-21', 'Vitrina')", key);
+            Host.Sql("INSERT INTO ORPOSMAT (OPM_OR_KEY, OPM_POS_KEY, OPM_MAT_KEY, OPM_QTY) VALUES (@p0, 'P-21', 'VL-ROPE', 2.5)", key);
+            Host.Sql("INSERT INTO ORPOSACT (OPA_OR_KEY, OPA_POS_KEY, OPA_ACT_KEY, OPA_QTY) VALUES (@p0, 'P-21', 'VA-MONT', 3)", key);
             Host.Sql("INSERT INTO ORMATERIALS (OM_OR_KEY, OM_MAT_KEY, OM_QTY) VALUES (@p0, 'VL-GLASS', 4)", key);
             Host.Sql("INSERT INTO ORACTIVITIES (OA_OR_KEY, OA_ACT_KEY, OA_QTY) VALUES (@p0, 'VA-TRANS', 1.5)", key);
             var read = new List<string>();
             // Each grid's page, the grid, its key and quantity columns.
-            string[][] grids = { new[] { "tabMaterials", "dgvORMATERIALS", "OM_MAT_KEY", "OM_QTY" }, new[] { "tabAddData", "dgvORACTIVITIES", "OA_ACT_KEY", "OA_QTY" } };
+            string[][] grids = { new[] { "tabMaterials", "dgvORMATERIALS", "OM_MAT_KEY", "OM_QTY" }, new[] { "tabAddData", "dgvORACTIVITIES", "OA_ACT_KEY", "OA_QTY" },
+                new[] { "tabPozMaterial", "dgvORPOSMAT", "OPM_MAT_KEY", "OPM_QTY" }, new[] { "tabPozicije", "dgvORPOSACT", "OPA_ACT_KEY", "OPA_QTY" } };
 
-            // The order picked in the list (double-click), each grid's page; then an order without rows and back.
+            // The order picked in the list (double-click), each grid's page (its position current); then an order without rows and back.
             var shown = Open("btnOrders", form =>
             {
                 Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPonDelNalog");
@@ -721,6 +726,7 @@ namespace MTpro.Tests
                 ((MelbeMex.FormOrders)form).OrdersDataGridViewDobleClick();
                 foreach (string k in new[] { key, key + "B", key })
                 {
+                    Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPozicije");
                     ((MelbeMex.FormOrders)form).SetCurrentPosition(Field<BindingSource>(form, "oRDERSBindingSource").Find("OR_KEY", k));
                     Application.DoEvents();
                     read.Add(string.Join("; ", grids.Select(g =>
@@ -734,8 +740,8 @@ namespace MTpro.Tests
             });
 
             Shown(new[] { "FormData", "FormOrders" }, shown);
-            string mine = "dgvORMATERIALS: VL-GLASS 4; dgvORACTIVITIES: VA-TRANS 1.5";
-            Assert.Equal(new[] { mine, "dgvORMATERIALS: ; dgvORACTIVITIES: ", mine }, read);
+            string mine = "dgvORMATERIALS: VL-GLASS 4; dgvORACTIVITIES: VA-TRANS 1.5; dgvORPOSMAT: VL-ROPE 2.5; dgvORPOSACT: VA-MONT 3";
+            Assert.Equal(new[] { mine, "dgvORMATERIALS: ; dgvORACTIVITIES: ; dgvORPOSMAT: ; dgvORPOSACT: ", mine }, read);
         }
 
         [Fact]

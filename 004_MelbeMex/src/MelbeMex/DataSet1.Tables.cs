@@ -90,6 +90,9 @@ namespace MelbeMex
             Relations.Add(new DataRelation("FK_ORDERS_ORPOSITIONS", Tables["ORDERS"].Columns["OR_KEY"], Tables["ORPOSITIONS"].Columns["OP_OR_KEY"], false));
             Relations.Add(new DataRelation("FK_ORDERS_ORMATERIALS", Tables["ORDERS"].Columns["OR_KEY"], Tables["ORMATERIALS"].Columns["OM_OR_KEY"], false));
             Relations.Add(new DataRelation("FK_ORDERS_ORACTIVITIES", Tables["ORDERS"].Columns["OR_KEY"], Tables["ORACTIVITIES"].Columns["OA_OR_KEY"], false));
+            foreach (string[] child in new[] { new[] { "ORPOSMAT", "OPM" }, new[] { "ORPOSACT", "OPA" } })
+                Relations.Add(new DataRelation("FK_ORPOSITIONS_" + child[0], new[] { Tables["ORPOSITIONS"].Columns["OP_OR_KEY"], Tables["ORPOSITIONS"].Columns["OP_POS_KEY"] },
+                    new[] { Tables[child[0]].Columns[child[1] + "_OR_KEY"], Tables[child[0]].Columns[child[1] + "_POS_KEY"] }, false));
             Relations.Add(new DataRelation("ORDERS_MELUDN", Tables["ORDERS"].Columns["OR_KEY"], Tables["MELUDN"].Columns["MDN_OR_KEY"], false));
             Relations.Add(new DataRelation("FK_ELEMENTS_ELEMEXTRAMAT", Tables["ELEMENTS"].Columns["EL_KEY"], Tables["ELEMEXTRAMAT"].Columns["EEM_EL_KEY"], false));
             Relations.Add(new DataRelation("FK_ELEMENTS_ELEMCNC", Tables["ELEMENTS"].Columns["EL_KEY"], Tables["ELEMCNC"].Columns["EC_EL_KEY"], false));

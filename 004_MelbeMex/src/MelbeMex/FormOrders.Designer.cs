@@ -2777,19 +2777,39 @@ namespace MelbeMex
             flowTabPageDelovniNalog.Controls.Add(this.textMDN_DESC);
             this.Load += this.FormOrders_Load;
             this.Shown += this.FormOrders_Shown;
-            // The order's materials and activities, which the constructor fills only into a visible grid (none is before the
-            // screen is shown); each grid shows the current order's. Mono's grid, holding only its new row when told of the
-            // filled rows, took the first for that row and added an empty one: they are filled with it off.
+            // The order's and its positions' materials and activities, which the constructor fills only into a visible grid
+            // (none is before the screen is shown); each grid shows the current order's or position's. Mono's grid, holding only
+            // its new row when told of the filled rows, took the first for that row and added an empty one: they are filled with it off.
             this.Shown += (s, e) =>
             {
                 dgvORMATERIALS.AllowUserToAddRows = dgvORACTIVITIES.AllowUserToAddRows = false;
                 oRMATERIALSTableAdapter.FillByMat(dataSet1.ORMATERIALS);
                 oRACTIVITIESTableAdapter.FillByActivities(dataSet1.ORACTIVITIES);
+                oRPOSMATTableAdapter.FillWithMat(dataSet1.ORPOSMAT);
+                oRPOSACTTableAdapter.FillByActivities(dataSet1.ORPOSACT);
                 dgvORMATERIALS.AllowUserToAddRows = dgvORACTIVITIES.AllowUserToAddRows = true;
                 TypedBindings.KeepPosition(oRMATERIALSBindingSource);
                 TypedBindings.KeepPosition(oRACTIVITIESBindingSource);
                 dgvORMATERIALS.DataSource = oRMATERIALSBindingSource;
                 dgvORACTIVITIES.DataSource = oRACTIVITIESBindingSource;
+            };
+            // The positions' grids are bound over the relations once a position is current, and let go of their rows while
+            // none is: Mono's source over a relation of no position takes the list's own fields, and keeps the last position's rows.
+            var posGrids = new[] { this.dgvORPOSMAT, this.dgvORPOSACT };
+            var posSources = new[] { this.oRPOSMATBindingSource, this.oRPOSACTBindingSource };
+            this.oRPOSITIONSBindingSource.ListChanged += (s, e) =>
+            {
+                bool none = oRPOSITIONSBindingSource.Current == null;
+                if (!none && oRPOSMATBindingSource.DataSource != oRPOSITIONSBindingSource)
+                {
+                    oRPOSMATBindingSource.DataSource = oRPOSACTBindingSource.DataSource = oRPOSITIONSBindingSource;
+                    oRPOSMATBindingSource.DataMember = "FK_ORPOSITIONS_ORPOSMAT";
+                    oRPOSACTBindingSource.DataMember = "FK_ORPOSITIONS_ORPOSACT";
+                    System.Array.ForEach(posSources, TypedBindings.KeepPosition);
+                }
+                for (int i = 0; i < posGrids.Length; i++)
+                    if (posGrids[i].DataSource != (none ? null : posSources[i]))
+                        posGrids[i].DataSource = none ? null : posSources[i];
             };
             this.Controls.Add(this.tabControl1);
             this.Controls.Add(this.ucLookup1);
