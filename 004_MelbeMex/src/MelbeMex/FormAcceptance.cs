@@ -205,12 +205,7 @@ namespace MelbeMex
             this.progressBar1.Visible = false;
             this.Enabled = true;
             this.mATERIALDOCLINEBindingSource.RaiseListChangedEvents = true;
-            // Mono's grid, told of the filled lines while it still shows only its new row, takes the
-            // first line for that row and adds an empty one: its new row is left out while it is told.
-            bool addRows = dgvMATERIALDOCLINE.AllowUserToAddRows;
-            dgvMATERIALDOCLINE.AllowUserToAddRows = false;
-            this.mATERIALDOCLINEBindingSource.ResetBindings(false);
-            dgvMATERIALDOCLINE.AllowUserToAddRows = addRows;
+            TypedBindings.ResetLines(this.mATERIALDOCLINEBindingSource, dgvMATERIALDOCLINE);
             FillAdditionData();
             CalculateTotal();
             // Double-click handling on the grids stays inert until this flag is set, so clicks

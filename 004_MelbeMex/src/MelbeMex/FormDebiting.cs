@@ -407,12 +407,7 @@ namespace MelbeMex
             this.progressBar1.Visible = false;
             this.Enabled = true;
             mATERIALDOCLINEBindingSource.RaiseListChangedEvents = true;
-            // Mono's grid, told of the filled lines while it still shows only its new row, takes the
-            // first line for that row and adds an empty one: its new row is left out while it is told.
-            bool addRows = dgvMATERIALDOCLINE.AllowUserToAddRows;
-            dgvMATERIALDOCLINE.AllowUserToAddRows = false;
-            mATERIALDOCLINEBindingSource.ResetBindings(false);
-            dgvMATERIALDOCLINE.AllowUserToAddRows = addRows;
+            TypedBindings.ResetLines(mATERIALDOCLINEBindingSource, dgvMATERIALDOCLINE);
         }
 
         /// <summary>

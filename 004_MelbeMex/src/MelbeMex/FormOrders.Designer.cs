@@ -2778,16 +2778,14 @@ namespace MelbeMex
             this.Load += this.FormOrders_Load;
             this.Shown += this.FormOrders_Shown;
             // The order's and its positions' materials and activities, which the constructor fills only into a visible grid
-            // (none is before the screen is shown); each grid shows the current order's or position's. Mono's grid, holding only
-            // its new row when told of the filled rows, took the first for that row and added an empty one: they are filled with it off.
+            // (none is before the screen is shown); each grid shows the current order's or position's. The order's grids are bound
+            // once their rows are filled (Mono's grid, holding only its new row when told of filled rows, takes the first for that row).
             this.Shown += (s, e) =>
             {
-                dgvORMATERIALS.AllowUserToAddRows = dgvORACTIVITIES.AllowUserToAddRows = false;
                 oRMATERIALSTableAdapter.FillByMat(dataSet1.ORMATERIALS);
                 oRACTIVITIESTableAdapter.FillByActivities(dataSet1.ORACTIVITIES);
                 oRPOSMATTableAdapter.FillWithMat(dataSet1.ORPOSMAT);
                 oRPOSACTTableAdapter.FillByActivities(dataSet1.ORPOSACT);
-                dgvORMATERIALS.AllowUserToAddRows = dgvORACTIVITIES.AllowUserToAddRows = true;
                 TypedBindings.KeepPosition(oRMATERIALSBindingSource);
                 TypedBindings.KeepPosition(oRACTIVITIESBindingSource);
                 dgvORMATERIALS.DataSource = oRMATERIALSBindingSource;

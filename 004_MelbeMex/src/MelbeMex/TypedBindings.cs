@@ -45,5 +45,17 @@ namespace MelbeMex
                     lines.CurrencyManager.Refresh();
             };
         }
+
+        /// <summary>
+        /// The grid is told of the lines filled into its source. Mono's grid, told while it still shows only its new
+        /// row, takes the first line for that row and adds an empty one: its new row is left out while it is told.
+        /// </summary>
+        public static void ResetLines(BindingSource lines, DataGridView grid)
+        {
+            bool addRows = grid.AllowUserToAddRows;
+            grid.AllowUserToAddRows = false;
+            lines.ResetBindings(false);
+            grid.AllowUserToAddRows = addRows;
+        }
     }
 }
