@@ -76,6 +76,15 @@ namespace MTpro.Tests
             typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyPressEventArgs('x') });
         }
 
+        /// <summary>The user picks the order in the list and double-clicks it: its header page opens.</summary>
+        private static void PickOrder(Form form, string key)
+        {
+            Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPonDelNalog");
+            Application.DoEvents();
+            ((MelbeMex.FormOrders)form).SetCurrentPosition(Field<BindingSource>(form, "oRDERSBindingSource").Find("OR_KEY", key));
+            ((MelbeMex.FormOrders)form).OrdersDataGridViewDobleClick();
+        }
+
         /// <summary>The lookups' answers: these keys in turn, each picked; then cancel.</summary>
         private static Func<Form, bool> Lookup(params string[] keys)
         {
@@ -592,13 +601,9 @@ namespace MTpro.Tests
             string[] boxes = { "textOR_CUST", "textOR_ORDER_NR", "textOR_WORK_LEADER", "textOR_WORK_OFFER", "txtOR_PROJECT", "textOR_DATE_OFF",
                 "textOR_DATE_OR", "textOR_DATE_CON_OFF", "textOR_MEMO_CUST", "textOR_MEMO_PROD", "textOR_MEMO_END", "textOR_CALC_VAL", "textOR_PAY_COND" };
             string[] typed = { key + "C", "NAR-3104", worker, worker, key + "P", "03.02.2026", "04.02.2026", "05.02.2026", "Oak, oiled", "Edges 2 mm", "Mounted", "CALC-7", "30" };
-            // The user picks the order in the list and double-clicks it: its header page opens.
             Action<Form> select = form =>
             {
-                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPonDelNalog");
-                Application.DoEvents();
-                ((MelbeMex.FormOrders)form).SetCurrentPosition(Field<BindingSource>(form, "oRDERSBindingSource").Find("OR_KEY", key));
-                ((MelbeMex.FormOrders)form).OrdersDataGridViewDobleClick();
+                PickOrder(form, key);
                 Application.DoEvents();
             };
 
@@ -679,10 +684,7 @@ namespace MTpro.Tests
             // The order picked in the list (double-click), its positions page; then another order and back.
             var shown = Open("btnOrders", form =>
             {
-                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPonDelNalog");
-                Application.DoEvents();
-                ((MelbeMex.FormOrders)form).SetCurrentPosition(Field<BindingSource>(form, "oRDERSBindingSource").Find("OR_KEY", key));
-                ((MelbeMex.FormOrders)form).OrdersDataGridViewDobleClick();
+                PickOrder(form, key);
                 Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPozicije");
                 foreach (string k in new[] { key, key + "B", key })
                 {
@@ -720,10 +722,7 @@ namespace MTpro.Tests
             // The order picked in the list (double-click), each grid's page (its position current); then an order without rows and back.
             var shown = Open("btnOrders", form =>
             {
-                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPonDelNalog");
-                Application.DoEvents();
-                ((MelbeMex.FormOrders)form).SetCurrentPosition(Field<BindingSource>(form, "oRDERSBindingSource").Find("OR_KEY", key));
-                ((MelbeMex.FormOrders)form).OrdersDataGridViewDobleClick();
+                PickOrder(form, key);
                 foreach (string k in new[] { key, key + "B", key })
                 {
                     Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPozicije");
