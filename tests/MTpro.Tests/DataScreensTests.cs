@@ -591,6 +591,53 @@ namespace MTpro.Tests
         }
 
         [Fact]
+        public void Elements_SavedAndMovedToAnotherAndBack_KeepTheirActivity()
+        {
+            // Listed first (the screen opens at the first element): A with an activity and an extra material, B with none.
+            string key = "0VL-EA" + DateTime.Now.Ticks % 100000000;
+            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_THICK, MAT_ID, MAT_FACT, MAT_REST) VALUES ('VL-BOARD18', 'Board 18', 18, (SELECT COALESCE(MAX(MAT_ID), 0) + 1 FROM MATERIALS), 1, 0) MATCHING (MAT_KEY)");
+            Host.Sql("UPDATE OR INSERT INTO ACTIVITIES (ACT_KEY, ACT_DESC) VALUES ('VL-MONT', 'Montaža') MATCHING (ACT_KEY)");
+            foreach (string k in new[] { key + "A", key + "B" })
+                Host.Sql("INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_ID, EL_MAT1_KEY, EL_MAT2_KEY, EL_EF_MAT, EL_EB_MAT, EL_EL_MAT, EL_ER_MAT) VALUES (@p0, @p1, (SELECT COALESCE(MAX(EL_ID), 0) + 1 FROM ELEMENTS), @p2, @p2, @p2, @p2, @p2, @p2)", k, "Door " + k, "VL-BOARD18");
+            Host.Sql("INSERT INTO ELEMACT (EAC_EL_KEY, EAC_ACT_KEY, EAC_DIFF_FAC) VALUES (@p0, 'VL-MONT', 1.5)", key + "A");
+            Host.Sql("INSERT INTO ELEMEXTRAMAT (EEM_EL_KEY, EEM_MAT_KEY, EEM_QTY) VALUES (@p0, 'VL-BOARD18', 2)", key + "A");
+            var rows = new List<string>();
+            try
+            {
+                var shown = Open("btnElements", form =>
+                {
+                    var list = Field<BindingSource>(form, "eLEMENTSBindingSource");
+                    var grid = Field<DataGridView>(form, "dgvELEMACT");
+                    Action<string> pick = k => { list.Position = list.Find("EL_KEY", key + k); Application.DoEvents(); };
+                    Action read = () => rows.Add(string.Join(",", grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["EAC_ACT_KEY"].Value + " " + r.Cells["ACT_DESC"].Value)));
+                    Action save = () => Field<ToolStripButton>(form, "btnSave").PerformClick();
+                    // The user picks A, types its description and saves; then picks B and A again, and saves.
+                    pick("A");
+                    Type(Field<TextBox>(form, "textEL_DESC"), "Door with fittings");
+                    save();
+                    read();
+                    pick("B");
+                    pick("A");
+                    read();
+                    save();
+                });
+
+                Shown(new[] { "FormData", "FormElements" }, shown);
+                Assert.Equal(new[] { "VL-MONT Montaža", "VL-MONT Montaža" }, rows);
+                Assert.Equal("VL-MONT", Host.Sql("SELECT EAC_ACT_KEY FROM ELEMACT WHERE EAC_EL_KEY = @p0", key + "A"));
+                Assert.Equal("VL-BOARD18", Host.Sql("SELECT EEM_MAT_KEY FROM ELEMEXTRAMAT WHERE EEM_EL_KEY = @p0", key + "A"));
+                Assert.Equal("Door with fittings", Host.Sql("SELECT EL_DESC FROM ELEMENTS WHERE EL_KEY = @p0", key + "A"));
+            }
+            finally
+            {
+                // Listed first, they would be every later opening's first element.
+                Host.Sql("DELETE FROM ELEMACT WHERE EAC_EL_KEY STARTING WITH @p0", key);
+                Host.Sql("DELETE FROM ELEMEXTRAMAT WHERE EEM_EL_KEY STARTING WITH @p0", key);
+                Host.Sql("DELETE FROM ELEMENTS WHERE EL_KEY STARTING WITH @p0", key);
+            }
+        }
+
+        [Fact]
         public void Orders_ExistingOrderEdited_ReadsBackAfterReopening()
         {
             string key = "VO" + DateTime.Now.Ticks % 100000000, worker = "W" + key.Substring(4);

@@ -30,6 +30,8 @@ namespace MelbeMex
 		private string selectedValue3 = string.Empty;
 		private string selectedValue4 = string.Empty;
 		private string selectedValue5 = string.Empty;
+		// While set, the element's row grids enter no edit: they are being bound (see the constructor).
+		private bool rebinding;
 
 		public FormElements()
 		{
@@ -53,7 +55,6 @@ namespace MelbeMex
 				// it, and the grid so left writes the empty editor into the row).
 				DataGridView[] rowGrids = { this.dgvELEMEXTRAMAT, this.dgvELEMCNC, this.dgvELEMACT };
 				BindingSource[] rowSources = { this.eLEMEXTRAMATBindingSource, this.eLEMCNCBindingSource, this.eLEMACTBindingSource };
-				bool rebinding = false;
 				foreach (DataGridView grid in rowGrids) grid.CellBeginEdit += (sender, e) => e.Cancel |= rebinding;
 				this.eLEMENTSBindingSource.CurrencyManager.CurrentChanged += (sender, e) =>
 				{
@@ -559,6 +560,8 @@ namespace MelbeMex
 		/// </summary>
 		private void LoadELEMEXTRAMATT()
 		{
+			// Bound with no cell entering its edit, as on a change of element: Mono's grid enters it before it has its rows.
+			this.rebinding = true;
 			this.dgvELEMEXTRAMAT.DataSource = null;
 			this.eLEMEXTRAMATTableAdapter.ClearBeforeFill = true;
 			// Constraints are turned off before the child fills, so child rows whose parent
@@ -587,6 +590,7 @@ namespace MelbeMex
 			this.dgvELEMACT.DataSource = null;
 			this.eLEMACTTableAdapter.FillByActivites(this.dataSet1.ELEMACT);
 			this.dgvELEMACT.DataSource = this.eLEMACTBindingSource;
+			this.rebinding = false;
 		}
 
 		/// <summary>
