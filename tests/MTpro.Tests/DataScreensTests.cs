@@ -85,6 +85,17 @@ namespace MTpro.Tests
             ((MelbeMex.FormOrders)form).OrdersDataGridViewDobleClick();
         }
 
+        /// <summary>
+        /// Elements key + "A" and key + "B", described desc + their key. They name a board: the materials page
+        /// shows its thickness (an empty one, unparsed, keeps Mono's screen open).
+        /// </summary>
+        private static void AddElements(string key, string desc)
+        {
+            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_THICK, MAT_ID, MAT_FACT, MAT_REST) VALUES ('VL-BOARD18', 'Board 18', 18, (SELECT COALESCE(MAX(MAT_ID), 0) + 1 FROM MATERIALS), 1, 0) MATCHING (MAT_KEY)");
+            foreach (string k in new[] { key + "A", key + "B" })
+                Host.Sql("INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_ID, EL_MAT1_KEY, EL_MAT2_KEY, EL_EF_MAT, EL_EB_MAT, EL_EL_MAT, EL_ER_MAT) VALUES (@p0, @p1, (SELECT COALESCE(MAX(EL_ID), 0) + 1 FROM ELEMENTS), @p2, @p2, @p2, @p2, @p2, @p2)", k, desc + k, "VL-BOARD18");
+        }
+
         /// <summary>The lookups' answers: these keys in turn, each picked; then cancel.</summary>
         private static Func<Form, bool> Lookup(params string[] keys)
         {
@@ -497,11 +508,9 @@ namespace MTpro.Tests
         {
             // Listed first (the screen opens at the first element), each with an extra material and an activity.
             string key = "0VL-EX" + DateTime.Now.Ticks % 100000000;
-            // The elements name a board: the materials page shows its thickness (an empty one, unparsed, keeps Mono's screen open).
-            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_THICK, MAT_ID, MAT_FACT, MAT_REST) VALUES ('VL-BOARD18', 'Board 18', 18, (SELECT COALESCE(MAX(MAT_ID), 0) + 1 FROM MATERIALS), 1, 0) MATCHING (MAT_KEY)");
+            AddElements(key, "Drawer ");
             foreach (string k in new[] { key + "A", key + "B" })
             {
-                Host.Sql("INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_ID, EL_MAT1_KEY, EL_MAT2_KEY, EL_EF_MAT, EL_EB_MAT, EL_EL_MAT, EL_ER_MAT) VALUES (@p0, @p1, (SELECT COALESCE(MAX(EL_ID), 0) + 1 FROM ELEMENTS), @p2, @p2, @p2, @p2, @p2, @p2)", k, "Drawer " + k, "VL-BOARD18");
                 Host.Sql("INSERT INTO ELEMEXTRAMAT (EEM_EL_KEY, EEM_MAT_KEY, EEM_QTY) VALUES (@p0, 'HINGE-35', 2)", k);
                 Host.Sql("INSERT INTO ELEMACT (EAC_EL_KEY, EAC_ACT_KEY, EAC_DIFF_FAC) VALUES (@p0, 'MONT', 1.5)", k);
             }
@@ -554,12 +563,10 @@ namespace MTpro.Tests
         {
             // Listed first (the screen opens at the first element): A with two extra materials, B with none.
             string key = "0VL-EM" + DateTime.Now.Ticks % 100000000;
-            // The elements name a board, as above; the extra materials are materials (the grid checks them).
-            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_THICK, MAT_ID, MAT_FACT, MAT_REST) VALUES ('VL-BOARD18', 'Board 18', 18, (SELECT COALESCE(MAX(MAT_ID), 0) + 1 FROM MATERIALS), 1, 0) MATCHING (MAT_KEY)");
+            AddElements(key, "Door ");
+            // The extra materials are materials (the grid checks them).
             foreach (string m in new[] { "VL-KNOB", "VL-CATCH" })
                 Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_ID, MAT_FACT, MAT_REST) VALUES (@p0, @p0, (SELECT COALESCE(MAX(MAT_ID), 0) + 1 FROM MATERIALS), 1, 0) MATCHING (MAT_KEY)", m);
-            foreach (string k in new[] { key + "A", key + "B" })
-                Host.Sql("INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_ID, EL_MAT1_KEY, EL_MAT2_KEY, EL_EF_MAT, EL_EB_MAT, EL_EL_MAT, EL_ER_MAT) VALUES (@p0, @p1, (SELECT COALESCE(MAX(EL_ID), 0) + 1 FROM ELEMENTS), @p2, @p2, @p2, @p2, @p2, @p2)", k, "Door " + k, "VL-BOARD18");
             foreach (string m in new[] { "VL-KNOB", "VL-CATCH" })
                 Host.Sql("INSERT INTO ELEMEXTRAMAT (EEM_EL_KEY, EEM_MAT_KEY, EEM_QTY) VALUES (@p0, @p1, 2)", key + "A", m);
             var rows = new List<string>();
@@ -595,10 +602,8 @@ namespace MTpro.Tests
         {
             // Listed first (the screen opens at the first element): A with an activity and an extra material, B with none.
             string key = "0VL-EA" + DateTime.Now.Ticks % 100000000;
-            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_THICK, MAT_ID, MAT_FACT, MAT_REST) VALUES ('VL-BOARD18', 'Board 18', 18, (SELECT COALESCE(MAX(MAT_ID), 0) + 1 FROM MATERIALS), 1, 0) MATCHING (MAT_KEY)");
+            AddElements(key, "Door ");
             Host.Sql("UPDATE OR INSERT INTO ACTIVITIES (ACT_KEY, ACT_DESC) VALUES ('VL-MONT', 'Montaža') MATCHING (ACT_KEY)");
-            foreach (string k in new[] { key + "A", key + "B" })
-                Host.Sql("INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_ID, EL_MAT1_KEY, EL_MAT2_KEY, EL_EF_MAT, EL_EB_MAT, EL_EL_MAT, EL_ER_MAT) VALUES (@p0, @p1, (SELECT COALESCE(MAX(EL_ID), 0) + 1 FROM ELEMENTS), @p2, @p2, @p2, @p2, @p2, @p2)", k, "Door " + k, "VL-BOARD18");
             Host.Sql("INSERT INTO ELEMACT (EAC_EL_KEY, EAC_ACT_KEY, EAC_DIFF_FAC) VALUES (@p0, 'VL-MONT', 1.5)", key + "A");
             Host.Sql("INSERT INTO ELEMEXTRAMAT (EEM_EL_KEY, EEM_MAT_KEY, EEM_QTY) VALUES (@p0, 'VL-BOARD18', 2)", key + "A");
             var rows = new List<string>();
