@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Windows.Forms;
 using VelraLin.LanguageSupport;
 
@@ -5,10 +6,14 @@ namespace MelbeMex
 {
     /// <summary>
     /// The add-on's data grid: a double-buffered DataGridView whose column headers can be taken
-    /// from the table field translations.
+    /// from the table field translations. Bound to records, it adds the record of its new row itself,
+    /// as Mono's grid does not (see SetCurrentCellAddressCore).
     /// </summary>
     public class VellavikGridView : DataGridView
     {
+        private CurrencyManager records;
+        private bool addingRecord;
+
         public VellavikGridView()
         {
             DoubleBuffered = true;
@@ -28,6 +33,67 @@ namespace MelbeMex
                 string key = string.IsNullOrEmpty(column.DataPropertyName) ? column.Name : column.DataPropertyName;
                 column.HeaderText = LangSupp.TableFields.LoadString(key, column.HeaderText);
             }
+        }
+
+        /// <summary>
+        /// Entering the new row of a grid bound to records adds one record, and the cell asked for is entered in its
+        /// row. Mono's grid adds two records there, and moves on to a further new row whenever an edit in it ends.
+        /// </summary>
+        protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+        {
+            if (records != null && DataSource != null && !addingRecord && rowIndex == NewRowIndex && rowIndex == records.Count)
+            {
+                if (!EndEdit())
+                    return false;
+                addingRecord = true;
+                AllowUserToAddRows = false;
+                records.AddNew();
+                AllowUserToAddRows = true;
+                addingRecord = false;
+                rowIndex = records.Position;
+            }
+            return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+        }
+
+        /// <summary>No edit begins in the cells passed on the way to an added record's row.</summary>
+        protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+        {
+            e.Cancel = addingRecord;
+            if (!e.Cancel)
+                base.OnCellBeginEdit(e);
+        }
+
+        /// <summary>
+        /// A value written into the cell being edited is shown in its editor too: Mono's grid writes the editor's
+        /// text back into the cell when the edit ends, changed or not.
+        /// </summary>
+        protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+        {
+            if (IsCurrentCellInEditMode && e.RowIndex == CurrentCellAddress.Y && e.ColumnIndex == CurrentCellAddress.X)
+                RefreshEdit();
+            base.OnCellValueChanged(e);
+        }
+
+        /// <summary>The grid hears of its records' changes after Mono's own handler, which each binding adds again.</summary>
+        protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
+        {
+            base.OnDataBindingComplete(e);
+            if (records != null)
+                records.ListChanged -= RecordsChanged;
+            records = DataSource == null || BindingContext == null ? null : BindingContext[DataSource, DataMember] as CurrencyManager;
+            if (records != null)
+                records.ListChanged += RecordsChanged;
+        }
+
+        /// <summary>
+        /// Mono's records announce an added record again when it is kept (EndEdit), and its grid adds a second row
+        /// for it: that row goes.
+        /// </summary>
+        private void RecordsChanged(object sender, ListChangedEventArgs e)
+        {
+            int rows = Rows.Count - (NewRowIndex >= 0 ? 1 : 0);
+            if (e.ListChangedType == ListChangedType.ItemAdded && DataSource != null && rows > records.Count)
+                Rows.RemoveAt(rows - 1);
         }
     }
 }
