@@ -509,6 +509,7 @@ namespace MTpro.Tests
             // Listed first (the screen opens at the first element), each with an extra material and an activity.
             string key = "0VL-EX" + DateTime.Now.Ticks % 100000000;
             AddElements(key, "Drawer ");
+            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_ID, MAT_FACT, MAT_REST) VALUES ('HINGE-35', 'Hinge 35', (SELECT COALESCE(MAX(MAT_ID), 0) + 1 FROM MATERIALS), 1, 0) MATCHING (MAT_KEY)");
             foreach (string k in new[] { key + "A", key + "B" })
             {
                 Host.Sql("INSERT INTO ELEMEXTRAMAT (EEM_EL_KEY, EEM_MAT_KEY, EEM_QTY) VALUES (@p0, 'HINGE-35', 2)", k);
@@ -638,6 +639,79 @@ namespace MTpro.Tests
                 // Listed first, they would be every later opening's first element.
                 Host.Sql("DELETE FROM ELEMACT WHERE EAC_EL_KEY STARTING WITH @p0", key);
                 Host.Sql("DELETE FROM ELEMEXTRAMAT WHERE EEM_EL_KEY STARTING WITH @p0", key);
+                Host.Sql("DELETE FROM ELEMENTS WHERE EL_KEY STARTING WITH @p0", key);
+            }
+        }
+
+        [Fact]
+        public void Elements_ExtraMaterialsAndCncLinesAdded_AreSavedAndShownAgain()
+        {
+            // Listed first (the screen opens at the first element): A with two extra materials and two CNC lines, B with none.
+            string key = "0VL-EN" + DateTime.Now.Ticks % 100000000;
+            AddElements(key, "Door ");
+            foreach (string m in new[] { "VL-KNOB", "VL-CATCH", "VL-HINGE" })
+                Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_ID, MAT_FACT, MAT_REST) VALUES (@p0, @p0, (SELECT COALESCE(MAX(MAT_ID), 0) + 1 FROM MATERIALS), 1, 0) MATCHING (MAT_KEY)", m);
+            foreach (string m in new[] { "VL-KNOB", "VL-CATCH" })
+                Host.Sql("INSERT INTO ELEMEXTRAMAT (EEM_EL_KEY, EEM_MAT_KEY, EEM_QTY) VALUES (@p0, @p1, 2)", key + "A", m);
+            foreach (string c in new[] { "BOHR", "NUT" })
+                Host.Sql("INSERT INTO ELEMCNC (EC_EL_KEY, EC_COMMAND, EC_PARAM) VALUES (@p0, @p1, 'P1')", key + "A", c);
+            var rows = new List<string>();
+            try
+            {
+                var shown = Open("btnElements", form =>
+                {
+                    var list = Field<BindingSource>(form, "eLEMENTSBindingSource");
+                    var mats = Field<DataGridView>(form, "dgvELEMEXTRAMAT");
+                    var cnc = Field<DataGridView>(form, "dgvELEMCNC");
+                    Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPageMaterial");
+                    Action<string> pick = k => { list.Position = list.Find("EL_KEY", key + k); Application.DoEvents(); };
+                    // The cell entered (a click) and typed in; a key press marks the change.
+                    Action<DataGridView, int, string, string> type = (grid, row, column, text) =>
+                    {
+                        grid.CurrentCell = grid[column, row];
+                        grid.EditingControl.Text = text;
+                        typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid.EditingControl, new object[] { new PreviewKeyDownEventArgs(text == null ? Keys.F9 : Keys.A) });
+                    };
+                    foreach (string k in new[] { "B", "A" })
+                    {
+                        // On each element: an extra material by the lookup (F9 in the new row's key cell) and one typed,
+                        // each with its quantity, and a CNC line typed; saved.
+                        pick(k);
+                        mats.CurrentCell = mats[mats.Columns["EEM_MAT_KEY"].Index, mats.NewRowIndex];
+                        typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(mats.EditingControl, new object[] { new PreviewKeyDownEventArgs(Keys.F9) });
+                        type(mats, mats.CurrentCellAddress.Y, "EEM_QTY", "3");
+                        type(mats, mats.NewRowIndex, "EEM_MAT_KEY", "VL-KNOB");
+                        type(mats, mats.CurrentCellAddress.Y, "EEM_QTY", "4");
+                        type(cnc, cnc.NewRowIndex, "EC_COMMAND", "SAW");
+                        type(cnc, cnc.CurrentCellAddress.Y, "EC_PARAM", "P9");
+                        Field<ToolStripButton>(form, "btnSave").PerformClick();
+                    }
+                    // Then each picked again.
+                    foreach (string k in new[] { "B", "A" })
+                    {
+                        pick(k);
+                        rows.Add(k + ":" + string.Join(",", mats.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["EEM_MAT_KEY"].Value + " " + Convert.ToDecimal(r.Cells["EEM_QTY"].Value).ToString("0.##")))
+                            + ":" + string.Join(",", cnc.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["EC_COMMAND"].Value + " " + r.Cells["EC_PARAM"].Value)));
+                    }
+                }, Lookup("VL-HINGE", "VL-HINGE"));
+
+                Shown(new[] { "FormData", "FormElements", "FormLookup", "FormLookup" }, shown);
+                Assert.Equal(new[] { "B:VL-HINGE 3,VL-KNOB 4:SAW P9", "A:VL-KNOB 2,VL-CATCH 2,VL-HINGE 3,VL-KNOB 4:BOHR P1,NUT P1,SAW P9" }, rows);
+                Func<string, string, object> stored = (sql, k) => Host.Sql(sql, key + k);
+                Assert.Equal(new object[] { "VL-HINGE 3.0000,VL-KNOB 4.0000", "VL-KNOB 2.0000,VL-CATCH 2.0000,VL-HINGE 3.0000,VL-KNOB 4.0000", "SAW P9", "BOHR P1,NUT P1,SAW P9" }, new[]
+                {
+                    stored("SELECT LIST(EEM_MAT_KEY || ' ' || EEM_QTY) FROM (SELECT EEM_MAT_KEY, EEM_QTY FROM ELEMEXTRAMAT WHERE EEM_EL_KEY = @p0 ORDER BY EEM_IDX)", "B"),
+                    stored("SELECT LIST(EEM_MAT_KEY || ' ' || EEM_QTY) FROM (SELECT EEM_MAT_KEY, EEM_QTY FROM ELEMEXTRAMAT WHERE EEM_EL_KEY = @p0 ORDER BY EEM_IDX)", "A"),
+                    stored("SELECT LIST(EC_COMMAND || ' ' || EC_PARAM) FROM (SELECT EC_COMMAND, EC_PARAM FROM ELEMCNC WHERE EC_EL_KEY = @p0 ORDER BY EC_IDX)", "B"),
+                    stored("SELECT LIST(EC_COMMAND || ' ' || EC_PARAM) FROM (SELECT EC_COMMAND, EC_PARAM FROM ELEMCNC WHERE EC_EL_KEY = @p0 ORDER BY EC_IDX)", "A"),
+                });
+            }
+            finally
+            {
+                // Listed first, they would be every later opening's first element.
+                Host.Sql("DELETE FROM ELEMEXTRAMAT WHERE EEM_EL_KEY STARTING WITH @p0", key);
+                Host.Sql("DELETE FROM ELEMCNC WHERE EC_EL_KEY STARTING WITH @p0", key);
+                Host.Sql("DELETE FROM ELEMACT WHERE EAC_EL_KEY STARTING WITH @p0", key);
                 Host.Sql("DELETE FROM ELEMENTS WHERE EL_KEY STARTING WITH @p0", key);
             }
         }
@@ -854,7 +928,8 @@ namespace MTpro.Tests
             Host.Sql("INSERT INTO ORDERS (OR_KEY, OR_DATE_OFF, OR_PAY_COND, OR_ORDER_STATUS, OR_OFFER_STATUS) VALUES (@p0, '2026-01-05', 0, 0, 0)", key);
             Host.Sql("INSERT INTO ORPOSITIONS (OP_OR_KEY, OP_POS_KEY, OP_POS_DESC) VALUES (@p0, 'P-1', 'Kitchen')", key);
             Host.Sql("INSERT INTO ORELEMENTS (OE_OR_KEY, OE_EL_ID, OE_IDX, OE_POS_KEY, OE_EL_DESC, OE_QTY) VALUES (@p0, 100001, 1, 'P-1', 'Door', 2)", key);
-            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_W_UN) VALUES ('VL-HINGE', 'Hinge', 'kos') MATCHING (MAT_KEY)");
+            foreach (string m in new[] { "VL-HINGE", "VL-KNOB" })
+                Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_W_UN) VALUES (@p0, @p0, 'kos') MATCHING (MAT_KEY)", m);
             // Another order's extra material, stored at index 0 as this screen stored its new ones before.
             Host.Sql("UPDATE OR INSERT INTO ORELEMEXTRAMAT (OEEM_IDX, OEEM_OR_KEY, OEEM_EL_ID, OEEM_MAT_KEY, OEEM_QTY) VALUES (0, 'VM-OTHER', 100001, 'VL-HINGE', 9) MATCHING (OEEM_IDX)");
             var click = typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -868,20 +943,23 @@ namespace MTpro.Tests
                 Application.DoEvents();
             };
 
-            // The material picked with the lookup (double-click in the grid's new row), its quantity typed, saved.
+            // Two materials, each picked with the lookup (double-click in the grid's new row) and its quantity typed; saved.
             var shown = Open("btnOrders", form =>
             {
                 select(form);
                 var grid = Field<DataGridView>(form, "dgvORELEMEXTRAMAT");
-                grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["OEEM_MAT_KEY"];
-                typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, grid.CurrentCell.RowIndex) });
-                grid.CurrentCell = grid.CurrentRow.Cells["OEEM_QTY"];
-                grid.BeginEdit(true);
-                grid.EditingControl.Text = "3";
-                typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid.EditingControl, new object[] { new PreviewKeyDownEventArgs(Keys.D3) });
-                grid.EndEdit();
+                foreach (string qty in new[] { "3", "5" })
+                {
+                    grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["OEEM_MAT_KEY"];
+                    typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, grid.CurrentCell.RowIndex) });
+                    grid.CurrentCell = grid.CurrentRow.Cells["OEEM_QTY"];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = qty;
+                    typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid.EditingControl, new object[] { new PreviewKeyDownEventArgs(Keys.D3) });
+                    grid.EndEdit();
+                }
                 click.Invoke(Field<Button>(form, "btnSaveOrElements"), new object[] { EventArgs.Empty });
-            }, Lookup("VL-HINGE"));
+            }, Lookup("VL-HINGE", "VL-KNOB"));
             string[] read = null;
             shown.AddRange(Open("btnOrders", form =>
             {
@@ -890,9 +968,9 @@ namespace MTpro.Tests
                     .Select(r => r.Cells["OEEM_MAT_KEY"].Value + " " + Convert.ToDecimal(r.Cells["OEEM_QTY"].Value).ToString("0.##")).ToArray();
             }));
 
-            Shown(new[] { "FormData", "FormOrders", "FormLookup", "FormData", "FormOrders" }, shown);
-            Assert.Equal(new[] { "VL-HINGE 3" }, read);
-            Assert.Equal(new object[] { 1L, 3m }, new[] { "COUNT(*)", "MAX(OEEM_QTY)" }.Select(c => Host.Sql("SELECT " + c + " FROM ORELEMEXTRAMAT WHERE OEEM_OR_KEY = @p0 AND OEEM_EL_ID = 100001", key)));
+            Shown(new[] { "FormData", "FormOrders", "FormLookup", "FormLookup", "FormData", "FormOrders" }, shown);
+            Assert.Equal(new[] { "VL-HINGE 3", "VL-KNOB 5" }, read);
+            Assert.Equal("VL-HINGE 3.0000,VL-KNOB 5.0000", Host.Sql("SELECT LIST(OEEM_MAT_KEY || ' ' || OEEM_QTY) FROM (SELECT OEEM_MAT_KEY, OEEM_QTY FROM ORELEMEXTRAMAT WHERE OEEM_OR_KEY = @p0 AND OEEM_EL_ID = 100001 ORDER BY OEEM_IDX)", key));
             Assert.Equal(9m, Host.Sql("SELECT OEEM_QTY FROM ORELEMEXTRAMAT WHERE OEEM_OR_KEY = 'VM-OTHER'"));
         }
 

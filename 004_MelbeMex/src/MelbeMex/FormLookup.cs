@@ -637,6 +637,11 @@ namespace MelbeMex
                     {
                         query = query + ",MAT_LEVEL_ABAND";
                     }
+                    // The cached table below serves the lookups with FilterLookUpMaterial as well.
+                    if (!query.Contains("MAT_NO_ORDER"))
+                    {
+                        query = query + ",MAT_NO_ORDER";
+                    }
                     // When FiledsForSelect is empty, every column is appended with a leading
                     // comma, giving "SELECT ,MAT_KEY,..."; this removes that first comma.
                     if (query.Contains("SELECT ,"))

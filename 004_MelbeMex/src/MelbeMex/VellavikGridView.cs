@@ -13,6 +13,7 @@ namespace MelbeMex
     {
         private CurrencyManager records;
         private bool addingRecord;
+        private object editedValue;
 
         public VellavikGridView()
         {
@@ -41,7 +42,9 @@ namespace MelbeMex
         /// </summary>
         protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
         {
-            if (records != null && DataSource != null && !addingRecord && rowIndex == NewRowIndex && rowIndex == records.Count)
+            ShowWrittenValue();
+            bool added = records != null && DataSource != null && !addingRecord && rowIndex == NewRowIndex && rowIndex == records.Count;
+            if (added)
             {
                 if (!EndEdit())
                     return false;
@@ -52,7 +55,11 @@ namespace MelbeMex
                 addingRecord = false;
                 rowIndex = records.Position;
             }
-            return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+            bool moved = base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+            // The added record's row is entered on the way: when that was the cell asked for, its edit begins here.
+            if (added && moved && EditMode == DataGridViewEditMode.EditOnEnter)
+                BeginEdit(true);
+            return moved;
         }
 
         /// <summary>No edit begins in the cells passed on the way to an added record's row.</summary>
@@ -61,17 +68,26 @@ namespace MelbeMex
             e.Cancel = addingRecord;
             if (!e.Cancel)
                 base.OnCellBeginEdit(e);
+            editedValue = this[e.ColumnIndex, e.RowIndex].Value;
+        }
+
+        protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+        {
+            ShowWrittenValue();
+            base.OnCellValueChanged(e);
         }
 
         /// <summary>
-        /// A value written into the cell being edited is shown in its editor too: Mono's grid writes the editor's
-        /// text back into the cell when the edit ends, changed or not.
+        /// A value written into the cell being edited (into its record or the cell, as the lookups do) is shown in its
+        /// editor: Mono's grid writes the editor's text back into the cell when the edit ends, changed or not.
         /// </summary>
-        protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+        private void ShowWrittenValue()
         {
-            if (IsCurrentCellInEditMode && e.RowIndex == CurrentCellAddress.Y && e.ColumnIndex == CurrentCellAddress.X)
+            if (IsCurrentCellInEditMode && !Equals(CurrentCell.Value, editedValue))
+            {
+                editedValue = CurrentCell.Value;
                 RefreshEdit();
-            base.OnCellValueChanged(e);
+            }
         }
 
         /// <summary>The grid hears of its records' changes after Mono's own handler, which each binding adds again.</summary>
