@@ -68,7 +68,8 @@ namespace MelbeMex
             e.Cancel = addingRecord;
             if (!e.Cancel)
                 base.OnCellBeginEdit(e);
-            editedValue = this[e.ColumnIndex, e.RowIndex].Value;
+            if (!e.Cancel)
+                editedValue = this[e.ColumnIndex, e.RowIndex].Value;
         }
 
         protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
