@@ -267,8 +267,36 @@ namespace MTpro.Tests
                 listGrid.CurrentCell = listGrid.Rows.Cast<DataGridViewRow>().Single(r => ((System.Data.DataRowView)r.DataBoundItem)[key].Equals(step)).Cells.Cast<DataGridViewCell>().First(c => c.Visible);
                 form.GetType().GetMethod(list + "_CellMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, null });
                 Application.DoEvents();
-                read.Add(string.Join(", ", linesGrid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => ((System.Data.DataRowView)r.DataBoundItem)[mat] + " " + ((System.Data.DataRowView)r.DataBoundItem)[qty])));
+                read.Add(Lines(linesGrid, mat, qty));
             }
+            return read;
+        }
+
+        /// <summary>The lines a grid shows (material and quantity).</summary>
+        private static string Lines(DataGridView lines, string mat, string qty)
+        {
+            return string.Join(", ", lines.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => ((System.Data.DataRowView)r.DataBoundItem)[mat] + " " + ((System.Data.DataRowView)r.DataBoundItem)[qty]));
+        }
+
+        /// <summary>
+        /// A receipt's or debiting's lines (Picked), then a line added in their grid's new row as a user adds it: the key
+        /// cell entered, F9 in its editor (the lookup is answered), the quantity typed, save clicked. Returns the lines
+        /// shown before and after.
+        /// </summary>
+        private static List<string> AddLine(Form form, int listTab, string key, string qty, string save)
+        {
+            var read = Picked(form, listTab, "dgvMATERIALDOC", "dgvMATERIALDOCLINE", "MD_KEY", "MDL_MAT_KEY", "MDL_QTY", key);
+            var grid = Field<DataGridView>(form, "dgvMATERIALDOCLINE");
+            grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["MDL_MAT_KEY"];
+            Assert.True(grid.EditingControl != null, "not in edit: " + grid.CurrentCell.OwningColumn.Name + " of row " + grid.CurrentCell.RowIndex);
+            int row = grid.CurrentCell.RowIndex;
+            typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid.EditingControl, new object[] { new PreviewKeyDownEventArgs(Keys.F9) });
+            grid.CurrentCell = grid.Rows[row].Cells["MDL_QTY"];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = qty;
+            grid.EndEdit();
+            Field<ToolStripButton>(form, save).PerformClick();
+            read.Add(Lines(grid, "MDL_MAT_KEY", "MDL_QTY"));
             return read;
         }
 
@@ -1010,6 +1038,31 @@ namespace MTpro.Tests
         }
 
         [Fact]
+        public void Receipts_LinesAddedWithTheLookup_AreSavedAsGiven()
+        {
+            int id = (int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE");
+            Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, 1, 0, @p2)", id, "PRV-" + id, DateTime.Today);
+            foreach (string m in new[] { "VL-BEECH18", "VL-PLY18" })
+                Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_O_UN) VALUES (@p0, @p0, 'm2') MATCHING (MAT_KEY)", m);
+            var read = new List<string>();
+            try
+            {
+                // The receipt without lines gets one, Save line; opened again, with that line, a second.
+                var shown = Open("btnAcceptance", form => read.AddRange(AddLine(form, 0, "PRV-" + id, "5", "btnSaveLine")), Lookup("VL-BEECH18"));
+                shown.AddRange(Open("btnAcceptance", form => read.AddRange(AddLine(form, 0, "PRV-" + id, "6", "btnSaveLine")), Lookup("VL-PLY18")));
+
+                Shown(new[] { "FormData", "FormAcceptance", "FormLookup", "FormData", "FormAcceptance", "FormLookup" }, shown);
+                Assert.Equal(new[] { "", "VL-BEECH18 5", "VL-BEECH18 5", "VL-BEECH18 5, VL-PLY18 6" }, read);
+                Assert.Equal("1 VL-BEECH18 5.0000, 2 VL-PLY18 6.0000", Host.Sql("SELECT LIST(COALESCE(MDL_IDX, '-') || ' ' || COALESCE(MDL_MAT_KEY, '-') || ' ' || COALESCE(MDL_QTY, '-'), ', ') FROM MATERIALDOCLINE WHERE MDL_MD_ID = @p0", id));
+            }
+            finally
+            {
+                Host.Sql("DELETE FROM MATERIALDOCLINE WHERE MDL_MD_ID = @p0", id);
+                Host.Sql("DELETE FROM MATERIALDOC WHERE MD_ID = @p0", id);
+            }
+        }
+
+        [Fact]
         public void Debitings_NewDebiting_IsSavedWithWhatWasTyped_AndShownAgain()
         {
             int year = DateTime.Now.Year - 1;
@@ -1049,45 +1102,27 @@ namespace MTpro.Tests
         }
 
         [Fact]
-        public void Debitings_LineAdded_IsSavedAndShownAgain()
+        public void Debitings_LineAddedToOneWithoutLines_IsSavedAndShownAgain()
         {
             int id = (int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE");
             Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, 3, 0, @p2)", id, "RAZ-" + id, new DateTime(DateTime.Now.Year - 1, 12, 30));
-            // With a line already (under Mono, entering the new row of a debiting without lines leaves the current cell off the material's column).
-            Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY) VALUES (@p0, 1, 'VL-PLY18', 2)", id);
             Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_O_UN) VALUES ('VL-BEECH18', 'Beech board', 'm2') MATCHING (MAT_KEY)");
-            // The debiting picked in the list and double-clicked: its lines page opens.
-            Func<Form, DataGridView> select = form =>
+            var read = new List<string>();
+            try
             {
-                Field<TabControl>(form, "tabControl1").SelectedIndex = 1;
-                Application.DoEvents();
-                var docs = Field<BindingSource>(form, "mATERIALDOCBindingSource");
-                docs.Position = docs.Find("MD_KEY", "RAZ-" + id);
-                form.GetType().GetMethod("dgvMATERIALDOC_CellMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, null });
-                Application.DoEvents();
-                return Field<DataGridView>(form, "dgvMATERIALDOCLINE");
-            };
+                // The line added, Save; the screen opened again on the debiting.
+                var shown = Open("btnDebiting", form => read.AddRange(AddLine(form, 1, "RAZ-" + id, "4", "btnSave")), Lookup("VL-BEECH18"));
+                shown.AddRange(Open("btnDebiting", form => read.AddRange(Picked(form, 1, "dgvMATERIALDOC", "dgvMATERIALDOCLINE", "MD_KEY", "MDL_MAT_KEY", "MDL_QTY", "RAZ-" + id))));
 
-            // The material picked with the lookup (double-click in the grid's new row), its quantity typed, saved.
-            var shown = Open("btnDebiting", form =>
+                Shown(new[] { "FormData", "FormDebiting", "FormLookup", "FormData", "FormDebiting" }, shown);
+                Assert.Equal(new[] { "", "VL-BEECH18 4", "VL-BEECH18 4" }, read);
+                Assert.Equal("1 VL-BEECH18 4.0000", Host.Sql("SELECT LIST(COALESCE(MDL_IDX, '-') || ' ' || COALESCE(MDL_MAT_KEY, '-') || ' ' || COALESCE(MDL_QTY, '-'), ', ') FROM MATERIALDOCLINE WHERE MDL_MD_ID = @p0", id));
+            }
+            finally
             {
-                var grid = select(form);
-                grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["MDL_MAT_KEY"];
-                typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, grid.CurrentCell.RowIndex) });
-                grid.CurrentCell = grid.CurrentRow.Cells["MDL_QTY"];
-                grid.BeginEdit(true);
-                grid.EditingControl.Text = "3";
-                grid.EndEdit();
-                Field<ToolStripButton>(form, "btnSave").PerformClick();
-            }, Lookup("VL-BEECH18"));
-            string[] read = null;
-            shown.AddRange(Open("btnDebiting", form => read = select(form).Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
-                .Select(r => r.Cells["MDL_MAT_KEY"].Value + " " + r.Cells["MDL_QTY"].Value).ToArray()));
-
-            Shown(new[] { "FormData", "FormDebiting", "FormLookup", "FormData", "FormDebiting" }, shown);
-            Assert.Equal("2 3.0000", Host.Sql("SELECT LIST(MDL_IDX || ' ' || MDL_QTY) FROM MATERIALDOCLINE WHERE MDL_MD_ID = @p0 AND MDL_MAT_KEY = 'VL-BEECH18'", id));
-            // The lines with a material (Mono's grid adds an empty line too when its new row is entered, see README).
-            Assert.Equal(new[] { "VL-PLY18 2", "VL-BEECH18 3" }, read.Where(l => !l.StartsWith(" ")));
+                Host.Sql("DELETE FROM MATERIALDOCLINE WHERE MDL_MD_ID = @p0", id);
+                Host.Sql("DELETE FROM MATERIALDOC WHERE MD_ID = @p0", id);
+            }
         }
 
         [Fact]

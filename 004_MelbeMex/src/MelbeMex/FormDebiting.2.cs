@@ -736,9 +736,6 @@ namespace MelbeMex
                     {
                         if (!String.IsNullOrEmpty(sForm.KeyValue))
                         {
-                            // The key cell's edit ends before the values are written: Mono's EndEdit writes
-                            // the editor's text back into the cell, changed or not.
-                            this.dgvMATERIALDOCLINE.EndEdit();
                             this.dgvMATERIALDOCLINE.Rows[rowCur].Cells["MDL_MAT_KEY"].Value = sForm.KeyValue;
                             this.dgvMATERIALDOCLINE.Rows[rowCur].Cells["MAT_DESC"].Value = sForm.Description;
                             this.dgvMATERIALDOCLINE.Rows[rowCur].Cells["MDL_MAT_O_UN"].Value = sForm.MatOUn;

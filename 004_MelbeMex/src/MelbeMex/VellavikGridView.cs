@@ -55,6 +55,17 @@ namespace MelbeMex
             return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
         }
 
+        /// <summary>
+        /// A bound grid adds its records only as SetCurrentCellAddressCore does. Mono's grid adds one of its own when its
+        /// current cell lands on the new row while its records hold a record it has yet to show (they announce their
+        /// position before the record, as when lines are filled).
+        /// </summary>
+        protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+        {
+            if (records == null || DataSource == null)
+                base.OnUserAddedRow(e);
+        }
+
         /// <summary>No edit begins in the cells passed on the way to an added record's row.</summary>
         protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
         {
