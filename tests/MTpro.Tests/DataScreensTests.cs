@@ -96,6 +96,21 @@ namespace MTpro.Tests
                 Host.Sql("INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_ID, EL_MAT1_KEY, EL_MAT2_KEY, EL_EF_MAT, EL_EB_MAT, EL_EL_MAT, EL_ER_MAT) VALUES (@p0, @p1, (SELECT COALESCE(MAX(EL_ID), 0) + 1 FROM ELEMENTS), @p2, @p2, @p2, @p2, @p2, @p2)", k, desc + k, "VL-BOARD18");
         }
 
+        /// <summary>Materials described by their keys.</summary>
+        private static void AddMaterials(params string[] keys)
+        {
+            foreach (string m in keys)
+                Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_ID, MAT_FACT, MAT_REST) VALUES (@p0, @p0, (SELECT COALESCE(MAX(MAT_ID), 0) + 1 FROM MATERIALS), 1, 0) MATCHING (MAT_KEY)", m);
+        }
+
+        /// <summary>The elements of AddElements with their extra materials, CNC lines and activities.</summary>
+        private static void RemoveElements(string key)
+        {
+            foreach (string sql in new[] { "DELETE FROM ELEMEXTRAMAT WHERE EEM_EL_KEY STARTING WITH @p0", "DELETE FROM ELEMCNC WHERE EC_EL_KEY STARTING WITH @p0",
+                "DELETE FROM ELEMACT WHERE EAC_EL_KEY STARTING WITH @p0", "DELETE FROM ELEMENTS WHERE EL_KEY STARTING WITH @p0" })
+                Host.Sql(sql, key);
+        }
+
         /// <summary>The lookups' answers: these keys in turn, each picked; then cancel.</summary>
         private static Func<Form, bool> Lookup(params string[] keys)
         {
@@ -537,7 +552,7 @@ namespace MTpro.Tests
             // Listed first (the screen opens at the first element), each with an extra material and an activity.
             string key = "0VL-EX" + DateTime.Now.Ticks % 100000000;
             AddElements(key, "Drawer ");
-            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_ID, MAT_FACT, MAT_REST) VALUES ('HINGE-35', 'Hinge 35', (SELECT COALESCE(MAX(MAT_ID), 0) + 1 FROM MATERIALS), 1, 0) MATCHING (MAT_KEY)");
+            AddMaterials("HINGE-35");
             foreach (string k in new[] { key + "A", key + "B" })
             {
                 Host.Sql("INSERT INTO ELEMEXTRAMAT (EEM_EL_KEY, EEM_MAT_KEY, EEM_QTY) VALUES (@p0, 'HINGE-35', 2)", k);
@@ -581,9 +596,7 @@ namespace MTpro.Tests
             finally
             {
                 // Listed first, they would be every later opening's first element.
-                Host.Sql("DELETE FROM ELEMEXTRAMAT WHERE EEM_EL_KEY STARTING WITH @p0", key);
-                Host.Sql("DELETE FROM ELEMACT WHERE EAC_EL_KEY STARTING WITH @p0", key);
-                Host.Sql("DELETE FROM ELEMENTS WHERE EL_KEY STARTING WITH @p0", key);
+                RemoveElements(key);
             }
         }
 
@@ -594,8 +607,7 @@ namespace MTpro.Tests
             string key = "0VL-EM" + DateTime.Now.Ticks % 100000000;
             AddElements(key, "Door ");
             // The extra materials are materials (the grid checks them).
-            foreach (string m in new[] { "VL-KNOB", "VL-CATCH" })
-                Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_ID, MAT_FACT, MAT_REST) VALUES (@p0, @p0, (SELECT COALESCE(MAX(MAT_ID), 0) + 1 FROM MATERIALS), 1, 0) MATCHING (MAT_KEY)", m);
+            AddMaterials("VL-KNOB", "VL-CATCH");
             foreach (string m in new[] { "VL-KNOB", "VL-CATCH" })
                 Host.Sql("INSERT INTO ELEMEXTRAMAT (EEM_EL_KEY, EEM_MAT_KEY, EEM_QTY) VALUES (@p0, @p1, 2)", key + "A", m);
             var rows = new List<string>();
@@ -621,8 +633,7 @@ namespace MTpro.Tests
             finally
             {
                 // Listed first, they would be every later opening's first element.
-                Host.Sql("DELETE FROM ELEMEXTRAMAT WHERE EEM_EL_KEY STARTING WITH @p0", key);
-                Host.Sql("DELETE FROM ELEMENTS WHERE EL_KEY STARTING WITH @p0", key);
+                RemoveElements(key);
             }
         }
 
@@ -665,9 +676,7 @@ namespace MTpro.Tests
             finally
             {
                 // Listed first, they would be every later opening's first element.
-                Host.Sql("DELETE FROM ELEMACT WHERE EAC_EL_KEY STARTING WITH @p0", key);
-                Host.Sql("DELETE FROM ELEMEXTRAMAT WHERE EEM_EL_KEY STARTING WITH @p0", key);
-                Host.Sql("DELETE FROM ELEMENTS WHERE EL_KEY STARTING WITH @p0", key);
+                RemoveElements(key);
             }
         }
 
@@ -677,8 +686,7 @@ namespace MTpro.Tests
             // Listed first (the screen opens at the first element): A with two extra materials and two CNC lines, B with none.
             string key = "0VL-EN" + DateTime.Now.Ticks % 100000000;
             AddElements(key, "Door ");
-            foreach (string m in new[] { "VL-KNOB", "VL-CATCH", "VL-HINGE" })
-                Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_ID, MAT_FACT, MAT_REST) VALUES (@p0, @p0, (SELECT COALESCE(MAX(MAT_ID), 0) + 1 FROM MATERIALS), 1, 0) MATCHING (MAT_KEY)", m);
+            AddMaterials("VL-KNOB", "VL-CATCH", "VL-HINGE");
             foreach (string m in new[] { "VL-KNOB", "VL-CATCH" })
                 Host.Sql("INSERT INTO ELEMEXTRAMAT (EEM_EL_KEY, EEM_MAT_KEY, EEM_QTY) VALUES (@p0, @p1, 2)", key + "A", m);
             foreach (string c in new[] { "BOHR", "NUT" })
@@ -698,7 +706,7 @@ namespace MTpro.Tests
                     {
                         grid.CurrentCell = grid[column, row];
                         grid.EditingControl.Text = text;
-                        typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid.EditingControl, new object[] { new PreviewKeyDownEventArgs(text == null ? Keys.F9 : Keys.A) });
+                        typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid.EditingControl, new object[] { new PreviewKeyDownEventArgs(Keys.A) });
                     };
                     foreach (string k in new[] { "B", "A" })
                     {
@@ -737,10 +745,7 @@ namespace MTpro.Tests
             finally
             {
                 // Listed first, they would be every later opening's first element.
-                Host.Sql("DELETE FROM ELEMEXTRAMAT WHERE EEM_EL_KEY STARTING WITH @p0", key);
-                Host.Sql("DELETE FROM ELEMCNC WHERE EC_EL_KEY STARTING WITH @p0", key);
-                Host.Sql("DELETE FROM ELEMACT WHERE EAC_EL_KEY STARTING WITH @p0", key);
-                Host.Sql("DELETE FROM ELEMENTS WHERE EL_KEY STARTING WITH @p0", key);
+                RemoveElements(key);
             }
         }
 
