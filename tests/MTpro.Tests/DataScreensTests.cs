@@ -47,8 +47,17 @@ namespace MTpro.Tests
                 if (form.Owner is MelbeMex.FormData && form.GetType().Assembly != typeof(Form).Assembly && !opened)
                 {
                     opened = true;
-                    // A failing work still closes the screen (its failure is the test's), so nothing waits on it.
-                    form.BeginInvoke((MethodInvoker)(() => { try { Answer.Loaded(form); work(form); } catch (Exception ex) { failed = ex; } form.Close(); }));
+                    // A failing work still closes the screen (its failure is the test's), so nothing waits on it;
+                    // a screen that refuses to close fails the test and is closed unvalidated.
+                    form.BeginInvoke((MethodInvoker)(() =>
+                    {
+                        try { Answer.Loaded(form); work(form); } catch (Exception ex) { failed = ex; }
+                        form.Close();
+                        if (!form.Visible) return;
+                        failed = failed ?? new InvalidOperationException(form.Name + " refused to close");
+                        foreach (Control c in Answer.Controls(form)) c.CausesValidation = false;
+                        form.Close();
+                    }));
                     return true;
                 }
                 return answer != null && answer(form);
@@ -87,7 +96,7 @@ namespace MTpro.Tests
 
         /// <summary>
         /// Elements key + "A" and key + "B", described desc + their key. They name a board: the materials page
-        /// shows its thickness (an empty one, unparsed, keeps Mono's screen open).
+        /// shows its thickness.
         /// </summary>
         private static void AddElements(string key, string desc)
         {
@@ -741,6 +750,34 @@ namespace MTpro.Tests
                     stored("SELECT LIST(EC_COMMAND || ' ' || EC_PARAM) FROM (SELECT EC_COMMAND, EC_PARAM FROM ELEMCNC WHERE EC_EL_KEY = @p0 ORDER BY EC_IDX)", "B"),
                     stored("SELECT LIST(EC_COMMAND || ' ' || EC_PARAM) FROM (SELECT EC_COMMAND, EC_PARAM FROM ELEMCNC WHERE EC_EL_KEY = @p0 ORDER BY EC_IDX)", "A"),
                 });
+            }
+            finally
+            {
+                // Listed first, they would be every later opening's first element.
+                RemoveElements(key);
+            }
+        }
+
+        [Fact]
+        public void Elements_MovedToAnElementWithNoThicknessOnTheMaterialsPage_Closes()
+        {
+            // Listed first (the screen opens at the first element), as New makes them: no material, no thickness.
+            string key = "0VL-EC" + DateTime.Now.Ticks % 100000000;
+            foreach (string k in new[] { key + "A", key + "B" })
+                Host.Sql("INSERT INTO ELEMENTS (EL_KEY, EL_DESC, EL_ID) VALUES (@p0, @p1, (SELECT COALESCE(MAX(EL_ID), 0) + 1 FROM ELEMENTS))", k, "Door " + k);
+            try
+            {
+                // The user picks B in the list and opens its materials page (its thickness box empty), then closes the screen.
+                var shown = Open("btnElements", form =>
+                {
+                    var list = Field<BindingSource>(form, "eLEMENTSBindingSource");
+                    list.Position = list.Find("EL_KEY", key + "B");
+                    Application.DoEvents();
+                    Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPageMaterial");
+                    Application.DoEvents();
+                });
+
+                Shown(new[] { "FormData", "FormElements" }, shown);
             }
             finally
             {

@@ -19,6 +19,9 @@ namespace MelbeMex
                     binding.FormattingEnabled = true;
                     // Windows shows a number field's 1 as a tick; Mono cannot turn the number into a CheckState.
                     if (binding.PropertyName == "CheckState") binding.Format += (sender, e) => { if (e.Value is short) e.Value = (short)e.Value == 0 ? CheckState.Unchecked : CheckState.Checked; };
+                    // Windows reads a box showing the null value back as the field's null; Mono parses it (0), and fails on an empty
+                    // box (a thickness with no material), which keeps Mono's Form open: it validates its boxes before it closes.
+                    if (binding.NullValue != null) binding.Parse += (sender, e) => { if (Equals(e.Value, binding.NullValue) || Equals(e.Value, "")) e.Value = binding.DataSourceNullValue; };
                     if (writeTypedOnly && binding.DataSourceUpdateMode == DataSourceUpdateMode.OnPropertyChanged) WriteTypedOnly(binding);
                 }
                 Apply(c, writeTypedOnly);
