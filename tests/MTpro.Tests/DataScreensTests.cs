@@ -402,6 +402,41 @@ namespace MTpro.Tests
         }
 
         [Fact]
+        public void Projects_YearTabsAndDescriptionSearch_ListWhatTheProjectsLookupLists()
+        {
+            string key = "VXP" + DateTime.Now.Ticks % 1000000;
+            Host.Sql("INSERT INTO PROJECTS (PR_KEY, PR_DESC) VALUES (@p0, 'Hiša Jereb, Kranj')", key + "H");
+            Host.Sql("INSERT INTO PROJECTS (PR_KEY, PR_DESC) VALUES (@p0, 'Datum test')", key + "I");
+            Host.Sql("INSERT INTO PROJECTS (PR_KEY, PR_DESC, PR_DATE) VALUES (@p0, 'Datum test', '2026-03-14')", key + "S");
+            var listed = new List<string[]>();
+
+            // The tabs "2026", the one with no text and "Vsi" (tabPageAll5) in turn, then "Hi" typed into the description search.
+            var shown = Open("btnProjects", form =>
+            {
+                var lookup = Field<MelbeMex.UcLookup>(form, "ucLookup1");
+                var list = Answer.Controls(form).OfType<BindingNavigator>().Single().BindingSource;
+                foreach (string tab in new[] { "2026", "", "tabPageAll5" })
+                {
+                    lookup.tabControlFirst.SelectedTab = lookup.tabControlFirst.TabPages.Cast<TabPage>().Single(t => t.Name == tab);
+                    Application.DoEvents();
+                    listed.Add(list.Cast<System.Data.DataRowView>().Select(r => (string)r["PR_KEY"]).ToArray());
+                }
+                var box = Answer.Controls(lookup).OfType<TextBox>().Single(t => t.Name == "txtFilterDesc");
+                box.Text = "Hi";
+                lookup.GetType().GetMethod("txtFilterDesc_KeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lookup, new object[] { box, new KeyEventArgs(Keys.I) });
+                Application.DoEvents();
+                listed.Add(list.Cast<System.Data.DataRowView>().Select(r => (string)r["PR_KEY"]).ToArray());
+            });
+
+            Shown(new[] { "FormData", "FormProjects" }, shown);
+            // Of this test's projects: the dated one, all three twice, the one described "Hi..."; and as many as the database holds.
+            var ours = new[] { key + "H", key + "I", key + "S" };
+            Assert.Equal(new[] { "S", "HIS", "HIS", "H" }, listed.Select(l => string.Concat(l.Where(ours.Contains).OrderBy(k => k).Select(k => k.Substring(key.Length)))));
+            Assert.Equal(new object[] { Host.Sql("SELECT COUNT(*) FROM PROJECTS WHERE EXTRACT(YEAR FROM PR_DATE) = 2026"), Host.Sql("SELECT COUNT(*) FROM PROJECTS"),
+                Host.Sql("SELECT COUNT(*) FROM PROJECTS"), Host.Sql("SELECT COUNT(*) FROM PROJECTS WHERE PR_DESC LIKE '%Hi%'") }, listed.Select(l => (object)(long)l.Length));
+        }
+
+        [Fact]
         public void MatStock_StockTyped_IsSavedAgainAfterCorrecting_AndListedByItsTab()
         {
             string key = "VLS" + DateTime.Now.Ticks % 1000000;

@@ -42,6 +42,23 @@ namespace MelbeMex
                 bindingSource.Position = bindingSource.Find(keyField, PrKey);
         }
 
+        /// <summary>
+        /// The projects that FormLookup.LoadProjects lists for the lookup's tab or search: those of
+        /// the year date of PR_DATE; without it, those whose description contains desc (case-sensitive,
+        /// as the database's LIKE), within the year tab chosen (Filter1.TabPageName; 0: all years).
+        /// </summary>
+        public void LoadProjects(string date = null, string desc = null)
+        {
+            if (table == null)
+                LoadTable();
+            int year = !string.IsNullOrEmpty(date) ? int.Parse(date) : Filter1.TabPageName;
+            string filter = year == 0 ? null : "PR_DATE >= #01/01/" + year + "# AND PR_DATE < #01/01/" + (year + 1) + "#";
+            if (string.IsNullOrEmpty(date) && !string.IsNullOrEmpty(desc))
+                filter = "PR_DESC LIKE '%" + Escape(desc) + "%'" + (filter == null ? string.Empty : " AND " + filter);
+            table.CaseSensitive = true;
+            SetListFilter(filter);
+        }
+
         protected override void OnSaved()
         {
             SelectedPrKey = CurrentKey;

@@ -493,13 +493,24 @@ namespace MelbeMex
 
         private void FillTextSearchLookUpProjects()
         {
-            var fSupp = ParentForm as FormLookup;
             // Projects are passed null for both arguments when unfiltered, not "". The filtered
             // call passes the untrimmed text.
             if (!String.IsNullOrEmpty(txtFilterDesc.Text.Trim()))
-                fSupp.LoadProjects("", txtFilterDesc.Text);
+                LoadProjects("", txtFilterDesc.Text);
             else
-                fSupp.LoadProjects(null, null);
+                LoadProjects(null, null);
+        }
+
+        /// <summary>
+        /// The projects of the parent: the projects screen, or the projects lookup (FormLookup).
+        /// </summary>
+        private void LoadProjects(string date, string desc)
+        {
+            var fProjects = ParentForm as FormProjects;
+            if (fProjects != null)
+                fProjects.LoadProjects(date, desc);
+            else
+                (ParentForm as FormLookup).LoadProjects(date, desc);
         }
 
         private void FillTextSearchLookUpDecor()
@@ -707,8 +718,7 @@ namespace MelbeMex
                     }
                     else if (looktype == LookupTypes.LookupProjects)
                     {
-                        var fSupp = ParentForm as FormLookup;
-                        fSupp.LoadProjects(e.TabPage.Name, null);
+                        LoadProjects(e.TabPage.Name, null);
                     }
                     // Set for every numeric tab, including order and worker types that did not set
                     // it above.
@@ -796,11 +806,10 @@ namespace MelbeMex
                     }
                     else if (looktype == LookupTypes.LookupProjects)
                     {
-                        var f = ParentForm as FormLookup;
                         Filter1.TabPageName = 0;
                         txtFilterDesc.Text = string.Empty;
                         txtFilterCode.Text = string.Empty;
-                        f.LoadProjects(null, null);
+                        LoadProjects(null, null);
                         // Returns early so the second tab level is not rebuilt, the text boxes are
                         // not cleared a second time, and the grid does not take focus.
                         return;
