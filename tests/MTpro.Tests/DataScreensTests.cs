@@ -352,6 +352,38 @@ namespace MTpro.Tests
             Assert.Equal(0L, Host.Sql("SELECT COUNT(*) FROM MATORDERDET WHERE MOD_MO_KEY = @p0", key));
         }
 
+        /// <summary>The list's position, then those of its records whose field starts with key (in key order).</summary>
+        private static string Listed(BindingSource list, string field, string key)
+        {
+            return list.Position + ": " + string.Join(", ", list.List.Cast<System.Data.DataRowView>().Select(r => r[field].ToString()).Where(k => k.StartsWith(key)).OrderBy(k => k));
+        }
+
+        [Fact]
+        public void MatOrders_MonthTabsToAnEmptyMonthAndBack_ListTheMonthsOrders_TheFirstCurrent()
+        {
+            // Orders alone in their year, in December: January lists none.
+            string key = "VM" + DateTime.Now.Ticks % 100000000;
+            foreach (string order in new[] { key + "A", key + "B" })
+                Host.Sql("INSERT INTO MATORDER (MO_KEY, MO_DATE, MO_TEXT) VALUES (@p0, '2019-12-10', 'Doors Kranjc')", order);
+            var read = new List<string>();
+
+            var shown = Open("btnMatOrder", form =>
+            {
+                var years = Field<TabControl>(form, "tabControlFirst");
+                var months = Field<TabControl>(form, "tabControlSecond");
+                years.SelectedTab = years.TabPages["2019"];
+                foreach (string month in new[] { "1", "12", "tabPageAll4" })
+                {
+                    months.SelectedTab = months.TabPages[month];
+                    Application.DoEvents();
+                    read.Add(Listed(Field<BindingSource>(form, "mATORDERBindingSource"), "MO_KEY", key));
+                }
+            });
+
+            Shown(new[] { "FormData", "FormMatOrder" }, shown);
+            Assert.Equal(new[] { "-1: ", "0: " + key + "A, " + key + "B", "0: " + key + "A, " + key + "B" }, read);
+        }
+
         /// <summary>The base-data screens (TableEditForm): Add, the fields typed, Save.</summary>
         private List<string> AddRecord(string button, params string[] fieldsAndValues)
         {
@@ -1054,6 +1086,31 @@ namespace MTpro.Tests
         }
 
         [Fact]
+        public void Orders_TypeTabsToAnEmptyListAndBack_ListTheWorkOrders_TheFirstCurrent()
+        {
+            // Work orders alone in their year: its offers' tab lists none.
+            string key = "VW" + DateTime.Now.Ticks % 100000000;
+            foreach (string k in new[] { key + "A", key + "B" })
+                Host.Sql("INSERT INTO ORDERS (OR_KEY, OR_ORDER_NR, OR_DATE_OFF, OR_PAY_COND, OR_ORDER_STATUS, OR_OFFER_STATUS) VALUES (@p0, @p0, '2019-05-10', 0, 0, 0)", k);
+            var read = new List<string>();
+
+            var shown = Open("btnOrders", form =>
+            {
+                var lookup = Field<MelbeMex.UcLookup>(form, "ucLookup1");
+                lookup.tabControlFirst.SelectedTab = lookup.tabControlFirst.TabPages["2019"];
+                foreach (string type in new[] { "Ponudbe", "Delovni nalogi" })
+                {
+                    lookup.tabControlSecond.SelectedTab = lookup.tabControlSecond.TabPages[type];
+                    Application.DoEvents();
+                    read.Add(Listed(Field<BindingSource>(form, "oRDERSBindingSource"), "OR_KEY", key));
+                }
+            });
+
+            Shown(new[] { "FormData", "FormOrders" }, shown);
+            Assert.Equal(new[] { "-1: ", "0: " + key + "A, " + key + "B" }, read);
+        }
+
+        [Fact]
         public void Receipts_NewReceipt_IsSavedWithWhatWasTyped()
         {
             string key = "PRV-" + DateTime.Now.Ticks % 100000000;
@@ -1224,6 +1281,35 @@ namespace MTpro.Tests
 
             Shown(new[] { "FormData", "FormDebiting" }, shown);
             Assert.Equal(new[] { "VL-PLY18 2, VL-PLY19 3", "", "VL-PLY18 2, VL-PLY19 3", "", "VL-PLY18 2, VL-PLY19 3" }, read);
+        }
+
+        [Fact]
+        public void Debitings_NotFirstInTheList_IsRun_PostedWithTheStockReduced()
+        {
+            // A receipt of 20, then debitings A, C and B listed in turn; B takes 2 and 1 of the material.
+            string mat = "VL-BUK" + DateTime.Now.Ticks % 100000000;
+            var ids = new List<int>();
+            foreach (int type in new[] { 1, 3, 3, 3 })
+            {
+                ids.Add((int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE"));
+                Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, @p2, @p3, @p4)", ids.Last(), "RAZ-" + ids.Last(), type, type == 1 ? 1 : 0, new DateTime(DateTime.Now.Year - 1, 12, 30));
+            }
+            Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY) VALUES (@p0, 1, @p1, 20)", ids[0], mat);
+            Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY) VALUES (@p0, 1, @p1, 2)", ids[3], mat);
+            Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY) VALUES (@p0, 2, @p1, 1)", ids[3], mat);
+            Host.Sql("INSERT INTO MATSTOCK (MST_MAT_KEY, MST_QTY) VALUES (@p0, 20)", mat);
+
+            // B picked and run (Razknjiži, Yes).
+            var shown = Open("btnDebiting", form =>
+            {
+                Picked(form, 1, "dgvMATERIALDOC", "dgvMATERIALDOCLINE", "MD_KEY", "MDL_MAT_KEY", "MDL_QTY", "RAZ-" + ids[3]);
+                Field<Button>(form, "btnExecute").PerformClick();
+                Application.DoEvents();
+            }, null, "Želite izvesti razknjižbo?");
+
+            Shown(new[] { "FormData", "FormDebiting", "MessageBox" }, shown);
+            Assert.Equal(1, Host.Sql("SELECT MD_STATUS FROM MATERIALDOC WHERE MD_ID = @p0", ids[3]));
+            Assert.Equal(17m, Host.Sql("SELECT MST_QTY FROM MATSTOCK WHERE MST_MAT_KEY = @p0", mat));
         }
 
         [Fact]

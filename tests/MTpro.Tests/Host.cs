@@ -115,6 +115,9 @@ namespace MTpro.Tests
         {
             var shown = new List<string>();
             var seen = new HashSet<Form>();
+            // An exception that a screen's handler leaves is recorded: unhandled, Mono's application exits and the dialog's loop waits on.
+            System.Threading.ThreadExceptionEventHandler thrown = (sender, e) => shown.Add(e.Exception.GetType().Name + ": " + e.Exception.Message);
+            Application.ThreadException += thrown;
             using (var timer = new Timer { Interval = 200 })
             {
                 timer.Tick += (sender, e) =>
@@ -143,7 +146,8 @@ namespace MTpro.Tests
                     }
                 };
                 timer.Start();
-                action();
+                try { action(); }
+                finally { Application.ThreadException -= thrown; }
             }
             return shown;
         }

@@ -212,6 +212,8 @@ namespace MelbeMex
                 InitializeComponent();
                 // The header's boxes are written as typed (Mono's Validate writes no binding back).
                 TypedBindings.Apply(this, true);
+                // The debitings' position stays in their list when a tab or a run filters it (see TypedBindings).
+                TypedBindings.KeepInList(mATERIALDOCBindingSource);
 
                 this.mATERIALDOCBindingNavigator.Dock = DockStyle.Fill;
                 this.bindingNavigatorMatOrder.Dock = DockStyle.Fill;

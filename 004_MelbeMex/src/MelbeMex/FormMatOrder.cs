@@ -229,6 +229,8 @@ namespace MelbeMex
                 InitializeComponent();
                 // The order's text is written as typed (Mono's Validate writes nothing), and only then (see TypedBindings).
                 TypedBindings.Apply(this, true);
+                // The order list's position stays in its records when a tab filters it (see TypedBindings).
+                TypedBindings.KeepInList(mATORDERBindingSource);
 
                 // These handlers are detached so that filling the grids during load does not fire
                 // them. CurrentItemChanged is attached again in the finally block of

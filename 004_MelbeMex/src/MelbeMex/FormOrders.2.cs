@@ -69,6 +69,8 @@ namespace MelbeMex
             InitializeComponent();
             // Only what is typed is written, so that an order shown is not changed (see TypedBindings).
             TypedBindings.Apply(this, true);
+            // The order list's position stays in its records when a tab filters it (see TypedBindings).
+            TypedBindings.KeepInList(oRDERSBindingSource);
             CustomFieldPositions.SetPosition(this);
 
             // -1 marks that no CAD row or distance has been picked yet.

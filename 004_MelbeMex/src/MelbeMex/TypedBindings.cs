@@ -47,6 +47,28 @@ namespace MelbeMex
         }
 
         /// <summary>
+        /// Mono's record list keeps its position when its list is filtered or filled anew (-1 once it was empty, also when
+        /// it has records again; past its records when it gets shorter), and its boxes and handlers then read a record it
+        /// lacks ("list position"). Windows' brings the position into the list before it tells of the change: so does this,
+        /// heard ahead of Mono's manager (Windows' has no ListChangedHandler, and is left as it is).
+        /// </summary>
+        public static void KeepInList(BindingSource list)
+        {
+            CurrencyManager manager = list.CurrencyManager;
+            var heard = (System.ComponentModel.ListChangedEventHandler)System.Delegate.CreateDelegate(typeof(System.ComponentModel.ListChangedEventHandler), manager, "ListChangedHandler", false, false);
+            if (heard == null) return;
+            var position = typeof(CurrencyManager).GetField("listposition", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            list.ListChanged -= heard;
+            list.ListChanged += (sender, e) =>
+            {
+                int inList = System.Math.Min(System.Math.Max(list.Position, 0), list.Count - 1);
+                if (e.ListChangedType == System.ComponentModel.ListChangedType.Reset && inList != list.Position)
+                    position.SetValue(manager, inList);
+            };
+            list.ListChanged += heard;
+        }
+
+        /// <summary>
         /// The grid is told of the lines filled into its source. Mono's grid, told while it still shows only its new
         /// row, takes the first line for that row and adds an empty one: its new row is left out while it is told.
         /// </summary>
