@@ -477,6 +477,68 @@ namespace MTpro.Tests
                 Host.Sql("SELECT COUNT(*) FROM PROJECTS"), Host.Sql("SELECT COUNT(*) FROM PROJECTS WHERE PR_DESC LIKE '%Hi%'") }, listed.Select(l => (object)(long)l.Length));
         }
 
+        /// <summary>The user double-clicks the grid's current row.</summary>
+        private static void DoubleClick(DataGridView grid)
+        {
+            typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, grid.CurrentCell.RowIndex) });
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void Projects_KeyTypedAndRowDoubleClicked_MoveToAndChooseTheProject()
+        {
+            string key = "VXK" + DateTime.Now.Ticks % 1000000;
+            foreach (string k in new[] { "DATI", "DATS", "HISA7" })
+                Host.Sql("INSERT INTO PROJECTS (PR_KEY, PR_DESC) VALUES (@p0, @p0)", key + k);
+            string found = null, chosen = null;
+            var result = DialogResult.None;
+
+            // The key up to its "H" typed into the key search box; then the project ...DATS double-clicked.
+            var shown = Open("btnProjects", form =>
+            {
+                var lookup = Field<MelbeMex.UcLookup>(form, "ucLookup1");
+                var list = Answer.Controls(form).OfType<BindingNavigator>().Single().BindingSource;
+                var box = Answer.Controls(lookup).OfType<TextBox>().Single(t => t.Name == "txtFilterCode");
+                box.Text = key + "H";
+                lookup.GetType().GetMethod("txtFilterCode_KeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lookup, new object[] { box, new KeyEventArgs(Keys.H) });
+                Application.DoEvents();
+                found = (string)((System.Data.DataRowView)list.Current)["PR_KEY"];
+                list.Position = list.Find("PR_KEY", key + "DATS");
+                Application.DoEvents();
+                DoubleClick(lookup.dataGridView1);
+                chosen = ((MelbeMex.FormProjects)form).SelectedPrKey;
+                result = form.DialogResult;
+            });
+
+            Shown(new[] { "FormData", "FormProjects" }, shown);
+            Assert.Equal(key + "HISA7", found);
+            Assert.Equal(key + "DATS", chosen);
+            Assert.Equal(DialogResult.OK, result);
+        }
+
+        [Fact]
+        public void Currencies_RowDoubleClicked_KeepsTheScreenOpenOnIt()
+        {
+            string key = "VXC" + DateTime.Now.Ticks % 1000000;
+            Host.Sql("INSERT INTO CURRENCY (CUR_KEY, CUR_VAL) VALUES (@p0, 1.5)", key);
+            string current = null;
+            bool open = false;
+
+            var shown = Open("btnCurrency", form =>
+            {
+                var list = Answer.Controls(form).OfType<BindingNavigator>().Single().BindingSource;
+                list.Position = list.Find("CUR_KEY", key);
+                Application.DoEvents();
+                DoubleClick(Field<MelbeMex.UcLookup>(form, "ucLookup1").dataGridView1);
+                current = (string)((System.Data.DataRowView)list.Current)["CUR_KEY"];
+                open = form.Visible;
+            });
+
+            Shown(new[] { "FormData", "FormCurrency" }, shown);
+            Assert.Equal(key, current);
+            Assert.True(open);
+        }
+
         [Fact]
         public void MatStock_StockTyped_IsSavedAgainAfterCorrecting_AndListedByItsTab()
         {

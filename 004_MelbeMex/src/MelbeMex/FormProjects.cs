@@ -27,12 +27,16 @@ namespace MelbeMex
             : base("FormProjects", "Projekti", "PROJECTS", "PR_KEY", "PR_DESC", LookupTypes.LookupProjects)
         {
             Load += FormProjects_Load;
-            ucLookup1.dataGridView1.CellDoubleClick += (sender, e) =>
-            {
-                TakeCurrent();
-                SelectedPrKey = KeyValue;
-                DialogResult = DialogResult.OK;
-            };
+        }
+
+        /// <summary>
+        /// A double click or Enter in the list chooses the project.
+        /// </summary>
+        public void ProjectsDataGridViewDobleClick()
+        {
+            TakeCurrent();
+            SelectedPrKey = KeyValue;
+            DialogResult = DialogResult.OK;
         }
 
         private void FormProjects_Load(object sender, EventArgs e)

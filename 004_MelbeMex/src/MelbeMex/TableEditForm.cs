@@ -266,7 +266,7 @@ namespace MelbeMex
         /// A double click in the list takes the record: its key and description are kept and the
         /// first field gets the focus.
         /// </summary>
-        protected void TakeCurrent()
+        public void TakeCurrent()
         {
             var row = bindingSource.Current as DataRowView;
             if (row == null)

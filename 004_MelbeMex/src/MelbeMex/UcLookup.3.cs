@@ -253,6 +253,14 @@ namespace MelbeMex
 				var form = (this.ParentForm as FormActivities);
 				form.aCTIVITIESDataGridViewDobleClick();
 			}
+			else if (looktype == LookupTypes.LookupProjects && this.ParentForm is FormProjects)
+			{
+				(this.ParentForm as FormProjects).ProjectsDataGridViewDobleClick();
+			}
+			else if ((looktype == LookupTypes.LookupCurrency || looktype == LookupTypes.LookupUnits) && this.ParentForm is TableEditForm)
+			{
+				(this.ParentForm as TableEditForm).TakeCurrent();
+			}
 			else if (looktype == LookupTypes.LookupActivities)
 			{
 				var rw = dataGridView1.Rows[dataGridView1.CurrentCell.RowIndex];

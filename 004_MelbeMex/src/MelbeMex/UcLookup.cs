@@ -208,6 +208,10 @@ namespace MelbeMex
                     FormExports FormExports = this.ParentForm as FormExports;
                     FormExports.SetCurrentPosition(cnt);
                 }
+                else if (this.looktype == LookupTypes.LookupProjects && this.ParentForm is FormProjects)
+                {
+                    (this.ParentForm as FormProjects).SetCurrentPosition(cnt);
+                }
                 else if (this.looktype == LookupTypes.LookupProjects)
                 {
                     // For projects and decor the lookup form is moved through its binding source
