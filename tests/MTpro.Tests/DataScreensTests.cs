@@ -1150,7 +1150,7 @@ namespace MTpro.Tests
                 foreach (string qty in new[] { "3", "5" })
                 {
                     grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["OEEM_MAT_KEY"];
-                    typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, grid.CurrentCell.RowIndex) });
+                    DoubleClick(grid);
                     grid.CurrentCell = grid.CurrentRow.Cells["OEEM_QTY"];
                     grid.BeginEdit(true);
                     grid.EditingControl.Text = qty;
