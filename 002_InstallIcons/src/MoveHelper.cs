@@ -123,8 +123,9 @@ namespace InstallIcons
             translate.FillDic();
             string macPath = Path.Combine(Application.StartupPath, "Mac");
 
-            // 1060 returns before anything is moved, so the files keep their shipped names.
-            if (language == 1060)
+            // Only 1050 and 1031 have translated names; any other language returns before
+            // anything is moved, so the files keep their shipped names.
+            if (language != 1050 && language != 1031)
             {
                 return;
             }
