@@ -441,11 +441,10 @@ namespace InstallIcons
                     // Replace before inserting: once User_RotViewL is inserted at index, the found
                     // entry moves to index + 1 and list[index] would no longer point at it.
                     list[index] = "User_Viso";
-                    // The replaced item sits at index + 1 after this insert, so index + 3 lands
-                    // the second new item one entry past the line that followed it; the two
-                    // inserts bracket the item and the line after it.
+                    // The replaced item sits at index + 1 after this insert, so index + 2 places
+                    // the second new item directly after it; the two inserts bracket the item.
                     list.Insert(index, "User_RotViewL");
-                    list.Insert(index + 3, "User_RotViewR");
+                    list.Insert(index + 2, "User_RotViewR");
                 }
                 index = list.IndexOf("ViewDim");
                 if (index != -1)

@@ -222,7 +222,7 @@ namespace InstallIcons.Tests
             Assert.Contains("T16:3", File.ReadAllLines(Path.Combine(dir, "Extra.def"), Encoding.Unicode));
             Assert.Equal(extraBefore, File.ReadAllBytes(Path.Combine(dir, "Extra.bak")));
 
-            Assert.Equal(new[] { "Line", "User_RotViewL", "User_Viso", "User_Vdim", "User_RotViewR", "User_Vtlo", "User_Vnar", "User_VstrL", "User_VstrR", "Redraw" },
+            Assert.Equal(new[] { "Line", "User_RotViewL", "User_Viso", "User_RotViewR", "User_Vdim", "User_Vtlo", "User_Vnar", "User_VstrL", "User_VstrR", "Redraw" },
                 File.ReadAllLines(Path.Combine(dir, "Menu3", "Toolbar.def"), Encoding.Unicode));
 
             // Mac\ in Croatian: folders, files and numbered variants renamed, unknown names kept.
@@ -231,6 +231,16 @@ namespace InstallIcons.Tests
                 { "Vrata/Vrata lijevo.mac", "Vrata/Vrata levo.mac" }, { "Moje/Polica.mac", "Moje/Polica.mac" } },
                 Tree(dir, "Mac").ToDictionary(f => f.Key, f => Encoding.UTF8.GetString(Convert.FromBase64String(f.Value))));
             Assert.False(Directory.Exists(Path.Combine(dir, "Mac", "Okovje")));
+        }
+
+        [Fact]
+        public void Toolbar_WithTheIsoViewLast_GetsBothRotateButtons()
+        {
+            string dir = ProgramFolder("IsoLast");
+            Write(dir, @"Menu3\Toolbar.def", "ViewTop", "ViewIso");
+            Assert.Empty(Run(dir, "1060"));
+            Assert.Equal(new[] { "User_Vtlo", "User_RotViewL", "User_Viso", "User_RotViewR" },
+                File.ReadAllLines(Path.Combine(dir, "Menu3", "Toolbar.def"), Encoding.Unicode));
         }
 
         [Fact]
