@@ -49,7 +49,7 @@ namespace InstallIcons
            dic.Add("Vidnost", new Tuple<string, string, string>("Vidljivost", "Sichtbarkeit", "Visibility"));
            dic.Add("Mansarda", new Tuple<string, string, string>("Mansarda", "Dachschräge", "Mansard"));
            // From this entry on, most English values are empty strings, and for English
-           // GetTranslation returns those empty strings as they are.
+           // GetTranslation returns the source text in place of those empty strings.
            dic.Add("Tloris", new Tuple<string, string, string>("Tlocrt", "Draufsicht", ""));
            dic.Add("Postavitev tlorisne delovne ravnine", new Tuple<string, string, string>("Postavljanje tlocrtne radne ravnine", "Arbeitsebene als Grundriss definieren", ""));
            dic.Add("Naris", new Tuple<string, string, string>("Nacrt", "Vorderansicht", ""));
@@ -333,10 +333,11 @@ namespace InstallIcons
                     ret = dic[text].Item2;
                     break;
                  case SystemLanguages.Eng:
-                    // The stored English value is returned as it is, even when it is an empty
-                    // string. The fallback to the source text applies only when the lookup throws,
-                    // not when the stored value is empty.
+                    // The stored English value is returned unless it is empty. The fallback to the
+                    // source text applies when the lookup throws and when the stored value is empty.
                     ret = dic[text].Item3;
+                    if (string.IsNullOrEmpty(ret))
+                       ret = text;
                     break;
                  case SystemLanguages.Slo:
                     ret = text;
