@@ -239,8 +239,8 @@ namespace AlsaZo
 		// id        :   Adresse eines CMegaAttribute oder NULL bei id==0
 		public uint CreateEntity(CMegaEntity ent, uint idPrev)
 		{
-			// Only success or failure reaches the caller as 1 or 0, not the entity id.
-			return (ent.CreateEntity(idPrev) ? (uint)1 : 0);
+			// On success the id of the new entity is returned; 0 means the creation failed.
+			return (ent.CreateEntity(idPrev) ? ent.id : (uint)0);
 		}
 
 		// Funktion	:	Makro-Befehl vom C# ab das MegaCAD ausführen (mit Rückgabewert).
