@@ -126,9 +126,10 @@ namespace AlsaZo
         /// </summary>
         public CBox3D GetBodyBox(CMat44 ecs)
         {
+            CMat44 ecsOld = this.ecs;
             this.ecs = ecs;
             CBox3D bodyBox = this.GetBodyBox();
-            this.ecs = ecs;
+            this.ecs = ecsOld;
             return bodyBox;
         }
 
