@@ -173,7 +173,7 @@ namespace AlsaZo
 
 		public override string ToString()
 		{
-			return "" + this.m_x + ", " + this.m_y + ", " + this.m_z;
+			return "" + this.m_x.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " + this.m_y.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " + this.m_z.ToString(System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		public static CPoint3D Parse(string str)

@@ -781,10 +781,9 @@ namespace AlsaZo
 
 		public override string ToString()
 		{
-			// Uses the current culture for formatting, while Parse reads invariant culture. Under
-			// a culture with a comma decimal separator, e.g. "1,5, 2", the output does not parse
-			// back to the same point.
-			string result = "" + this.m_x + ", " + this.m_y;
+			// Uses invariant culture for formatting, matching Parse, so the output parses back to
+			// the same point under any current culture.
+			string result = "" + this.m_x.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " + this.m_y.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -909,6 +908,11 @@ namespace AlsaZo
 			bool bRet = (CVector2D)vec == this;
 
 			return bRet;
+		}
+
+		public override int GetHashCode()
+		{
+			return this.m_x.GetHashCode() ^ this.m_y.GetHashCode();
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -1048,7 +1052,7 @@ namespace AlsaZo
 
 		public override string ToString()
 		{
-			string result = "" + this.m_x + ", " + this.m_y;
+			string result = "" + this.m_x.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", " + this.m_y.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			GC.KeepAlive(this);
 			return result;
 		}
