@@ -98,13 +98,21 @@ public class CLoadedDll
     }
     catch (Exception ex)
     {
-      // On any load failure the name is retried relative to this assembly's folder; an exception
-      // from that retry is not caught.
+      // On any load failure the name is retried relative to this assembly's folder; if that retry
+      // also fails, the error is shown and null is returned.
       if (ex != null)
       {
         String strPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
         string strModuleDll = strPath + "\\" + strDll;
-        extension = Assembly.LoadFrom(strModuleDll);
+        try
+        {
+          extension = Assembly.LoadFrom(strModuleDll);
+        }
+        catch (Exception ex2)
+        {
+          MessageBox.Show(String.Format("Loading <{0}> failed: {1}", strDll, ex2.Message));
+          extension = null;
+        }
       }
     }
     return extension;
