@@ -88,7 +88,7 @@ namespace AdvProperyGridControl
             // same field name after the rebuild.
             BaseRow backRow = FocusedRow;
             Rows.Clear();
-            string previousCategory = "";
+            string previousCategory = null;
             CategoryRow categoryRow = null;
             this.BeginUpdate();
             try
@@ -204,10 +204,11 @@ namespace AdvProperyGridControl
                 UITypeEditor editor = pd.GetEditor(typeof(UITypeEditor)) as UITypeEditor;
                 if (editor != null)
                 {
-                    if (editor.GetPaintValueSupported() && (editor is ICustomPaintValue))
+                    RepositoryItemImageTextEdit imageEdit = r.Properties.RowEdit as RepositoryItemImageTextEdit;
+                    if (editor.GetPaintValueSupported() && (editor is ICustomPaintValue) && imageEdit != null)
                     {
                         DescriptorContext dc = GetDescriptorContext(r.Properties.FieldName);
-                        ((RepositoryItemImageTextEdit)r.Properties.RowEdit).Image = ((ICustomPaintValue)editor).CustomPaintValue(dc, r.Properties.Value);
+                        imageEdit.Image = ((ICustomPaintValue)editor).CustomPaintValue(dc, r.Properties.Value);
                     }
                 }
                 else if (r.Properties.RowEdit is RepositoryItemImageTextEdit)
