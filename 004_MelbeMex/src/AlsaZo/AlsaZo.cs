@@ -323,6 +323,8 @@ namespace AlsaZo
       // Onlu 5 points POLYs can be ok
       if (this.ppt.Length != 5)
         return false;
+      if (this.ppt[0].pnt.x != this.ppt[4].pnt.x || this.ppt[0].pnt.y != this.ppt[4].pnt.y)
+        return false;
 
       if (this.ppt[0].pnt.x == this.ppt[1].pnt.x)
         if (this.ppt[1].pnt.y == this.ppt[2].pnt.y &&
