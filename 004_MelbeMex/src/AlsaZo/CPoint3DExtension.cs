@@ -143,9 +143,14 @@ namespace AlsaZo
         public static CPoint3D ToXY(this CPoint3D p, CVector3D currentN)
 		{
 			// Rotates the point so that currentN maps onto (0,0,-1). If currentN is parallel to
-			// that vector, the rotation axis is undefined.
+			// that vector, the X axis is used as the rotation axis.
 			CVector3D YVector = new CVector3D(0, 0, -1);
-			CVector3D rotAxis = (YVector * currentN).CreateUnitVector();
+			CVector3D rotAxis = YVector * currentN;
+			if (rotAxis % rotAxis == 0)
+			{
+				rotAxis = new CVector3D(1, 0, 0);
+			}
+			rotAxis = rotAxis.CreateUnitVector();
 			// The signed angle, in radians, is measured about the rotation axis.
 			Numeric cosAngle = CVector3DExtension.AngleTo(currentN, YVector, rotAxis);
 			CMat44 rotMat = ElvoRix.Locator.Utils.RotateAboutAxis(rotAxis, cosAngle);
