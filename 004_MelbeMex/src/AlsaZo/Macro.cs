@@ -438,7 +438,7 @@ namespace AlsaZo
         /// <summary>
         /// Shifts items so that the smallest X and Y among line endpoints and circle centres become
         /// 0. Other types are shifted but do not affect the minimum. With no lines or circles, the
-        /// minimum stays at double.MaxValue.
+        /// minimum is taken as 0.
         /// </summary>
         public void TransObj()
         {
@@ -466,6 +466,11 @@ namespace AlsaZo
                         miny = (ent as CMegaCircle).pntCenter.y;
                 }
             }
+
+            if (minx == double.MaxValue)
+                minx = 0;
+            if (miny == double.MaxValue)
+                miny = 0;
 
             for (int i = 0; i < Items.Count; i++)
             {
@@ -1099,6 +1104,8 @@ namespace AlsaZo
             // count plus one covers the block header. The ids are reversed so that ents[0] is the
             // block, which is deleted right away, leaving its contents in the drawing.
             var cnt = Megacad.Call.InsertMacro(fname, null, null, pmac);
+            if (cnt <= 0)
+                return null;
             cnt += 1;
             uint[] ids = Megacad.Call.GetLastValidIDs((uint) cnt, default(MegaType));
             var ents = ids.Select(id => Megacad.Call.GetEntity(id)).Reverse().ToArray();
@@ -1106,16 +1113,16 @@ namespace AlsaZo
 
 
             // Takes the first polyline whose first and last points match. If none is closed, pl
-            // keeps the last entity's cast, so a non-null result may be an open polyline, and the
-            // message appears only when the last entity is not a polyline.
+            // stays null and the message appears.
             CMegaPolyLine pl = null;
             foreach (var ent in ents)
             {
-                pl = ent as CMegaPolyLine;
-                if (pl != null)
+                var cand = ent as CMegaPolyLine;
+                if (cand != null)
                 {
-                    if (pl.ppt[0].pnt == pl.ppt[pl.ppt.Length - 1].pnt)
+                    if (cand.ppt[0].pnt == cand.ppt[cand.ppt.Length - 1].pnt)
                     {
+                        pl = cand;
                         break;
                     }
                 }
