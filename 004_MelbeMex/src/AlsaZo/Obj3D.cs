@@ -379,10 +379,10 @@ namespace AlsaZo
         return;
       }
       // Each call raises node.ColorIndex by one and adds it to the blue value, wrapping past 255.
-      // Example: B = 250 with ColorIndex going to 8 gives 258 - 256 = 2. Only one wrap is handled.
+      // Example: B = 250 with ColorIndex going to 8 gives 258 % 256 = 2.
       int blue = color.B + ++node.ColorIndex;
       if (blue > 255)
-        blue -= 256;
+        blue %= 256;
       Col = Color.FromArgb(color.R, color.G, blue);
     }
 
