@@ -46,7 +46,7 @@ namespace Cnc3D {
 						WritePrg(cmd, pCurrProg.left, pCurrProg.right, setFields);
 					}
 					else {
-						WriteHoles(WritePrg(cmd, null, null), cmd);
+						WriteHoles(WritePrg(cmd, null, null, setFields), cmd);
 					}
 				}
 				
@@ -56,8 +56,8 @@ namespace Cnc3D {
 
 		/// <summary>
 		/// Inserts one Program row and returns its new PrgID, which is also stored on the current
-		/// program. The left, right and setFields arguments are not read; only pCurrProg and
-		/// setFields being null matter.
+		/// program. The left and right arguments are not read; only pCurrProg and
+		/// setFields being true matter.
 		/// </summary>
 		private int WritePrg(OleDbCommand cmd, GannomatProg left = null, GannomatProg right = null, bool? setFields = null) {
 			// The Pro model's Program table carries extra dowel columns, so the column list and
@@ -104,7 +104,7 @@ namespace Cnc3D {
 				// A missing side links to 0.
 				cmd.CommandText = "UPDATE Program SET Stop1ID=" + leftId.ToString() + ", Stop4ID=" + rightId.ToString() + " WHERE PrgID=" + id.ToString();
 			}
-			else if (setFields != null) {
+			else if (setFields == true) {
 				cmd.CommandText = "UPDATE Program SET Stop1ID=" + id.ToString() + ", Stop4ID=" + id.ToString() + " WHERE PrgID=" + id.ToString();
 			}
 
