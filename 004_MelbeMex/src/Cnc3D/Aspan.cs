@@ -198,7 +198,7 @@ namespace Cnc3D
                             // The arc direction is written as the enum's integer value.
                             int ArcDir = (int) pLine.ArcDir;
                             string sDir = ArcDir.ToString();
-                            pCode.Add( "A,TOP," + x1 + LOCILO + y1 + LOCILO + x2 + LOCILO + y2 + LOCILO + xc + LOCILO + yc + LOCILO + sDir + LOCILO + dia_r + LOCILO + deb_r + LOCILO + deb_r + LOCILO + corr + LOCILO + pRouter.Key );
+                            pCode.Add( "A,TOP," + x1 + LOCILO + y1 + LOCILO + x2 + LOCILO + y2 + LOCILO + xc + LOCILO + yc + LOCILO + sDir + LOCILO + dia_r + LOCILO + deb_r + LOCILO + deb_r + ",0," + corr + LOCILO + pRouter.Key );
                         }
                     }
                     // The whole contour is removed once all its segments are written.
@@ -253,8 +253,7 @@ namespace Cnc3D
             this.WriteHoles();
             this.WriteZaga(); // nut in falc
 
-            // A write failure is only shown in a message; the converter step still runs
-            // afterwards.
+            // A write failure is shown in a message and the converter step is skipped.
             try
             {
                 File.WriteAllLines( file_name, pCode.ToArray() );
@@ -262,6 +261,7 @@ namespace Cnc3D
             catch
             {
                 MessageBox.Show( "Error writing file: " + file_name );
+                return;
             }
 
             if( convert )
@@ -288,10 +288,10 @@ namespace Cnc3D
                     psInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
 
                     System.Diagnostics.Process process = System.Diagnostics.Process.Start( psInfo );
-                    // Waits at most 15 seconds, then deletes the .asc input even if the converter
-                    // is still running.
-                    process.WaitForExit( 15000 );  // it can take some time with organizer ...
-                    File.Delete( file_short );
+                    // Waits at most 15 seconds; the .asc input is deleted only if the converter
+                    // has finished.
+                    if( process.WaitForExit( 15000 ) )  // it can take some time with organizer ...
+                        File.Delete( file_short );
                 }
                 else
                 {

@@ -754,6 +754,7 @@ namespace Cnc3D
 			catch
 			{
 				MessageBox.Show("Error writing file: " + file_name);
+				return;
 			}
 			if (cncSettings.Convert)
 			{
@@ -818,9 +819,9 @@ namespace Cnc3D
 						MessageBox.Show("Error in file: " + Path.ChangeExtension(file_name, ""));
 					}
 
-					// Only the .xxl source is deleted, and only after the .pgm check; with a short
-					// path, file_name here is the short form of the same file.
-					if (cncSettings.DeleteXXL) File.Delete(file_name);
+					// Only the .xxl source is deleted, after the .pgm check and once the converter has
+					// finished; with a short path, file_name here is the short form of the same file.
+					if (cncSettings.DeleteXXL && process.HasExited) File.Delete(file_name);
 				}
 				else
 				{
