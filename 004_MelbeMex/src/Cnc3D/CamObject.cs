@@ -272,7 +272,7 @@ namespace Cnc3D
             {
                 var tmpList = this.Select(p => p as Plane).Where(pl => pl != null && pl.Normal == currN).ToList();
 
-                JoinPolygon(tmpList);
+                if (tmpList.Count > 1) JoinPolygon(tmpList);
             }
 
             return basePlane;
