@@ -461,10 +461,9 @@ namespace Cnc3D
                         line.AddPoint(new CPolyPt(0, x1 - offset * Math.Sin(angle), y1 + offset * Math.Cos(angle)));
                         line.AddPoint(new CPolyPt(0, x0 - offset * Math.Sin(angle), y0 + offset * Math.Cos(angle)));
                         line.AddPoint(new CPolyPt(0, x0, y0));
-                        // Attributes are copied only in the tilted case; a zero-angle cut is
-                        // recreated with default polyline attributes, not the new info and colour.
-                        line.attr.AssignFrom(ent.attr);
                     }
+                    // Attributes are copied in both cases, so the new info and colour are kept.
+                    line.attr.AssignFrom(ent.attr);
                     ent.Delete();
                     line.CreateEntity();
                     Megacad.Savecount();
@@ -573,8 +572,8 @@ namespace Cnc3D
                 form3D.Form2D = form2D;
 
                 // Form state lives in static fields, so a later call returns to the last shown
-                // form; show is never set back to true, so after CMD_NONE a second call skips this
-                // loop.
+                // form; show is set to true at the start of every call.
+                show = true;
                 while (show)
                 {                    
                     if (form_idx == FormIndex.FORM_CNC3D)
