@@ -107,13 +107,17 @@ namespace Cnc3D
 		/// <returns>Izbrani robovi</returns>
 		public CncRobovi Clone()
 		{
-			// The Corner1 to Corner4 values are not copied, so a clone has default corner types.
+			// The Corner1 to Corner4 values are copied too, so a clone keeps the corner types.
 			return new CncRobovi()
 			{
 				rs = this.rs.Clone(),
 				rz = this.rz.Clone(),
 				rl = this.rl.Clone(),
-				rd = this.rd.Clone()
+				rd = this.rd.Clone(),
+				Corner1 = this.Corner1,
+				Corner2 = this.Corner2,
+				Corner3 = this.Corner3,
+				Corner4 = this.Corner4
 			};
 		}
 	}
