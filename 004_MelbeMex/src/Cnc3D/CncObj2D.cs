@@ -576,7 +576,7 @@ namespace Cnc3D
           cnt++;
           if (s_data != null) {
             kontura_data.z1 = deb - s_data.Dep;
-            kontura_data.z2 = deb - s_data.Dep2;
+            kontura_data.z2 = deb - GetStartDep(s_data.Dep2, s_data.TopEdge);
             kontura_data.PntCenter.z = kontura_data.PntStart.z;
           }
         }
