@@ -652,10 +652,11 @@ namespace Cnc3D
             //horizontal holes
             else if (ElvoRix.Compare.IsEqual(con.dir.z, 0))
             {
-                // This sets the cone's zm after its values were copied into the hole, so the hole
-                // keeps the value it had.
+                // A cone at height zero is set to half the thickness, and the hole takes the
+                // center again.
                 if (con.zm == 0)
                     con.zm = ThkElem / 2;
+                hole.PntCenter = con.PntCenter;
                 hole.type = MtcHoleTypes.Horizontal;
                 hole.SetHorDir();
                 hole.CorrectHorHoleDepTollerance();
