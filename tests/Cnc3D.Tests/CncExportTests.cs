@@ -66,6 +66,15 @@ namespace Cnc3D.Tests
         }
 
         [Fact]
+        public void AFieldSettingMissingForTheTypeAndItsKsIsNone()
+        {
+            var table = new FieldSettingTable { new FieldSetting { Type = 5, Mirror = "1" } };
+
+            Assert.Null(table.Get(7, 3));
+            Assert.Equal("1", table.Get(5, 3).Mirror);
+        }
+
+        [Fact]
         public void TheProfilesComeBackFromTheSettingsFileWithTheirMachine()
         {
             var list = new CncSettingsList();

@@ -112,9 +112,9 @@ namespace Cnc3D
                 if (field.Type == mtpro_type)
                     return field;
             }
-            // A type below 100 with ks 0 has no fallback. A type of 100 or more with ks 0 tries
+            // A type of 100 or below with ks 0 has no fallback. A type above 100 with ks 0 tries
             // Type 100, which FillEntries never creates.
-            if (mtpro_type < 100 && ks == 0)
+            if (mtpro_type <= 100 && ks == 0)
                 return null;
             return Get(ks + 100, 0);
         }
