@@ -75,6 +75,27 @@ namespace Cnc3D.Tests
         }
 
         [Fact]
+        public void HopsLoadsTheRouterForAnAngledHoleInEveryPanelsProgram()
+        {
+            Cnc.Settings = new CncSettingsHops { Path = dir, HopsVer = 4.2 };
+            foreach (string name in new[] { "P1", "P2" })
+            {
+                MtcHole angled = Hole(100, 50, 20, 0);
+                angled.type = MtcHoleTypes.Horizontal;
+                angled.hor_dir = HorDirs.C;
+                angled.zm = 9;
+                angled.dir = new CVector3D(0.6, 0.8, 0);
+                Mtc mtc = Panel(angled);
+                mtc.fname = name;
+                mtc.cur_einfo = new ElvoRix.EInfo();
+
+                new Hops(mtc).WriteCode();
+
+                Assert.Contains("WZF (2201,_VE,_V,_VA,_SD,_ANF)", File.ReadAllLines(Path.Combine(dir, name + ".hop")));
+            }
+        }
+
+        [Fact]
         public void TheProfilesComeBackFromTheSettingsFileWithTheirMachine()
         {
             var list = new CncSettingsList();

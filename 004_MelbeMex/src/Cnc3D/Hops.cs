@@ -53,8 +53,8 @@ namespace Cnc3D {
         private List<string> pCode;
         private CncSettingsHops cncSettings;
         /// <summary>
-        /// Static, so it is shared by all instances. In this class it is never reset to false,
-        /// which means the WZF line for 2201 is written at most once per process.
+        /// Static, so it is shared by all instances. It is reset to false at the start of each file,
+        /// which means the WZF line for 2201 is written at most once per file.
         /// </summary>
         private static bool firstC = false;
         private HopsPlanes currPlane;
@@ -471,6 +471,8 @@ namespace Cnc3D {
                 } else if (insertDowels && IsPowerPin && moznik == 1 && (pHole.hor_dir == HorDirs.YP || pHole.hor_dir == HorDirs.YM)) {
                     if (cncSettings.HopsVer >= 8)
                         AddHorHoleDataDowelX_V8(pHole, moznik, lepilo);
+                    else
+                        AddHorzB(pHole);
                 } else {
                     AddHorzB(pHole);
                 }
@@ -599,8 +601,8 @@ namespace Cnc3D {
             for (int i = 0; i < pMtc.pListHoles.Count; i++) {
                 MtcHole pHole = pMtc.pListHoles[i];
 
-                // Only holes with dir.z not equal to -1 are written here.
-                if (pHole.dir.z == -1)
+                // Only vertical holes with dir.z not equal to -1 are written here.
+                if (pHole.dir.z == -1 || pHole.type != MtcHoleTypes.Vertical)
                     continue;
 
                 if (!firstHole) {
@@ -1233,6 +1235,7 @@ namespace Cnc3D {
             pCode.Clear();
             currTool = "xx";
             currSaw = "yy";
+            firstC = false;
             WriteHeader(file_name);
             // The order of the passes matters. Each writer removes what it emitted from the panel
             // lists, so later passes only see what is left. Holes with a universal tool are
@@ -1442,16 +1445,16 @@ namespace Cnc3D {
                     anzd = pHole.rep - i * 10;
 
                 sormod = "CALL HH_DowelGr_HY_V8 ( VAL ";
-                sormod += "BIY:=" + (pHole.ym + i * 4 * pHole.dy).FormatUni() + ",";
-                sormod += "BIIY:=" + (pHole.ym + (i * 4 + 1) * pHole.dy).FormatUni() + ",";
-                sormod += "BIIIY:=" + (pHole.ym + (i * 4 + 2) * pHole.dy).FormatUni() + ",";
-                sormod += "BIIIIY:=" + (pHole.ym + (i * 4 + 3) * pHole.dy).FormatUni() + ",";
-                sormod += "BVY:=" + (pHole.ym + (i * 4 + 4) * pHole.dy).FormatUni() + ",";
-                sormod += "BVIY:=" + (pHole.ym + (i * 4 + 5) * pHole.dy).FormatUni() + ",";
-                sormod += "BVIIY:=" + (pHole.ym + (i * 4 + 6) * pHole.dy).FormatUni() + ",";
-                sormod += "BVIIIY:=" + (pHole.ym + (i * 4 + 7) * pHole.dy).FormatUni() + ",";
-                sormod += "BIXY:=" + (pHole.ym + (i * 4 + 8) * pHole.dy).FormatUni() + ",";
-                sormod += "BXY:=" + (pHole.ym + (i * 4 + 9) * pHole.dy).FormatUni() + ",";
+                sormod += "BIY:=" + (pHole.ym + i * 10 * pHole.dy).FormatUni() + ",";
+                sormod += "BIIY:=" + (pHole.ym + (i * 10 + 1) * pHole.dy).FormatUni() + ",";
+                sormod += "BIIIY:=" + (pHole.ym + (i * 10 + 2) * pHole.dy).FormatUni() + ",";
+                sormod += "BIIIIY:=" + (pHole.ym + (i * 10 + 3) * pHole.dy).FormatUni() + ",";
+                sormod += "BVY:=" + (pHole.ym + (i * 10 + 4) * pHole.dy).FormatUni() + ",";
+                sormod += "BVIY:=" + (pHole.ym + (i * 10 + 5) * pHole.dy).FormatUni() + ",";
+                sormod += "BVIIY:=" + (pHole.ym + (i * 10 + 6) * pHole.dy).FormatUni() + ",";
+                sormod += "BVIIIY:=" + (pHole.ym + (i * 10 + 7) * pHole.dy).FormatUni() + ",";
+                sormod += "BIXY:=" + (pHole.ym + (i * 10 + 8) * pHole.dy).FormatUni() + ",";
+                sormod += "BXY:=" + (pHole.ym + (i * 10 + 9) * pHole.dy).FormatUni() + ",";
 
                 sormod += "Z:=" + pHole.zm.FormatUni(1) + ",";
                 sormod += "SPIEGELN:=0,";
@@ -1492,16 +1495,16 @@ namespace Cnc3D {
                     anzd = pHole.rep - i * 10;
 
                 sormod = "CALL HH_DowelGr_HX_V8 ( VAL ";
-                sormod += "BIX:=" + (pHole.xm + i * 4 * pHole.dx).FormatUni() + ",";
-                sormod += "BIIX:=" + (pHole.xm + (i * 4 + 1) * pHole.dx).FormatUni() + ",";
-                sormod += "BIIIX:=" + (pHole.xm + (i * 4 + 2) * pHole.dx).FormatUni() + ",";
-                sormod += "BIIIIX:=" + (pHole.xm + (i * 4 + 3) * pHole.dx).FormatUni() + ",";
-                sormod += "BVX:=" + (pHole.xm + (i * 4 + 4) * pHole.dx).FormatUni() + ",";
-                sormod += "BVIX:=" + (pHole.xm + (i * 4 + 5) * pHole.dx).FormatUni() + ",";
-                sormod += "BVIIX:=" + (pHole.xm + (i * 4 + 6) * pHole.dx).FormatUni() + ",";
-                sormod += "BVIIIX:=" + (pHole.xm + (i * 4 + 7) * pHole.dx).FormatUni() + ",";
-                sormod += "BIXX:=" + (pHole.xm + (i * 4 + 8) * pHole.dx).FormatUni() + ",";
-                sormod += "BXX:=" + (pHole.xm + (i * 4 + 9) * pHole.dx).FormatUni() + ",";
+                sormod += "BIX:=" + (pHole.xm + i * 10 * pHole.dx).FormatUni() + ",";
+                sormod += "BIIX:=" + (pHole.xm + (i * 10 + 1) * pHole.dx).FormatUni() + ",";
+                sormod += "BIIIX:=" + (pHole.xm + (i * 10 + 2) * pHole.dx).FormatUni() + ",";
+                sormod += "BIIIIX:=" + (pHole.xm + (i * 10 + 3) * pHole.dx).FormatUni() + ",";
+                sormod += "BVX:=" + (pHole.xm + (i * 10 + 4) * pHole.dx).FormatUni() + ",";
+                sormod += "BVIX:=" + (pHole.xm + (i * 10 + 5) * pHole.dx).FormatUni() + ",";
+                sormod += "BVIIX:=" + (pHole.xm + (i * 10 + 6) * pHole.dx).FormatUni() + ",";
+                sormod += "BVIIIX:=" + (pHole.xm + (i * 10 + 7) * pHole.dx).FormatUni() + ",";
+                sormod += "BIXX:=" + (pHole.xm + (i * 10 + 8) * pHole.dx).FormatUni() + ",";
+                sormod += "BXX:=" + (pHole.xm + (i * 10 + 9) * pHole.dx).FormatUni() + ",";
 
                 sormod += "Z:=" + pHole.zm.FormatUni(1) + ",";
                 sormod += "SPIEGELN:=0,";
