@@ -706,11 +706,13 @@ namespace Cnc3D
 
         /// <summary>
         /// Builds a whole program from scratch: header, drilling, contours and the ending. DXF data
-        /// is added to and never cleared.
+        /// is cleared and rebuilt the same way.
         /// </summary>
         void SaveCode(string file_name)
         {
             pCode.Clear();
+            if (cncSettings.WriteDxf)
+                pCodeDxf.Clear();
             WriteHeader();
 
             WriteHoles();
