@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using AlsaZo;
 using VelraLin;
@@ -93,6 +94,23 @@ namespace Cnc3D.Tests
 
                 Assert.Contains("WZF (2201,_VE,_V,_VA,_SD,_ANF)", File.ReadAllLines(Path.Combine(dir, name + ".hop")));
             }
+        }
+
+        [Fact]
+        public void ImaWopWritesARowOfEightHolesInTwoBlocksOfPositions()
+        {
+            Cnc.Settings = new CncSettingsImaWop { Path = dir };
+            MtcHole row = Hole(32, 50, 12, -1);
+            row.rep = 8;
+            row.dx = 32;
+            Mtc mtc = Panel(row);
+            mtc.pListConsoles = new List<MtcConsole>();
+
+            new ImaWop(mtc).WriteCode();
+
+            string text = File.ReadAllText(Path.Combine(dir, "P1.fmc"));
+            Assert.Contains("X1=32\r\nX2=64\r\nX3=96\r\nX4=128\r\nX5=160\r\nX6=192\r\n", text);
+            Assert.Contains("X1=224\r\nX2=256\r\nX3=0\r\n", text);
         }
 
         [Fact]

@@ -166,20 +166,20 @@ namespace Cnc3D
                                 // lRep2 of them and writes 0 for the unused ones.
                                 if (j < lRep1)
                                 {
-                                    lStr += "X1=" + (lHole.xm + i * 6 * lHole.dx).FormatUni() + EOL;
-                                    lStr += "X2=" + (lHole.xm + (i * 6 + 1) * lHole.dx).FormatUni() + EOL;
-                                    lStr += "X3=" + (lHole.xm + (i * 6 + 2) * lHole.dx).FormatUni() + EOL;
-                                    lStr += "X4=" + (lHole.xm + (i * 6 + 3) * lHole.dx).FormatUni() + EOL;
-                                    lStr += "X5=" + (lHole.xm + (i * 6 + 4) * lHole.dx).FormatUni() + EOL;
-                                    lStr += "X6=" + (lHole.xm + (i * 6 + 5) * lHole.dx).FormatUni() + EOL;
+                                    lStr += "X1=" + (lHole.xm + j * 6 * lHole.dx).FormatUni() + EOL;
+                                    lStr += "X2=" + (lHole.xm + (j * 6 + 1) * lHole.dx).FormatUni() + EOL;
+                                    lStr += "X3=" + (lHole.xm + (j * 6 + 2) * lHole.dx).FormatUni() + EOL;
+                                    lStr += "X4=" + (lHole.xm + (j * 6 + 3) * lHole.dx).FormatUni() + EOL;
+                                    lStr += "X5=" + (lHole.xm + (j * 6 + 4) * lHole.dx).FormatUni() + EOL;
+                                    lStr += "X6=" + (lHole.xm + (j * 6 + 5) * lHole.dx).FormatUni() + EOL;
                                 }
                                 else
                                 {
-                                    lStr += "X1=" + (lRep2 >= 1 ? (lHole.xm + i * 6 * lHole.dx).FormatUni() : "0") + EOL;
-                                    lStr += "X2=" + (lRep2 >= 2 ? (lHole.xm + (i * 6 + 1) * lHole.dx).FormatUni() : "0") + EOL;
-                                    lStr += "X3=" + (lRep2 >= 3 ? (lHole.xm + (i * 6 + 2) * lHole.dx).FormatUni() : "0") + EOL;
-                                    lStr += "X4=" + (lRep2 >= 4 ? (lHole.xm + (i * 6 + 3) * lHole.dx).FormatUni() : "0") + EOL;
-                                    lStr += "X5=" + (lRep2 >= 5 ? (lHole.xm + (i * 6 + 4) * lHole.dx).FormatUni() : "0") + EOL;
+                                    lStr += "X1=" + (lRep2 >= 1 ? (lHole.xm + j * 6 * lHole.dx).FormatUni() : "0") + EOL;
+                                    lStr += "X2=" + (lRep2 >= 2 ? (lHole.xm + (j * 6 + 1) * lHole.dx).FormatUni() : "0") + EOL;
+                                    lStr += "X3=" + (lRep2 >= 3 ? (lHole.xm + (j * 6 + 2) * lHole.dx).FormatUni() : "0") + EOL;
+                                    lStr += "X4=" + (lRep2 >= 4 ? (lHole.xm + (j * 6 + 3) * lHole.dx).FormatUni() : "0") + EOL;
+                                    lStr += "X5=" + (lRep2 >= 5 ? (lHole.xm + (j * 6 + 4) * lHole.dx).FormatUni() : "0") + EOL;
                                     // X6 is always 0 in the last block because the remainder is at
                                     // most five.
                                     lStr += "X6=0" + EOL;
@@ -223,20 +223,20 @@ namespace Cnc3D
                                 lStr += "X2=-1" + EOL;
                                 if (j < lRep1)
                                 {
-                                    lStr += "Y1=" + (lHole.ym + i * 6 * lHole.dy).FormatUni() + EOL;
-                                    lStr += "Y2=" + (lHole.ym + (i * 6 + 1) * lHole.dy).FormatUni() + EOL;
-                                    lStr += "Y3=" + (lHole.ym + (i * 6 + 2) * lHole.dy).FormatUni() + EOL;
-                                    lStr += "Y4=" + (lHole.ym + (i * 6 + 3) * lHole.dy).FormatUni() + EOL;
-                                    lStr += "Y5=" + (lHole.ym + (i * 6 + 4) * lHole.dy).FormatUni() + EOL;
-                                    lStr += "Y6=" + (lHole.ym + (i * 6 + 5) * lHole.dy).FormatUni() + EOL;
+                                    lStr += "Y1=" + (lHole.ym + j * 6 * lHole.dy).FormatUni() + EOL;
+                                    lStr += "Y2=" + (lHole.ym + (j * 6 + 1) * lHole.dy).FormatUni() + EOL;
+                                    lStr += "Y3=" + (lHole.ym + (j * 6 + 2) * lHole.dy).FormatUni() + EOL;
+                                    lStr += "Y4=" + (lHole.ym + (j * 6 + 3) * lHole.dy).FormatUni() + EOL;
+                                    lStr += "Y5=" + (lHole.ym + (j * 6 + 4) * lHole.dy).FormatUni() + EOL;
+                                    lStr += "Y6=" + (lHole.ym + (j * 6 + 5) * lHole.dy).FormatUni() + EOL;
                                 }
                                 else
                                 {
-                                    lStr += "Y1=" + (lRep2 >= 1 ? (lHole.ym + i * 6 * lHole.dy).FormatUni() : "0") + EOL;
-                                    lStr += "Y2=" + (lRep2 >= 2 ? (lHole.ym + (i * 6 + 1) * lHole.dy).FormatUni() : "0") + EOL;
-                                    lStr += "Y3=" + (lRep2 >= 3 ? (lHole.ym + (i * 6 + 2) * lHole.dy).FormatUni() : "0") + EOL;
-                                    lStr += "Y4=" + (lRep2 >= 4 ? (lHole.ym + (i * 6 + 3) * lHole.dy).FormatUni() : "0") + EOL;
-                                    lStr += "Y5=" + (lRep2 >= 5 ? (lHole.ym + (i * 6 + 4) * lHole.dy).FormatUni() : "0") + EOL;
+                                    lStr += "Y1=" + (lRep2 >= 1 ? (lHole.ym + j * 6 * lHole.dy).FormatUni() : "0") + EOL;
+                                    lStr += "Y2=" + (lRep2 >= 2 ? (lHole.ym + (j * 6 + 1) * lHole.dy).FormatUni() : "0") + EOL;
+                                    lStr += "Y3=" + (lRep2 >= 3 ? (lHole.ym + (j * 6 + 2) * lHole.dy).FormatUni() : "0") + EOL;
+                                    lStr += "Y4=" + (lRep2 >= 4 ? (lHole.ym + (j * 6 + 3) * lHole.dy).FormatUni() : "0") + EOL;
+                                    lStr += "Y5=" + (lRep2 >= 5 ? (lHole.ym + (j * 6 + 4) * lHole.dy).FormatUni() : "0") + EOL;
                                     lStr += "Y6=0" + EOL;
                                 }
 
@@ -327,20 +327,20 @@ namespace Cnc3D
                             lStr += "X2=-1" + EOL;
                             if (j < lRep1)
                             {
-                                lStr += "Y1=" + (lHole.ym + i * 6 * lHole.dy).FormatUni() + EOL;
-                                lStr += "Y2=" + (lHole.ym + (i * 6 + 1) * lHole.dy).FormatUni() + EOL;
-                                lStr += "Y3=" + (lHole.ym + (i * 6 + 2) * lHole.dy).FormatUni() + EOL;
-                                lStr += "Y4=" + (lHole.ym + (i * 6 + 3) * lHole.dy).FormatUni() + EOL;
-                                lStr += "Y5=" + (lHole.ym + (i * 6 + 4) * lHole.dy).FormatUni() + EOL;
-                                lStr += "Y6=" + (lHole.ym + (i * 6 + 5) * lHole.dy).FormatUni() + EOL;
+                                lStr += "Y1=" + (lHole.ym + j * 6 * lHole.dy).FormatUni() + EOL;
+                                lStr += "Y2=" + (lHole.ym + (j * 6 + 1) * lHole.dy).FormatUni() + EOL;
+                                lStr += "Y3=" + (lHole.ym + (j * 6 + 2) * lHole.dy).FormatUni() + EOL;
+                                lStr += "Y4=" + (lHole.ym + (j * 6 + 3) * lHole.dy).FormatUni() + EOL;
+                                lStr += "Y5=" + (lHole.ym + (j * 6 + 4) * lHole.dy).FormatUni() + EOL;
+                                lStr += "Y6=" + (lHole.ym + (j * 6 + 5) * lHole.dy).FormatUni() + EOL;
                             }
                             else
                             {
-                                lStr += "Y1=" + (lRep2 >= 1 ? (lHole.ym + i * 6 * lHole.dy).FormatUni() : "0") + EOL;
-                                lStr += "Y2=" + (lRep2 >= 2 ? (lHole.ym + (i * 6 + 1) * lHole.dy).FormatUni() : "0") + EOL;
-                                lStr += "Y3=" + (lRep2 >= 3 ? (lHole.ym + (i * 6 + 2) * lHole.dy).FormatUni() : "0") + EOL;
-                                lStr += "Y4=" + (lRep2 >= 4 ? (lHole.ym + (i * 6 + 3) * lHole.dy).FormatUni() : "0") + EOL;
-                                lStr += "Y5=" + (lRep2 >= 5 ? (lHole.ym + (i * 6 + 4) * lHole.dy).FormatUni() : "0") + EOL;
+                                lStr += "Y1=" + (lRep2 >= 1 ? (lHole.ym + j * 6 * lHole.dy).FormatUni() : "0") + EOL;
+                                lStr += "Y2=" + (lRep2 >= 2 ? (lHole.ym + (j * 6 + 1) * lHole.dy).FormatUni() : "0") + EOL;
+                                lStr += "Y3=" + (lRep2 >= 3 ? (lHole.ym + (j * 6 + 2) * lHole.dy).FormatUni() : "0") + EOL;
+                                lStr += "Y4=" + (lRep2 >= 4 ? (lHole.ym + (j * 6 + 3) * lHole.dy).FormatUni() : "0") + EOL;
+                                lStr += "Y5=" + (lRep2 >= 5 ? (lHole.ym + (j * 6 + 4) * lHole.dy).FormatUni() : "0") + EOL;
                                 lStr += "Y6=0" + EOL;
                             }
                             // Z is the drilling height on the panel edge, taken from zm.
@@ -373,20 +373,20 @@ namespace Cnc3D
                             lStr += "X2=-1" + EOL;
                             if (j < lRep1)
                             {
-                                lStr += "Y1=" + (lHole.ym + i * 6 * lHole.dy).FormatUni() + EOL;
-                                lStr += "Y2=" + (lHole.ym + (i * 6 + 1) * lHole.dy).FormatUni() + EOL;
-                                lStr += "Y3=" + (lHole.ym + (i * 6 + 2) * lHole.dy).FormatUni() + EOL;
-                                lStr += "Y4=" + (lHole.ym + (i * 6 + 3) * lHole.dy).FormatUni() + EOL;
-                                lStr += "Y5=" + (lHole.ym + (i * 6 + 4) * lHole.dy).FormatUni() + EOL;
-                                lStr += "Y6=" + (lHole.ym + (i * 6 + 5) * lHole.dy).FormatUni() + EOL;
+                                lStr += "Y1=" + (lHole.ym + j * 6 * lHole.dy).FormatUni() + EOL;
+                                lStr += "Y2=" + (lHole.ym + (j * 6 + 1) * lHole.dy).FormatUni() + EOL;
+                                lStr += "Y3=" + (lHole.ym + (j * 6 + 2) * lHole.dy).FormatUni() + EOL;
+                                lStr += "Y4=" + (lHole.ym + (j * 6 + 3) * lHole.dy).FormatUni() + EOL;
+                                lStr += "Y5=" + (lHole.ym + (j * 6 + 4) * lHole.dy).FormatUni() + EOL;
+                                lStr += "Y6=" + (lHole.ym + (j * 6 + 5) * lHole.dy).FormatUni() + EOL;
                             }
                             else
                             {
-                                lStr += "Y1=" + (lRep2 >= 1 ? (lHole.ym + i * 6 * lHole.dy).FormatUni() : "0") + EOL;
-                                lStr += "Y2=" + (lRep2 >= 2 ? (lHole.ym + (i * 6 + 1) * lHole.dy).FormatUni() : "0") + EOL;
-                                lStr += "Y3=" + (lRep2 >= 3 ? (lHole.ym + (i * 6 + 2) * lHole.dy).FormatUni() : "0") + EOL;
-                                lStr += "Y4=" + (lRep2 >= 4 ? (lHole.ym + (i * 6 + 3) * lHole.dy).FormatUni() : "0") + EOL;
-                                lStr += "Y5=" + (lRep2 >= 5 ? (lHole.ym + (i * 6 + 4) * lHole.dy).FormatUni() : "0") + EOL;
+                                lStr += "Y1=" + (lRep2 >= 1 ? (lHole.ym + j * 6 * lHole.dy).FormatUni() : "0") + EOL;
+                                lStr += "Y2=" + (lRep2 >= 2 ? (lHole.ym + (j * 6 + 1) * lHole.dy).FormatUni() : "0") + EOL;
+                                lStr += "Y3=" + (lRep2 >= 3 ? (lHole.ym + (j * 6 + 2) * lHole.dy).FormatUni() : "0") + EOL;
+                                lStr += "Y4=" + (lRep2 >= 4 ? (lHole.ym + (j * 6 + 3) * lHole.dy).FormatUni() : "0") + EOL;
+                                lStr += "Y5=" + (lRep2 >= 5 ? (lHole.ym + (j * 6 + 4) * lHole.dy).FormatUni() : "0") + EOL;
                                 lStr += "Y6=0" + EOL;
                             }
                             lStr += "Z=" + lHole.zm.FormatUni() + EOL;
@@ -416,20 +416,20 @@ namespace Cnc3D
                             lStr += "TI=" + lHole.dep.FormatUni() + EOL;
                             if (j < lRep1)
                             {
-                                lStr += "X1=" + (lHole.xm + i * 6 * lHole.dx).FormatUni() + EOL;
-                                lStr += "X2=" + (lHole.xm + (i * 6 + 1) * lHole.dx).FormatUni() + EOL;
-                                lStr += "X3=" + (lHole.xm + (i * 6 + 2) * lHole.dx).FormatUni() + EOL;
-                                lStr += "X4=" + (lHole.xm + (i * 6 + 3) * lHole.dx).FormatUni() + EOL;
-                                lStr += "X5=" + (lHole.xm + (i * 6 + 4) * lHole.dx).FormatUni() + EOL;
-                                lStr += "X6=" + (lHole.xm + (i * 6 + 5) * lHole.dx).FormatUni() + EOL;
+                                lStr += "X1=" + (lHole.xm + j * 6 * lHole.dx).FormatUni() + EOL;
+                                lStr += "X2=" + (lHole.xm + (j * 6 + 1) * lHole.dx).FormatUni() + EOL;
+                                lStr += "X3=" + (lHole.xm + (j * 6 + 2) * lHole.dx).FormatUni() + EOL;
+                                lStr += "X4=" + (lHole.xm + (j * 6 + 3) * lHole.dx).FormatUni() + EOL;
+                                lStr += "X5=" + (lHole.xm + (j * 6 + 4) * lHole.dx).FormatUni() + EOL;
+                                lStr += "X6=" + (lHole.xm + (j * 6 + 5) * lHole.dx).FormatUni() + EOL;
                             }
                             else
                             {
-                                lStr += "X1=" + (lRep2 >= 1 ? (lHole.xm + i * 6 * lHole.dx).FormatUni() : "0") + EOL;
-                                lStr += "X2=" + (lRep2 >= 2 ? (lHole.xm + (i * 6 + 1) * lHole.dx).FormatUni() : "0") + EOL;
-                                lStr += "X3=" + (lRep2 >= 3 ? (lHole.xm + (i * 6 + 2) * lHole.dx).FormatUni() : "0") + EOL;
-                                lStr += "X4=" + (lRep2 >= 4 ? (lHole.xm + (i * 6 + 3) * lHole.dx).FormatUni() : "0") + EOL;
-                                lStr += "X5=" + (lRep2 >= 5 ? (lHole.xm + (i * 6 + 4) * lHole.dx).FormatUni() : "0") + EOL;
+                                lStr += "X1=" + (lRep2 >= 1 ? (lHole.xm + j * 6 * lHole.dx).FormatUni() : "0") + EOL;
+                                lStr += "X2=" + (lRep2 >= 2 ? (lHole.xm + (j * 6 + 1) * lHole.dx).FormatUni() : "0") + EOL;
+                                lStr += "X3=" + (lRep2 >= 3 ? (lHole.xm + (j * 6 + 2) * lHole.dx).FormatUni() : "0") + EOL;
+                                lStr += "X4=" + (lRep2 >= 4 ? (lHole.xm + (j * 6 + 3) * lHole.dx).FormatUni() : "0") + EOL;
+                                lStr += "X5=" + (lRep2 >= 5 ? (lHole.xm + (j * 6 + 4) * lHole.dx).FormatUni() : "0") + EOL;
                                 lStr += "X6=0" + EOL;
                             }
                             // For Y-direction horizontal rows the Y coordinate is held fixed, with
@@ -463,20 +463,20 @@ namespace Cnc3D
                             lStr += "TI=" + lHole.dep.FormatUni() + EOL;
                             if (j < lRep1)
                             {
-                                lStr += "X1=" + (lHole.xm + i * 6 * lHole.dx).FormatUni() + EOL;
-                                lStr += "X2=" + (lHole.xm + (i * 6 + 1) * lHole.dx).FormatUni() + EOL;
-                                lStr += "X3=" + (lHole.xm + (i * 6 + 2) * lHole.dx).FormatUni() + EOL;
-                                lStr += "X4=" + (lHole.xm + (i * 6 + 3) * lHole.dx).FormatUni() + EOL;
-                                lStr += "X5=" + (lHole.xm + (i * 6 + 4) * lHole.dx).FormatUni() + EOL;
-                                lStr += "X6=" + (lHole.xm + (i * 6 + 5) * lHole.dx).FormatUni() + EOL;
+                                lStr += "X1=" + (lHole.xm + j * 6 * lHole.dx).FormatUni() + EOL;
+                                lStr += "X2=" + (lHole.xm + (j * 6 + 1) * lHole.dx).FormatUni() + EOL;
+                                lStr += "X3=" + (lHole.xm + (j * 6 + 2) * lHole.dx).FormatUni() + EOL;
+                                lStr += "X4=" + (lHole.xm + (j * 6 + 3) * lHole.dx).FormatUni() + EOL;
+                                lStr += "X5=" + (lHole.xm + (j * 6 + 4) * lHole.dx).FormatUni() + EOL;
+                                lStr += "X6=" + (lHole.xm + (j * 6 + 5) * lHole.dx).FormatUni() + EOL;
                             }
                             else
                             {
-                                lStr += "X1=" + (lRep2 >= 1 ? (lHole.xm + i * 6 * lHole.dx).FormatUni() : "0") + EOL;
-                                lStr += "X2=" + (lRep2 >= 2 ? (lHole.xm + (i * 6 + 1) * lHole.dx).FormatUni() : "0") + EOL;
-                                lStr += "X3=" + (lRep2 >= 3 ? (lHole.xm + (i * 6 + 2) * lHole.dx).FormatUni() : "0") + EOL;
-                                lStr += "X4=" + (lRep2 >= 4 ? (lHole.xm + (i * 6 + 3) * lHole.dx).FormatUni() : "0") + EOL;
-                                lStr += "X5=" + (lRep2 >= 5 ? (lHole.xm + (i * 6 + 4) * lHole.dx).FormatUni() : "0") + EOL;
+                                lStr += "X1=" + (lRep2 >= 1 ? (lHole.xm + j * 6 * lHole.dx).FormatUni() : "0") + EOL;
+                                lStr += "X2=" + (lRep2 >= 2 ? (lHole.xm + (j * 6 + 1) * lHole.dx).FormatUni() : "0") + EOL;
+                                lStr += "X3=" + (lRep2 >= 3 ? (lHole.xm + (j * 6 + 2) * lHole.dx).FormatUni() : "0") + EOL;
+                                lStr += "X4=" + (lRep2 >= 4 ? (lHole.xm + (j * 6 + 3) * lHole.dx).FormatUni() : "0") + EOL;
+                                lStr += "X5=" + (lRep2 >= 5 ? (lHole.xm + (j * 6 + 4) * lHole.dx).FormatUni() : "0") + EOL;
                                 lStr += "X6=0" + EOL;
                             }
                             lStr += "Y1=" + lHole.ym.FormatUni() + EOL;
