@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using AlsaZo;
 using VelraLin;
 using Xunit;
@@ -111,6 +112,20 @@ namespace Cnc3D.Tests
             string text = File.ReadAllText(Path.Combine(dir, "P1.fmc"));
             Assert.Contains("X1=32\r\nX2=64\r\nX3=96\r\nX4=128\r\nX5=160\r\nX6=192\r\n", text);
             Assert.Contains("X1=224\r\nX2=256\r\nX3=0\r\n", text);
+        }
+
+        [Fact]
+        public void KdtDrillsAThroughHoleFromTheTopAndFromTheBack()
+        {
+            Cnc.Settings = new CncSettingsKDTdrill { Path = dir };
+            Mtc mtc = Panel(Hole(100, 50, 18, 1));
+            mtc.elem = "P1";
+
+            new KDTdrill(mtc).WriteCode();
+
+            var job = (KDTPanelFormat)XmlSettings.ReadFromXmlFile(Path.Combine(dir, "P1.xml"), typeof(KDTPanelFormat));
+            Assert.Equal(new byte[] { 1, 8 }, job.CAD.Select(c => c.TypeNo));
+            Assert.All(job.CAD, c => Assert.Equal(11, c.Depth));
         }
 
         [Fact]

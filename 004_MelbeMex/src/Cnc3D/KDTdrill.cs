@@ -77,7 +77,7 @@ namespace Cnc3D
         dia += 0.1;
       }
       KDTPanelFormatCAD cad = new KDTPanelFormatCAD();
-      if (bottom)
+      if (bottom && !two_sided)
       {
         cad.TypeNo = 8;
         cad.TypeName = "Back Vertical Hole";
