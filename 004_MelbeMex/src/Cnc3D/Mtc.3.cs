@@ -414,15 +414,14 @@ namespace Cnc3D
 					if (kontura[0].x1 == this.dol && rob.rd.deb > 0 && kontura[0].y1 != 0 && kontura[0].y1 != this.sir)
 						mixPoint1 = true;
 
-					// The end-point side tests use the last segment's end, but the range checks
-					// use kontura[0].x2 and kontura[0].y2.
-					if (kontura.Last().y2 == 0 && rob.rs.deb > 0 && kontura[0].x2 != 0 && kontura[0].x2 != this.dol)
+					// The end-point side tests and range checks use the last segment's end.
+					if (kontura.Last().y2 == 0 && rob.rs.deb > 0 && kontura.Last().x2 != 0 && kontura.Last().x2 != this.dol)
 						mixPoint2 = true;
-					if (kontura.Last().y2 == this.sir && rob.rz.deb > 0 && kontura[0].x2 != 0 && kontura[0].x2 != this.dol)
+					if (kontura.Last().y2 == this.sir && rob.rz.deb > 0 && kontura.Last().x2 != 0 && kontura.Last().x2 != this.dol)
 						mixPoint2 = true;
-					if (kontura.Last().x2 == 0 && rob.rl.deb > 0 && kontura[0].y2 != 0 && kontura[0].y2 != this.sir)
+					if (kontura.Last().x2 == 0 && rob.rl.deb > 0 && kontura.Last().y2 != 0 && kontura.Last().y2 != this.sir)
 						mixPoint2 = true;
-					if (kontura.Last().x2 == this.dol && rob.rd.deb > 0 && kontura[0].y2 != 0 && kontura[0].y2 != this.sir)
+					if (kontura.Last().x2 == this.dol && rob.rd.deb > 0 && kontura.Last().y2 != 0 && kontura.Last().y2 != this.sir)
 						mixPoint2 = true;
 
 					if (mixPoint1 || mixPoint2)
