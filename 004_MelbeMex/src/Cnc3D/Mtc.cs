@@ -219,6 +219,7 @@ namespace Cnc3D
 
             clone.PosQty = this.PosQty;
             clone.ElemQty = this.ElemQty;
+            clone.path = this.path;
             clone.fname = this.fname;
             clone.fname2 = this.fname2;
             clone.dol = this.dol;
@@ -661,9 +662,8 @@ namespace Cnc3D
 
             string materialKey = cur_einfo.Mat1key;
             string materialDesc = Material.ReadString(materialKey, "MAT_DESC", "");
-            // Global.Mgt is read here with no null check, unlike in SetPath, so file names can
-            // only be built once Mgt exists.
-            string custom01 = Global.Mgt.Custom01 == null ? "" : Global.Mgt.Custom01;
+            // With Global.Mgt null, custom01 is empty, as in SetPath.
+            string custom01 = Global.Mgt == null || Global.Mgt.Custom01 == null ? "" : Global.Mgt.Custom01;
 
             // Dots are removed and '/' and '-' are replaced with '_', so "A.1/2-3" becomes
             // "A1_2_3"; this runs after the cut, so the result can be shorter than ElemDescLen.
@@ -944,7 +944,7 @@ namespace Cnc3D
                 case PrefixTypes.PrefixIsOrderName:
                     // The order prefix goes in front of CncSettings.Prefix and is left out when
                     // Order is empty.
-                    if (!string.IsNullOrEmpty(Global.Mgt.Order))
+                    if (Global.Mgt != null && !string.IsNullOrEmpty(Global.Mgt.Order))
                     {
                         orderString = Global.Mgt.Order;
                     }

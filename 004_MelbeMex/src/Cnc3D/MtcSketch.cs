@@ -655,7 +655,7 @@ namespace Cnc3D {
                     var wmfname = GetFullCncFileName(mode, this.CncSettings.JpgFormat ? "jpg" : "wmf");
                     // With PathWmf set, the file goes into that folder, and the order is put in
                     // front of its name.
-                    if (!string.IsNullOrEmpty(this.CncSettings.PathWmf)) wmfname = Path.Combine(this.CncSettings.PathWmf, MelbeMex.Global.Mgt.Order + Path.GetFileName(wmfname));
+                    if (!string.IsNullOrEmpty(this.CncSettings.PathWmf)) wmfname = Path.Combine(this.CncSettings.PathWmf, (MelbeMex.Global.Mgt == null ? "" : MelbeMex.Global.Mgt.Order) + Path.GetFileName(wmfname));
 
 
                     if (this.CncSettings.JpgFormat) {

@@ -153,7 +153,7 @@ namespace Cnc3D
             // available.
             string file_name = "XXX";
 
-            string order = Global.Mgt.Order;
+            string order = Global.Mgt == null ? "" : Global.Mgt.Order;
             string elem_file = Megacad.Call.GetCurrentFile();
 
 
@@ -162,7 +162,7 @@ namespace Cnc3D
             {
                 if (!string.IsNullOrEmpty(order))
                     file_name = order;
-                else if (!string.IsNullOrEmpty(Global.Mgt.Customer) || !string.IsNullOrEmpty(Global.Mgt.Subject))
+                else if (Global.Mgt != null && (!string.IsNullOrEmpty(Global.Mgt.Customer) || !string.IsNullOrEmpty(Global.Mgt.Subject)))
                     file_name = Global.Mgt.Customer + "_" + Global.Mgt.Subject;
             }
             else
@@ -802,7 +802,7 @@ namespace Cnc3D
                 if (cncSettings.PrefixType == PrefixTypes.PrefixIsOrCustom01)
                 {
                     string txt = "";
-                    if (Global.Mgt.Custom01 != null)
+                    if (Global.Mgt != null && Global.Mgt.Custom01 != null)
                         txt = Global.Mgt.Custom01;
                     // The Custom01 prefix is added with a backslash as a subfolder separator. When
                     // Custom01 is null, the name starts with a bare backslash.
