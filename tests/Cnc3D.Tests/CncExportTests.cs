@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using AlsaZo;
@@ -126,6 +127,23 @@ namespace Cnc3D.Tests
             var job = (KDTPanelFormat)XmlSettings.ReadFromXmlFile(Path.Combine(dir, "P1.xml"), typeof(KDTPanelFormat));
             Assert.Equal(new byte[] { 1, 8 }, job.CAD.Select(c => c.TypeNo));
             Assert.All(job.CAD, c => Assert.Equal(11, c.Depth));
+        }
+
+        [Theory]
+        // A row of 5 mm holes 32 apart, then two 12 deep ones 96 apart.
+        [InlineData("100 50 5 10|132 50 5 10|164 50 5 10|196 50 5 12|292 50 5 12")]
+        // A column of 8 mm holes 32 apart, then two 6 mm ones 96 apart in another column.
+        [InlineData("100 50 8 10|100 82 8 10|100 114 8 10|300 50 6 10|300 146 6 10")]
+        public void HolesJoinedIntoRowsAreDrilledWhereTheyAre(string holes)
+        {
+            double[][] list = holes.Split('|').Select(h => h.Split(' ').Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray()).ToArray();
+            Mtc mtc = Panel(list.Select(h => { MtcHole hole = Hole(h[0], h[1], h[3], -1); hole.dia = h[2]; return hole; }).ToArray());
+
+            new MtcHoleOpti().OptimizeHoles(mtc.pListHoles);
+            new Mach3(mtc).WriteCode();
+
+            Assert.Equal(list.Select(h => FormattableString.Invariant($"G81 X{h[0]} Y{h[1]} Z-{h[3]} R6.")),
+                File.ReadAllLines(Path.Combine(dir, "P1.tap")).Where(l => l.StartsWith("G81")));
         }
 
         [Fact]

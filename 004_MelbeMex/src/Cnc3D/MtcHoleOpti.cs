@@ -198,9 +198,8 @@ namespace Cnc3D {
                                 pFirstRep = false;
                             }
 
-                            // A different pitch ends the run and starts a new one. The merge check
-                            // at 301 uses pitch and identity, so a mismatch on those alone does
-                            // not reset rep.
+                            // A different pitch ends the run and starts a new one. A mismatch in
+                            // diameter, depth or direction ends the run as well.
                             if( dx1 != dx || dy1 != dy) {
                                 // nestejny rozteceni otvoru v rasteru - ukonci aktiv
                                 // cyklus a zahaj novy
@@ -221,7 +220,15 @@ namespace Cnc3D {
                                     i--;
 
                                 }
+                                else {
+                                    pFirstRep = true;
+                                    rep = 1;
+                                }
                             }
+                        }
+                        else {
+                            pFirstRep = true;
+                            rep = 1;
                         }
                     }
                 }
