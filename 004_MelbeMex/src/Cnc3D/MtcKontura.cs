@@ -472,8 +472,11 @@ namespace Cnc3D
                     t1Data.z2 = minZ;
                     t2Data.PntStart = t1Data.PntEnd.Clone();
                     t2Data.PntEnd = t2Data.PntStart + brWidth * data.Dir;
+                    t2Data.z1 = minZ;
+                    t2Data.z2 = minZ;
                     t3Data.PntStart = t2Data.PntEnd.Clone();
                     t3Data.PntEnd = t3Data.PntStart + tongWidth * data.Dir;
+                    t3Data.z1 = minZ;
                     t3Data.z2 = pZ;
                     tData.PntStart = t3Data.PntEnd.Clone();
                     tData.z1 = pZ;
@@ -1877,9 +1880,11 @@ namespace Cnc3D
             this.Type = KonturaTypes.OpenPocket;
             segData.SegmentType = SegmentTypes.Outer;
             var dataPrev = GetPrevSegment(segData);
-            dataPrev.SegmentType = SegmentTypes.Previous;
+            if (dataPrev != null)
+                dataPrev.SegmentType = SegmentTypes.Previous;
             var dataNext = GetNextSegment(segData);
-            dataNext.SegmentType = SegmentTypes.Next;
+            if (dataNext != null)
+                dataNext.SegmentType = SegmentTypes.Next;
         }
 
         /// <summary>
@@ -2030,8 +2035,10 @@ namespace Cnc3D
                     {
                         next.ExtendStart(-offset);
                     }
-                    item.PntStart = prev.PntEnd.Clone();
-                    item.PntEnd = next.PntStart.Clone();
+                    if (prev != null)
+                        item.PntStart = prev.PntEnd.Clone();
+                    if (next != null)
+                        item.PntEnd = next.PntStart.Clone();
                     item.CalcArcData();
                 }
             }
