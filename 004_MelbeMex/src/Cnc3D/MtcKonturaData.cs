@@ -94,6 +94,8 @@ namespace Cnc3D
 			this.a1=pData.a1;
 			this.a2=pData.a2;
 			this.SegmentType=pData.SegmentType;
+			this.speedV=pData.speedV;
+			this.HasEdgeMat=pData.HasEdgeMat;
 			this.Entity=pData.Entity;
 
 		}//CopyData
