@@ -697,8 +697,13 @@ namespace Cnc3D
 							if (isCut == 0)
 								continue;
 						}
+						else if (pMtc2.pListCut.Count > 0)
+							continue;
 						else
 							isCut = -1;
+
+						if ((isHole == 1 || isNut == 1 || isCut == 1) && (isHole == 2 || isNut == 2 || isCut == 2))
+							continue;
 
 						// isEqual is true only when no list matched directly, so the pair matches
 						// only as mirrors or has no machining at all. Such pairs are merged only
