@@ -424,10 +424,10 @@ namespace Cnc3D {
                     g = g2;
                     h = h2;
                     pl.AddPoint(new CPolyPt(0, g, h));
-                    g = g2 + ld * Math.Sin(ang);
+                    g = g2 - ld * Math.Sin(ang);
                     h = h2 + ld * Math.Cos(ang);
                     pl.AddPoint(new CPolyPt(0, g, h));
-                    g = g1 + ld * Math.Sin(ang);
+                    g = g1 - ld * Math.Sin(ang);
                     h = h1 + ld * Math.Cos(ang);
                     pl.AddPoint(new CPolyPt(0, g, h));
 
