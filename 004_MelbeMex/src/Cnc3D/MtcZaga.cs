@@ -647,7 +647,7 @@ namespace Cnc3D
 			{
 				kont.AddLine(PntStart, PntEnd);
 
-				kont.SetAllZ(deb - Dep);
+				kont.SetAllZ(Side == Sides.TOP ? deb - Dep : Dep);
 				kont.Tool = nutTool;
 				kont.Corr = ToolCorrection.Right;
 				return resultList;
