@@ -31,8 +31,8 @@ namespace Cnc3D
             panel = new CabinetPanel();
             panel.Type = "Standard";
             // The ID is a four-digit sequence based on the panels already in the project. For
-            // example, 4 existing panels give "0005".
-            panel.ID = (project.Panels.Count + 1).ToString("D4");
+            // example, 4 existing panels give "0005" for side 1 and "0006" for side 2.
+            panel.ID = (project.Panels.Count + side).ToString("D4");
             panel.Barcode = pMtc.GetCncFileName(side);
             panel.Name = panel.Barcode + "-" + pMtc.elem.SumnikToSicnik();
             panel.MaterialID = pMtc.sif_mat;
