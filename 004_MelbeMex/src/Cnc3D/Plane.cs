@@ -542,7 +542,7 @@ namespace Cnc3D
             angA = MtConvert.RadToDeg(angA);
 
             // IsVerticalCut needs Normal.z == 0, so the normal is flattened temporarily. It is
-            // restored only on the success path and stays flattened when false is returned.
+            // restored before returning, on both success and failure.
             v = Normal.Clone();
             Normal.z = 0;
 
@@ -559,13 +559,14 @@ namespace Cnc3D
                     zT = fz;
                 }
 
+                Normal = v.Clone();
                 if (!TestZcoordinates(z, zT))
                     return false;
 
-                Normal = v.Clone();
                 return true;
             }
 
+            Normal = v.Clone();
             return false;
         }
 
