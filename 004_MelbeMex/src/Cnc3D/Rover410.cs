@@ -498,6 +498,7 @@ namespace Cnc3D
             string s, dep, xc, rad;
 
             bool ins_cut_in_end = false;
+            bool flav_closed = false;
 
             pCode.Add("B_AS");
 
@@ -611,16 +612,17 @@ namespace Cnc3D
                                 s += "END";
                                 pCode.Add(s);
                             }
-                            // The closing FLAV for the last outline is written only on the final
+                            // The closing FLAV for the last outline is written on the final
                             // element of the final list entry; if the last entry is skipped, for
-                            // example because it is a hole or has the default side, no closing
-                            // FLAV follows.
+                            // example because it is a hole or has the default side, the closing
+                            // FLAV is written after the loop.
                             if (i == pMtc.pListKontura.Count - 1 &&
                                 j == pKont.Count - 1)
                             {
                                 s = "FLAV" + EOL;
                                 s += "END";
                                 pCode.Add(s);
+                                flav_closed = true;
                             }
                         }
                         ins_cut_in_end = true;
@@ -631,6 +633,13 @@ namespace Cnc3D
                         pMtc.DeleteKontura(ref i);
                     }
                 }
+            }
+
+            if (ins_cut_in_end == true && flav_closed == false)
+            {
+                s = "FLAV" + EOL;
+                s += "END";
+                pCode.Add(s);
             }
         }
 
