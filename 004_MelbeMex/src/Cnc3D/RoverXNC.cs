@@ -992,9 +992,8 @@ namespace Cnc3D
                             stevec += 10;
 
                             // The final L=POFF is written only after the last segment of the last
-                            // list entry. If that entry is a bottom-side or hole contour it is
-                            // skipped, and no closing POFF or park is set.
-                            if (i == (pMtc.pListKontura.Count - 1))
+                            // emitted contour. Bottom-side and hole contours after it are skipped.
+                            if (pMtc.pListKontura.Skip(i + 1).All(k => k.Side == Sides.BOT || k.IsHole()))
                             {
                                 if (last)
                                 {
@@ -1100,6 +1099,13 @@ namespace Cnc3D
                     // first C-type pass.
                     if (!pant)
                     {
+                        if (hor_C)
+                        {
+                            line += "L=POFF" + EOL;
+                            stevec += 10;
+                            line += "N" + stevec.ToString() + SPACE;
+                            hor_C = false;
+                        }
                         UT = saw.Tool.Parse(',', 0);
                         agregat = saw.Tool.Parse(',', 1);
 
