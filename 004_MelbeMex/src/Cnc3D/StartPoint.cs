@@ -51,12 +51,13 @@ namespace Cnc3D
 		public void Collapse()
 		{
 			StartPoint root;
+			// Clearing every entry first means a root cannot keep stale children before its
+			// own sub-operations are re-added below.
+			foreach (var s in this)
+				s.Obdelave.Clear();
 			for (int j = 0; j < this.Count; j++)
 			{
 				var sp = this[j];
-				// Clearing every entry first means a root cannot keep stale children before its
-				// own sub-operations are re-added below.
-				sp.Obdelave.Clear();
 				if (sp.st_obd > 0) {
 					// Throws if no root with the same zap_st and st_obd 0 exists, so this only
 					// works on a list that Expand produced.
