@@ -169,6 +169,7 @@ namespace Cnc3D
             DepInPocket = hole.DepInPocket;
             SandwichHole = hole.SandwichHole;
             CorrHole = hole.CorrHole;
+            dowel = hole.dowel;
             ElemLen = hole.ElemLen;
             ElemWid = hole.ElemWid;
             ElemThk = hole.ElemThk;
