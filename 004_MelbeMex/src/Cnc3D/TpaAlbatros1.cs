@@ -413,16 +413,16 @@ namespace Cnc3D
                     else
                     {
                         // A two-step contour is duplicated. The copy, with no steps, runs at the
-                        // original depth of the first item and is inserted at index k, while this
+                        // original depth of the first item and is inserted after index k, while this
                         // contour is set to FirstDep.
-                        if (kontura.NoSteps == 2)
+                        if (i == 0 && kontura.NoSteps == 2)
                         {
                             MtcKontura kont2 = new MtcKontura();
                             kont2.CopyData(kontura);
                             kont2.NoSteps = 0;
-                            kontura.SetAllZ(kontura.FirstDep);
                             kont2.SetAllZ(kontura[0].z1);
-                            pMtc.pListKontura.Insert(k, kont2);
+                            kontura.SetAllZ(kontura.FirstDep);
+                            pMtc.pListKontura.Insert(k + 1, kont2);
                         }
 
                         // The SETUP line goes out once, before the first segment of a contour.

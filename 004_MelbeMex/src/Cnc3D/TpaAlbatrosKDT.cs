@@ -312,7 +312,7 @@ namespace Cnc3D
                             // changes this value to 1 when it is 0, so a zero skin is never used.
                             pKontura.SetAllZ(cncSettings.MinAreaFormattingLeaveThk);
                         }
-                        else if ((pMtc.Area <= cncSettings.MinAreaFormattingDouble) || (pMtc.deb >= cncSettings.MinThkFormattingDouble))
+                        else if (pKontura.NoSteps != -1 && ((pMtc.Area <= cncSettings.MinAreaFormattingDouble) || (pMtc.deb >= cncSettings.MinThkFormattingDouble)))
                         {
                             // Two steps mark the contour for splitting in WriteKontura: the first
                             // pass goes to FirstDep, which is 2, and the second goes to the full
@@ -407,22 +407,19 @@ namespace Cnc3D
                     else
                     {
                         // This split runs only for formatting contours marked by ProcessKontura.
-                        if (kontura.NoSteps == 2)
+                        if (j == 0 && kontura.NoSteps == 2)
                         {
                             MtcKontura kont = new MtcKontura();
                             kont.CopyData(kontura);
-                            kont.NoSteps = 0;
-                            // The original contour is set to the first-pass depth and the copy to
-                            // the full depth read from the first item. This runs on every item of
-                            // a multi-item contour, so it relies on the first item holding the
-                            // full depth on the first pass.
-                            kontura.SetAllZ(kontura.FirstDep);
+                            kont.NoSteps = -1;
+                            // The copy takes the full depth read from the first item, before the
+                            // original contour is set to the first-pass depth.
                             kont.SetAllZ(kontura[0].z1);
-                            // Inserting the copy at index i pushes the current contour to i+1, so
-                            // the shallow first pass is emitted first and the loop reaches the
-                            // original full-depth pass on a later iteration. The copy has NoSteps
-                            // 0, so it is not split again.
-                            pMtc.pListKontura.Insert(i, kont);
+                            kontura.SetAllZ(kontura.FirstDep);
+                            // Inserting the copy after index i lets the shallow first pass be
+                            // emitted first; once it is deleted the loop reaches the full-depth
+                            // copy. The copy has NoSteps -1, so it is not split again.
+                            pMtc.pListKontura.Insert(i + 1, kont);
                         }
                         if (j == 0)
                             WriteStartPoint(data, kontura);
