@@ -1116,7 +1116,7 @@ namespace Cnc3D
             string parameters =
             "W#1052{ " +
             "::WT2 " +
-                "WS=6 " +
+                "WS=" + cnt++ + " " +
                 "#8098=lame.tmcr " +
                 "#6=1 " +
                 "#8503=" + (wid > tool.Thk ? wid.FormatUni(1) : "") + " " +
@@ -1125,7 +1125,7 @@ namespace Cnc3D
                 "#8509=2 " +
                 "#8510=" + x1.FormatUni(1) + " " +
                 "#8511=" + y1.FormatUni(1) + " " +
-                "#8512=10 " +
+                "#8512=" + (-dep).FormatUni(1) + " " +
                 "#8514=1 " +
                 "#8515=1 " +
                 "#8516=" + tool.Tool + " " +

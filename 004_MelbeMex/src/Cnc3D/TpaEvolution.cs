@@ -224,7 +224,7 @@ namespace Cnc3D {
                     } else if (pData.dy != 0 && pData.dx == 0) {
                         pSide1.Add("W#1903{ ::WT2 WS=" + cnt++ + 
                             " #8020=" + pData.xm.FormatUni(1) + 
-                            " #8098=ripycnc.tmcr #6=" + hole_force + 
+                            " #8098=ripycnc.tmcr #6=1" + 
                             " #8511=" + pData.ym.FormatUni(3) +
                             " #8512=" + (-pData.dep).FormatUni(1) +
                             " #8513=" + pData.dia.FormatUni(1) +
@@ -541,15 +541,15 @@ namespace Cnc3D {
                         WriteStartPoint(pData, pKontura.Tool, pKontura.Corr, pKontura.Type);
                     } else {
                         // A two-step contour is split. A copy with NoSteps 0 keeps the current z
-                        // values and is inserted at index i, while the original is lowered to
+                        // values and is inserted after index i, while the original is lowered to
                         // FirstDep.
-                        if (pKontura.NoSteps == 2) {
+                        if (j == 0 && pKontura.NoSteps == 2) {
                             MtcKontura pKon = new MtcKontura();
                             pKon.CopyData(pKontura);
                             pKon.NoSteps = 0;
-                            pKontura.SetAllZ(pKontura.FirstDep);
                             pKon.SetAllZ(pKontura[0].z1);
-                            pMtc.pListKontura.Insert(i, pKon);
+                            pKontura.SetAllZ(pKontura.FirstDep);
+                            pMtc.pListKontura.Insert(i + 1, pKon);
                         }
                         // Only the first item writes a start point. The following lines and arcs
                         // continue from it.
@@ -990,8 +990,8 @@ namespace Cnc3D {
         private void AddSawXY(double x1, double y1, double x2, double y2, double dep, ToolCorrection corr, Saw tool) {
             string line = "W#1052{ ";
             line += "::WT2 ";
-            // This diagonal cut writes a fixed WS and depth and does not advance cnt.
-            line += "WS=6 ";
+            // The diagonal cut takes its WS from cnt and writes the requested depth.
+            line += "WS=" + (cnt++) + " ";
             line += "#8098=lame.tmcr ";
             line += "#6=1 ";
             line += "#8504=subang ";
@@ -999,7 +999,7 @@ namespace Cnc3D {
             line += "#8509=2 ";
             line += "#8510=" + x1.FormatUni(MtConvert.DIGITS_1) + " ";
             line += "#8511=" + y1.FormatUni(MtConvert.DIGITS_1) + " ";
-            line += "#8512=10 ";
+            line += "#8512=" + (-dep).FormatUni(MtConvert.DIGITS_1) + " ";
             line += "#8514=1 ";
             line += "#8515=1 ";
             line += "#8516=" + tool.Tool + " ";
