@@ -154,7 +154,7 @@ namespace Cnc3D
                     if (pHole.ver_modus == VerModes.Large || pHole.dep >= pMtc.deb)
                     {
                         if (vzLen != 0)
-                            spindelCode = "R" + strZcounter + "Q" + vzLen;
+                            spindelCode = "R" + strZcounter + "Q" + MtConvert.FormatUni(vzLen);
                     }
                     for (int r = 0; r < repTools; r++)
                     {
@@ -334,8 +334,8 @@ namespace Cnc3D
 
                         x2 = MtConvert.FormatUni(pData.x2, 3);
                         y2 = MtConvert.FormatUni(pData.y2, 3);
-                        // Z uses the segment's start depth z1, measured from the opposite face.
-                        z2 = MtConvert.FormatUni(pMtc.deb - pData.z1);
+                        // Z uses the segment's end depth z2, measured from the opposite face.
+                        z2 = MtConvert.FormatUni(pMtc.deb - pData.z2);
                         if (pData.type == MegaType.MSG_LINE)
                         {
                             pCode.Add("G1G90" + strV + g55 + "X" + x2 + "Y" + y2 + "Z" + z2);
