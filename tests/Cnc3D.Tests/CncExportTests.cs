@@ -147,6 +147,19 @@ namespace Cnc3D.Tests
         }
 
         [Fact]
+        public void ATpaHoleRecordNamesItsStepAndKeepsTheDrillFeedApart()
+        {
+            Cnc.Settings = new CncSettingsTpaLannevex { Path = dir };
+            Cnc.Settings.Drills.Add(new Drill(8, "1", "T1", 4000, 2.5));
+            Mtc mtc = Panel(Hole(100, 50, 12, -1));
+
+            new TpaLannevex(mtc).WriteCode();
+
+            string text = File.ReadAllText(Path.Combine(dir, "P1.cnc"));
+            Assert.Contains("W#81{ ::WTp WS=1 #8015=0 #1=100 #2=50 #3=-12 #1002=8  #2005=2.5 #1001=1 }W", text);
+        }
+
+        [Fact]
         public void TheProfilesComeBackFromTheSettingsFileWithTheirMachine()
         {
             var list = new CncSettingsList();

@@ -1191,7 +1191,7 @@ namespace Cnc3D
             string parameters =
             "W#81{ " +
                 "::WTp " +
-                "WS" + cnt++ + " " +
+                "WS=" + cnt++ + " " +
                 "#8015=" + 0 + " " +
                 "#1=" + hole.xm.FormatUni(1) + " " +
                 "#2=" + hole.ym.FormatUni(1) + " " +

@@ -315,18 +315,18 @@ namespace Cnc3D
                     else
                     {
                         // v prvo vrsto narediti zadnjo pot
-                        if (kontura.NoSteps == 2)
+                        if (j == 0 && kontura.NoSteps == 2)
                         {
                             MtcKontura pNewKontura = new MtcKontura();
                             pNewKontura.CopyData(kontura);
                             pNewKontura.NoSteps = 0;
-                            kontura.SetAllZ(kontura.FirstDep);
                             pNewKontura.SetAllZ(kontura[0].z1);
+                            kontura.SetAllZ(kontura.FirstDep);
                             // For a two-step contour a copy at the first contour Z is inserted at
-                            // the current index, and this contour is set to FirstDep, so the
-                            // shallower pass is not written in this iteration; after DeleteKontura
+                            // the next index, and this contour is set to FirstDep, so the
+                            // shallower pass is written in this iteration; after DeleteKontura
                             // removes this one the copy shifts into its place.
-                            pMtc.pListKontura.Insert(count, pNewKontura);
+                            pMtc.pListKontura.Insert(count + 1, pNewKontura);
                         }
                         // The start point is written only before the first element; after that
                         // each element writes only its end point.
@@ -382,7 +382,7 @@ namespace Cnc3D
                 }
                 else if (pZaga.xs == pZaga.xe)
                 {
-                    pSide1.Add("W#1052{ ::WT2 #8098=lame.mcr #8112=13  #8509=2 #8510=" + X + " #8511=" + Y + " #8512=" + (-scoring).FormatUni() + " #8513=" + DZ + " #8514=1 #8515=1 #8516=" + sawTool.Tool + " #8517=200 #8518=200 #8519=90 #8520=" + DX + " #8521=45 #8523=6 #8524=2 #8525=1 #8526=1 #8527=0 #8528=0 #8529=2 }W");
+                    pSide1.Add("W#1052{ ::WT2 #8098=lame.mcr #8112=13  #8509=2 #8510=" + X + " #8511=" + Y + " #8512=" + (-scoring).FormatUni() + " #8513=" + DZ + " #8514=1 #8515=1 #8516=" + sawTool.Tool + " #8517=200 #8518=200 #8519=90 #8520=" + Math.Abs(pZaga.ye - pZaga.ys).FormatUni() + " #8521=45 #8523=6 #8524=2 #8525=1 #8526=1 #8527=0 #8528=0 #8529=2 }W");
                 }
                 else
                 {
@@ -933,13 +933,13 @@ namespace Cnc3D
         void AddHole(MtcHole hole, List<string> list, Drill drill)
         {
             var s = "W#81{ ::WTp ";
-            s += "WS" + (cnt++).ToString() + " ";
+            s += "WS=" + (cnt++).ToString() + " ";
             s += "#8015=0 ";
             s += "#1=" + hole.xm.FormatUni(1) + " ";
             s += "#2=" + hole.ym.FormatUni(1) + " ";
             s += "#3=-" + hole.dep.FormatUni(1) + " ";
             s += "#1002=" + hole.dia.FormatUni(1) + " ";
-            s += drill.VZ > 0 ? " #2005=" + drill.VZ.FormatUni(1) : " ";
+            s += drill.VZ > 0 ? " #2005=" + drill.VZ.FormatUni(1) + " " : " ";
             s += "#1001=" + GetVerModus(hole.ver_modus) + " ";
             s += "}W";
 
