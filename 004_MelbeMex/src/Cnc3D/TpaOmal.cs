@@ -241,10 +241,11 @@ namespace Cnc3D
                     dec = hole.dep - Math.Floor(hole.dep);
                     decimal_M = Math.Round(dec, 5);
 
-                    // Both flags are declared outside the loop and are not reset, so a hole that
-                    // matches neither fraction inherits the flags of the previous matching hole.
+                    // Both flags are declared outside the loop, so a hole that matches neither
+                    // fraction sets both flags to 0.
                     if (hole.dia == 8 && decimal_M == 0.01) { VrtaStran = "1"; VrtaStran1 = "1"; }
                     else if (hole.dia == 8 && decimal_M == 0.99) { VrtaStran = "1"; VrtaStran1 = "0"; }
+                    else { VrtaStran = "0"; VrtaStran1 = "0"; }
 
                     double dist = 0;
                     if (hole.hor_dir == HorDirs.XP)      //u smjeru osi X+
