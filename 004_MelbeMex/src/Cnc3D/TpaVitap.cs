@@ -139,6 +139,9 @@ namespace Cnc3D
 					//находим остаток
 					double x = Math.Round(hole.dep - Math.Floor(hole.dep), 5); ;
 
+					stRi1 = "0";
+					stRi2 = "0";
+
 					//задало остаток сравниваем на 2.3 попадание в зубчитку
 					if (hole.dia == 8 && x == 0.01)
 					{
