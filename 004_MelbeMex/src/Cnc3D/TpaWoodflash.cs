@@ -303,8 +303,10 @@ namespace Cnc3D
                         // glue: depth 29.99 gives rest 0.99. Rounding to 5 places keeps the
                         // floating-point fraction comparable.
                         double rest = Math.Round(mhole.dep - Math.Floor(mhole.dep), 5);
-                        // dowelStart and dowelEnd are declared outside the loop and are only
-                        // assigned when one of these patterns matches.
+                        // dowelStart and dowelEnd are reset for each hole and are only set
+                        // when one of these patterns matches.
+                        dowelStart = "";
+                        dowelEnd = "";
                         if (insertDowels)
                         {
                             if (mhole.dia == 8 && rest == 0.01)
@@ -1297,7 +1299,7 @@ namespace Cnc3D
             Str += "TMC1 ";
             Str += "TR1 ";
             Str += "T" + tool.Tool + " ";
-            Str += "XF" + x2 + " ";
+            Str += "XF" + (x2).FormatUni(1) + " ";
             Str += "DN0 ";
             Str += "Z2EN0 ";
             Str += "CORD0";
@@ -1509,7 +1511,7 @@ namespace Cnc3D
         private void AddHole(double xm, double ym, MtcHole hole, List<string> list, string tool)
         {
             string Str = "W#81{ ::WTp ";
-            Str += "WS" + (cnt++) + " ";
+            Str += "WS=" + (cnt++) + " ";
             Str += "#8015=0 ";
             Str += "#1=" + (xm).FormatUni(1) + " ";
             Str += "#2=" + (ym).FormatUni(1) + " ";
