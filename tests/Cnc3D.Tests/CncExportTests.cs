@@ -160,6 +160,25 @@ namespace Cnc3D.Tests
         }
 
         [Fact]
+        public void EachSuctionConsoleOfAWoodWopPanelGetsItsOwnLine()
+        {
+            Cnc.Settings = new CncSettingsWoodWop25
+            {
+                Path = dir, ParamLen = "L", ParamWid = "B", ParamThk = "D", InsertConsoles = true,
+                ConsolesCnt = 6, ConsoleWid = 100, ConsoleMaxDist = 600, VakuumCnt = 4, VakuumX = 120, VakuumY = 120, VakuumMaxDist = 300,
+            };
+            Mtc mtc = Panel();
+            mtc.pListConsoles = new List<MtcConsole>();
+
+            new WoodWop25(mtc).WriteCode();
+
+            string[] lines = File.ReadAllText(Path.Combine(dir, "P1.mpr")).Split('\r');
+            Assert.Single(lines, l => l == "<070 \\Sauger\\");
+            Assert.Contains(lines, l => l.StartsWith("X0="));
+            Assert.Contains(lines, l => l.StartsWith("X1="));
+        }
+
+        [Fact]
         public void TheProfilesComeBackFromTheSettingsFileWithTheirMachine()
         {
             var list = new CncSettingsList();

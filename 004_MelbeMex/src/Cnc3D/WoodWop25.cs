@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using VelraLin;
@@ -174,9 +175,9 @@ namespace Cnc3D
             tmp += "AN=" + kol + EOL;
             tmp += "AB=" + raster + EOL;
             // The values are rounded to 3 decimals. For example, kot = π/2 gives XR=0 and YR=1.
-            // ToString uses the current culture, unlike the FormatUni values.
-            tmp += "XR=" + Math.Round(Math.Cos(kot), 3).ToString() + EOL;
-            tmp += "YR=" + Math.Round(Math.Sin(kot), 3).ToString() + EOL;
+            // ToString uses the invariant culture, like the FormatUni values.
+            tmp += "XR=" + Math.Round(Math.Cos(kot), 3).ToString(CultureInfo.InvariantCulture) + EOL;
+            tmp += "YR=" + Math.Round(Math.Sin(kot), 3).ToString(CultureInfo.InvariantCulture) + EOL;
             // A through hole gets no depth, so the machine uses its own through-depth.
             if (mode != VerModes.Penetrated)
                 tmp += "TI=" + dep;
@@ -672,16 +673,17 @@ namespace Cnc3D
         {
             MtcConsole pData;
             string strPr;
+            int n = 0;
 
             for (int i = 0; i < pMtc.pListConsoles.Count; i++)
             {
-                if (i == 0)
+                if (n == 0)
                 {
                     pCode.Add("<070 \\Sauger\\");
                 }
 
                 pData = pMtc.pListConsoles[i];
-                strPr = "X" + i.ToString() + "=" + MtConvert.FormatUni(pData.xs);
+                strPr = "X" + n.ToString() + "=" + MtConvert.FormatUni(pData.xs);
 
                 for (int j = 0; j < pData.VakuumCount(); j++)
                 {
@@ -690,7 +692,8 @@ namespace Cnc3D
                 }
 
                 pCode.Add(strPr);
-                // The index i written into the X name is read before DeleteConsole adjusts it.
+                // The X name uses the count of consoles written, since DeleteConsole adjusts i.
+                n++;
                 pMtc.DeleteConsole(ref i);
             }
         }
