@@ -137,8 +137,9 @@ namespace Cnc3D
             if (pMtc.cnc_data == null) { return; }
 
             // On the second side of a double-sided part the sub-programs are not written again, so
-            // they run only once per part.
-            if (pMtc.SidesCount == MtcSides.DoubleSided && pMtc.CurrentSide == 2)
+            // they run only once per part; when both sides share one file, its end ones are
+            // written here.
+            if (pMtc.SidesCount == MtcSides.DoubleSided && pMtc.CurrentSide == 2 && !(pMtc.DoubleSided && place.ToUpper() == "E"))
             {
                 return;
             }
@@ -911,6 +912,15 @@ namespace Cnc3D
             dir.Normalize();
             wi = MtConvert.RadToDeg(dir.AngleOfVector_XY());
 
+            if (cncSettings.Nicla == WWnullpoints.RightBack)
+            {
+                wi = (wi + 180) % 360;
+            }
+            else if (cncSettings.Nicla == WWnullpoints.LeftBack)
+            {
+                wi = (360 - wi) % 360;
+            }
+
             line += "CA=\"" + MtConvert.FormatUni(wi, 3) + "\"\r\n";
             line += "WI=\"" + MtConvert.FormatUni(eh, 3) + "\"\r\n";
 
@@ -994,7 +1004,7 @@ namespace Cnc3D
 
                             // A right back origin turns the repeat direction by 180°. A left back
                             // origin mirrors Y, so only directions other than along X (0 or 180)
-                            // are turned.
+                            // are mirrored.
                             if (cncSettings.Nicla == WWnullpoints.RightBack)
                             {
                                 angle += 180;
@@ -1003,7 +1013,7 @@ namespace Cnc3D
                             {
                                 if ((angle != 0) && (angle != 180))
                                 {
-                                    angle += 180;
+                                    angle = -angle;
                                 }
                             }
 
@@ -1014,6 +1024,7 @@ namespace Cnc3D
                         }
                         else if (pHole.type == MtcHoleTypes.Horizontal)
                         {
+                            HorDirs origDir = pHole.hor_dir;
                             // The hole direction is changed on the hole object itself, and the
                             // repeat spacing is negated, so the row runs the same way in mirrored
                             // coordinates.
@@ -1077,6 +1088,7 @@ namespace Cnc3D
                             }
                             else if (!HorHoleData(xm, ym, zm, dia, dep, pHole.hor_dir, raster, kol, kot))
                             {
+                                pHole.hor_dir = origDir;
                                 continue;
                             }
                         }
@@ -1132,6 +1144,7 @@ namespace Cnc3D
                 xm = ProcessX(lamello.xm);
                 ym = ProcessY(lamello.ym);
                 zm = lamello.zm;
+                cmp = "";
 
                 // A 5-axis machine uses one universal component. Otherwise only vertical (±90) or
                 // horizontal (0) fittings have a component, and other angles fall through to the
@@ -1467,6 +1480,7 @@ namespace Cnc3D
                     MtcHole hole = pKontura.ToHole();
 
                     VerHoleData(ProcessX(hole.xm), ProcessY(hole.ym), hole);
+                    pMtc.DeleteKontura(ref i);
                     continue;
                 }
 
@@ -1940,6 +1954,7 @@ namespace Cnc3D
             {
                 // Contour numbers start again at 1 in each file.
                 ko = 1;
+                table2 = false;
 
                 pCode.Clear();
                 WriteHeader();
@@ -2039,7 +2054,7 @@ namespace Cnc3D
             }
         }
         /// <summary>
-        /// Set by SetTable(2) and read when the program is closed. It is not reset between files.
+        /// Set by SetTable(2) and read when the program is closed. It is reset at the start of each file.
         /// </summary>
         private bool table2 = false;
 
