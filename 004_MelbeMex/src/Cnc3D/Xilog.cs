@@ -501,6 +501,7 @@ namespace Cnc3D
 				{
 					MtcHole hole = kontura.ToHole();
 					AddHoleB(hole.xm, ProcessY(hole.ym), ProcessZ(hole.dep), hole.Tool);
+					pMtc.DeleteKontura(ref i);
 				}
 				else
 				{
@@ -693,7 +694,7 @@ namespace Cnc3D
 					{
 						string full = "";
 						if (v != 0)
-							full = " V=" + v;
+							full = " V=" + MtConvert.FormatUni(v);
 						pCode.Add("C=" + ((int)cut.Corr).ToString() + " S=0");
 						pCode.Add("G0 X=" + xs + " Y=" + ys + " Z=" + ze + full + " T=" + tool);
 						pCode.Add("G1 X=" + xe + " Y=" + ye + " Z=" + ze + full);
