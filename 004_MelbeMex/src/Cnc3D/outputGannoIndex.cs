@@ -642,7 +642,7 @@ namespace Cnc3D
                     else if (pPrgMAIN2 == null)
                         pPrgMAIN2 = AddPrg(pIdx, "", "MAIN2", mtcList[pIdx]);
 
-                    if (pPrgMAIN2 != null)
+                    if (pPrgMAIN2 != null && pPrgMAIN.right != pPrgSP)
                         pPrgMAIN2.right = pPrgSP;
                     else
                         pPrgMAIN.right = pPrgSP;
