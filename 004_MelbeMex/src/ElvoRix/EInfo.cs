@@ -463,8 +463,16 @@ namespace ElvoRix
                 switch (i)
                 {
                     // A "$hole" entity carries only its PosKey. Returning here also skips
-                    // HandleCorners and the null guards for ExtraMat/CncData below.
-                    case 0: PosKey = str; if (PosKey == "$hole") return; break;
+                    // HandleCorners, so ExtraMat, CncData and CncEdgeOD are set before returning.
+                    case 0: PosKey = str;
+                        if (PosKey == "$hole")
+                        {
+                            if (ExtraMat == null) ExtraMat = new ExtraMaterialList();
+                            if (CncData == null) CncData = new EinfoCncSettingList();
+                            if (CncEdgeOD == null) CncEdgeOD = "0000";
+                            return;
+                        }
+                        break;
                     case 1: ElemKey = str; break;
                     case 2: SetOsnMat(str); break;
                     case 3: this.L = str.StrToFloatDef(0); break;
