@@ -208,6 +208,7 @@ namespace ElvoRix
                         }
 
                         // Bemassung schon vorhandenes Item berechnen
+                        if (!(ent is CMegaObj3D)) break;
                         ((CMegaObj3D)ent).GetCuboidDimensions(out prop1, out prop2, out prop3);
                         prop1 = Math.Round(prop1, 2);
                         prop2 = Math.Round(prop2, 2);
