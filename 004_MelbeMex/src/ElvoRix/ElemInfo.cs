@@ -88,13 +88,13 @@ namespace ElvoRix {
       else MessageBox.Show("Error setting data: List index out of bounds!");
     }
     /// <summary>
-    /// Matches by prefix, so key "W" also finds "Width=..."; a line with no '=' throws.
+    /// Matches by prefix, so key "W" also finds "Width=..."; a line with no '=' is skipped.
     /// </summary>
     private string FindString(string key, string defVal) {
       foreach (string s in Info) {
         if (s.IndexOf(key) == 0) {
           string[] data = s.Split('=');
-          return data[1];
+          if (data.Length > 1) return data[1];
         }
       }
       return defVal;
