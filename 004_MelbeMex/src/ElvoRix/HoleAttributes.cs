@@ -138,9 +138,9 @@ namespace ElvoRix
             uint res = Megacad.Call.DoLayerDlg(work);
 
             // When the dialog returns the same number, the original object is returned, so the
-            // grid sees no change. Otherwise a uint is returned for a UInt16 property.
+            // grid sees no change. Otherwise the result is returned as a UInt16 to match the property.
             if (res == work) return value;
-            return res;
+            return (UInt16)res;
 
 
         }
@@ -164,7 +164,7 @@ namespace ElvoRix
             uint res = Megacad.Call.DoGroupDlg(work);
 
             if (res == work) return value;
-            return res;
+            return (UInt16)res;
 
         }
 
