@@ -85,6 +85,7 @@ namespace ElvoRix
                         einfo.ExChangeInfo();
                     }
 
+                    info = "";
                     switch (type)
                     {
                         case InfoTextTypes.PositionName:
