@@ -281,17 +281,17 @@ namespace ElvoRix
 
             // Entities are collected outside layout mode and the sheet is re-entered afterwards,
             // including on the early return below.
-            if (layDta.sid > 0)
+            if (layDta != null && layDta.sid > 0)
                 Megacad.Call.SetCurrentSheet(0);//exit layout will set cursor position on zero
 
             if (!GetZoom(ref rect, true))
             {
-                if (layDta.sid > 0)
+                if (layDta != null && layDta.sid > 0)
                     Megacad.Call.SetCurrentSheet(layDta.sid);
                 return;
             }
 
-            if (layDta.sid > 0)
+            if (layDta != null && layDta.sid > 0)
                 Megacad.Call.SetCurrentSheet(layDta.sid);//enter layout will set cursor position on zero
 
             dview.bpnt.x = (rect.pntLowerLeft.x + rect.pntUpperRight.x) / 2;
