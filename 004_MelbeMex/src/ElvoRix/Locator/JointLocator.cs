@@ -387,7 +387,8 @@ namespace ElvoRix.Locator
                     double lr = lMin - minProj;
                 
                     if(lr > Compare.EPS &&
-                        lr < maxJointTrimDistance)
+                        lr < maxJointTrimDistance &&
+                        maxProj - lMax > Compare.EPS)
                     {
                         // The clip rectangle reaches 1000 units from the edge in both directions,
                         // so it is assumed to cover everything beyond the edge.
@@ -399,7 +400,8 @@ namespace ElvoRix.Locator
 
                     double rr = maxProj - lMax;
                     if(rr > Compare.EPS &&
-                        rr < maxJointTrimDistance)
+                        rr < maxJointTrimDistance &&
+                        lr > Compare.EPS)
                     {
                         var dxr = lineDir * 1000;
                         var dyr = dir * 1000;
