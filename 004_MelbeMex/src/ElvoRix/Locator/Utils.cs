@@ -85,7 +85,7 @@ namespace ElvoRix.Locator
             double s = (-s1_y * (p1.x - p3.x) + s1_x * (p1.y - p3.y)) / d;
             double t = (s2_x * (p1.y - p3.y) - s2_y * (p1.x - p3.x)) / d;
 
-            if (Double.IsInfinity(t))
+            if (Double.IsInfinity(t) || Double.IsNaN(t))
                 return null;
             // The lines are treated as infinite, so the point may lie outside both segments.
             return new IntersectionResult { a = new CPoint2D(p1.x + (s1_x * t), p1.y + (s1_y * t)) };
