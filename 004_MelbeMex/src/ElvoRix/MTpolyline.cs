@@ -63,6 +63,8 @@ namespace ElvoRix
             double angle = Math.PI + secondAngle - firsAngle;
             if (angle > 2 * Math.PI)
                 angle = angle - 2 * Math.PI;
+            if (angle < 0)
+                angle = angle + 2 * Math.PI;
             return angle;
         }
 
@@ -299,10 +301,10 @@ namespace ElvoRix
                 }
                 else
                 {   //če je nagnjena
-                    // A slanted segment is tested only against its infinite line: y is
-                    // interpolated from x, with no check that pnt lies between the segment's ends.
+                    // A slanted segment is tested against its line: y is interpolated from x,
+                    // and x must lie between the segment's ends.
                     double yy = (pnt.x - pointStart.x) * (pointEnd.y - pointStart.y) / (pointEnd.x - pointStart.x) + pointStart.y;
-                    if (Compare.IsEqual(yy, pnt.y))
+                    if (Compare.IsEqual(yy, pnt.y) && ((Compare.IsMoreEqual(pnt.x, pointStart.x) && Compare.IsLessEqual(pnt.x, pointEnd.x)) || (Compare.IsLessEqual(pnt.x, pointStart.x) && Compare.IsMoreEqual(pnt.x, pointEnd.x))))
                     {
                         idx = i + 1;
                         break;
