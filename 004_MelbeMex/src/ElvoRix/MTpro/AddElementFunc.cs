@@ -496,7 +496,7 @@ namespace ElvoRix.MTpro
       MTproMacro mac = MTproMacro.Create(positionNode, mtproBasicInfo, dpt);
       Megacad.Redraw();
       
-      if (createdElement is ProfilNode)
+      if (createdElement is ProfilNode && mac != null)
       {
         int mir = 0;
         // Each click toggles one mirror flag, cycling Mir1, Mir2, Mir1, Mir2 with mir going 0, 1,
@@ -518,9 +518,10 @@ namespace ElvoRix.MTpro
       // Draws a red preview at pnt on a layer set to ushort.MaxValue, then waits for input. A
       // click flips Mir between 0 and 1, undoes the preview and redraws it. Any other input ends
       // the loop.
+      var thickness = createdElement.T.Value;
       while (true)
       {
-        // A fixed preview thickness. This overwrites the node's T.
+        // A fixed preview thickness. The node's T is restored after the loop.
         createdElement.T.Value = 19;
         CMegaObj3D createdSweep = createdElement.GetMegacadObject(true);
         createdSweep.ecs.Origin = new CPoint3D(pnt);
@@ -540,6 +541,7 @@ namespace ElvoRix.MTpro
       }
       // Undoes the last preview that is still on screen.
       Megacad.Undo();
+      createdElement.T.Value = thickness;
     }
 
     private static bool SelectProfilMirror(ProfilNode createdElement, int mir)
@@ -567,9 +569,9 @@ namespace ElvoRix.MTpro
         CMegaObj3D createdSweep = createdElement.GetMegacadObject();
         if (createdSweep == null)
           return;
-        // The preview is offset by the macro position, because pnt is in world space and the
-        // profile is relative to the macro.
-        createdSweep.ecs.Origin = new CPoint3D(pnt) + mac.Position;
+        // The preview is placed at the element's offset from the macro, added to the macro
+        // position, because the profile is relative to the macro.
+        createdSweep.ecs.Origin = new CPoint3D(Convert.ToDouble(createdElement.X.Value), Convert.ToDouble(createdElement.Y.Value), Convert.ToDouble(createdElement.Z.Value)) + mac.Position;
         createdSweep.CreateAndDispose();
         Megacad.Savecount();
         Megacad.Redraw();
@@ -789,10 +791,10 @@ namespace ElvoRix.MTpro
       if (autoParam)
       {
         // Uses the inserted macro when there is one, otherwise the element. In the sweep and prism
-        // cases macNew is null, so Position is not available here.
+        // cases macNew is null, so pnt gives the old position instead.
         NodeObject obj = (NodeObject)macro ?? createdElement;
         CPoint3D newPosition = new CPoint3D(Convert.ToDouble((obj.Parameters["X"] as ParFloat).Value), Convert.ToDouble((obj.Parameters["Y"] as ParFloat).Value), Convert.ToDouble((obj.Parameters["Z"] as ParFloat).Value));
-        CPoint3D oldPosition = macNew.Position.Clone();
+        CPoint3D oldPosition = macNew != null ? macNew.Position.Clone() : new CPoint3D(pnt);
 
         PointToElemPar point2elem = new PointToElemPar(false, (int axis) =>
         {
