@@ -404,6 +404,22 @@ namespace MTpro.Tests
             Assert.DoesNotContain(list.Single().NodeData.GetElements(), e => e.Name == "Blok");
         }
 
+        /// <summary>A selection without a panel (a line outside the cabinet) ends MB without a block.</summary>
+        [Fact]
+        public void MB_OnNoPanel_AddsNoBlock()
+        {
+            Host.Reset();
+            Assert.Empty(Command.Run(() => Assert.NotNull(Cabinet())));
+            var line = new CMegaLine(0, 0, 100, 0);
+            line.CreateEntity();
+            Host.Picks("select " + line.id);
+
+            Assert.Empty(Command.Run(commands["MB"]));
+            MTproMacroList list = null;
+            Assert.Empty(Dialogs.Closing(() => list = new MTproMacroList(true, true, false)));
+            Assert.DoesNotContain(list.Single().NodeData.GetElements(), e => e.Name == "Blok");
+        }
+
         [Fact]
         public void EXPL_MovesThePickedElementAlongX()
         {

@@ -47,6 +47,7 @@ namespace ElvoRix.MTpro
             using (FormBlock frm = new FormBlock())
             {
                 frm.BlockList = FillElementNodeList();
+                if (list.Count == 0) return;
 
                 // Only when all panels have Ks 4 is the size measured from their geometry;
                 // otherwise the first panel's length and width are offered.
