@@ -102,6 +102,7 @@ namespace ElvoRix.MTpro
         {
             this.Type = node.Type;
             this.Operation = node.Operation;
+            this.LastEid = node.LastEid;
         }
 
         public override NodeObject Clone()
