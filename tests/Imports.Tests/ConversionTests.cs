@@ -75,6 +75,22 @@ namespace Imports.Tests
         }
 
         /// <summary>
+        /// A top-level last element id (LEID) is left out of a file's tree (it is a position's), and a negative
+        /// RotY without a formula turns positive and keeps no formula.
+        /// </summary>
+        [Fact]
+        public void ConvMtsFile_TakesTheLastEidAndAnUnformulatedRotY()
+        {
+            string mts = Mts("mts/Leid.mts", Cabinet.Take(8).Concat(new[] { "LEID=5" }).Concat(Cabinet.Skip(8))
+                .Select(l => l.Replace("|T=18=", "|T=18=|RotY=-30=")).ToArray());
+            Assert.Single(Command.Run(ConvertMts.ConvertMtsFile, Answer.Files(mts)));
+
+            var rotY = Read(mts).NodeData.Nodes.Single().Parameters["RotY"];
+            Assert.Equal(30d, rotY.Value);
+            Assert.True(string.IsNullOrEmpty(rotY.Formula), rotY.Formula);
+        }
+
+        /// <summary>
         /// ConvMtsFolder (top folder only) or ConvMtsFolders (with subfolders) on the templates
         /// folder, the folder dialog's start, confirmed; returns the top and the nested file.
         /// </summary>

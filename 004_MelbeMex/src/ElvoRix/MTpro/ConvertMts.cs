@@ -168,10 +168,11 @@ namespace ElvoRix.MTpro {
                   currentNodeType = (ConvertMts.NodeType)MtConvert.StrToInt(split[1]);
                 }
                 catch {
-                  // file.Substring(path.Length) throws when file is null. In lines mode this
-                  // happens if the message is reached, because this path, unlike the default
-                  // cases, has no null check.
-                  MessageBox.Show(file.Substring(path.Length) + "\n\nUnknown Type " + split[1]);
+                  // file.Substring(path.Length) throws when file is null. In lines mode the
+                  // message is skipped, because this path, like the default cases, checks for a
+                  // null file.
+                  if (!String.IsNullOrEmpty(file))
+                    MessageBox.Show(file.Substring(path.Length) + "\n\nUnknown Type " + split[1]);
                 }
               }
               else if (split[0] == "Name" || split[0] == "N") {
@@ -232,7 +233,8 @@ namespace ElvoRix.MTpro {
                       chamfer3DNode = new Chamfer3DNode(currentName);
                       break;
                     case Operations.Undefined:
-                      MessageBox.Show(file.Substring(path.Length) + "\n\nOperation not supported: " + currentOper.ToString());
+                      if (!String.IsNullOrEmpty(file))
+                        MessageBox.Show(file.Substring(path.Length) + "\n\nOperation not supported: " + currentOper.ToString());
                       break;
                   }
                   // The parent must already be in the tree; otherwise the new operation node is
@@ -285,7 +287,7 @@ namespace ElvoRix.MTpro {
                   // basicInfo. ConvertParam leaves "Dt" out when the parameter string contains
                   // "Rwb", and then this lookup finds nothing.
                   if (currentOperationType == 2) {//operacija za luknjanje
-                    if (basicInfo != null) {
+                    if (basicInfo != null && nParams["Dt"] != null) {
                       basicInfo.DrawHoles = nParams["Dt"].ValueBool;
                     }
                   }
@@ -693,9 +695,8 @@ namespace ElvoRix.MTpro {
                         cNode = posNode.AddCommonNode(CommonNodeNames.Interiors);
                       }
 
-                      // posNode is not checked for null here. In file mode, root is not a
-                      // PositionNode, so this dereference throws.
-                      var node = posNode.GetNode((holeNode as MTShelveHoles).Parameters["LimSh"].ValueUInt) as ElementNode;
+                      // In file mode, root is not a PositionNode, so no node is looked up.
+                      var node = posNode == null ? null : posNode.GetNode((holeNode as MTShelveHoles).Parameters["LimSh"].ValueUInt) as ElementNode;
                       if (node == null) {
                         if (cNode != null) {
                           cNode.Nodes.Add(holeNode, false);
@@ -708,7 +709,7 @@ namespace ElvoRix.MTpro {
                       // When no shelf Eid was stored, the limits of the interior are computed and
                       // the shelf is taken from the first limit whose five boundary Eids match
                       // this node's own.
-                      if ((holeNode as MTShelveHoles).Parameters["LimSh"].ValueUInt == 0) {
+                      if (cNode != null && (holeNode as MTShelveHoles).Parameters["LimSh"].ValueUInt == 0) {
                         Limits lim = new Limits(root);
                         lim.FindLimits(LimitTypes.LIM_NOT, cNode.FullPath + ".Dummy");
                         lim = lim.WithShelves(root, nParams["NumS"].ValueInt > 0);
@@ -882,9 +883,9 @@ namespace ElvoRix.MTpro {
                 }
               }
               else if (split[0] == "LEID") {
-                // LEID is applied only at top level. The cast to PositionNode gives null in file
-                // mode, and the assignment then throws.
-                if (String.IsNullOrEmpty(currentParent))
+                // LEID is applied only at top level. In file mode root is not a PositionNode, so
+                // the key is ignored there.
+                if (String.IsNullOrEmpty(currentParent) && root is PositionNode)
                   (root as PositionNode).LastEid = (uint)MtConvert.StrToInt(split[1]);
               }
               else if (split[0] == "Eid") {
@@ -1074,7 +1075,7 @@ namespace ElvoRix.MTpro {
             pKeyValue = pKeyValue.Substring(1);
             if (pKeyFormula.StartsWith("-"))
               pKeyFormula = pKeyFormula.Substring(1);
-            else
+            else if (!String.IsNullOrEmpty(pKeyFormula))
               pKeyFormula = "-(" + pKeyFormula + ")";
           }
           else {
