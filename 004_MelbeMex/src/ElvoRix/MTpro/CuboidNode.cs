@@ -27,7 +27,7 @@ namespace ElvoRix.MTpro
         /// <summary>
         /// Sets the ECS at the box centre for each coordinate system, swapping which of l, w and t
         /// lies on each axis. Ks 99 keeps the base orientation without an offset. Any other Ks
-        /// reuses the previous ElemEcs, and the moves below then build on it.
+        /// is treated like Ks 99.
         /// </summary>
         public override void InitializeEcs()
         {
@@ -70,6 +70,7 @@ namespace ElvoRix.MTpro
                     ElemEcs.Move(t / 2.0, -w / 2.0, l / 2.0);
                     break;
                 case 99:
+                default:
                     ElemEcs = new CMat44(Matrix4x4.Ks1);
                     break;
             }

@@ -52,11 +52,12 @@ namespace ElvoRix.MTpro
             double d = Dep.Value;
 
             // Opposite Ks pairs (1/6, 2/4, 3/5) share one axis; the move centres the cylinder on
-            // its depth, e.g. Dep 18 shifts by 9.
+            // its depth, e.g. Dep 18 shifts by 9. Any other Ks is treated like Ks 1.
             switch (Ks.ValueInt)
             {
                 case 1:
                 case 6:
+                default:
                     ElemEcs = new CMat44(Matrix4x4.Ks1);
                     ElemEcs.Move(0, 0, d / 2);
                     break;
