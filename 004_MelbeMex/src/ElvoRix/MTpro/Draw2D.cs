@@ -243,7 +243,9 @@ namespace ElvoRix.MTpro
 		{
 			Macro macro = Macro.Create(id);
 			List<CMegaEntity> tmpList = macro.Items.Where(ent => !ent.IsInvisible).ToList();
-			// This relies on pObjList already existing from an earlier GetObjects call.
+			// pObjList is created here when no earlier GetObjects call has created it.
+			if (pObjList == null)
+				pObjList = new EntityList((MegaTypeFlags)0x08010100);
 			pObjList.Items.Clear();
 			pObjList.Items.AddRange(tmpList);
 		}
@@ -729,7 +731,7 @@ namespace ElvoRix.MTpro
 
 			if (id_2d == 0)
 			{
-				if (!pCurrView.Section)
+				if (!pCurrView.Section || pCurrView.SectionPnt == null)
 					return;
 
 				Megacad.Call.SetFuncText(LangSupp.MTpro.LoadString("FuncText.SelectViewForSectLine", "Izberi pogled za izris rezne črte"));
