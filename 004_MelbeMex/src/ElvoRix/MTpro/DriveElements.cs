@@ -117,9 +117,9 @@ namespace ElvoRix.MTpro
 
         public void Create(EInfoList infoList)
         {
-            // When data came with the constructor, it is used as given; otherwise it is looked up
-            // from the MatV material.
-            if (data == null)
+            // Data that came with the constructor is used while MatV still names it; otherwise it
+            // is looked up from the MatV material, so a changed material takes effect.
+            if (data == null || data.ToString() != MatV.Value)
                 data = Global.DrivesData.GetData(MatV.Value);
 
             // With no slide data nothing is built and existing parts keep their old sizes.
@@ -127,10 +127,13 @@ namespace ElvoRix.MTpro
                 return;
 
             this.infoList = infoList;
-            // Vip and Ops are reset on every Create, so user edits to these two are overwritten;
-            // Opzg and Vipl are kept.
-            Vip.Value = 120;
-            Ops.Value = 15;
+            // Vip and Ops get their defaults only while Vip is still unset; user values and Opzg
+            // and Vipl are kept.
+            if (Vip.Value == 0)
+            {
+                Vip.Value = 120;
+                Ops.Value = 15;
+            }
             // Thicknesses must be known before the corrections, because tandem width uses thkStrL
             // and thkStrD.
             InitializeElements();
