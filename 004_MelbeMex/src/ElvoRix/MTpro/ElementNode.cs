@@ -332,6 +332,8 @@ namespace ElvoRix.MTpro
         public CMegaObj3D GetTransformedMegacadObject()
         {
             CMegaObj3D obj = GetMegacadObject();
+            if (obj == null)
+                return null;
 
             NodeObject root = Root;
             CMat44 rotationMatrix = new CMat44();
@@ -443,8 +445,7 @@ namespace ElvoRix.MTpro
 
         /// <summary>
         /// Takes the first child of each complex node under an operation only when that node has
-        /// non-reserved parameters. Nodes[0] assumes at least one child, so an empty complex node
-        /// with such parameters throws.
+        /// non-reserved parameters. A complex node without children is skipped.
         /// </summary>
         public List<ElementNode> GetElementToolsVar()
         {
@@ -457,7 +458,7 @@ namespace ElvoRix.MTpro
                     if (n.Nodes[i] is ComplexNode)
                     {
                         // variant
-                        if (n.Nodes[i].Parameters.Count(par => !par.Reserved) > 0 && n.Nodes[i].Nodes[0] is ElementNode)
+                        if (n.Nodes[i].Parameters.Count(par => !par.Reserved) > 0 && n.Nodes[i].Nodes.Count > 0 && n.Nodes[i].Nodes[0] is ElementNode)
                             tools.Add(n.Nodes[i].Nodes[0] as ElementNode);
                     }
                 }
