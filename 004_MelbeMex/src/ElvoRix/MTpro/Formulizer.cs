@@ -314,7 +314,7 @@ namespace ElvoRix.MTpro
 		{
 			// A reference with a '-' or '+' in its path is still wrapped, because any sign
 			// character disqualifies it.
-			return f.StartsWith("[") && f.EndsWith("]") && f.IndexOfAny(new char[] { '+', '-', '*', '/' }) < 0;
+			return f.StartsWith("[") && f.EndsWith("]") && f.IndexOfAny(new char[] { '+', '-', '*', '/', '=', '<', '>' }) < 0;
 		}
 
 		static string bracket(double f, bool forceSkip = false)
