@@ -74,7 +74,9 @@ namespace ElvoRix.MTpro
             List<JointNode> list = new List<JointNode>();
             for (int i = 0; i < referencedMacros.Count; i++)
             {
-                list.Add(Build(mac, getMacro(referencedMacros[i])));
+                MTproMacro refMac = getMacro(referencedMacros[i]) ?? (referencedMacros[i] == mac.name ? mac : null);
+                if (refMac != null)
+                    list.Add(Build(mac, refMac));
             }
             return list;
         }
@@ -193,7 +195,7 @@ namespace ElvoRix.MTpro
                 macRef = new Dictionary<string, MTproMacro>();
             }
             string key = mac.name;
-            if (macRef.ContainsKey(key))
+            if (macRef.ContainsKey(key) && macRef[key] != null)
             {
                 return;
             }
