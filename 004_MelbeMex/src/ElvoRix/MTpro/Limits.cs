@@ -828,8 +828,8 @@ namespace ElvoRix.MTpro
                 if (fromBehind)
                 {
                     // The front limit becomes a 20 deep slab starting at the old front line,
-                    // growing forward or backward by direction; Sy1 copies Sy2 but Sy2 gets no
-                    // +/-20, so the Y formulas and values do not match.
+                    // growing forward or backward by direction; Sy1 copies Sy2 and Sy2 gets the
+                    // same +/-20, so the Y formulas and values match.
                     l.Y1 = l.Y2;
                     l.Y2 += 20;
                 }
@@ -839,6 +839,7 @@ namespace ElvoRix.MTpro
                     l.Y2 -= 20;
                 }
                 l.Sy1 = l.Sy2;
+                l.Sy2 += fromBehind ? "+20" : "-20";
 
 
                 if (fillAllSpce)
@@ -1044,9 +1045,9 @@ namespace ElvoRix.MTpro
 
             foreach (Limit lim in Items)
             {
-                // Only limits made by ExtendDrawersLimits have Front set to a drawer; Front is
-                // read without a null check.
-                if (lim.Front.FullPath == fronta.FullPath)
+                // Only limits made by ExtendDrawersLimits have Front set to a drawer; limits
+                // without a Front are skipped.
+                if (lim.Front != null && lim.Front.FullPath == fronta.FullPath)
                 {
                     list.Add(lim);
                 }
