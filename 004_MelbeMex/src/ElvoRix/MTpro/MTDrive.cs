@@ -199,7 +199,7 @@ namespace ElvoRix.MTpro
                 // and part 0 otherwise. An index of 0 (a leading ';') is not treated as combined.
                 if (matV1.IndexOf(";") > 0)
                 {
-                    if (dcn.TipMot.ValueBool)
+                    if (dcn != null && dcn.TipMot.ValueBool)
                     {
                         matV1 = matV1.Parse(';', 1);
                     }
@@ -333,7 +333,7 @@ namespace ElvoRix.MTpro
                                 einfo.ExtraMat.AddAuto1Material(hn, 1);
                             mMaterial1 = Material.Create(hn, null, null, 0m);
                             mFront = Path.Combine(Global.Params.MacPath, mMaterial1.Macro);
-                            offFront = dcn.Parameters.SolveHoleFormula(mat.HoleData2[i].String2);
+                            offFront = (dcn != null ? (NodeObject)dcn : dcnm).Parameters.SolveHoleFormula(mat.HoleData2[i].String2);
 
                             if (!string.IsNullOrEmpty(mMaterial1.Macro))
                             {
@@ -559,7 +559,7 @@ namespace ElvoRix.MTpro
                 }
                 else if (dcnm != null)
                 {
-                    pnts = new CPoint3D(dcnm.X.Value - dcnm.W.Value, dcnm.Y.Value, vZ);
+                    pnts = new CPoint3D(dcnm.X.Value - dcnm.W.Value, dcnm.Y.Value - dcnm.D.Value, vZ);
                 }
             }
             InsertHoles(pnt3Dm, pnts, is180, offFrontParameter, eOffsetHLeft, eOffsetHRight,driveBottom.Eid);
@@ -765,9 +765,9 @@ namespace ElvoRix.MTpro
                     hDep = hList[j].Dep;
                     var hole1Vertical = hList[j].Double2;
                     //Horizontal position is Lauf tangent
-                    var hole2Horizontal = dcn.Parameters.SolveHoleFormula(hList[j].String1);
+                    var hole2Horizontal = (dcn != null ? (NodeObject)dcn : dcnm).Parameters.SolveHoleFormula(hList[j].String1);
                     //Vertical position is material hight drawer
-                    hOffsetZ = dcn.Parameters.SolveHoleFormula(hList[j].String2);
+                    hOffsetZ = (dcn != null ? (NodeObject)dcn : dcnm).Parameters.SolveHoleFormula(hList[j].String2);
 
                     if (hDep * hDia > 0)
                     {
