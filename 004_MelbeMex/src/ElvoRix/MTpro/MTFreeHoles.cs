@@ -636,12 +636,13 @@ namespace ElvoRix.MTpro
         // step still run.
         if ((dep * dia) != 0.0)
         {
-          // A negative depth drills from the opposite face. The ecs is shifted by the thickness
-          // and the cylinder gets the positive length -dep.
+          // A negative depth drills from the opposite face. The ecs is shifted by the element's
+          // size across the chosen side and the cylinder gets the positive length -dep.
           if (dep < 0)
           {
             CMat44 drillEcs = ecs.Clone();
-            drillEcs.MoveRel(0, 0, Elem.T.Value);
+            drillEcs.MoveRel(0, 0, (Side == CuboidFaces.Left || Side == CuboidFaces.Right) ? Elem.L.Value
+              : (Side == CuboidFaces.Front || Side == CuboidFaces.Back) ? Elem.W.Value : Elem.T.Value);
             drill = Obj3D.CreateCylinder(-dep, dia / 2, drillEcs);
           }
           else
