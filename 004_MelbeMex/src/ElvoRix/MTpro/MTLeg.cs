@@ -179,8 +179,8 @@ namespace ElvoRix.MTpro
                 return;
             }
 
-            // An add-on is used whenever the leg material lists any add-ons, whatever MatAdd
-            // holds.
+            // An add-on is used when the leg material lists any add-ons and MatAdd names an
+            // existing material.
             addOn = matData.LegsAddOn.Count > 0;
 
             // Flags a redraw only when the stored height differs from the material height, so an
@@ -196,7 +196,9 @@ namespace ElvoRix.MTpro
             if (addOn)
             {
                 matDataAddOn = Material.Create(matAddOn) as MaterialLeg;
-                Parameters["Hig"].Value = matDataAddOn.Height;
+                addOn = matDataAddOn != null;
+                if (addOn)
+                    Parameters["Hig"].Value = matDataAddOn.Height;
             }
         }
 
