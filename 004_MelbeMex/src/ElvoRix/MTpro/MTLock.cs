@@ -188,8 +188,8 @@ namespace ElvoRix.MTpro
         }
 
         /// <summary>
-        /// Fills PmacsAndDirs with one placement per valid side code. The list is not cleared here,
-        /// so every call appends to it.
+        /// Fills PmacsAndDirs with one placement per valid side code. The list is not cleared here;
+        /// Insert clears it before each call.
         /// </summary>
         public void PreparePmacs()
         {
@@ -332,9 +332,9 @@ namespace ElvoRix.MTpro
                         if (ecsTop != null) ecsSide = ecsTop.Clone();
                         break;
                     case FaceOrigins.MiddleBottom:
-                        // This case subtracts the neighbour frame's origin rather than ecs, and so
-                        // needs limL to be present.
-                        dcs.MoveRel(limB.Z.Value + limB.T.Value - (ecsTop.Origin.z) + Poz.Position.z, w / 2, 0);
+                        // Like the other bottom cases, the height is measured from the element's
+                        // origin.
+                        dcs.MoveRel(limB.Z.Value + limB.T.Value - (ecs.Origin.z) + Poz.Position.z, w / 2, 0);
 
                         dir.x = 1;
                         dir.y = 0;
@@ -343,8 +343,7 @@ namespace ElvoRix.MTpro
                         if (ecsTop != null) ecsSide = ecsTop.Clone();
                         break;
                     case FaceOrigins.MiddleMiddle:
-                        // The move is applied twice, giving l by w from the start frame.
-                        dcs.MoveRel(l / 2, w / 2, 0);
+                        // The move places the lock at the centre of the door.
                         dcs.MoveRel(l / 2, w / 2, 0);
                         dir.x = 1;
                         dir.y = 0;
@@ -418,6 +417,7 @@ namespace ElvoRix.MTpro
                 matData = new MelbeMex.MaterialLock(Mat.StringValue, null, null, 0) as MelbeMex.MaterialLock;
                 if (matData.Holes.Count == 0) return;
 
+                PmacsAndDirs.Clear();
                 PreparePmacs();
 
                 uint eid = SetEid(this.Poz.NodeData as ComplexNode);
@@ -464,9 +464,9 @@ namespace ElvoRix.MTpro
                         if (this.holeType == "FLR" && this.limFLR != null) continue;
                         if (this.holeType == "P" && this.limFLR != null) continue;
 
-                        // [UT] and [DT] assume limT and limB exist, even for side-only locks.
-                        holeOffH = holeOffH.Replace("[UT]", MtConvert.FormatUni(limT.T.Value));
-                        holeOffH = holeOffH.Replace("[DT]", MtConvert.FormatUni(limB.T.Value));
+                        // [UT] and [DT] need limT and limB only when the expression uses them.
+                        if (holeOffH.Contains("[UT]")) holeOffH = holeOffH.Replace("[UT]", MtConvert.FormatUni(limT.T.Value));
+                        if (holeOffH.Contains("[DT]")) holeOffH = holeOffH.Replace("[DT]", MtConvert.FormatUni(limB.T.Value));
                         holeOffW = holeOffW.Replace("[FLR]", MtConvert.BoolToStr(limFLR != null));
                         if (ZZZ > 0)
                         {
