@@ -232,7 +232,8 @@ namespace ElvoRix.MTpro
 
 						Parameters.Get<ParFloat>("OfD").Value += (odmikDol - x);
 						// OfU is measured from the top limit down to one raster above ofzt.
-						Parameters.Get<ParFloat>("OfU").Value = lim.Top.Z.Value - ofz;
+						if (lim.Top != null)
+							Parameters.Get<ParFloat>("OfU").Value = lim.Top.Z.Value - ofz;
 					}
 
 					// Stores the used hinge's Eid so the link survives the next Insert.
