@@ -334,7 +334,7 @@ namespace ElvoRix.MTpro
 								if (Elem.Ks.ValueInt == 1)
 									ecs.MoveRel(len + raster / 2 - odmS, dep / 2, odmV);
 								else
-									ecs.MoveRel(odmV - raster / 2, dep / 2, odmS);
+									ecs.MoveRel(odmV + raster / 2, dep / 2, odmS);
 								dir.x = -1;
 								dir.y = 0;
 								dir.z = 0;
@@ -343,7 +343,7 @@ namespace ElvoRix.MTpro
 								if (Elem.Ks.ValueInt == 1)
 									ecs.MoveRel(len + raster / 2 - odmS, dep / 2, d / 2 + (odmV));
 								else
-									ecs.MoveRel(len / 2 - (raster / 2) + (odmV), dep / 2, odmS);
+									ecs.MoveRel(len / 2 + (raster / 2) + (odmV), dep / 2, odmS);
 								dir.x = -1;
 								dir.y = 0;
 								dir.z = 0;
