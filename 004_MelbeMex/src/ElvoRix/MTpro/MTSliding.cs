@@ -201,7 +201,7 @@ namespace ElvoRix.MTpro
             // the default X.
             if (slideType == "NU" || slideType == "ND")
             {
-                info.X.Value = limL.T.Value + 0.5;
+                info.X.Value = limL.X.Value + limL.T.Value + 0.5;
                 info.L.Value = length - 1.0;
             }
             else if (slideType == "STB" || slideType == "SBT")
@@ -218,9 +218,9 @@ namespace ElvoRix.MTpro
             info.SetPpt(false);
             info.Y.Value = -Poz.NodeData.Parameters.Get<ParFloat>("D").Value;
             if (slideType == "SB")
-                info.Z.Value = limB.Z.Value;
+                info.Z.Value = limB == null ? 0 : limB.Z.Value;
             else if (slideType == "ST")
-                info.Z.Value = limT.Z.Value + limT.T.Value;
+                info.Z.Value = limT == null ? Poz.NodeData.Parameters.Get<ParFloat>("H").Value : limT.Z.Value + limT.T.Value;
             else if (slideType == "STB" || slideType == "NU")
             {
                 // "STB"/"NU" hang under the top limit, falling back to cabinet height H when limT
