@@ -370,13 +370,13 @@ namespace ElvoRix.MTpro
                 {
                     var maxDiff = double.MinValue;
                     CVector3D maxUD = null;
-                    for (int i = 0; i < ps.Count; i++)
+                    for (int i = 0; i < ps2.Count; i++)
                     {
-                        var diff = ps[i].DistanceToPoint(ps[(i + 1) % ps.Count]);
+                        var diff = ps2[i].DistanceToPoint(ps2[(i + 1) % ps2.Count]);
                         if (diff > maxDiff)
                         {
                             maxDiff = diff;
-                            maxUD = (ps[(i + 1) % ps.Count] - ps[i]).CreateUnitVector();
+                            maxUD = (ps2[(i + 1) % ps2.Count] - ps2[i]).CreateUnitVector();
                         }
                     }
                     var ray1 = pMin + maxUD * 1000000;
@@ -794,7 +794,7 @@ namespace ElvoRix.MTpro
             if (Secondary.Root != null)
             {
                 var mm = Secondary.Root.MTproMac;
-                if (mm != null && mm.id != Poz.id)
+                if (mm != null && (Poz == null || mm.id != Poz.id))
                 {
                     obj = Secondary.Root.MTproMac.GetMegacadObject(Secondary.Eid, null) as CMegaObj3D;
                     return isWithin(obj, joint, ring);
@@ -853,7 +853,7 @@ namespace ElvoRix.MTpro
                 }
             }
             result = result.Distinct(new CPoint3DEqualityComparer()).ToList();
-            if (result.Count <= 2)
+            if (result.Count < 2)
                 return false;
             result.Sort((a, b) => a.DistanceToPoint(ray.origin).CompareTo(b.DistanceToPoint(ray.origin)));
             if (center.DistanceToPoint(result[0]) <= 1 + Compare.EPS)
