@@ -480,6 +480,8 @@ namespace ElvoRix.MTpro
                 odmikVrKpn = 0;
                 macroKsp = "";
                 macroPl = "";
+                matPl = null;
+                odmikVrThk = 0;
 
                 //1. Izračunamo prekrivanje vrat na zgornji in spodnji strani in kot med stranico in vrati
                 CalculateOverlapAndAngle(ecsVr, ecsStr);
@@ -725,7 +727,7 @@ namespace ElvoRix.MTpro
                             break;
                     }
 
-                    if (Vrata.Type == ElementTypes.DoorLeft && offsetDown <= 0 && offsetUp <= 0 && macroKsp.ToUpper().EndsWith(".MAC"))
+                    if (Vrata.Type == ElementTypes.DoorLeft && offsetDown <= 0 && offsetUp <= 0 && macroKsp.ToUpper().EndsWith(".MAC") && !macroKsp.ToUpper().EndsWith("TOP.MAC"))
                         macroKsp = macroKsp.Insert(macroKsp.Length - 4, "top");
                     else if (Vrata.Type == ElementTypes.DoorRight && offsetDown <= 0 && offsetUp <= 0 && macroKsp.ToUpper().EndsWith(".MAC"))
                         macroKsp = macroKsp.Replace("top", "");
