@@ -80,6 +80,10 @@ namespace ElvoRix.MTpro
                     }
 
                     second = mtMacro.ClickAny();
+                    if (second == null)
+                    {
+                        return;
+                    }
                 }
 
                 var hinge = (first is MTconnHinge) ? (MTconnHinge)first : (MTconnHinge)second;
