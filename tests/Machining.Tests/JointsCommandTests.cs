@@ -60,15 +60,7 @@ namespace MTpro.Tests
         {
             Dowel();
             Host.Reset();
-            // A 600 x 400 x 18 board, and a second one standing on its middle (turned about X).
-            var bottom = Obj3D.CreateCuboid(600, 400, 18, new CMat44());
-            bottom.CreateEntity();
-            CMat44 ecs = new CMat44();
-            ecs.RotateAxisX(System.Math.PI / 2);
-            ecs.Move(0, 0, 209);
-            var upright = Obj3D.CreateCuboid(600, 400, 18, ecs);
-            upright.CreateEntity();
-            Host.Picks("entity " + bottom.id, "entity " + upright.id, "cancel");
+            TJoint();
             string filter = null;
             var shown = Command.Run(MegaCadJoints.Execute, form =>
             {
@@ -84,10 +76,57 @@ namespace MTpro.Tests
             Assert.Contains("MAT_DRILL=2 OR MAT_DRILL=1 OR MAT_W_UN='CON'", filter);
         }
 
-        /// <summary>The dowel TDOWEL: 8 mm, 12 deep in the first board and 20 in the second.</summary>
-        private static void Dowel()
+        [Fact]
+        public void MOZCAD_WithDowelMacrosOn_PlacesTheDowelsMacro()
         {
-            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_ID, MAT_DRILL, MAT_FACT, MAT_REST) VALUES (@p0, @p0, @p1, @p2, 1, 0) MATCHING (MAT_KEY)", "TDOWEL", 9202, (int)DrillTypes.Dowel);
+            // The dowel's macro: a 10 x 10 square, saved in the macro folder.
+            Dowel("TDOWEL.mac");
+            Host.Reset();
+            var line = new CMegaPolyLine { ppt = new[] { new CPolyPt(0, 0, 0), new CPolyPt(0, 10, 0), new CPolyPt(0, 10, 10), new CPolyPt(0, 0, 0) } };
+            line.CreateEntity();
+            Megacad.Call.SaveToMac(new CMegaMacro(System.IO.Path.Combine(Global.Params.MacPath, "TDOWEL.mac")), new CPoint3D(), new[] { line.id }, SaveToFlags.CreatePath);
+            line.Delete();
+            TJoint();
+            List<string> shown;
+            Global.SettingsMTpro.InsertMacDowels = true;
+            try
+            {
+                shown = Command.Run(MegaCadJoints.Execute, form =>
+                {
+                    ((FormLookup)form).KeyValue = "TDOWEL";
+                    form.DialogResult = DialogResult.OK;
+                    return true;
+                });
+            }
+            finally
+            {
+                Global.SettingsMTpro.InsertMacDowels = false;
+                Dowel();
+            }
+
+            // The boards belong to no position, and the dowel's macro is placed all the same (exploded:
+            // its square).
+            Assert.Equal(new[] { "FormLookup" }, shown.Select(s => s.Split(':')[0]));
+            Assert.Contains(Host.Entities, e => e is CMegaPolyLine);
+        }
+
+        /// <summary>A 600 x 400 x 18 board, and a second one standing on its middle (turned about X); both picked.</summary>
+        private static void TJoint()
+        {
+            var bottom = Obj3D.CreateCuboid(600, 400, 18, new CMat44());
+            bottom.CreateEntity();
+            CMat44 ecs = new CMat44();
+            ecs.RotateAxisX(System.Math.PI / 2);
+            ecs.Move(0, 0, 209);
+            var upright = Obj3D.CreateCuboid(600, 400, 18, ecs);
+            upright.CreateEntity();
+            Host.Picks("entity " + bottom.id, "entity " + upright.id, "cancel");
+        }
+
+        /// <summary>The dowel TDOWEL: 8 mm, 12 deep in the first board and 20 in the second; mac its macro file.</summary>
+        private static void Dowel(string mac = "")
+        {
+            Host.Sql("UPDATE OR INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_ID, MAT_DRILL, MAT_FACT, MAT_REST, MAT_MAC) VALUES (@p0, @p0, @p1, @p2, 1, 0, @p3) MATCHING (MAT_KEY)", "TDOWEL", 9202, (int)DrillTypes.Dowel, mac);
             Host.Sql("UPDATE OR INSERT INTO MATHOLES (MH_MAT_KEY, MH_HOLE_ID, MH_HOLE_TYPE, MH_DIA, MH_DOUBLE1, MH_DOUBLE2, MH_INT1) VALUES (@p0, 1, 1, @p1, @p2, @p3, 0) MATCHING (MH_MAT_KEY, MH_HOLE_ID, MH_HOLE_TYPE)", "TDOWEL", 8, 12, 20);
             Global.MatObjectCache.Remove("TDOWEL");
         }

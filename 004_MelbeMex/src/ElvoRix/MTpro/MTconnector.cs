@@ -215,6 +215,12 @@ namespace ElvoRix.MTpro {
                 }
             }
 
+            // A lamello entry restores the full thickness, so the reduction is applied again for
+            // the element-2 holes and the macro placement.
+            if (PartialJointCorrections && !miter && jointThk < elemThk) {
+                elemThk = jointThk;
+            }
+
             double horOffset = 0;
 
             // horOffset is shared across the element-2 holes in the same way: a horizontal miter
@@ -838,7 +844,8 @@ namespace ElvoRix.MTpro {
                     || (ConnectorType == ConnectorTypes.Connector && Global.SettingsMTpro.InsertMacConnectors)
                     || (ConnectorType == ConnectorTypes.Dowel && Global.SettingsMTpro.InsertMacDowels);
                 // The marker macro is inserted once per connector, from the first element-1 entry,
-                // and only if its file exists.
+                // and only if its file exists. Without a position (poz null) it takes no layer or
+                // group of its own.
                 if (i == 0 && protM) {
                     // makró lerakás
                     string file = Path.Combine(Global.Params.MacPath, m.Macro);
@@ -903,7 +910,7 @@ namespace ElvoRix.MTpro {
 
                         mac.flags = PlaceMacFlags.AllAppIdOwn | PlaceMacFlags.RelPos | PlaceMacFlags.RelSize | PlaceMacFlags.QueryProcrident | PlaceMacFlags.Explode;
                         // tartalomhoz a L2 nem viheto be!!! -> Macro.cpp -> Explodes -> CallMac csak TRUE-val hívja MacroEntity
-                        Macro.InsertMacro2021(file, mac, lastId, eid, idx, null, conn, poz.GetLayer(m), poz.GetGroup(m), m.Col, 0u, null);
+                        Macro.InsertMacro2021(file, mac, lastId, eid, idx, null, conn, poz?.GetLayer(m), poz?.GetGroup(m), m.Col, 0u, null);
                     }
                 }
             }
