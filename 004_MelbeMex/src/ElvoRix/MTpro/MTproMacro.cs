@@ -87,7 +87,7 @@ namespace ElvoRix.MTpro
             EinfoList.GetElemInfoList();
 
             if (oldPosName != null && oldPosName.Length > 0)
-                EinfoList.CopyPositionEinfo(oldPosName, NodeData.Name);
+                EinfoList.CopyPositionEinfo(oldPosName, base.name);
 
 
 
@@ -500,9 +500,10 @@ namespace ElvoRix.MTpro
 
 			// Element infos are stored under the position name, so a renamed root must rename them
 			// before anything is redrawn.
-			if (name != ((ComplexNode)NodeData).Name) {
-				EinfoList.ExChangePosName(name, ((ComplexNode)NodeData).Name);
-				name = ((ComplexNode)NodeData).Name;
+			string newPosName = ((ComplexNode)NodeData).Name.Truncate(13);
+			if (name != newPosName) {
+				EinfoList.ExChangePosName(name, newPosName);
+				name = newPosName;
 			}
 
 
@@ -1075,6 +1076,7 @@ namespace ElvoRix.MTpro
 		{
 			string t = null;
 
+			try {
 			using (System.IO.StreamReader sr = new System.IO.StreamReader(mtproFile)) {
 				sr.ReadLine();
 
@@ -1088,8 +1090,8 @@ namespace ElvoRix.MTpro
 				}
 			}
 
-			try {
-				Type.GetType(t);
+				if (Type.GetType(t) == null)
+					throw new InvalidOperationException();
 			} catch {
 				// When the plain read gives no name, the name is read again from the decrypted
 				// contents of the file.
@@ -1492,7 +1494,7 @@ namespace ElvoRix.MTpro
 
 							// A lock material on a door may switch to an alternative material
 							// string, chosen from the door side and the first hole data's Int2.
-							if(mat.MatDrill == DrillTypes.Lock)
+							if(mat.MatDrill == DrillTypes.Lock && el != null)
                             {
 								if (el.Type == ElementTypes.DoorLeft || el.Type == ElementTypes.DoorRight)
 								{
