@@ -123,8 +123,8 @@ namespace ElvoRix.MTpro
                         Application.DoEvents();
                     }
 
-                    // When joining, a repeated name only raises the count of the entry already
-                    // present, and the new macro's id is not added to it.
+                    // When joining, a repeated name raises the count of the entry already
+                    // present, and the new macro's id is added to it.
                     if (join)
                     {
                         for (int i = 0; i < Count; i++)
@@ -132,6 +132,7 @@ namespace ElvoRix.MTpro
                             if (newMP.name == this[i].name)
                             {
                                 this[i].BasicInfo.QtyInDrawing++;
+                                this[i].BasicInfo.Ids.Add(mac.id);
 
                                 // The ordered quantity never drops below the drawing quantity, and
                                 // follows it exactly when the same-quantity setting is on.
