@@ -164,7 +164,9 @@ namespace ElvoRix.MTpro
                             break;
                     }
 
-                }, targetCutNode.FullPath, otherCutNode.FullPath);
+                }, string.CompareOrdinal(targetCutNode.FullPath, otherCutNode.FullPath) < 0
+                    ? targetCutNode.FullPath + "|" + otherCutNode.FullPath
+                    : otherCutNode.FullPath + "|" + targetCutNode.FullPath);
 
                 return Convert.ToDecimal((parameter as ParFloat).Value);
             });
@@ -227,6 +229,8 @@ namespace ElvoRix.MTpro
                 // Hole lengths up to zero are left out; the rest are expected in ascending order
                 // for the search below.
                 List<Hole> holes = mat.HoleData1.Where(len => len.Id > 0).ToList();
+                if (holes.Count == 0)
+                    return (decimal)drivLen;
 
                 if (input.Length > 1)
                 {
@@ -257,10 +261,11 @@ namespace ElvoRix.MTpro
                         VelraLin.LanguageSupport.LangSupp.MTpro.LoadString("Msg.GivenLen", ", podana vrednost pa je") + " " + drivLen + ".");
                 }
                 // The optional second argument moves the result up or down in the list; it is
-                // clamped at zero only, not at the top.
+                // clamped at both ends.
                 index += adjustLevel;
 
                 if (index < 0) index = 0;
+                if (index >= holes.Count) index = holes.Count - 1;
                 availDriveLen = holes[index].Id;
 
                 return (decimal)availDriveLen;
