@@ -179,7 +179,7 @@ namespace ElvoRix.MTpro
 
             // A row is added only for a template that is not yet in "mtsxfiles.csv". Existing rows
             // are never updated from here.
-            if (!mtsxHelper.Contains(originalMtsxName, current))
+            if (!mtsxHelper.Contains(originalMtsxName, current) && !string.IsNullOrEmpty(otherMtsxName1) && !string.IsNullOrEmpty(otherMtsxName2))
             {
                 Dictionary<Languages, string> dict = new Dictionary<Languages, string>();
                 dict[current] = originalMtsxName;
@@ -432,7 +432,7 @@ namespace ElvoRix.MTpro
             // an existing file is overwritten. Otherwise the user chooses a name.
             if (mtsxFileNameLookup.ContainsKey(relativeOriginalMtsxName))
             {
-                newMtsxFile = Path.Combine(initialDir, mtsxFileNameLookup[relativeOriginalMtsxName]);
+                newMtsxFile = Path.Combine(initialDir, mtsxFileNameLookup[relativeOriginalMtsxName].TrimStart('\\', '/'));
                 // This flag is set right before every write, in both branches.
                 mtsx.NodeData.IsMtsx = true;
                 XmlSettings.WriteToXmlFile(newMtsxFile, mtsx);
@@ -473,8 +473,8 @@ namespace ElvoRix.MTpro
                     }
                 }
             }
-            // The result is empty when the dialog was cancelled. Translate then stores an empty
-            // relative name for that language.
+            // The result is empty when the dialog was cancelled. Translate then stores no
+            // file-name row for that template.
             return newMtsxFile;
         }
 
@@ -641,7 +641,9 @@ namespace ElvoRix.MTpro
             // Every node is renamed, even when the translation is identical.
             node.Rename(nodeNamesLookup[originalNodeName]);
 
-            // Children are accessed without a null check, unlike ExportUniqueNames.
+            // Leaf nodes may have no child collection, as in ExportUniqueNames.
+            if (node.Nodes == null) return;
+
             foreach (NodeObject child in node.Nodes)
             {
                 TranslateNodesNames(child, nodeNamesLookup, originLanguage, newLanguage);
