@@ -666,6 +666,7 @@ namespace ElvoRix.MTpro
             if (path.StartsWith(".")) return null;
             string[] pathItems = path.Split('.');
             if (pathItems[0] == Root.Name) pathItems = pathItems.Skip(1).ToArray();
+            if (pathItems.Length == 0) return null;
             NodeObject node = null;
             for (int i = 0; i < Nodes.Count; i++)
             {
@@ -678,14 +679,20 @@ namespace ElvoRix.MTpro
             if (node == null) return null;
             for (int i = 1; i < pathItems.Length; i++)
             {
+                NodeObject next = null;
                 for (int j = 0; j < node.Nodes.Count; j++)
                 {
                     if (node.Nodes[j].Name == pathItems[i])
                     {
-                        node = node.Nodes[j];
+                        next = node.Nodes[j];
                         break;
                     }
                 }
+                // Only the last segment may go unmatched: callers such as
+                // ParametersSolver.UpdatePartsInFormulasOnPaste pass a node path followed by a
+                // parameter name, and get the node that holds it.
+                if (next == null) return i == pathItems.Length - 1 ? node : null;
+                node = next;
             }
             return node;
         }
