@@ -178,6 +178,12 @@ namespace ElvoRix.MTpro
                 }
             }
 
+            if (formulas.Count < 2)
+            {
+                first.Nodes.Remove(dim);
+                return false;
+            }
+
             // enableSide is false here, so the Side parameter is not evaluated for interactively
             // picked dimensions.
             if (!UpdateDimension(dim, first, second, type, formulas, false, AttachInfo.ATTACH_TO_FIRST))
@@ -477,6 +483,10 @@ namespace ElvoRix.MTpro
             // The original offset is the step size. Each conflict pushes the dimension one more
             // step out. For example, OfD 20 becomes 40, then 60.
             double offd = dim.OfD.Value;
+            if (Compare.IsEqual(offd, 0))
+            {
+                return true;
+            }
 
             for (int i = 0; i < cres.Dimensions.Count; i++)
             {
@@ -559,6 +569,10 @@ namespace ElvoRix.MTpro
             }
 
             double offd = dim.OfD.Value;
+            if (Compare.IsEqual(offd, 0))
+            {
+                return true;
+            }
 
             for (int i = 0; i < cres.Dimensions.Count; i++)
             {
