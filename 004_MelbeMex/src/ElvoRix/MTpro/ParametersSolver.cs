@@ -96,7 +96,8 @@ namespace ElvoRix.MTpro
                 var oldKey = fp.Key;
                 // Only the parameter-name part of the component changes; any path prefix in the
                 // component text is kept.
-                var newComp = oldKey.Replace(mp.ParameterDescriptor.Name, newKey);
+                var nameIndex = oldKey.LastIndexOf(mp.ParameterDescriptor.Name, StringComparison.Ordinal);
+                var newComp = nameIndex < 0 ? oldKey : oldKey.Substring(0, nameIndex) + newKey + oldKey.Substring(nameIndex + mp.ParameterDescriptor.Name.Length);
 
                 newFormula = StringParamExtractor.ReplaceFirst(newFormula, oldKey, newComp, ref offset);
             }
