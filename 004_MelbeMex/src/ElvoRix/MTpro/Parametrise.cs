@@ -60,14 +60,20 @@ namespace ElvoRix.MTpro
             CMegaObj3D toolMega = null;
             // iterate tools
             int t = 0;
-            // There is no exit other than the left-click branch, so if every tool returns null
-            // from GetToolMegacadObject this loop never ends. A tool with no object is silently
+            // The loop exits via the left-click branch, or returns null once every tool in a
+            // row returned null from GetToolMegacadObject. A tool with no object is silently
             // skipped.
+            int skipped = 0;
             while (true)
             {
                 toolMega = toolsCon[t].GetToolMegacadObject();
+                if (toolMega == null && ++skipped == toolsCon.Count)
+                {
+                    return null;
+                }
                 if (toolMega != null)
                 {
+                    skipped = 0;
                     toolMega.CreateEntity();
                     Megacad.Redraw();
 
@@ -225,6 +231,10 @@ namespace ElvoRix.MTpro
                 {
                     // get singular object to edit
                     MtEntity objME = new MtEntity(MegaTypeFlags.ENT_OBJ3D);
+                    if (!objME.ClickLoopMac())     // objME gets modified
+                    {
+                        return;
+                    }
 
                     mac = MTproMacro.Create(objME);
 
@@ -410,7 +420,8 @@ namespace ElvoRix.MTpro
                     ElementNode x1 = EditSelectElementWithTools(mac, ref gabWithToolEnt, out gaburPoint1);
 
                     // A marker is requested only when no outline edge was picked. With an edge,
-                    // gabLine1Mega keeps its value from the previous loop pass.
+                    // gabLine1Mega stays null.
+                    gabLine1Mega = null;
                     if (gaburPoint1 == 99)
                     {
                         gabLine1Mega = EditSelectMarker(x1, gabWithToolEnt.Ent, s, true);
@@ -479,6 +490,7 @@ namespace ElvoRix.MTpro
                             uint gaburPoint2;
                             ElementNode x2 = EditSelectElementWithTools(mac, ref gabWithToolEnt2, out gaburPoint2);
 
+                            gabLine2Mega = null;
                             if (gaburPoint2 == 99)
                             {
                                 gabLine2Mega = EditSelectMarker(x2, gabWithToolEnt2.Ent, s, false);
@@ -676,6 +688,7 @@ namespace ElvoRix.MTpro
                     {
                         x1 = EditSelectElementWithTools(mac, ref wideEntityWithTool, out gaburWidePoint1);
 
+                        wideLine1Mega = null;
                         if (gaburWidePoint1 == 99)
                         {
                             wideLine1Mega = EditSelectMarker(x1, wideEntityWithTool.Ent, s, true);
@@ -769,6 +782,7 @@ namespace ElvoRix.MTpro
                             {
                                 x2 = EditSelectElementWithTools(mac, ref wideEntityWithTool2, out gaburWidePoint2);
 
+                                wideLine2Mega = null;
                                 if (gaburWidePoint2 == 99)
                                 {
                                     wideLine2Mega = EditSelectMarker(x2, wideEntityWithTool2.Ent, s, false);
@@ -950,6 +964,7 @@ namespace ElvoRix.MTpro
                     uint gaburWidePoint1;
                     var x1 = EditSelectElementWithTools(mac, ref thickEntityWithTool, out gaburWidePoint1);
 
+                    thkLine1Mega = null;
                     if (gaburWidePoint1 == 99)
                     {
                         // Unlike length and width, both thickness borders are asked without lines
@@ -971,6 +986,7 @@ namespace ElvoRix.MTpro
                         uint gaburWidePoint2;
                         var x2 = EditSelectElementWithTools(mac, ref thickEntityWithTool2, out gaburWidePoint2);
 
+                        thkLine2Mega = null;
                         if (gaburWidePoint2 == 99)
                         {
                             thkLine2Mega = EditSelectMarker(x2, thickEntityWithTool2.Ent, s, false);
