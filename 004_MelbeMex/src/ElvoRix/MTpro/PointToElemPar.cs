@@ -229,6 +229,8 @@ namespace ElvoRix.MTpro
                     // click at 130 fails 100, 160 and 40, then matches 100 + 60/2.
                     if (success = Compare.IsEqual(dim.Value, found))
                         f = Formulizer.Of(dim);
+                    else if (par == null)
+                        success = false;
                     else if (success = Compare.IsEqual(dim.Value + par.Value, found))
                         f = Formulizer.Of(dim) + Formulizer.Of(par);
                     else if (success = Compare.IsEqual(dim.Value - par.Value, found))
@@ -237,7 +239,7 @@ namespace ElvoRix.MTpro
                         f = Formulizer.Of(dim) + Formulizer.Of(par) / 2.0;
                     else if (success = Compare.IsEqual(dim.Value - par.Value / 2.0, found))
                         f = Formulizer.Of(dim) - Formulizer.Of(par) / 2.0;
-                    else if (srcDim != null)
+                    else if (srcDim != null && srcDim[i] != null)
                     {
                         // src[eNode] gives the source size as seen from eNode, so the formula can
                         // reference it from that part.
@@ -381,7 +383,7 @@ namespace ElvoRix.MTpro
                                 // point's.
                                 if (filter == null)
                                     filter = pts => pts.Where(
-                                        pt => Compare.IsEqual(pt.Get(axis), clickedPoint.Get(axis))).
+                                        pt => clickedPoint == null || Compare.IsEqual(pt.Get(axis), clickedPoint.Get(axis))).
                                         ToArray();
                                 ParamFunc.PointFilter specialFilter = filter;
                                 if (idProvider == null)
@@ -400,7 +402,7 @@ namespace ElvoRix.MTpro
                                 ParamFunc.CreateParamMarkers(obj3D, node,
                                     layerParamName, fromOrigin,
                                     specialFilter, specialIdProvider,
-                                    specialCallback, srcObj3D, srcNode.Get() as ElementNode);
+                                    specialCallback, srcObj3D, srcNode?.Get() as ElementNode);
                             }
 
                             CMegaEntity entity = Entity.ClickEntity(MegaTypeFlags.CPOINT);
