@@ -94,9 +94,10 @@ namespace ElvoRix.MTpro
 
                 points.Add(new CPolyPt(0, 0, 0));
                 points.Add(new CPolyPt(0, Rad.Value, 0));
-                // Both arguments are the same point (0, Rad), so ll is 0 and the height works out
-                // to 0. The third vertex therefore sits at (0, 0) with the bulge value Rad.
-                points.Add(new CPolyPt(radiusToHeight(points[1].pnt, new CPoint2D(0, this.Rad.Value), Rad.Value), 0, Rad.Value));
+                // The third vertex sits at (Rad, 0); CPolyPt takes the arc height first, then x and
+                // y. The arc from (0, Rad) to (Rad, 0) bows towards the corner (anticlockwise, so
+                // its height is negative), and the profile is the corner's waste.
+                points.Add(new CPolyPt(-radiusToHeight(points[1].pnt, new CPoint2D(this.Rad.Value, 0), Rad.Value), Rad.Value, 0));
                 points.Add(new CPolyPt(0, 0, 0));
 
                 var edge = (CuboidEdges)MtConvert.StrToIntDef(txt, 1);
