@@ -99,6 +99,8 @@ namespace ElvoRix.MTpro
                 return null;
 
             List<CPolyPt> ppts = Ppt.ToList();
+            if (ppts.Count < 2)
+                return null;
             CMat44 ksProf = GetKsProf(ppts);
 
             //telo iz sweepa
