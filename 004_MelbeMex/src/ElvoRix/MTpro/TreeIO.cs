@@ -167,8 +167,7 @@ namespace ElvoRix.MTpro
 
 		/// <summary>
 		/// Follows the '.'-separated path from a root by matching Text. A path starting with '.' or
-		/// an unknown root gives null. A segment with no match leaves node at the last match and
-		/// goes on, so a partial path can return an ancestor.
+		/// an unknown root gives null. A segment with no matching child also gives null.
 		/// </summary>
 		public static TreeNode GetFullPathNode( TreeView tree, string path )
 		{
@@ -186,14 +185,17 @@ namespace ElvoRix.MTpro
 			if ( node == null ) return null;
 			for ( int j = 1; j < s.Length; j++ )
 			{
+				TreeNode next = null;
 				for ( int k = 0; k < node.Nodes.Count; k++ )
 				{
 					if ( node.Nodes[k].Text == s[j] )
 					{
-						node = node.Nodes[k];
+						next = node.Nodes[k];
 						break;
 					}
 				}
+				if ( next == null ) return null;
+				node = next;
 			}
 			return node;
 		}
