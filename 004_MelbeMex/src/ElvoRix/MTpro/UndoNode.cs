@@ -262,10 +262,11 @@ namespace ElvoRix.MTpro {
                 for (int i = 0; i < record.Actions.Count; i++) {
                     string action = record.Actions[i];
                     string[] parts = action.Split(ACTION_PART_SEPARATOR);
-                    string[] nodePath = parts[1].Split('.');
+                    char pathSeparator = parts[0] == "ecs" ? ';' : '.';
+                    string[] nodePath = parts[1].Split(pathSeparator);
                     if (nodePath[0] != newName) {
                         nodePath[0] = newName;
-                        parts[1] = String.Join(".", nodePath);
+                        parts[1] = String.Join(pathSeparator.ToString(), nodePath);
                         record.Actions[i] = String.Join(ACTION_PART_SEPARATOR.ToString(), parts);
                     }
                 }
@@ -335,7 +336,7 @@ namespace ElvoRix.MTpro {
                         }
                         // A macro touched by several undo nodes is redrawn only once, matched by
                         // id.
-                        foreach (MTproMacro macToRedraw in un.UpdatedMacros.Values) {
+                        foreach (MTproMacro macToRedraw in (un.UpdatedMacros ?? new Dictionary<string, MTproMacro>()).Values) {
                             if (redrawMacros.Where(m => m.id == macToRedraw.id).Count() == 0) {
                                 redrawMacros.Add(macToRedraw);
                             }
@@ -566,14 +567,18 @@ namespace ElvoRix.MTpro {
                                 double y = MtConvert.StrToFloat(ecs[2]);
                                 double z = MtConvert.StrToFloat(ecs[3]);
                                 double phi = MtConvert.StrToFloat(ecs[4]);
-                                ecsUpdates.Add(new EcsUpdate(root.MTproMac, x, y, z, phi));
+                                if (exec) {
+                                    ecsUpdates.Add(new EcsUpdate(root.MTproMac, x, y, z, phi));
+                                }
                             }
                             break;
 
                         case "v": {
                                 GetParameter(root, parts[1], delegate (Parameter p) {
                                     if (exec) {
-                                        p.Value = Convert.ToDouble(parts[2]);
+                                        // Values are recorded with the invariant culture
+                                        // (StringValue), so a number is read back the same way.
+                                        p.Value = p is ParFloat ? (object)MtConvert.StrToFloat(parts[2]) : parts[2];
                                     }
                                     if (allNodes != null) {
                                         allNodes(p.Parent);
@@ -589,7 +594,7 @@ namespace ElvoRix.MTpro {
                                 GetParameter(root, parts[1], delegate (Parameter p) {
                                     if (exec) {
                                         p.Formula = parts[2];
-                                        p.Value = parts[3];
+                                        p.Value = p is ParFloat ? (object)MtConvert.StrToFloat(parts[3]) : parts[3];
                                     }
                                     if (allNodes != null) {
                                         allNodes(p.Parent);
@@ -846,9 +851,10 @@ namespace ElvoRix.MTpro {
                 // diff below never sees them. The action text is "ecs$<root name>;<encoded
                 // position>;<phi>".
                 string macPosPhiKey = GetMacPosPhiKey(root.Root.MTproMac);
-                string macPosPhiValueBefore = before[macPosPhiKey].Value;
+                ParameterInfo macPosPhiInfoBefore;
+                string macPosPhiValueBefore = before.TryGetValue(macPosPhiKey, out macPosPhiInfoBefore) ? macPosPhiInfoBefore.Value : null;
                 string macPosPhiValueAfter = after[macPosPhiKey].Value;
-                if (macPosPhiValueBefore != macPosPhiValueAfter) {
+                if (macPosPhiValueBefore != null && macPosPhiValueBefore != macPosPhiValueAfter) {
                     removed.Add("ecs" + ACTION_PART_SEPARATOR + root.Name + ";" + macPosPhiValueBefore);
                 }
                 before.Remove(macPosPhiKey);
