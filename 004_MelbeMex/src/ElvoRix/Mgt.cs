@@ -185,9 +185,9 @@ namespace ElvoRix
             Positions = new List<ElvoRix.MTpro.MTproBasicInfo>();
             OwnerHistory = new OwnerHistoryList();
 
-            // Whether the new embedded file is named referencedPrt.mgt depends on the static list
-            // from the last scan: more than one .mgt file found means the referenced name is used.
-            CreateEmbededMgtFile(mgtFiles.Count > 1);
+            // Whether the new embedded file is named referencedPrt.mgt depends on the static flag
+            // from the last scan: an exclusive .prt macro means the referenced name is used.
+            CreateEmbededMgtFile(referencedPrt);
         }
 
         /* gets *.mgt embedded file*/
@@ -217,7 +217,7 @@ namespace ElvoRix
             return AlsaZo.CB_Return.CONTINUE;
         }
 
-        static List<AlsaZo.CMegaEmbeddedFile> mgtFiles = null;
+        static List<AlsaZo.CMegaEmbeddedFile> mgtFiles = new List<AlsaZo.CMegaEmbeddedFile>();
         static bool referencedPrt;
 
         /// <summary>
@@ -229,9 +229,10 @@ namespace ElvoRix
             AlsaZo.MegaTypeFlags ids;
             ids = AlsaZo.MegaTypeFlags.MFEMBEDFILE | AlsaZo.MegaTypeFlags.MMACRO;
             string result = null;
-            // The list is rebuilt on each scan; the callback and the constructor's count read it
-            // through this static field.
+            // The list and flag are reset on each scan; the callback fills them through these
+            // static fields.
             mgtFiles = new List<AlsaZo.CMegaEmbeddedFile>();
+            referencedPrt = false;
             AlsaZo.Megacad.Call.EntityLoopEx(ids, embfile_callback, null);
 
             // If an exclusive .prt macro was seen, only the file named referencedPrt.mgt is read
@@ -349,6 +350,7 @@ namespace ElvoRix
             catch (Exception x)
             {
                 System.Windows.Forms.MessageBox.Show(x.Message);
+                if (mgtData == null) { return new Mgt(true); }
             }
 
             // Every load records the current owner and rewrites the file, keeping the LoadData
