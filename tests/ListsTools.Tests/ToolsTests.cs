@@ -163,6 +163,24 @@ namespace ListsTools.Tests
             // Each arc starts on the ellipse.
             Assert.All(arcs, a => Assert.Equal(1, System.Math.Pow((a.pntCenter.x + a.rd * System.Math.Cos(a.a1) - 10) / 50, 2) + System.Math.Pow((a.pntCenter.y + a.rd * System.Math.Sin(a.a1) - 20) / 30, 2), 6));
         }
+
+        [Fact]
+        public void ELL2ARCS_TheHalfArcsKeepTheCirclesLayerColourAndStyle()
+        {
+            Host.Reset();
+            var circle = new CMegaCircle(new CPoint2D(10, 20), 50);
+            circle.attr.lay = 7;
+            circle.attr.stl = 2;
+            circle.attr.rgb = Color.FromArgb(255, 200, 30, 40);
+            circle.CreateEntity();
+            Host.Picks("entity " + circle.id);
+
+            Assert.Empty(Command.Run(EllipseToArcs.ClickEllipse));
+
+            var arcs = Host.Entities.OfType<CMegaCircleArc>().ToList();
+            Assert.Equal(2, arcs.Count);
+            Assert.All(arcs, a => Assert.Equal(new[] { 7, 2, Color.FromArgb(255, 200, 30, 40).ToArgb() }, new[] { a.attr.lay, a.attr.stl, a.attr.rgb.ToArgb() }));
+        }
     
         [Fact]
         public void DIR_DEL_DeletesTheGrainLinesOnly()

@@ -109,6 +109,7 @@ namespace ElvoRix
                 }
 
                 seg1 = FindSeg(rad_n, a1);
+                if (seg1 == 0 && a1 > 0) seg1 = rad_n;
                 seg2 = FindSeg(rad_n, a2) - 1;
                 // When the end lies at the first boundary, the last full segment becomes the one
                 // before the wrap.
@@ -154,6 +155,7 @@ namespace ElvoRix
 
                         x2 = ra * Math.Cos(ang);
                         y2 = rb * Math.Sin(ang);
+                        if (seg1 == rad_n) ang = 0;
                         fir_seg = false;
                         last_seg = true;
                     }
@@ -351,6 +353,7 @@ namespace ElvoRix
             arc1.a1 = 0;
             arc1.a2 = Math.PI;
             arc1.rd = (ent.Ent as CMegaCircle).rd;
+            arc1.attr = ent.Ent.attr.Clone() as CMegaAttributes;
             ((CMegaEntity)arc1).CreateEntity();
 
             arc1.a1 = Math.PI;
@@ -390,17 +393,17 @@ namespace ElvoRix
         }
 
         /// <summary>
-        /// These index by cnt, the depth at the picked entity, rather than by the list length,
-        /// because idList may hold leftover deeper entries.
+        /// These index by cnt, the depth at the picked entity. idList may hold leftover deeper
+        /// entries, so its length alone does not show that the depth reaches the index.
         /// </summary>
         public uint ParentMacId
         {
-            get { return idList.Count > 2 ? idList[cnt - 2] : 0; }
+            get { return cnt > 1 && idList.Count > 2 ? idList[cnt - 2] : 0; }
         }
 
         public uint MacId
         {
-            get { return idList.Count > 1 ? idList[cnt - 1] : 0; }
+            get { return cnt > 0 && idList.Count > 1 ? idList[cnt - 1] : 0; }
         }
 
         /// <summary>
