@@ -166,7 +166,8 @@ namespace ElvoRix
 					if (strAPrva.StartsWith("[")) {
 						strAPrva = strAPrva.Remove(0, 1);
 						// Drops the final ".param" part, keeping only the path.
-						strAPrva = strAPrva.Remove(strAPrva.LastIndexOf('.'));
+						int lastDot = strAPrva.LastIndexOf('.');
+						strAPrva = lastDot >= 0 ? strAPrva.Remove(lastDot) : "";
 					}
 					else
 						return "";
