@@ -123,13 +123,17 @@ namespace ElvoRix.SelroDor
 
                 for (int i = 0; i < n; i++)
                 {
-                    var cur = segments[i];
                     var flags = extendFlags[i];
                     // Cut planes are computed before ExtendSegment, so they use the original joint
-                    // points. The later segments' prev and next still hold their unextended
-                    // geometry, because extension mutates each segment only after its own cut has
-                    // been computed.
+                    // points. Every segment's prev and next still hold their unextended
+                    // geometry, because no segment is extended until all cuts have been computed.
                     cutDataList.Add(GetCutNodes(i, segments, flags[0], flags[1], ref providedT, existingNodes));
+                }
+
+                for (int i = 0; i < n; i++)
+                {
+                    var cur = segments[i];
+                    var flags = extendFlags[i];
                     // The segment is lengthened past the joint so that the solid overlaps its
                     // neighbour; the cut plane then trims it back to the joint.
                     ExtendSegment(cur, flags[0], flags[1]);
@@ -240,6 +244,9 @@ namespace ElvoRix.SelroDor
                 }
                 else
                 {
+                    // For the right end the neighbour passed in is the next segment.
+                    if (prev.IsSweep())
+                        return MultiSegmentNodeJunctionTypes.Mitter;
                     return (existingNodes[i] as SegmentNode).JunctionType;
                 }
             }
@@ -282,7 +289,7 @@ namespace ElvoRix.SelroDor
 
             if (cutRight)
             {
-                MultiSegmentNodeJunctionTypes junctionType = GetJunctionType(prev, cur, i, existingNodes, false);
+                MultiSegmentNodeJunctionTypes junctionType = GetJunctionType(next, cur, i, existingNodes, false);
                 switch (junctionType)
                 {
                     case MultiSegmentNodeJunctionTypes.Mitter:
@@ -417,8 +424,16 @@ namespace ElvoRix.SelroDor
                 CPoint2D source1 = Intersect(lhs, rhs);
                 CPoint2D source2 = Intersect(lhs, par);
 
-                // Intersect returns null for parallel lines, and a collinear joint would throw
-                // here.
+                // Intersect returns null for parallel lines, so a collinear joint takes a mitre
+                // cut instead.
+                if (source1 == null || source2 == null)
+                {
+                    handleJunctionTypeMitter(ks, true, false, prev, cur, next, cutData);
+                    if (cutRight)
+                        handleJunctionTypeSlant(ks, false, true, prev, cur, next, cutData, slant1, ref providedT);
+                    return;
+                }
+
                 var source = source1.DistanceToPoint(cur.getB()) > source2.DistanceToPoint(cur.getB()) ?
                                 source1 :
                                 source2;
@@ -482,6 +497,12 @@ namespace ElvoRix.SelroDor
 
                 CPoint2D source1 = Intersect(lhs, rhs);
                 CPoint2D source2 = Intersect(lhs, par);
+
+                if (source1 == null || source2 == null)
+                {
+                    handleJunctionTypeMitter(ks, false, true, prev, cur, next, cutData);
+                    return;
+                }
 
                 var source = source1.DistanceToPoint(cur.getA()) < source2.DistanceToPoint(cur.getA()) ?
                                 source1 :
@@ -907,6 +928,10 @@ namespace ElvoRix.SelroDor
                     case "Ry": return cuboid.Ry.Value;
                     case "Rz": return cuboid.Rz.Value;
                     case "W": return cuboid.W.Value;
+                    case "L":
+                        if (other is SweepNode)
+                            return (other as SweepNode).L.Value;
+                        break;
                 }
             }
 
