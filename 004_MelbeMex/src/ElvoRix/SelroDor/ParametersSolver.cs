@@ -312,6 +312,7 @@ namespace ElvoRix.SelroDor
 							text2 = item2.Substring(0, item2.LastIndexOf('.') + 1);
 						}
 						nodeObject = node.GetRelPathNode(text2);
+						NodeObject referencedNode = nodeObject;
 						// A reference counts when its node is the old node or lies below it; this
 						// walk checks ancestors for a match.
 						if (nodeObject != null && oldFullPath != nodeObject.FullPath)
@@ -349,7 +350,7 @@ namespace ElvoRix.SelroDor
 							// current value, or "0" if absent; a reference to "Hig" instead resets
 							// the whole formula to "[.Z]" with value 0.
 							string parName = item2.Substring(item2.LastIndexOf('.') + 1);
-							Parameter parameter = nodeObject.Parameters[parName];
+							Parameter parameter = referencedNode.Parameters[parName];
 							string text3 = ((parameter == null) ? "0" : parameter.StringValue);
 							if (parName == "Hig")
 							{
@@ -719,7 +720,7 @@ namespace ElvoRix.SelroDor
                     // Values are collected in the same order as the dependencies list, which
                     // follows the order ExtractFormulaComponents returned; EvaluatePrepared relies
                     // on that order.
-                    list.Add(parameterValueMap[item]);
+                    list.Add(parameterValueMap.ContainsKey(item) ? parameterValueMap[item] : item.StringValue);
                 }
             }
             parameterTrace.RemoveAt(parameterTrace.Count - 1);
