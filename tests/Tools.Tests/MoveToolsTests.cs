@@ -35,6 +35,30 @@ namespace Tools.Tests
         }
 
         [Fact]
+        public void MM_NotRelative_PlacesThePickedMacroAtTheEnteredPointAndAngle()
+        {
+            CMegaEntity board = ElementToolsTests.Cabinet();
+            // The same macro twice: an absolute angle turns it to 90° both times.
+            Host.Picks("entity " + board.id, "entity " + board.id, "cancel");
+            int shown = 0;
+
+            var forms = Command.Run(ElvoRix.Tools.MacMove, form =>
+            {
+                if (shown++ > 0) return false;
+                Answer.Boxes(form)[0].Text = "100";
+                Answer.Boxes(form)[3].Text = "90";
+                Answer.Controls(form).OfType<System.Windows.Forms.CheckBox>().Single(c => c.Text == "Relative").Checked = false;
+                Answer.Press(form, "OK");
+                return true;
+            });
+
+            Assert.Equal(2, forms.Count);
+            MTproMacro mac = new MTproMacroList(true, true, false).Single();
+            Assert.Equal(100, mac.Position.x, 6);
+            Assert.Equal(90, mac.Phi * 180 / System.Math.PI, 6);
+        }
+
+        [Fact]
         public void TXTM_MovesThePickedTextToThePickedPoint()
         {
             Host.Reset();

@@ -34,12 +34,12 @@ namespace ElvoRix
         public static void Move(MTproMacro mac, double moveX, double moveY, double moveZ, double rotAngle, bool useMacRot,
             bool relative, bool savecount=true )
         {
-            // With relative false, the inputs are absolute coordinates and rotAng stays 0, so
-            // rotAngle is ignored and the macro ends up unrotated.
+            // With relative false, the inputs are absolute coordinates and rotAngle is the
+            // absolute angle that the macro takes.
             double x = moveX;
             double y = moveY;
             double z = moveZ;
-            double rotAng = 0;
+            double rotAng = rotAngle;
 
             if (mac == null)
                 return;
