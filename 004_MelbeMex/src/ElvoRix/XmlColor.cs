@@ -47,7 +47,7 @@ namespace ElvoRix
             {
                 // The alpha is written as a decimal number in front of the HTML form from
                 // ColorTranslator, for example 255 and #FF0000 give "255#FF0000".
-                return Col.A.ToString() + System.Drawing.ColorTranslator.ToHtml(Col);
+                return Col.A.ToString() + System.Drawing.ColorTranslator.ToHtml(System.Drawing.Color.FromArgb(Col.ToArgb()));
             }
             set
             {
