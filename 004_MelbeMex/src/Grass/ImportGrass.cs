@@ -1137,7 +1137,7 @@ namespace Grass
                 {
                     string material = item.ZusatzSET_02;
 
-                    if (!string.IsNullOrEmpty(material))
+                    if (string.IsNullOrEmpty(material))
                         material = item.ZusatzSET_01;
 
 
