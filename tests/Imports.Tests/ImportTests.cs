@@ -42,6 +42,21 @@ namespace Imports.Tests
                 File.ReadAllLines(@"F:\HettichAuszugFuhrungen.csv", System.Text.Encoding.Default));
         }
 
+        /// <summary>HEIMP: a runner that no folder lists still gets its row.</summary>
+        [Fact]
+        public void HEIMP_WritesARunnerThatNoFolderLists()
+        {
+            Files.Provide(@"f:\Hettich2022\Vodila\Hettich_Beschlagsdaten_Auszugsfuehrungen_DE.xml",
+                "<fitting_data><items><item id=\"9\"><general><attributes>",
+                " <attribute name=\"order_id\" value=\"555\"/><attribute name=\"description\" value=\"Runner\"/><attribute name=\"item_picture\" value=\"\"/>",
+                "</attributes></general></item></items>",
+                " <folder_items><item id=\"7\" parent_id=\"1\"/><dir id=\"1\" parent_id=\"0\" name=\"Runners\"/></folder_items>",
+                "</fitting_data>");
+
+            Assert.Empty(Dialogs.Closing(Hettich.ImportHettich.Execute));
+            Assert.Equal(new[] { "HE_0000555;555;Runner;" }, File.ReadAllLines(@"F:\HettichAuszugFuhrungen.csv", System.Text.Encoding.Default));
+        }
+
         /// <summary>
         /// GRIMP (the Dynapro line): a soft-close slide with its hole columns and drawing, and a
         /// Tipmatic set among the accessories.

@@ -743,11 +743,12 @@ namespace Hettich
 
             foreach (var item in cat.items)
             {
-                // Here the parent_id is read directly from the folder_items entry, so every item
-                // is expected to have one.
-                var folderInfo = cat.folder_items.item.FirstOrDefault(f => f.id == item.id).parent_id;
+                var folderInfo = cat.folder_items.item.FirstOrDefault(f => f.id == item.id);
                 string type = "";
-                type = GetType(folderInfo, cat);
+                if (folderInfo != null)
+                {
+                    type = GetType(folderInfo.parent_id, cat);
+                }
                 var orderNumber = item.general.attributes.FirstOrDefault(d => d.name == "order_id").value;
                 var description = item.general.attributes.FirstOrDefault(d => d.name == "description").value;
                 var picture =
@@ -778,9 +779,12 @@ namespace Hettich
 
             foreach (var item in cat.items)
             {
-                var folderInfo = cat.folder_items.item.FirstOrDefault(f => f.id == item.id).parent_id;
+                var folderInfo = cat.folder_items.item.FirstOrDefault(f => f.id == item.id);
                 string type = "";
-                type = GetType(folderInfo, cat);
+                if (folderInfo != null)
+                {
+                    type = GetType(folderInfo.parent_id, cat);
+                }
                 var orderNumber = item.general.attributes.FirstOrDefault(d => d.name == "order_id").value;
                 var description = item.general.attributes.FirstOrDefault(d => d.name == "description").value;
                 // Turns the entity text that is still left in the description into the characters
