@@ -95,7 +95,7 @@ namespace MTpro
             Prepare();
 
             // Items with no neighbours are dropped, and so are items where no non-null neighbour
-            // belongs to the target macro; belongs treats null as a match, so an item with one
+            // belongs to the target macro; belongs treats null as no match, so an item with one
             // neighbour from the target and one empty side is kept.
             HorItems.RemoveAll(hi =>
                 (hi.Left == null && hi.Right == null) ||
@@ -113,7 +113,7 @@ namespace MTpro
 
         static bool belongs(ElementNode node, MTproMacro mac)
         {
-            if (node == null) return true;
+            if (node == null) return false;
             else
             {
                 // An element may hold its macro directly or only through its root.
