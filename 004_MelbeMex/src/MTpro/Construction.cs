@@ -1932,6 +1932,7 @@ namespace MTpro
             // selected earlier.
             new EntityList() { Filter = MegaTypeFlags.MegaLine }.EntityLoop();
             CPara para = new CPara();
+            bool anyLimit = false;
 
             // The index wraps round, so the preview keeps cycling through the pairs until one is
             // chosen. Pairs with no matching limit are skipped.
@@ -1943,6 +1944,7 @@ namespace MTpro
                 var lim = GetBestLimit(l.Items, left, right);
                 if (lim != null)
                 {
+                    anyLimit = true;
                     // The box fills the gap between the two doors, from the top of the bottom
                     // limit to the top limit. Its depth runs from the back face of the left door
                     // to the back limit.
@@ -1985,6 +1987,7 @@ namespace MTpro
                 }
                 if (i == doorPairs.Count)
                 {
+                    if (!anyLimit) break;
                     i = 0;
                 }
             }
@@ -2219,6 +2222,7 @@ namespace MTpro
 
             new EntityList() { Filter = MegaTypeFlags.MegaLine }.EntityLoop();
             CPara para = new CPara();
+            bool anyLimit = false;
 
             for (int i = 0; i < doorPairs.Count;)
             {
@@ -2228,6 +2232,7 @@ namespace MTpro
                 var lim = GetBestLimit(l.Items, bottom, top);
                 if (lim != null)
                 {
+                    anyLimit = true;
                     // The box spans the inner width of the limit and the gap between the two
                     // fronts. Its depth runs from the back face of the lower front to the back
                     // limit.
@@ -2265,6 +2270,7 @@ namespace MTpro
                 }
                 if (i == doorPairs.Count)
                 {
+                    if (!anyLimit) break;
                     i = 0;
                 }
             }
@@ -2642,10 +2648,10 @@ namespace MTpro
                             {
                                 if (m.NodeData.Nodes.Count(n => n is DimensionsNode) == 0)
                                 {
-                                    // Each other macro gets its own clone of the node. The
-                                    // original is passed to Append as the template.
-                                    m.NodeData.Nodes.Add(dn.Clone(), false);
-                                    m.Append(dn, null, false, false);
+                                    // Each other macro gets its own clone of the node, and that
+                                    // clone is passed to Append.
+                                    var added = m.NodeData.Nodes.Add(dn.Clone(), false);
+                                    m.Append(added, null, false, false);
                                     m.SaveEmbededData();
                                 }
                             }
@@ -3076,11 +3082,12 @@ namespace MTpro
 
                         MaterialDrawer md = new MaterialDrawer(matKey);
                         // Picks the shortest runner length that fits. For example a value of 420
-                        // with lengths 400, 450 and 500 gives 450. dr is used without a null check
-                        // below.
+                        // with lengths 400, 450 and 500 gives 450. A drawer with no fitting length
+                        // is skipped.
                         var dr = md.AvailableLengts
                             .Where(data => parVal.Value <= data.Length)
                             .OrderBy(d => d.Length).FirstOrDefault();
+                        if (dr == null) continue;
 
                         var odmVis = dr.OffH1;
                         // Without hole data the offset comes from the slide material, solved with
