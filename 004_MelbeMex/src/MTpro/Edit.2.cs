@@ -458,6 +458,7 @@ namespace MTpro
                     if (tools.Count != 0)
                     {
                         int currentToolIndex = 0;
+                        bool anyShown = false;
                         while (true)
                         {
                             Megacad.Call.SetFuncText(LangSupp.MTpro.LoadString("Msg.SelectTool", "Izbor orodja"));
@@ -466,6 +467,7 @@ namespace MTpro
                             CMegaObj3D toolObj3D = tools[currentToolIndex].GetToolMegacadObject();
                             if (toolObj3D != null)
                             {
+                                anyShown = true;
                                 toolObj3D.CreateEntity();
                                 Megacad.Redraw();
                                 // A cancel leaves the loop before the index is advanced, so
@@ -484,8 +486,12 @@ namespace MTpro
                             // Wraps to the first tool after the last.
                             if (currentToolIndex == tools.Count)
                                 currentToolIndex = 0;
+                            if (currentToolIndex == 0 && !anyShown)
+                                break;
 
                         }
+                        if (!anyShown)
+                            continue;
                         bool applied = false;
                         using (FormCopyMove form = new FormCopyMove())
                         {
