@@ -111,7 +111,8 @@ namespace MTpro {
             // Takes all element siblings of the selected node that have a non-zero Eid, that is,
             // every element of the assembly the clicked part belongs to.
             var elNodes = MTproMacro.SelectedNode.Parent.GetElementsWithEidNotZero().Where(n => n is ElementNode).Select(n => (ElementNode)n).ToList();
-            for (int i = 0; i < elNodes.Count; i++) {
+            bool macroDeleted = false;
+            for (int i = 0; i < elNodes.Count && !macroDeleted; i++) {
                NodeObject node = elNodes[i];
                // Holes and macros are also referenced from the element's extra-material list, so
                // they are unregistered before the node is removed.
@@ -159,6 +160,7 @@ namespace MTpro {
                   while (node.Parent.Nodes.Count == 0) {
                      if (node.Parent is PositionNode) {
                         Megacad.Call.DeleteMacro(m.id);
+                        macroDeleted = true;
                         break;
                      }
                      else {
@@ -169,10 +171,12 @@ namespace MTpro {
                   }
                }
             }//outer for i
-            m.Redraw(false);
-            // Embedded data is saved once per clicked assembly, after all of its elements are
-            // processed.
-            m.SaveEmbededData();
+            if (!macroDeleted) {
+               m.Redraw(false);
+               // Embedded data is saved once per clicked assembly, after all of its elements are
+               // processed.
+               m.SaveEmbededData();
+            }
             Megacad.Savecount();
          }
       }
@@ -241,6 +245,10 @@ namespace MTpro {
                if (editExisting) {
                   RoundOrChamferUserSelection choice = PromptUser();
                   if (choice == RoundOrChamferUserSelection.Cancel) {
+                     foreach (CMegaLine previewLine in lines) {
+                        previewLine.Delete();
+                     }
+                     Megacad.Redraw();
                      continue;
                   }
                   else if (choice == RoundOrChamferUserSelection.ModifyNew) {
@@ -316,6 +324,9 @@ namespace MTpro {
                   // The local copy in lines is kept in step with the clicked entity, because its
                   // colour decides the edge set later.
                   CMegaLine updateLine = lines.FirstOrDefault(e => e.id == selLine.id);
+                  if (updateLine == null) {
+                     continue;
+                  }
                   selLine.attr.rgb = (selLine.attr.rgb == System.Drawing.Color.FromArgb(255, System.Drawing.Color.Red)) ? System.Drawing.Color.LightGreen : System.Drawing.Color.Red;
                   if (selLine.ExChangeAttribs()) {
                      updateLine.id = selLine.id;
