@@ -230,8 +230,18 @@ namespace MTpro
                     return;
                 }
 
-                node = mac.GetNode(mega) as ElementNode;
+                ElementNode picked = mac.GetNode(mega) as ElementNode;
+                if (picked == null)
+                {
+                    continue;
+                }
+                node = picked;
                 tys.Add(node);
+            }
+
+            if (node == null)
+            {
+                return;
             }
 
             // The sort axis comes from the type of the last selected node only. For a type other
@@ -436,23 +446,32 @@ namespace MTpro
                     {
                         if (ciklus)
                         {
-                            foreach (CMegaEntity entity in mac.Items)
+                            if (j == baseNodes.Count - 1)
                             {
-                                if (t == mac.GetNode(entity))
+                                foreach (CMegaEntity entity in mac.Items)
                                 {
-                                    entity.Delete();
+                                    if (t == mac.GetNode(entity))
+                                    {
+                                        entity.Delete();
+                                    }
                                 }
-                            }
 
-                            t.Parent.Remove(true);
+                                t.Parent.Remove(true);
+                            }
                         }
                         else
                         {
-                            t.Remove(true);
+                            if (j == baseNodes.Count - 1)
+                            {
+                                t.Remove(true);
+                            }
                             // Formulas are re-pointed from the removed tool to its clone, so that
                             // references to the tool survive.
                             n.Parameters.ChangeRelPathInFormulas(t, n);
-                            mac.GetMegacadObject(t.Eid, null).Delete();
+                            if (j == baseNodes.Count - 1)
+                            {
+                                mac.GetMegacadObject(t.Eid, null).Delete();
+                            }
                         }
                     }
                     else
@@ -731,7 +750,7 @@ namespace MTpro
                     {
                         // With the to-side option set, the middle side's Z follows the left side
                         // rather than the bottom.
-                        if (s)
+                        if (s && side != null)
                         {
                             newRelPath = TreeIO.GetRelPath(n.Parent.FullPath, side.FullPath, true);
                         }
