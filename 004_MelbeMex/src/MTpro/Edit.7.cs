@@ -92,9 +92,9 @@ namespace MTpro
                     MtLegs.AddRange( mac.NodeData.GetHoles( type ).Select( n => n as MTLeg ).ToList() );
                     materials = MtLegs.Select( hole => hole.Mat.Value ).Distinct().ToList();
                     // Legs carry a second material in MatAddOn, and both sets go into one list. A
-                    // material used both as Mat and as MatAddOn appears twice here, and the Add
-                    // into MatRetDictionary would then throw on the duplicate key.
-                    materials.AddRange( MtLegs.Select( hole => hole.MatAddOn.Value ).Distinct().ToList() );
+                    // material used both as Mat and as MatAddOn is kept only once, so each key
+                    // goes into MatRetDictionary a single time.
+                    materials = materials.Union( MtLegs.Select( hole => hole.MatAddOn.Value ) ).ToList();
                     // Legs without an add-on give an empty MatAddOn; removing empty strings keeps
                     // them out of the lookup dialog.
                     materials.RemoveAll( str => string.IsNullOrEmpty( str ) );
