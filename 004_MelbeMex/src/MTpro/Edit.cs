@@ -437,6 +437,10 @@ namespace MTpro
                 for (int i = 0; i < entityList.Items.Count; i++)
                 {
                     eNodes[i] = mac.GetNode(entityList.Items[i]) as ElementNode;
+                    if (eNodes[i] == null)
+                    {
+                        return;
+                    }
                     eNodes[i].Parameters["Vis"].Changed = true;
                 }
 
@@ -819,12 +823,9 @@ namespace MTpro
                         }
                         else
                         {
-                            CMat22 m22 = new CMat22();
-                            m22.MakeRotation(mac.Phi);
-
-                            // The width and depth moves are entered in the unit's own frame, so
-                            // they are rotated by Phi into global X and Y before being added.
-                            CVector2D globalTranslation = m22 * new CVector2D(formEditCut.MoveW, formEditCut.MoveD);
+                            // The width and depth moves are entered in the unit's own frame, and
+                            // the cut offsets are stored in that same frame, so they are added as is.
+                            CVector2D globalTranslation = new CVector2D(formEditCut.MoveW, formEditCut.MoveD);
 
                             if (globalTranslation.x != 0)
                             {
@@ -904,6 +905,7 @@ namespace MTpro
                         continue;
                     }
                     int j = 0;
+                    bool anyShown = false;
                     CMegaObj3D megacadObject;
                     // Each tool body is shown in turn, wrapping around, until the user cancels the
                     // point prompt. j is then the tool that was chosen. If there is only one tool
@@ -918,6 +920,7 @@ namespace MTpro
 
                         if (megacadObject != null)
                         {
+                            anyShown = true;
                             megacadObject.CreateEntity();
                             Megacad.Redraw();
                             if (!AlsaZo.Megacad.Call.GetPnt3D(new CPoint3D(), false))
@@ -937,6 +940,10 @@ namespace MTpro
                         if (j == elementToolsVar.Count)
                         {
                             j = 0;
+                            if (!anyShown)
+                            {
+                                break;
+                            }
                         }
                     }
                     MTproMacroList mTproMacList = new ElvoRix.MTpro.MTproMacroList(item);
