@@ -172,6 +172,33 @@ namespace Construction.Tests
         }
 
         [Fact]
+        public void RAM_FromTheStoredNextNumber_MovesTheNextNumberPastTheNumbersGiven()
+        {
+            Cabinet();
+            var posNr = MelbeMex.Global.PosNr;
+            int stored = posNr.NextNr;
+            posNr.NextNr = 5;
+            try
+            {
+                Answer.Dialogs(form =>
+                {
+                    if (form.GetType() != typeof(Form)) return false;
+                    Answer.Boxes(form)[0].Text = "5";
+                    Answer.Controls(form).OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+                    return true;
+                }, MTpro.Edit.RenumberPositions);
+
+                // The position took 5, so the next new position gets 6, not 5 a second time.
+                Assert.Equal(6, posNr.NextNr);
+            }
+            finally
+            {
+                posNr.NextNr = stored;
+                posNr.Save();
+            }
+        }
+
+        [Fact]
         public void MIS_AssignsRoomAndTypeToTheSelectedPositions()
         {
             Cabinet();

@@ -33,6 +33,10 @@ namespace MTpro {
                     continue;
                 }
 
+                if (!tools.Any(t => t.GetToolMegacadObject() != null)) {
+                    continue;
+                }
+
                 int i = 0;
                 // Cycles through the tools, showing one preview at a time. Each accepted point
                 // moves on to the next tool and wraps to the first after the last. Cancelling the
@@ -40,8 +44,8 @@ namespace MTpro {
                 // below.
                 while (true) {
                     CMegaObj3D obj = tools[i].GetToolMegacadObject();
-                    // Tools with no CAD object are skipped without a prompt. If none of them has
-                    // one, this loop never ends.
+                    // Tools with no CAD object are skipped without a prompt. Elements where none
+                    // of them has one are skipped before this loop.
                     if (obj != null) {
 
                         obj.CreateEntity();
@@ -262,9 +266,9 @@ namespace MTpro {
                 Megacad.Savecount();
             }
 
-            // The stored next number is put back to its value before the renumbering. The counter
-            // is then saved.
-            Global.PosNr.NextNr = previousNextPos;
+            // The stored next number is put back to its value before the renumbering, unless the
+            // renumbering went past it. The counter is then saved.
+            Global.PosNr.NextNr = Math.Max(previousNextPos, Global.PosNr.NextNr);
             Global.PosNr.Save();
         }
 
