@@ -244,8 +244,11 @@ namespace MTpro
                     }
 
                     // Only the first selected node is the reference; every other node is compared
-                    // against it and later receives its changed values. An empty nodeList here
-                    // would throw, since selections that yield no macros are not filtered out.
+                    // against it and later receives its changed values. A selection that yields
+                    // no macros is dropped and the user is asked to pick again.
+                    if (nodeList.Count == 0)
+                        continue;
+
                     NodeObject current = nodeList[0];
                     nodeList.RemoveAt(0);
 
