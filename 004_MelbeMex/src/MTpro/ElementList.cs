@@ -513,13 +513,13 @@ namespace MTpro
                             using (FbCommand fbCommand = CreateCommand(" SELECT * FROM ORELEMCNC WHERE  OEC_OR_KEY = @p0 AND  OEC_EL_IDX = " + info.Id + " ORDER BY OEC_IDX", conn, Global.Mgt.Offer))
                             using (FbDataReader reader = fbCommand.ExecuteReader())
                             {
-                                // The same settings object is filled on every row and added again
-                                // each time. All entries in CncData therefore refer to one object
-                                // holding the last row's values.
-                                EinfoCncSetting ecsetting = new EinfoCncSetting();
+                                // A new settings object is filled for each row and added, so every
+                                // entry in CncData keeps its own row's values.
+                                EinfoCncSetting ecsetting = null;
                                 info.CncData.Clear();
                                 while (reader.Read())
                                 {
+                                    ecsetting = new EinfoCncSetting();
                                     ecsetting.Command = reader["OEC_COMMAND"].ToString();
                                     ecsetting.Parameters = reader["OEC_PARAM"].ToString();
                                     ecsetting.Place = reader["OEC_INPUT"].ToString();
@@ -1395,13 +1395,16 @@ namespace MTpro
                         pars.Add(new ParametriSql("OE_EL_TYPE", (int) info.MTproType));
                         SqlFunc.ExecuteInsertCmd("ORELEMENTS", pars);
 
+                        ExecuteNonQuery("DELETE FROM ORELEMEXTRAMAT WHERE OEEM_OR_KEY = @p0 AND OEEM_EL_ID = @p1", orKey, info.Id);
+                        ExecuteNonQuery("DELETE FROM ORELEMCNC WHERE OEC_OR_KEY = @p0 AND OEC_EL_IDX = @p1", orKey, info.Id);
+
                         for (int j = 0; j < info.ExtraMat.Count; j++)
                         {
                             pars = new CollectionParametersSql();
                             pars.Add(new ParametriSql("OEEM_OR_KEY", orKey));
                             // Extra materials and CNC rows are only inserted and never updated.
-                            // The update path in WriteOrderData does not delete rows from these
-                            // tables, so saving again can add duplicates.
+                            // The element's existing rows in these tables are deleted first, so
+                            // saving again does not add duplicates.
                             pars.Add(new ParametriSql("OEEM_EL_ID", info.Id));
                             pars.Add(new ParametriSql("OEEM_MAT_KEY", info.ExtraMat[j].MatKey.Truncate(25)));
                             pars.Add(new ParametriSql("OEEM_QTY", Convert.ToDouble(info.ExtraMat[j].Qty)));
