@@ -416,9 +416,9 @@ namespace MTpro
             // add translations
             foreach ( var item in allItems )
             {
-                // The formula offsets are written into the node of the item's main object, which
+                // The formula offsets are written into the element node of the item, which
                 // carries the X, Y and Z parameters of the element.
-                var node = mac.GetNode(item.Obj) as ElementNode;
+                var node = item.Node as ElementNode;
                 ExplodeReplaceInNode(node.X, item.Translation.x);
                 ExplodeReplaceInNode(node.Y, item.Translation.y);
                 ExplodeReplaceInNode(node.Z, item.Translation.z);
