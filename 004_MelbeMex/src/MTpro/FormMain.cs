@@ -259,7 +259,7 @@ namespace MTpro
                     }
 
                     //Next Folder
-                    if (arrDef.Length > 1)
+                    if (arrDef.Length > 1 && def != null)
                     {
                         // def is null when the first segment is not a tab name.
                         def.Text = defaultFolder;
@@ -476,10 +476,9 @@ namespace MTpro
                         string[] arr = param.Caption.Split('/');
                         if (arr.Length > 1)
                         {
-                            // For a caption list of two or more entries, Space maps v to 1 - v.
-                            // With two captions this toggles 0 and 1; with three, 2 becomes -1,
-                            // which CellFormatting then cannot map to a caption.
-                            val = -val + 1;
+                            // For a caption list of two or more entries, Space cycles the value
+                            // forward and wraps around; with two captions this toggles 0 and 1.
+                            val = (val + 1) % arr.Length;
                             dataGridView.CurrentCell.Value = val;
                         }
                     }
@@ -868,7 +867,8 @@ namespace MTpro
             dialog.InitialDirectory = System.IO.Path.GetDirectoryName(SelectedMtsx);
             dialog.FileName = System.IO.Path.GetFileName(SelectedMtsx);
             dialog.Title = LangSupp.MTpro.LoadString("Msg.SaveAs", "Shrani kot");
-            if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK && !string.IsNullOrEmpty(dialog.FileName))
+            if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK && !string.IsNullOrEmpty(dialog.FileName)
+                && !string.Equals(Path.GetFullPath(dialog.FileName), Path.GetFullPath(SelectedMtsx), StringComparison.OrdinalIgnoreCase))
             {
                 // copy mtsx, description and image file
                 File.Copy(SelectedMtsx, dialog.FileName, true);
@@ -1517,11 +1517,10 @@ namespace MTpro
                                 {
                                     int currRow = dataGridView.CurrentCell.RowIndex;
                                     int currCol = dataGridView.CurrentCell.ColumnIndex;
-                                    var node = treeView.SelectedNode.Tag as NodeObject;
-                                    // Indexes node.Parameters by the grid row. This holds only
-                                    // when the grid shows the full list, not one of the filtered
-                                    // EditVar or SetVar lists.
-                                    node.Parameters[e.RowIndex].Value = frm.Formula;
+                                    // Writes to the row's bound parameter, which is the same
+                                    // object in the full list and in the filtered EditVar or
+                                    // SetVar lists.
+                                    param.Value = frm.Formula;
                                     (dataGridView.DataSource as BindingSource).ResetBindings(false);
                                     dataGridView.CurrentCell = dataGridView.Rows[currRow].Cells[currCol];
                                 }
@@ -1718,7 +1717,7 @@ namespace MTpro
 
                             // A macro with nothing left to edit hands the grid to its ComplexNode
                             // parent instead of showing an empty grid.
-                            if (list.Count == 0 && treeView.SelectedNode.Parent.Tag as ComplexNode != null)
+                            if (list.Count == 0 && treeView.SelectedNode.Parent != null && treeView.SelectedNode.Parent.Tag as ComplexNode != null)
                             {
                                 //back to parent
                                 treeView.SelectedNode = treeView.SelectedNode.Parent;
@@ -1771,7 +1770,7 @@ namespace MTpro
                     // On a root node (Parent null) the loop stops and shows the empty grid.
                     if ((source.DataSource as List<Parameter>).Count == 0 && node.Parent != null)
                     {
-                        btnParentNode.PerformClick();
+                        btnParentNode_Click(btnParentNode, EventArgs.Empty);
                     }
                     else
                     {
@@ -2294,7 +2293,8 @@ namespace MTpro
                 }
                 var macroPersist = treeNode.Tag as NodeObject;
                 // The node is detached from its parent before writing so that it is saved as a
-                // standalone root. The link is not restored afterwards.
+                // standalone root. The link is restored once the file is written.
+                var persistParent = macroPersist.Parent;
                 macroPersist.Parent = null;
                 if (Global.CopyProtection.IsRegistered(CopyProtectionModules.EditEncryptedMtsx))
                 {
@@ -2303,6 +2303,7 @@ namespace MTpro
                     macroPersist.CPmodul = 0;
                 }
                 TreeIO.WriteToMtsxFile(dialog.FileName, macroPersist, description);
+                macroPersist.Parent = persistParent;
                 // Compares the tab's Name, which is the top-level folder, with the immediate
                 // parent folder of the file. A save into a subfolder therefore does not refresh
                 // the strip.
