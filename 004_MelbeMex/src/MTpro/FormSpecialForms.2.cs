@@ -598,8 +598,10 @@ namespace MTpro
                 textNumber1.DataBindings.Clear();
                 textNumber1.DataBindings.Add("Text", Settings, "VarZ2.Number1", true,
                     DataSourceUpdateMode.OnPropertyChanged, string.Empty, "G");
-                // Rows two to four are blanked by assigning Text directly. Their bindings are not
-                // cleared here.
+                // Rows two to four are unbound first, then blanked by assigning Text directly.
+                textNumber2.DataBindings.Clear();
+                textNumber3.DataBindings.Clear();
+                textNumber4.DataBindings.Clear();
                 textNumber2.Text = string.Empty;
                 textNumber3.Text = string.Empty;
                 textNumber4.Text = string.Empty;
