@@ -509,7 +509,7 @@ namespace MTpro
                 // back to Settings.
                 this.rbOrient1.Checked = Settings.VarZ1a.Orient1;
                 this.rbOrient2.Checked = Settings.VarZ1a.Orient2;
-                this.rbOrient3.Checked = Settings.VarZ1a.Orient2;
+                this.rbOrient3.Checked = Settings.VarZ1a.Orient3;
 
                 //загружаем checked RadioButton
                 if (rbOrient1.Checked)
@@ -624,15 +624,15 @@ namespace MTpro
                     "Text", Settings, "VarZ1b.Str3", true, DataSourceUpdateMode.OnPropertyChanged, string.Empty);
                 this.textCodeLeftFront.DataBindings.Clear();
                 this.textCodeLeftFront.DataBindings.Add(
-                    "Text", Settings, "VarZ1a.Left", true, DataSourceUpdateMode.OnPropertyChanged, string.Empty);
+                    "Text", Settings, "VarZ1b.Left", true, DataSourceUpdateMode.OnPropertyChanged, string.Empty);
                 this.textCodeRightFront.DataBindings.Clear();
                 this.textCodeRightFront.DataBindings.Add(
-                    "Text", Settings, "VarZ1a.Right", true, DataSourceUpdateMode.OnPropertyChanged, string.Empty);
+                    "Text", Settings, "VarZ1b.Right", true, DataSourceUpdateMode.OnPropertyChanged, string.Empty);
                 // Stored orientation choices are applied after the defaults and then replayed
                 // through the click handlers.
                 this.rbOrient1.Checked = Settings.VarZ1b.Orient1;
                 this.rbOrient2.Checked = Settings.VarZ1b.Orient2;
-                this.rbOrient3.Checked = Settings.VarZ1b.Orient2;
+                this.rbOrient3.Checked = Settings.VarZ1b.Orient3;
 
                 //загружаем checked RadioButton
                 if (rbOrient1.Checked)
