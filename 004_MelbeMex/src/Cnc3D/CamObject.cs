@@ -91,12 +91,9 @@ namespace Cnc3D
 
             public int GetHashCode(NetTopologySuite.Geometries.Coordinate obj)
             {
-                int xHash = (int)obj.X;
-                int yHash = (int)obj.Y;
-                // Cells are one unit wide because the X and Y parts are truncated to int, so two
-                // points closer than EPS can still hash differently when they straddle an integer
-                // boundary, and Distinct may then keep both.
-                return new { xHash, yHash }.GetHashCode();
+                // All points share one hash, so points closer than EPS always meet in Equals and
+                // Distinct keeps only one of them.
+                return 0;
             }
         }
 

@@ -209,11 +209,9 @@ namespace MTpro
 
             public int GetHashCode(double obj)
             {
-                // Values are truncated to an integer for hashing so that doubles that Compare
-                // treats as equal still land in the same bucket; values on either side of an
-                // integer boundary may hash apart.
-                int i = (int)obj;
-                return i.GetHashCode();
+                // All values share one hash, so values that Compare treats as equal always meet
+                // in Equals, also on either side of an integer boundary.
+                return 0;
             }
         }
         private static void ComputeExplode(MTproMacro mac, ExplodeProperties props)

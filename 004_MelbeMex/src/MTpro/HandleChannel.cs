@@ -87,14 +87,12 @@ namespace MTpro
             }
 
             /// <summary>
-            /// The hash truncates the distance to an int so items that compare equal usually share
-            /// a bucket; two distances within tolerance but on either side of a whole number still
-            /// hash differently, so Distinct may keep both.
+            /// All items share one hash, so items that compare equal within tolerance always
+            /// meet in Equals and Distinct keeps only one of them.
             /// </summary>
             public int GetHashCode(MacroItem obj)
             {
-                var odist = (int)handleChannel.GetDistanceFromOriginOnXY(obj);
-                return new { dist = odist }.GetHashCode();
+                return 0;
             }
         }
 

@@ -1547,15 +1547,12 @@ namespace ElvoRix.MTpro
             }
 
             /// <summary>
-            /// The hash rounds to whole units while Equals uses tolerant ==. Near-equal points on
-            /// either side of a .5 boundary can then hash differently and survive Distinct.
+            /// All points share one hash, so near-equal points always meet in the tolerant Equals
+            /// and Distinct keeps only one of them.
             /// </summary>
             public int GetHashCode(CPoint3D obj)
             {
-                int hx = (int)Math.Round(obj.x);
-                int hy = (int)Math.Round(obj.y);
-                int hz = (int)Math.Round(obj.z);
-                return new { hx, hy, hz }.GetHashCode();
+                return 0;
             }
         }
 
@@ -1568,9 +1565,7 @@ namespace ElvoRix.MTpro
 
             public int GetHashCode(CPoint2D obj)
             {
-                int x = (int)obj.x;
-                int y = (int)obj.y;
-                return new { x, y }.GetHashCode();
+                return 0;
             }
         }
     }
