@@ -461,9 +461,11 @@ namespace ElvoRix.MTpro
 
         public override int GetHashCode()
         {
-            // Equal pairs can still get different hash codes here, because the base object hash
-            // ignores Left and Right.
-            return base.GetHashCode();
+            // The hash combines Left and Right, so equal pairs get equal hash codes.
+            unchecked
+            {
+                return (Left.GetHashCode() * 397) ^ Right.GetHashCode();
+            }
         }
     }
 }
