@@ -105,11 +105,12 @@ namespace MTpro {
                                         // Opposite direction: the stored point is the block's far
                                         // end, so the insert point is moved back by the block
                                         // width along the angle. Example: width 600 at 90° moves y
-                                        // by -600 and x by about 0. basicInfo is dereferenced
-                                        // here, so this path expects a block file that carries
-                                        // basic info.
-                                        x -= basicInfo.Width * Math.Cos(MtConvert.DegToRad(angle));
-                                        y -= basicInfo.Width * Math.Sin(MtConvert.DegToRad(angle));
+                                        // by -600 and x by about 0. A file without basic info
+                                        // has no known width, so it is not moved back.
+                                        if (basicInfo != null) {
+                                            x -= basicInfo.Width * Math.Cos(MtConvert.DegToRad(angle));
+                                            y -= basicInfo.Width * Math.Sin(MtConvert.DegToRad(angle));
+                                        }
                                     }
                                     if (odmZ != 0) {
                                         // OdmZ shifts the insert point sideways, perpendicular to
@@ -331,7 +332,7 @@ namespace MTpro {
                     if (mac != null) {
                         MTproMacro newMacro = new MTproMacro(mac, true);
                         if (newMacro != null) {
-                            if (newMacro.NodeData != null) {
+                            if (newMacro.NodeData is PositionNode) {
                                 // The temporary insert is deleted and recreated with the old name
                                 // and W, D and H values, so only the file content changes.
                                 Megacad.Call.DeleteMacro(mac.id);
