@@ -79,7 +79,7 @@ namespace MTpro
             // Preverjanje vnosa operanda 2
             MtEntity entity2;
             var el2 = mac1.ClickElement(out entity2);
-            if (el1 == el2) return false;
+            if (el2 == null || el1 == el2) return false;
 
             // Izračun stika
             var elems = new List<ElementNode> { el1, el2 };
@@ -317,7 +317,7 @@ namespace MTpro
             // Preverjanje vnosa operanda 2
             MtEntity entity2;
             var el2 = mac1.ClickElement(out entity2);
-            if (el1 == el2) return false;
+            if (el2 == null || el1 == el2) return false;
 
             // Izračun stika
             var elems = new List<ElementNode> { el1, el2 };
@@ -478,7 +478,7 @@ namespace MTpro
             // Preverjanje vnosa operanda 2
             MtEntity entity2;
             var el2 = mac1.ClickElement(out entity2);
-            if (el1 == el2) return false;
+            if (el2 == null || el1 == el2) return false;
 
             // Izračun stika
             var elems = new List<ElementNode> { el1, el2 };
@@ -611,7 +611,7 @@ namespace MTpro
             // Preverjanje vnosa operanda 2
             MtEntity entity2;
             var el2 = mac1.ClickElement(out entity2);
-            if (el1 == el2) return false;
+            if (el2 == null || el1 == el2) return false;
 
             // Izračun stika
             var elems = new List<ElementNode> { el1, el2 };
