@@ -209,9 +209,9 @@ namespace MTpro
         }
 
         /// <summary>
-        /// Builds the axes from the first three points: X along the first edge, Y along the second,
-        /// Z from their cross product. The three points must not lie on one line, or the cross
-        /// product has zero length.
+        /// Builds the axes from the first three points: X along the first edge, Z from the cross
+        /// product of the first two edges, Y square to both. The three points must not lie on one
+        /// line, or the cross product has zero length.
         /// </summary>
         void GetTransformMatrix(out AlsaZo.CMat44 curr_ecs)
         {
@@ -226,13 +226,14 @@ namespace MTpro
             direction1 = v2.pnt - v1.pnt;
             direction2 = v3.pnt - v2.pnt;
             direction3 = direction1 * direction2;
+            direction2 = direction3 * direction1;
 
             direction1 = direction1.CreateUnitVector();
             direction2 = direction2.CreateUnitVector();
             direction3 = direction3.CreateUnitVector();
 
-            // Y is the second edge itself, not made square to X, so the axes are only at right
-            // angles when the first two edges are.
+            // Y is made square to X and Z, so the axes are at right angles for any first two
+            // edges.
             def_ecs.VectorX = direction1.Clone();
             def_ecs.VectorY = direction2.Clone();
             def_ecs.VectorZ = direction3.Clone();
