@@ -354,9 +354,12 @@ namespace MTpro
             ElementNode mainSide = node.GetElements(ElementTypes.SideLeft).FirstOrDefault();
             ElementNode strDodSide = node.GetElements(ElementTypes.SideRight).FirstOrDefault();
 
+            if (strDod == null || back == null)
+                return;
+
             back.SetParametersParent();
-            mainSide.SetParametersParent();
-            strDodSide.SetParametersParent();
+            mainSide?.SetParametersParent();
+            strDodSide?.SetParametersParent();
 
             CutNode cut = new CutNode();
             cut.SetParametersParent();
