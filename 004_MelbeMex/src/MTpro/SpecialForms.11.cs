@@ -112,11 +112,12 @@ namespace MTpro
 			if (top != null)
 			{
 				top.SetParametersParent();
-				bck.SetParametersParent();
+				if (bck != null)
+					bck.SetParametersParent();
 
 				ElvoRix.MTpro.CutNode cNT = cN.Clone() as ElvoRix.MTpro.CutNode;
 				top.Nodes.Add(cNT, false);
-				if (!backBehindSides)
+				if (!backBehindSides && bck != null)
 				{
 					// When the back sits between the sides, the cut is pulled forward by the back
 					// thickness measured along the sloped line. For example, T=18 at 60° gives
@@ -131,7 +132,7 @@ namespace MTpro
 
 				ElvoRix.MTpro.CutNode cNB = cN.Clone() as ElvoRix.MTpro.CutNode;
 				bot.Nodes.Add(cNB, false);
-				if (!backBehindSides)
+				if (!backBehindSides && bck != null)
 				{
 					cNB.OffY.AssignFormula(-bck.T[cNB] / ElvoRix.MTpro.Formulizer.Cos(parAng[cNB]));
 				}
@@ -271,11 +272,13 @@ namespace MTpro
 			if (top != null)
 			{
 				top.SetParametersParent();
-				bck.SetParametersParent();
+				if (bck != null)
+					bck.SetParametersParent();
 
 				ElvoRix.MTpro.CutNode cNT = cN.Clone() as ElvoRix.MTpro.CutNode;
 				top.Nodes.Add(cNT, false);
-				cNT.OffY.AssignFormula(-bck.T[cNT] / ElvoRix.MTpro.Formulizer.Cos(parAng[cNT]));
+				if (bck != null)
+					cNT.OffY.AssignFormula(-bck.T[cNT] / ElvoRix.MTpro.Formulizer.Cos(parAng[cNT]));
 			}
 
 			if (bot != null)
@@ -284,7 +287,8 @@ namespace MTpro
 
 				ElvoRix.MTpro.CutNode cNB = cN.Clone() as ElvoRix.MTpro.CutNode;
 				bot.Nodes.Add(cNB, false);
-				cNB.OffY.AssignFormula(-bck.T[cNB] / ElvoRix.MTpro.Formulizer.Cos(parAng[cNB]));
+				if (bck != null)
+					cNB.OffY.AssignFormula(-bck.T[cNB] / ElvoRix.MTpro.Formulizer.Cos(parAng[cNB]));
 			}
 
 			if (bck != null)
