@@ -187,7 +187,7 @@ namespace MTpro
                     if (!breakBottom)
                     {
                         bottom.Z.Formula +=
-                        "[" + rel2 + ".T]*" + 
+                        "+[" + rel2 + ".T]*" + 
                         "tan([.." + var1par1 + "])";
                     }
                 }
@@ -587,10 +587,10 @@ namespace MTpro
                     nodeRight.Y.Formula += "-[.." + par1str1 + "]";
                     nodeRight.W.Formula += "-[.." + par1str1 + "]";
 
-                    // This uses the left side's parent, so it needs the left side to exist even
-                    // when only the right strip is requested.
+                    // This uses the right side's parent, the same parent that holds the right
+                    // strip.
                     inoxCuboidFirst =
-                        nodeLeft.Parent.Nodes.Add(
+                        nodeRight.Parent.Nodes.Add(
                         new CuboidNode("Hrb"), false) 
                         as CuboidNode;
 
