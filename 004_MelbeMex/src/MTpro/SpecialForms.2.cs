@@ -91,18 +91,22 @@ namespace MTpro
                 // sides: the left one at the left side's X, the right one at the right side's X +
                 // T. Side 1 on the first cut keeps the material on the opposite side of that
                 // plane.
-                cutNode = (top.Nodes.Add(new CutNode(), false) as CutNode);
-                string relPath = TreeIO.GetRelPath(cutNode.FullPath, sideLeft.FullPath, true);
-                cutNode.RotY.Value = 90.0;
-                cutNode.OffX.Formula = "[" + relPath + ".X]";
-                cutNode.Side.Value = 1.0;
-                cutNode = (top.Nodes.Add(new CutNode(), false) as CutNode);
-                cutNode.RotY.Value = 90.0;
-                cutNode.SetParametersParent();
-                sideRight.SetParametersParent();
-                cutNode.OffX.AssignFormula(sideRight.X[(Node)cutNode] + sideRight.T[cutNode]);
-                relPath = TreeIO.GetRelPath(top.FullPath, sideLeft.FullPath, true);
-                TreeIO.GetRelPath(top.FullPath, sideRight.FullPath, true);
+                if (sideLeft != null)
+                {
+                    cutNode = (top.Nodes.Add(new CutNode(), false) as CutNode);
+                    string relPath = TreeIO.GetRelPath(cutNode.FullPath, sideLeft.FullPath, true);
+                    cutNode.RotY.Value = 90.0;
+                    cutNode.OffX.Formula = "[" + relPath + ".X]";
+                    cutNode.Side.Value = 1.0;
+                }
+                if (sideRight != null)
+                {
+                    cutNode = (top.Nodes.Add(new CutNode(), false) as CutNode);
+                    cutNode.RotY.Value = 90.0;
+                    cutNode.SetParametersParent();
+                    sideRight.SetParametersParent();
+                    cutNode.OffX.AssignFormula(sideRight.X[(Node)cutNode] + sideRight.T[cutNode]);
+                }
                 if (orient1)
                 {
                     top.Ry.Formula = "-[.." + str1 + "]";
