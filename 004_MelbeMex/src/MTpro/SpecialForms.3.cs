@@ -53,8 +53,8 @@ namespace MTpro
 
       var _parHig2 = data.Parameters[parHig2_Name] as ParFloat;
       data.SetParametersParent();
-      strizL.SetParametersParent();
-      strL.SetParametersParent();
+      strizL?.SetParametersParent();
+      strL?.SetParametersParent();
       if (strop != null) strop.SetParametersParent();
       if (dno != null)
       {
@@ -99,10 +99,11 @@ namespace MTpro
         CutNode cut2;
         EnableRwb(strop);
         string oldZForm = strop.Z.Formula;
-        if (orientationH0)
+        if (orientationH0 && strL != null)
         {
           // The pair of cuts flagged by second height equal to zero trims the top at one side's
-          // face. The two cuts flagged by second height above zero below trim it at both sides.
+          // face. The two cuts flagged by second height above zero below trim it at both sides;
+          // a missing side gets no cut.
           cut = strop.Nodes.Add(new CutNode()) as CutNode;
           cut.SetParametersParent();
           cut.RotY.Value = 90;
@@ -110,7 +111,7 @@ namespace MTpro
           cut.Side.Value = 0;
           cut.Act.AssignFormula(_parHig2[cut]==0);
         }
-        else
+        else if (!orientationH0 && strizL != null)
         {
           cut = strop.Nodes.Add(new CutNode()) as CutNode;
           cut.SetParametersParent();
@@ -119,19 +120,25 @@ namespace MTpro
           cut.Side.Value = 1;
           cut.Act.AssignFormula(_parHig2[cut]==0);
         }
-        cut = strop.Nodes.Add(new CutNode()) as CutNode;
-        cut.SetParametersParent();
-        cut.RotY.Value = 90;
-        cut.OffX.AssignFormula(strL.X[cut] + strL.T[cut]);
-        cut.Side.Value = 0;
-        cut.Act.AssignFormula(_parHig2[cut]>0);
+        if (strL != null)
+        {
+          cut = strop.Nodes.Add(new CutNode()) as CutNode;
+          cut.SetParametersParent();
+          cut.RotY.Value = 90;
+          cut.OffX.AssignFormula(strL.X[cut] + strL.T[cut]);
+          cut.Side.Value = 0;
+          cut.Act.AssignFormula(_parHig2[cut]>0);
+        }
 
-        cut = strop.Nodes.Add(new CutNode()) as CutNode;
-        cut.SetParametersParent();
-        cut.RotY.Value = 90;
-        cut.OffX.AssignFormula(strizL.X[cut]);
-        cut.Side.Value = 1;
-        cut.Act.AssignFormula(_parHig2[cut]>0);
+        if (strizL != null)
+        {
+          cut = strop.Nodes.Add(new CutNode()) as CutNode;
+          cut.SetParametersParent();
+          cut.RotY.Value = 90;
+          cut.OffX.AssignFormula(strizL.X[cut]);
+          cut.Side.Value = 1;
+          cut.Act.AssignFormula(_parHig2[cut]>0);
+        }
 
         if (orientationH0)
         {
@@ -295,8 +302,8 @@ namespace MTpro
 
       var _parHig2 = data.Parameters[parHig2_Name] as ParFloat;
       data.SetParametersParent();
-      sideLeft.SetParametersParent();
-      sideRight.SetParametersParent();
+      sideLeft?.SetParametersParent();
+      sideRight?.SetParametersParent();
       if (bottom != null)
       {
         var cutBottom = bottom.Nodes.Add(cut.Clone()) as CutNode;
@@ -375,7 +382,7 @@ namespace MTpro
         {
           foreach (ComplexNode node in frontLeftRight.Nodes)
           {
-            if (node.H.Formula.Contains(top.Name + ".Z"))
+            if (top != null && node.H.Formula.Contains(top.Name + ".Z"))
             {
               var complex = (mac.NodeData as PositionNode).FindFirstComplexNode(ComplexTypes.Corpus);
               if (complex != null)
@@ -412,7 +419,7 @@ namespace MTpro
         var strop_sides = data.GetElements(ElementTypes.MiddleSide);
         foreach (var side in strop_sides)
         {
-          if (Math.Abs(side.Z.Value + side.L.Value - mac.BasicInfo.Height) <= 30)
+          if (top != null && Math.Abs(side.Z.Value + side.L.Value - mac.BasicInfo.Height) <= 30)
           {
             if (orientationH0)
               side.L.Formula += $"+([X]-[{side.RelPathTo(top)}.X]+[T])*tan([{side.RelPathTo(data)}{parAng_Name}])";
@@ -441,16 +448,22 @@ namespace MTpro
         //  Пазы
         var cut = new CutNode();
         // Slot cuts at the inner faces of both sides. The first one is at X+T of the first side
-        // passed in, and the second at X of the other.
-        cut = strop.Nodes.Add(cut.Clone()) as CutNode;
-        var path = cut.RelPathTo(strL);
-        cut.RotY.Value = 90;
-        cut.OffX.Formula = $"[{path}.X]+[{path}.T]";
-        cut.Side.Value = 1;
-        cut = new CutNode();
-        cut = strop.Nodes.Add(cut.Clone()) as CutNode;
-        cut.RotY.Value = 90;
-        cut.OffX.Formula = $"[{cut.RelPathTo(strD)}.X]";
+        // passed in, and the second at X of the other; a missing side gets no cut.
+        if (strL != null)
+        {
+          cut = strop.Nodes.Add(cut.Clone()) as CutNode;
+          var path = cut.RelPathTo(strL);
+          cut.RotY.Value = 90;
+          cut.OffX.Formula = $"[{path}.X]+[{path}.T]";
+          cut.Side.Value = 1;
+        }
+        if (strD != null)
+        {
+          cut = new CutNode();
+          cut = strop.Nodes.Add(cut.Clone()) as CutNode;
+          cut.RotY.Value = 90;
+          cut.OffX.Formula = $"[{cut.RelPathTo(strD)}.X]";
+        }
       }
 
       var _parAng = strop.Root.Parameters[parAng] as ParFloat;

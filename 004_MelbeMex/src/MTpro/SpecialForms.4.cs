@@ -228,7 +228,7 @@ namespace MTpro
 		{
 			ElementNode vez = root.GetElements(ElementTypes.Bar).FirstOrDefault();
 			// A bar counts only when it shares the top's parent; otherwise it is ignored.
-			if (vez != null && vez.Parent != strop.Parent) vez = null;
+			if (vez != null && vez.Parent != strop?.Parent) vez = null;
 			return vez;
 		}
 
@@ -292,7 +292,7 @@ namespace MTpro
 		void HandleHorizontalsVar2(NodeObject root, ElementNode strop, Formulizer stropZ)
 		{
 			List<ElementNode> elements = root.GetElements(ElementTypes.MiddleBottom, ElementTypes.Shelf);
-			if (elements == null) return;
+			if (elements == null || strop == null) return;
 
 			NodeObject lastAdapt = strop;
 			foreach (var node in elements)
@@ -508,7 +508,7 @@ namespace MTpro
 
 		ComplexNode GetMask(ElementNode strop)
 		{
-			var ret = strop.Root.FirstOrNull<ComplexNode>(cn => { return cn.Name.Contains("Pokrivne"); });
+			var ret = strop?.Root.FirstOrNull<ComplexNode>(cn => { return cn.Name.Contains("Pokrivne"); });
 			return ret;
 		}
     }
