@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using AlsaZo;
 using VelraLin;
 using Xunit;
@@ -63,6 +66,116 @@ namespace Cnc3D.Tests
             Assert.Contains("G81 X200 Y60 Z-5 R6.", text);
             Assert.Single(mtc.pListHoles);
             Assert.Equal(1, mtc.pListHoles[0].dir.z);
+        }
+
+        [Fact]
+        public void AFieldSettingMissingForTheTypeAndItsKsIsNone()
+        {
+            var table = new FieldSettingTable { new FieldSetting { Type = 5, Mirror = "1" } };
+
+            Assert.Null(table.Get(7, 3));
+            Assert.Equal("1", table.Get(5, 3).Mirror);
+        }
+
+        [Fact]
+        public void HopsLoadsTheRouterForAnAngledHoleInEveryPanelsProgram()
+        {
+            Cnc.Settings = new CncSettingsHops { Path = dir, HopsVer = 4.2 };
+            foreach (string name in new[] { "P1", "P2" })
+            {
+                MtcHole angled = Hole(100, 50, 20, 0);
+                angled.type = MtcHoleTypes.Horizontal;
+                angled.hor_dir = HorDirs.C;
+                angled.zm = 9;
+                angled.dir = new CVector3D(0.6, 0.8, 0);
+                Mtc mtc = Panel(angled);
+                mtc.fname = name;
+                mtc.cur_einfo = new ElvoRix.EInfo();
+
+                new Hops(mtc).WriteCode();
+
+                Assert.Contains("WZF (2201,_VE,_V,_VA,_SD,_ANF)", File.ReadAllLines(Path.Combine(dir, name + ".hop")));
+            }
+        }
+
+        [Fact]
+        public void ImaWopWritesARowOfEightHolesInTwoBlocksOfPositions()
+        {
+            Cnc.Settings = new CncSettingsImaWop { Path = dir };
+            MtcHole row = Hole(32, 50, 12, -1);
+            row.rep = 8;
+            row.dx = 32;
+            Mtc mtc = Panel(row);
+            mtc.pListConsoles = new List<MtcConsole>();
+
+            new ImaWop(mtc).WriteCode();
+
+            string text = File.ReadAllText(Path.Combine(dir, "P1.fmc"));
+            Assert.Contains("X1=32\r\nX2=64\r\nX3=96\r\nX4=128\r\nX5=160\r\nX6=192\r\n", text);
+            Assert.Contains("X1=224\r\nX2=256\r\nX3=0\r\n", text);
+        }
+
+        [Fact]
+        public void KdtDrillsAThroughHoleFromTheTopAndFromTheBack()
+        {
+            Cnc.Settings = new CncSettingsKDTdrill { Path = dir };
+            Mtc mtc = Panel(Hole(100, 50, 18, 1));
+            mtc.elem = "P1";
+
+            new KDTdrill(mtc).WriteCode();
+
+            var job = (KDTPanelFormat)XmlSettings.ReadFromXmlFile(Path.Combine(dir, "P1.xml"), typeof(KDTPanelFormat));
+            Assert.Equal(new byte[] { 1, 8 }, job.CAD.Select(c => c.TypeNo));
+            Assert.All(job.CAD, c => Assert.Equal(11, c.Depth));
+        }
+
+        [Theory]
+        // A row of 5 mm holes 32 apart, then two 12 deep ones 96 apart.
+        [InlineData("100 50 5 10|132 50 5 10|164 50 5 10|196 50 5 12|292 50 5 12")]
+        // A column of 8 mm holes 32 apart, then two 6 mm ones 96 apart in another column.
+        [InlineData("100 50 8 10|100 82 8 10|100 114 8 10|300 50 6 10|300 146 6 10")]
+        public void HolesJoinedIntoRowsAreDrilledWhereTheyAre(string holes)
+        {
+            double[][] list = holes.Split('|').Select(h => h.Split(' ').Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray()).ToArray();
+            Mtc mtc = Panel(list.Select(h => { MtcHole hole = Hole(h[0], h[1], h[3], -1); hole.dia = h[2]; return hole; }).ToArray());
+
+            new MtcHoleOpti().OptimizeHoles(mtc.pListHoles);
+            new Mach3(mtc).WriteCode();
+
+            Assert.Equal(list.Select(h => FormattableString.Invariant($"G81 X{h[0]} Y{h[1]} Z-{h[3]} R6.")),
+                File.ReadAllLines(Path.Combine(dir, "P1.tap")).Where(l => l.StartsWith("G81")));
+        }
+
+        [Fact]
+        public void ATpaHoleRecordNamesItsStepAndKeepsTheDrillFeedApart()
+        {
+            Cnc.Settings = new CncSettingsTpaLannevex { Path = dir };
+            Cnc.Settings.Drills.Add(new Drill(8, "1", "T1", 4000, 2.5));
+            Mtc mtc = Panel(Hole(100, 50, 12, -1));
+
+            new TpaLannevex(mtc).WriteCode();
+
+            string text = File.ReadAllText(Path.Combine(dir, "P1.cnc"));
+            Assert.Contains("W#81{ ::WTp WS=1 #8015=0 #1=100 #2=50 #3=-12 #1002=8  #2005=2.5 #1001=1 }W", text);
+        }
+
+        [Fact]
+        public void EachSuctionConsoleOfAWoodWopPanelGetsItsOwnLine()
+        {
+            Cnc.Settings = new CncSettingsWoodWop25
+            {
+                Path = dir, ParamLen = "L", ParamWid = "B", ParamThk = "D", InsertConsoles = true,
+                ConsolesCnt = 6, ConsoleWid = 100, ConsoleMaxDist = 600, VakuumCnt = 4, VakuumX = 120, VakuumY = 120, VakuumMaxDist = 300,
+            };
+            Mtc mtc = Panel();
+            mtc.pListConsoles = new List<MtcConsole>();
+
+            new WoodWop25(mtc).WriteCode();
+
+            string[] lines = File.ReadAllText(Path.Combine(dir, "P1.mpr")).Split('\r');
+            Assert.Single(lines, l => l == "<070 \\Sauger\\");
+            Assert.Contains(lines, l => l.StartsWith("X0="));
+            Assert.Contains(lines, l => l.StartsWith("X1="));
         }
 
         [Fact]

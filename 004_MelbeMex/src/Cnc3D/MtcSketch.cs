@@ -424,10 +424,10 @@ namespace Cnc3D {
                     g = g2;
                     h = h2;
                     pl.AddPoint(new CPolyPt(0, g, h));
-                    g = g2 + ld * Math.Sin(ang);
+                    g = g2 - ld * Math.Sin(ang);
                     h = h2 + ld * Math.Cos(ang);
                     pl.AddPoint(new CPolyPt(0, g, h));
-                    g = g1 + ld * Math.Sin(ang);
+                    g = g1 - ld * Math.Sin(ang);
                     h = h1 + ld * Math.Cos(ang);
                     pl.AddPoint(new CPolyPt(0, g, h));
 
@@ -655,7 +655,7 @@ namespace Cnc3D {
                     var wmfname = GetFullCncFileName(mode, this.CncSettings.JpgFormat ? "jpg" : "wmf");
                     // With PathWmf set, the file goes into that folder, and the order is put in
                     // front of its name.
-                    if (!string.IsNullOrEmpty(this.CncSettings.PathWmf)) wmfname = Path.Combine(this.CncSettings.PathWmf, MelbeMex.Global.Mgt.Order + Path.GetFileName(wmfname));
+                    if (!string.IsNullOrEmpty(this.CncSettings.PathWmf)) wmfname = Path.Combine(this.CncSettings.PathWmf, (MelbeMex.Global.Mgt == null ? "" : MelbeMex.Global.Mgt.Order) + Path.GetFileName(wmfname));
 
 
                     if (this.CncSettings.JpgFormat) {

@@ -501,6 +501,7 @@ namespace Cnc3D
 				{
 					MtcHole hole = kontura.ToHole();
 					AddHoleB(hole.xm, ProcessY(hole.ym), ProcessZ(hole.dep), hole.Tool);
+					pMtc.DeleteKontura(ref i);
 				}
 				else
 				{
@@ -693,7 +694,7 @@ namespace Cnc3D
 					{
 						string full = "";
 						if (v != 0)
-							full = " V=" + v;
+							full = " V=" + MtConvert.FormatUni(v);
 						pCode.Add("C=" + ((int)cut.Corr).ToString() + " S=0");
 						pCode.Add("G0 X=" + xs + " Y=" + ys + " Z=" + ze + full + " T=" + tool);
 						pCode.Add("G1 X=" + xe + " Y=" + ye + " Z=" + ze + full);
@@ -754,6 +755,7 @@ namespace Cnc3D
 			catch
 			{
 				MessageBox.Show("Error writing file: " + file_name);
+				return;
 			}
 			if (cncSettings.Convert)
 			{
@@ -818,9 +820,9 @@ namespace Cnc3D
 						MessageBox.Show("Error in file: " + Path.ChangeExtension(file_name, ""));
 					}
 
-					// Only the .xxl source is deleted, and only after the .pgm check; with a short
-					// path, file_name here is the short form of the same file.
-					if (cncSettings.DeleteXXL) File.Delete(file_name);
+					// Only the .xxl source is deleted, after the .pgm check and once the converter has
+					// finished; with a short path, file_name here is the short form of the same file.
+					if (cncSettings.DeleteXXL && process.HasExited) File.Delete(file_name);
 				}
 				else
 				{

@@ -209,11 +209,9 @@ namespace MTpro
 
             public int GetHashCode(double obj)
             {
-                // Values are truncated to an integer for hashing so that doubles that Compare
-                // treats as equal still land in the same bucket; values on either side of an
-                // integer boundary may hash apart.
-                int i = (int)obj;
-                return i.GetHashCode();
+                // All values share one hash, so values that Compare treats as equal always meet
+                // in Equals, also on either side of an integer boundary.
+                return 0;
             }
         }
         private static void ComputeExplode(MTproMacro mac, ExplodeProperties props)
@@ -416,9 +414,9 @@ namespace MTpro
             // add translations
             foreach ( var item in allItems )
             {
-                // The formula offsets are written into the node of the item's main object, which
+                // The formula offsets are written into the element node of the item, which
                 // carries the X, Y and Z parameters of the element.
-                var node = mac.GetNode(item.Obj) as ElementNode;
+                var node = item.Node as ElementNode;
                 ExplodeReplaceInNode(node.X, item.Translation.x);
                 ExplodeReplaceInNode(node.Y, item.Translation.y);
                 ExplodeReplaceInNode(node.Z, item.Translation.z);
