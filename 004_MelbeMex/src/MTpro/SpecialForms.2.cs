@@ -132,7 +132,7 @@ namespace MTpro
                 // removing the saved formula, which works only while the new formula still
                 // contains the old one unchanged. HandleHorizontalsVar2 uses this offset to lift
                 // horizontals that hang from the top.
-                topOffset = Formulizer.Of(top.Z.Formula.Replace(topZFormula, ""));
+                topOffset = Formulizer.Of(string.IsNullOrEmpty(topZFormula) ? top.Z.Formula : top.Z.Formula.Replace(topZFormula, ""));
             }
             //Обработка задних планок
             if (element != null)
@@ -419,7 +419,7 @@ namespace MTpro
                     cutNode.OffX.Formula = "[" + relPath + ".X]";
                     cutNode.Side.Value = 1.0;
                 }
-                topOffset = Formulizer.Of(top.Z.Formula.Replace(topZFormula, ""));
+                topOffset = Formulizer.Of(string.IsNullOrEmpty(topZFormula) ? top.Z.Formula : top.Z.Formula.Replace(topZFormula, ""));
             }
             //Обработка задних планок
             if (element != null)

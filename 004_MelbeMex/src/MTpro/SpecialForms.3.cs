@@ -172,7 +172,7 @@ namespace MTpro
         }
         // The top's Z formula was only appended to, so removing the old text leaves just the slope
         // terms; HandleHorizontalsVar2 receives this increment as a formula.
-        test = Formulizer.Of(strop.Z.Formula.Replace(oldZForm, ""));
+        test = Formulizer.Of(string.IsNullOrEmpty(oldZForm) ? strop.Z.Formula : strop.Z.Formula.Replace(oldZForm, ""));
       }
 
       if (strD != null)
@@ -331,7 +331,7 @@ namespace MTpro
         bool updateZ = !IsReferencing(top, "Z", vez, "Z");
         ProcessVar2H0Strop(top, orientationH0, orientationH0_, sideLeft, sideRight,
           parAng_Name, orientationLeft, updateZ, bottom, _parHig2, true);
-        test = Formulizer.Of(top.Z.Formula.Replace(oldZForm, ""));
+        test = Formulizer.Of(string.IsNullOrEmpty(oldZForm) ? top.Z.Formula : top.Z.Formula.Replace(oldZForm, ""));
       }
       if (vez != null)
       {

@@ -76,7 +76,7 @@ namespace MTpro
 				// Stripping the old Z formula leaves just the appended slope term, so horizontals
 				// that referenced the top's Z can later subtract that same shift and stay at their
 				// original height.
-				horStrLZDelta = Formulizer.Of(top.Z.Formula.Replace(oldZ, ""));
+				horStrLZDelta = Formulizer.Of(string.IsNullOrEmpty(oldZ) ? top.Z.Formula : top.Z.Formula.Replace(oldZ, ""));
 			}
 			if (vez != null)
 			{
@@ -124,7 +124,7 @@ namespace MTpro
 					{
 						// Fronts whose height follows the top's Z would now follow a tilted,
 						// shifted value; they are tied to the corpus height instead.
-						if (front.H.Formula.Contains(top.Name + ".Z"))
+						if (top != null && front.H.Formula.Contains(top.Name + ".Z"))
 						{
 							var corp = (mac.NodeData as PositionNode).FindFirstComplexNode(ComplexTypes.Corpus);
 							if (corp != null)
@@ -164,7 +164,7 @@ namespace MTpro
 			var middle = root.GetElements(ElementTypes.MiddleSide);
 			if (middle != null)
 				foreach (ElementNode shelf in middle)
-					if (Math.Abs((shelf.Z.Value + shelf.L.Value) - mac.BasicInfo.Height) <= 30)
+					if (top != null && Math.Abs((shelf.Z.Value + shelf.L.Value) - mac.BasicInfo.Height) <= 30)
 					{
 						// Lengthens the middle side by the rise between its position and the top's
 						// X so it reaches the sloped underside; the left case adds the thickness
@@ -235,7 +235,7 @@ namespace MTpro
 		void Var2SlantStrop(ElementNode strop, bool orientationLeft, bool orientationRight, ElementNode strL, ElementNode strD, string parAng, bool updateX, bool updateZ, bool addCuts, bool posw = false)
 		{
 			string relStrL;
-			if (addCuts)
+			if (addCuts && strL != null)
 			{
 				CutNode bp = new CutNode();
 				bp = strop.Nodes.Add(bp.Clone()) as CutNode;
@@ -243,14 +243,17 @@ namespace MTpro
 				bp.RotY.Value = 90;
 				bp.OffX.Formula = "[" + relStrL + ".X]+[" + relStrL + ".T]";
 				bp.Side.Value = 1;
-				bp = new CutNode();
+			}
+			if (addCuts && strD != null)
+			{
+				CutNode bp = new CutNode();
 				bp = strop.Nodes.Add(bp.Clone()) as CutNode;
 				bp.RotY.Value = 90;
 				bp.OffX.Formula = "[" + TreeIO.GetRelPath(bp.FullPath, strD.FullPath) + ".X]";
 			}
 
-			relStrL = TreeIO.GetRelPath(strop.FullPath, strL.FullPath);
-			var relStrD = TreeIO.GetRelPath(strop.FullPath, strD.FullPath);
+			relStrL = strL != null ? TreeIO.GetRelPath(strop.FullPath, strL.FullPath) : null;
+			var relStrD = strD != null ? TreeIO.GetRelPath(strop.FullPath, strD.FullPath) : null;
 
 			var hRy = strop.Root.Parameters[parAng] as ParFloat;
 			strop.Root.SetParametersParent();
@@ -403,7 +406,7 @@ namespace MTpro
 				bool updateX = !IsReferencing(top, "X", vez, "X");
 				bool updateZ = !IsReferencing(top, "Z", vez, "Z");
 				vezStropCuts = Var2MiterStrop(top, root, orientationLeft, orientationRight, leftSide, rightSide, pH, updateX, updateZ, true);
-				horStrLZDelta = Formulizer.Of(top.Z.Formula.Replace(oldZ, ""));
+				horStrLZDelta = Formulizer.Of(string.IsNullOrEmpty(oldZ) ? top.Z.Formula : top.Z.Formula.Replace(oldZ, ""));
 			}
 			if (vez != null)
 			{
@@ -456,7 +459,7 @@ namespace MTpro
 				if (fronts != null)
 					foreach (ComplexNode front in fronts.Nodes)
 					{
-						if (front.H.Formula.Contains(top.Name + ".Z"))
+						if (top != null && front.H.Formula.Contains(top.Name + ".Z"))
 						{
 							var corp = (mac.NodeData as PositionNode).FindFirstComplexNode(ComplexTypes.Corpus);
 							if (corp != null)
@@ -489,7 +492,7 @@ namespace MTpro
 
 			var middle = root.GetElements(ElementTypes.MiddleSide);
 			foreach (ElementNode shelf in middle)
-				if (Math.Abs((shelf.Z.Value + shelf.L.Value) - mac.BasicInfo.Height) <= 30)
+				if (top != null && Math.Abs((shelf.Z.Value + shelf.L.Value) - mac.BasicInfo.Height) <= 30)
 				{
 					if (orientationLeft)
 						shelf.L.Formula += "+([X]-[" + shelf.RelPathTo(top) + ".X]+[T])*tan([" + shelf.RelPathTo(root) + pH + "])";
