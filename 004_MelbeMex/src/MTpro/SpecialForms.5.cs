@@ -321,7 +321,7 @@ namespace MTpro
                 }
                 if (orientationBack)
                 {
-                    TreeIO.GetRelPath(hrbet.FullPath, back.FullPath, true);
+                    if (back != null) TreeIO.GetRelPath(hrbet.FullPath, back.FullPath, true);
                     hrbet.Rx.Formula = "[.." + parAng + "]";
                     hrbet.Y.AssignFormula(hrbet.Y.WrapFormula() + Formulizer.RT.nk_hip_ang(hrbet.T[null], ang[hrbet]));
                     hrbet.Z.AssignFormula(hrbet.Z.WrapFormula() + hrbet.T[null] - Formulizer.RT.pk_hip_ang(hrbet.T[null], ang[hrbet]));
@@ -563,7 +563,7 @@ namespace MTpro
             ParFloat param = strop.Root.Parameters[parAng] as ParFloat;
             strop.Root.SetParametersParent();
             strop.SetParametersParent();
-            hrbet.SetParametersParent();
+            if (hrbet != null) hrbet.SetParametersParent();
 
             if (orientationBack)
             {
