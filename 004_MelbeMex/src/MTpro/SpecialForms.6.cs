@@ -186,9 +186,8 @@ namespace MTpro
             else if (ByHeight)
             {
                 a1 = Math.Atan((mac.BasicInfo.Depth - h) / mac.BasicInfo.Width).RadToDeg();
-                // Formula precedence divides only the height parameter by the offset, which
-                // differs from the value computed on the previous line.
-                nd.Parameters.Add(new ParFloat(lenId, false, false, "atan(POSD-[" + hid + "]/[" + offId + "])", a1.FormatUni(5)));
+                // The formula keeps the angle live; the computed value is only the initial display.
+                nd.Parameters.Add(new ParFloat(lenId, false, false, "atan((POSD-[" + hid + "])/[" + offId + "])", a1.FormatUni(5)));
                 nd.Parameters.Add(new ParFloat(offId, false, false, "", a2.FormatUni()));
                 nd.Parameters.Add(new ParFloat(hid, false, false, "", h.FormatUni()));
             }
