@@ -374,11 +374,10 @@ namespace MTpro
 				tp2.L.Formula = "sqrt([.." + tw_str + "]*[.." + tw_str + "]+[.." + th_str + "]*[.." + th_str + "])";
 			}
 
-			if (bt != null)
+			if (bt != null && tp2 != null)
 			{
 				CutNode cn5 = new CutNode();
 				cn5 = bt.Nodes.Add(cn5) as CutNode;
-				// This needs tp2, so a back without a top leaves tp2 null here.
 				string toTopNode2RelPath = TreeIO.GetRelPath(cn5.FullPath, tp2.FullPath, true);
 				cn5.RotY.Formula = "[" + toTopNode2RelPath + ".Ry]";
 
@@ -405,7 +404,7 @@ namespace MTpro
 			{
 				//Transformace z vrchu
 
-				if (Math.Abs((dor.Z.Value + dor.L.Value) - mac.BasicInfo.Height) <= 30.0d)
+				if (tp2 != null && Math.Abs((dor.Z.Value + dor.L.Value) - mac.BasicInfo.Height) <= 30.0d)
 				{
 					// Only a door that straddles the slope edge on the chosen side is cut, along
 					// the inclined panel's angle.
@@ -435,9 +434,8 @@ namespace MTpro
 			//Attachments Polici & dno ze spodu
 			List<ElementNode> pols = mask.GetElements(ElementTypes.MiddleBottom, ElementTypes.Shelf);
 
-			// GetElements is also used without a null check above, so this guard only matters if
-			// it can return null.
-			if (pols != null)
+			// The plane cuts are skipped if GetElements returns null or no inclined top exists.
+			if (pols != null && tp2 != null)
 			{
 				tp2.SetParametersParent();
 				foreach (ElementNode pol in pols)
@@ -610,7 +608,7 @@ namespace MTpro
 				tp2.L.Formula = "sqrt([.." + tw_str + "]*[.." + tw_str + "]+[.." + th_str + "]*[.." + th_str + "])";
 			}
 
-			if (bt != null)
+			if (bt != null && tp2 != null)
 			{
 				CutNode cn5 = new CutNode();
 				cn5 = bt.Nodes.Add(cn5) as CutNode;
@@ -636,7 +634,7 @@ namespace MTpro
 			{
 				//Transformace z vrchu
 
-				if (Math.Abs((dor.Z.Value + dor.L.Value) - mac.BasicInfo.Height) <= 30.0d)
+				if (tp2 != null && Math.Abs((dor.Z.Value + dor.L.Value) - mac.BasicInfo.Height) <= 30.0d)
 				{
 					if (left && dor.X.Value < th && (dor.X.Value + dor.W.Value) >= th)
 					{
@@ -664,7 +662,7 @@ namespace MTpro
 			//Ostatni atributy na tělese ze spodu
 			List<ElementNode> pols = mask.GetElements(ElementTypes.MiddleBottom, ElementTypes.Shelf);
 
-			if (pols != null)
+			if (pols != null && tp2 != null)
 			{
 				tp2.SetParametersParent();
 				foreach (ElementNode pol in pols)
