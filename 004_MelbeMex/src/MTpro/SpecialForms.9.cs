@@ -63,7 +63,7 @@ namespace MTpro
             }
             else return;
 
-            ElementNode EleL = node.GetElements(ElementTypes.DoorLeft).FirstOrDefault();
+            ElementNode EleL = node.GetElements(ElementTypes.SideLeft).FirstOrDefault();
             ElementNode EleR = node.GetElements(ElementTypes.SideRight).FirstOrDefault();
             ElementNode EleTop = node.GetElements(ElementTypes.Top).FirstOrDefault();
             ElementNode EleBack = node.GetElements(ElementTypes.Back).FirstOrDefault();
@@ -134,7 +134,6 @@ namespace MTpro
                         cutL.RotY.AssignFormula(backC.Ry[cutL]);
                         cutL.OffX.AssignFormula(backC.X[cutL]);
                         cutL.OffZ.AssignFormula(backC.Z[cutL] + RT.hip_pk_ang(backC.T[cutL], backC.Ry[cutL]));
-                    }
                     CutNode cutRight = backC.Nodes.Add(new CutNode(), false) as CutNode;
                     cutRight.SetParametersParent();
                     EleL.SetParametersParent();
@@ -143,6 +142,7 @@ namespace MTpro
                     cutRight.RotY.Formula = "90";
                     cutRight.OffX.AssignFormula(EleL.X[cutRight] + EleL.T[cutRight] );
                     cutRight.Side.Value = 1;
+                    }
                 }
 
                 if (orp)    //orp - op.strana je sikma, vpravo otevrena
@@ -168,13 +168,13 @@ namespace MTpro
                         cutR.RotY.AssignFormula(backC.Ry[cutR]);
                         cutR.OffX.AssignFormula(backC.X[cutR]);
                         cutR.OffZ.AssignFormula(backC.Z[cutR] + RT.hip_pk_ang(backC.T[cutR], backC.Ry[cutR]));
-                    }
                     CutNode cutLeft = backC.Nodes.Add(new CutNode(), false) as CutNode;
                     cutLeft.SetParametersParent();
                     EleR.SetParametersParent();
                     cutLeft.RotY.Formula = "90";
                     // Trims the underlay at the outer X of the right-side element.
                     cutLeft.OffX.AssignFormula(EleR.X[cutLeft] );
+                    }
                 }
 
                 //orezat bottom.strana
@@ -191,7 +191,7 @@ namespace MTpro
                 backC.L.Formula = "sqrt([.." + name1 + "]*[.." + name1 + "]+[.." + name2 + "]*[.." + name2 + "])";
             }
 
-            if (EleBack != null)
+            if (EleBack != null && backC != null)
             {
                 CutNode cutBot = new CutNode();
                 cutBot = EleBack.Nodes.Add(cutBot, false) as CutNode;
@@ -221,7 +221,7 @@ namespace MTpro
             foreach (var dveere in EleListDvere)
             {
                 //je dvere od vrsku? od vrchu maji odriznout
-                if (Math.Abs(dveere.Z.Value + dveere.L.Value - mac.BasicInfo.Height) <= 30)
+                if (backC != null && Math.Abs(dveere.Z.Value + dveere.L.Value - mac.BasicInfo.Height) <= 30)
                 {
                     //OP. strana
                     if (orl && dveere.X.Value < a2 && dveere.X.Value + dveere.W.Value >= a2)
@@ -254,7 +254,7 @@ namespace MTpro
 
             //NAJDI POLICE
             var ele = node.GetElements(ElementTypes.MiddleBottom, ElementTypes.Shelf);
-            if (ele != null)
+            if (ele != null && backC != null)
             {
                 // Parameters must be linked to the parent before the underlay's values are read
                 // into the shelf cuts.
@@ -307,7 +307,7 @@ namespace MTpro
             }
             else return;
 
-            ElementNode ele_fronta = node.GetElements(ElementTypes.DoorLeft).FirstOrDefault();
+            ElementNode ele_fronta = node.GetElements(ElementTypes.SideLeft).FirstOrDefault();
             ElementNode ele_strL = node.GetElements(ElementTypes.SideRight).FirstOrDefault();
             ElementNode ele_strop = node.GetElements(ElementTypes.Top).FirstOrDefault();
             ElementNode ele_strD = node.GetElements(ElementTypes.Bottom).FirstOrDefault();
