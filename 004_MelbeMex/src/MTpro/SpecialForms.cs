@@ -356,8 +356,8 @@ namespace MTpro
                 // which writes references relative to those nodes.
                 data.SetParametersParent();
                 cmplx.SetParametersParent();
-                sl.SetParametersParent();
-                sr.SetParametersParent();
+                sl?.SetParametersParent();
+                sr?.SetParametersParent();
                 elemV1.SetParametersParent();
                 elemV2.SetParametersParent();
 
@@ -415,23 +415,30 @@ namespace MTpro
                     orient = true;
                 }
                 #endregion
-                // orient is set true in both branches, so the side cuts are always added once a
-                // mask exists.
+                // orient is set true in both branches, so the cuts for the present sides are
+                // always added once a mask exists.
                 if (orient)
                 {
                     // Each cut is created on elemV2 and a clone goes to elemV1, so both mask
                     // elements are trimmed at the same plane: first at the left side's X, then at
                     // the right side's outer face (X + T).
-                    var part = elemV2.Nodes.Add(new CutNode(), false) as CutNode;
-                    part.RotY.Formula = "90";
-                    part.OffX.AssignFormula(sl.X[part]);
-                    part.Side.Value = 1;
-                    elemV1.Nodes.Add(part.Clone(), false);
+                    CutNode part;
+                    if (sl != null)
+                    {
+                        part = elemV2.Nodes.Add(new CutNode(), false) as CutNode;
+                        part.RotY.Formula = "90";
+                        part.OffX.AssignFormula(sl.X[part]);
+                        part.Side.Value = 1;
+                        elemV1.Nodes.Add(part.Clone(), false);
+                    }
 
-                    part = elemV2.Nodes.Add(new CutNode(), false) as CutNode;
-                    part.RotY.Formula = "90";
-                    part.OffX.AssignFormula(sr.X[part] + sr.T[part]);
-                    elemV1.Nodes.Add(part.Clone(), false);
+                    if (sr != null)
+                    {
+                        part = elemV2.Nodes.Add(new CutNode(), false) as CutNode;
+                        part.RotY.Formula = "90";
+                        part.OffX.AssignFormula(sr.X[part] + sr.T[part]);
+                        elemV1.Nodes.Add(part.Clone(), false);
+                    }
                 }
             }
             // This cut is cloned onto every carcass part below. Its rotation refers to the angle
@@ -452,8 +459,7 @@ namespace MTpro
                 c.RotZ.Formula = "[..." + str1 + "]";
             }
             c.OffY.Formula = "-POSD";
-            // Any side, top or bottom may be missing, so each is checked for null. In the mask
-            // branch above, sl and sr are used without that check.
+            // Any side, top or bottom may be missing, so each is checked for null.
             if (sl != null)
             {
                 sl.Nodes.Add(c.Clone(), false);
