@@ -695,5 +695,33 @@ namespace MTpro.Tests
             Assert.Empty(Run(command));
             Assert.Empty(Host.Log.Where(l => l.StartsWith("pick ")));
         }
+
+        [Fact]
+        public void SF_RecessOnACabinetWithSidesButNoTopOrBottom_AddsOnlyItsParameters()
+        {
+            // The two sides only: the recess's walls would stand on the bottom and reach the top.
+            Host.Reset();
+            var pos = new PositionNode("P1", 600, 560, 720);
+            foreach (var type in new[] { MelbeMex.ElementTypes.SideLeft, MelbeMex.ElementTypes.SideRight })
+            {
+                var side = new CuboidNode(type.ToString()) { Type = type };
+                side.Ks.Value = 4;
+                side.L.Value = 720;
+                side.W.Value = 560;
+                side.T.Value = 18;
+                pos.Nodes.Add(side, false);
+            }
+            MTproMacro mac = null;
+            Assert.Empty(Command.Run(() => mac = MTproMacro.Create(pos, new MTproBasicInfo("P1") { Width = 600, Depth = 560, Height = 720 }, new CPoint3D())));
+            var settings = new SettingsSpecialForms();
+            // The left width's own name (its default repeats the right one's).
+            settings.VarI2.Str4 = "ODSL";
+
+            // As SF runs the recess on the cabinet picked.
+            Assert.Empty(Command.Run(() => new SpecialForms(mac, ButtonSpecial.VarI2, settings, ButtonVar4.Var4d, ButtonVar9.Var9a, ButtonVar8.Var8a).Process()));
+            var stored = StoredMacro().NodeData;
+            Assert.Contains(settings.VarI2.Str1, stored.Parameters.Select(p => p.Name));
+            Assert.Equal(2, stored.GetElements().Count);
+        }
     }
 }

@@ -19,7 +19,7 @@ namespace MTpro
         /// Adds the recess parameters to the cabinet node, then clones the side panels inward to
         /// form the recess walls, adds a back panel between them, cuts matching openings into the
         /// top, bottom, shelves and middle bottoms, and splits the back panel. Returns early, after
-        /// the parameters are added, when the cabinet has no left or right side.
+        /// the parameters are added, when the cabinet has no left side, right side, top or bottom.
         /// </summary>
         void ProcessVarI2()
         {
@@ -77,6 +77,7 @@ namespace MTpro
             ElementNode zadnji = no.GetElements(ElementTypes.Back).FirstOrDefault();
             if (sr_v_cub == null) return;
             if (sr_d_cub == null) return;
+            if (spodnji == null || sr_l_cub == null) return;
 
             //element z levo
             var z_l = sr_v_cub.Parent.Nodes.Add(sr_v_cub.Clone(), false) as CuboidNode;
