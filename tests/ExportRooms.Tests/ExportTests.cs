@@ -144,5 +144,47 @@ namespace ExportRooms.Tests
                 }, WriteStl.Save));
             Assert.Contains("pick select: select", Host.Log);
         }
+
+        [Fact]
+        public void Ixml_RebuildsAPlainMacroWithItsBodysOwnAttributes()
+        {
+            // A 3D macro that is no cabinet, holding a body on layer 7, written by EXML.
+            Directory.CreateDirectory("F:");
+            Host.Reset("point 0 0 0");
+            var box = new ElvoRix.Macro3D("Box");
+            box.CreateEmptyMacro();
+            var body = Obj3D.CreateCuboid(100, 200, 300, new CMat44());
+            body.attr.lay = 7;
+            body.CreateAndDispose(box.id);
+            Assert.Empty(Dialogs.Closing(() => new MegacadXml().Save()));
+            Host.Reset("point 0 0 0");
+
+            Assert.Equal(new[] { "DialogForm: Select MegaCAD XML file" }, Answer.Dialogs(Answer.Files(Path.GetFullPath("F:/poppro.xml")), MegacadXml.Read));
+            Assert.Equal(7, Host.Entities.OfType<CMegaObj3D>().Single().attr.lay);
+        }
+
+        [Fact]
+        public void Mr_InANewJobsFolder_WritesTheProjectSettings_AndAsksOnlyTheNextTime()
+        {
+            Host.Reset();
+            Drawing.Cabinet("P1");
+            string jobs = Path.GetFullPath("mr-new-jobs") + "/";
+            if (Directory.Exists(jobs)) Directory.Delete(jobs, true);
+            Directory.CreateDirectory(jobs);
+            string exists = "MessageBox: " + VelraLin.LanguageSupport.LangSupp.MTpro.LoadString("ProjectExists1", "Projekt s tem imenom že obstaja!") + "\n" +
+                VelraLin.LanguageSupport.LangSupp.MTpro.LoadString("ProjectExists2", "Želite uporabiti prejšnje nastavitve projekta?");
+            System.Func<System.Collections.Generic.List<string>> render = () => Answer.Dialogs(form =>
+            {
+                if (!(form is global::MTpro.FormMegaRAY)) return false;
+                Answer.Boxes(form)[0].Text = jobs;
+                Answer.Controls(form).OfType<CheckBox>().Single().Checked = false;
+                form.DialogResult = DialogResult.OK;
+                return true;
+            }, () => new global::MTpro.MegaRAY().RenderAllEntities());
+
+            Assert.DoesNotContain(exists, render());
+            Assert.True(File.Exists(jobs + "Job.par"));
+            Assert.Contains(exists, render());
+        }
     }
 }

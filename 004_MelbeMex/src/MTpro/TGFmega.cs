@@ -125,8 +125,8 @@ namespace MTpro
                             if (ap != null)
                             {
                                 //set parent attributes
-                                ap.attr = item.Ent.attr;
-                                ap.appl = item.Ent.appl;
+                                ap.attr = mitem.Ent.attr;
+                                ap.appl = mitem.Ent.appl;
                                 //set einfo id
                                 ap.attr.iID = id;
                                 ap.CreateAndDispose(item.Mac3D.id);
@@ -356,10 +356,9 @@ namespace MTpro
             {
                 if (!GammaRayTgf.Material.AlreadyExists(mrObjects[m].osn_mat))
                 {
-                    // Substring(0, 4) throws for material names shorter than four characters, so
-                    // names coming from GetMRmaterial must be at least that long or start with
-                    // "Mat_".
-                    if (mrObjects[m].osn_mat.Substring(0, 4) == "Mat_")
+                    // Names starting with "Mat_" are colour materials; all others are catalogue
+                    // materials.
+                    if (mrObjects[m].osn_mat.StartsWith("Mat_", StringComparison.Ordinal))
                     {
                         GammaRayTgf.Material.Properties.Initialize();
                         GammaRayTgf.Material.Properties.Name(mrObjects[m].osn_mat);
@@ -511,7 +510,8 @@ namespace MTpro
             fname = Path.Combine(path, fname);
 
             GammaRayTgf.FileOperations.WriteTgfFile(fname + ".tgf");
-            if (MessageBox.Show(LangSupp.MTpro.LoadString("ProjectExists1", "Projekt s tem imenom že obstaja!") + "\n" +
+            if (!File.Exists(fname + ".par") ||
+                MessageBox.Show(LangSupp.MTpro.LoadString("ProjectExists1", "Projekt s tem imenom že obstaja!") + "\n" +
                                 LangSupp.MTpro.LoadString("ProjectExists2", "Želite uporabiti prejšnje nastavitve projekta?"),
                                 "",
                                 MessageBoxButtons.YesNo)
