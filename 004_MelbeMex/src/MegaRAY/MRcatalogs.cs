@@ -44,7 +44,7 @@ namespace MegaRAY
         /// </summary>
         public void ParseSelectedMaterial(string selectedMaterial)
         {
-            string[] materialNames = selectedMaterial.Split('\\');
+            string[] materialNames = selectedMaterial == null ? new string[0] : selectedMaterial.Split('\\');
             List<MRitem> curList = this.Items;
 
             foreach (string matName in materialNames)
