@@ -35,13 +35,13 @@ namespace MegaRAY
 
         /// <summary>
         /// Path and name joined: a child gives "Wood\Oak\Light", while a top item gives
-        /// "rootLight".
+        /// "root\Light".
         /// </summary>
         public string FullName
         {
             get
             {
-                return this.Path + this.Name;
+                return this.Parent == null ? this.Path + "\\" + this.Name : this.Path + this.Name;
             }
         }
 
