@@ -376,7 +376,7 @@ namespace MelbeMex
             // Runs once per material on the caller's shared connection, ordered by date, type and
             // document so the running totals build in ledger order.
             int year = Global.SettingsData.MatCommCalcYear;
-            string query = " SELECT DISTINCT '" + mdDate.Replace("'", "''") + "' as StockDate, MD_KEY, MD_DATE, MDL_MAT_KEY, MD_TYPE, MDL_QTY, MDL_PRICE_DISC, " +
+            string query = " SELECT '" + mdDate.Replace("'", "''") + "' as StockDate, MD_KEY, MD_DATE, MDL_MAT_KEY, MD_TYPE, MDL_QTY, MDL_PRICE_DISC, " +
                            " (MDL_QTY * MDL_PRICE_DISC) AS TOTAL, " +
                            " MAT_DESC, MDL_DATE, MAT_KEY2, " +
                            " CASE " +
