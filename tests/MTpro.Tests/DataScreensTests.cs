@@ -1532,5 +1532,25 @@ namespace MTpro.Tests
                 FbConnection.DropDatabase(builder.ToString());
             }
         }
+
+        [Fact]
+        public void Stock_RecalculatedWhenTheYearStartsWithAnIssue_IsReducedByIt()
+        {
+            // The material's only line of the calculation year is an issue of 3, posted.
+            int year = DateTime.Now.Year - 1;
+            Host.Sql("UPDATE OR INSERT INTO SETTINGS (SET_KEY, SET_VAL) VALUES ('MatCommCalcYear', @p0) MATCHING (SET_KEY)", year.ToString());
+            MelbeMex.Global.SettingsData = new MelbeMex.SettingsData(true);
+            string mat = "VL-RC" + DateTime.Now.Ticks % 100000000;
+            int id = (int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE");
+            Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, 3, 1, @p2)", id, "RAZ-" + id, new DateTime(year, 1, 10));
+            Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY) VALUES (@p0, 1, @p1, 3)", id, mat);
+            var stock = new System.Data.DataTable("MATSTOCK");
+            stock.Columns.Add("MST_MAT_KEY");
+            stock.Rows.Add(mat);
+
+            MelbeMex.CalculateStock.Calcuate(stock.DefaultView[0]);
+
+            Assert.Equal(-3m, Host.Sql("SELECT MST_QTY FROM MATSTOCK WHERE MST_MAT_KEY = @p0", mat));
+        }
     }
 }

@@ -106,7 +106,8 @@ namespace MelbeMex
                         }
 
                         // The first line of the year seeds a fresh stock row with its own quantity
-                        // and price. Later lines only update that row. This depends on the delete
+                        // and price, or with zero when it is an issue, which is then applied like a
+                        // later issue. Later lines only update that row. This depends on the delete
                         // above having removed any old row.
                         bool in_status = true;
 
@@ -132,16 +133,17 @@ namespace MelbeMex
                                 //MST_MAT_KEY
                                 pars.Add(new ParametriSql(list_par[0], current_ms.MatKey));
                                 //MST_QTY
-                                pars.Add(new ParametriSql(list_par[1], current_ms.Qty));
+                                pars.Add(new ParametriSql(list_par[1], current_ms.Type == SettingsData.DocNumberTypes.Razknjizba ? 0 : current_ms.Qty));
                                 //MST_PRICE
-                                pars.Add(new ParametriSql(list_par[2], current_ms.Price));
+                                pars.Add(new ParametriSql(list_par[2], current_ms.Type == SettingsData.DocNumberTypes.Razknjizba ? 0m : current_ms.Price));
                                 //MST_QTY_MIN
                                 pars.Add(new ParametriSql(list_par[3], mstQty));
 
                                 SqlFunc.ExecuteCmdSqlWithConnect(sql_insert_matstock + sql_insert_matstock_values, pars, connect);
                                 in_status = false;
+                                if (current_ms.Type != SettingsData.DocNumberTypes.Razknjizba)
+                                    continue;
                             }
-                            else
                             {
                                 
 
