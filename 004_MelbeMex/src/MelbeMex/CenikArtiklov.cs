@@ -50,9 +50,9 @@ namespace MelbeMex {
                     progres.Show(false, true);
 
                     foreach (var row in worksheet.Rows) {
-                        // Checks Cells[0] before the null tests below, so those later tests cannot
-                        // change the outcome.
-                        if (row == null || row.Cells == null || string.IsNullOrEmpty(row.Cells[0].Text))
+                        // Skips rows whose first cell is null or empty, so the null tests of Cells[0]
+                        // below cannot change the outcome.
+                        if (row == null || row.Cells == null || row.Cells[0] == null || string.IsNullOrEmpty(row.Cells[0].Text))
                             continue;
 
                         if (row.Cells[0] != null && row.Cells[0].Text.StartsWith("x"))
