@@ -23,9 +23,10 @@ namespace MelbeMex {
             if (!Global.SettingsMTpro.UseCloudSynchronization)
                 return;
 
+            DateTime syncStart = DateTime.Now;
             if (dirMaterials != null) {
                 // Only files modified since the last sync are imported; LastWriteTime is local
-                // time, like DateTime.Now below.
+                // time, like the DateTime.Now above.
                 var files = dirMaterials.GetFiles().Where(f => f.LastWriteTime > Global.SettingsMTpro.CloudLastSync).ToList();
 
                 foreach (var file in files) {
@@ -34,9 +35,9 @@ namespace MelbeMex {
                 }
             }
             
-            // The time is taken after the import, so a file written while the import runs can fall
-            // before the stamp and be skipped next time.
-            Global.SettingsMTpro.CloudLastSync = DateTime.Now;
+            // The time is taken before the file list, so a file written while the import runs
+            // falls after the stamp and is read next time.
+            Global.SettingsMTpro.CloudLastSync = syncStart;
             Global.SettingsMTpro.Save();
         }
 
