@@ -100,10 +100,11 @@ namespace MelbeMex
             #endregion
 
             // A key with illegal characters restarts the whole copy with the interactive arguments
-            // only, so the user is asked again; the database mode arguments are dropped on this
-            // retry.
+            // only, so the user is asked again; in database mode the copy ends with an empty
+            // result instead.
             if (!Data.IllegalCharacters(NewValue))
             {
+                if (copyFromDatabase) return "";
                 return Copy(mATERIALSBindingSource, dataSet1, mATERIALSTableAdapter,
                             CopyFromMaterials, ShowCopyMaterial, formMaterials, formMaterialEditor);
             }
@@ -118,6 +119,7 @@ namespace MelbeMex
                     MessageBoxes.ShowInfo(msg);
                     // An existing key shows its description and restarts the dialog, so the user
                     // keeps retrying until a free key or Cancel.
+                    if (copyFromDatabase) return "";
                     return Copy(mATERIALSBindingSource, dataSet1, mATERIALSTableAdapter,
                                 CopyFromMaterials, ShowCopyMaterial, formMaterials, formMaterialEditor);
                 }
