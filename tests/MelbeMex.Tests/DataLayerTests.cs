@@ -229,5 +229,30 @@ namespace MelbeMex.Tests
                 Global.CopyProtection = saved;
             }
         }
+
+        [Fact]
+        public void Count_WithAFilterAndAJoin_CountsTheFilteredRows()
+        {
+            int count = -1;
+            List<string> shown = Dialogs.Closing(() => count = Data.Count("MATERIALS", null, "MATERIALS.MAT_KEY IS NOT NULL", "LEFT OUTER JOIN MATART ON (MATERIALS.MAT_ART1 = MATART.MA_ID)"));
+
+            Assert.Empty(shown);
+            Assert.Equal(Convert.ToInt32(Scalar("SELECT COUNT(*) FROM MATERIALS")), count);
+        }
+
+        [Fact]
+        public void UnitDescription_IsTheSameWhenReadAgain()
+        {
+            Exec("UPDATE OR INSERT INTO UNITS (UN_KEY, UN_DESC) VALUES (@p0, @p1) MATCHING (UN_KEY)", "MMT", "Test unit");
+            try
+            {
+                Assert.Equal("Test unit", UNITS.GetDescription("MMT"));
+                Assert.Equal("Test unit", UNITS.GetDescription("MMT"));
+            }
+            finally
+            {
+                Exec("DELETE FROM UNITS WHERE UN_KEY = @p0", "MMT");
+            }
+        }
     }
 }

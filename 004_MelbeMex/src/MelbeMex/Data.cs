@@ -41,7 +41,7 @@ namespace MelbeMex
                 case "MATERIALS":
                     {
                         keyField = "MAT_KEY";
-                        string cacheKey = keyValue + "#" + fieldName;
+                        string cacheKey = keyValue + "#" + fieldName + (language.HasValue ? "#" + language.Value : "");
                         if (Global.MatDataCache.TryGetValue(cacheKey, out value))
                         {
                             return value;
@@ -81,11 +81,10 @@ namespace MelbeMex
                     break;
                 case "UNITS":
                     keyField = "UN_KEY";
-                    if (UNITS.Units.ContainsKey(keyValue))
+                    if (UNITS.Units.ContainsKey(keyValue + "#" + fieldName))
                     {
-                        return UNITS.Units[keyValue];
+                        return UNITS.Units[keyValue + "#" + fieldName];
                     }
-                    UNITS.Units.Add(keyValue, keyValue);
                     break;
                 default:
                     MessageBoxes.ShowInfo("TableName " + tableName + " not supported in function Data.ReadData.");
@@ -168,7 +167,11 @@ namespace MelbeMex
                 }
                 if (tableName.ToUpper() == "MATERIALS" && !blob)
                 {
-                    Global.MatDataCache.Add(keyValue + "#" + fieldName, value);
+                    Global.MatDataCache.Add(keyValue + "#" + fieldName + (language.HasValue ? "#" + language.Value : ""), value);
+                }
+                if (tableName.ToUpper() == "UNITS" && !blob)
+                {
+                    UNITS.Units[keyValue + "#" + fieldName] = value;
                 }
             }
             catch (SystemException ex)
@@ -381,13 +384,13 @@ namespace MelbeMex
                     connect.Open();
                 }
                 string sql = "SELECT COUNT(*) FROM " + table;
-                if (!string.IsNullOrEmpty(whereField))
-                {
-                    sql += " WHERE " + whereField;
-                }
                 if (!string.IsNullOrEmpty(innerJoin))
                 {
                     sql += " " + innerJoin;
+                }
+                if (!string.IsNullOrEmpty(whereField))
+                {
+                    sql += " WHERE " + whereField;
                 }
 
                 using (FbCommand cmd = new FbCommand(sql, connect))
