@@ -254,5 +254,27 @@ namespace MelbeMex.Tests
                 Exec("DELETE FROM UNITS WHERE UN_KEY = @p0", "MMT");
             }
         }
+
+        [Fact]
+        public void UpdateOfAnElement_WritesItsSurfaceOverdimension()
+        {
+            const string key = "MMTEST-EL";
+            Exec("INSERT INTO ELEMENTS (EL_KEY) VALUES (@p0)", key);
+            try
+            {
+                MethodInfo update = Array.Find(typeof(ELEMENTSTableAdapter).GetMethods(), m => m.Name == "Update" && m.GetParameters().Length == 113);
+                object[] args = new object[113];
+                args[0] = key;
+                args[111] = 0.5m;
+                args[112] = key;
+
+                Assert.Equal(1, update.Invoke(new ELEMENTSTableAdapter(), args));
+                Assert.Equal(0.5m, Convert.ToDecimal(Scalar("SELECT EL_SUR_OVERDIM FROM ELEMENTS WHERE EL_KEY = @p0", key)));
+            }
+            finally
+            {
+                Exec("DELETE FROM ELEMENTS WHERE EL_KEY = @p0", key);
+            }
+        }
     }
 }

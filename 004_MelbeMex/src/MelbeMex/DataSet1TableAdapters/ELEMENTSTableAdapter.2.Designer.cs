@@ -684,10 +684,10 @@ namespace MelbeMex.DataSet1TableAdapters {
                 this.Adapter.UpdateCommand.Parameters[110].Value = ((string)(EL_PIC_FILE2));
             }
             if ((EL_SUR_OVERDIM.HasValue == true)) {
-                this.Adapter.UpdateCommand.Parameters[111].Value = ((decimal)(EL_SUR_OVERDIM.Value));
+                this.Adapter.UpdateCommand.Parameters[112].Value = ((decimal)(EL_SUR_OVERDIM.Value));
             }
             else {
-                this.Adapter.UpdateCommand.Parameters[111].Value = global::System.DBNull.Value;
+                this.Adapter.UpdateCommand.Parameters[112].Value = global::System.DBNull.Value;
             }
             if ((Original_EL_KEY == null)) {
                 throw new global::System.ArgumentNullException("Original_EL_KEY");
