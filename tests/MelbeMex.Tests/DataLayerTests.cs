@@ -276,5 +276,27 @@ namespace MelbeMex.Tests
                 Exec("DELETE FROM ELEMENTS WHERE EL_KEY = @p0", key);
             }
         }
+
+        [Fact]
+        public void UpdateOfAnExport_KeepsASplitFileLimitAbove32767()
+        {
+            const string name = "MMTEST-EXP";
+            Exec("INSERT INTO EXPORTS (EXP_NAME) VALUES (@p0)", name);
+            try
+            {
+                MethodInfo update = Array.Find(typeof(EXPORTSTableAdapter).GetMethods(), m => m.Name == "Update" && m.GetParameters().Length == 39);
+                object[] args = new object[39];
+                args[0] = name;
+                args[36] = 40000;
+                args[38] = name;
+
+                Assert.Equal(1, update.Invoke(new EXPORTSTableAdapter(), args));
+                Assert.Equal(40000, Convert.ToInt32(Scalar("SELECT EXP_SPLIT_FILE_LIMIT FROM EXPORTS WHERE EXP_NAME = @p0", name)));
+            }
+            finally
+            {
+                Exec("DELETE FROM EXPORTS WHERE EXP_NAME = @p0", name);
+            }
+        }
     }
 }

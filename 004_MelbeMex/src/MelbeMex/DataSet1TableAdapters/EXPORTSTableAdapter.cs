@@ -1403,7 +1403,7 @@ namespace MelbeMex.DataSet1TableAdapters {
                 ((global::FirebirdSql.Data.FirebirdClient.FbParameter)(this.Adapter.UpdateCommand.Parameters[35])).Value = global::System.DBNull.Value;
             }
             if ((EXP_SPLIT_FILE_LIMIT.HasValue == true)) {
-                ((global::FirebirdSql.Data.FirebirdClient.FbParameter)(this.Adapter.UpdateCommand.Parameters[36])).Value = ((short)(EXP_SPLIT_FILE_LIMIT.Value));
+                ((global::FirebirdSql.Data.FirebirdClient.FbParameter)(this.Adapter.UpdateCommand.Parameters[36])).Value = ((int)(EXP_SPLIT_FILE_LIMIT.Value));
             }
             else {
                 ((global::FirebirdSql.Data.FirebirdClient.FbParameter)(this.Adapter.UpdateCommand.Parameters[36])).Value = global::System.DBNull.Value;
