@@ -722,7 +722,7 @@ namespace MelbeMex.DataSet1TableAdapters {
                 this.Adapter.UpdateCommand.Parameters[111].Value = global::System.DBNull.Value;
             }
             if ((OE_SUR_OVERDIM.HasValue == true)) {
-                this.Adapter.UpdateCommand.Parameters[112].Value = ((short)(((decimal)(OE_SUR_OVERDIM.Value))));
+                this.Adapter.UpdateCommand.Parameters[112].Value = ((decimal)(OE_SUR_OVERDIM.Value));
             }
             else {
                 this.Adapter.UpdateCommand.Parameters[112].Value = global::System.DBNull.Value;
@@ -734,9 +734,9 @@ namespace MelbeMex.DataSet1TableAdapters {
                 throw new global::System.ArgumentNullException("Original_OE_OR_KEY");
             }
             else {
-                this.Adapter.UpdateCommand.Parameters[112].Value = ((string)(Original_OE_OR_KEY));
+                this.Adapter.UpdateCommand.Parameters[113].Value = ((string)(Original_OE_OR_KEY));
             }
-            this.Adapter.UpdateCommand.Parameters[113].Value = ((int)(Original_OE_EL_ID));
+            this.Adapter.UpdateCommand.Parameters[114].Value = ((int)(Original_OE_EL_ID));
             // The state is captured before any Open so that the finally block can restore it.
             // Without this snapshot the method could not tell a connection it opened itself from
             // one the caller opened.
