@@ -298,5 +298,18 @@ namespace MelbeMex.Tests
                 Exec("DELETE FROM EXPORTS WHERE EXP_NAME = @p0", name);
             }
         }
+
+        [Fact]
+        public void InsertOfAPosition_WritesEachValueIntoItsColumn()
+        {
+            Exec("INSERT INTO ORDERS (OR_KEY) VALUES (@p0)", OrKey);
+
+            Assert.Equal(1, new ORPOSITIONSTableAdapter().Insert(OrKey, "1", "Base unit", null, null, "KOS", "D-1", null, null, null, null, 22m,
+                "A-1", null, null, null, null, null, null, null, null, null, null, null, null, null, null, null));
+            Assert.Equal("KOS", Scalar("SELECT OP_UNIT FROM ORPOSITIONS WHERE OP_OR_KEY = @p0", OrKey));
+            Assert.Equal("D-1", Scalar("SELECT OP_NR_DELIVERY FROM ORPOSITIONS WHERE OP_OR_KEY = @p0", OrKey));
+            Assert.Equal(22m, Convert.ToDecimal(Scalar("SELECT OP_VAT FROM ORPOSITIONS WHERE OP_OR_KEY = @p0", OrKey)));
+            Assert.Equal("A-1", Scalar("SELECT OP_ARTIKEL FROM ORPOSITIONS WHERE OP_OR_KEY = @p0", OrKey));
+        }
     }
 }

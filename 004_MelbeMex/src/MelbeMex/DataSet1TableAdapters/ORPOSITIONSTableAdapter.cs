@@ -259,11 +259,11 @@ namespace MelbeMex.DataSet1TableAdapters {
             // whatever the database supplies for them. They can be set afterwards only through an
             // update.
             this._adapter.InsertCommand.CommandText = @"INSERT INTO ORPOSITIONS
-                         (OP_OR_KEY, OP_POS_KEY, OP_POS_DESC, OP_MEMO_CUST, OP_MEMO_PROD, OP_NR_DELIVERY, OP_DATE_DELIVERY, OP_NR_INVOICE, OP_DATE_INVOICE, OP_PIC,  OP_ARTIKEL, OP_ART, 
+                         (OP_OR_KEY, OP_POS_KEY, OP_POS_DESC, OP_MEMO_CUST, OP_MEMO_PROD, OP_UNIT, OP_NR_DELIVERY, OP_DATE_DELIVERY, OP_NR_INVOICE, OP_DATE_INVOICE, OP_PIC, OP_VAT, OP_ARTIKEL, OP_ART, 
                          OP_ROOM, OP_CATEGORY1, OP_CATEGORY2, OP_WH_PLACE, OP_CUSTOM01, OP_CUSTOM02, OP_CUSTOM03, OP_CUSTOM04, OP_CUSTOM05, OP_CUSTOM06, OP_CUSTOM07, OP_CUSTOM08, OP_CUSTOM10, 
                          OP_CUSTOM09)
-VALUES        (@OP_OR_KEY, @OP_POS_KEY, @OP_POS_DESC, @OP_MEMO_CUST, @OP_MEMO_PROD,  @OP_NR_DELIVERY, @OP_DATE_DELIVERY, @OP_NR_INVOICE, @OP_DATE_INVOICE, @OP_PIC, 
-                         @OP_ARTIKEL, @OP_ART, @OP_ROOM, @OP_CATEGORY1, @OP_CATEGORY2, @OP_WH_PLACE, @OP_CUSTOM01, @OP_CUSTOM02, @OP_CUSTOM03, @OP_CUSTOM04, @OP_CUSTOM05, @OP_CUSTOM06, 
+VALUES        (@OP_OR_KEY, @OP_POS_KEY, @OP_POS_DESC, @OP_MEMO_CUST, @OP_MEMO_PROD, @OP_UNIT, @OP_NR_DELIVERY, @OP_DATE_DELIVERY, @OP_NR_INVOICE, @OP_DATE_INVOICE, @OP_PIC, 
+                         @OP_VAT, @OP_ARTIKEL, @OP_ART, @OP_ROOM, @OP_CATEGORY1, @OP_CATEGORY2, @OP_WH_PLACE, @OP_CUSTOM01, @OP_CUSTOM02, @OP_CUSTOM03, @OP_CUSTOM04, @OP_CUSTOM05, @OP_CUSTOM06, 
                          @OP_CUSTOM07, @OP_CUSTOM08, @OP_CUSTOM10, @OP_CUSTOM09)";
             this._adapter.InsertCommand.CommandType = global::System.Data.CommandType.Text;
             // With no SourceVersion set, insert parameters take the row's Current values when
@@ -302,6 +302,12 @@ VALUES        (@OP_OR_KEY, @OP_POS_KEY, @OP_POS_DESC, @OP_MEMO_CUST, @OP_MEMO_PR
             param.SourceColumn = "OP_MEMO_PROD";
             this._adapter.InsertCommand.Parameters.Add(param);
             param = new global::FirebirdSql.Data.FirebirdClient.FbParameter();
+            param.ParameterName = "@OP_UNIT";
+            param.Size = 3;
+            param.IsNullable = true;
+            param.SourceColumn = "OP_UNIT";
+            this._adapter.InsertCommand.Parameters.Add(param);
+            param = new global::FirebirdSql.Data.FirebirdClient.FbParameter();
             param.ParameterName = "@OP_NR_DELIVERY";
             param.Size = 15;
             param.IsNullable = true;
@@ -333,6 +339,13 @@ VALUES        (@OP_OR_KEY, @OP_POS_KEY, @OP_POS_DESC, @OP_MEMO_CUST, @OP_MEMO_PR
             param.Size = 2147483647;
             param.IsNullable = true;
             param.SourceColumn = "OP_PIC";
+            this._adapter.InsertCommand.Parameters.Add(param);
+            param = new global::FirebirdSql.Data.FirebirdClient.FbParameter();
+            param.ParameterName = "@OP_VAT";
+            param.DbType = global::System.Data.DbType.Decimal;
+            param.Size = 4;
+            param.IsNullable = true;
+            param.SourceColumn = "OP_VAT";
             this._adapter.InsertCommand.Parameters.Add(param);
             param = new global::FirebirdSql.Data.FirebirdClient.FbParameter();
             param.ParameterName = "@OP_ARTIKEL";
