@@ -99,5 +99,27 @@ namespace MelbeMex.Tests
 
             Assert.Empty(Rows(session));
         }
+
+        [Fact]
+        public void SandwichWithItsEdgeUnderTheSurface_IsSizedUpToTheMinimumGrossSize()
+        {
+            // Both boards and the front surface of PDT_B, the front edge glued under the surface;
+            // no board is cut smaller than 500 mm.
+            Global.SettingsData.MinBrutoDim = 500;
+            Exec("UPDATE ORELEMENTS SET OE_MAT2_KEY = 'PDT_B', OE_MAT2_QTY = 1, OE_SUR_F = 'PDT_B', OE_EF_BA = 1 WHERE OE_OR_KEY = @p0", OrKey);
+
+            using (var data = new PrintData(OrKey, false))
+            {
+                // Both boards share the element's ID; the surface works from the board's own width.
+                Assert.Equal(new[]
+                {
+                    "7 GR 0 1 PDT_B 2 600x500 0.6",
+                    "7 G2 0 1 PDT_B 2 600x500 0.6",
+                    "7 OV 0 1 PDT_B 2 600x400 0.48",
+                    "7 KV 0 1 PDT_E 2 600x0 1.2",
+                    "7 SO 1 5 PDT_H 4 0x0 4",
+                }, Rows(data.SessionID));
+            }
+        }
     }
 }

@@ -618,7 +618,7 @@ namespace MelbeMex
                 {
                     //na vseh robovih lepljenje
                     if ((rs == 0 || rsPZ) && (rz == 0 || rzPZ) && (rl == 0 || rlPZ) && (rd == 0 || rdPZ))
-                        povrCorrValues.Add(Convert.ToInt32(reader["ID"]), new PovrCorrValue(corrLen, corrWid));
+                        povrCorrValues[Convert.ToInt32(reader["ID"])] = new PovrCorrValue(corrLen, corrWid);
                 }
             }
         }
