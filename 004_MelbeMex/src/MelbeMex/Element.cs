@@ -984,9 +984,10 @@ namespace MelbeMex
             }
             catch (SystemException sysEx)
             {
-                // Errors are logged and not rethrown, so callers cannot tell whether the save
+                // Errors are logged and rethrown, so callers can tell whether the save
                 // succeeded.
                 Logger.Error(sysEx.Message.ToString(), "UpdatePropertiesDB");
+                throw;
             }
         }
     }
