@@ -559,7 +559,7 @@ namespace MelbeMex
     private static void AddCommonParameters(int AUF_ID, SqlCommand cmdSql, FbDataReader reader)
     {
       cmdSql.Parameters.Add(new SqlParameter("@STK_ID", AUF_ID));
-      cmdSql.Parameters.Add(new SqlParameter("@STK_ART", 'A'));
+      cmdSql.Parameters.Add(new SqlParameter("@STK_ART", "A"));
       cmdSql.Parameters.Add(new SqlParameter("@STK_REIHENFOLGE", STK_REIHENFOLGE++));
       cmdSql.Parameters.Add(new SqlParameter("@STK_PD_ID", "0"));
       // A set CNC program becomes "<order number>/<program>.mpr". For example, order "A12" and
@@ -589,8 +589,8 @@ namespace MelbeMex
       cmdSql.Parameters.Add(new SqlParameter("@CAD_UNIQUE_ID", DBNull.Value));
       cmdSql.Parameters.Add(new SqlParameter("@ZUSCHLAGS_ID", "0"));
       cmdSql.Parameters.Add(new SqlParameter("@FPROZESS_NR", "0"));
-      // The demand date is always today plus one month, passed as a date-only "dd.MM.yyyy" string.
-      cmdSql.Parameters.Add("@BEDARFS_TERMIN", SqlDbType.DateTime).Value = GetDateFormat(DateTime.Now.AddMonths(1).ToString());
+      // The demand date is always today plus one month, passed as a date-only value.
+      cmdSql.Parameters.Add("@BEDARFS_TERMIN", SqlDbType.DateTime).Value = DateTime.Now.AddMonths(1).Date;
       cmdSql.Parameters.Add(new SqlParameter("@STK_ADR_ID", "0"));
     }
 
@@ -623,6 +623,7 @@ namespace MelbeMex
 
       string fmt = "AUF_ID = {0} does not exist!";
       fmt = string.Format(fmt, AUF_ID);
+      reader.Close();
       MessageBox.Show(fmt);
       return null;
     }
