@@ -166,7 +166,7 @@ namespace MelbeMex
                                                      " MATCONTI.MC_QTY as MC_QTY, " +
                                                      " MATERIALS.MAT_W_UN as MAT_W_UN " +
                                                      " FROM MATCONTI " +
-                                                     " INNER JOIN MATERIALS ON(MATCONTI.MC_MAT_KEY = MATERIALS.MAT_KEY) " +
+                                                     " LEFT JOIN MATERIALS ON(MATCONTI.MC_MAT_KC = MATERIALS.MAT_KEY) " +
                                                      " WHERE MC_MAT_KEY = @MatKey", 
                                                      connect))
             {
@@ -197,7 +197,8 @@ namespace MelbeMex
 
             using (FbCommand command = new FbCommand(" SELECT MK3_TO, MK3_MAT_KEY " +
                                                      " FROM MATKTMKM3 " +
-                                                     " WHERE MK3_MAT_KEY = @MatKey", 
+                                                     " WHERE MK3_MAT_KEY = @MatKey" +
+                                                     " ORDER BY MK3_TO", 
                                                      connect))
             {
                 command.Parameters.AddWithValue("@MatKey", MatKey);
