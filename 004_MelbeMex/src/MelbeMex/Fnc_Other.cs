@@ -276,8 +276,8 @@ namespace MelbeMex
       requestDate.Method = WebRequestMethods.Ftp.GetDateTimestamp;
       try
       {
-        FtpWebResponse responseDate = (FtpWebResponse)requestDate.GetResponse();
-        return remoteFile;
+        using (FtpWebResponse responseDate = (FtpWebResponse)requestDate.GetResponse())
+          return remoteFile;
       }
       catch (WebException e)
       {

@@ -311,8 +311,8 @@ namespace WebUpdate
 			request.Method = WebRequestMethods.Ftp.GetDateTimestamp;
 			try
 			{
-				FtpWebResponse response = (FtpWebResponse)request.GetResponse();
-				return remoteFile;
+				using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+					return remoteFile;
 			}
 			catch (WebException ex)
 			{
