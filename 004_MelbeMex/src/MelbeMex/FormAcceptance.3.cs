@@ -36,8 +36,8 @@ namespace MelbeMex {
                     FbCommand   cmd = null;
                     FbDataReader dr = null;
 
-                    // The supplier code lookup joins MATERIALS so that MAT_KEY2 comes from the
-                    // material itself. The material key lookup reads MATSUPP alone.
+                    // Both lookups join MATERIALS so that MAT_KEY2 comes from the
+                    // material itself.
                     if (!string.IsNullOrEmpty(matSuppNr))
                     {
                         cmd = new FbCommand("SELECT *  FROM MATSUPP  INNER JOIN MATERIALS ON (MATSUPP.MS_MAT_KEY = MATERIALS.MAT_KEY)  WHERE MS_SUPP_KEY = @SUPP_KEY and  MS_SUPP_NR = @SUPP_NR", conn);
@@ -46,7 +46,7 @@ namespace MelbeMex {
                     }
                     else
                     {
-                        cmd = new FbCommand("SELECT *  FROM MATSUPP WHERE MS_SUPP_KEY = @SUPP_KEY and  MS_MAT_KEY = @MAT_KEY", conn);
+                        cmd = new FbCommand("SELECT *  FROM MATSUPP  LEFT JOIN MATERIALS ON (MATSUPP.MS_MAT_KEY = MATERIALS.MAT_KEY)  WHERE MS_SUPP_KEY = @SUPP_KEY and  MS_MAT_KEY = @MAT_KEY", conn);
                         cmd.Parameters.AddWithValue("@SUPP_KEY", textMD_SUPP.Text);
                         // A null key is sent as an empty string, so the query gets a value and
                         // simply finds no row.
@@ -636,7 +636,7 @@ namespace MelbeMex {
         }
 
         /// <summary>
-        /// Asks for confirmation, deletes the current line from the database and the grid, then
+        /// Asks for confirmation, deletes the selected lines from the database and the grid, then
         /// renumbers MDL_IDX from 1 for the document's remaining lines. The grid position and cell
         /// are restored afterwards.
         /// </summary>
@@ -689,10 +689,15 @@ namespace MelbeMex {
 
                     foreach (DataGridViewRow row in dgvMATERIALDOCLINE.SelectedRows)
                     {
-                        // Each pass deletes by the ID captured above and removes the binding
-                        // source's current row.
-                        SqlFunc.ExecuteCmdSql("DELETE FROM MATERIALDOCLINE WHERE MDL_ID  = " + MDL_ID);
-                        mATERIALDOCLINEBindingNavigator.BindingSource.RemoveCurrent();
+                        // Each pass deletes the selected row by its own ID and removes that row
+                        // from the binding source.
+                        if (row.IsNewRow)
+                        {
+                            continue;
+                        }
+                        DataRowView rowItem = (DataRowView)row.DataBoundItem;
+                        SqlFunc.ExecuteCmdSql("DELETE FROM MATERIALDOCLINE WHERE MDL_ID  = " + MtConvert.StrToInt(rowItem["MDL_ID"].ToString()));
+                        mATERIALDOCLINEBindingNavigator.BindingSource.Remove(rowItem);
                     }
 
                     
@@ -793,9 +798,10 @@ namespace MelbeMex {
                             }
                             catch
                             {
-                                // Any failure undoes every posting. The exception is swallowed
-                                // here, so no message is shown.
+                                // Any failure undoes every posting. The exception is passed on
+                                // so that a message is shown.
                                 tr.Rollback();
+                                throw;
                             }
                         }
                         finally
@@ -851,6 +857,7 @@ namespace MelbeMex {
                         catch
                         {
                             tr.Rollback();
+                            throw;
                         }
                     }
                     finally
