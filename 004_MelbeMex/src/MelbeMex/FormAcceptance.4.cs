@@ -777,6 +777,11 @@ namespace MelbeMex
                     {
                         bool success;
                         SaveData(false, out success);
+                        // A failed save keeps the save button enabled and the form open.
+                        if (btnSave.Enabled)
+                        {
+                            e.Cancel = true;
+                        }
                     }
                     else if (res == DialogResult.No)
                     {

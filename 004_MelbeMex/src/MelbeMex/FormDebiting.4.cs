@@ -497,6 +497,11 @@ namespace MelbeMex
                 {
                     bool tmp;
                     SaveData(false, out tmp);
+                    // A failed save keeps the save button enabled and the form open.
+                    if (btnSave.Enabled)
+                    {
+                        e.Cancel = true;
+                    }
                 }
                 else if (result == DialogResult.No)
                 {
