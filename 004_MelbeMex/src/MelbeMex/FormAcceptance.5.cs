@@ -120,7 +120,7 @@ namespace MelbeMex
                             double factor = MaterialHelper.CompareUnit(dr["MDL_MAT_KEY"].ToString(), textMD_SUPP.Text.Trim(), dr["MDL_MAT_SUPP_NR"].ToString(), connect);
 
                             // A material with no MATSTOCK row gets one inserted holding the
-                            // converted quantity itself, while an existing row is reduced by that
+                            // negated converted quantity, while an existing row is reduced by that
                             // quantity in UpdateQuantityInMatStockDeactivation.
                             if (!ExistMaterial(dr["MDL_MAT_KEY"].ToString(), connect))
                             {
@@ -128,9 +128,9 @@ namespace MelbeMex
                                 cps.Add(new ParametriSql("MST_MAT_KEY", dr["MDL_MAT_KEY"].ToString()));
                                 if (factor == 0)
                                     factor = 1;
-                                // Example: MDL_QTY 5 with a factor of 12 gives 60 stock units;
-                                // with a factor of 0 it becomes 1 and gives 5.
-                                double quantity = factor * MtConvert.StrToFloatCC(dr["MDL_QTY"].ToString());
+                                // Example: MDL_QTY 5 with a factor of 12 gives -60 stock units;
+                                // with a factor of 0 it becomes 1 and gives -5.
+                                double quantity = -factor * MtConvert.StrToFloatCC(dr["MDL_QTY"].ToString());
                                 cps.Add(new ParametriSql("MST_QTY", quantity));
 
                                 SqlFunc.ExecuteCmdSqlWithConnect(insertIntoMatStock + valuesToInsertIntoMatStock, cps, connect);
@@ -680,7 +680,7 @@ namespace MelbeMex
                         }
                     }
                 }
-                catch (System.Data.SyntaxErrorException ex)
+                catch (SystemException ex)
                 {
                     MessageBoxes.ShowErrorException(ex);
                 }
