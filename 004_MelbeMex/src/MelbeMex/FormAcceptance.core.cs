@@ -118,12 +118,13 @@ namespace MelbeMex
             try
             {
                 // This only does anything while a save button is enabled. Both buttons are
-                // disabled afterwards in every branch, including Cancel, where End tells the
-                // caller to stop.
+                // disabled afterwards, except after Cancel, where End tells the caller to stop,
+                // and after a failed save: then the buttons stay as they are.
                 if (this.btnSave.Enabled == true || btnSaveLine.Enabled==true)
                 {
 
                     bool SaveData = false;
+                    bool Saved = true;
                     if (ShowMessage == true)
                     {
                         DialogResult dr = MessageBoxes.ShowYesNoCancel(LangSupp.Data.LoadString("Msg.RecordChanged", "Podatek je spremenjen. Ali želite shraniti spremembe?"));
@@ -134,6 +135,7 @@ namespace MelbeMex
                         else if (dr == DialogResult.Cancel)
                         {
                             End = true;
+                            return;
                         }
                         else if (dr == DialogResult.No)
                         {                            
@@ -189,6 +191,7 @@ namespace MelbeMex
                                 }
                                 catch (System.SystemException ex)
                                 {
+                                    Saved = false;
                                     MessageBoxes.ShowErrorException(ex);
                                 }
 
@@ -198,11 +201,15 @@ namespace MelbeMex
                         }
                         catch (SystemException ex)
                         {
+                            Saved = false;
                             MessageBoxes.ShowErrorException(ex);
                         }
                     }
-                    btnSave.Enabled = false;
-                    btnSaveLine.Enabled = false;
+                    if (Saved)
+                    {
+                        btnSave.Enabled = false;
+                        btnSaveLine.Enabled = false;
+                    }
                 }
             }
             catch (SystemException ex)
@@ -808,7 +815,7 @@ namespace MelbeMex
             {
                 int iCurrentRow = dgvMATERIALDOCLINE.CurrentCell.RowIndex;
                 DataGridViewRow CurRow = dgvMATERIALDOCLINE.Rows[iCurrentRow];
-                CellValue2.Value2 = CurRow.Cells["MDL_ORDER_NR"].Value.ToString();
+                CellValue2.Value2 = Convert.ToString(CurRow.Cells["MDL_ORDER_NR"].Value);
                 FormLookup frm = new FormLookup(LookupTypes.LookupOrders);
                 try
                 {
