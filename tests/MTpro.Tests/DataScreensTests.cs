@@ -1552,5 +1552,28 @@ namespace MTpro.Tests
 
             Assert.Equal(-3m, Host.Sql("SELECT MST_QTY FROM MATSTOCK WHERE MST_MAT_KEY = @p0", mat));
         }
+
+        [Fact]
+        public void Receipts_PartOfAnOrderedQuantityReceived_IsStoredAsDeliveredOnTheOrderLine()
+        {
+            string mat = "VL-OD" + DateTime.Now.Ticks % 100000000;
+            Host.Sql("INSERT INTO MATORDER (MO_KEY, MO_DATE, MO_TEXT) VALUES (@p0, @p1, 'Doors Kranjc')", mat, DateTime.Now);
+            Host.Sql("INSERT INTO MATORDERDET (MOD_ID, MOD_MO_KEY, MOD_MAT, MOD_QTY, MOD_IDX, MOD_STATUS) VALUES (GEN_ID(MATORDERDET_ID_GEN, 1), @p0, @p0, 10, 1, @p1)", mat, (int)MelbeMex.MaterialOrderDocLineStatus.Odprto);
+            int id = (int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE");
+            Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, 1, 0, @p2)", id, "PRV-" + id, DateTime.Today);
+            Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY, MDL_PRICE) VALUES (@p0, 1, @p1, 4, 12.5)", id, mat);
+
+            // The receipt of 4 of the 10 ordered picked and run (Prevzem, Yes).
+            var shown = Open("btnAcceptance", form =>
+            {
+                Picked(form, 0, "dgvMATERIALDOC", "dgvMATERIALDOCLINE", "MD_KEY", "MDL_MAT_KEY", "MDL_QTY", "PRV-" + id);
+                Field<Button>(form, "btnExecute").PerformClick();
+                Application.DoEvents();
+            }, null, "Želite izvesti prevzem?");
+
+            Shown(new[] { "FormData", "FormAcceptance", "MessageBox" }, shown);
+            Assert.Equal(1, Host.Sql("SELECT MD_STATUS FROM MATERIALDOC WHERE MD_ID = @p0", id));
+            Assert.Equal("4.0000 " + (int)MelbeMex.MaterialOrderDocLineStatus.Delno, Host.Sql("SELECT COALESCE(MOD_QTY_DELIVERY, '-') || ' ' || MOD_STATUS FROM MATORDERDET WHERE MOD_MAT = @p0", mat));
+        }
     }
 }

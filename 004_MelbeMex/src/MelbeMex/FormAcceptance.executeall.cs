@@ -85,8 +85,7 @@ namespace MelbeMex
                                 if (!String.IsNullOrEmpty(dr["MDL_MAT_KEY"].ToString()))
                                 {
                                     // Units are converted with the supplier from the document row,
-                                    // while InsertToMatStock uses the supplier text box of the
-                                    // form.
+                                    // as in InsertToMatStock.
                                     double val = MaterialHelper.CompareUnit(dr["MDL_MAT_KEY"].ToString(), current["MD_SUPP"].ToString(), dr["MDL_MAT_SUPP_NR"].ToString(), connect);
                                     // Each material has at most one MATSTOCK row: it is inserted
                                     // on first receipt and updated afterwards.
@@ -590,6 +589,13 @@ namespace MelbeMex
                     if (dr.Read())
                         totalMDL_VALUE = MtConvert.StrToFloatCC(dr["MDL_VALUE"].ToString(), 0);
                     dr.Close();
+                    string MD_SUPP = this.textMD_SUPP.Text.Trim();
+                    cmdSel = new FbCommand(" SELECT MD_SUPP FROM MATERIALDOC WHERE MD_ID = @MD_ID", connect);
+                    cmdSel.Parameters.AddWithValue("@MD_ID", MtConvert.StrToInt(MD_ID));
+                    dr = cmdSel.ExecuteReader();
+                    if (dr.Read())
+                        MD_SUPP = dr["MD_SUPP"].ToString().Trim();
+                    dr.Close();
                     cmdSel = new FbCommand(
                         " SELECT * FROM MATERIALDOCLINE " + " WHERE MDL_MD_ID = " + MtConvert.StrToInt(MD_ID) +
                         " ORDER BY MDL_IDX", connect);
@@ -599,38 +605,44 @@ namespace MelbeMex
                         if (dr["MDL_IDX"].ToString() != null && dr["MDL_MAT_KEY"].ToString() != "")
                         {
                             // pri likvidaciji preračunam qty z MDL_MAT_SUPP_NR
-                            double val = MaterialHelper.CompareUnit(dr["MDL_MAT_KEY"].ToString(), this.textMD_SUPP.Text.Trim(), dr["MDL_MAT_SUPP_NR"].ToString(), connect);
+                            double val = MaterialHelper.CompareUnit(dr["MDL_MAT_KEY"].ToString(), MD_SUPP, dr["MDL_MAT_SUPP_NR"].ToString(), connect);
 
                             if (!Likvidiraj)
                             {
-                                // Every open or partly delivered order line for this material is
-                                // updated. The delivered quantity stored on the order line is not
-                                // increased here.
+                                // Open or partly delivered order lines for this material take the
+                                // delivery in turn, each up to its open amount, and the delivered
+                                // quantity stored on the order line is increased.
                                 using (FbCommand matOD = new FbCommand(" SELECT MOD_ID, MOD_QTY, MOD_QTY_DELIVERY " +
                                     " FROM MATORDERDET " +
                                     " WHERE MOD_MAT = @MOD_MAT AND " +
                                     " MOD_STATUS IN (" + (int)MaterialOrderDocLineStatus.Odprto + "," + (int)MaterialOrderDocLineStatus.Delno + ")", connect))
                                 {
                                     matOD.Parameters.AddWithValue("@MOD_MAT", dr["MDL_MAT_KEY"].ToString());
+                                    double restQty = MtConvert.StrToFloatCC(dr["MDL_QTY"].ToString(), 0);
                                     using (FbDataReader matODr = matOD.ExecuteReader())
                                     {
                                         while (matODr.Read())
                                         {
+                                            if (restQty <= 0)
+                                                break;
                                             int MOD_ID = MtConvert.StrToIntDef(matODr["MOD_ID"].ToString(), 0);
-                                            double MDL_QTY = MtConvert.StrToFloatCC(dr["MDL_QTY"].ToString(), 0);
                                             double MOD_QTY = MtConvert.StrToFloatCC(matODr["MOD_QTY"].ToString(), 0);
                                             double MOD_QTY_DELIVERY = MtConvert.StrToFloatCC(matODr["MOD_QTY_DELIVERY"].ToString(), 0);
+                                            double MDL_QTY = Math.Max(0, Math.Min(restQty, MOD_QTY - MOD_QTY_DELIVERY));
+                                            restQty -= MDL_QTY;
+                                            var modParams = new CollectionParametersSql();
+                                            modParams.Add(new ParametriSql("MOD_QTY_DELIVERY", MDL_QTY + MOD_QTY_DELIVERY));
                                             // An order line closes when this delivery plus what
                                             // was delivered before reaches the ordered amount.
                                             // Example: ordered 10, delivered 6, receiving 4 closes
                                             // it; receiving 3 leaves it partly delivered.
                                             if ((MDL_QTY + MOD_QTY_DELIVERY) >= MOD_QTY)
                                             {
-                                                SqlFunc.ExecuteCmdSqlWithConnect("UPDATE MATORDERDET SET MOD_STATUS =  " + (int)MaterialOrderDocLineStatus.Zakljuceno + " WHERE MOD_ID = " + MOD_ID, connect);
+                                                SqlFunc.ExecuteCmdSqlWithConnect("UPDATE MATORDERDET SET MOD_STATUS =  " + (int)MaterialOrderDocLineStatus.Zakljuceno + ", MOD_QTY_DELIVERY = @MOD_QTY_DELIVERY WHERE MOD_ID = " + MOD_ID, modParams, connect);
                                             }
                                             else
                                             {
-                                                SqlFunc.ExecuteCmdSqlWithConnect("UPDATE MATORDERDET SET MOD_STATUS =  " + (int)MaterialOrderDocLineStatus.Delno + " WHERE MOD_ID = " + MOD_ID, connect);
+                                                SqlFunc.ExecuteCmdSqlWithConnect("UPDATE MATORDERDET SET MOD_STATUS =  " + (int)MaterialOrderDocLineStatus.Delno + ", MOD_QTY_DELIVERY = @MOD_QTY_DELIVERY WHERE MOD_ID = " + MOD_ID, modParams, connect);
                                             }
                                         }
                                     }
@@ -721,7 +733,7 @@ namespace MelbeMex
                     // Second price path: the received quantity is taken off the stock at the old
                     // price and the line value is added back in. Only this result is written to
                     // MATSTOCK; the price in Params is never sent.
-                    double matstockQtyzacena = matstockQty - quantity;
+                    double matstockQtyzacena = matstockQty - (quantity * factor);
                     double matstockQtyzacenaVal = matstockQtyzacena * matstockPrice;
 
                     double OstanekStanjaValue = matstockQtyzacenaVal + MDL_VALUE;
