@@ -192,6 +192,7 @@ namespace MelbeMex
             if (this.btnSave.Enabled || this.btnSaveLine.Enabled)
             {
                 bool DoSave = false;
+                bool Saved = true;
                 if (ShowMessage)
                 {
                     DialogResult rslt = MessageBoxes.ShowYesNoCancel(LangSupp.Data.LoadString("Msg.RecordChanged", "Podatek je spremenjen. Ali želite shraniti spremembe?"));
@@ -260,6 +261,7 @@ namespace MelbeMex
                                 }
                                 catch (SystemException ee)
                                 {
+                                    Saved = false;
                                     MessageBoxes.ShowErrorException(ee);
                                 }
                                 this.mATERIALDOCLINEBindingSource.Position = indedxKol;
@@ -272,14 +274,18 @@ namespace MelbeMex
                     }
                     catch (SystemException e)
                     {
+                        Saved = false;
                         MessageBoxes.ShowErrorException(e);
                     }
 
                 }
-                // Both flags are cleared even after Cancel or a failed save, so the same prompt
-                // does not come back straight away.
-                this.btnSave.Enabled = false;
-                this.btnSaveLine.Enabled = false;
+                // Both flags are cleared only after No or a successful save. Cancel or a failed
+                // save keeps them, so the prompt comes back on the next attempt.
+                if (!End && Saved)
+                {
+                    this.btnSave.Enabled = false;
+                    this.btnSaveLine.Enabled = false;
+                }
             }
         }
 
@@ -725,7 +731,7 @@ namespace MelbeMex
 
                 // The current cell value is passed through a shared static field so the lookup can
                 // start from it.
-                CellValue2.Value2 = currentRow.Cells["MDL_MAT_KEY"].Value.ToString();
+                CellValue2.Value2 = Convert.ToString(currentRow.Cells["MDL_MAT_KEY"].Value);
                 using (FormLookup sForm = new FormLookup(LookupTypes.LookupMaterials))
                 {
                     sForm.FilterLookUpMaterial = true;
@@ -833,7 +839,7 @@ namespace MelbeMex
 
                 DataGridViewRow currentRow = this.dgvMATERIALDOCLINE.Rows[rowCur];
 
-                CellValue2.Value2 = currentRow.Cells["MDL_ORDER_NR"].Value.ToString();
+                CellValue2.Value2 = Convert.ToString(currentRow.Cells["MDL_ORDER_NR"].Value);
                 using (FormLookup f = new FormLookup(LookupTypes.LookupOrders))
                 {
                     // Only work orders that have a number and are not yet closed can be chosen.
