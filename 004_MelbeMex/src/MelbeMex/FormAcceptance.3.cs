@@ -719,8 +719,6 @@ namespace MelbeMex {
 
                     }
 
-                    dsMaterials.MATERIALDOCLINE.AcceptChanges();
-
                     btnSaveLine.Enabled = true;
                     SaveLine();
                     btnSaveLine.Enabled = false;

@@ -488,11 +488,11 @@ namespace MelbeMex
                         // number can still be read.
                         MDL_ORDER_NR = row.Cells["MDL_ORDER_NR"].Value.ToString();
                         ChangeStatus(MDL_ORDER_NR);
-                        // The line is deleted by the MDL_ID of the current row, which is taken
-                        // once before the loop, while each RemoveCurrent removes whatever row is
-                        // current at that moment.
-                        SqlFunc.ExecuteCmdSql("DELETE FROM MATERIALDOCLINE WHERE MDL_ID  = " + MtConvert.StrToInt(rowView["MDL_ID"].ToString()));
-                        mATERIALDOCLINEBindingNavigator.BindingSource.RemoveCurrent();
+                        // The line is deleted by the MDL_ID of this selected row, and the same
+                        // row is removed from the binding source.
+                        var lineView = (DataRowView)row.DataBoundItem;
+                        SqlFunc.ExecuteCmdSql("DELETE FROM MATERIALDOCLINE WHERE MDL_ID  = " + MtConvert.StrToInt(lineView["MDL_ID"].ToString()));
+                        mATERIALDOCLINEBindingNavigator.BindingSource.Remove(lineView);
                     }
                     // The delete already ran in the database, so accepting the changes keeps the
                     // table adapter from issuing it again.
@@ -511,9 +511,7 @@ namespace MelbeMex
                         r["MDL_IDX"] = idx;
                         idx++;
                     }
-                    // The new indexes are accepted locally before the save, so they are not sent
-                    // as row changes.
-                    dsMaterials.MATERIALDOCLINE.AcceptChanges();
+                    // The new indexes stay as row changes, so the save below writes them.
 
                     btnSaveLine.Enabled = true;
                     SaveLine();
@@ -600,8 +598,8 @@ namespace MelbeMex
                         cmd.Transaction = transaction;
                         try
                         {
-                            // Execute catches its own exceptions, so a failure inside it does not
-                            // reach the Rollback below.
+                            // Execute reports its own exceptions and passes them on, so a failure
+                            // inside it reaches the Rollback below.
                             Execute(cmd);
                             transaction.Commit();
 
@@ -720,6 +718,7 @@ namespace MelbeMex
                 catch (SystemException ex)
                 {
                     MessageBoxes.ShowErrorException(ex);
+                    throw;
                 }
                 finally
                 {
