@@ -192,14 +192,14 @@ namespace MelbeMex
             // as an edit and enables saving.
             if (e.KeyCode == Keys.F9)
             {
-                // This compares DataPropertyName against column-style names, not the MDL_ORDER_NR
-                // and MDL_MAT_KEY property names used in CellDoubleClick.
+                // This compares DataPropertyName against the MDL_ORDER_NR and MDL_MAT_KEY
+                // property names and opens this grid's lookups, as CellDoubleClick does.
                 if (dgvMATERIALDOCLINE2.Columns[dgvMATERIALDOCLINE2.CurrentCellAddress.X].DataPropertyName ==
-                    "vellavikDataGridViewTextBoxKeyColumn2_MDL_ORDER_NR")
-                    LookUpMDL_ORDER_NR();
+                    "MDL_ORDER_NR")
+                    LookUpMDL_ORDER_NR2();
                 else if (dgvMATERIALDOCLINE2.Columns[dgvMATERIALDOCLINE2.CurrentCellAddress.X].DataPropertyName ==
-                    "vellavikDataGridViewTextBoxKeyColumn1_MDL_MAT_KEY")
-                    LookUpMDL_MAT_KEY();
+                    "MDL_MAT_KEY")
+                    LookUpMDL_MAT_KEY2();
             }
             else
                 btnSaveMatDoc2.Enabled = true;
@@ -444,16 +444,22 @@ namespace MelbeMex
                     LookUpMDL_ORDER_NR2();
                 else if (dgvMATERIALDOCLINE2.Columns[e.ColumnIndex].DataPropertyName == "MDL_MAT_KEY")
                 {
-                    // Choosing a material resets all four discounts to 0.
+                    // Choosing a different material resets all four discounts to 0.
+                    var oldMatKey = Convert.ToString(dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex]
+                        .Cells["vellavikDataGridViewTextBoxKeyColumn1_MDL_MAT_KEY"].Value);
                     LookUpMDL_MAT_KEY2();
-                    dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex]
-                        .Cells["dataGridViewTextBoxColumn16_MDL_DISC1"].Value = 0;
-                    dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex]
-                        .Cells["dataGridViewTextBoxColumn17_MDL_DISC2"].Value = 0;
-                    dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex]
-                        .Cells["dataGridViewTextBoxColumn18_MDL_DISC3"].Value = 0;
-                    dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex]
-                        .Cells["dataGridViewTextBoxColumn19_MDL_DISC4"].Value = 0;
+                    if (Convert.ToString(dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex]
+                            .Cells["vellavikDataGridViewTextBoxKeyColumn1_MDL_MAT_KEY"].Value) != oldMatKey)
+                    {
+                        dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex]
+                            .Cells["dataGridViewTextBoxColumn16_MDL_DISC1"].Value = 0;
+                        dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex]
+                            .Cells["dataGridViewTextBoxColumn17_MDL_DISC2"].Value = 0;
+                        dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex]
+                            .Cells["dataGridViewTextBoxColumn18_MDL_DISC3"].Value = 0;
+                        dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex]
+                            .Cells["dataGridViewTextBoxColumn19_MDL_DISC4"].Value = 0;
+                    }
                 }
                 else if (dgvMATERIALDOCLINE2.Columns[e.ColumnIndex].DataPropertyName == "MST_QTY")
                 {
@@ -539,8 +545,7 @@ namespace MelbeMex
             {
                 var dr = dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex];
 
-                // Throws if the order-number cell is null, and the catch below reports it.
-                CellValue2.Value2 = dr.Cells["vellavikDataGridViewTextBoxKeyColumn2_MDL_ORDER_NR"].Value.ToString();
+                CellValue2.Value2 = Convert.ToString(dr.Cells["vellavikDataGridViewTextBoxKeyColumn2_MDL_ORDER_NR"].Value);
 
                 using (var frm = new FormLookup(LookupTypes.LookupOrders))
                 {

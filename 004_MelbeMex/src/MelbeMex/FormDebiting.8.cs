@@ -23,7 +23,7 @@ namespace MelbeMex
 
                 DataGridViewRow dgvRow = dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex];
                 // The current material key is stored before the dialog can replace it.
-                CellValue2.Value2 = dgvRow.Cells["planlesDataGridViewTextBoxKeyColumn1_MDL_MAT_KEY"].Value.ToString();
+                CellValue2.Value2 = dgvRow.Cells["vellavikDataGridViewTextBoxKeyColumn1_MDL_MAT_KEY"].Value.ToString();
 
                 using (FormLookup lookupForm = new FormLookup(LookupTypes.LookupMaterials, null))
                 {
@@ -33,7 +33,7 @@ namespace MelbeMex
                     // skips the total.
                     if (lookupForm.ShowDialog() == DialogResult.OK && !string.IsNullOrEmpty(lookupForm.KeyValue))
                     {
-                        dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex].Cells["planlesDataGridViewTextBoxKeyColumn1_MDL_MAT_KEY"].Value = lookupForm.KeyValue;
+                        dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex].Cells["vellavikDataGridViewTextBoxKeyColumn1_MDL_MAT_KEY"].Value = lookupForm.KeyValue;
                         dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex].Cells["dataGridViewTextBoxColumn13_MAT_DESC"].Value = lookupForm.Description;
                         dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex].Cells["dataGridViewTextBoxColumn23_MDL_MAT_O_UN"].Value = lookupForm.MatOUn;
                         dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex].Cells["dataGridViewTextBoxColumn26_MAT_KEY2"].Value = lookupForm.KeyValue2;
