@@ -241,7 +241,7 @@ namespace MelbeMex {
             this.btnCancel2,
             this.btnOK2});
             this.bindingNavigatorMatOrder.Location = new System.Drawing.Point(56, 2);
-            this.bindingNavigatorMatOrder.MoveFirstItem = this.btnPrevious;
+            this.bindingNavigatorMatOrder.MoveFirstItem = null;
             this.bindingNavigatorMatOrder.MoveLastItem = null;
             this.bindingNavigatorMatOrder.MoveNextItem = null;
             this.bindingNavigatorMatOrder.MovePreviousItem = null;
