@@ -351,12 +351,11 @@ namespace MelbeMex
 
         private void backgroundWorker2_DoWork(object sender, DoWorkEventArgs e)
         {
-            // Constraints are turned off because the lines are filled without their parent
-            // documents being guaranteed present. With constraints on, the fill could fail on
-            // missing foreign-key rows.
-            this.dsMaterials.EnforceConstraints = false;
-            mATERIALDOCLINEBindingSource.DataMember = "FK_MATERIALDOCLINE";
-            this.mATERIALDOCLINETableAdapter.FillBySuppMatMaterials(this.dsMaterials.MATERIALDOCLINE);
+            // The lines are filled into a separate table here and merged into the bound data
+            // on the UI thread in RunWorkerCompleted.
+            dsMaterials.MATERIALDOCLINEDataTable lines = new dsMaterials.MATERIALDOCLINEDataTable();
+            this.mATERIALDOCLINETableAdapter.FillBySuppMatMaterials(lines);
+            e.Result = lines;
         }
 
         /// <summary>
@@ -406,6 +405,16 @@ namespace MelbeMex
 
         private void BackgroundWorker2_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error == null && !e.Cancelled)
+            {
+                // Constraints are turned off because the lines are filled without their parent
+                // documents being guaranteed present. With constraints on, the fill could fail on
+                // missing foreign-key rows.
+                this.dsMaterials.EnforceConstraints = false;
+                mATERIALDOCLINEBindingSource.DataMember = "FK_MATERIALDOCLINE";
+                this.dsMaterials.MATERIALDOCLINE.Merge((DataTable)e.Result);
+            }
+
             this.progressBar1.Visible = false;
             this.Enabled = true;
             mATERIALDOCLINEBindingSource.RaiseListChangedEvents = true;
