@@ -33,20 +33,20 @@ namespace MelbeMex
             }
             else if (((ComboBox)sender).Name == "cmbMAT_ART3Plosce")
             {
-                this.selectedValue4 = cmbMAT_ART4.GetItemText(cmbMAT_ART4Plosce.SelectedItem);
-                this.selectedValue5 = cmbMAT_ART5.GetItemText(cmbMAT_ART5Plosce.SelectedItem);
+                this.selectedValue4 = cmbMAT_ART4Plosce.GetItemText(cmbMAT_ART4Plosce.SelectedItem);
+                this.selectedValue5 = cmbMAT_ART5Plosce.GetItemText(cmbMAT_ART5Plosce.SelectedItem);
                 cmb2 = this.Controls.Find("cmbMAT_ART2Plosce", true).FirstOrDefault() as ComboBox;
             }
             else if (((ComboBox)sender).Name == "cmbMAT_ART3Ultrapasi")
             {
-                this.selectedValue4 = cmbMAT_ART4.GetItemText(cmbMAT_ART4Ultrapasi.SelectedItem);
-                this.selectedValue5 = cmbMAT_ART5.GetItemText(cmbMAT_ART5Ultrapasi.SelectedItem);
+                this.selectedValue4 = cmbMAT_ART4Ultrapasi.GetItemText(cmbMAT_ART4Ultrapasi.SelectedItem);
+                this.selectedValue5 = cmbMAT_ART5Ultrapasi.GetItemText(cmbMAT_ART5Ultrapasi.SelectedItem);
                 cmb2 = this.Controls.Find("cmbMAT_ART2Ultrapasi", true).FirstOrDefault() as ComboBox;
             }
             else if (((ComboBox)sender).Name == "cmbMAT_ART3DelovnePlosce")
             {
-                this.selectedValue4 = cmbMAT_ART4.GetItemText(cmbMAT_ART4DelovnePlosce.SelectedItem);
-                this.selectedValue5 = cmbMAT_ART5.GetItemText(cmbMAT_ART5DelovnePlosce.SelectedItem);
+                this.selectedValue4 = cmbMAT_ART4DelovnePlosce.GetItemText(cmbMAT_ART4DelovnePlosce.SelectedItem);
+                this.selectedValue5 = cmbMAT_ART5DelovnePlosce.GetItemText(cmbMAT_ART5DelovnePlosce.SelectedItem);
                 cmb2 = this.Controls.Find("cmbMAT_ART2DelovnePlosce", true).FirstOrDefault() as ComboBox;
             }
 
