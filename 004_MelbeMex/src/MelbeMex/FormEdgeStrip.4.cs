@@ -772,7 +772,7 @@ namespace MelbeMex
 					dialogResult = MessageBoxes.ShowDelete("Delete", "Delete", "Delete");
 					if (dialogResult == DialogResult.Yes)
 					{
-						foreach (DataGridViewRow item in dgvEdgeThick.Rows)
+						foreach (DataGridViewRow item in dgvEdgeThick.Rows.Cast<DataGridViewRow>().ToList())
 						{
 							if (item.Selected == true)
 							{
