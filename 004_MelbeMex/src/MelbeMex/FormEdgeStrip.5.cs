@@ -428,12 +428,12 @@ namespace MelbeMex
 
 			if (!returnFirst)
 			{
-				// When every key was skipped for length, matKeys is empty and both Last() and
-				// First() throw InvalidOperationException.
-				return matKeys.Last();
+				// When every key was skipped for length, matKeys is empty and an empty string is
+				// returned.
+				return matKeys.LastOrDefault() ?? string.Empty;
 			}
 
-			return matKeys.First();
+			return matKeys.FirstOrDefault() ?? string.Empty;
 		}
 
 		/// <summary>
