@@ -534,14 +534,17 @@ namespace MelbeMex
 		}
 
 		/// <summary>
-		/// This runs on a worker thread yet binds and fills grids that belong to the UI thread.
+		/// This runs on a worker thread and hands the grid binding and filling to the UI thread.
 		/// </summary>
 		private void backgroundWorker2_DoWork(object sender, DoWorkEventArgs e)
 		{
-			this.FormSettings.AddGrid(this.dgvELEMEXTRAMAT, LangSupp.Common, LangSupp.TableFields);
-			this.FormSettings.AddGrid(this.dgvELEMCNC, LangSupp.Common, LangSupp.TableFields);
-			this.FormSettings.AddGrid(this.dgvELEMACT, LangSupp.Common, LangSupp.TableFields);
-			this.LoadELEMEXTRAMATT();
+			this.Invoke((MethodInvoker)delegate
+			{
+				this.FormSettings.AddGrid(this.dgvELEMEXTRAMAT, LangSupp.Common, LangSupp.TableFields);
+				this.FormSettings.AddGrid(this.dgvELEMCNC, LangSupp.Common, LangSupp.TableFields);
+				this.FormSettings.AddGrid(this.dgvELEMACT, LangSupp.Common, LangSupp.TableFields);
+				this.LoadELEMEXTRAMATT();
+			});
 		}
 
 		private void BackgroundWorker2_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
