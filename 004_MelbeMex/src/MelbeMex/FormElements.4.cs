@@ -157,6 +157,8 @@ namespace MelbeMex
         {
             ds = new DataSet();
             table3 = new System.Data.DataTable();
+            table3.Columns.Add("EA_ID");
+            table3.Columns.Add("EA_DESC");
             try
             {
                 if (!string.IsNullOrEmpty(Value))
@@ -173,9 +175,6 @@ namespace MelbeMex
                     da.SelectCommand.Parameters.AddWithValue("@parId", Value);
                     da.Fill(ds, "ELEMART");
                 }
-
-                table3.Columns.Add("EA_ID");
-                table3.Columns.Add("EA_DESC");
             }
             catch (SystemException ex)
             {
@@ -564,10 +563,10 @@ namespace MelbeMex
             if (end) return;
             eLEMENTSBindingSource.MovePrevious();
 
-            // This assumes the lookup grid's rows are in the same order as eLEMENTSBindingSource.
-            // Position indexes the grid directly, so a filtered or resorted grid would show a key
-            // from a different row, or throw when the index is past its row count.
-            textEL_KEY.Text = ucLookup1.dataGridView1.Rows[(int)eLEMENTSBindingSource.Position].Cells["EL_KEY"].Value.ToString();
+            // The key box is taken from the current row of eLEMENTSBindingSource, so it always
+            // shows the element the binding source is positioned on.
+            DataRowView current = (DataRowView)eLEMENTSBindingSource.Current;
+            if (current != null) textEL_KEY.Text = current["EL_KEY"].ToString();
         }
         private void btnNext_Click(object sender, EventArgs e)
         {
@@ -576,10 +575,11 @@ namespace MelbeMex
             if (end) return;
             eLEMENTSBindingSource.MoveNext();
 
-            // This follows the same rule as in btnPrevious_Click: the grid row at the binding
-            // position must be the current element. At the last record MoveNext does not advance,
+            // This follows the same rule as in btnPrevious_Click: the key comes from the binding
+            // source's current row. At the last record MoveNext does not advance,
             // so the same key is written again.
-            textEL_KEY.Text = ucLookup1.dataGridView1.Rows[(int)eLEMENTSBindingSource.Position].Cells["EL_KEY"].Value.ToString();
+            DataRowView current = (DataRowView)eLEMENTSBindingSource.Current;
+            if (current != null) textEL_KEY.Text = current["EL_KEY"].ToString();
         }
         private void btnLast_Click(object sender, EventArgs e)
         {
@@ -620,8 +620,8 @@ namespace MelbeMex
         /// Saves pending edits only when the Save button is enabled, so the enabled state stands as
         /// the form's "dirty" flag. With ShowMessage true the user is asked Yes, No or Cancel. Yes
         /// saves, No rejects all pending changes, and Cancel sets End so that callers stay on the
-        /// current record. The button is always disabled on exit, even after a failed save, because
-        /// the exception is caught and shown here.
+        /// current record with Save still enabled. A failed save is shown here and also sets End and
+        /// leaves Save enabled. Otherwise the button is disabled on exit.
         /// </summary>
         private void SaveData(bool ShowMessage, out bool End)
         {
@@ -638,7 +638,7 @@ namespace MelbeMex
                         break;
                     case DialogResult.Cancel:
                         End = true;
-                        break;
+                        return;
                     case DialogResult.No:
                         // Declining the save discards pending changes in the four related tables
                         // and cancels the open edits. The record being left therefore shows its
@@ -699,6 +699,8 @@ namespace MelbeMex
                 catch (SystemException ex)
                 {
                     MessageBoxes.ShowErrorException(ex);
+                    End = true;
+                    return;
                 }
             }
             btnSave.Enabled = false;

@@ -94,8 +94,7 @@ namespace MelbeMex
 
         /// <summary>
         /// Saving comes first; if the user cancels the save prompt, the record does not move.
-        /// MAT_KEY is then read from the grid row at the binding position, which assumes the grid
-        /// lists rows in the same order as mATERIALSBindingSource.
+        /// MAT_KEY is then read from the current row of mATERIALSBindingSource.
         /// </summary>
         private void NextRecord()
         {
@@ -103,7 +102,7 @@ namespace MelbeMex
             SaveData(true, out canceled);
             if (canceled) return;
             this.mATERIALSBindingSource.MoveNext();
-            textMAT_KEY.Text = ucLookup1.dataGridView1.Rows[this.mATERIALSBindingSource.Position].Cells["MAT_KEY"].Value.ToString();
+            if (this.mATERIALSBindingSource.Current != null) textMAT_KEY.Text = ((DataRowView)this.mATERIALSBindingSource.Current)["MAT_KEY"].ToString();
 
             RefreshMatContiMatDescription();
         }
@@ -117,7 +116,7 @@ namespace MelbeMex
             Boolean canceled;
             SaveData(true, out canceled);
             if (canceled) return;
-            textMAT_KEY.Text = ucLookup1.dataGridView1.Rows[this.mATERIALSBindingSource.Position].Cells["MAT_KEY"].Value.ToString();
+            if (this.mATERIALSBindingSource.Current != null) textMAT_KEY.Text = ((DataRowView)this.mATERIALSBindingSource.Current)["MAT_KEY"].ToString();
         }
 
         private void btnPrevious_Click(object sender, EventArgs e)
@@ -131,7 +130,7 @@ namespace MelbeMex
             SaveData(true, out canceled);
             if (canceled) return;
             this.mATERIALSBindingSource.MovePrevious();
-            textMAT_KEY.Text = ucLookup1.dataGridView1.Rows[this.mATERIALSBindingSource.Position].Cells["MAT_KEY"].Value.ToString();
+            if (this.mATERIALSBindingSource.Current != null) textMAT_KEY.Text = ((DataRowView)this.mATERIALSBindingSource.Current)["MAT_KEY"].ToString();
 
             RefreshMatContiMatDescription();
 
@@ -142,7 +141,7 @@ namespace MelbeMex
             Boolean canceled;
             SaveData(true, out canceled);
             if (canceled) return;
-            textMAT_KEY.Text = ucLookup1.dataGridView1.Rows[this.mATERIALSBindingSource.Position].Cells["MAT_KEY"].Value.ToString();
+            if (this.mATERIALSBindingSource.Current != null) textMAT_KEY.Text = ((DataRowView)this.mATERIALSBindingSource.Current)["MAT_KEY"].ToString();
         }
 
         #endregion
