@@ -1627,5 +1627,39 @@ namespace MTpro.Tests
                 Host.Sql("DELETE FROM MATERIALDOC WHERE MD_ID = @p0", id);
             }
         }
+
+        [Fact]
+        public void Elements_ClosedWithYes_WhenTheSaveFails_StaysOpenWithTheEdit()
+        {
+            // Listed first (the screen opens at the first element).
+            string key = "0VL-EY" + DateTime.Now.Ticks % 100000000;
+            AddElements(key, "Door ");
+            string changed = VelraLin.LanguageSupport.LangSupp.Data.LoadString("Msg.RecordChanged", "Podatek je spremenjen. Ali želite shraniti spremembe?");
+            bool stayed = false;
+            try
+            {
+                // The user types a description longer than the database takes, closes and saves (Yes): the save fails.
+                // The screen stays open; the description shortened, it is closed and saved (Yes) again.
+                var shown = Open("btnElements", form =>
+                {
+                    var list = Field<BindingSource>(form, "eLEMENTSBindingSource");
+                    list.Position = list.Find("EL_KEY", key + "A");
+                    Application.DoEvents();
+                    Type(Field<TextBox>(form, "textEL_DESC"), new string('D', 70));
+                    form.Close();
+                    stayed = form.Visible;
+                    Type(Field<TextBox>(form, "textEL_DESC"), "Door with a long name");
+                }, null, changed);
+
+                Assert.True(stayed, string.Join(" | ", shown));
+                Assert.Equal(new[] { "FormData", "FormElements", "MessageBox: " + changed, "MessageBox", "MessageBox: " + changed }, shown.Select(s => s.StartsWith("MessageBox: " + changed) ? s : s.Split(':')[0]));
+                Assert.Equal("Door with a long name", Host.Sql("SELECT EL_DESC FROM ELEMENTS WHERE EL_KEY = @p0", key + "A"));
+            }
+            finally
+            {
+                // Listed first, they would be every later opening's first element.
+                RemoveElements(key);
+            }
+        }
     }
 }

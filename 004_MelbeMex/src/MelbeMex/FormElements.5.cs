@@ -855,7 +855,12 @@ namespace MelbeMex
                 if (Check == DialogResult.Yes)
                 {
                     bool SaveResult;
+                    // SaveData sets SaveResult when the save fails: the form stays open with the edits.
                     SaveData(false, out SaveResult);
+                    if (SaveResult)
+                    {
+                        e.Cancel = true;
+                    }
                 }
                 else if (Check == DialogResult.No)
                 {
@@ -916,6 +921,7 @@ namespace MelbeMex
         {
             try
             {
+                bool saveWasEnabled = btnSave.Enabled;
                 // The confirmation shows the row from the binding source's current position. All
                 // selected grid rows are then removed.
                 DialogResult Check = MessageBoxes.ShowDelete(null, lblPosebniMaterial.Text.Replace(":", ""), current["EEM_MAT_KEY"] + " - " + current["MAT_DESC"]);
@@ -932,8 +938,8 @@ namespace MelbeMex
                     eLEMEXTRAMATBindingSource.EndEdit();
                     eLEMEXTRAMATTableAdapter.Update(dataSet1.ELEMEXTRAMAT);
                 }
-                // The save button is cleared whatever the answer to the delete prompt was.
-                btnSave.Enabled = false;
+                // The save button keeps the state it had before the delete prompt.
+                btnSave.Enabled = saveWasEnabled;
             }
             catch (SystemException ex)
             {
