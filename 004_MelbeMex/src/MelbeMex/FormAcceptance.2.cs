@@ -20,9 +20,7 @@ namespace MelbeMex
             { 
             int rowIndex = this.dgvMATERIALDOCLINE.CurrentCell.RowIndex;
             DataGridViewRow r = dgvMATERIALDOCLINE.Rows[this.dgvMATERIALDOCLINE.CurrentCell.RowIndex];
-            // Reading the current key here throws on a null cell value; the catch below turns that
-            // into an error message.
-            CellValue2.Value2 = r.Cells["MDL_MAT_KEY"].Value.ToString();
+            CellValue2.Value2 = Convert.ToString(r.Cells["MDL_MAT_KEY"].Value);
 
             using (FormLookup flu = new FormLookup(LookupTypes.LookupMaterials))
             {

@@ -23,7 +23,7 @@ namespace MelbeMex
 
                 DataGridViewRow dgvRow = dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex];
                 // The current material key is stored before the dialog can replace it.
-                CellValue2.Value2 = dgvRow.Cells["vellavikDataGridViewTextBoxKeyColumn1_MDL_MAT_KEY"].Value.ToString();
+                CellValue2.Value2 = Convert.ToString(dgvRow.Cells["vellavikDataGridViewTextBoxKeyColumn1_MDL_MAT_KEY"].Value);
 
                 using (FormLookup lookupForm = new FormLookup(LookupTypes.LookupMaterials, null))
                 {

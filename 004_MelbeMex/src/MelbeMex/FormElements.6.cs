@@ -493,7 +493,7 @@ namespace MelbeMex
                 DataGridViewRow row = dgvELEMACT.Rows[dgvELEMACT.CurrentCell.RowIndex];
                 // CellValue2.Value2 passes the current activity key to the lookup form as its
                 // starting value.
-                CellValue2.Value2 = row.Cells["EAC_ACT_KEY"].Value.ToString();
+                CellValue2.Value2 = Convert.ToString(row.Cells["EAC_ACT_KEY"].Value);
                 using (FormLookup formLookupA = new FormLookup(LookupTypes.LookupActivities))
                 {
                     if (formLookupA.ShowDialog() == DialogResult.OK)

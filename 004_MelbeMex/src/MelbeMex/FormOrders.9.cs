@@ -438,8 +438,7 @@ namespace MelbeMex {
         /// CopyDataFromElements overwrites the row and is restored afterwards.
         /// </summary>
         private void LookUpOE_EL_KEY(Boolean newRecord=false) {
-            // This throws if the cell is null. Callers are expected to be on an existing row.
-            CellValue2.Value2 = dgvORELEMENTS.Rows[dgvORELEMENTS.CurrentCell.RowIndex].Cells["OE_EL_KEY"].Value.ToString();
+            CellValue2.Value2 = Convert.ToString(dgvORELEMENTS.Rows[dgvORELEMENTS.CurrentCell.RowIndex].Cells["OE_EL_KEY"].Value);
             using (FormLookup formLookup = new FormLookup(LookupTypes.LookupElements)) {
 
                 if (formLookup.ShowDialog() == DialogResult.OK) {
@@ -475,7 +474,7 @@ namespace MelbeMex {
         }
 
         private void LookUpMaterials(string ColumnName) {
-            CellValue2.Value2 = dgvORELEMENTS.Rows[dgvORELEMENTS.CurrentCell.RowIndex].Cells[ColumnName].Value.ToString();
+            CellValue2.Value2 = Convert.ToString(dgvORELEMENTS.Rows[dgvORELEMENTS.CurrentCell.RowIndex].Cells[ColumnName].Value);
             using (FormLookup formLookup = new FormLookup(LookupTypes.LookupMaterials)) {
                 if (formLookup.ShowDialog() == DialogResult.OK) {
 
