@@ -317,8 +317,8 @@ namespace MelbeMex
                     DataRowView effctRow = (DataRowView)eLEMENTSBindingSource.Current;
                     string keyValue = string.Empty;
                     string matThick = string.Empty;
-                    // If the lookup is cancelled, keyValue stays empty. The helper methods then
-                    // change nothing, but the direct assignments below write an empty key.
+                    // If the lookup is cancelled, keyValue stays empty. The helper methods and the
+                    // direct assignments below then change nothing.
                     ShowPage(dgvElementsEdit.Rows[dgvElementsEdit.CurrentCell.RowIndex].Cells[dgvElementsEdit.CurrentCell.ColumnIndex].Value.ToString(), 
                              dgvElementsEdit.Columns[dgvElementsEdit.CurrentCellAddress.X].DataPropertyName, ref keyValue, ref matThick);
 
@@ -329,22 +329,22 @@ namespace MelbeMex
                         eL_MAT2_KEY(keyValue, matThick);
                     }
                     else if (dgvElementsEdit.Columns[dgvElementsEdit.CurrentCellAddress.X].DataPropertyName == "EL_SUR_F") {
-                        effctRow["EL_SUR_F"] = keyValue;
+                        if (!string.IsNullOrEmpty(keyValue)) effctRow["EL_SUR_F"] = keyValue;
                     }
                     else if (dgvElementsEdit.Columns[dgvElementsEdit.CurrentCellAddress.X].DataPropertyName == "EL_SUR_B") {
-                        effctRow["EL_SUR_B"] = keyValue;
+                        if (!string.IsNullOrEmpty(keyValue)) effctRow["EL_SUR_B"] = keyValue;
                     }
                     else if (dgvElementsEdit.Columns[dgvElementsEdit.CurrentCellAddress.X].DataPropertyName == "EL_VAR_F") {
-                        effctRow["EL_VAR_F"] = keyValue;
+                        if (!string.IsNullOrEmpty(keyValue)) effctRow["EL_VAR_F"] = keyValue;
                     }
                     else if (dgvElementsEdit.Columns[dgvElementsEdit.CurrentCellAddress.X].DataPropertyName == "EL_VAR_B") {
-                        effctRow["EL_VAR_B"] = keyValue;
+                        if (!string.IsNullOrEmpty(keyValue)) effctRow["EL_VAR_B"] = keyValue;
                     }
                     else if (dgvElementsEdit.Columns[dgvElementsEdit.CurrentCellAddress.X].DataPropertyName == "EL_SUR_F2") {
-                        effctRow["EL_SUR_F2"] = keyValue;
+                        if (!string.IsNullOrEmpty(keyValue)) effctRow["EL_SUR_F2"] = keyValue;
                     }
                     else if (dgvElementsEdit.Columns[dgvElementsEdit.CurrentCellAddress.X].DataPropertyName == "EL_SUR_B2") {
-                        effctRow["EL_SUR_B2"] = keyValue;
+                        if (!string.IsNullOrEmpty(keyValue)) effctRow["EL_SUR_B2"] = keyValue;
                     }
                     else if (dgvElementsEdit.Columns[dgvElementsEdit.CurrentCellAddress.X].DataPropertyName == "EL_EF_MAT") {
                         EL_EF_MAT(keyValue, matThick);
