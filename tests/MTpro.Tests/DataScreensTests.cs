@@ -1661,5 +1661,37 @@ namespace MTpro.Tests
                 RemoveElements(key);
             }
         }
+
+        [Fact]
+        public void MatOrders_LineLookupSearchedWithAnApostrophe_ListsTheMaterial()
+        {
+            string key = "VL-AP" + DateTime.Now.Ticks % 100000000;
+            Host.Sql("INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_W_UN, MAT_NO_ORDER, MAT_LEVEL1, MAT_LEVEL2, MAT_LEVEL3) VALUES (@p0, @p1, 'm2', 0, 1, 1, 1)", key, "Oak's board " + key);
+            var listed = new List<string>();
+
+            var shown = Open("btnMatOrder", form => Field<ToolStripButton>(form, "btnNewMatOrderDet").PerformClick(), form =>
+            {
+                if (!(form is MelbeMex.FormLookup)) return false;
+                // Typed after this answer returns, so that an error box the search shows is answered too.
+                form.BeginInvoke((MethodInvoker)(() =>
+                {
+                    try
+                    {
+                        var box = Answer.Controls(form).OfType<TextBox>().Single(t => t.Name == "txtFilterDesc");
+                        box.Text = "oak's board " + key;
+                        typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.D) });
+                        listed.AddRange(((MelbeMex.FormLookup)form).ucLookup1.dataGridView1.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => Convert.ToString(r.Cells["MAT_KEY"].Value)));
+                    }
+                    finally
+                    {
+                        form.DialogResult = DialogResult.Cancel;
+                    }
+                }));
+                return true;
+            });
+
+            Shown(new[] { "FormData", "FormMatOrder", "FormLookup" }, shown);
+            Assert.Equal(new[] { key }, listed);
+        }
     }
 }

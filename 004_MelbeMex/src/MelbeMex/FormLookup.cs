@@ -39,6 +39,7 @@ namespace MelbeMex
         /// </summary>
         public FormAndGridsSettings formSettings { get; set; }
         private LookupTypes _SetLookupTypes1;
+        private static string cachedMaterialsQuery = null;
         #endregion
 
         /// <summary>
@@ -537,11 +538,11 @@ namespace MelbeMex
                             query = query + ",MAT_W_UN";
                         } 
                     }
-                    if (!query.Contains("MAT_KEY"))
+                    if (!ContainsField(query, "MAT_KEY"))
                     {
                         query = query + ",MAT_KEY";
                     }
-                    if (!query.Contains("MAT_DESC"))
+                    if (!ContainsField(query, "MAT_DESC"))
                     {
                         query = query + ",MAT_DESC";
                     }
@@ -687,10 +688,11 @@ namespace MelbeMex
                     }
                     #endregion                    
 
-                    // The shared cached table is reused only when it has rows and its row count
-                    // equals the count in the database for the same WHERE condition. Any added or
-                    // removed material changes the count and forces a fresh query.
-                    if (StoreDataTable.dtMATERIALS.Rows.Count > 0 && StoreDataTable.dtMATERIALS.Rows.Count == totalQueryCount)
+                    // The shared cached table is reused only when it was filled by the same query,
+                    // has rows and its row count equals the count in the database for the same
+                    // WHERE condition. Any added or removed material changes the count and forces
+                    // a fresh query.
+                    if (StoreDataTable.dtMATERIALS.Rows.Count > 0 && StoreDataTable.dtMATERIALS.Rows.Count == totalQueryCount && query == cachedMaterialsQuery)
                     {
                         // Takes the text after " ORDER BY" (9 characters) to use as the DataView
                         // sort. For example, "... ORDER BY MAT_LEVEL_TMP DESC, MAT_KEY" gives
@@ -716,6 +718,7 @@ namespace MelbeMex
                         // A copy goes to the cache, so later filters on this form's table do not
                         // change the shared StoreDataTable.dtMATERIALS.
                         StoreDataTable.dtMATERIALS = dtdata.Copy();
+                        cachedMaterialsQuery = query;
                         #endregion
                     }                    
                 }
@@ -752,14 +755,18 @@ namespace MelbeMex
                     // category and search filters can append it.
                     dv.RowFilter = " MAT_NO_ORDER <> 1 AND MAT_W_UN NOT IN ('KST', 'KPN', 'KTM', 'KTW', 'KM3', 'CON')";
                     sFilterLookUpMaterial = dv.RowFilter;
+                    if (!string.IsNullOrEmpty(Filter))
+                    {
+                        dv.RowFilter = " (" + Filter + ") AND " + sFilterLookUpMaterial;
+                    }
                     mATERIALSBindingSource = new BindingSource { DataSource = dv };
                 }
                 #endregion
 
                 #region Set Filters
-                // Filter is applied here only without FilterLookUpMaterial, because assigning it
-                // would replace the DataView row filter set above.
-                if (!FilterLookUpMaterial)
+                // Filter is applied here only when the DataView row filter above was not set,
+                // because assigning it would replace that row filter, which already includes it.
+                if (excludeFilterLookUpMaterial || !FilterLookUpMaterial)
                 {
                     if (!string.IsNullOrEmpty(Filter))
                     {
@@ -798,6 +805,10 @@ namespace MelbeMex
             }
         } 
         #endregion
+        private static bool ContainsField(string query, string field)
+        {
+            return query.Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries).Contains(field);
+        }
         #region LoadCustomers
         public void LoadCustomers(string filter)
         {
@@ -2200,6 +2211,10 @@ namespace MelbeMex
             // The search builds the whole filter anew each time. Category 0 with no search leaves
             // no filter unless FilterLookUpMaterial is set.
             mATERIALSBindingSource.Filter = null;
+            if (!string.IsNullOrEmpty(search))
+            {
+                search = search.Replace("'", "''");
+            }
 
                 switch (MatArt)
                 {
@@ -2208,8 +2223,8 @@ namespace MelbeMex
                         {
                             if (!string.IsNullOrEmpty(search))
                             {
-                                // The search text is used as the LIKE pattern as given, so the
-                                // caller supplies any wildcards.
+                                // The search text, with quotes doubled, is used as the LIKE
+                                // pattern, so the caller supplies any wildcards.
                                 mATERIALSBindingSource.Filter = matDescField + " LIKE '" + search + "'";
                             }
                         }
@@ -3338,6 +3353,7 @@ namespace MelbeMex
                             Image im = i.GetThumbnailImage(ucLookup1.dataGridView1.Columns["IMG_BLOB"].Width - 3,
                                 row.Height - 3, null, IntPtr.Zero);
                             e.Value = im;
+                            i.Dispose();
                         }
                     }
                 }
