@@ -328,7 +328,11 @@ namespace MelbeMex
                                 // inside the cell borders. Its height of 63, DPI-scaled, fits
                                 // inside the 66 row height set for picture rows.
                                 Image imgResize = ImageExtension.Resize(returnImage, dgvRemote.Columns[column].Width - 3, Global.DpiRecalc(63));
-                                dgvRemote.Rows[i].Cells[column].Value = imgResize;
+                                using (MemoryStream resizedStream = new MemoryStream())
+                                {
+                                    imgResize.Save(resizedStream, System.Drawing.Imaging.ImageFormat.Png);
+                                    dgvRemote.Rows[i].Cells[column].Value = resizedStream.ToArray();
+                                }
                             }
                             i++;
                         }
@@ -389,7 +393,7 @@ namespace MelbeMex
                     if (splitPlus.Length > 1)
                     {
                         Filter = SplitPlus(splitPlus, field);
-                        select = " SELECT MAT_KEY, MAT_DESC, MAT_DESC2 FROM MATERIALS WHERE " + Filter;
+                        select = " SELECT MAT_KEY, MAT_DESC, MAT_DESC2 FROM MATERIALS WHERE (" + Filter + ")";
                     }
                 }
                 else if (splitSpace.Length > 1 && splitPlus.Length > 1)
@@ -400,21 +404,23 @@ namespace MelbeMex
                     {
                         if (item.Contains("+"))
                         {
+                            string group = string.Empty;
                             foreach (var spliteditem in item.Split('+'))
                             {
-                                if (string.IsNullOrEmpty(filter))
+                                if (string.IsNullOrEmpty(group))
                                 {
-                                    filter = "(UPPER(" + field + ") LIKE '%" + spliteditem.ToUpper() + "%'";
+                                    group = "(UPPER(" + field + ") LIKE '%" + spliteditem.ToUpper() + "%'";
                                 }
                                 else
                                 {
-                                    filter = filter + " OR UPPER(" + field + ") LIKE '%" + spliteditem.ToUpper() + "%')";
+                                    group = group + " OR UPPER(" + field + ") LIKE '%" + spliteditem.ToUpper() + "%'";
                                 }
                             }
+                            filter = (string.IsNullOrEmpty(filter) ? group : filter + " AND " + group) + ")";
                         }
                         else
                         {
-                            filter = filter + " AND (UPPER(" + field + ") LIKE '%" + item.ToUpper() + "%')";
+                            filter = (string.IsNullOrEmpty(filter) ? "" : filter + " AND ") + "(UPPER(" + field + ") LIKE '%" + item.ToUpper() + "%')";
                         }
                     }
                     select = " SELECT MAT_KEY, MAT_DESC, MAT_DESC2 FROM MATERIALS WHERE " + filter;

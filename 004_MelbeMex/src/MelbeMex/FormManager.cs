@@ -715,7 +715,11 @@ namespace MelbeMex
                             // 97 px image. Height is 63 scaled for screen DPI, for example 63 at
                             // 96 DPI and about 79 at 120 DPI.
                             Image img = imag.Resize(this.dgvLocal.Columns[header].Width - 3, Global.DpiRecalc(63));
-                            this.dgvLocal.Rows[i].Cells[header].Value = img;
+                            using (MemoryStream resizedStream = new MemoryStream())
+                            {
+                                img.Save(resizedStream, System.Drawing.Imaging.ImageFormat.Png);
+                                this.dgvLocal.Rows[i].Cells[header].Value = resizedStream.ToArray();
+                            }
                         }
 
                         i++;
