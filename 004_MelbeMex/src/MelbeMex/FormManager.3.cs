@@ -465,10 +465,13 @@ namespace MelbeMex
 					Application.DoEvents();
 
 					// select prve vrstice
-					dgvLocal.Rows[0].Selected = true;
-					// Row 0 becomes the current cell, because a later sync call with null e reads
-					// CurrentCell to build its event. This throws if the folder has no rows.
-					dgvLocal.CurrentCell = dgvLocal[0, 0];
+					if (dgvLocal.Rows.Count > 0)
+					{
+						dgvLocal.Rows[0].Selected = true;
+						// Row 0 becomes the current cell, because a later sync call with null e reads
+						// CurrentCell to build its event. This is skipped if the folder has no rows.
+						dgvLocal.CurrentCell = dgvLocal[0, 0];
+					}
 					Application.DoEvents();
 
 					// desno
@@ -643,10 +646,13 @@ namespace MelbeMex
 					Application.DoEvents();
 
 					// select prve vrstice
-					dgvRemote.Rows[0].Selected = true;
-					// The current cell is set to row 0 so that a sync call from the other grid,
-					// which passes null e, has a cell to read.
-					dgvRemote.CurrentCell = dgvRemote[0, 0];
+					if (dgvRemote.Rows.Count > 0)
+					{
+						dgvRemote.Rows[0].Selected = true;
+						// The current cell is set to row 0 so that a sync call from the other grid,
+						// which passes null e, has a cell to read.
+						dgvRemote.CurrentCell = dgvRemote[0, 0];
+					}
 					Application.DoEvents();
 
 					// levo
