@@ -40,7 +40,7 @@ namespace MelbeMex
                 // The picture is converted in the finally block, so this step runs whether or not
                 // the download raised an error. Only .png and .wmf files get a picture; for any
                 // other extension, column 1 of the row is left as it was.
-                if (Path.GetExtension(destinationFile).ToLower() == ".png")
+                if (Path.GetExtension(destinationFile).ToLower() == ".png" && File.Exists(destinationFile))
                 {
                     byte[] Picture = File.ReadAllBytes(destinationFile);
                     // The stream is built over a copy of the bytes that were read up front, so the
@@ -177,7 +177,7 @@ namespace MelbeMex
                 //***** Preverjanje, če je ciljni tabeli potrebno dodati FTP naslov.
                 CopyTypeMacFile copyType = CopyTypeMacFile.None;
                 if ((textDatasource.Text == "192.168.1.8")
-                    && comboBox1.SelectedValue.ToString() == ((int)ManagerTypes.Materials).ToString() || comboBox1.SelectedValue.ToString() == ((int)ManagerTypes.Elements).ToString())
+                    && (comboBox1.SelectedValue.ToString() == ((int)ManagerTypes.Materials).ToString() || comboBox1.SelectedValue.ToString() == ((int)ManagerTypes.Elements).ToString()))
                 {
                     copyType = CopyTypeMacFile.UploadToFtp;
                 }
