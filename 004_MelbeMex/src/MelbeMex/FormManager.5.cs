@@ -47,7 +47,7 @@ namespace MelbeMex
                     return;
 
                 CopyTypeMacFile CopyType = CopyTypeMacFile.None;
-                if ((textDatasource.Text == "mtpro.vendor.example" || textDatasource.Text == "192.168.1.8") && comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Materials) || comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Elements))
+                if ((textDatasource.Text == "mtpro.vendor.example" || textDatasource.Text == "192.168.1.8") && (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Materials) || comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Elements)))
                     CopyType = CopyTypeMacFile.DownloadFromFtp;
 
                 DialogResult result1;
