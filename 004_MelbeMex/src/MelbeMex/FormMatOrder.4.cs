@@ -29,7 +29,7 @@ namespace MelbeMex
             try
             {
                 // Keeps the cell's value from before the lookup in CellValue2.Value2.
-                CellValue2.Value2 = row.Cells["mODMATDataGridViewTextBoxColumn"].Value.ToString();
+                CellValue2.Value2 = Convert.ToString(row.Cells["mODMATDataGridViewTextBoxColumn"].Value);
                 using (FormLookup lookup = new FormLookup(LookupTypes.LookupMaterials, null))
                 {
                     DialogResult result;
@@ -123,7 +123,7 @@ namespace MelbeMex
         {
             try
             {
-                CellValue2.Value2 = row.Cells["mODSUPPDataGridViewTextBoxColumn"].Value.ToString();
+                CellValue2.Value2 = Convert.ToString(row.Cells["mODSUPPDataGridViewTextBoxColumn"].Value);
                 using (FormLookup lookup = new FormLookup(LookupTypes.LookupSuppliers, null))
                 {
 
@@ -172,7 +172,7 @@ namespace MelbeMex
         {
             try
             {
-                CellValue2.Value2 = row.Cells["mODORDERNRDataGridViewTextBoxColumn"].Value.ToString();
+                CellValue2.Value2 = Convert.ToString(row.Cells["mODORDERNRDataGridViewTextBoxColumn"].Value);
                 using (FormLookup lookup = new FormLookup(LookupTypes.LookupOrders, null))
                 {
 
@@ -314,6 +314,9 @@ namespace MelbeMex
                     //poleg tega, pa je treba ugotoviti še, če se material nahaja v kakšnem aktivnem delovnem nalogu
                     
                     string existOnCuttingsOrHT = string.Empty;
+                    foreach (DataGridViewRow selRow in dgvMATSUPP.SelectedRows)
+                    {
+                    _mATSUPPBindingSource = (DataRowView)selRow.DataBoundItem;
                     // When a record is found, existOnCuttingsOrHT gets the place where it is used.
                     // That text is shown to the user and the method returns before any row is
                     // removed.
@@ -331,6 +334,7 @@ namespace MelbeMex
                                                + T19016 + " " + existOnCuttingsOrHT + Environment.NewLine
                                                + T19017);
                         return;
+                    }
                     }
 
                     // The rows are removed from the grid first. The adapter update then sends the
