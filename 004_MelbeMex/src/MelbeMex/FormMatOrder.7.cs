@@ -108,7 +108,7 @@ namespace MelbeMex
                 {
                     // Blank suppliers are skipped, and each supplier is added once as a quoted,
                     // comma-separated item.
-                    if (!string.IsNullOrEmpty(row.Cells["mODSUPPDataGridViewTextBoxColumn"].Value.ToString()))
+                    if (!string.IsNullOrEmpty(Convert.ToString(row.Cells["mODSUPPDataGridViewTextBoxColumn"].Value)))
                     {
                         if (string.IsNullOrEmpty(suppliers)) suppliers = row.Cells["mODSUPPDataGridViewTextBoxColumn"].Value.ToString().Quoted();
                         else if (!suppliers.Contains(row.Cells["mODSUPPDataGridViewTextBoxColumn"].Value.ToString().Quoted())) suppliers += "," + row.Cells["mODSUPPDataGridViewTextBoxColumn"].Value.ToString().Quoted();
