@@ -481,10 +481,10 @@ namespace MelbeMex
                             dgvElementsEdit.Columns[e.ColumnIndex].DataPropertyName == "EL_LAYER" ||
                             dgvElementsEdit.Columns[e.ColumnIndex].DataPropertyName == "EL_LIN_WID")
                         {
-                            if (e.Value != null)
+                            if (e.Value != null && e.Value != DBNull.Value)
                             {
-                                // Convert.ToUInt64 throws on a negative value or on DBNull, and
-                                // there is no catch in this handler.
+                                // Convert.ToUInt64 throws on a negative value, and there is no
+                                // catch in this handler.
                                 ulong number = Convert.ToUInt64(e.Value);
 
                                 // Values at or above 4026531840 (0xF0000000) show as "###" instead

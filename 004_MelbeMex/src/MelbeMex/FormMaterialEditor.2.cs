@@ -217,7 +217,7 @@ namespace MelbeMex
             }
             else if (dgvMaterialsEdit.Columns[e.ColumnIndex].DataPropertyName == "MAT_GROUP" || dgvMaterialsEdit.Columns[e.ColumnIndex].DataPropertyName == "MAT_LAYER")
             {
-                if (e.Value != null)
+                if (e.Value != null && e.Value != DBNull.Value)
                 {
                     if (Convert.ToUInt64(e.Value) >= 4026531840)
                     {
@@ -451,7 +451,7 @@ namespace MelbeMex
 
         private void dgvMatconti_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (dgvMATCONTI.Columns[e.ColumnIndex].DataPropertyName == "MC_MAT_KC")
+            if (e.ColumnIndex >= 0 && dgvMATCONTI.Columns[e.ColumnIndex].DataPropertyName == "MC_MAT_KC")
             {
                 LookUpMATCONTI(e);
             }
@@ -601,7 +601,7 @@ namespace MelbeMex
                 }
                 Key.sKey = drv["MAT_KEY"].ToString();
                 DataGridViewRow row = dgvMATCONTI.Rows[dgvMATCONTI.CurrentCell.RowIndex];
-                CellValue2.Value2 = row.Cells["dataGridViewTextBoxColumn59"].Value.ToString();
+                CellValue2.Value2 = Convert.ToString(row.Cells["dataGridViewTextBoxColumn59"].Value);
                 using (FormLookup frmLookup = new FormLookup(LookupTypes.LookupMaterials))
                 {
                     if (frmLookup.ShowDialog() == DialogResult.OK)
