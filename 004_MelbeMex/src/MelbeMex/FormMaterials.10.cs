@@ -51,7 +51,7 @@ namespace MelbeMex
                         if (!string.IsNullOrEmpty(Line) && !Line.Contains("\t\t")) 
                         {
                             // Rows that already exist in the binding source are overwritten in
-                            // order by MoveNext. A new row is added only once the pasted rows run
+                            // order by position. A new row is added only once the pasted rows run
                             // past the existing count.
                             if (MATCONTIRow >= SumMATCONTIRows && MATCONTIRow != Last)
                             {
@@ -59,7 +59,7 @@ namespace MelbeMex
                                 mATCONTIBindingSource.MoveLast();
                             }
                             else
-                                mATCONTIBindingSource.MoveNext();
+                                mATCONTIBindingSource.Position = MATCONTIRow;
 
                             //koonektiran atribut na materialu
                             ((DataRowView)mATCONTIBindingSource.Current).Row["MC_MAT_KEY"] = currentMaterialLine["MAT_KEY"].ToString();
@@ -119,8 +119,8 @@ namespace MelbeMex
         }
 
         /// <summary>
-        /// This replaces all contact rows. Every grid row except the last is removed and saved
-        /// first, then the clipboard rows are added as new rows and saved with UpdateAll.
+        /// This replaces all contact rows. Every grid row except the last is removed, then the
+        /// clipboard rows are added as new rows. The removals are saved first, the new rows with UpdateAll.
         /// </summary>
         private void PasteMATCONTI()
         {
@@ -147,9 +147,6 @@ namespace MelbeMex
 
                 Validate();
                 mATCONTIBindingSource.EndEdit();
-                // The deletions are written before the new rows are added, so the old and new rows
-                // never exist together in the database.
-                mATCONTITableAdapter.Update(dataSet1.MATCONTI);
 
                 {
                     string Row = Clipboard.GetText();
@@ -214,6 +211,9 @@ namespace MelbeMex
 
                                 this.Validate();
                                 mATCONTIBindingSource.EndEdit();
+                                // The deletions are written before the new rows are saved, so the old and new rows
+                                // never exist together in the database.
+                                mATCONTITableAdapter.Update(dataSet1.MATCONTI.Select(null, null, DataViewRowState.Deleted));
                                 tableAdapterManager.UpdateAll(this.dataSet1);
                                 // The cached copy in StoreDataTable is refreshed only after the
                                 // save succeeds.
@@ -225,6 +225,7 @@ namespace MelbeMex
             }
             catch (SystemException ex)
             {
+                dataSet1.MATCONTI.RejectChanges();
                 Clipboard.Clear();
                 MessageBoxes.ShowErrorException(ex);
             }
@@ -488,11 +489,26 @@ namespace MelbeMex
                     // Preveri, ce ne obstaja na prevzemu
                     // Tega ni mogoce izbrisat ce obstaja na prevzemu
                     string CountExistTable = "";
+                    string checkSuppKey = textMS_SUPP_KEY.Text;
+                    string checkSuppNr = textMS_SUPP_NR.Text;
+                    bool existOnReceipt = false;
                     // A supplier link that is used on a receipt cannot be deleted. CountExistTable
                     // is filled by the check and shown to the user.
-                    if (MaterialsHelper.CheckIfExistRecordInMaterials
-                        (currentMaterialLine["MAT_KEY"].ToString(), textMS_SUPP_KEY.Text, textMS_SUPP_NR.Text,
-                        ref CountExistTable))
+                    foreach (DataGridViewRow row in dgvMATSUPP.SelectedRows)
+                    {
+                        var selRow = row.DataBoundItem as DataRowView;
+                        if (selRow == null) continue;
+                        checkSuppKey = selRow["MS_SUPP_KEY"].ToString();
+                        checkSuppNr = selRow["MS_SUPP_NR"].ToString();
+                        if (MaterialsHelper.CheckIfExistRecordInMaterials
+                            (currentMaterialLine["MAT_KEY"].ToString(), checkSuppKey, checkSuppNr,
+                            ref CountExistTable))
+                        {
+                            existOnReceipt = true;
+                            break;
+                        }
+                    }
+                    if (existOnReceipt)
                     {
                         var Material = LangSupp.Data.LoadString("Msg.Material", "Material:");
                         var Supplier = LangSupp.Data.LoadString("Msg.Supplier", "Dobavitelj:");
@@ -501,8 +517,8 @@ namespace MelbeMex
                         var NotPossibleDelete = LangSupp.Data.LoadString("Msg.NotPossibleDelete", "Zato brisanje ni mogoče!");
                         MessageBoxes.ShowInfo(
                             Material + " " + currentMaterialLine["MAT_KEY"].ToString() + " - " + this.lblNameToolStrip.Text + Environment.NewLine +
-                            Supplier + " " + textMS_SUPP_KEY.Text.Trim() + " - " + MaterialHelper.GetSuppName(textMS_SUPP_KEY.Text.Trim()) + Environment.NewLine +
-                            SuppMat + " " + textMS_SUPP_NR.Text.Trim() + Environment.NewLine +
+                            Supplier + " " + checkSuppKey.Trim() + " - " + MaterialHelper.GetSuppName(checkSuppKey.Trim()) + Environment.NewLine +
+                            SuppMat + " " + checkSuppNr.Trim() + Environment.NewLine +
                             ExistOnAcceptance + " " + CountExistTable + Environment.NewLine + NotPossibleDelete
                         );
                         return;
@@ -510,8 +526,8 @@ namespace MelbeMex
 
                     foreach (DataGridViewRow row in dgvMATSUPP.SelectedRows)
                     {
-                        // Each pass removes the current row, not the loop's row.
-                        int index = this.dgvMATSUPP.CurrentRow.Index;
+                        // Each pass removes the loop's row.
+                        int index = row.Index;
                         dgvMATSUPP.Rows.RemoveAt(index);  //odstrani iz grida
                     }
 
@@ -627,7 +643,7 @@ namespace MelbeMex
             catch (SystemException ex)
             {
                 // On a failed update, MS_SUPP_NR of the first error row is emptied, the row errors
-                // are cleared and the table accepts its changes. Pending edits in MATSUPP are
+                // are cleared and the table rejects its changes. Pending edits in MATSUPP are
                 // discarded locally.
                 if (dataSet1.MATSUPP.HasErrors)
                 {
@@ -637,7 +653,7 @@ namespace MelbeMex
                     {
                         ErrorRows[i].ClearErrors();
                     }
-                    dataSet1.MATSUPP.AcceptChanges();
+                    dataSet1.MATSUPP.RejectChanges();
                 }
 
                 MessageBoxes.ShowErrorException(ex);
@@ -732,9 +748,12 @@ namespace MelbeMex
                                 rr["MS_PRICE_WU"] = MyDataReader["MS_PRICE_WU"].ToString().StrToFloatCC();
                                 rr["MS_PRICE_DISC_WU"] = MyDataReader["MS_PRICE_DISC_WU"].ToString().StrToFloatCC();
                                 rr["SUPP_NAME1"] = MyDataReader["SUPP_NAME1"].ToString();
-                                DateTime dt = default(DateTime);
-                                dt = Convert.ToDateTime(MyDataReader["MS_DATE"].ToString());
-                                rr["MS_DATE"] = string.Format(dt.ToShortDateString(), "dd.MM.yyyy");
+                                if (MyDataReader["MS_DATE"] != DBNull.Value)
+                                {
+                                    DateTime dt = default(DateTime);
+                                    dt = Convert.ToDateTime(MyDataReader["MS_DATE"].ToString());
+                                    rr["MS_DATE"] = string.Format(dt.ToShortDateString(), "dd.MM.yyyy");
+                                }
                             }
                         }
                         MyDataReader.Close();
