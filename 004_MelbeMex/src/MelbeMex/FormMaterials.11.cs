@@ -419,9 +419,10 @@ namespace MelbeMex
 
                             // Moving the current cell one column away and back forces the grid to
                             // commit and redraw the edited cell. The branch picks the neighbour
-                            // that is visible; if the edited column is the first or last, the
-                            // index plus or minus one can fall outside the row and throw.
-                            if (dgvHingeKpnData.SelectedCells[dgvHingeKpnData.CurrentCell.ColumnIndex + 1].Visible)
+                            // that is visible; if the edited column is the first, the index
+                            // minus one can fall outside the row and throw.
+                            if (dgvHingeKpnData.CurrentCell.ColumnIndex + 1 < dgvHingeKpnData.ColumnCount &&
+                                dgvHingeKpnData.Columns[dgvHingeKpnData.CurrentCell.ColumnIndex + 1].Visible)
                             {
                                 dgvHingeKpnData.CurrentCell = dgvHingeKpnData[dgvHingeKpnData.CurrentCell.ColumnIndex + 1, dgvHingeKpnData.CurrentCell.RowIndex];
                                 dgvHingeKpnData.CurrentCell = dgvHingeKpnData[dgvHingeKpnData.CurrentCell.ColumnIndex - 1, dgvHingeKpnData.CurrentCell.RowIndex];
@@ -460,7 +461,7 @@ namespace MelbeMex
                     CurrencyManager currencyManager = (CurrencyManager)dgvLiftHoles.BindingContext[dgvHingeKpnData.DataSource, dgvHingeKpnData.DataMember];
                     currencyManager.EndCurrentEdit();
 
-                    if (dgvHingeKpnData.SelectedCells[dgvHingeKpnData.CurrentCell.ColumnIndex + 1].Visible)
+                    if (dgvHingeKpnData.CurrentCell.ColumnIndex + 1 < dgvHingeKpnData.ColumnCount && dgvHingeKpnData.Columns[dgvHingeKpnData.CurrentCell.ColumnIndex + 1].Visible)
                     {
                         dgvHingeKpnData.CurrentCell = dgvHingeKpnData[dgvHingeKpnData.CurrentCell.ColumnIndex + 1, dgvHingeKpnData.CurrentCell.RowIndex];
                         dgvHingeKpnData.CurrentCell = dgvHingeKpnData[dgvHingeKpnData.CurrentCell.ColumnIndex - 1, dgvHingeKpnData.CurrentCell.RowIndex];
@@ -508,7 +509,7 @@ namespace MelbeMex
                             CurrencyManager currencyManager = (CurrencyManager)dgvLiftHoles.BindingContext[dgvHingeKpnData.DataSource, dgvHingeKpnData.DataMember];
                             currencyManager.EndCurrentEdit();
 
-                            if (dgvHingeKpnData.SelectedCells[dgvHingeKpnData.CurrentCell.ColumnIndex + 1].Visible)
+                            if (dgvHingeKpnData.CurrentCell.ColumnIndex + 1 < dgvHingeKpnData.ColumnCount && dgvHingeKpnData.Columns[dgvHingeKpnData.CurrentCell.ColumnIndex + 1].Visible)
                             {
                                 dgvHingeKpnData.CurrentCell = dgvHingeKpnData[dgvHingeKpnData.CurrentCell.ColumnIndex + 1, dgvHingeKpnData.CurrentCell.RowIndex];
                                 dgvHingeKpnData.CurrentCell = dgvHingeKpnData[dgvHingeKpnData.CurrentCell.ColumnIndex - 1, dgvHingeKpnData.CurrentCell.RowIndex];
