@@ -147,7 +147,7 @@ namespace MelbeMex
                             CurrencyManager currencyManager = (CurrencyManager)dgvLockHoles.BindingContext[dgvLockHoles.DataSource, dgvLockHoles.DataMember];
                             currencyManager.EndCurrentEdit();
 
-                            if (dgvLockHoles.SelectedCells[dgvLockHoles.CurrentCell.ColumnIndex + 1].Visible)
+                            if (dgvLockHoles.CurrentCell.ColumnIndex + 1 < dgvLockHoles.ColumnCount && dgvLockHoles.Columns[dgvLockHoles.CurrentCell.ColumnIndex + 1].Visible)
                             {
                                 dgvLockHoles.CurrentCell = dgvLockHoles[dgvLockHoles.CurrentCell.ColumnIndex + 1, dgvLockHoles.CurrentCell.RowIndex];
                                 dgvLockHoles.CurrentCell = dgvLockHoles[dgvLockHoles.CurrentCell.ColumnIndex - 1, dgvLockHoles.CurrentCell.RowIndex];
