@@ -50,10 +50,9 @@ namespace MelbeMex
                     dgvLiftHoles.EndEdit();
                     CurrencyManager cm = (CurrencyManager)dgvLiftHoles.BindingContext[dgvLiftHoles.DataSource, dgvLiftHoles.DataMember];
                     cm.EndCurrentEdit();
-                    // Indexes SelectedCells with a column number, so this relies on the selection
-                    // holding at least that many cells; otherwise it throws and the catch below
-                    // shows the error.
-                    if (dgvLiftHoles.SelectedCells[dgvLiftHoles.CurrentCell.ColumnIndex + 1].Visible)
+                    // Checks the column to the right of the current cell; when there is none, it
+                    // counts as not visible.
+                    if (dgvLiftHoles.CurrentCell.ColumnIndex + 1 < dgvLiftHoles.ColumnCount && dgvLiftHoles.Columns[dgvLiftHoles.CurrentCell.ColumnIndex + 1].Visible)
                     {
                         // Stepping to a neighbouring cell and back commits the new value into the
                         // bound LiftHole and refreshes the display. The branch picks the right
@@ -94,7 +93,7 @@ namespace MelbeMex
                             dgvLiftHoles.EndEdit();
                             CurrencyManager cm = (CurrencyManager)dgvLiftHoles.BindingContext[dgvLiftHoles.DataSource, dgvLiftHoles.DataMember];
                             cm.EndCurrentEdit();
-                            if (dgvLiftHoles.SelectedCells[dgvLiftHoles.CurrentCell.ColumnIndex + 1].Visible)
+                            if (dgvLiftHoles.CurrentCell.ColumnIndex + 1 < dgvLiftHoles.ColumnCount && dgvLiftHoles.Columns[dgvLiftHoles.CurrentCell.ColumnIndex + 1].Visible)
                             {
                                 dgvLiftHoles.CurrentCell = dgvLiftHoles[dgvLiftHoles.CurrentCell.ColumnIndex + 1, dgvLiftHoles.CurrentCell.RowIndex];
                                 dgvLiftHoles.CurrentCell = dgvLiftHoles[dgvLiftHoles.CurrentCell.ColumnIndex - 1, dgvLiftHoles.CurrentCell.RowIndex];
