@@ -1693,5 +1693,28 @@ namespace MTpro.Tests
             Shown(new[] { "FormData", "FormMatOrder", "FormLookup" }, shown);
             Assert.Equal(new[] { key }, listed);
         }
+
+        [Fact]
+        public void Materials_SearchForAWordAndAlternatives_ListsTheMaterialsWithTheWordAndEither()
+        {
+            string n = (DateTime.Now.Ticks % 100000000).ToString();
+            foreach (string m in new[] { "AOak board ", "BWalnut board ", "CBeech board " })
+                Host.Sql("INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_ID, MAT_FACT, MAT_REST) VALUES (@p0, @p1, (SELECT COALESCE(MAX(MAT_ID), 0) + 1 FROM MATERIALS), 1, 0)", "VL-SR" + n + m[0], m.Substring(1) + n);
+            var listed = new List<string>();
+
+            // The user types the number and either wood into the description search.
+            var shown = Open("btnMaterials", form =>
+            {
+                var lookup = Field<UserControl>(form, "ucLookup1");
+                var box = Answer.Controls(lookup).OfType<TextBox>().Single(t => t.Name == "txtFilterDesc");
+                box.Text = n + " Oak+Walnut";
+                lookup.GetType().GetMethod("txtFilterDesc_KeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lookup, new object[] { box, new KeyEventArgs(Keys.T) });
+                Application.DoEvents();
+                listed.AddRange(Field<BindingSource>(form, "mATERIALSBindingSource").Cast<System.Data.DataRowView>().Select(r => (string)r["MAT_KEY"]));
+            });
+
+            Shown(new[] { "FormData", "FormMaterials" }, shown);
+            Assert.Equal(new[] { "VL-SR" + n + "A", "VL-SR" + n + "B" }, listed.OrderBy(k => k));
+        }
     }
 }

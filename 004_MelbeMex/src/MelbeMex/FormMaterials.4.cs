@@ -43,9 +43,9 @@ namespace MelbeMex
                 if (result == DialogResult.Yes)
                 {
                     bool errSave;
-                    // The save error flag is not looked at here, so the form still closes even if
-                    // SaveData reports a failure.
+                    // If SaveData reports a failure, the close is cancelled so the edits stay.
                     SaveData(false, out errSave);
+                    if (errSave) e.Cancel = true;
                 }
                 // ----------------------------------------------------
                 // Zapustimo brez shranjevanja!
@@ -760,28 +760,30 @@ namespace MelbeMex
                             // v search večkrat presledek večkrat plus v programu vse skupaj 
                             else if (mySpace.Length > 1 && myPlus.Length > 1)
                             {
-                                // The grouped filter: a word with '+' starts a "(a OR b)" group,
-                                // and plain words are joined with " AND (...)". Because a plain
-                                // word in first place gives a filter starting with " AND", the
-                                // order of words affects whether the expression is valid.
+                                // The grouped filter: a word with '+' becomes a "(a OR b)" group,
+                                // a plain word becomes "(...)", and the terms are joined with
+                                // " AND ".
                                 mATERIALSBindingSource.RemoveFilter();
 
                                 var filter = string.Empty;
 
                                 foreach (var s in mySpace)
                                 {
+                                    var term = string.Empty;
                                     if (s.Contains("+"))
                                     {
                                         foreach (var s1 in s.Split('+'))
                                         {
-                                            if (string.IsNullOrEmpty(filter)) filter = "(" + matDescField + " LIKE '%" + s1 + "%'";
-                                            else filter += " OR " + matDescField + " LIKE '%" + s1 + "%')";
+                                            if (string.IsNullOrEmpty(term)) term = "(" + matDescField + " LIKE '%" + s1 + "%'";
+                                            else term += " OR " + matDescField + " LIKE '%" + s1 + "%'";
                                         }
+                                        term += ")";
                                     }
                                     else
                                     {
-                                        filter = filter + " AND (" + matDescField + " LIKE '%" + s + "%')";
+                                        term = "(" + matDescField + " LIKE '%" + s + "%')";
                                     }
+                                    filter = string.IsNullOrEmpty(filter) ? term : filter + " AND " + term;
                                 }
 
                                 mATERIALSBindingSource.Filter = filter;

@@ -774,20 +774,23 @@ namespace MelbeMex
                 string outStr = string.Empty;
                 foreach (string s in splitSpace)
                 {
+                    string term = string.Empty;
                     if (s.Contains("+"))
                     {
                         foreach (string ss in s.Split('+'))
                         {
-                            if (string.IsNullOrEmpty(outStr))
-                                outStr = "(" + matDescField + " LIKE '%" + ss + "%'";
+                            if (string.IsNullOrEmpty(term))
+                                term = "(" + matDescField + " LIKE '%" + ss + "%'";
                             else
-                                outStr = outStr + " OR " + matDescField + " LIKE '%" + ss + "%')";
+                                term = term + " OR " + matDescField + " LIKE '%" + ss + "%'";
                         }
+                        term = term + ")";
                     }
                     else
                     {
-                        outStr = outStr + " AND (" + matDescField + " LIKE '%" + s + "%')";
+                        term = "(" + matDescField + " LIKE '%" + s + "%')";
                     }
+                    outStr = string.IsNullOrEmpty(outStr) ? term : outStr + " AND " + term;
                 }
                 mATERIALSBindingSource.Filter = outStr + " AND " + matArtX + " = " + TabPage;
             }
