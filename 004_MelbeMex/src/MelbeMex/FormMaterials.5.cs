@@ -393,7 +393,7 @@ namespace MelbeMex
 
         private void LoadOtherGrid()
         {
-            // The grid setup and table fills run on the worker thread; see DoWork and
+            // The worker hands the grid setup and table fills to the UI thread; see DoWork and
             // RunWorkerCompleted.
             backgroundWorker2.RunWorkerAsync();            
         }
@@ -412,17 +412,22 @@ namespace MelbeMex
                 if (table3.Columns[i].ColumnName != "MS_SUPP_KEY")
                     table3.Columns.RemoveAt(i);
             }
+            if (table1.Rows.Count != table3.Rows.Count)
+                return false;
             for (int i = 0; i < table1.Rows.Count; i++)
             {
-                for (int x = 0; x <= 12; x++)
-                {
-                    if (!table1.Rows[i][x].Equals(table3.Rows[i][x]))
-                        return false;
-                }
+                if (table1.Rows[i]["MS_SUPP_KEY"].ToString() != table3.Rows[i]["MS_SUPP_KEY"].ToString())
+                    return false;
             }
             return true;
         }
         private void backgroundWorker2_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            // The grids and their bound tables belong to the UI thread, so the work is handed to it.
+            this.Invoke((MethodInvoker)this.LoadOtherGridData);
+        }
+
+        private void LoadOtherGridData()
         {
             // The position handler is detached while the worker fills the supplier data, so the
             // fills do not trigger it. It is attached again in RunWorkerCompleted.
