@@ -757,8 +757,8 @@ namespace MelbeMex
         /// </param>
         private void SaveData(bool ShowMessage, out bool End)
         {
-            // End is true only when the user picks Cancel in the prompt, and callers use it to
-            // stay on the form. Nothing is saved unless btnSave is enabled, which serves as the
+            // End is true when the user picks Cancel in the prompt or the save fails, and callers
+            // use it to stay on the form. Nothing is saved unless btnSave is enabled, which serves as the
             // dirty flag.
             End = false;
 
@@ -778,6 +778,7 @@ namespace MelbeMex
                     else if (res == DialogResult.Cancel)
                     {
                         End = true;
+                        return;
                     }
                     else if (res == DialogResult.No)
                     {
@@ -797,11 +798,11 @@ namespace MelbeMex
                     try
                     {
                         // A drill type of 12 needs the inner grid to validate before anything is
-                        // written. If the check fails, the method returns early and skips the
+                        // written. If the check fails, the method sets End and returns early, skipping the
                         // btnSave reset at the end, so the pending changes stay marked as unsaved.
-                        if (this.cmbMatDrill.SelectedValue != null && this.cmbMatDrill.SelectedValue.ToString() == "12")
+                        if (this.cmbMatDrill.SelectedValue is Enum && Convert.ToInt32(this.cmbMatDrill.SelectedValue) == 12)
                         {
-                           if(!this.CheckdgvNotranjost()) return;
+                           if(!this.CheckdgvNotranjost()) { End = true; return; }
                         }
 
                         this.Validate();
@@ -852,10 +853,12 @@ namespace MelbeMex
                     catch (SystemException ex)
                     {
                         MessageBoxes.ShowErrorException(ex);
+                        End = true;
+                        return;
                     }
                 }
 
-                // This runs whatever the user answered, including No and Cancel, so a second call
+                // This runs whatever the user answered except Cancel, including No, so a second call
                 // does nothing until an edit enables the button again.
                 this.btnSave.Enabled = false;
             }
