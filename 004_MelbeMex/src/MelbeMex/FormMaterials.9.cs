@@ -313,7 +313,7 @@ namespace MelbeMex
                     // CellValue2.Value2 is set to the existing code only when the cell is
                     // non-empty, and it is reset to empty once the lookup closes, whatever the
                     // dialog result.
-                    if (dr.Cells["MK3_MATERIAL"].Value.ToString() != "")
+                    if (Convert.ToString(dr.Cells["MK3_MATERIAL"].Value) != "")
                     {
                         CellValue2.Value2 = dr.Cells["MK3_MATERIAL"].Value.ToString();
                     }
@@ -509,7 +509,7 @@ namespace MelbeMex
 
         private void dgvMatconti_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (dgvMATCONTI.Columns[e.ColumnIndex].DataPropertyName == "MC_MAT_KC")
+            if (e.ColumnIndex >= 0 && dgvMATCONTI.Columns[e.ColumnIndex].DataPropertyName == "MC_MAT_KC")
             {
                 LookUpMATCONTI(e);
             }
@@ -531,7 +531,7 @@ namespace MelbeMex
                     // block always clears it, even on an early return or an exception.
                     Key.sKey = currentMaterial["MAT_KEY"].ToString();
                     DataGridViewRow dr = dgvMATCONTI.Rows[dgvMATCONTI.CurrentCell.RowIndex];
-                    CellValue2.Value2 = dr.Cells["MC_MAT_KC"].Value.ToString();
+                    CellValue2.Value2 = Convert.ToString(dr.Cells["MC_MAT_KC"].Value);
 
                     using (var f = new FormLookup(LookupTypes.LookupMaterials))
                     {
