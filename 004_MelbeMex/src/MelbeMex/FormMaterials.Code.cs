@@ -146,11 +146,10 @@ namespace MelbeMex
                     }
 
                     string text = string.Empty;
-                    // A null cell value would throw here. The calling handler catches that and
-                    // shows it as an error.
-                    if (!string.IsNullOrEmpty(dgvDrawerVariables.CurrentCell.Value.ToString()))
+                    // A null cell value is read as empty text, so nothing is preselected.
+                    if (!string.IsNullOrEmpty(Convert.ToString(dgvDrawerVariables.CurrentCell.Value)))
                     {
-                        text = dgvDrawerVariables.CurrentCell.Value.ToString();
+                        text = Convert.ToString(dgvDrawerVariables.CurrentCell.Value);
                     }
 
                     // Preselects the parameter already in the cell, when it is still among the
@@ -172,6 +171,8 @@ namespace MelbeMex
 
         private void listBox_Click(object sender, EventArgs e, DataTable dataTable)
         {
+            if (listBox.SelectedValue == null) { return; }
+
             // Writes the parameter name, then its description into the description column of the
             // same row.
             dgvDrawerVariables.CurrentCell.Value = listBox.SelectedValue;
