@@ -46,13 +46,12 @@ namespace MelbeMex
 				// must count as well, or a second copy would reuse a number already on screen.
 				int maxGridId = 0;
 				DataGridViewRowCollection rows=dgvORELEMENTS.Rows;
-				// This keeps the value from the last row that has a number, not the largest one,
-				// so it matches the grid maximum only when rows are in ascending number order.
+				// This keeps the largest number found in any row, whatever the row order.
 				foreach (DataGridViewRow gr in rows)
 				{
 					if (gr.Cells["OE_EL_ID"].Value != null && gr.Cells["OE_EL_ID"].Value.ToString() != "")
 					{
-						maxGridId = Convert.ToInt32(gr.Cells["OE_EL_ID"].Value.ToString());
+						maxGridId = Math.Max(maxGridId, Convert.ToInt32(gr.Cells["OE_EL_ID"].Value.ToString()));
 					}
 				}
 				// Numbering starts at 100001: with no parts at all, or when both maxima are still
@@ -751,8 +750,9 @@ namespace MelbeMex
 					btnSaveOrPostMat.Enabled = false;
 				}
 			}
-			catch (DBConcurrencyException)
+			catch (DBConcurrencyException ex)
 			{
+				MessageBoxes.ShowErrorException(ex);
 			}
 			finally
 			{
