@@ -342,8 +342,8 @@ namespace MelbeMex
             }
         }
         /// <summary>
-        /// Asks whether to save pending changes and saves them. end is set to true only when the
-        /// user picks Cancel, so the caller can abort what it was doing.
+        /// Asks whether to save pending changes and saves them. end is set to true when the user
+        /// picks Cancel or the save fails, so the caller can abort what it was doing.
         /// </summary>
         private void SaveData(bool showMessage, out bool end, string orKey)
         {
@@ -386,13 +386,15 @@ namespace MelbeMex
                     {
                         try
                         {
-                            // A failed save shows its error here, and the buttons below are still
-                            // disabled.
+                            // A failed save shows its error here, keeps the buttons enabled and
+                            // sets end so the caller stops.
                             SaveOrders(orKey);
                         }
                         catch (SystemException ex)
                         {
                             MessageBoxes.ShowErrorException(ex);
+                            end = true;
+                            return;
                         }
                     }
 
