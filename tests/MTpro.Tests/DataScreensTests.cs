@@ -1716,5 +1716,32 @@ namespace MTpro.Tests
             Shown(new[] { "FormData", "FormMaterials" }, shown);
             Assert.Equal(new[] { "VL-SR" + n + "A", "VL-SR" + n + "B" }, listed.OrderBy(k => k));
         }
+
+        [Fact]
+        public void Orders_TwoPositionsDeleted_TakeBothTheirElementsAlong()
+        {
+            string key = "VD" + DateTime.Now.Ticks % 100000000;
+            Host.Sql("INSERT INTO ORDERS (OR_KEY, OR_DATE_OFF, OR_PAY_COND, OR_ORDER_STATUS, OR_OFFER_STATUS) VALUES (@p0, '2026-01-05', 0, 0, 0)", key);
+            foreach (var pos in new[] { new object[] { "P-1", 100001 }, new object[] { "P-2", 100002 } })
+            {
+                Host.Sql("INSERT INTO ORPOSITIONS (OP_OR_KEY, OP_POS_KEY, OP_POS_DESC) VALUES (@p0, @p1, 'Kitchen')", key, pos[0]);
+                Host.Sql("INSERT INTO ORELEMENTS (OE_OR_KEY, OE_EL_ID, OE_IDX, OE_POS_KEY, OE_EL_DESC, OE_QTY) VALUES (@p0, @p1, @p1, @p2, 'Door', 1)", key, pos[1], pos[0]);
+            }
+
+            // The order picked in the list, its positions page; both positions selected and deleted.
+            var shown = Open("btnOrders", form =>
+            {
+                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPonDelNalog");
+                Application.DoEvents();
+                ((MelbeMex.FormOrders)form).SetCurrentPosition(Field<BindingSource>(form, "oRDERSBindingSource").Find("OR_KEY", key));
+                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPozicije");
+                Application.DoEvents();
+                foreach (DataGridViewRow row in Field<DataGridView>(form, "dgvORPOSITIONS").Rows) row.Selected = !row.IsNewRow;
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field<Button>(form, "btnDeleteOrPosition"), new object[] { EventArgs.Empty });
+            }, null, "Ali ste prepričani, da želite izbrisati zapis P-1-Kitchen iz tabele Pozicije?");
+
+            Shown(new[] { "FormData", "FormOrders", "MessageBox" }, shown);
+            Assert.Equal(0L, Host.Sql("SELECT COUNT(*) FROM ORELEMENTS WHERE OE_OR_KEY = @p0", key));
+        }
     }
 }

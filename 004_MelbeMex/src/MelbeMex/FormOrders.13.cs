@@ -344,6 +344,21 @@ namespace MelbeMex
                 {
                     foreach (DataGridViewRow row in dgvORPOSITIONS.SelectedRows)
                     {
+                        DataRowView selView = row.DataBoundItem as DataRowView;
+                        if (selView != null)
+                        {
+                            string selOrKey = selView["OP_OR_KEY"].ToString();
+                            string selPosKey = selView["OP_POS_KEY"].ToString();
+                            if (!String.IsNullOrEmpty(selOrKey) && !String.IsNullOrEmpty(selPosKey))
+                            {
+                                using (FbCommand cmd = new FbCommand(" DELETE FROM ORELEMENTS WHERE OE_OR_KEY = @OR_KEY AND OE_POS_KEY = @POS_KEY", generalConnect))
+                                {
+                                    cmd.Parameters.AddWithValue("@OR_KEY", selOrKey);
+                                    cmd.Parameters.AddWithValue("@POS_KEY", selPosKey);
+                                    cmd.ExecuteNonQuery();
+                                }
+                            }
+                        }
                         dgvORPOSITIONS.Rows.RemoveAt(row.Index);
                     }
 
