@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using VelraLin;
 using System.Data.SqlClient;
@@ -51,6 +52,7 @@ namespace MelbeMex
                 string orKey = current["OR_KEY"].ToString();
                 int NewEL_IDX = 0;
                 int OldEL_IDX = 0;
+                var copiedIds = new List<int[]>();
                 foreach (DataGridViewRow row in dgvORELEMENTS.Rows)
                 {
                     if (row.Selected)
@@ -72,6 +74,7 @@ namespace MelbeMex
                             // it re-links the child rows below.
                             int id = GetLastOE_EL_ID();
                             NewEL_IDX = id;
+                            copiedIds.Add(new[] { OldEL_IDX, id });
                             var d = dataSet1.ORELEMENTS.NewORELEMENTSRow();
                             // ItemArray copies every column, key included, before the id fields
                             // are overwritten.
@@ -123,12 +126,13 @@ namespace MelbeMex
                 using (FbConnection cn = new FbConnection(Global.DB.ConnectionString))
                 {
                     cn.Open();
+                    foreach (int[] pair in copiedIds)
                     using (FbCommand cmd = new FbCommand(" SELECT *  FROM ORELEMEXTRAMAT " + " WHERE OEEM_OR_KEY = @orKey AND OEEM_EL_ID = @elId", cn))
                     {
                         cmd.Parameters.AddWithValue("@orKey", orKey);
-                        // OldEL_IDX and NewEL_IDX hold the values from the final copy, so extra
-                        // materials follow that element only; with nothing copied both stay 0.
-                        cmd.Parameters.AddWithValue("@elId", OldEL_IDX);
+                        // Each copied element's old id selects its extra materials, which are
+                        // added under its new id; with nothing copied none are added.
+                        cmd.Parameters.AddWithValue("@elId", pair[0]);
                         using (FbDataReader reader = cmd.ExecuteReader())
                         {
                             while (reader.Read())
@@ -140,7 +144,7 @@ namespace MelbeMex
                                 {
                                     OeemIdx = null,
                                     OeemOrKey = orKey,
-                                    OeemElId = NewEL_IDX,
+                                    OeemElId = pair[1],
                                     OeemMatKey = reader["OEEM_MAT_KEY"].ToString(),
                                     OeemQty = MtConvert.StrToFloatCC(reader["OEEM_QTY"].ToString()),
                                     OeemAuto = MtConvert.StrToInt(reader["OEEM_AUTO"].ToString()),
