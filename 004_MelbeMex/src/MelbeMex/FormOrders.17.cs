@@ -238,7 +238,7 @@ namespace MelbeMex
                 {
                     // A DBNull key also gives an empty string here, so rows with a null key are
                     // dropped too.
-                    if (dr["OA_ACT_KEY"].ToString() == string.Empty)
+                    if (dr.RowState != DataRowState.Deleted && dr["OA_ACT_KEY"].ToString() == string.Empty)
                     {
                         //Adding the rows(Empty activities) that should be removed to a List
                         drToRemove.Add(dr);
@@ -562,7 +562,7 @@ namespace MelbeMex
                 //Going through all rows
                 foreach (DataRow dr in dataSet1.ORPOSACT.Rows)
                 {
-                    if (dr["OPA_ACT_KEY"].ToString() == string.Empty)
+                    if (dr.RowState != DataRowState.Deleted && dr["OPA_ACT_KEY"].ToString() == string.Empty)
                     {
                         //Adding the rows(Empty activities) that should be removed to a List
                         drToRemove.Add(dr);
@@ -707,7 +707,7 @@ namespace MelbeMex
                 foreach (DataRow dr in dataSet1.ORELEMACT.Rows)
                 {
                     // Rows with an empty or null OEA_ACT_KEY are dropped before saving.
-                    if (dr["OEA_ACT_KEY"].ToString() == string.Empty)
+                    if (dr.RowState != DataRowState.Deleted && dr["OEA_ACT_KEY"].ToString() == string.Empty)
                     {
                         //Adding the rows(Empty activities) that should be removed to a List
                         drToRemove.Add(dr);
