@@ -148,7 +148,7 @@ namespace MelbeMex
       btnNewMELUZN.Enabled = btnCopyMELUZN.Enabled = btnSaveMELUZN.Enabled = btnDeleteMELUZN.Enabled = false;
       btnObdevanOrderNew.Enabled = btnObdevanOrderCopy.Enabled = btnObdevanOrderSave.Enabled = btnObdevanOrderDelete.Enabled = false;      
 
-      btnDeleteMELUAB.Enabled = true;
+      btnDeleteMELUAB.Enabled = false;
     }
     #endregion
 
