@@ -140,6 +140,10 @@ namespace MelbeMex
                                 // A cancelled dialog leaves result other than OK, and the offer
                                 // keeps its dummy key.
                                 result = AskForNewOrderKey(ref generatedKey);
+                                if (result == DialogResult.OK)
+                                {
+                                    generatedKey = generatedKey.Trim().ToUpper();
+                                }
                             }
 
                             if (result == DialogResult.OK)
@@ -353,7 +357,7 @@ namespace MelbeMex
 
                         // Each distinct year of MAB_DATE becomes one tab with the year as both
                         // name and text. LPAD pads it to four digits, e.g. 987 becomes "0987".
-                        using (FbCommand msda = new FbCommand("SELECT DISTINCT LPAD(EXTRACT(YEAR FROM MAB_DATE), 4, '0') FROM MELUAB ORDER BY MAB_DATE DESC", conn))
+                        using (FbCommand msda = new FbCommand("SELECT DISTINCT LPAD(EXTRACT(YEAR FROM MAB_DATE), 4, '0') FROM MELUAB ORDER BY 1 DESC", conn))
                         {
                             using (FbDataReader dr = msda.ExecuteReader())
                             {
