@@ -1743,5 +1743,33 @@ namespace MTpro.Tests
             Shown(new[] { "FormData", "FormOrders", "MessageBox" }, shown);
             Assert.Equal(0L, Host.Sql("SELECT COUNT(*) FROM ORELEMENTS WHERE OE_OR_KEY = @p0", key));
         }
+
+        [Fact]
+        public void Orders_StatusTabAndOrderNumberSearch_ListOnlyTheMatchingWorkOrder()
+        {
+            // Work orders in work (status 1) alone in their year, with their own order numbers.
+            string key = "VS" + DateTime.Now.Ticks % 100000000;
+            foreach (string k in new[] { "A", "B" })
+                Host.Sql("INSERT INTO ORDERS (OR_KEY, OR_ORDER_NR, OR_DATE_OFF, OR_PAY_COND, OR_ORDER_STATUS, OR_OFFER_STATUS) VALUES (@p0, @p1, '2018-05-10', 0, 1, 0)", key + k, "NAR-" + k + key);
+            string listed = null;
+
+            // The year, type and status tabs; the order number typed into the search box.
+            var shown = Open("btnOrders", form =>
+            {
+                var lookup = Field<MelbeMex.UcLookup>(form, "ucLookup1");
+                lookup.tabControlFirst.SelectedTab = lookup.tabControlFirst.TabPages["2018"];
+                lookup.tabControlSecond.SelectedTab = lookup.tabControlSecond.TabPages["Delovni nalogi"];
+                Application.DoEvents();
+                lookup.tabControlThird.SelectedTab = lookup.tabControlThird.TabPages["V delu"];
+                Application.DoEvents();
+                lookup.txtFilterCode2.Text = "NAR-B";
+                typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lookup.txtFilterCode2, new object[] { new KeyEventArgs(Keys.B) });
+                Application.DoEvents();
+                listed = Listed(Field<BindingSource>(form, "oRDERSBindingSource"), "OR_KEY", key);
+            });
+
+            Shown(new[] { "FormData", "FormOrders" }, shown);
+            Assert.Equal("0: " + key + "B", listed);
+        }
     }
 }

@@ -290,7 +290,11 @@ namespace MelbeMex
                     else
                         oRDERSBindingSource.Filter = field + " LIKE '%" + desc + "%'";
 
-
+                if (!string.IsNullOrEmpty(orOrderNr))
+                    if (!string.IsNullOrEmpty(oRDERSBindingSource.Filter))
+                        oRDERSBindingSource.Filter = oRDERSBindingSource.Filter + " AND OR_ORDER_NR LIKE '%" + orOrderNr + "%'";
+                    else
+                        oRDERSBindingSource.Filter = " OR_ORDER_NR LIKE '%" + orOrderNr + "%'";
 
                 if (Global.SettingsData.OrdDescOrder)
                     oRDERSBindingSource.Sort = "OR_KEY DESC";
