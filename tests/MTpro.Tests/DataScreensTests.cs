@@ -1771,5 +1771,29 @@ namespace MTpro.Tests
             Shown(new[] { "FormData", "FormOrders" }, shown);
             Assert.Equal("0: " + key + "B", listed);
         }
+
+        [Fact]
+        public void Orders_PositionMaterialKeyHeaderDoubleClicked_OpensNoLookup()
+        {
+            string key = "VH" + DateTime.Now.Ticks % 100000000;
+            Host.Sql("INSERT INTO ORDERS (OR_KEY, OR_DATE_OFF, OR_PAY_COND, OR_ORDER_STATUS, OR_OFFER_STATUS) VALUES (@p0, '2026-01-05', 0, 0, 0)", key);
+            Host.Sql("INSERT INTO ORPOSITIONS (OP_OR_KEY, OP_POS_KEY, OP_POS_DESC) VALUES (@p0, 'P-1', 'Vitrina')", key);
+            AddMaterials("VL-ROPE");
+
+            // The order picked in the list, its position's materials page; the key column's header double-clicked.
+            var shown = Open("btnOrders", form =>
+            {
+                PickOrder(form, key);
+                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPozMaterial");
+                Application.DoEvents();
+                var grid = Field<DataGridView>(form, "dgvORPOSMAT");
+                // What the grid hands its handler when a column's header is double-clicked.
+                typeof(MelbeMex.FormOrders).GetMethod("dgvORPOSMAT_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { grid, new DataGridViewCellEventArgs(grid.Columns["OPM_MAT_KEY"].Index, -1) });
+                Application.DoEvents();
+            }, Lookup("VL-ROPE"));
+
+            Shown(new[] { "FormData", "FormOrders" }, shown);
+            Assert.Equal(0L, Host.Sql("SELECT COUNT(*) FROM ORPOSMAT WHERE OPM_OR_KEY = @p0", key));
+        }
     }
 }

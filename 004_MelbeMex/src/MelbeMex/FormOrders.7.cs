@@ -202,6 +202,7 @@ namespace MelbeMex {
                         catch
                         {
                             st.Rollback();
+                            throw;
                         }
                     }
                     // The reader is closed only after the commit, so the catalog query stays open
@@ -339,7 +340,7 @@ namespace MelbeMex {
         {
             if ((readOnlyPermission))
                 return;
-            if ((e.ColumnIndex == -1))
+            if ((e.ColumnIndex == -1) || (e.RowIndex == -1))
                 return;
             if (dgvORPOSMAT.Columns[e.ColumnIndex].DataPropertyName == "OPM_MAT_KEY")
                 LookUpdgvORPOSMATMaterials(e);
@@ -366,7 +367,7 @@ namespace MelbeMex {
             ErrorOPM_MAT_KEY = false;
 
             System.Windows.Forms.DataGridViewRow r = dgvORPOSMAT.Rows[dgvORPOSMAT.CurrentCell.RowIndex];
-            CellValue2.Value2 = r.Cells["OPM_MAT_KEY"].Value.ToString();
+            CellValue2.Value2 = Convert.ToString(r.Cells["OPM_MAT_KEY"].Value);
 
             using (var lookup_form = new FormLookup(LookupTypes.LookupMaterials))
             {
@@ -821,7 +822,7 @@ namespace MelbeMex {
         {
             if ((readOnlyPermission))
                 return;
-            if ((e.ColumnIndex == -1))
+            if ((e.ColumnIndex == -1) || (e.RowIndex == -1))
                 return;
             if (dgvORMATERIALS.Columns[e.ColumnIndex].DataPropertyName == "OM_MAT_KEY")
                 LookUpORMATERIALS(e);
