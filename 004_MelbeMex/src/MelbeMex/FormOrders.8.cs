@@ -214,9 +214,9 @@ namespace MelbeMex
 
         DataGridViewRow row = dgvORMATERIALS.Rows[dgvORMATERIALS.CurrentCell.RowIndex];
 
-        // The key that was in the cell before the dialog opens is stored. This line throws when
-        // the key cell is empty, because Value is then null.
-        CellValue2.Value2 = row.Cells["OM_MAT_KEY"].Value.ToString();
+        // The key that was in the cell before the dialog opens is stored. An empty key cell is
+        // stored as an empty string.
+        CellValue2.Value2 = Convert.ToString(row.Cells["OM_MAT_KEY"].Value);
 
         using (FormLookup f = new FormLookup(LookupTypes.LookupMaterials))
         {
