@@ -259,7 +259,7 @@ namespace MelbeMex
                             " FROM ORPOSITIONS " +
                             " WHERE OP_OR_KEY = @OP_OR_KEY AND " +
                             " OP_NR_INVOICE is not null and OP_NR_INVOICE <> '' " +
-                            " ORDER BY OP_POS_KEY", cn);
+                            " ORDER BY OP_NR_INVOICE", cn);
                     }
                     else if (sales == salesType.Delivery)
                     {
@@ -267,7 +267,7 @@ namespace MelbeMex
                             " FROM ORPOSITIONS " +
                             " WHERE OP_OR_KEY = @OP_OR_KEY AND " +
                             " OP_NR_DELIVERY is not null and OP_NR_DELIVERY <> '' " +
-                            " ORDER BY OP_POS_KEY", cn);
+                            " ORDER BY OP_NR_DELIVERY", cn);
                     }
                     cmd.Parameters.AddWithValue("@OP_OR_KEY", this.CurrentOrder ?? string.Empty);
 
