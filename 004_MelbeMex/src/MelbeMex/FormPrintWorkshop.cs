@@ -137,6 +137,12 @@ namespace MelbeMex
                 }
 
 
+                this.listBoxPosition.Clear();
+                this.listBoxMaterials.Clear();
+                this.listBoxElements.Clear();
+                this.listBoxOrElementId.Clear();
+                this.listBoxElementArt.Clear();
+
                 this.listBoxPosition.Columns.Add("", 150);
                 this.listBoxMaterials.Columns.Add("", 150);
                 this.listBoxElements.Columns.Add("", 150);
@@ -486,7 +492,7 @@ namespace MelbeMex
             // reload the description or change ListId.
             this.lBoxReports.SelectedIndexChanged -= this.lBoxReports_SelectedIndexChanged;
             int ind = this.lBoxReports.SelectedIndex;
-            if (ind == 0)
+            if (ind <= 0)
             {
                 // The handler is re-attached before this early return, because otherwise the list
                 // would stop reacting to selection.
