@@ -138,9 +138,9 @@ namespace MelbeMex
                                     helper_f = (zg.ys + zg.Wid / 2).FormatUni(1) + "_" + zg.Dep.FormatUni(1);
                                     if (zg.Type == Cnc3D.ZagaTypes.NUT) helper_f = "UTOR_SP_" + helper_f + "_" + zg.Wid.FormatUni(1); else helper_f = "BRAZDA_SP_" + helper_f;
                                 }
-                                else if (el.pMtc.sir - zg.ys + zg.Wid / 2 <= 20)    // 2.0 mm
+                                else if (el.pMtc.sir - zg.ys - zg.Wid / 2 <= 20)    // 2.0 mm
                                 {
-                                    helper_b = (el.pMtc.sir - zg.ys + zg.Wid / 2).FormatUni(1) + "_" + zg.Dep.FormatUni(1);
+                                    helper_b = (el.pMtc.sir - zg.ys - zg.Wid / 2).FormatUni(1) + "_" + zg.Dep.FormatUni(1);
                                     if (zg.Type == Cnc3D.ZagaTypes.NUT) helper_b = "UTOR_SP_" + helper_b + "_" + zg.Wid.FormatUni(1); else helper_b = "BRAZDA_SP_" + helper_b;
                                 }
                             }
@@ -153,9 +153,9 @@ namespace MelbeMex
                                     helper_l = (zg.xs + zg.Wid / 2).FormatUni(1) + "_" + zg.Dep.FormatUni(1);
                                     if (zg.Type == Cnc3D.ZagaTypes.NUT) helper_l = "UTOR_SP_" + helper_l + "_" + zg.Wid.FormatUni(1); else helper_l = "BRAZDA_SP_" + helper_l;
                                 }
-                                else if (el.pMtc.dol - zg.xs + zg.Wid / 2 <= 20)    // 2.0 mm
+                                else if (el.pMtc.dol - zg.xs - zg.Wid / 2 <= 20)    // 2.0 mm
                                 {
-                                    helper_r = (el.pMtc.dol - zg.xs + zg.Wid / 2).FormatUni(1) + "_" + zg.Dep.FormatUni(1);
+                                    helper_r = (el.pMtc.dol - zg.xs - zg.Wid / 2).FormatUni(1) + "_" + zg.Dep.FormatUni(1);
                                     if (zg.Type == Cnc3D.ZagaTypes.NUT) helper_r = "UTOR_SP_" + helper_r + "_" + zg.Wid.FormatUni(1); else helper_r = "BRAZDA_SP_" + helper_r;
                                 }
                             }
