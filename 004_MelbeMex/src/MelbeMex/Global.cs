@@ -441,9 +441,8 @@ namespace MelbeMex
                         break;
                     }
                 }
-                // Returns an empty string when the ini exists but no row names this executable.
-                // The parameterless constructor falls back to the program folder in that case.
-                return megacadDataPath;
+                // Falls back to the program folder when the ini exists but no row names this executable.
+                return megacadDataPath == "" ? mc_path : megacadDataPath;
             }
             catch
             {
