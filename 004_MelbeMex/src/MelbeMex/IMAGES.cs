@@ -77,9 +77,10 @@ namespace MelbeMex
                     {
                         if (dr.Read())
                         {
-                            // The blob is returned as the text of ToString() on the column value,
-                            // not as the image bytes.
-                            result = dr["IMG_BLOB"].ToString();
+                            // Binary blob data is returned as a Base64 string; other values as text.
+                            object value = dr["IMG_BLOB"];
+                            byte[] bytes = value as byte[];
+                            result = bytes != null ? Convert.ToBase64String(bytes) : value.ToString();
                         }
                         dr.Close();
                     }
