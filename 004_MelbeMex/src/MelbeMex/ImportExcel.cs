@@ -237,10 +237,9 @@ namespace MelbeMex
                             // passed as text.
                             if (item.ColumnName.ToString().ToUpper().Contains("_DATE") || item.ColumnName.ToString().ToUpper().Contains("DATE_"))
                             {
-                                // index counts only the columns used and is later compared to the
-                                // header ordinal k, so the two agree only when the sheet columns
-                                // follow the table order.
-                                ColumnDate.Add(index);
+                                // The header ordinal is stored so it matches the cell position k
+                                // used for the data rows, whatever the sheet column order.
+                                ColumnDate.Add(dataTableHeaderCustom.Columns[item.ToString().Trim().ToUpper()].Ordinal);
                             }
 
                             index++;
@@ -250,8 +249,15 @@ namespace MelbeMex
                     // Each column becomes a named parameter, for example columns A,B give "INSERT
                     // INTO T ( A,B ) VALUES ( @A,@B )".
                     sqlStringInsert = sqlStringExecuteInsert + " ( " + string.Join(",", Column) + " ) VALUES ( @" + string.Join(",", Column).Replace(",", ",@") + " )";
-                    // With no key column in the sheet fieldsKey stays empty and both the UPDATE
-                    // and the existence check end in a bare WHERE.
+                    // With no key column in the sheet rows cannot be matched, so the import stops
+                    // with the message naming a key column of the table.
+                    if (string.IsNullOrEmpty(fieldsKey))
+                    {
+                        DataRow keyRow = dataTableShema.Select("IsKey = true").FirstOrDefault();
+                        colName = keyRow != null ? keyRow["ColumnName"].ToString().Trim().ToUpper() : string.Empty;
+                        execute = true;
+                        return;
+                    }
                     sqlStringUpdate = sqlStringExecuteUpdate + string.Join(",", Column2) + " WHERE " + fieldsKey;
 
                     int rowcount = 0;
@@ -341,11 +347,10 @@ namespace MelbeMex
                                                 // Numbers are parsed with the invariant culture, so
                                                 // a decimal point is expected; a comma decimal is
                                                 // read as a group separator or fails.
-                                                float d = float.Parse(row.Cells[k].Text, System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
-                                                // The value is kept as float, so only about seven
-                                                // significant digits survive whatever the column's
-                                                // own precision.
-                                                d = (float)Math.Round(d, 10);
+                                                decimal d = decimal.Parse(row.Cells[k].Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
+                                                // The value is kept as decimal, so the digits of
+                                                // the cell text are preserved.
+                                                d = Math.Round(d, 10);
                                                 parameter = new ParametriSql(item.Key.ToString(), (FbDbType)Enum.ToObject(typeof(FbDbType), Convert.ToInt16(rowj[0].ItemArray[6])), item.Value, d);
                                             }
                                         }
