@@ -107,5 +107,21 @@ namespace MelbeMex.Tests
                 LangSupp.Common = saved;
             }
         }
+
+        [Fact]
+        public void SupplierPriceList_RowWithAnEmptyCell_KeepsTheCellsAfterIt()
+        {
+            string file = Xlsx("Prices.xlsx",
+                "xl/sharedStrings.xml", Strings("Nr", "Desc", "Unit", "A-1", "pcs"),
+                "xl/worksheets/sheet1.xml", Sheet(
+                    "<row r=\"1\"><c r=\"A1\" t=\"s\"><v>0</v></c><c r=\"B1\" t=\"s\"><v>1</v></c><c r=\"C1\" t=\"s\"><v>2</v></c></row>" +
+                    "<row r=\"2\"><c r=\"A2\" t=\"s\"><v>3</v></c><c r=\"C2\" t=\"s\"><v>4</v></c></row>"));
+            var links = new System.Data.DataTable();
+            links.Columns.Add("SuppField");
+
+            System.Data.DataTable prices = MelbeMex.ImportMatSuppPrice.ReadExcel(file, links, null);
+
+            Assert.Equal(new object[] { "A-1", DBNull.Value, "pcs" }, prices.Rows.Cast<System.Data.DataRow>().Single().ItemArray);
+        }
     }
 }

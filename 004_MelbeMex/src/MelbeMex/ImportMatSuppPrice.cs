@@ -34,7 +34,7 @@ namespace MelbeMex
                 // filter does not hide rows; an empty cached table is read again.
                 if (!string.IsNullOrEmpty(suppKey) && storeDataPriceSupp.TryGetValue(suppKey, out dataTable))
                 {
-                    if (dataTable.Rows.Count > 0)
+                    if (dataTable != null && dataTable.Rows.Count > 0)
                     {
                         dataTable.DefaultView.RowFilter = null;
                         return dataTable;
@@ -121,6 +121,7 @@ namespace MelbeMex
             catch (SystemException ex)
             {
                 MessageBoxes.ShowErrorException(ex);
+                table = null;
             }
             return table;
         }
@@ -175,7 +176,7 @@ namespace MelbeMex
 
                     for (int i = 0; i < row.Cells.Count(); i++)
                     {
-                        if (row.Cells[i] == null) break;
+                        if (row.Cells[i] == null) continue;
                         // Cells of type "s" are copied as text; others are converted after
                         // replacing dots with commas, which suits a comma-decimal culture.
                         if (row.Cells[i].tType == "s")
