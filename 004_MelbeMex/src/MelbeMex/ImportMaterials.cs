@@ -244,8 +244,8 @@ namespace MelbeMex
             mat.Add("F.101F.44X0,5", "101F.44X0,5");
             mat.Add("TCPOK100AS90", "CPOK100AS90");
             mat.Add("TCPOK150AS90", "CPOK150AS90");
-            mat.Add("TCPOK150AS135", "CPOK100AS135");
-            mat.Add("TCPOK100AS135", "CPOK150AS135");
+            mat.Add("TCPOK150AS135", "CPOK150AS135");
+            mat.Add("TCPOK100AS135", "CPOK100AS135");
             mat.Add("Ž50302999", "503.02.999");
             mat.Add("AU748.18", "U748ST9.18");
             mat.Add("F.624B.29X0,5", "624B.29X0,5");
