@@ -41,6 +41,7 @@ namespace MelbeMex
                         // md_key is set as soon as an order is picked, even if the import is
                         // refused just below.
                         md_key = lookup.OrOrderNr;
+                        CellValue1.OR_ORDER_NR = lookup.OrOrderNr;
 
                         // An order number may appear as MD_KEY in MATERIALDOC only once. If a
                         // document already carries it, the import stops before anything is
@@ -118,9 +119,9 @@ namespace MelbeMex
                                 pars1.Add(new ParametriSql("MD_STATUS", 0));
                                 pars1.Add(new ParametriSql("MD_DATE", DateTime.Now));
                                 SqlFunc.ExecuteCmdSqlWithConnect(sqlFields + sqlValues, pars1, connect);
-                                // The ID is taken as MAX(MD_ID) over the whole table, read on a
-                                // separate connection after the insert. On an empty table it is 0.
-                                int i = GetLastMD_ID();
+                                // The ID is read by the order number just stored as MD_KEY. If no
+                                // row is found it is 0.
+                                int i = GetMD_IDByKey(lookup.OrOrderNr, connect);
                                 Key = i.ToString();
                                 // The new document has no MD_TEXT yet, so SetMdText builds the
                                 // text from the order, and the UPDATE below stores it.
@@ -287,6 +288,7 @@ namespace MelbeMex
             {
                 // The progress bar is hidden on every exit path, including errors.
                 progressBar1.Visible = false;
+                connect.Dispose();
                 connect = null;
             }
         }
@@ -355,7 +357,7 @@ namespace MelbeMex
                 pars.Add(new ParametriSql("MDL_MD_ID", Convert.ToInt32(moKey)));
                 pars.Add(new ParametriSql("MDL_MAT_KEY", dr["MAT1_KEY"].ToString()));
                 pars.Add(new ParametriSql("MDL_IDX", _lastIdx++));
-                // The order number comes from CellValue1, not from the order picked in Import.
+                // The order number comes from CellValue1, which Import sets to the picked order.
                 pars.Add(new ParametriSql("MDL_ORDER_NR", CellValue1.OR_ORDER_NR));
                 pars.Add(new ParametriSql("MDL_QTY", MtConvert.StrToFloatCC(dr["QTY_ORDER"].ToString())));
                 // Reservation lines get no price. The parameter set must match the column list
@@ -649,6 +651,25 @@ namespace MelbeMex
                         MD_ID = MtConvert.StrToInt(dr["MD_ID"].ToString());
                     }
                     dr.Close();
+                }
+            }
+            return MD_ID;
+        }
+
+        private static int GetMD_IDByKey(string mdKey, FbConnection connect)
+        {
+            if (connect.State == System.Data.ConnectionState.Closed)
+            {
+                connect.Open();
+            }
+            int MD_ID = 0;
+            using (FbCommand command = new FbCommand(" SELECT MAX(MD_ID) as MD_ID FROM MATERIALDOC WHERE MD_KEY = @MD_KEY", connect))
+            {
+                command.Parameters.AddWithValue("@MD_KEY", mdKey);
+                object result = command.ExecuteScalar();
+                if (result != null && result != DBNull.Value)
+                {
+                    MD_ID = Convert.ToInt32(result);
                 }
             }
             return MD_ID;
