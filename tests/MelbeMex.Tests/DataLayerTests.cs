@@ -311,5 +311,28 @@ namespace MelbeMex.Tests
             Assert.Equal(22m, Convert.ToDecimal(Scalar("SELECT OP_VAT FROM ORPOSITIONS WHERE OP_OR_KEY = @p0", OrKey)));
             Assert.Equal("A-1", Scalar("SELECT OP_ARTIKEL FROM ORPOSITIONS WHERE OP_OR_KEY = @p0", OrKey));
         }
+
+        [Fact]
+        public void ImportOrMaterials_FileWithAnEmptyLine_ImportsEveryMaterialLine()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "MMT_A;2\r\n\r\nMMT_B;1,5\r\n");
+            Exec("INSERT INTO MATERIALS (MAT_KEY, MAT_FACT) VALUES ('MMT_A', 1)");
+            Exec("INSERT INTO MATERIALS (MAT_KEY, MAT_FACT) VALUES ('MMT_B', 1)");
+            try
+            {
+                object import = Activator.CreateInstance(typeof(Global).Assembly.GetType("MelbeMex.ImportOrMaterials"), true);
+                List<string> shown = Dialogs.Closing(() => import.GetType().GetMethod("Import").Invoke(import, new object[] { OrKey, file }));
+
+                Assert.Empty(shown);
+                Assert.Equal(3.5m, Convert.ToDecimal(Scalar("SELECT SUM(OM_QTY) FROM ORMATERIALS WHERE OM_OR_KEY = @p0", OrKey)));
+            }
+            finally
+            {
+                Exec("DELETE FROM ORMATERIALS WHERE OM_OR_KEY = @p0", OrKey);
+                Exec("DELETE FROM MATERIALS WHERE MAT_KEY IN ('MMT_A', 'MMT_B')");
+                File.Delete(file);
+            }
+        }
     }
 }

@@ -49,9 +49,13 @@ namespace MelbeMex
 						while (!sr.EndOfStream)
 						{
 							var line = sr.ReadLine();
-							// A line without a ';' has one field, so reading arrayLine[1] throws
-							// IndexOutOfRangeException, a SystemException caught below.
+							// A line without a ';' has one field and is skipped, so an empty or
+							// malformed line does not stop the import midway.
 							var arrayLine = line.Split(';');
+							if (arrayLine.Length < 2)
+							{
+								continue;
+							}
 
 							CollectionParametersSql listParam = new CollectionParametersSql();
 							listParam.Add(new ParametriSql("OM_OR_KEY", orKey));
