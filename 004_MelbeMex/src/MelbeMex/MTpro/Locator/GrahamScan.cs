@@ -48,6 +48,11 @@ namespace MelbeMex.MTpro.Locator
         /// </summary>
         public static List<CPoint2D> getConvexHull(List<CPoint2D> points)
         {
+            if (points.Count < 3)
+            {
+                return null;
+            }
+
             /* 
              * Need to copy all elements of the list to a new list using the List object's constructor
              * because List uses references and just because its only accessable
