@@ -130,5 +130,16 @@ namespace Construction.Tests
         {
             return new ElvoRix.MTpro.MTproMacro(Host.Entities.OfType<CMegaMacro>().Single(m => m.name == "P1")).NodeData;
         }
+
+        [Fact]
+        public void AParametersFormula_ComparesTextAfterAnOperatorThatHoldsItsLetters()
+        {
+            var pos = new ElvoRix.MTpro.PositionNode("P1", 800, 560, 720);
+            var hinges = new ElvoRix.MTpro.ParFloat("Hinges") { Formula = "IF([.N]>1 AND [.Side]=D;2;1)" };
+            pos.Parameters.Add(hinges);
+            // A formula it cannot work out is told in a message box.
+            Assert.Empty(Answer.Dialogs(form => false, () => hinges.EvaluatePrepared(pos, new System.Collections.Generic.List<string> { "2", "D" })));
+            Assert.Equal(2d, hinges.Value);
+        }
     }
 }

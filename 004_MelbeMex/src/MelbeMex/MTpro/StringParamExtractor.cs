@@ -213,14 +213,23 @@ namespace MelbeMex.MTpro
             }
             if (rtokens != null)
             {
+                int offset = 0;
                 foreach (var rtoken in rtokens)
                 {
+                    int pos = group.IndexOf(rtoken, offset);
                     if (!IsOperator(rtoken) && !IsFunction(rtoken) &&
                         !IsVariable(rtoken) && !IsNumeric(rtoken))
                     {
-                        // Only the first occurrence is replaced each time, so a text that repeats
+                        // Each occurrence is replaced at its own place, so a text that repeats
                         // in a group is replaced once for each time it appears in the token list.
-                        group = ReplaceFirst(group, rtoken, Convert.ToString(EncodeToken(rtoken)));
+                        string code = Convert.ToString(EncodeToken(rtoken));
+                        if (pos < 0) continue;
+                        group = group.Substring(0, pos) + code + group.Substring(pos + rtoken.Length);
+                        offset = pos + code.Length;
+                    }
+                    else if (pos >= 0)
+                    {
+                        offset = pos + rtoken.Length;
                     }
                 }
             }
