@@ -214,7 +214,7 @@ namespace MelbeMex{
                                     // duplicated. When a match is found, imageId is switched to
                                     // the destination's IMG_ID.
                                     using(FbCommand cmdTmp = new FbCommand("SELECT IMG_ID, IMG_BLOB FROM IMAGES WHERE IMG_BLOB = @IMG_BLOB", connDestinationTmp)){
-                                        cmdTmp.Parameters.Add("@IMG_BLOB", FbDbType.Array).Value = imageBlob;
+                                        cmdTmp.Parameters.Add("@IMG_BLOB", FbDbType.Binary).Value = imageBlob;
                                         using(FbDataReader readerTmp = cmdTmp.ExecuteReader()){
                                             if(readerTmp.Read()){
                                                 imageBlobDestination = (byte[])readerTmp["IMG_BLOB"];
@@ -279,12 +279,16 @@ namespace MelbeMex{
                 // pattern repeats for each child table below.
                 bool deleteRecordMatkrmkm3 = false;
                 if(overwrite == DialogResult.Yes){
-                    // With multyCopyParameters, the child rows under the old key are not deleted,
-                    // because the rows are written under the renamed key. The flag is still set so
-                    // the copy runs.
+                    // With multyCopyParameters, the child rows are deleted under the renamed key,
+                    // under which they are written again.
                     if (multyCopyParameters == null){
                         cmdDestination.CommandText = "DELETE FROM MATKTMKM3 WHERE MK3_MAT_KEY = " + key.Quoted();
                         cmdDestination.ExecuteNonQuery();
+                    }else{
+                        using(FbCommand cmdDelete = new FbCommand("DELETE FROM MATKTMKM3 WHERE MK3_MAT_KEY = @MK3_MAT_KEY", connDestination, transaction)){
+                            cmdDelete.Parameters.AddWithValue("@MK3_MAT_KEY", key.Replace(multyCopyParameters.PartialKey, multyCopyParameters.NewPartialKey));
+                            cmdDelete.ExecuteNonQuery();
+                        }
                     }
                     deleteRecordMatkrmkm3 = true;
                 }else if(overwrite == DialogResult.No && !CheckIfExistRecord("MATKTMKM3", "MK3_MAT_KEY", key, destination)){
