@@ -1795,5 +1795,67 @@ namespace MTpro.Tests
             Shown(new[] { "FormData", "FormOrders" }, shown);
             Assert.Equal(0L, Host.Sql("SELECT COUNT(*) FROM ORPOSMAT WHERE OPM_OR_KEY = @p0", key));
         }
+
+        /// <summary>Another database made from the program's schema script (dropped after work), given its connection string.</summary>
+        private static void OtherDatabase(Action<string> work)
+        {
+            string other = Path.Combine(Path.GetDirectoryName(MelbeMex.Global.DB.Database), "manager-" + Guid.NewGuid().ToString("N") + ".fdb");
+            var builder = MelbeMex.Global.DB.GetConnectionStringBuilder("localhost", other, 3050, FbServerType.Default);
+            builder.Charset = "WIN1250";
+            FbConnection.CreateDatabase(builder.ToString());
+            try
+            {
+                using (var conn = new FbConnection(builder.ToString()))
+                using (var schema = new StreamReader(typeof(MelbeMex.Global).Assembly.GetManifestResourceStream("MelbeMex.Schema.sql")))
+                {
+                    var script = new FirebirdSql.Data.Isql.FbScript(schema.ReadToEnd());
+                    script.Parse();
+                    var batch = new FirebirdSql.Data.Isql.FbBatchExecution(conn);
+                    batch.AppendSqlStatements(script);
+                    batch.Execute();
+                }
+                work(builder.ToString());
+            }
+            finally
+            {
+                FbConnection.ClearAllPools();
+                FbConnection.DropDatabase(builder.ToString());
+            }
+        }
+
+        /// <summary>Runs SQL on that database with the values @p0, @p1 ...; returns the first value it reads.</summary>
+        private static object OtherSql(string connection, string sql, params object[] values)
+        {
+            using (var conn = new FbConnection(connection))
+            {
+                conn.Open();
+                using (var cmd = new FbCommand(sql, conn))
+                {
+                    for (int i = 0; i < values.Length; i++)
+                        cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                    return cmd.ExecuteScalar();
+                }
+            }
+        }
+
+        [Fact]
+        public void Manager_OrderWithActivityCopiedAgain_OverwritesIt()
+        {
+            string key = "VLA" + DateTime.Now.Ticks % 100000000;
+            Host.Sql("INSERT INTO ORDERS (OR_KEY, OR_DATE_OFF, OR_PAY_COND, OR_ORDER_STATUS, OR_OFFER_STATUS) VALUES (@p0, '2026-01-05', 0, 0, 0)", key);
+            Host.Sql("INSERT INTO ORACTIVITIES (OA_OR_KEY, OA_ACT_KEY, OA_QTY) VALUES (@p0, 'VL-SAW', 2)", key);
+            OtherDatabase(other =>
+            {
+                var done = new List<bool>();
+                var shown = Answer.Dialogs(f => false, () =>
+                {
+                    done.Add(MelbeMex.ManagerHelper.TransferOrders(MelbeMex.Global.DB.ConnectionString, other, key));
+                    done.Add(MelbeMex.ManagerHelper.TransferOrders(MelbeMex.Global.DB.ConnectionString, other, key));
+                });
+                Assert.Equal(new string[0], shown);
+                Assert.Equal(new[] { true, true }, done);
+                Assert.Equal(1L, OtherSql(other, "SELECT COUNT(*) FROM ORACTIVITIES WHERE OA_OR_KEY = @p0", key));
+            });
+        }
     }
 }

@@ -426,14 +426,18 @@ namespace MelbeMex
                         foreach (DBfield dBfld in shemaOrActivities)
                             if (!dBfld.ReadOnly) lNamePar.Add(dBfld.Name);
 
-                        // Order activities are inserted with a plain INSERT. In overwrite mode no
-                        // delete runs first for this table.
+                        // Order activities are deleted by order key in overwrite mode and then
+                        // inserted with a plain INSERT.
                         string sqlInsOrdAct = "  INSERT INTO ORACTIVITIES ( " + string.Join(",", lNamePar) + " )";
                         string sqlValOrdAct = " VALUES ( @" + string.Join(",", lNamePar).Replace(",", ",@") + " )";
 
                         bool blAddA = false;
                         if (dialogResult == DialogResult.Yes)
                         {
+                            myCmdDst.Parameters.Clear();
+                            myCmdDst.Parameters.AddWithValue("@KEY", key);
+                            myCmdDst.CommandText = "DELETE FROM ORACTIVITIES WHERE OA_OR_KEY = @KEY";
+                            myCmdDst.ExecuteNonQuery();
                             blAddA = true;
                         }
                         else if (dialogResult == DialogResult.No)
@@ -626,14 +630,18 @@ namespace MelbeMex
                         foreach (DBfield dBfld in shemaOrPosAct)
                             if (!dBfld.ReadOnly) lNamePar.Add(dBfld.Name);
 
-                        // Position activities use a plain INSERT, and overwrite mode runs no
-                        // delete first for this table.
+                        // Position activities are deleted by order key in overwrite mode and then
+                        // inserted with a plain INSERT.
                         string sqlInsPosAct = " INSERT INTO ORPOSACT ( " + string.Join(",", lNamePar) + " )";
                         string sqlValPosAct = " VALUES ( @" + string.Join(",", lNamePar).Replace(",", ",@") + " )";
 
                         bool blAddAct = false;
                         if (dialogResult == DialogResult.Yes)
                         {
+                            myCmdDst.Parameters.Clear();
+                            myCmdDst.Parameters.AddWithValue("@KEY", key);
+                            myCmdDst.CommandText = "DELETE FROM ORPOSACT WHERE OPA_OR_KEY = @KEY";
+                            myCmdDst.ExecuteNonQuery();
                             blAddAct = true;
                         }
                         else if (dialogResult == DialogResult.No)
@@ -753,6 +761,10 @@ namespace MelbeMex
                         bool blAddEmat = false;
                         if (dialogResult == DialogResult.Yes)
                         {
+                            myCmdDst.Parameters.Clear();
+                            myCmdDst.Parameters.AddWithValue("@KEY", key);
+                            myCmdDst.CommandText = "DELETE FROM ORELEMEXTRAMAT WHERE OEEM_OR_KEY = @KEY";
+                            myCmdDst.ExecuteNonQuery();
                             blAddEmat = true;
                         }
                         // This check is a separate if rather than else-if. Because Yes and No are
@@ -799,14 +811,18 @@ namespace MelbeMex
 
 
 
-                        // CNC rows are appended with a plain INSERT and no prior delete in
-                        // overwrite mode.
+                        // CNC rows are deleted by order key in overwrite mode and then
+                        // inserted with a plain INSERT.
                         string sqlInsOrElemCNC = " INSERT INTO ORELEMCNC ( " + string.Join(",", lNamePar) + " )";
                         string sqlValOrElemCNC = " VALUES ( @" + string.Join(",", lNamePar).Replace(",", ",@") + " )";
 
                         bool blAddEcnc = false;
                         if (dialogResult == DialogResult.Yes)
                         {
+                            myCmdDst.Parameters.Clear();
+                            myCmdDst.Parameters.AddWithValue("@KEY", key);
+                            myCmdDst.CommandText = "DELETE FROM ORELEMCNC WHERE OEC_OR_KEY = @KEY";
+                            myCmdDst.ExecuteNonQuery();
                             blAddEcnc = true;
                         }
                         else if (dialogResult == DialogResult.No)
@@ -849,14 +865,18 @@ namespace MelbeMex
                         foreach (DBfield dBfld in shemaOrElemAct)
                             if (!dBfld.ReadOnly) lNamePar.Add(dBfld.Name);
 
-                        // Element activities use a plain INSERT, and overwrite mode runs no delete
-                        // first for this table.
+                        // Element activities are deleted by order key in overwrite mode and then
+                        // inserted with a plain INSERT.
                         string sqlInsOrElemAct = " INSERT INTO ORELEMACT ( " + string.Join(",", lNamePar) + " )";
                         string sqlValOrElemAct = " VALUES ( @" + string.Join(",", lNamePar).Replace(",", ",@") + " )";
 
                         bool blAddEact = false;
                         if (dialogResult == DialogResult.Yes)
                         {
+                            myCmdDst.Parameters.Clear();
+                            myCmdDst.Parameters.AddWithValue("@KEY", key);
+                            myCmdDst.CommandText = "DELETE FROM ORELEMACT WHERE OEA_OR_KEY = @KEY";
+                            myCmdDst.ExecuteNonQuery();
                             blAddEact = true;
                         }
                         else if (dialogResult == DialogResult.No)
