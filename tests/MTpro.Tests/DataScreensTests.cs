@@ -1857,5 +1857,20 @@ namespace MTpro.Tests
                 Assert.Equal(1L, OtherSql(other, "SELECT COUNT(*) FROM ORACTIVITIES WHERE OA_OR_KEY = @p0", key));
             });
         }
+
+        [Fact]
+        public void Manager_TemplateCopiedToAnotherDatabase_ArrivesThere()
+        {
+            string desc = "VLT" + DateTime.Now.Ticks % 100000000;
+            Host.Sql("INSERT INTO TEMPLATES (TPL_DESC, TPL_TYPE) VALUES (@p0, 3)", desc);
+            OtherDatabase(other =>
+            {
+                bool done = false;
+                var shown = Answer.Dialogs(f => false, () => done = MelbeMex.ManagerHelper.TransferTemplates(MelbeMex.Global.DB.ConnectionString, other, desc, "3"));
+                Assert.Equal(new string[0], shown);
+                Assert.True(done);
+                Assert.Equal(1L, OtherSql(other, "SELECT COUNT(*) FROM TEMPLATES WHERE TPL_DESC = @p0 AND TPL_TYPE = 3", desc));
+            });
+        }
     }
 }

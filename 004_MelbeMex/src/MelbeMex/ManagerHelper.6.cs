@@ -581,7 +581,7 @@ namespace MelbeMex
 
                 foreach (DBfield dbField in shemaTable)
                 {
-                    if ((dbField.ReadOnly == true) && (dbField.Name != "TPL_IDX"))
+                    if ((dbField.ReadOnly == false) && (dbField.Name != "TPL_IDX"))
                     {
                         listFields.Add(dbField.Name);
                     }
