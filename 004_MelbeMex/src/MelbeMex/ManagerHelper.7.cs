@@ -881,7 +881,7 @@ namespace MelbeMex
 
           string newMac = string.Empty;
 
-          if (Global.Params.Language == Languages.Slovenski)
+          if (Global.Params.Language == Languages.Slovenski || Global.Params.Language == Languages.English)
           {
             newMac = macSlo;
           }
