@@ -323,8 +323,8 @@ namespace MelbeMex.MatConvert
             parameters.Add(new ParametriSql("EL_CHANGESIDES", (object) lookupElement.ReadInteger(element.ElemKey, "ChangeSides", 0)));
             parameters.Add(new ParametriSql("EL_DEF_TEXTURE", (object) lookupElement.ReadInteger(element.ElemKey, "DefTexture", 1)));
             // The four characters map in order to the front, back, left and right edge CNC flags.
-            // Values shorter than four characters add none of these parameters.
-            string str8 = lookupElement.ReadString(element.ElemKey, "CncRobNadmera", "0000");
+            // Values shorter than four characters are padded with '0' up to four characters.
+            string str8 = lookupElement.ReadString(element.ElemKey, "CncRobNadmera", "0000").PadRight(4, '0');
             if (str8.Length >= 4)
             {
               parameters.Add(new ParametriSql("EL_EF_CNC", (object) str8.Substring(0, 1)));
