@@ -1352,7 +1352,7 @@ namespace MelbeMex.MatConvert
                     string veranda = luMat.ReadString(mat.MatKey, "DvigSpustPol", "");
                     if (veranda.StartsWith("#"))
                     {
-                        veranda.Remove(0);
+                        veranda = veranda.Remove(0, 1);
                     }
                     pMatholes.Add(new ParametriSql("MH_DIA", DBNull.Value));
                     pMatholes.Add(new ParametriSql("MH_DEP", DBNull.Value));
