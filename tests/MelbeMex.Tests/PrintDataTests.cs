@@ -121,5 +121,18 @@ namespace MelbeMex.Tests
                 }, Rows(data.SessionID));
             }
         }
+
+        [Fact]
+        public void MaterialWithoutADrillType_IsLoadedWhole()
+        {
+            Exec("UPDATE MATERIALS SET MAT_DRILL = NULL, MAT_FACT = 2 WHERE MAT_KEY = 'PDT_H'");
+            Material material = null;
+
+            List<string> shown = Dialogs.Closing(() => material = new Material("PDT_H"));
+
+            Assert.Empty(shown);
+            Assert.Equal(DrillTypes.None, material.MatDrill);
+            Assert.Equal(2, material.Factor);
+        }
     }
 }

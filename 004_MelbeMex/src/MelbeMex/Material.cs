@@ -331,7 +331,7 @@ namespace MelbeMex
 
                         OverDimEdgeM = MtConvert.StrToFloatCC(rdr["MAT_ED_M"].ToString());
 
-                        MatDrill = (DrillTypes)System.Convert.ToInt16(rdr["MAT_DRILL"].ToString());
+                        MatDrill = (DrillTypes)MtConvert.StrToInt(rdr["MAT_DRILL"].ToString());
 
                         FormatLen = MtConvert.StrToFloatCC(rdr["MAT_F_LEN"].ToString());
 
@@ -593,7 +593,7 @@ namespace MelbeMex
                                     {
                                         fact = 1;
                                     }
-                                    this.PriceCalcWU = this.PriceCalc / (decimal)this.Factor / fact;
+                                    this.PriceCalcWU = this.PriceCalc / (this.Factor == 0 ? 1 : (decimal)this.Factor) / fact;
                                 }
                                 rdr2.Close();
                             }
@@ -687,6 +687,7 @@ namespace MelbeMex
                                         }
                                         widGo = widMK;
                                     }
+                                    if (i > 20) i = 20;
                                 }
                                 else if (len <= lenMK)
                                 {
