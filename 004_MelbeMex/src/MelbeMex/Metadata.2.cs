@@ -50,9 +50,9 @@ namespace MelbeMex
 					MaterialLift material = Material.Create(list[i], null, null, 0m) as MaterialLift;
 					if (material != null && !string.IsNullOrEmpty(material.Desc))
 					{
-						// A hole with the "Alu" condition means this material was already updated,
-						// so rerunning adds no duplicate holes.
-						if (material.Holes.FirstOrDefault(h => h.Condition == "Alu") == null)
+						// A hole with the "Alu", "Alu,L" or "Alu,R" condition means this material was
+						// already updated, so rerunning adds no duplicate holes.
+						if (material.Holes.FirstOrDefault(h => h.Condition == "Alu" || h.Condition == "Alu,L" || h.Condition == "Alu,R") == null)
 						{
 							if (list[i].Contains("22S") || list[i].Contains("22L"))
 							{
