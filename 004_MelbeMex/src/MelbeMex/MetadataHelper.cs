@@ -213,7 +213,8 @@ namespace MelbeMex
                                 Image i = null;
                                 using (var memoryStreamI = new MemoryStream(pictureMaterials))
                                 {
-                                    i = Image.FromStream(memoryStreamI);
+                                    using (Image src = Image.FromStream(memoryStreamI))
+                                        i = new Bitmap(src);
                                 }
                                 // ResizeMinSize is called with 400 and 500; the result replaces
                                 // the original blob, so the full-size image is not kept.
@@ -584,10 +585,9 @@ namespace MelbeMex
                         dt.Columns.Add("IMG_ID", typeof(int));
                         dt.Columns.Add("IMG_FILE", typeof(string));
 
-                        // DISTINCT on IMG_FILE combined with ORDER BY IMG_ID is not guaranteed to
-                        // be accepted or ordered as intended by every Firebird version; the kept
-                        // id comes from the inner query below, not from this order.
-                        using (FbCommand commandFile = new FbCommand("SELECT DISTINCT(IMG_FILE) as IMG_FILE FROM IMAGES WHERE IMG_FILE is not null ORDER BY IMG_ID", connect1))
+                        // Files are grouped and ordered by their lowest IMG_ID; the kept id comes
+                        // from the inner query below, not from this order.
+                        using (FbCommand commandFile = new FbCommand("SELECT IMG_FILE as IMG_FILE FROM IMAGES WHERE IMG_FILE is not null GROUP BY IMG_FILE ORDER BY MIN(IMG_ID)", connect1))
                         using (FbDataReader readerFile = commandFile.ExecuteReader())
                         {
                             while (readerFile.Read())
