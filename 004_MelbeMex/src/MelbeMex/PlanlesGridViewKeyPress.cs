@@ -44,7 +44,7 @@ namespace MelbeMex {
                 ProcessDownKey(Keys.Down);
 
                 // On the last row there is no neighbour below, so nothing is swapped.
-                if(currentRow == RowCount - 1)
+                if(currentRow == RowCount - 1 || Rows[currentRow + 1].IsNewRow)
                     return true;
 
                 var currentRowItemId = System.Convert.ToInt16(Rows[currentRow].Cells["LIST_ID"].Value);
