@@ -28,6 +28,7 @@ namespace MelbeMex
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
+            base.OnKeyDown(e);
             // Ctrl+A toggles: the first press selects every item and the next one clears them.
             if (ModifierKeys == Keys.Control && e.KeyCode == Keys.A)
             {
@@ -46,6 +47,7 @@ namespace MelbeMex
 
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
+            base.OnMouseDoubleClick(e);
             // A double click shares the Ctrl+A toggle flag, so either input reverses what the
             // other did.
             if (!selectAll)
