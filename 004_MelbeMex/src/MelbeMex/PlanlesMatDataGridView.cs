@@ -18,6 +18,7 @@ namespace MelbeMex
             try
             {
                 Keys key = (keyData & Keys.KeyCode);
+                this.bShiftKey = (keyData & Keys.Shift) == Keys.Shift;
 
                 if (key == Keys.Enter)
                 {
