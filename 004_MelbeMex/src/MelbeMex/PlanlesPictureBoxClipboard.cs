@@ -133,6 +133,10 @@ namespace MelbeMex
 
             var data1 = Clipboard.GetDataObject() as DataObject;
             var msData = data1.GetData(typeof(byte[])) as byte[];
+            if (msData == null)
+            {
+                return;
+            }
             // The text format carries the UP_IS_WMF flag that Copy put next to the bytes, so the
             // stored bytes and the flag always travel together.
             var isWmf = data1.GetText();
@@ -393,7 +397,7 @@ namespace MelbeMex
         {
             using (FbCommand cmdImages = new FbCommand("SELECT IMG_BLOB, IMG_ID FROM IMAGES WHERE IMG_BLOB = @IMG_BLOB", connect))
             {
-                cmdImages.Parameters.Add("@IMG_BLOB", FbDbType.Array).Value = pictureMaterials;
+                cmdImages.Parameters.Add("@IMG_BLOB", FbDbType.Binary).Value = pictureMaterials;
                 using (FbDataReader readImages = cmdImages.ExecuteReader())
                 {
                     if (readImages.Read() == true)
