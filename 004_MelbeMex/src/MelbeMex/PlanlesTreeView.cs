@@ -171,13 +171,15 @@ namespace MelbeMex
                     subnode.Checked = currentNode.Checked;
                 }
             }
-            else if (currentNode.Parent != null)
+            currentNode = e.Node;
+            if (currentNode.Parent != null)
             {
                 // subnode ==> false,then his parent should be false
                 if (!currentNode.Checked)
                 {
                     dontRecurse = true;
-                    currentNode.Parent.Checked = false;
+                    for (TreeNode p = currentNode.Parent; p != null; p = p.Parent)
+                        p.Checked = false;
                     dontRecurse = false;
                 }
                 else  //set parent check according to children node situation : use define variable:ischecked 
@@ -186,14 +188,19 @@ namespace MelbeMex
                     isChecked = true;
                     // The parent is checked only when all of its children are checked; one
                     // unchecked sibling leaves the parent as it is.
-                    foreach (TreeNode n in currentNode.Parent.Nodes)
+                    TreeNode child = currentNode;
+                    while (isChecked && child.Parent != null)
                     {
-                        if (n != currentNode && n.Checked == false)
-                            isChecked = false;
-                    }
-                    if (isChecked == true)
-                    {
-                        currentNode.Parent.Checked = true;
+                        foreach (TreeNode n in child.Parent.Nodes)
+                        {
+                            if (n != child && n.Checked == false)
+                                isChecked = false;
+                        }
+                        if (isChecked == true)
+                        {
+                            child.Parent.Checked = true;
+                        }
+                        child = child.Parent;
                     }
 
                     dontRecurse = false;
