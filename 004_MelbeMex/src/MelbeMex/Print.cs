@@ -177,9 +177,8 @@ namespace MelbeMex
                         // be set first; with the numbers above it is 122 - 100 = 22.
                         dtPositionData.Rows[i]["VAT"] = VelraLin.MtConvert.StrToFloatCC(dtPositionData.Rows[i]["ADI_VALUE"].ToString(),0) - VelraLin.MtConvert.StrToFloatCC(dtPositionData.Rows[i]["TOTAL"].ToString(),0);
                         // CALCVAT is the VAT share of the gross value in percent, 22 * 100 / 122 ≈
-                        // 18.03, not the nominal rate. It divides by ADI_VALUE, so a zero or empty
-                        // value reaches the division.
-                        dtPositionData.Rows[i]["CALCVAT"] = (VelraLin.MtConvert.StrToFloatCC(dtPositionData.Rows[i]["VAT"].ToString(),0) * 100) / VelraLin.MtConvert.StrToFloatCC(dtPositionData.Rows[i]["ADI_VALUE"].ToString(),0);
+                        // 18.03, not the nominal rate. A zero or empty ADI_VALUE gives 0.
+                        dtPositionData.Rows[i]["CALCVAT"] = VelraLin.MtConvert.StrToFloatCC(dtPositionData.Rows[i]["ADI_VALUE"].ToString(),0) == 0 ? 0 : (VelraLin.MtConvert.StrToFloatCC(dtPositionData.Rows[i]["VAT"].ToString(),0) * 100) / VelraLin.MtConvert.StrToFloatCC(dtPositionData.Rows[i]["ADI_VALUE"].ToString(),0);
                         i++;
                     }
 
@@ -259,8 +258,8 @@ namespace MelbeMex
                 propQuery = sPropQuery;
                 propQuery2 = sPropQuery2;
                 report = new FastReport.Report();
-                // Preview2 does not copy Order into order, so the OrderData query in Prepare2 uses
-                // the value left by an earlier call.
+                // Order is copied into order, so the OrderData query in Prepare2 uses the current key.
+                order = Order;
                 reportName = ReportName;
 
                 if (Prepare2(ReportType.Show))
