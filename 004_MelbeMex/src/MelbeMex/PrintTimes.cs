@@ -145,13 +145,13 @@ namespace MelbeMex
                         sPropQuery = lNewPart + " ,WORKERS.WORK_GROUP " + lLastPart;
                     }
 
-                    // GROUP BY must list ordinal column numbers ending in a number: for "GROUP BY
-                    // 1,2" this adds ",3" for the new column. A bare "GROUP BY 1" has no comma, so
-                    // ix is -1 and the whole tail is parsed, which throws. Names instead of
-                    // numbers also throw.
+                    // When GROUP BY ends in an ordinal column number, for "GROUP BY 1,2" this adds
+                    // ",3" for the new column; a bare "GROUP BY 1" adds ",2". When it ends in a
+                    // name, the group column is added by name.
                     int ix = lPartGroup.LastIndexOf(',');
-                    int xL = System.Convert.ToInt16(lPartGroup.Substring(ix + 1)) + 1;
-                    lPartGroup = lPartGroup + "," + xL;
+                    string lTail = ix >= 0 ? lPartGroup.Substring(ix + 1) : lPartGroup.Substring(lPartGroup.IndexOf("GROUP BY") + 8);
+                    short xS;
+                    lPartGroup = lPartGroup + "," + (short.TryParse(lTail, out xS) ? (xS + 1).ToString() : "WORKERS.WORK_GROUP");
                 }
             }
 
