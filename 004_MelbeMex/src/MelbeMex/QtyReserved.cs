@@ -27,6 +27,8 @@ namespace MelbeMex
             DataTable TableInv = new DataTable();
             double Result = 0.0;
             
+            Table.Clear();
+            Table.Columns.Clear();
             Table.Columns.Add("MDL_ORDER_NR", Type.GetType("System.String"));
             Table.Columns.Add("MDL_QTY", Type.GetType("System.Decimal"));
             Table.Columns.Add("MST_QTY1", Type.GetType("System.Decimal"));
