@@ -93,13 +93,14 @@ namespace MelbeMex
                 conn.Open();
                 string query = " SELECT MD_DATE FROM MATERIALDOC " +
                                " INNER JOIN MATERIALDOCLINE ON MATERIALDOC.MD_ID = MATERIALDOCLINE.MDL_MD_ID " +
-                               " WHERE MD_TYPE = 1 AND MDL_MAT_KEY = @MAT_KEY AND CAST(MD_DATE as DATE) > @MD_DATE AND EXTRACT(YEAR from MD_DATE) = " + year;
+                               " WHERE MD_TYPE = 1 AND MDL_MAT_KEY = @MAT_KEY AND CAST(MD_DATE as DATE) > @MD_DATE AND EXTRACT(YEAR from MD_DATE) = " + year +
+                               " ORDER BY MATERIALDOC.MD_DATE";
                 var cmd = new FbCommand(query, conn);
                 cmd.Parameters.AddWithValue("@MAT_KEY", (object)matKey ?? string.Empty);
                 cmd.Parameters.AddWithValue("@MD_DATE", d.Date);
                 var reader = cmd.ExecuteReader();
-                // Only the first row is used and the query has no ORDER BY, so "first" depends on
-                // the row order Firebird returns. Comparing cast dates means a receipt on the same
+                // Only the first row is used and the query orders by date, so it is the earliest
+                // later receipt. Comparing cast dates means a receipt on the same
                 // day does not count as later.
                 if (reader.Read())
                 {
