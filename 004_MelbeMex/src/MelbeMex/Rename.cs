@@ -65,6 +65,7 @@ namespace MelbeMex
                         catch
                         {
                             transaction.Rollback();
+                            throw;
                         }
                     }
                     transaction.Commit();
