@@ -317,14 +317,14 @@ namespace MelbeMex
                                 // "SELECT [a] FROM T ".
                                 if (sql1.Contains("[") || sql1.Contains("]"))
                                 {
-                                    if (!sql1.ToUpper().Contains("GROUP BY"))
+                                    if (!sql1.ToUpper().Contains("GROUP BY") && sql1.ToUpper().Contains("WHERE"))
                                     {
                                         sql1 = sql1.Substring(0, sql1.ToUpper().IndexOf("WHERE"));
                                     }
                                 }
                                 if (sql2.Contains("[") || sql2.Contains("]"))
                                 {
-                                    if (!sql2.ToUpper().Contains("GROUP BY"))
+                                    if (!sql2.ToUpper().Contains("GROUP BY") && sql2.ToUpper().Contains("WHERE"))
                                     {
                                         sql2 = sql2.Substring(0, sql2.ToUpper().IndexOf("WHERE"));
                                     }
@@ -336,7 +336,7 @@ namespace MelbeMex
                                 // rewritten at most once.
                                 if (sql1.Contains("[") || sql1.Contains("]"))
                                 {
-                                    if (sql1.ToUpper().Contains("GROUP BY"))
+                                    if (sql1.ToUpper().Contains("GROUP BY") && sql1.ToUpper().Contains("WHERE"))
                                     {
                                         sql1 = sql1.Substring(0, sql1.ToUpper().IndexOf("WHERE")) + " " +
                                             sql1.Substring(sql1.ToUpper().IndexOf("GROUP BY"), (sql1.Length - sql1.ToUpper().IndexOf("GROUP BY")));
@@ -344,7 +344,7 @@ namespace MelbeMex
                                 }
                                 if (sql2.Contains("[") || sql2.Contains("]"))
                                 {
-                                    if (sql2.ToUpper().Contains("GROUP BY"))
+                                    if (sql2.ToUpper().Contains("GROUP BY") && sql2.ToUpper().Contains("WHERE"))
                                     {
                                         sql2 = sql2.Substring(0, sql2.ToUpper().IndexOf("WHERE")) + " " +
                                             sql2.Substring(sql2.ToUpper().IndexOf("GROUP BY"), (sql2.Length - sql2.ToUpper().IndexOf("GROUP BY")));
