@@ -35,6 +35,8 @@ namespace MelbeMex
 				frm.UseWaitCursor = true;
 				// Lets the wait cursor show before the blocking lookup and download below.
 				Application.DoEvents();
+				try
+				{
 
 				// Article 12345 gives key "SCH_12345"; the prefix keeps these keys apart from
 				// other materials.
@@ -185,6 +187,11 @@ namespace MelbeMex
 
 
 				return matKey;
+				}
+				finally
+				{
+					frm.UseWaitCursor = false;
+				}
 			}
 
 			return string.Empty;
