@@ -63,5 +63,17 @@ namespace MelbeMex.Tests
             // A file that is not there is no error.
             Assert.Null(XmlSettings.ReadFromXmlFile(file + ".none", typeof(List<Parameter>)));
         }
+
+        [Fact]
+        public void ScriptWrite_LeavesAnUnreadableScriptAsItIs_AndStartsAnEmptyOne()
+        {
+            File.WriteAllText(file, "not a script");
+            Assert.Throws<InvalidOperationException>(() => Script.Write(new Script.Data { Key = "M1" }, file));
+            Assert.Equal("not a script", File.ReadAllText(file));
+
+            File.WriteAllText(file, "");
+            Script.Write(new Script.Data { Key = "M1" }, file);
+            Assert.Equal("M1", Assert.Single(Script.Read(file).DataList).Key);
+        }
     }
 }

@@ -67,12 +67,16 @@ namespace MelbeMex
         public static void Write(Data data, string filePath)
         {   
             // Appends to the existing script by reading the whole file, adding the entry and
-            // rewriting the file. A missing or unreadable file starts a new list instead.
+            // rewriting the file. A missing or empty file starts a new list instead.
             MTDScript mds = Read(filePath);
-            // An unreadable file also gives null here, so its earlier contents are replaced by a
-            // list holding only the new entry.
+            // An unreadable file also gives null here; it is left untouched and an exception is
+            // thrown so its earlier contents are not replaced.
             if (mds == null)
             {
+                if (System.IO.File.Exists(filePath) && new System.IO.FileInfo(filePath).Length > 0)
+                {
+                    throw new InvalidOperationException("Script file could not be read: " + filePath);
+                }
                 mds = new MTDScript();
                 mds.DataList = new List<Data>();
             }
