@@ -174,6 +174,7 @@ namespace MelbeMex
             {
                 if (reader != null) reader.Close();
                 if (command != null) command.Dispose();
+                writer.Dispose();
                 connect.Dispose();
                 formProgress.Dispose();
             }
