@@ -97,6 +97,12 @@ namespace MelbeMex
             Boolean exist = RecordExist(cmd);
             FbTransaction FbTrans = cmd.Connection.BeginTransaction();
             cmd.Transaction = FbTrans;
+            sCmdUpdate = new StringBuilder();
+            sCmdPrepareUpdate = new StringBuilder();
+            sCmdEndPrepareUpdate = new StringBuilder();
+            sCmdInsert = new StringBuilder();
+            sCmdPrepareInsert = new StringBuilder();
+            sCmdEndPrepareInsert = new StringBuilder();
 
             if (exist)
             {
