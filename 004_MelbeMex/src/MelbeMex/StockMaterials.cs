@@ -402,7 +402,7 @@ namespace MelbeMex
             {
                 // A hole counts as a colour option when its material key contains the "###"
                 // placeholder.
-                return this.Holes.FirstOrDefault(h => h.MatKey.Contains("###")) != null ? true : false;
+                return this.Holes.FirstOrDefault(h => h.MatKey != null && h.MatKey.Contains("###")) != null ? true : false;
             }
         }
 
