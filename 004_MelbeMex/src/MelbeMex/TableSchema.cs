@@ -69,7 +69,7 @@ namespace MelbeMex
                             else if (dBfield.Type.Name == "Byte[]")
                             {
                                 dBfield.SimpleType = DBsimpleTypes.Blob;
-                                dBfield.FbDbType = FbDbType.Array;
+                                dBfield.FbDbType = FbDbType.Binary;
                             }
                             else
                             {
