@@ -1872,5 +1872,31 @@ namespace MTpro.Tests
                 Assert.Equal(1L, OtherSql(other, "SELECT COUNT(*) FROM TEMPLATES WHERE TPL_DESC = @p0 AND TPL_TYPE = 3", desc));
             });
         }
+
+        [Fact]
+        public void Receipts_DateTypedWithATwoDigitYear_KeepsThatYear()
+        {
+            int id = (int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE");
+            Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, 1, 0, @p2)", id, "PRV-" + id, DateTime.Today);
+            string read = null;
+            try
+            {
+                var shown = Open("btnAcceptance", form =>
+                {
+                    var box = Field<TextBox>(form, "textMD_DEL_DATE");
+                    // 1 January, whichever order the culture reads day and month in.
+                    box.Text = "010124";
+                    typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
+                    read = box.Text;
+                });
+
+                Shown(new[] { "FormData", "FormAcceptance" }, shown);
+                Assert.Equal("01.01.2024", read);
+            }
+            finally
+            {
+                Host.Sql("DELETE FROM MATERIALDOC WHERE MD_ID = @p0", id);
+            }
+        }
     }
 }

@@ -63,9 +63,9 @@ namespace MelbeMex
 						else
 						{
 							// Without a dot, "0909" or "090902" keeps the first four digits as day
-							// and month; the last two of a six-digit entry are dropped and the
-							// current year is used.
-							this.Text = this.Text.Substring(0, 2) + "." + this.Text.Substring(2, 2) + "." + System.DateTime.Now.Year;
+							// and month; the last two of a six-digit entry are the year, and a
+							// four-digit entry gets the current year.
+							this.Text = this.Text.Substring(0, 2) + "." + this.Text.Substring(2, 2) + "." + (this.Text.Length == 6 ? this.Text.Substring(4, 2) : System.DateTime.Now.Year.ToString());
 						}
 					}
 					else if (this.Text.Length == 5)
