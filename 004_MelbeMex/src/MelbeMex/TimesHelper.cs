@@ -31,6 +31,8 @@ namespace MelbeMex
                     // regardless of session or user.
                     SqlFunc.ExecuteCmdSql("DELETE FROM LISTTIMES");
                     workersList.Clear();
+                    fromDate = fromDate ?? "";
+                    toDate = toDate ?? "";
 
                     int weekday = 0;
                     var nightBegin = Global.SettingsData.NightWorkBeg;
@@ -148,6 +150,7 @@ namespace MelbeMex
 
                             paupa = dtPauseP.TimeOfDay.Hours + (Convert.ToDouble(dtPauseP.TimeOfDay.Minutes) / 60);
                             paunp = dtPauseN.TimeOfDay.Hours + (Convert.ToDouble(dtPauseN.TimeOfDay.Minutes) / 60);
+                            var paunpLeft = paunp;
                             // Both windows must be rebuilt for every row, because they are
                             // anchored to that row's begin date. The ref values carry the previous
                             // row's dates in, but only their hour and minute are reused.
@@ -164,9 +167,10 @@ namespace MelbeMex
                                 if (doFinish > nightEnd)
                                 {
                                     night += (SecondsBetween(doBegin, nightEnd) / 3600.0);
-                                    // The unpaid pause is subtracted from every bucket the entry
-                                    // is split into here.
-                                    night -= paunp;
+                                    // The unpaid pause is subtracted only from the first bucket
+                                    // the entry is split into.
+                                    night -= paunpLeft;
+                                    paunpLeft = 0;
                                     doBegin = nightEnd;
                                 }
                                 else
@@ -192,7 +196,8 @@ namespace MelbeMex
                                 // minute so it counts up to midnight.
                                 if (doFinish == endOfDay)
                                     night += (1.0 / 60);
-                                night -= paunp;
+                                night -= paunpLeft;
+                                paunpLeft = 0;
                                 doFinish = nightBegin;
                             }
 
@@ -206,13 +211,15 @@ namespace MelbeMex
                                     if (doFinish > schFrom)
                                     {
                                         ovtime += (SecondsBetween(doBegin, schFrom) / 3600.0);  //vsi delavni casi izven normalnega delovnika
-                                        ovtime -= paunp;
+                                        ovtime -= paunpLeft;
+                                        paunpLeft = 0;
                                         doBegin = schFrom;
                                     }
                                     else
                                     {
                                         ovtime += (SecondsBetween(doBegin, doFinish) / 3600.0);
-                                        ovtime -= paunp;
+                                        ovtime -= paunpLeft;
+                                        paunpLeft = 0;
                                         beforeSchedule = true;
                                     }
                                 }
@@ -229,13 +236,15 @@ namespace MelbeMex
                                 if (!afterSchedule)
                                 {
                                     ovtime += (SecondsBetween(schTo, doFinish) / 3600.0);//vsi delavni casi izven normalnega delovnika
-                                    ovtime -= paunp;
+                                    ovtime -= paunpLeft;
+                                    paunpLeft = 0;
                                     doFinish = schTo;
                                 }
                                 else
                                 {
                                     ovtime += (SecondsBetween(doBegin, doFinish) / 3600.0);//vsi delavni casi izven normalnega delovnika
-                                    ovtime -= paunp;
+                                    ovtime -= paunpLeft;
+                                    paunpLeft = 0;
                                 }
                             }
 
@@ -254,7 +263,8 @@ namespace MelbeMex
                                     // the first write to norm. For example, 07:00–15:00 with a 0.5
                                     // h paid pause and no unpaid pause gives 7.5.
                                     norm = (SecondsBetween(doBegin, doFinish) / 3600.0);
-                                    norm -= paunp;
+                                    norm -= paunpLeft;
+                                    paunpLeft = 0;
                                     norm -= paupa;
                                 }
                             }
