@@ -313,7 +313,7 @@ namespace MelbeMex
                             // The row grows to 66 pixels. The thumbnail is 5 pixels shorter, 61
                             // pixels, so it fits inside the row borders.
                             row.Height = 66;
-                            Image pic1 = Image.FromFile(picture);
+                            using (Image pic1 = Image.FromFile(picture))
                             if (pic1 != null)
                             {
                                 Image pic2 = pic1.GetThumbnailImage(dataGridView1.Columns["IMG_BLOB"].Width, row.Height - 5, null, IntPtr.Zero);
@@ -592,7 +592,7 @@ namespace MelbeMex
 
                             if (File.Exists(picture))
                             {
-                                Image pic1 = Image.FromFile(picture);
+                                using (Image pic1 = Image.FromFile(picture))
                                 if (pic1 != null)
                                 {
                                     var row = dataGridView1.Rows[e.RowIndex];
