@@ -312,9 +312,7 @@ namespace MelbeMex
                     rowindex++;
                 }
 
-                // AcceptChanges marks the restored values as unchanged, so an undo does not show
-                // as a pending edit of its own.
-                formOrders.dataSet1.ORDERS.AcceptChanges();
+                // The restored values stay as pending changes, so the next save writes them.
                 // The button state is recalculated before the flag is cleared, so it reflects the
                 // index that undo or redo has just moved.
                 UpdateBtnStatusOrders();
@@ -394,7 +392,6 @@ namespace MelbeMex
                     rowindex++;
                 }
 
-                formOrders.dataSet1.ORELEMENTS.AcceptChanges();
                 UpdateBtnOrElementsStatus();
                 undoRedoOrElements = false;
             }
@@ -471,7 +468,6 @@ namespace MelbeMex
                     rowindex++;
                 }
 
-                formOrders.dataSet1.ORPOSITIONS.AcceptChanges();
                 UpdateBtnPositionsStatus();
                 undoRedoOrPositions = false;
             }
@@ -557,7 +553,6 @@ namespace MelbeMex
                 rowindex++;
             }
 
-            formOrders.dataSet1.ORELEMEXTRAMAT.AcceptChanges();
             UpdateBtnOrElemExtraMatStatus();
             undoRedoOrElemExtraMat = false;
 
@@ -1082,8 +1077,7 @@ namespace MelbeMex
             }
         }
         /// <summary>
-        /// This records an extra-material cell edit. There is no stack-count guard here, so an
-        /// empty stack makes ElementAt throw.
+        /// This records an extra-material cell edit. Nothing is recorded while the stack is empty.
         /// </summary>
         public static void ORELEMEXTRAMAT_CellValidated(FormOrders formOrders)
         {
@@ -1091,6 +1085,10 @@ namespace MelbeMex
             {
                 UpdateBtnOrElemExtraMatStatus();
                 if (undoRedoOrElemExtraMat)
+                {
+                    return;
+                }
+                if (stackOrElemExtraMat.Count == 0)
                 {
                     return;
                 }
