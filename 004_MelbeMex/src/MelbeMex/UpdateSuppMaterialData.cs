@@ -513,6 +513,7 @@ namespace MelbeMex
                         matKey = matKey.Replace("/", "_");
 
                         bool isBL = false;
+                        string bLPrefix = string.Empty;
                         string unicaTable = string.Empty;
                         if (suppKey == "STARMAN")
                         {
@@ -535,7 +536,7 @@ namespace MelbeMex
                                         if (grupa.StartsWith("5.") || grupa.StartsWith("5,"))
                                         {
                                             unicaTable = NazivSmp.Parse(' ', 0);
-                                            magerialPrefix = "BL_";
+                                            bLPrefix = "BL_";
                                             isBL = true;
                                         }
                                     }
@@ -546,7 +547,7 @@ namespace MelbeMex
                         if (!string.IsNullOrEmpty(unicaTable))
                         {
                             // For example, ST_123 with first word XYZ becomes BL_123 XYZ.
-                            matKey = matKey.Replace("ST_", magerialPrefix) + " " + unicaTable;
+                            matKey = matKey.Replace("ST_", bLPrefix) + " " + unicaTable;
                         }
 
                         string supplierArticle = string.Empty;
@@ -905,7 +906,7 @@ namespace MelbeMex
                             row["MS_MAT_DESC"] = reader["MS_MAT_DESC"].ToString();
                             row["MS_PRICE"] = MtConvert.StrToFloatCC(reader["MS_PRICE"].ToString());
                             row["MS_PRICE_CALC"] = MtConvert.StrToFloatCC(reader["MS_PRICE_CALC"].ToString());
-                            row["MS_DATE"] = Convert.ToDateTime(reader["MS_DATE"].ToString());
+                            row["MS_DATE"] = reader["MS_DATE"] == DBNull.Value ? (object)DBNull.Value : Convert.ToDateTime(reader["MS_DATE"].ToString());
                             row["MS_DISCOUNT"] = MtConvert.StrToFloatCC(reader["MS_DISCOUNT"].ToString());
                             row["MS_DISCOUNT_2"] = MtConvert.StrToFloatCC(reader["MS_DISCOUNT_2"].ToString());
                             row["MS_DISCOUNT_3"] = MtConvert.StrToFloatCC(reader["MS_DISCOUNT_3"].ToString());
