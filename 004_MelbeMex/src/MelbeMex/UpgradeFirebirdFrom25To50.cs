@@ -58,7 +58,7 @@ namespace MelbeMex
 
                 if (!BackupDatabase(backupProgram,
                     Path.Combine(dbDirectoryName, dbName),
-                    Path.Combine(dbDirectoryName, dbName.Replace(".fdb", ".fbk").Replace(".FDB", ".fbk")),
+                    Path.Combine(dbDirectoryName, Path.ChangeExtension(dbName, ".fbk")),
                     "SYSDBA", "masterkey"))
                 {
                     MessageBoxes.ShowInfo("Backup ni uspel!");
@@ -218,7 +218,11 @@ namespace MelbeMex
                     }
                 }
             }
-            Directory.Delete(Path.Combine(Global.Params.AppPath, "udf"));
+            string udfPath = Path.Combine(Global.Params.AppPath, "udf");
+            if (Directory.Exists(udfPath) && Directory.GetFileSystemEntries(udfPath).Length == 0)
+            {
+                Directory.Delete(udfPath);
+            }
         }
 #endif
 
