@@ -117,11 +117,10 @@ namespace MelbeMex
                     conn.Open();
                     using (FirebirdSql.Data.FirebirdClient.FbDataReader rsWor = cmd.ExecuteReader())
                     {
-                        if (rsWor.Read())
+                        if (rsWor.Read() && !(rsWor["WORK_LAST_OPER"] is DBNull))
                         {
                             // The value goes through a string round trip, so it parses under the
-                            // current culture; a NULL column becomes an empty string and
-                            // Convert.ToDateTime throws on it.
+                            // current culture; a NULL column leaves the result at its default.
                             result = Convert.ToDateTime(rsWor["WORK_LAST_OPER"].ToString());
                         }
                         rsWor.Close();
