@@ -334,5 +334,28 @@ namespace MelbeMex.Tests
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void SaveOfANewOrderLine_KeepsItsPriceAndItsCalculatedPrice()
+        {
+            const int id = 990001;
+            var lines = new dsMaterials.MATORDERDETDataTable();
+            dsMaterials.MATORDERDETRow line = lines.NewMATORDERDETRow();
+            line.MOD_ID = id;
+            line.MOD_MO_KEY = "MMTEST-MO";
+            line.MOD_PRICE = 10m;
+            line.MOD_PRICE_CALC = 12m;
+            lines.AddMATORDERDETRow(line);
+            try
+            {
+                Assert.Equal(1, new MelbeMex.dsMaterialsTableAdapters.MATORDERDETTableAdapter().Update(lines));
+                Assert.Equal(10m, Convert.ToDecimal(Scalar("SELECT MOD_PRICE FROM MATORDERDET WHERE MOD_ID = @p0", id)));
+                Assert.Equal(12m, Convert.ToDecimal(Scalar("SELECT MOD_PRICE_CALC FROM MATORDERDET WHERE MOD_ID = @p0", id)));
+            }
+            finally
+            {
+                Exec("DELETE FROM MATORDERDET WHERE MOD_ID = @p0", id);
+            }
+        }
     }
 }

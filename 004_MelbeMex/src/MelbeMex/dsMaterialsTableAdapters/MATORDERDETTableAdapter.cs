@@ -226,7 +226,7 @@ namespace MelbeMex.dsMaterialsTableAdapters {
                 "                         MOD_SUPP_COST, MOD_QTY_STR, MOD_SUPP_REM, MOD_DESCS, MOD_REMARK, MOD_DEL_TERM, MOD_QTY_ORDER, MOD_QTY_CALC, MOD_BATCH_NR, MOD_QTY_DELIVERY, MOD_PRICE_CALC)\r\n" +
                 "VALUES        (@MOD_ID, @MOD_MO_KEY, @MOD_SUPP, @MOD_MAT, @MOD_QTY, @MOD_DISC1, @MOD_DISC2, @MOD_DISC3, @MOD_DISC4, @MOD_PRICE, @MOD_IDX, @MOD_ORDER_NR, @MOD_MAT_SUPP_NR, \r\n" +
                 "                         @MOD_STATUS, @MOD_ADDCHGP, @MOD_SUPP_COST, @MOD_QTY_STR, @MOD_SUPP_REM, @MOD_DESCS, @MOD_REMARK, @MOD_DEL_TERM, @MOD_QTY_ORDER, @MOD_QTY_CALC, @MOD_BATCH_NR, \r\n" +
-                "                         @MOD_QTY_DELIVERY, @MOD_PRICE)";
+                "                         @MOD_QTY_DELIVERY, @MOD_PRICE_CALC)";
             this._adapter.InsertCommand.CommandType = global::System.Data.CommandType.Text;
             param = new global::FirebirdSql.Data.FirebirdClient.FbParameter();
             // MOD_ID is supplied by the caller, not generated here. A key that already exists is
@@ -295,9 +295,8 @@ namespace MelbeMex.dsMaterialsTableAdapters {
             param.DbType = global::System.Data.DbType.Decimal;
             param.Size = 8;
             param.IsNullable = true;
-            // This parameter reads its row value from the MOD_PRICE_CALC column of the DataTable,
-            // not from MOD_PRICE.
-            param.SourceColumn = "MOD_PRICE_CALC";
+            // This parameter reads its row value from the MOD_PRICE column of the DataTable.
+            param.SourceColumn = "MOD_PRICE";
             this._adapter.InsertCommand.Parameters.Add(param);
             param = new global::FirebirdSql.Data.FirebirdClient.FbParameter();
             param.ParameterName = "@MOD_IDX";
@@ -396,6 +395,13 @@ namespace MelbeMex.dsMaterialsTableAdapters {
             param.Size = 8;
             param.IsNullable = true;
             param.SourceColumn = "MOD_QTY_DELIVERY";
+            this._adapter.InsertCommand.Parameters.Add(param);
+            param = new global::FirebirdSql.Data.FirebirdClient.FbParameter();
+            param.ParameterName = "@MOD_PRICE_CALC";
+            param.DbType = global::System.Data.DbType.Decimal;
+            param.Size = 8;
+            param.IsNullable = true;
+            param.SourceColumn = "MOD_PRICE_CALC";
             this._adapter.InsertCommand.Parameters.Add(param);
             this._adapter.UpdateCommand = new global::FirebirdSql.Data.FirebirdClient.FbCommand();
             this._adapter.UpdateCommand.Connection = this.Connection;
@@ -1047,6 +1053,8 @@ namespace MelbeMex.dsMaterialsTableAdapters {
             else {
                 ((global::FirebirdSql.Data.FirebirdClient.FbParameter)(this.Adapter.InsertCommand.Parameters[24])).Value = global::System.DBNull.Value;
             }
+            // This method has no MOD_PRICE_CALC argument, so the calculated price starts as the price.
+            ((global::FirebirdSql.Data.FirebirdClient.FbParameter)(this.Adapter.InsertCommand.Parameters[25])).Value = ((global::FirebirdSql.Data.FirebirdClient.FbParameter)(this.Adapter.InsertCommand.Parameters[9])).Value;
             // The connection is opened only if it is not already open, and the prior state is
             // recorded before that.
             global::System.Data.ConnectionState previousConnectionState = this.Adapter.InsertCommand.Connection.State;
