@@ -310,6 +310,10 @@ namespace MelbeMex
                             {
                                 WorkerKey = t.ToString().PadLeft(3, '0');
                             }
+                            else
+                            {
+                                WorkerKey = t.ToString();
+                            }
                         }
                         else
                         {
