@@ -122,7 +122,7 @@ namespace Obdevan
                     if (formOrders.dgvMELUZN.Columns[e.ColumnIndex].DataPropertyName == "MZN_CUST")
                     {
                         DataGridViewRow row = formOrders.dgvMELUZN.Rows[formOrders.dgvMELUZN.CurrentCell.RowIndex];
-                        CellValue2.Value2 = row.Cells["MZN_CUST"].Value.ToString();
+                        CellValue2.Value2 = Convert.ToString(row.Cells["MZN_CUST"].Value);
                         using (FormLookup formlookup = new FormLookup(LookupTypes.LookupCustomers, null))
                         {
                             if (formlookup.ShowDialog() == DialogResult.OK)
@@ -305,11 +305,12 @@ namespace Obdevan
                         }
 
                         // DBNull cells read as an empty string, so an empty state counts as 0.
-                        // Rows in neither state only get a white selection colour; their back
-                        // colour is not set here.
+                        // Rows in neither state get a white selection colour, and their back
+                        // colour goes back to the grid default.
                         if (((status == "0") || (String.IsNullOrEmpty(status)))
                             && ((statusTransfer == "0") || (String.IsNullOrEmpty(statusTransfer))))
                         {
+                            row.DefaultCellStyle.BackColor = Color.Empty;
                             row.DefaultCellStyle.SelectionBackColor = Color.White;
                         }
                     }
