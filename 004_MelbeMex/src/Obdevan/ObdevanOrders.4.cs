@@ -47,9 +47,9 @@ namespace Obdevan
 				formOrders.dgvMELUZN.Columns[formOrders.dgvMELUZN.CurrentCell.ColumnIndex].DataPropertyName == "MZN_PROFIL" ||
 				formOrders.dgvMELUZN.Columns[formOrders.dgvMELUZN.CurrentCell.ColumnIndex].DataPropertyName == "MZN_OPOMBA1")
 			{
-				// Only one pick list is visible at a time; the previous one is hidden before the
+				// Only one pick list is visible at a time; the previous one is disposed before the
 				// field is given a new list.
-				if (listBox != null) listBox.Hide();
+				if (listBox != null) listBox.Dispose();
 				listBox = new ListBox();
 
 				listBox.MouseMove += new MouseEventHandler(listBox_MouseMove);
