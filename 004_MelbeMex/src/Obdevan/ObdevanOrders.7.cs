@@ -51,9 +51,9 @@ namespace Obdevan
                 formOrders.dgvMELUDN.Columns[formOrders.dgvMELUDN.CurrentCell.ColumnIndex].DataPropertyName == "MDN_PROFIL" ||
                 formOrders.dgvMELUDN.Columns[formOrders.dgvMELUDN.CurrentCell.ColumnIndex].DataPropertyName == "MDN_OPOMBA1")
             {
-                // Only one pick list is visible at a time. The previous one is hidden before the
+                // Only one pick list exists at a time. The previous one is released before the
                 // field is pointed at a new list.
-                if (listBox != null) listBox.Hide();
+                if (listBox != null) listBox.Dispose();
 
                 listBox = new ListBox();
                 listBox.MouseMove += listBox_MouseMove;
