@@ -216,9 +216,9 @@ FROM MELUDN GROUP BY MDN_OR_KEY", fbConnection))
                 {
                     using (FbDataReader myReader = myCommand.ExecuteReader())
                     {
+                        dataTableObdevanDnOdprema = new DataTable();
                         if (myReader.HasRows)
                         {
-                            dataTableObdevanDnOdprema = new DataTable();
                             dataTableObdevanDnOdprema.Load(myReader);
 
                         }
@@ -298,7 +298,7 @@ FROM MELUDN GROUP BY MDN_OR_KEY", fbConnection))
                 {
                     currentMELUZNRow["MZN_PODBOJ"] = 2;
                 }
-                // Copies and new rows take the generator value plus one as their index.
+                // Copies and new rows take the next generator value as their index.
                 currentMELUZNRow["MZN_IDX"] = GetLastMZN_IDX();
                 formOrders.dgvMELUZN.CurrentCell = formOrders.dgvMELUZN["MZN_CUST", formOrders.dgvMELUZN.CurrentCell.RowIndex];
                 formOrders.dgvMELUZN.DataSource = formOrders.mELUZNBindingSource;
@@ -329,11 +329,11 @@ FROM MELUDN GROUP BY MDN_OR_KEY", fbConnection))
                 using (FbConnection fbConnection = new FbConnection(MelbeMex.Global.DB.ConnectionString))
                 {
                     fbConnection.Open();
-                    // GEN_ID with a step of 0 reads the generator's current value without
-                    // advancing it. The method returns that value plus one, so a generator at 41
-                    // gives 42. An empty result gives 1, and a failure shows the error and returns
+                    // GEN_ID with a step of 1 advances the generator and reads its new value.
+                    // The method returns that value, so a generator at 41 gives 42. An empty
+                    // result gives 0, and a failure shows the error and returns
                     // 0.
-                    using (FbCommand myCommand = new FbCommand("SELECT GEN_ID(G$_MZN_IDX, 0) as MZN_IDX FROM RDB$DATABASE", fbConnection))
+                    using (FbCommand myCommand = new FbCommand("SELECT GEN_ID(G$_MZN_IDX, 1) as MZN_IDX FROM RDB$DATABASE", fbConnection))
                     {
                         using (FbDataReader myReader = myCommand.ExecuteReader())
                         {
@@ -353,7 +353,7 @@ FROM MELUDN GROUP BY MDN_OR_KEY", fbConnection))
                 return 0;
             }
 
-            return idx + 1;
+            return idx;
         }
 
         public void CopyObdevanZn(FormOrders formOrders)
@@ -464,7 +464,7 @@ FROM MELUDN GROUP BY MDN_OR_KEY", fbConnection))
 
                     formOrders.btnSaveMELUZN.Enabled = false;
                 }
-                catch
+                catch (DBConcurrencyException)
                 {
                     MessageBoxes.ShowInfo(GetDBConcurrencyExceptionMessage());
                     formOrders.mELUZNTableAdapter.Fill(formOrders.dataSet1.MELUZN);
