@@ -175,6 +175,7 @@ namespace MTpro.PovRay
         public Ini()
         {
             writable = true;
+            defaultGroup = "";
             groups = new Groups();
         }
 
