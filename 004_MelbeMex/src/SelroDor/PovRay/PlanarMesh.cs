@@ -96,12 +96,13 @@ class PlanarMesh
     }
 
     /// <summary>
-    /// Only the distance along the axis is returned, not its sign, so points behind the base also
-    /// map to positive values.
+    /// The signed distance along the axis is returned, so points behind the base map to negative
+    /// values.
     /// </summary>
     private double UV(CVector3D _base, CVector3D axis, CVector3D p)
     {
-        return (project(_base, _base + axis, p) - _base).GetLength();
+        CVector3D d = project(_base, _base + axis, p) - _base;
+        return Math.Sign(Utils.dot(d, axis)) * d.GetLength();
     }
 
     private CVector2D UV(CVector3D _base, CVector3D axisU, CVector3D axisV, CVector3D p)
