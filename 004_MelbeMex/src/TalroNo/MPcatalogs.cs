@@ -64,14 +64,23 @@ namespace TalroNo
                         else
                         {
                             items = item.Items;
+                            bool descended = false;
                             foreach (MPitem p6 in items)
                             {
                                 if (p6.Name == mtxt)
                                 {
-                                    SelectedItem = p6;
-                                    return;
+                                    if (p6.Items == null)
+                                    {
+                                        SelectedItem = p6;
+                                        return;
+                                    }
+                                    items = p6.Items;
+                                    descended = true;
+                                    break;
                                 }
                             }
+                            if (descended)
+                                break;
                         }
                     }
                 }
