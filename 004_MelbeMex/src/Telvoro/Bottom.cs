@@ -72,7 +72,7 @@ namespace Telvoro
             }
             else
             {
-                bottom.Dispose();
+                bottom?.Dispose();
             }
         }
     }
