@@ -354,5 +354,17 @@ namespace Rooms.Tests
             Assert.DoesNotContain(Host.Log, l => l.StartsWith("pick select"));
             Assert.Equal(before, Host.Entities.Select(e => e.id + ":" + e.attr.iID));
         }
+
+        [Fact]
+        public void Fjxml_GivesARoomNoWallOfARoomWhoseKeyStartsWithItsOwn()
+        {
+            Fjxml("0,0 4000,0 4000,3000 0,3000", 2600, @"
+<Floor><LayerName Value=""R10.floor""/><Vertices><Vertex Value=""(6000,0,0)""/><Vertex Value=""(9000,0,0)""/><Vertex Value=""(9000,3000,0)""/></Vertices></Floor>
+<Ceiling><LayerName Value=""R10.ceiling""/><Vertices><Vertex Value=""(6000,0,2600)""/></Vertices></Ceiling>
+<Wall><LayerName Value=""R10.wall1""/></Wall>
+<Passage><LayerName Value=""R10.wall1""/><Width Value=""900""/><Height Value=""2000""/><InsertionPointProjectedOnPlane Value=""(500,0,0)""/></Passage>");
+            // The passage is R10's alone: R1's second wall gets none.
+            Assert.Single(Macros("Wall_"), w => new ElvoRix.Macro3D(w, true).Minfo.ReadString("Izrez0", "") != "");
+        }
     }
 }

@@ -45,7 +45,8 @@ namespace Telvoro
             foreach (var item in flex.ROOMELEMENTS.Floors)
             {
                 // The room key is the layer name without its last dot suffix. Ceilings, slopes and
-                // walls are matched to a floor by this prefix, for example "R1.floor" gives "R1".
+                // walls are matched to a floor by this prefix and a dot, for example "R1.floor"
+                // gives "R1", which takes "R1.wall1" but not "R10.wall1".
                 // A layer name without a dot makes Remove throw.
                 string roomLayerName = item.LayerName.Value.Remove(item.LayerName.Value.LastIndexOf('.'));
 
@@ -53,7 +54,7 @@ namespace Telvoro
                 // floor.
                 zFloor = ParseFJvalue(item.Vertices[0].Value).z;
 
-                var roomCeilings = flex.ROOMELEMENTS.Ceilings.Where(c => c.LayerName.Value.StartsWith(roomLayerName)).ToArray();
+                var roomCeilings = flex.ROOMELEMENTS.Ceilings.Where(c => c.LayerName.Value.StartsWith(roomLayerName + ".")).ToArray();
 
                 // When a room has no matching ceiling, the first ceiling in the file supplies the
                 // height.
@@ -90,7 +91,7 @@ namespace Telvoro
 
                 // Roof slopes are optional in the file, so the null-conditional leaves the array
                 // null when they are absent.
-                FJCeiling[] vAsimetricne = flex.ROOMELEMENTS.RoofSlopes?.Where(rs => rs.LayerName.Value.StartsWith(roomLayerName)).ToArray();
+                FJCeiling[] vAsimetricne = flex.ROOMELEMENTS.RoofSlopes?.Where(rs => rs.LayerName.Value.StartsWith(roomLayerName + ".")).ToArray();
 
                 //izris strešnih poševine kot 3d simbol
 
@@ -120,7 +121,7 @@ namespace Telvoro
 
                 // Scanned walls are paired with the room's walls by index. This relies on the XML
                 // wall order matching the order of the polygon segments.
-                var walls = flex.ROOMELEMENTS.Walls.Where(w => w.LayerName.Value.StartsWith(roomLayerName)).ToArray();
+                var walls = flex.ROOMELEMENTS.Walls.Where(w => w.LayerName.Value.StartsWith(roomLayerName + ".")).ToArray();
 
                 for (int iWall = 0; iWall < walls.Count(); ++iWall)
                 {
