@@ -44,8 +44,8 @@ namespace Telvoro
                     if (indexOther != index)
                     {
                         entBase = entList.Items[indexOther];
-                        // The casts assume that every item is a CMegaLine. GetPolyline checks the
-                        // type only after this method has run.
+                        // The casts assume that every item is a CMegaLine, as GetPolyline checks
+                        // before this method runs.
                         if (!blStart)
                             blStart = (((CMegaLine)(entBaseOne)).pntStart == ((CMegaLine)(entBase)).pntStart) || (((CMegaLine)(entBaseOne)).pntStart == ((CMegaLine)(entBase)).pntEnd);
                         if (!blEnd)
@@ -76,7 +76,7 @@ namespace Telvoro
         /// </summary>
         public Polyline GetPolyline()
         {
-            if (entList.Items.Count == 0)
+            if (entList.Items.Count == 0 || entList.Items.Any(e => e.type != MegaType.MEGA_LINE))
                 return null;
             Polyline newPolyline = new Polyline();
             int index;
