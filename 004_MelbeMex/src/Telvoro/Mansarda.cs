@@ -32,7 +32,7 @@ namespace Telvoro {
         /// </summary>
         internal double GetKolencniZid(Wall wall) {
             foreach(var rez in Rezi) {
-                if(rez.Contains(wall)) {
+                if(rez != null && rez.Contains(wall)) {
                     var s = rez.Points.ToString();
                 }
             }
