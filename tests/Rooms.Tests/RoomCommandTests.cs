@@ -366,5 +366,27 @@ namespace Rooms.Tests
             // The passage is R10's alone: R1's second wall gets none.
             Assert.Single(Macros("Wall_"), w => new ElvoRix.Macro3D(w, true).Minfo.ReadString("Izrez0", "") != "");
         }
+
+        [Fact]
+        public void Eizr_DeletingTheFirstOfTwoOpenings_KeysTheOtherAsTheFirst()
+        {
+            NewRoom();
+            NoIzrezTemplate();
+            foreach (string odmik in new[] { "500", "2500" })
+            {
+                Host.Picks("entity " + Body("Wall_"), "cancel");
+                Run(Telvoro.Telvoro.Izrez, "FormIzrez", "900", "2000", odmik);
+            }
+            Host.Picks("entity " + Body("Wall_"), "cancel", "cancel");
+            Assert.Equal(new[] { "FormIzrez: Izrez" }, Command.Run(Telvoro.Telvoro.EditIzrez, f =>
+            {
+                if (f.Name != "FormIzrez") return false;
+                Answer.Press(f, VelraLin.LanguageSupport.LangSupp.MTpro.LoadString("Delete", "Briši"));
+                return true;
+            }));
+            var wall = new ElvoRix.Macro3D(Macros("Wall_")[0], true);
+            Assert.StartsWith("0;900;2000;2500;", wall.Minfo.ReadString("Izrez0", ""));
+            Assert.Equal("", wall.Minfo.ReadString("Izrez1", ""));
+        }
     }
 }

@@ -365,10 +365,15 @@ namespace Telvoro
                         }
                         if (fIzrez.Delete)
                         {
-                            // Removing a key in the middle leaves a gap in the numbered keys,
-                            // while the list itself shrinks.
+                            // The keys after the removed one are renumbered so that they stay in
+                            // step with the list indexes.
                             wall.Minfo.Remove("Izrez" + i.ToString());
                             wall.Izrezi.Remove(izrez);
+                            for (int k = i; k < wall.Izrezi.Count; k++)
+                            {
+                                wall.Minfo.Set("Izrez" + k.ToString(), wall.Izrezi[k].ToString());
+                            }
+                            if (i < wall.Izrezi.Count) { wall.Minfo.Remove("Izrez" + wall.Izrezi.Count.ToString()); }
                         }
                         else
                         {
