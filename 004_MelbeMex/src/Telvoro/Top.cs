@@ -84,7 +84,7 @@ namespace Telvoro
                 strop.appl.id = 2;
                 strop.appl.L1 = 1;
                 this.AddItem(strop);
-                PrepareMinfo(0);
+                PrepareMinfo(Idx);
                 this.Position = room.Mac3D.Position;
                 // The macro sits at the room position, lifted to the room height.
                 this.Position.z = room.Visina;
