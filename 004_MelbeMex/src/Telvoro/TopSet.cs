@@ -96,6 +96,7 @@ namespace Telvoro
             // dense.
             foreach (MansardaRez rezi in room.Mansarda.Rezi)
             {
+                if (rezi == null) { continue; }
                 if (rezi.Lcs == null)
                 {
                     System.Windows.Forms.MessageBox.Show("Rezne ravnine mansarde ni mogoče izračunati!");
@@ -118,6 +119,11 @@ namespace Telvoro
                 CreateMansardaStrop(rezi.Lcs, aObj, i++, rezi.GetKolencniZid());
             }
             
+            // Attic ceilings left from planes that no longer give a ceiling are dropped.
+            if (Tops.Count > i + 1)
+            {
+                Tops.RemoveRange(i + 1, Tops.Count - i - 1);
+            }
             return retVal;
         }
 
