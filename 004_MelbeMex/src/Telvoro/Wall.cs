@@ -121,6 +121,8 @@ namespace Telvoro
 
             // The outline lies in the local YZ plane: Y runs along the wall and Z across its
             // thickness, and the prism is later extruded by the room height.
+            ppt.Clear();
+
             ppt.Add(new CPolyPt(0, 0, 0));
 
             ppt.Add(new CPolyPt(0, DolTelvoro, 0));
@@ -234,6 +236,8 @@ namespace Telvoro
 
             wallWithIzrezi.attr.rgb = Room.ColTelvoro.Col;
 
+            eInfo.Info.Clear();
+
             eInfo.Info.Add("$WALL");
 
             eInfo.Info.Add("$hole$");
@@ -274,7 +278,7 @@ namespace Telvoro
                     // reassigned to the new body before the next cut uses it.
                     currentWall = SubtractIzrez(wall, izrez);
 
-                    ((IzrezSubstMacBase)izrez).AddMcMacros(wall, this);
+                    ((IzrezSubstMacBase)izrez).AddMcMacros(currentWall, this);
 
                     wall = currentWall;
                 }
@@ -306,7 +310,7 @@ namespace Telvoro
 
             foreach (MansardaRez rez in Room.Mansarda.Rezi)
             {
-                if (rez.Contains(this))
+                if (rez != null && rez.Contains(this))
                 {
                     if (rez.Lcs == null)
                     {
