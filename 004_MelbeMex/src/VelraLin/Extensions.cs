@@ -329,11 +329,8 @@ namespace VelraLin
             newWidth = (int)(srcW*ratio);
             newHeight = (int)(srcH*ratio);
 
-            if (newWidth > newHeight)
-                yOff = (newWidth - newHeight) / 2;
-            else
-            if (newHeight > newWidth)
-                xOff = (newHeight - newWidth) / 2;
+            xOff = (bmp.Width - newWidth) / 2;
+            yOff = (bmp.Height - newHeight) / 2;
             
             using (var gr = Graphics.FromImage(bmp))
             {
