@@ -575,9 +575,9 @@ namespace VelraLin.LanguageSupport
         }
 
         /// <summary>
-        /// The lookup reads the shared static Dic, not this instance's dictionary, so it uses
-        /// whichever file was loaded last. Keys are the parent item name followed by "." and the
-        /// child name. A missing key is not caught here and ends up in the caller's handler.
+        /// The lookup reads this instance's dictionary, not the shared static Dic. Keys are the
+        /// parent item name followed by "." and the child name. A missing key is not caught here
+        /// and ends up in the caller's handler.
         /// </summary>
         private void TranslateToolStripNames(ToolStripMenuItem item)
         {
@@ -587,7 +587,7 @@ namespace VelraLin.LanguageSupport
                 if (tsm != null && !String.IsNullOrWhiteSpace(tsm.Text) && tsm != null)
                 {
                     string key = item.Name + "." + tsm.Name;
-                    tsm.Text = Dic[key];
+                    tsm.Text = dic[key];
                     if (tsm.DropDownItems.Count > 0)
                     {
                         TranslateToolStripNames(tsm);
