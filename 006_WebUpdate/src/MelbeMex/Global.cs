@@ -333,8 +333,8 @@ namespace MelbeMex
                     }
                 }
 
-                // Empty when no line matches.
-                return res;
+                // Falls back to mc_path when no line matches.
+                return res == string.Empty ? mc_path : res;
             }
             catch
             {
