@@ -167,7 +167,7 @@ namespace VelraLin
                 sr.Close();
                 // A null result means the MAGIC prefix is absent, so the file was plain XML that
                 // failed to parse.
-                string strData = ReadEncryptedFile(fileName, KEY, MAGIC);
+                string strData = new FileInfo(fileName).Length < MAGIC.Length ? null : ReadEncryptedFile(fileName, KEY, MAGIC);
                 if (strData == null)
                 {
                     MessageBox.Show("Error on deserialization file " + fileName);
