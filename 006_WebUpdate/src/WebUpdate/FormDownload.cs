@@ -73,18 +73,26 @@ namespace WebUpdate
 
             List<string> folders = new List<string>();
 
-            using (FtpWebResponse response = (FtpWebResponse)ftpRequest.GetResponse())
-            using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+            try
             {
-                string folder = reader.ReadLine();
-                while (folder != null)
+                using (FtpWebResponse response = (FtpWebResponse)ftpRequest.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                 {
-                    if (folder != "." && folder != "..")
+                    string folder = reader.ReadLine();
+                    while (folder != null)
                     {
-                        folders.Add(folder);
+                        if (folder != "." && folder != "..")
+                        {
+                            folders.Add(folder);
+                        }
+                        folder = reader.ReadLine();
                     }
-                    folder = reader.ReadLine();
                 }
+            }
+            catch (SystemException se)
+            {
+                MessageBox.Show(se.Message, Messages.TitleError, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return null;
             }
 
             if (folders.Count == 0)
