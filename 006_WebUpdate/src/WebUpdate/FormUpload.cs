@@ -38,9 +38,8 @@ namespace WebUpdate
         {
             InitializeComponent();
             // The remote folder is named after the file version of MTpro.dll, so each release
-            // lands in its own folder. This path is relative, so it resolves against the current
-            // directory rather than the executable folder that Upload uses.
-            string version = FileVersionInfo.GetVersionInfo(Path.Combine("Vellavik", "MTpro.dll")).FileVersion;
+            // lands in its own folder. This path is built from the executable folder, as in Upload.
+            string version = FileVersionInfo.GetVersionInfo(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Vellavik", "MTpro.dll")).FileVersion;
 
             // These two machines publish under UpdateTest instead of Update.
             if (Environment.MachineName == "DEV-WORKSTATION" || Environment.MachineName.ToUpper() == "BUILD-PC")
