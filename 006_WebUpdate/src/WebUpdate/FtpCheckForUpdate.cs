@@ -90,14 +90,29 @@ namespace WebUpdate
                 return false;
             }
 
+            if (Convert.ToInt16(arrayNew[0]) < Convert.ToInt16(arrayCurrent[0]))
+            {
+                return true;
+            }
+
             if (Convert.ToInt16(arrayNew[1]) > Convert.ToInt16(arrayCurrent[1]))
             {
                 return false;
             }
 
+            if (Convert.ToInt16(arrayNew[1]) < Convert.ToInt16(arrayCurrent[1]))
+            {
+                return true;
+            }
+
             if (Convert.ToInt16(arrayNew[2]) > Convert.ToInt16(arrayCurrent[2]))
             {
                 return false;
+            }
+
+            if (Convert.ToInt16(arrayNew[2]) < Convert.ToInt16(arrayCurrent[2]))
+            {
+                return true;
             }
 
             if (Convert.ToInt16(arrayNew[3]) > Convert.ToInt16(arrayCurrent[3]))
