@@ -1532,5 +1532,371 @@ namespace MTpro.Tests
                 FbConnection.DropDatabase(builder.ToString());
             }
         }
+
+        [Fact]
+        public void Stock_RecalculatedWhenTheYearStartsWithAnIssue_IsReducedByIt()
+        {
+            // The material's only line of the calculation year is an issue of 3, posted.
+            int year = DateTime.Now.Year - 1;
+            Host.Sql("UPDATE OR INSERT INTO SETTINGS (SET_KEY, SET_VAL) VALUES ('MatCommCalcYear', @p0) MATCHING (SET_KEY)", year.ToString());
+            MelbeMex.Global.SettingsData = new MelbeMex.SettingsData(true);
+            string mat = "VL-RC" + DateTime.Now.Ticks % 100000000;
+            int id = (int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE");
+            Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, 3, 1, @p2)", id, "RAZ-" + id, new DateTime(year, 1, 10));
+            Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY) VALUES (@p0, 1, @p1, 3)", id, mat);
+            var stock = new System.Data.DataTable("MATSTOCK");
+            stock.Columns.Add("MST_MAT_KEY");
+            stock.Rows.Add(mat);
+
+            MelbeMex.CalculateStock.Calcuate(stock.DefaultView[0]);
+
+            Assert.Equal(-3m, Host.Sql("SELECT MST_QTY FROM MATSTOCK WHERE MST_MAT_KEY = @p0", mat));
+        }
+
+        [Fact]
+        public void Receipts_PartOfAnOrderedQuantityReceived_IsStoredAsDeliveredOnTheOrderLine()
+        {
+            string mat = "VL-OD" + DateTime.Now.Ticks % 100000000;
+            Host.Sql("INSERT INTO MATORDER (MO_KEY, MO_DATE, MO_TEXT) VALUES (@p0, @p1, 'Doors Kranjc')", mat, DateTime.Now);
+            Host.Sql("INSERT INTO MATORDERDET (MOD_ID, MOD_MO_KEY, MOD_MAT, MOD_QTY, MOD_IDX, MOD_STATUS) VALUES (GEN_ID(MATORDERDET_ID_GEN, 1), @p0, @p0, 10, 1, @p1)", mat, (int)MelbeMex.MaterialOrderDocLineStatus.Odprto);
+            int id = (int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE");
+            Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, 1, 0, @p2)", id, "PRV-" + id, DateTime.Today);
+            Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY, MDL_PRICE) VALUES (@p0, 1, @p1, 4, 12.5)", id, mat);
+
+            // The receipt of 4 of the 10 ordered picked and run (Prevzem, Yes).
+            var shown = Open("btnAcceptance", form =>
+            {
+                Picked(form, 0, "dgvMATERIALDOC", "dgvMATERIALDOCLINE", "MD_KEY", "MDL_MAT_KEY", "MDL_QTY", "PRV-" + id);
+                Field<Button>(form, "btnExecute").PerformClick();
+                Application.DoEvents();
+            }, null, "Želite izvesti prevzem?");
+
+            Shown(new[] { "FormData", "FormAcceptance", "MessageBox" }, shown);
+            Assert.Equal(1, Host.Sql("SELECT MD_STATUS FROM MATERIALDOC WHERE MD_ID = @p0", id));
+            Assert.Equal("4.0000 " + (int)MelbeMex.MaterialOrderDocLineStatus.Delno, Host.Sql("SELECT COALESCE(MOD_QTY_DELIVERY, '-') || ' ' || MOD_STATUS FROM MATORDERDET WHERE MOD_MAT = @p0", mat));
+        }
+
+        [Fact]
+        public void Debitings_FirstOfThreeLinesDeleted_TheOthersAreRenumbered()
+        {
+            int id = (int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE");
+            Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, 3, 0, @p2)", id, "RAZ-" + id, new DateTime(DateTime.Now.Year - 1, 12, 30));
+            foreach (int idx in new[] { 1, 2, 3 })
+                Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY) VALUES (@p0, @p1, @p2, 2)", id, idx, "VL-PLY1" + idx);
+            try
+            {
+                // The first line clicked, Delete line, Yes.
+                var shown = Open("btnDebiting", form =>
+                {
+                    Picked(form, 1, "dgvMATERIALDOC", "dgvMATERIALDOCLINE", "MD_KEY", "MDL_MAT_KEY", "MDL_QTY", "RAZ-" + id, 0);
+                    Field<ToolStripButton>(form, "btnDeleteLine").PerformClick();
+                }, null, "Ali ste prepričani, da želite izbrisati zapis iz baze?");
+
+                Shown(new[] { "FormData", "FormDebiting", "MessageBox" }, shown);
+                Assert.Equal("1 VL-PLY12, 2 VL-PLY13", Host.Sql("SELECT LIST(COALESCE(MDL_IDX, '-') || ' ' || COALESCE(MDL_MAT_KEY, '-'), ', ') FROM MATERIALDOCLINE WHERE MDL_MD_ID = @p0", id));
+            }
+            finally
+            {
+                Host.Sql("DELETE FROM MATERIALDOCLINE WHERE MDL_MD_ID = @p0", id);
+                Host.Sql("DELETE FROM MATERIALDOC WHERE MD_ID = @p0", id);
+            }
+        }
+
+        [Fact]
+        public void Receipts_FirstOfThreeLinesDeleted_TheOthersAreRenumbered()
+        {
+            int id = (int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE");
+            Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, 1, 0, @p2)", id, "PRV-" + id, DateTime.Today);
+            foreach (int idx in new[] { 1, 2, 3 })
+                Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY, MDL_PRICE) VALUES (@p0, @p1, @p2, 4, 12.5)", id, idx, "VL-PLY1" + idx);
+            try
+            {
+                // The first line clicked, Delete line, Yes.
+                var shown = Open("btnAcceptance", form =>
+                {
+                    Picked(form, 0, "dgvMATERIALDOC", "dgvMATERIALDOCLINE", "MD_KEY", "MDL_MAT_KEY", "MDL_QTY", "PRV-" + id, 0);
+                    Field<ToolStripButton>(form, "btnDeleteLine").PerformClick();
+                }, null, "Ali ste prepričani, da želite izbrisati zapis iz baze?");
+
+                Shown(new[] { "FormData", "FormAcceptance", "MessageBox" }, shown);
+                Assert.Equal("1 VL-PLY12, 2 VL-PLY13", Host.Sql("SELECT LIST(COALESCE(MDL_IDX, '-') || ' ' || COALESCE(MDL_MAT_KEY, '-'), ', ') FROM MATERIALDOCLINE WHERE MDL_MD_ID = @p0", id));
+            }
+            finally
+            {
+                Host.Sql("DELETE FROM MATERIALDOCLINE WHERE MDL_MD_ID = @p0", id);
+                Host.Sql("DELETE FROM MATERIALDOC WHERE MD_ID = @p0", id);
+            }
+        }
+
+        [Fact]
+        public void Elements_ClosedWithYes_WhenTheSaveFails_StaysOpenWithTheEdit()
+        {
+            // Listed first (the screen opens at the first element).
+            string key = "0VL-EY" + DateTime.Now.Ticks % 100000000;
+            AddElements(key, "Door ");
+            string changed = VelraLin.LanguageSupport.LangSupp.Data.LoadString("Msg.RecordChanged", "Podatek je spremenjen. Ali želite shraniti spremembe?");
+            bool stayed = false;
+            try
+            {
+                // The user types a description longer than the database takes, closes and saves (Yes): the save fails.
+                // The screen stays open; the description shortened, it is closed and saved (Yes) again.
+                var shown = Open("btnElements", form =>
+                {
+                    var list = Field<BindingSource>(form, "eLEMENTSBindingSource");
+                    list.Position = list.Find("EL_KEY", key + "A");
+                    Application.DoEvents();
+                    Type(Field<TextBox>(form, "textEL_DESC"), new string('D', 70));
+                    form.Close();
+                    stayed = form.Visible;
+                    Type(Field<TextBox>(form, "textEL_DESC"), "Door with a long name");
+                }, null, changed);
+
+                Assert.True(stayed, string.Join(" | ", shown));
+                Assert.Equal(new[] { "FormData", "FormElements", "MessageBox: " + changed, "MessageBox", "MessageBox: " + changed }, shown.Select(s => s.StartsWith("MessageBox: " + changed) ? s : s.Split(':')[0]));
+                Assert.Equal("Door with a long name", Host.Sql("SELECT EL_DESC FROM ELEMENTS WHERE EL_KEY = @p0", key + "A"));
+            }
+            finally
+            {
+                // Listed first, they would be every later opening's first element.
+                RemoveElements(key);
+            }
+        }
+
+        [Fact]
+        public void MatOrders_LineLookupSearchedWithAnApostrophe_ListsTheMaterial()
+        {
+            string key = "VL-AP" + DateTime.Now.Ticks % 100000000;
+            Host.Sql("INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_W_UN, MAT_NO_ORDER, MAT_LEVEL1, MAT_LEVEL2, MAT_LEVEL3) VALUES (@p0, @p1, 'm2', 0, 1, 1, 1)", key, "Oak's board " + key);
+            var listed = new List<string>();
+
+            var shown = Open("btnMatOrder", form => Field<ToolStripButton>(form, "btnNewMatOrderDet").PerformClick(), form =>
+            {
+                if (!(form is MelbeMex.FormLookup)) return false;
+                // Typed after this answer returns, so that an error box the search shows is answered too.
+                form.BeginInvoke((MethodInvoker)(() =>
+                {
+                    try
+                    {
+                        var box = Answer.Controls(form).OfType<TextBox>().Single(t => t.Name == "txtFilterDesc");
+                        box.Text = "oak's board " + key;
+                        typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.D) });
+                        listed.AddRange(((MelbeMex.FormLookup)form).ucLookup1.dataGridView1.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => Convert.ToString(r.Cells["MAT_KEY"].Value)));
+                    }
+                    finally
+                    {
+                        form.DialogResult = DialogResult.Cancel;
+                    }
+                }));
+                return true;
+            });
+
+            Shown(new[] { "FormData", "FormMatOrder", "FormLookup" }, shown);
+            Assert.Equal(new[] { key }, listed);
+        }
+
+        [Fact]
+        public void Materials_SearchForAWordAndAlternatives_ListsTheMaterialsWithTheWordAndEither()
+        {
+            string n = (DateTime.Now.Ticks % 100000000).ToString();
+            foreach (string m in new[] { "AOak board ", "BWalnut board ", "CBeech board " })
+                Host.Sql("INSERT INTO MATERIALS (MAT_KEY, MAT_DESC, MAT_ID, MAT_FACT, MAT_REST) VALUES (@p0, @p1, (SELECT COALESCE(MAX(MAT_ID), 0) + 1 FROM MATERIALS), 1, 0)", "VL-SR" + n + m[0], m.Substring(1) + n);
+            var listed = new List<string>();
+
+            // The user types the number and either wood into the description search.
+            var shown = Open("btnMaterials", form =>
+            {
+                var lookup = Field<UserControl>(form, "ucLookup1");
+                var box = Answer.Controls(lookup).OfType<TextBox>().Single(t => t.Name == "txtFilterDesc");
+                box.Text = n + " Oak+Walnut";
+                lookup.GetType().GetMethod("txtFilterDesc_KeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lookup, new object[] { box, new KeyEventArgs(Keys.T) });
+                Application.DoEvents();
+                listed.AddRange(Field<BindingSource>(form, "mATERIALSBindingSource").Cast<System.Data.DataRowView>().Select(r => (string)r["MAT_KEY"]));
+            });
+
+            Shown(new[] { "FormData", "FormMaterials" }, shown);
+            Assert.Equal(new[] { "VL-SR" + n + "A", "VL-SR" + n + "B" }, listed.OrderBy(k => k));
+        }
+
+        [Fact]
+        public void Orders_TwoPositionsDeleted_TakeBothTheirElementsAlong()
+        {
+            string key = "VD" + DateTime.Now.Ticks % 100000000;
+            Host.Sql("INSERT INTO ORDERS (OR_KEY, OR_DATE_OFF, OR_PAY_COND, OR_ORDER_STATUS, OR_OFFER_STATUS) VALUES (@p0, '2026-01-05', 0, 0, 0)", key);
+            foreach (var pos in new[] { new object[] { "P-1", 100001 }, new object[] { "P-2", 100002 } })
+            {
+                Host.Sql("INSERT INTO ORPOSITIONS (OP_OR_KEY, OP_POS_KEY, OP_POS_DESC) VALUES (@p0, @p1, 'Kitchen')", key, pos[0]);
+                Host.Sql("INSERT INTO ORELEMENTS (OE_OR_KEY, OE_EL_ID, OE_IDX, OE_POS_KEY, OE_EL_DESC, OE_QTY) VALUES (@p0, @p1, @p1, @p2, 'Door', 1)", key, pos[1], pos[0]);
+            }
+
+            // The order picked in the list, its positions page; both positions selected and deleted.
+            var shown = Open("btnOrders", form =>
+            {
+                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPonDelNalog");
+                Application.DoEvents();
+                ((MelbeMex.FormOrders)form).SetCurrentPosition(Field<BindingSource>(form, "oRDERSBindingSource").Find("OR_KEY", key));
+                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPozicije");
+                Application.DoEvents();
+                foreach (DataGridViewRow row in Field<DataGridView>(form, "dgvORPOSITIONS").Rows) row.Selected = !row.IsNewRow;
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field<Button>(form, "btnDeleteOrPosition"), new object[] { EventArgs.Empty });
+            }, null, "Ali ste prepričani, da želite izbrisati zapis P-1-Kitchen iz tabele Pozicije?");
+
+            Shown(new[] { "FormData", "FormOrders", "MessageBox" }, shown);
+            Assert.Equal(0L, Host.Sql("SELECT COUNT(*) FROM ORELEMENTS WHERE OE_OR_KEY = @p0", key));
+        }
+
+        [Fact]
+        public void Orders_StatusTabAndOrderNumberSearch_ListOnlyTheMatchingWorkOrder()
+        {
+            // Work orders in work (status 1) alone in their year, with their own order numbers.
+            string key = "VS" + DateTime.Now.Ticks % 100000000;
+            foreach (string k in new[] { "A", "B" })
+                Host.Sql("INSERT INTO ORDERS (OR_KEY, OR_ORDER_NR, OR_DATE_OFF, OR_PAY_COND, OR_ORDER_STATUS, OR_OFFER_STATUS) VALUES (@p0, @p1, '2018-05-10', 0, 1, 0)", key + k, "NAR-" + k + key);
+            string listed = null;
+
+            // The year, type and status tabs; the order number typed into the search box.
+            var shown = Open("btnOrders", form =>
+            {
+                var lookup = Field<MelbeMex.UcLookup>(form, "ucLookup1");
+                lookup.tabControlFirst.SelectedTab = lookup.tabControlFirst.TabPages["2018"];
+                lookup.tabControlSecond.SelectedTab = lookup.tabControlSecond.TabPages["Delovni nalogi"];
+                Application.DoEvents();
+                lookup.tabControlThird.SelectedTab = lookup.tabControlThird.TabPages["V delu"];
+                Application.DoEvents();
+                lookup.txtFilterCode2.Text = "NAR-B";
+                typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lookup.txtFilterCode2, new object[] { new KeyEventArgs(Keys.B) });
+                Application.DoEvents();
+                listed = Listed(Field<BindingSource>(form, "oRDERSBindingSource"), "OR_KEY", key);
+            });
+
+            Shown(new[] { "FormData", "FormOrders" }, shown);
+            Assert.Equal("0: " + key + "B", listed);
+        }
+
+        [Fact]
+        public void Orders_PositionMaterialKeyHeaderDoubleClicked_OpensNoLookup()
+        {
+            string key = "VH" + DateTime.Now.Ticks % 100000000;
+            Host.Sql("INSERT INTO ORDERS (OR_KEY, OR_DATE_OFF, OR_PAY_COND, OR_ORDER_STATUS, OR_OFFER_STATUS) VALUES (@p0, '2026-01-05', 0, 0, 0)", key);
+            Host.Sql("INSERT INTO ORPOSITIONS (OP_OR_KEY, OP_POS_KEY, OP_POS_DESC) VALUES (@p0, 'P-1', 'Vitrina')", key);
+            AddMaterials("VL-ROPE");
+
+            // The order picked in the list, its position's materials page; the key column's header double-clicked.
+            var shown = Open("btnOrders", form =>
+            {
+                PickOrder(form, key);
+                Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPozMaterial");
+                Application.DoEvents();
+                var grid = Field<DataGridView>(form, "dgvORPOSMAT");
+                // What the grid hands its handler when a column's header is double-clicked.
+                typeof(MelbeMex.FormOrders).GetMethod("dgvORPOSMAT_CellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { grid, new DataGridViewCellEventArgs(grid.Columns["OPM_MAT_KEY"].Index, -1) });
+                Application.DoEvents();
+            }, Lookup("VL-ROPE"));
+
+            Shown(new[] { "FormData", "FormOrders" }, shown);
+            Assert.Equal(0L, Host.Sql("SELECT COUNT(*) FROM ORPOSMAT WHERE OPM_OR_KEY = @p0", key));
+        }
+
+        /// <summary>Another database made from the program's schema script (dropped after work), given its connection string.</summary>
+        private static void OtherDatabase(Action<string> work)
+        {
+            string other = Path.Combine(Path.GetDirectoryName(MelbeMex.Global.DB.Database), "manager-" + Guid.NewGuid().ToString("N") + ".fdb");
+            var builder = MelbeMex.Global.DB.GetConnectionStringBuilder("localhost", other, 3050, FbServerType.Default);
+            builder.Charset = "WIN1250";
+            FbConnection.CreateDatabase(builder.ToString());
+            try
+            {
+                using (var conn = new FbConnection(builder.ToString()))
+                using (var schema = new StreamReader(typeof(MelbeMex.Global).Assembly.GetManifestResourceStream("MelbeMex.Schema.sql")))
+                {
+                    var script = new FirebirdSql.Data.Isql.FbScript(schema.ReadToEnd());
+                    script.Parse();
+                    var batch = new FirebirdSql.Data.Isql.FbBatchExecution(conn);
+                    batch.AppendSqlStatements(script);
+                    batch.Execute();
+                }
+                work(builder.ToString());
+            }
+            finally
+            {
+                FbConnection.ClearAllPools();
+                FbConnection.DropDatabase(builder.ToString());
+            }
+        }
+
+        /// <summary>Runs SQL on that database with the values @p0, @p1 ...; returns the first value it reads.</summary>
+        private static object OtherSql(string connection, string sql, params object[] values)
+        {
+            using (var conn = new FbConnection(connection))
+            {
+                conn.Open();
+                using (var cmd = new FbCommand(sql, conn))
+                {
+                    for (int i = 0; i < values.Length; i++)
+                        cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                    return cmd.ExecuteScalar();
+                }
+            }
+        }
+
+        [Fact]
+        public void Manager_OrderWithActivityCopiedAgain_OverwritesIt()
+        {
+            string key = "VLA" + DateTime.Now.Ticks % 100000000;
+            Host.Sql("INSERT INTO ORDERS (OR_KEY, OR_DATE_OFF, OR_PAY_COND, OR_ORDER_STATUS, OR_OFFER_STATUS) VALUES (@p0, '2026-01-05', 0, 0, 0)", key);
+            Host.Sql("INSERT INTO ORACTIVITIES (OA_OR_KEY, OA_ACT_KEY, OA_QTY) VALUES (@p0, 'VL-SAW', 2)", key);
+            OtherDatabase(other =>
+            {
+                var done = new List<bool>();
+                var shown = Answer.Dialogs(f => false, () =>
+                {
+                    done.Add(MelbeMex.ManagerHelper.TransferOrders(MelbeMex.Global.DB.ConnectionString, other, key));
+                    done.Add(MelbeMex.ManagerHelper.TransferOrders(MelbeMex.Global.DB.ConnectionString, other, key));
+                });
+                Assert.Equal(new string[0], shown);
+                Assert.Equal(new[] { true, true }, done);
+                Assert.Equal(1L, OtherSql(other, "SELECT COUNT(*) FROM ORACTIVITIES WHERE OA_OR_KEY = @p0", key));
+            });
+        }
+
+        [Fact]
+        public void Manager_TemplateCopiedToAnotherDatabase_ArrivesThere()
+        {
+            string desc = "VLT" + DateTime.Now.Ticks % 100000000;
+            Host.Sql("INSERT INTO TEMPLATES (TPL_DESC, TPL_TYPE) VALUES (@p0, 3)", desc);
+            OtherDatabase(other =>
+            {
+                bool done = false;
+                var shown = Answer.Dialogs(f => false, () => done = MelbeMex.ManagerHelper.TransferTemplates(MelbeMex.Global.DB.ConnectionString, other, desc, "3"));
+                Assert.Equal(new string[0], shown);
+                Assert.True(done);
+                Assert.Equal(1L, OtherSql(other, "SELECT COUNT(*) FROM TEMPLATES WHERE TPL_DESC = @p0 AND TPL_TYPE = 3", desc));
+            });
+        }
+
+        [Fact]
+        public void Receipts_DateTypedWithATwoDigitYear_KeepsThatYear()
+        {
+            int id = (int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE");
+            Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, 1, 0, @p2)", id, "PRV-" + id, DateTime.Today);
+            string read = null;
+            try
+            {
+                var shown = Open("btnAcceptance", form =>
+                {
+                    var box = Field<TextBox>(form, "textMD_DEL_DATE");
+                    // 1 January, whichever order the culture reads day and month in.
+                    box.Text = "010124";
+                    typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
+                    read = box.Text;
+                });
+
+                Shown(new[] { "FormData", "FormAcceptance" }, shown);
+                Assert.Equal("01.01.2024", read);
+            }
+            finally
+            {
+                Host.Sql("DELETE FROM MATERIALDOC WHERE MD_ID = @p0", id);
+            }
+        }
     }
 }

@@ -229,5 +229,133 @@ namespace MelbeMex.Tests
                 Global.CopyProtection = saved;
             }
         }
+
+        [Fact]
+        public void Count_WithAFilterAndAJoin_CountsTheFilteredRows()
+        {
+            int count = -1;
+            List<string> shown = Dialogs.Closing(() => count = Data.Count("MATERIALS", null, "MATERIALS.MAT_KEY IS NOT NULL", "LEFT OUTER JOIN MATART ON (MATERIALS.MAT_ART1 = MATART.MA_ID)"));
+
+            Assert.Empty(shown);
+            Assert.Equal(Convert.ToInt32(Scalar("SELECT COUNT(*) FROM MATERIALS")), count);
+        }
+
+        [Fact]
+        public void UnitDescription_IsTheSameWhenReadAgain()
+        {
+            Exec("UPDATE OR INSERT INTO UNITS (UN_KEY, UN_DESC) VALUES (@p0, @p1) MATCHING (UN_KEY)", "MMT", "Test unit");
+            try
+            {
+                Assert.Equal("Test unit", UNITS.GetDescription("MMT"));
+                Assert.Equal("Test unit", UNITS.GetDescription("MMT"));
+            }
+            finally
+            {
+                Exec("DELETE FROM UNITS WHERE UN_KEY = @p0", "MMT");
+            }
+        }
+
+        [Fact]
+        public void UpdateOfAnElement_WritesItsSurfaceOverdimension()
+        {
+            const string key = "MMTEST-EL";
+            Exec("INSERT INTO ELEMENTS (EL_KEY) VALUES (@p0)", key);
+            try
+            {
+                MethodInfo update = Array.Find(typeof(ELEMENTSTableAdapter).GetMethods(), m => m.Name == "Update" && m.GetParameters().Length == 113);
+                object[] args = new object[113];
+                args[0] = key;
+                args[111] = 0.5m;
+                args[112] = key;
+
+                Assert.Equal(1, update.Invoke(new ELEMENTSTableAdapter(), args));
+                Assert.Equal(0.5m, Convert.ToDecimal(Scalar("SELECT EL_SUR_OVERDIM FROM ELEMENTS WHERE EL_KEY = @p0", key)));
+            }
+            finally
+            {
+                Exec("DELETE FROM ELEMENTS WHERE EL_KEY = @p0", key);
+            }
+        }
+
+        [Fact]
+        public void UpdateOfAnExport_KeepsASplitFileLimitAbove32767()
+        {
+            const string name = "MMTEST-EXP";
+            Exec("INSERT INTO EXPORTS (EXP_NAME) VALUES (@p0)", name);
+            try
+            {
+                MethodInfo update = Array.Find(typeof(EXPORTSTableAdapter).GetMethods(), m => m.Name == "Update" && m.GetParameters().Length == 39);
+                object[] args = new object[39];
+                args[0] = name;
+                args[36] = 40000;
+                args[38] = name;
+
+                Assert.Equal(1, update.Invoke(new EXPORTSTableAdapter(), args));
+                Assert.Equal(40000, Convert.ToInt32(Scalar("SELECT EXP_SPLIT_FILE_LIMIT FROM EXPORTS WHERE EXP_NAME = @p0", name)));
+            }
+            finally
+            {
+                Exec("DELETE FROM EXPORTS WHERE EXP_NAME = @p0", name);
+            }
+        }
+
+        [Fact]
+        public void InsertOfAPosition_WritesEachValueIntoItsColumn()
+        {
+            Exec("INSERT INTO ORDERS (OR_KEY) VALUES (@p0)", OrKey);
+
+            Assert.Equal(1, new ORPOSITIONSTableAdapter().Insert(OrKey, "1", "Base unit", null, null, "KOS", "D-1", null, null, null, null, 22m,
+                "A-1", null, null, null, null, null, null, null, null, null, null, null, null, null, null, null));
+            Assert.Equal("KOS", Scalar("SELECT OP_UNIT FROM ORPOSITIONS WHERE OP_OR_KEY = @p0", OrKey));
+            Assert.Equal("D-1", Scalar("SELECT OP_NR_DELIVERY FROM ORPOSITIONS WHERE OP_OR_KEY = @p0", OrKey));
+            Assert.Equal(22m, Convert.ToDecimal(Scalar("SELECT OP_VAT FROM ORPOSITIONS WHERE OP_OR_KEY = @p0", OrKey)));
+            Assert.Equal("A-1", Scalar("SELECT OP_ARTIKEL FROM ORPOSITIONS WHERE OP_OR_KEY = @p0", OrKey));
+        }
+
+        [Fact]
+        public void ImportOrMaterials_FileWithAnEmptyLine_ImportsEveryMaterialLine()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "MMT_A;2\r\n\r\nMMT_B;1,5\r\n");
+            Exec("INSERT INTO MATERIALS (MAT_KEY, MAT_FACT) VALUES ('MMT_A', 1)");
+            Exec("INSERT INTO MATERIALS (MAT_KEY, MAT_FACT) VALUES ('MMT_B', 1)");
+            try
+            {
+                object import = Activator.CreateInstance(typeof(Global).Assembly.GetType("MelbeMex.ImportOrMaterials"), true);
+                List<string> shown = Dialogs.Closing(() => import.GetType().GetMethod("Import").Invoke(import, new object[] { OrKey, file }));
+
+                Assert.Empty(shown);
+                Assert.Equal(3.5m, Convert.ToDecimal(Scalar("SELECT SUM(OM_QTY) FROM ORMATERIALS WHERE OM_OR_KEY = @p0", OrKey)));
+            }
+            finally
+            {
+                Exec("DELETE FROM ORMATERIALS WHERE OM_OR_KEY = @p0", OrKey);
+                Exec("DELETE FROM MATERIALS WHERE MAT_KEY IN ('MMT_A', 'MMT_B')");
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void SaveOfANewOrderLine_KeepsItsPriceAndItsCalculatedPrice()
+        {
+            const int id = 990001;
+            var lines = new dsMaterials.MATORDERDETDataTable();
+            dsMaterials.MATORDERDETRow line = lines.NewMATORDERDETRow();
+            line.MOD_ID = id;
+            line.MOD_MO_KEY = "MMTEST-MO";
+            line.MOD_PRICE = 10m;
+            line.MOD_PRICE_CALC = 12m;
+            lines.AddMATORDERDETRow(line);
+            try
+            {
+                Assert.Equal(1, new MelbeMex.dsMaterialsTableAdapters.MATORDERDETTableAdapter().Update(lines));
+                Assert.Equal(10m, Convert.ToDecimal(Scalar("SELECT MOD_PRICE FROM MATORDERDET WHERE MOD_ID = @p0", id)));
+                Assert.Equal(12m, Convert.ToDecimal(Scalar("SELECT MOD_PRICE_CALC FROM MATORDERDET WHERE MOD_ID = @p0", id)));
+            }
+            finally
+            {
+                Exec("DELETE FROM MATORDERDET WHERE MOD_ID = @p0", id);
+            }
+        }
     }
 }

@@ -354,5 +354,39 @@ namespace Rooms.Tests
             Assert.DoesNotContain(Host.Log, l => l.StartsWith("pick select"));
             Assert.Equal(before, Host.Entities.Select(e => e.id + ":" + e.attr.iID));
         }
+
+        [Fact]
+        public void Fjxml_GivesARoomNoWallOfARoomWhoseKeyStartsWithItsOwn()
+        {
+            Fjxml("0,0 4000,0 4000,3000 0,3000", 2600, @"
+<Floor><LayerName Value=""R10.floor""/><Vertices><Vertex Value=""(6000,0,0)""/><Vertex Value=""(9000,0,0)""/><Vertex Value=""(9000,3000,0)""/></Vertices></Floor>
+<Ceiling><LayerName Value=""R10.ceiling""/><Vertices><Vertex Value=""(6000,0,2600)""/></Vertices></Ceiling>
+<Wall><LayerName Value=""R10.wall1""/></Wall>
+<Passage><LayerName Value=""R10.wall1""/><Width Value=""900""/><Height Value=""2000""/><InsertionPointProjectedOnPlane Value=""(500,0,0)""/></Passage>");
+            // The passage is R10's alone: R1's second wall gets none.
+            Assert.Single(Macros("Wall_"), w => new ElvoRix.Macro3D(w, true).Minfo.ReadString("Izrez0", "") != "");
+        }
+
+        [Fact]
+        public void Eizr_DeletingTheFirstOfTwoOpenings_KeysTheOtherAsTheFirst()
+        {
+            NewRoom();
+            NoIzrezTemplate();
+            foreach (string odmik in new[] { "500", "2500" })
+            {
+                Host.Picks("entity " + Body("Wall_"), "cancel");
+                Run(Telvoro.Telvoro.Izrez, "FormIzrez", "900", "2000", odmik);
+            }
+            Host.Picks("entity " + Body("Wall_"), "cancel", "cancel");
+            Assert.Equal(new[] { "FormIzrez: Izrez" }, Command.Run(Telvoro.Telvoro.EditIzrez, f =>
+            {
+                if (f.Name != "FormIzrez") return false;
+                Answer.Press(f, VelraLin.LanguageSupport.LangSupp.MTpro.LoadString("Delete", "Briši"));
+                return true;
+            }));
+            var wall = new ElvoRix.Macro3D(Macros("Wall_")[0], true);
+            Assert.StartsWith("0;900;2000;2500;", wall.Minfo.ReadString("Izrez0", ""));
+            Assert.Equal("", wall.Minfo.ReadString("Izrez1", ""));
+        }
     }
 }
