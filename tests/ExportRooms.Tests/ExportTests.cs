@@ -62,15 +62,7 @@ namespace ExportRooms.Tests
             string jobs = Path.GetFullPath("mr-jobs") + "/";
             Directory.CreateDirectory(jobs);
             File.Delete(jobs + "Job.tgf");
-            // The settings: the jobs folder, without starting the renderer (not installed here).
-            var shown = Answer.Dialogs(form =>
-            {
-                if (!(form is global::MTpro.FormMegaRAY)) return false;
-                Answer.Boxes(form)[0].Text = jobs;
-                Answer.Controls(form).OfType<CheckBox>().Single().Checked = false;
-                form.DialogResult = DialogResult.OK;
-                return true;
-            }, () => new global::MTpro.MegaRAY().RenderAllEntities());
+            var shown = Render(jobs);
             Assert.Equal("MessageBox: " + VelraLin.LanguageSupport.LangSupp.MTpro.LoadString("Ready", "Podatki so pripravljeni!"), shown.Last());
             Assert.True(new FileInfo(jobs + "Job.tgf").Length > 0);
         }
@@ -173,7 +165,16 @@ namespace ExportRooms.Tests
             Directory.CreateDirectory(jobs);
             string exists = "MessageBox: " + VelraLin.LanguageSupport.LangSupp.MTpro.LoadString("ProjectExists1", "Projekt s tem imenom že obstaja!") + "\n" +
                 VelraLin.LanguageSupport.LangSupp.MTpro.LoadString("ProjectExists2", "Želite uporabiti prejšnje nastavitve projekta?");
-            System.Func<System.Collections.Generic.List<string>> render = () => Answer.Dialogs(form =>
+
+            Assert.DoesNotContain(exists, Render(jobs));
+            Assert.True(File.Exists(jobs + "Job.par"));
+            Assert.Contains(exists, Render(jobs));
+        }
+
+        // The renderer's settings answered: the jobs folder, without starting the renderer (not installed here).
+        private static System.Collections.Generic.List<string> Render(string jobs)
+        {
+            return Answer.Dialogs(form =>
             {
                 if (!(form is global::MTpro.FormMegaRAY)) return false;
                 Answer.Boxes(form)[0].Text = jobs;
@@ -181,10 +182,6 @@ namespace ExportRooms.Tests
                 form.DialogResult = DialogResult.OK;
                 return true;
             }, () => new global::MTpro.MegaRAY().RenderAllEntities());
-
-            Assert.DoesNotContain(exists, render());
-            Assert.True(File.Exists(jobs + "Job.par"));
-            Assert.Contains(exists, render());
         }
     }
 }

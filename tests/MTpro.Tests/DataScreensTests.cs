@@ -1576,49 +1576,26 @@ namespace MTpro.Tests
             Assert.Equal("4.0000 " + (int)MelbeMex.MaterialOrderDocLineStatus.Delno, Host.Sql("SELECT COALESCE(MOD_QTY_DELIVERY, '-') || ' ' || MOD_STATUS FROM MATORDERDET WHERE MOD_MAT = @p0", mat));
         }
 
-        [Fact]
-        public void Debitings_FirstOfThreeLinesDeleted_TheOthersAreRenumbered()
+        [Theory]
+        [InlineData("btnDebiting", "FormDebiting", 3, "RAZ-", 1)]
+        [InlineData("btnAcceptance", "FormAcceptance", 1, "PRV-", 0)]
+        public void MaterialDocument_FirstOfThreeLinesDeleted_TheOthersAreRenumbered(string button, string screen, int type, string prefix, int listTab)
         {
+            // A debiting of last year (its list's second tab), a receipt of today.
             int id = (int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE");
-            Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, 3, 0, @p2)", id, "RAZ-" + id, new DateTime(DateTime.Now.Year - 1, 12, 30));
-            foreach (int idx in new[] { 1, 2, 3 })
-                Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY) VALUES (@p0, @p1, @p2, 2)", id, idx, "VL-PLY1" + idx);
-            try
-            {
-                // The first line clicked, Delete line, Yes.
-                var shown = Open("btnDebiting", form =>
-                {
-                    Picked(form, 1, "dgvMATERIALDOC", "dgvMATERIALDOCLINE", "MD_KEY", "MDL_MAT_KEY", "MDL_QTY", "RAZ-" + id, 0);
-                    Field<ToolStripButton>(form, "btnDeleteLine").PerformClick();
-                }, null, "Ali ste prepričani, da želite izbrisati zapis iz baze?");
-
-                Shown(new[] { "FormData", "FormDebiting", "MessageBox" }, shown);
-                Assert.Equal("1 VL-PLY12, 2 VL-PLY13", Host.Sql("SELECT LIST(COALESCE(MDL_IDX, '-') || ' ' || COALESCE(MDL_MAT_KEY, '-'), ', ') FROM MATERIALDOCLINE WHERE MDL_MD_ID = @p0", id));
-            }
-            finally
-            {
-                Host.Sql("DELETE FROM MATERIALDOCLINE WHERE MDL_MD_ID = @p0", id);
-                Host.Sql("DELETE FROM MATERIALDOC WHERE MD_ID = @p0", id);
-            }
-        }
-
-        [Fact]
-        public void Receipts_FirstOfThreeLinesDeleted_TheOthersAreRenumbered()
-        {
-            int id = (int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE");
-            Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, 1, 0, @p2)", id, "PRV-" + id, DateTime.Today);
+            Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, @p2, 0, @p3)", id, prefix + id, type, listTab == 1 ? new DateTime(DateTime.Now.Year - 1, 12, 30) : DateTime.Today);
             foreach (int idx in new[] { 1, 2, 3 })
                 Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY, MDL_PRICE) VALUES (@p0, @p1, @p2, 4, 12.5)", id, idx, "VL-PLY1" + idx);
             try
             {
                 // The first line clicked, Delete line, Yes.
-                var shown = Open("btnAcceptance", form =>
+                var shown = Open(button, form =>
                 {
-                    Picked(form, 0, "dgvMATERIALDOC", "dgvMATERIALDOCLINE", "MD_KEY", "MDL_MAT_KEY", "MDL_QTY", "PRV-" + id, 0);
+                    Picked(form, listTab, "dgvMATERIALDOC", "dgvMATERIALDOCLINE", "MD_KEY", "MDL_MAT_KEY", "MDL_QTY", prefix + id, 0);
                     Field<ToolStripButton>(form, "btnDeleteLine").PerformClick();
                 }, null, "Ali ste prepričani, da želite izbrisati zapis iz baze?");
 
-                Shown(new[] { "FormData", "FormAcceptance", "MessageBox" }, shown);
+                Shown(new[] { "FormData", screen, "MessageBox" }, shown);
                 Assert.Equal("1 VL-PLY12, 2 VL-PLY13", Host.Sql("SELECT LIST(COALESCE(MDL_IDX, '-') || ' ' || COALESCE(MDL_MAT_KEY, '-'), ', ') FROM MATERIALDOCLINE WHERE MDL_MD_ID = @p0", id));
             }
             finally
