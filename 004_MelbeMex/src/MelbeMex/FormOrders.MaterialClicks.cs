@@ -205,12 +205,12 @@ namespace MelbeMex {
                 // A null result leaves the text and the row unchanged. The edit is still ended and
                 // Save is still enabled below, so cancelling the dialog also marks the record as
                 // changed.
-                ObdevanCncPar obdevanCncPar = this.obdevanOrders.ShowObdevanCncPar((object)sender);
+                ObdevanCncPar obdevanCncPar = this.obdevanOrders.ShowObdevanCncPar(sender);
                 if (obdevanCncPar != null) {
                     this.textMZN_CNC_PAR.Text = obdevanCncPar.ToString();
                     // The text is written straight into the row as well as into the box, so the
                     // row holds the new value before EndEdit commits it.
-                    dataRowView1["MZN_CNC_PAR"] = (object)this.textMZN_CNC_PAR.Text;
+                    dataRowView1["MZN_CNC_PAR"] = this.textMZN_CNC_PAR.Text;
                 }
                 this.mELUZNBindingSource.EndEdit();
                 this.btnSaveMELUZN.Enabled = true;
@@ -226,10 +226,10 @@ namespace MelbeMex {
                 DataRowView dataRowView1 = (DataRowView)this.mELUDNBindingSource.Current;
                 if (dataRowView1 == null)
                     return;
-                ObdevanCncPar obdevanCncPar = this.obdevanOrders.ShowObdevanCncPar((object)sender);
+                ObdevanCncPar obdevanCncPar = this.obdevanOrders.ShowObdevanCncPar(sender);
                 if (obdevanCncPar != null) {
                     this.textMDN_CNC_PAR.Text = obdevanCncPar.ToString();
-                    dataRowView1["MDN_CNC_PAR"] = (object)this.textMDN_CNC_PAR.Text;
+                    dataRowView1["MDN_CNC_PAR"] = this.textMDN_CNC_PAR.Text;
                 }
                 this.mELUDNBindingSource.EndEdit();
                 this.btnObdevanOrderSave.Enabled = true;
@@ -247,13 +247,13 @@ namespace MelbeMex {
             this.showPage(this.textOE_VAR_B.Text, this.textOE_VAR_B, ref description, ref matThick);
             if (!string.IsNullOrEmpty(description)) {
                 this.textOE_VAR_B.Text = description;
-                ((DataGridView)this.dgvORELEMENTS).Rows[((DataGridView)this.dgvORELEMENTS).CurrentCell.RowIndex].Cells["OE_VAR_B"].Value = (object)description;
+                this.dgvORELEMENTS.Rows[this.dgvORELEMENTS.CurrentCell.RowIndex].Cells["OE_VAR_B"].Value = description;
             }
             this.textOE_VAR_B.Focus();
             // Puts the caret after the last character so that typing continues at the end of the
             // field.
             this.textOE_VAR_B.SelectionStart = this.textOE_VAR_B.Text.Length;
-            ((Control)this.btnSaveOrElements).Enabled = true;
+            this.btnSaveOrElements.Enabled = true;
             // The edit is committed before GetElemThk runs, so the recalculation happens after the
             // new value is ended into the row.
             this.oRELEMENTSBindingSource.EndEdit();
@@ -269,11 +269,11 @@ private void OE_VAR_FTextBox_Click(object sender, EventArgs e) {
             this.showPage(this.textOE_VAR_F.Text, this.textOE_VAR_F, ref description, ref matThick);
             if (!string.IsNullOrEmpty(description)) {
                 this.textOE_VAR_F.Text = description;
-                ((DataGridView)this.dgvORELEMENTS).Rows[((DataGridView)this.dgvORELEMENTS).CurrentCell.RowIndex].Cells["OE_VAR_F"].Value = (object)description;
+                this.dgvORELEMENTS.Rows[this.dgvORELEMENTS.CurrentCell.RowIndex].Cells["OE_VAR_F"].Value = description;
             }
             this.textOE_VAR_F.Focus();
             this.textOE_VAR_F.SelectionStart = this.textOE_VAR_F.Text.Length;
-            ((Control)this.btnSaveOrElements).Enabled = true;
+            this.btnSaveOrElements.Enabled = true;
             this.oRELEMENTSBindingSource.EndEdit();
             this.GetElemThk();
         }
@@ -287,11 +287,11 @@ private void OE_VAR_FTextBox_Click(object sender, EventArgs e) {
             this.showPage(this.textOE_SUR_B2.Text, this.textOE_SUR_B2, ref description, ref matThick);
             if (!string.IsNullOrEmpty(description)) {
                 this.textOE_SUR_B2.Text = description;
-                ((DataGridView)this.dgvORELEMENTS).Rows[((DataGridView)this.dgvORELEMENTS).CurrentCell.RowIndex].Cells["OE_SUR_B2"].Value = (object)description;
+                this.dgvORELEMENTS.Rows[this.dgvORELEMENTS.CurrentCell.RowIndex].Cells["OE_SUR_B2"].Value = description;
             }
             this.textOE_SUR_B2.Focus();
             this.textOE_SUR_B2.SelectionStart = this.textOE_SUR_B2.Text.Length;
-            ((Control)this.btnSaveOrElements).Enabled = true;
+            this.btnSaveOrElements.Enabled = true;
             this.oRELEMENTSBindingSource.EndEdit();
             this.GetElemThk();
         }
@@ -306,11 +306,11 @@ private void OE_VAR_FTextBox_Click(object sender, EventArgs e) {
             this.ShowPageFB(this.textOE_SUR_B.Text, this.textOE_SUR_B, ref description, ref matThick);
             if (!string.IsNullOrEmpty(description)) {
                 this.textOE_SUR_B.Text = description;
-                ((DataGridView)this.dgvORELEMENTS).Rows[((DataGridView)this.dgvORELEMENTS).CurrentCell.RowIndex].Cells["OE_SUR_B"].Value = (object)description;
+                this.dgvORELEMENTS.Rows[this.dgvORELEMENTS.CurrentCell.RowIndex].Cells["OE_SUR_B"].Value = description;
             }
             this.textOE_SUR_B.Focus();
             this.textOE_SUR_B.SelectionStart = this.textOE_SUR_B.Text.Length;
-            ((Control)this.btnSaveOrElements).Enabled = true;
+            this.btnSaveOrElements.Enabled = true;
             this.oRELEMENTSBindingSource.EndEdit();
             this.GetElemThk();
         }
@@ -324,11 +324,11 @@ private void OE_VAR_FTextBox_Click(object sender, EventArgs e) {
             this.showPage(this.textOE_SUR_F2.Text, this.textOE_SUR_F2, ref description, ref matThick);
             if (!string.IsNullOrEmpty(description)) {
                 this.textOE_SUR_F2.Text = description;
-                ((DataGridView)this.dgvORELEMENTS).Rows[((DataGridView)this.dgvORELEMENTS).CurrentCell.RowIndex].Cells["OE_SUR_F2"].Value = (object)description;
+                this.dgvORELEMENTS.Rows[this.dgvORELEMENTS.CurrentCell.RowIndex].Cells["OE_SUR_F2"].Value = description;
             }
             this.textOE_SUR_F2.Focus();
             this.textOE_SUR_F2.SelectionStart = this.textOE_SUR_F2.Text.Length;
-            ((Control)this.btnSaveOrElements).Enabled = true;
+            this.btnSaveOrElements.Enabled = true;
             this.oRELEMENTSBindingSource.EndEdit();
             this.GetElemThk();
         }
@@ -344,7 +344,7 @@ private void OE_VAR_FTextBox_Click(object sender, EventArgs e) {
             this.OE_ER_MAT2(description, matThick);
             this.textOE_ER_MAT.Focus();
             this.textOE_ER_MAT.SelectionStart = this.textOE_ER_MAT.Text.Length;
-            ((Control)this.btnSaveOrElements).Enabled = true;
+            this.btnSaveOrElements.Enabled = true;
             this.oRELEMENTSBindingSource.EndEdit();
             this.GetElemThk();
         }
@@ -359,8 +359,8 @@ private void OE_VAR_FTextBox_Click(object sender, EventArgs e) {
                 return;
             this.textOE_ER_MAT.Text = keyValue;
             this.textOE_ER_THK.Text = matThick;
-            ((DataGridView)this.dgvORELEMENTS).Rows[((DataGridView)this.dgvORELEMENTS).CurrentCell.RowIndex].Cells["OE_ER_MAT"].Value = (object)keyValue;
-            ((DataGridView)this.dgvORELEMENTS).Rows[((DataGridView)this.dgvORELEMENTS).CurrentCell.RowIndex].Cells["OE_ER_THK"].Value = (object)matThick;
+            this.dgvORELEMENTS.Rows[this.dgvORELEMENTS.CurrentCell.RowIndex].Cells["OE_ER_MAT"].Value = keyValue;
+            this.dgvORELEMENTS.Rows[this.dgvORELEMENTS.CurrentCell.RowIndex].Cells["OE_ER_THK"].Value = matThick;
             // Runs after both grid cells are written, so that the redraw uses the current row with
             // the new values.
             this.panelEdgeAll1.RefreshPicture((DataRowView)this.oRELEMENTSBindingSource.Current, "OE");
@@ -385,7 +385,7 @@ private void OE_VAR_FTextBox_Click(object sender, EventArgs e) {
             this.OE_EL_MAT2(description, matThick);
             this.textOE_EL_MAT.Focus();
             this.textOE_EL_MAT.SelectionStart = this.textOE_EL_MAT.Text.Length;
-            ((Control)this.btnSaveOrElements).Enabled = true;
+            this.btnSaveOrElements.Enabled = true;
             this.oRELEMENTSBindingSource.EndEdit();
             this.GetElemThk();
         }
@@ -399,8 +399,8 @@ private void OE_VAR_FTextBox_Click(object sender, EventArgs e) {
                 return;
             this.textOE_EL_MAT.Text = keyValue;
             this.textOE_EL_THK.Text = matThick;
-            ((DataGridView)this.dgvORELEMENTS).Rows[((DataGridView)this.dgvORELEMENTS).CurrentCell.RowIndex].Cells["OE_EL_MAT"].Value = (object)keyValue;
-            ((DataGridView)this.dgvORELEMENTS).Rows[((DataGridView)this.dgvORELEMENTS).CurrentCell.RowIndex].Cells["OE_EL_THK"].Value = (object)matThick;
+            this.dgvORELEMENTS.Rows[this.dgvORELEMENTS.CurrentCell.RowIndex].Cells["OE_EL_MAT"].Value = keyValue;
+            this.dgvORELEMENTS.Rows[this.dgvORELEMENTS.CurrentCell.RowIndex].Cells["OE_EL_THK"].Value = matThick;
             this.panelEdgeAll1.RefreshPicture((DataRowView)this.oRELEMENTSBindingSource.Current, "OE");
             if (MATERIALS.GetWUn(this.textOE_EL_MAT.Text) == "M3") {
                 this.textOE_EL_THK.ReadOnly = false;
@@ -421,7 +421,7 @@ private void OE_VAR_FTextBox_Click(object sender, EventArgs e) {
             this.OE_EB_MAT2(description, matThick);
             this.textOE_EB_MAT.Focus();
             this.textOE_EB_MAT.SelectionStart = this.textOE_EB_MAT.Text.Length;
-            ((Control)this.btnSaveOrElements).Enabled = true;
+            this.btnSaveOrElements.Enabled = true;
             this.oRELEMENTSBindingSource.EndEdit();
             this.GetElemThk();
         }
@@ -434,8 +434,8 @@ private void OE_VAR_FTextBox_Click(object sender, EventArgs e) {
                 return;
             this.textOE_EB_MAT.Text = keyValue;
             this.textOE_EB_THK.Text = matThick;
-            ((DataGridView)this.dgvORELEMENTS).Rows[((DataGridView)this.dgvORELEMENTS).CurrentCell.RowIndex].Cells["OE_EB_MAT"].Value = (object)keyValue;
-            ((DataGridView)this.dgvORELEMENTS).Rows[((DataGridView)this.dgvORELEMENTS).CurrentCell.RowIndex].Cells["OE_EB_THK"].Value = (object)matThick;
+            this.dgvORELEMENTS.Rows[this.dgvORELEMENTS.CurrentCell.RowIndex].Cells["OE_EB_MAT"].Value = keyValue;
+            this.dgvORELEMENTS.Rows[this.dgvORELEMENTS.CurrentCell.RowIndex].Cells["OE_EB_THK"].Value = matThick;
             this.panelEdgeAll1.RefreshPicture((DataRowView)this.oRELEMENTSBindingSource.Current, "OE");
             if (MATERIALS.GetWUn(this.textOE_EB_MAT.Text) == "M3") {
                 this.textOE_EB_THK.ReadOnly = false;
@@ -456,7 +456,7 @@ private void OE_VAR_FTextBox_Click(object sender, EventArgs e) {
             this.OE_EF_MAT2(description, matThick);
             this.textOE_EF_MAT.Focus();
             this.textOE_EF_MAT.SelectionStart = this.textOE_EF_MAT.Text.Length;
-            ((Control)this.btnSaveOrElements).Enabled = true;
+            this.btnSaveOrElements.Enabled = true;
             this.oRELEMENTSBindingSource.EndEdit();
             this.GetElemThk();
         }
@@ -469,8 +469,8 @@ private void OE_VAR_FTextBox_Click(object sender, EventArgs e) {
                 return;
             this.textOE_EF_MAT.Text = keyValue;
             this.textOE_EF_THK.Text = matThick;
-            ((DataGridView)this.dgvORELEMENTS).Rows[((DataGridView)this.dgvORELEMENTS).CurrentCell.RowIndex].Cells["OE_EF_MAT"].Value = (object)keyValue;
-            ((DataGridView)this.dgvORELEMENTS).Rows[((DataGridView)this.dgvORELEMENTS).CurrentCell.RowIndex].Cells["OE_EF_THK"].Value = (object)matThick;
+            this.dgvORELEMENTS.Rows[this.dgvORELEMENTS.CurrentCell.RowIndex].Cells["OE_EF_MAT"].Value = keyValue;
+            this.dgvORELEMENTS.Rows[this.dgvORELEMENTS.CurrentCell.RowIndex].Cells["OE_EF_THK"].Value = matThick;
             this.panelEdgeAll1.RefreshPicture((DataRowView)this.oRELEMENTSBindingSource.Current, "OE");
             if (MATERIALS.GetWUn(this.textOE_EF_MAT.Text) == "M3") {
                 this.textOE_EF_THK.ReadOnly = false;
@@ -492,7 +492,7 @@ private void OE_VAR_FTextBox_Click(object sender, EventArgs e) {
             this.OE_MAT2_KEY2(description, matThick);
             this.textOE_MAT2_KEY.Focus();
             this.textOE_MAT2_KEY.SelectionStart = this.textOE_MAT2_KEY.Text.Length;
-            ((Control)this.btnSaveOrElements).Enabled = true;
+            this.btnSaveOrElements.Enabled = true;
             this.oRELEMENTSBindingSource.EndEdit();
             this.GetElemThk();
             this.EnabledDisableGridFields();
@@ -506,7 +506,7 @@ private void OE_VAR_FTextBox_Click(object sender, EventArgs e) {
             if (string.IsNullOrEmpty(keyValue))
                 return;
             this.textOE_MAT2_KEY.Text = keyValue;
-            ((DataGridView)this.dgvORELEMENTS).Rows[((DataGridView)this.dgvORELEMENTS).CurrentCell.RowIndex].Cells["OE_MAT2_KEY"].Value = (object)keyValue;
+            this.dgvORELEMENTS.Rows[this.dgvORELEMENTS.CurrentCell.RowIndex].Cells["OE_MAT2_KEY"].Value = keyValue;
             string wun = MATERIALS.GetWUn(keyValue);
             // The units "M3" and "KM3" both count as volume materials here. The edge fields, by
             // contrast, check only "M3".
@@ -516,7 +516,7 @@ private void OE_VAR_FTextBox_Click(object sender, EventArgs e) {
             // the lookup returned.
             if (!flag) {
                 this.textOE_MAT2_THK.Text = matThick;
-                ((DataGridView)this.dgvORELEMENTS).Rows[((DataGridView)this.dgvORELEMENTS).CurrentCell.RowIndex].Cells["OE_MAT2_THK"].Value = (object)matThick;
+                this.dgvORELEMENTS.Rows[this.dgvORELEMENTS.CurrentCell.RowIndex].Cells["OE_MAT2_THK"].Value = matThick;
             }
             // The thickness can be typed only for volume materials; for any other unit it is
             // read-only and comes from the lookup.
@@ -552,7 +552,7 @@ private void OE_VAR_FTextBox_Click(object sender, EventArgs e) {
             this.OE_MAT1_KEY2(keyValue, matThick);
             this.textOE_MAT1_KEY.Focus();
             this.textOE_MAT1_KEY.SelectionStart = this.textOE_MAT1_KEY.Text.Length;
-            ((Control)this.btnSaveOrElements).Enabled = true;
+            this.btnSaveOrElements.Enabled = true;
             this.GetElemThk();
             this.EnabledDisableGridFields();
         }
