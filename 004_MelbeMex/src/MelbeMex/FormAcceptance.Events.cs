@@ -915,7 +915,7 @@ namespace MelbeMex
         {
             // Enter and Escape keep their grid behaviour; any other key starts a quick search with
             // that character in textMD_KEY.
-            if (e.KeyChar == 13 || e.KeyChar == 27)
+            if (e.KeyChar == (char)Keys.Enter || e.KeyChar == (char)Keys.Escape)
             {
                 return;
             }

@@ -628,7 +628,7 @@ namespace MelbeMex
         {
             // Enter and Escape keep their grid behaviour; any other key starts a key search with
             // that character.
-            if (e.KeyChar == 13 || e.KeyChar == 27)
+            if (e.KeyChar == (char)Keys.Enter || e.KeyChar == (char)Keys.Escape)
                 return;
 
             textMD_KEY.Focus();

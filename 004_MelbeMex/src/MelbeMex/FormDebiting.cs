@@ -652,7 +652,7 @@ namespace MelbeMex
                 return;
             }
 
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 return;
             }

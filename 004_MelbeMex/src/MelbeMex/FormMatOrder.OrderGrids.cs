@@ -279,7 +279,7 @@ namespace MelbeMex
             if (((TextBox)sender).Name == "textMO_TEXT_FIND") return;
 
             //ENTER
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
                 return;
             //CANCEL
             if (e.KeyChar == 3)
