@@ -217,10 +217,10 @@ namespace MelbeMex
                             // nothing.
                             if (Math.Round(MtConvert.StrToFloatCC(rowLine.Cells["dataGridViewTextBoxColumn14_MDL_QTY"].Value.ToString()), 3) > Math.Round(ConvertToDouble(rowLine.Cells["dataGridViewTextBoxColumn27_MST_QTY"].Value.ToString()), 3))
                             {
-                                string text1 = LanguageSupport.LangSupp.Data.LoadString("Msg.Materiala", "Materiala:");
-                                string text2 = LanguageSupport.LangSupp.Data.LoadString("Msg.NoInDebiting", "ni možno prenesti v razknjižbo. Noben material ne bo prenešen.");
+                                string materialText = LanguageSupport.LangSupp.Data.LoadString("Msg.Materiala", "Materiala:");
+                                string notTransferableText = LanguageSupport.LangSupp.Data.LoadString("Msg.NoInDebiting", "ni možno prenesti v razknjižbo. Noben material ne bo prenešen.");
 
-                                MessageBoxes.ShowInfo(string.Format(text1 + " {0} " + text2, rowLine.Cells["planlesDataGridViewTextBoxKeyColumn1_MDL_MAT_KEY"].Value.ToString()));
+                                MessageBoxes.ShowInfo(string.Format(materialText + " {0} " + notTransferableText, rowLine.Cells["planlesDataGridViewTextBoxKeyColumn1_MDL_MAT_KEY"].Value.ToString()));
                                 return;
                             }
                         }

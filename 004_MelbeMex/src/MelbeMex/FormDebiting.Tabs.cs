@@ -109,7 +109,7 @@ namespace MelbeMex
                 // changed unless every line passed, since any failure above returns before this
                 // point.
                 var rdr2 = cmd1.ExecuteReader();
-                bool flag1 = false;
+                bool stockUpdated = false;
                 while (rdr2.Read())
                 {
                     // Lines without a material key are skipped here, but the first pass already
@@ -136,7 +136,7 @@ namespace MelbeMex
                                                        " WHERE MST_MAT_KEY = " + rdr2["MDL_MAT_KEY"].ToString().Quoted(),
                                                        paramMatStock, connect);
                         btnSaveLine.Enabled = false;
-                        flag1 = true;
+                        stockUpdated = true;
                     }
                 }
                 // The line grid is reloaded so the changed stock quantities are visible.
@@ -145,7 +145,7 @@ namespace MelbeMex
                 rdr2.Close();
                 // Returns true only when at least one line updated stock; a document with no lines
                 // yields false.
-                if (flag1)
+                if (stockUpdated)
                     return true;
                 else
                     return false;

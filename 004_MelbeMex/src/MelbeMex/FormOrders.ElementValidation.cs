@@ -671,17 +671,17 @@ namespace MelbeMex
 				oRDERSBindingSource.PositionChanged -= ORDERSBindingSource_PositionChanged;
 				if (btnSave.Enabled || btnSaveOrPosition.Enabled)
 				{
-					DataRowView dataRowView = (DataRowView)oRDERSBindingSource.Current;
-					if (dataRowView == null)
+					DataRowView currentOrder = (DataRowView)oRDERSBindingSource.Current;
+					if (currentOrder == null)
 					{
 						return;
 					}
-					string banka_ = dataRowView["OR_KEY"].ToString();
+					string orKey = currentOrder["OR_KEY"].ToString();
 					string orPosKey = string.Empty;
-					DataRowView dataRowView2 = (DataRowView)oRPOSITIONSBindingSource.Current;
-					if (dataRowView2 != null)
+					DataRowView currentPosition = (DataRowView)oRPOSITIONSBindingSource.Current;
+					if (currentPosition != null)
 					{
-						orPosKey = dataRowView2["OP_POS_KEY"].ToString();
+						orPosKey = currentPosition["OP_POS_KEY"].ToString();
 					}
 					dgvORPOSITIONS.EndEdit();
 					// The positions cursor is remembered so it can be restored after
@@ -689,11 +689,11 @@ namespace MelbeMex
 					int position = oRPOSITIONSBindingSource.Position;
 					if (btnSave.Enabled)
 					{
-						SaveOrders(banka_);
+						SaveOrders(orKey);
 					}
 					else
 					{
-						int position2 = oRDERSBindingSource.Position;
+						int orderPosition = oRDERSBindingSource.Position;
 						Validate();
 						SaveAddDataPos();
 						oRPOSITIONSBindingSource.EndEdit();
@@ -711,7 +711,7 @@ namespace MelbeMex
 							{
 								cmd.Parameters.AddWithValue("@NEW_POS_KEY", textOP_POS_KEY.Text);
 								cmd.Parameters.AddWithValue("@OLD_POS_KEY", orPosKey);
-								cmd.Parameters.AddWithValue("@OR_KEY", banka_);
+								cmd.Parameters.AddWithValue("@OR_KEY", orKey);
 								cmd.ExecuteNonQuery();
 							}
 							FillOrElements();
@@ -740,12 +740,12 @@ namespace MelbeMex
 						{
 							LoadOrders(yearFromFilter, yearToFilter, type2Filter, type3Filter, false, "", "", "");
 						}
-						oRDERSBindingSource.Position = position2;
+						oRDERSBindingSource.Position = orderPosition;
 					}
 					btnSaveOrPosition.Enabled = false;
 					FillTabOnPositions(false);
 					oRPOSITIONSBindingSource.Position = position;
-					updateComputedField(banka_, false);
+					updateComputedField(orKey, false);
 					btnSaveOrMaterials.Enabled = false;
 					btnSaveOrPostMat.Enabled = false;
 				}

@@ -199,8 +199,8 @@ namespace MelbeMex {
         /// </summary>
         private void textMZN_CNC_PAR_MouseDoubleClick(object sender, MouseEventArgs e) {
             if (this.obdevanOrders != null) {
-                DataRowView dataRowView1 = (DataRowView)this.mELUZNBindingSource.Current;
-                if (dataRowView1 == null)
+                DataRowView currentRow = (DataRowView)this.mELUZNBindingSource.Current;
+                if (currentRow == null)
                     return;
                 // A null result leaves the text and the row unchanged. The edit is still ended and
                 // Save is still enabled below, so cancelling the dialog also marks the record as
@@ -210,7 +210,7 @@ namespace MelbeMex {
                     this.textMZN_CNC_PAR.Text = obdevanCncPar.ToString();
                     // The text is written straight into the row as well as into the box, so the
                     // row holds the new value before EndEdit commits it.
-                    dataRowView1["MZN_CNC_PAR"] = this.textMZN_CNC_PAR.Text;
+                    currentRow["MZN_CNC_PAR"] = this.textMZN_CNC_PAR.Text;
                 }
                 this.mELUZNBindingSource.EndEdit();
                 this.btnSaveMELUZN.Enabled = true;
@@ -223,13 +223,13 @@ namespace MelbeMex {
         /// </summary>
         private void textMDN_CNC_PAR_MouseDoubleClick(object sender, MouseEventArgs e) {
             if (this.obdevanOrders != null) {
-                DataRowView dataRowView1 = (DataRowView)this.mELUDNBindingSource.Current;
-                if (dataRowView1 == null)
+                DataRowView currentRow = (DataRowView)this.mELUDNBindingSource.Current;
+                if (currentRow == null)
                     return;
                 ObdevanCncPar obdevanCncPar = this.obdevanOrders.ShowObdevanCncPar(sender);
                 if (obdevanCncPar != null) {
                     this.textMDN_CNC_PAR.Text = obdevanCncPar.ToString();
-                    dataRowView1["MDN_CNC_PAR"] = this.textMDN_CNC_PAR.Text;
+                    currentRow["MDN_CNC_PAR"] = this.textMDN_CNC_PAR.Text;
                 }
                 this.mELUDNBindingSource.EndEdit();
                 this.btnObdevanOrderSave.Enabled = true;
@@ -510,17 +510,17 @@ private void OE_VAR_FTextBox_Click(object sender, EventArgs e) {
             string wun = MATERIALS.GetWUn(keyValue);
             // The units "M3" and "KM3" both count as volume materials here. The edge fields, by
             // contrast, check only "M3".
-            bool flag = wun == "M3" || wun == "KM3";
+            bool volumeUnit = wun == "M3" || wun == "KM3";
             // For volume units the lookup thickness is not copied, so a thickness typed by the
             // user is kept. For example, with unit "KM3" an existing value of 25 stays 25 whatever
             // the lookup returned.
-            if (!flag) {
+            if (!volumeUnit) {
                 this.textOE_MAT2_THK.Text = matThick;
                 this.dgvORELEMENTS.Rows[this.dgvORELEMENTS.CurrentCell.RowIndex].Cells["OE_MAT2_THK"].Value = matThick;
             }
             // The thickness can be typed only for volume materials; for any other unit it is
             // read-only and comes from the lookup.
-            this.textOE_MAT2_THK.ReadOnly = !flag;
+            this.textOE_MAT2_THK.ReadOnly = !volumeUnit;
         }
 
         /// <summary>

@@ -437,8 +437,8 @@ namespace MelbeMex
                     {
                         List<string> SplittedFiles = ExportHelper.SplitFile(FileName);
                         string retfiles = string.Join(Environment.NewLine, SplittedFiles);
-                        string s1 = LangSupp.Data.LoadString("Msg.Msg.SuccessfulCreateFiles", "Uspešno ustvarjene datoteke:");
-                        MessageBoxes.ShowInfo(s1 + Environment.NewLine + Environment.NewLine + retfiles);
+                        string createdFilesText = LangSupp.Data.LoadString("Msg.Msg.SuccessfulCreateFiles", "Uspešno ustvarjene datoteke:");
+                        MessageBoxes.ShowInfo(createdFilesText + Environment.NewLine + Environment.NewLine + retfiles);
 
                     }
                     else
