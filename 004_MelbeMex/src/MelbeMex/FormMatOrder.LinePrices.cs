@@ -65,36 +65,34 @@ namespace MelbeMex {
         public int GetLastMOD_IDX() {
             int result;
             try {
-                DataRowView dataRowView = (DataRowView)this.mATORDERBindingSource.Current;
-                if (dataRowView == null) {
+                DataRowView currentOrder = (DataRowView)this.mATORDERBindingSource.Current;
+                if (currentOrder == null) {
                     result = 0;
                 } else {
-                    int num = 0;
+                    int savedMaxIdx = 0;
                     using (var fbConnection = new FbConnection(Global.DB.ConnectionString)) {
                         fbConnection.Open();
                         using (var fbCommand = new FbCommand(" SELECT MAX(MOD_IDX) as MOD_IDX  FROM MATORDERDET WHERE MOD_MO_KEY = @MO_KEY", fbConnection)) {
-                            fbCommand.Parameters.AddWithValue("@MO_KEY", dataRowView["MO_KEY"].ToString());
+                            fbCommand.Parameters.AddWithValue("@MO_KEY", currentOrder["MO_KEY"].ToString());
                             using (var dataReader = fbCommand.ExecuteReader()) {
                                 // MAX over no rows returns a single row with a null value. The
                                 // empty-string check leaves the count at 0 in that case.
-                                bool flag = dataReader.Read() && !string.IsNullOrEmpty(dataReader["MOD_IDX"].ToString());
-                                if (flag)
-                                    num = StrToInt(dataReader["MOD_IDX"].ToString());
+                                if (dataReader.Read() && !string.IsNullOrEmpty(dataReader["MOD_IDX"].ToString()))
+                                    savedMaxIdx = StrToInt(dataReader["MOD_IDX"].ToString());
                                 dataReader.Close();
                             }
                         }
                     }
-                    int num2 = 0;
-                    foreach (DataGridViewRow dataGridViewRow in (IEnumerable)this.dgvMATORDERDET.Rows) {
+                    int gridMaxIdx = 0;
+                    foreach (DataGridViewRow dataGridViewRow in this.dgvMATORDERDET.Rows) {
                         // Grid line numbers are parsed as Int16. A value outside that range
                         // throws, and the catch below then makes the method return 0.
-                        bool flag = dataGridViewRow.Cells["mODPRICEDataGridViewTextBoxColumn"].Value != null && dataGridViewRow.Cells["mODIDXDataGridViewTextBoxColumn"].Value.ToString() != "" && num2 < Convert.ToInt16(dataGridViewRow.Cells["mODIDXDataGridViewTextBoxColumn"].Value.ToString());
-                        if (flag)
-                            num2 = Convert.ToInt16(dataGridViewRow.Cells["mODIDXDataGridViewTextBoxColumn"].Value.ToString());
+                        if (dataGridViewRow.Cells["mODPRICEDataGridViewTextBoxColumn"].Value != null && dataGridViewRow.Cells["mODIDXDataGridViewTextBoxColumn"].Value.ToString() != "" && gridMaxIdx < Convert.ToInt16(dataGridViewRow.Cells["mODIDXDataGridViewTextBoxColumn"].Value.ToString()))
+                            gridMaxIdx = Convert.ToInt16(dataGridViewRow.Cells["mODIDXDataGridViewTextBoxColumn"].Value.ToString());
                     }
                     // Taking the larger of the two counts keeps a new line number from colliding
                     // with either saved or unsaved lines.
-                    result = num < num2 ? num2 + 1 : num + 1;
+                    result = savedMaxIdx < gridMaxIdx ? gridMaxIdx + 1 : savedMaxIdx + 1;
                 }
             } catch (SystemException ex) {
                 MessageBoxes.ShowErrorException(ex);
