@@ -266,8 +266,8 @@ namespace MelbeMex
         {
             try
             {
-                DataRowView dataRowView = (DataRowView)oRELEMENTSBindingSource.Current;
-                if (dataRowView == null)
+                DataRowView currentElement = (DataRowView)oRELEMENTSBindingSource.Current;
+                if (currentElement == null)
                 {
                     return;
                 }
@@ -285,41 +285,40 @@ namespace MelbeMex
                     rowIndex = dgvORELEMENTS.CurrentCell.RowIndex;
                 }
                 bool deleted = false;
-                List<DataGridViewRow> list = new List<DataGridViewRow>();
+                List<DataGridViewRow> selectedRows = new List<DataGridViewRow>();
                 foreach (DataGridViewRow item in dgvORELEMENTS.Rows)
                 {
                     // The grid's new row has no database record and is never included.
                     if (!item.IsNewRow && item.Selected)
                     {
-                        list.Add(item);
+                        selectedRows.Add(item);
                     }
                 }
-                string text = string.Empty;
-                if (list.Count == 1)
+                string question = string.Empty;
+                if (selectedRows.Count == 1)
                 {
                     // A single part is named by its key and description in the question; several
                     // parts get a general question.
-                    text = string.Format(VelraLin.LanguageSupport.LangSupp.Data.LoadString("Msg.DeleteRecord2", "Ali ste prepričani, da želite izbrisati zapis {0} iz tabele {1}?"), (list[0].Cells["OE_EL_KEY"].Value.ToString() + " " + list[0].Cells["OE_EL_DESC"].Value.ToString()), tabElementi.Text + " " + Text);
+                    question = string.Format(VelraLin.LanguageSupport.LangSupp.Data.LoadString("Msg.DeleteRecord2", "Ali ste prepričani, da želite izbrisati zapis {0} iz tabele {1}?"), (selectedRows[0].Cells["OE_EL_KEY"].Value.ToString() + " " + selectedRows[0].Cells["OE_EL_DESC"].Value.ToString()), tabElementi.Text + " " + Text);
                 }
                 else
                 {
-                    text = VelraLin.LanguageSupport.LangSupp.Data.LoadString("Msg.DeleteSelectedOrElements", "Ali želite izbrisati izbrane elemente?");
+                    question = VelraLin.LanguageSupport.LangSupp.Data.LoadString("Msg.DeleteSelectedOrElements", "Ali želite izbrisati izbrane elemente?");
                 }
-                DialogResult dialogResult = MessageBoxes.ShowDelete(text, null, null);
-                if (dialogResult == DialogResult.Yes)
+                if (MessageBoxes.ShowDelete(question, null, null) == DialogResult.Yes)
                 {
-                    foreach (DataGridViewRow item2 in list)
+                    foreach (DataGridViewRow selectedRow in selectedRows)
                     {
                         // Rows without a part number exist only in the grid, so no DELETE is sent
                         // for them, yet they still count as deleted so the reload below runs.
-                        if (!string.IsNullOrEmpty(item2.Cells["OE_EL_ID"].Value.ToString()))
+                        if (!string.IsNullOrEmpty(selectedRow.Cells["OE_EL_ID"].Value.ToString()))
                         {
                             // The OE_MC3D = 0 condition means rows where it is not zero stay in
                             // the database even after the user has confirmed.
                             using (FbCommand cmd = new FbCommand(" DELETE FROM ORELEMENTS WHERE OE_OR_KEY = @OR_KEY AND OE_EL_ID = @EL_ID AND OE_MC3D = 0 ", generalConnect))
                             {
-                                cmd.Parameters.AddWithValue("@OR_KEY", dataRowView["OE_OR_KEY"].ToString());
-                                cmd.Parameters.AddWithValue("@EL_ID", item2.Cells["OE_EL_ID"].Value);
+                                cmd.Parameters.AddWithValue("@OR_KEY", currentElement["OE_OR_KEY"].ToString());
+                                cmd.Parameters.AddWithValue("@EL_ID", selectedRow.Cells["OE_EL_ID"].Value);
                                 cmd.ExecuteNonQuery();
                             }
                         }
