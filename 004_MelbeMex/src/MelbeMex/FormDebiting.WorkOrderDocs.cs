@@ -213,7 +213,7 @@ namespace MelbeMex
                     // rows.
                     FillDgv2(false);
 
-                    int index1 = 0;
+                    int rowIndex = 0;
                     // The grid is searched for the row whose MD_KEY2 equals message2. Matching
                     // sets both the selection and the binding position, so the lines shown belong
                     // to that document.
@@ -223,14 +223,14 @@ namespace MelbeMex
                         {
                             if (row.Cells["MD_KEY2"].Value.ToString() == message2)
                             {
-                                dgvMATERIALDOC2.Rows[index1].Selected = true;
-                                bindingSourceMATERIALDOC.Position = index1;
+                                dgvMATERIALDOC2.Rows[rowIndex].Selected = true;
+                                bindingSourceMATERIALDOC.Position = rowIndex;
                                 break;
                             }
                             else
-                                dgvMATERIALDOC2.Rows[index1].Selected = false;
+                                dgvMATERIALDOC2.Rows[rowIndex].Selected = false;
                         }
-                        index1++;
+                        rowIndex++;
                     }
 
                     // The tab pages are rebuilt for type 5 documents before the lines of the

@@ -2039,12 +2039,12 @@ namespace MelbeMex
         /// <summary>
         /// Searches the grid for the first row whose key cell starts with CellValue2.Value2,
         /// ignoring case and surrounding spaces. For example, "ab" matches "ABC12". That row is
-        /// selected and scrolled into view, and its index is returned through row1. With no search
+        /// selected and scrolled into view, and its index is returned through rowIndex. With no search
         /// value, the result is 0.
         /// </summary>
-        private void FirstDisplayedDatagridRowIndex(out int row1, string key)
+        private void FirstDisplayedDatagridRowIndex(out int rowIndex, string key)
         {
-            row1 = 0;
+            rowIndex = 0;
             try
             {
                 if (string.IsNullOrEmpty(CellValue2.Value2))
@@ -2071,22 +2071,22 @@ namespace MelbeMex
                             {
                                 if ((row.Cells[key].Value.ToString().ToUpper().Substring(0, search) == CellValue2.Value2.Trim().ToUpper()))
                                 {
-                                    ucLookup1.dataGridView1.Rows[row1].Selected = true;
-                                    ucLookup1.dataGridView1.FirstDisplayedScrollingRowIndex = row1;
+                                    ucLookup1.dataGridView1.Rows[rowIndex].Selected = true;
+                                    ucLookup1.dataGridView1.FirstDisplayedScrollingRowIndex = rowIndex;
                                     break;
                                 }
                                 else
                                 {
 
-                                    ucLookup1.dataGridView1.Rows[row1].Selected = false;
+                                    ucLookup1.dataGridView1.Rows[rowIndex].Selected = false;
                                 }
                             }
                             else
                             {
-                                ucLookup1.dataGridView1.Rows[row1].Selected = false;
+                                ucLookup1.dataGridView1.Rows[rowIndex].Selected = false;
                             }
                             // Only rows with a non-null key cell advance the counter.
-                            row1 = row1 + 1;
+                            rowIndex = rowIndex + 1;
                         }
 
                     }
@@ -2792,40 +2792,40 @@ namespace MelbeMex
         /// <param name="key">Stolpec</param>
         public void SetPos(string value, string key)
         {
-            int row1 = 0;
+            int rowIndex = 0;
 
             foreach (DataGridViewRow row in ucLookup1.dataGridView1.Rows)
             {
 
                 if (row.Cells[key].Value != null && (row.Cells[key].Value.ToString() == value))
                 {
-                    ucLookup1.dataGridView1.Rows[row1].Selected = true;
+                    ucLookup1.dataGridView1.Rows[rowIndex].Selected = true;
 
                     // The binding position is set for the lookup types that have their own binding
                     // source here; projects reuse the materials source field.
                     if (_SetLookupTypes1 == LookupTypes.LookupCustomers)
                     {
-                        cUSTOMERSBindingSource.Position = row1;
+                        cUSTOMERSBindingSource.Position = rowIndex;
                     }
                     else if (_SetLookupTypes1 == LookupTypes.LookupSuppliers)
                     {
-                        sUPPLIERSBindingSource.Position = row1;
+                        sUPPLIERSBindingSource.Position = rowIndex;
                     }
                     else if (_SetLookupTypes1 == LookupTypes.LookupMaterials)
                     {
-                        this.mATERIALSBindingSource.Position = row1;
+                        this.mATERIALSBindingSource.Position = rowIndex;
                     }                    
                     else if (_SetLookupTypes1 == LookupTypes.LookupProjects)
                     {
-                        mATERIALSBindingSource.Position = row1;
+                        mATERIALSBindingSource.Position = rowIndex;
                     }
                     
-                    ucLookup1.dataGridView1.FirstDisplayedScrollingRowIndex = row1;
+                    ucLookup1.dataGridView1.FirstDisplayedScrollingRowIndex = rowIndex;
                     return;
                 }
                 else
                 {
-                    row1 = row1 + 1;
+                    rowIndex = rowIndex + 1;
                 }
             }
         }
@@ -3243,16 +3243,16 @@ namespace MelbeMex
         #region Buttons Last
         private void bindingNavigatorMoveLastItem_Click(object sender, EventArgs e)
         {
-            int row1 = 0;
+            int rowIndex = 0;
             foreach (DataGridViewRow row in ucLookup1.dataGridView1.Rows)
             {
                 // Only rows whose image cell is visible and holds a value are enlarged before the
                 // jump to the last row.
                 if (row.Cells["MAT_KEY"].Value != null && row.Cells["IMG_BLOB"].Visible && row.Cells["IMG_BLOB"].Value != null && !string.IsNullOrEmpty(row.Cells["IMG_BLOB"].Value.ToString()))
                 {
-                    ucLookup1.dataGridView1.Rows[row1].Height = Global.DpiRecalc(66);
+                    ucLookup1.dataGridView1.Rows[rowIndex].Height = Global.DpiRecalc(66);
                 }
-                row1++;
+                rowIndex++;
             }
             mATERIALSBindingSource.MoveLast();           
         } 
