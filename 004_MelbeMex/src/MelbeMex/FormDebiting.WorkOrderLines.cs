@@ -28,17 +28,16 @@ namespace MelbeMex
                 dgvMATERIALDOCLINE2.EndEdit();
                 CurrencyManager cm = (CurrencyManager)dgvMATERIALDOCLINE2.BindingContext[dgvMATERIALDOCLINE2.DataSource, dgvMATERIALDOCLINE2.DataMember];
                 cm.EndCurrentEdit();
-                var aVal = string.Empty;
+                var matKey = string.Empty;
                 if (dgvMATERIALDOCLINE2.CurrentCell != null)
-                    aVal = dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex]
+                    matKey = dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex]
                         .Cells["vellavikDataGridViewTextBoxKeyColumn1_MDL_MAT_KEY"].Value.ToString();
                 // A row with an empty material key is removed without asking. The renumbering and
                 // reload below still run in that case.
-                if (aVal != string.Empty)
+                if (matKey != string.Empty)
                 {
-                    var dummyMsgKey = VelraLin.LanguageSupport.LangSupp.Data.LoadString("Msg.DeleteMaterial", "Ali ste prepričani, da želite izbrisati material");
-                    var fRes = MessageBoxes.ShowDelete(dummyMsgKey + " " + aVal + "?");
-                    if (fRes == DialogResult.Yes)
+                    var question = VelraLin.LanguageSupport.LangSupp.Data.LoadString("Msg.DeleteMaterial", "Ali ste prepričani, da želite izbrisati material");
+                    if (MessageBoxes.ShowDelete(question + " " + matKey + "?") == DialogResult.Yes)
                         dgvMATERIALDOCLINE2.Rows.RemoveAt(dgvMATERIALDOCLINE2.CurrentCell.RowIndex);
                     else return;
                 }
