@@ -25,8 +25,7 @@ namespace MelbeMex
                             {
                                 // A right click on the execute button of a confirmed receipt
                                 // (status 1) starts cancellation; a left click does nothing here.
-                                DialogResult y = MessageBoxes.ShowYesNo(LanguageSupport.LangSupp.Data.LoadString("Msg.StornoAcceptance", "Želite zares stornirati prevzem?"), false);
-                                if (y == DialogResult.Yes)
+                                if (MessageBoxes.ShowYesNo(LanguageSupport.LangSupp.Data.LoadString("Msg.StornoAcceptance", "Želite zares stornirati prevzem?"), false) == DialogResult.Yes)
                                 {
                                     string geslo = string.Empty;
                                     if (InputBoxPassword.Show(this, LanguageSupport.LangSupp.Data.LoadString("Msg.Password", "Geslo"),
@@ -510,8 +509,8 @@ namespace MelbeMex
                                         string addConnectName = LanguageSupport.LangSupp.Data.LoadString("FormAcceptance.AddConnect", "Ali želite dodati povezavo?");
                                         string suppCustomerName = LanguageSupport.LangSupp.Data.LoadString("FormAcceptance.SuppCustomer", "Dobaviteljeva šifra");
                                         string DialogMsg = matLabelName + " " + Environment.NewLine + MaterialHelper.GetMatDescWithKey(mat) + Environment.NewLine + matNoConnectName + " " + drv["MD_SUPP"].ToString() + " - " + drv["SUPP_NAME1"].ToString() + " " + thisAcceptanceName + Environment.NewLine + addConnectName;
-                                        DialogResult what = MessageBoxes.ShowYesNo(DialogMsg, false);
-                                        if (what == DialogResult.Yes)
+                                        DialogResult answer = MessageBoxes.ShowYesNo(DialogMsg, false);
+                                        if (answer == DialogResult.Yes)
                                         {
                                             string suppMatKey = string.Empty;
                                             if (InputBox.Show(this, suppCustomerName, suppCustomerName, ref suppMatKey,false) == DialogResult.OK)
@@ -601,7 +600,7 @@ namespace MelbeMex
                                             else
                                                 return;
                                         }
-                                        else if (what == DialogResult.No)
+                                        else if (answer == DialogResult.No)
                                         {
                                             // Answering No calls this handler again with the same
                                             // mouse position, which opens the material lookup once
