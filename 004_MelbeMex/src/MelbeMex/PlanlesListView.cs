@@ -161,16 +161,14 @@ namespace MelbeMex
         {
             // Without a list the list view itself is meant.
             list = list ?? this;
-            Int32 Count = list.SelectedItems.Count;
-            return Count;
+            return list.SelectedItems.Count;
         }
 
         public int Count(PlanlesListView list = null)
         {
             // Without a list the list view itself is meant.
             list = list ?? this;
-            Int32 Count = list.Items.Count;
-            return Count;
+            return list.Items.Count;
         }
 
         string CleanChar(string phone)

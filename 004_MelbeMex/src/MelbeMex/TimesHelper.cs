@@ -559,8 +559,7 @@ namespace MelbeMex
         public static DateTime SecondsToTime(int sec)
         {
             TimeSpan time = TimeSpan.FromSeconds(sec);
-            DateTime date = DateTime.Today.Add(time);
-            return date;
+            return DateTime.Today.Add(time);
         }
 
         private static void FillHolidayList(FirebirdSql.Data.FirebirdClient.FbConnection connect)

@@ -105,8 +105,7 @@ namespace Obdevan
 
             // Example: sir "800", vis "2000", klj 0 gives klj 1000, so the result is
             // "105;700;1300;1895;105;695".
-            string ret = pv.ToString() + ";" + lvs.ToString() + ";" + lvdo.ToString() + ";" + pvs.ToString() + ";" + dv.ToString() + ";" + dd.ToString();
-            return ret;
+            return pv.ToString() + ";" + lvs.ToString() + ";" + lvdo.ToString() + ";" + pvs.ToString() + ";" + dv.ToString() + ";" + dd.ToString();
         }
 
     }

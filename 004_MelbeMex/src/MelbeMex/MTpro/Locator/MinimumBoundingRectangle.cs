@@ -322,8 +322,7 @@ namespace MelbeMex.MTpro.Locator
             ConvexHull convexHull = new ConvexHull(points.Select(p => p.ToCoordinate()).ToArray(), new GeometryFactory());
             // The ring returned by the hull repeats its first coordinate at the end. getIndex
             // skips that last entry.
-            List<CPoint2D> result = convexHull.GetConvexHull().Coordinates.Select(c => c.ToPoint2D()).ToList();
-            return result;
+            return convexHull.GetConvexHull().Coordinates.Select(c => c.ToPoint2D()).ToList();
         }
 
         private static CPoint2D[] GetMinimumBoundingRectangle(int[] xs, int[] ys)
