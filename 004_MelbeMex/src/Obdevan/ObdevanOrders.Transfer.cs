@@ -277,7 +277,7 @@ namespace Obdevan
                         // Ordering by MZN_IDX decides which item receives which new position.
                         sqlStr = " SELECT * FROM MELUZN WHERE MZN_PRENOS = 1 ORDER BY MZN_IDX";
 
-                        int cou = 0;
+                        int customerCount = 0;
                         using (FbConnection con = new FbConnection(Global.DB.ConnectionString))
                         {
                             con.Open();
@@ -287,7 +287,7 @@ namespace Obdevan
                                 {
                                     if (drCou.Read())
                                     {
-                                        cou = MtConvert.StrToInt(drCou["COU"].ToString());
+                                        customerCount = MtConvert.StrToInt(drCou["COU"].ToString());
                                     }
                                     drCou.Close();
                                 }
@@ -299,10 +299,10 @@ namespace Obdevan
                         // the current row, so they must all belong to one customer. None ends
                         // silently, and more than one stops with a message before any offer number
                         // is requested.
-                        if (cou == 0)
+                        if (customerCount == 0)
                             return;
 
-                        if (cou > 1)
+                        if (customerCount > 1)
                         {
                             MessageBoxes.ShowInfo("Izbrani so artikli, ki pripadajo različnim trgovcem.");
                             return;
@@ -639,9 +639,9 @@ namespace Obdevan
         /// </summary>
         public void FindObdevanOrderDN(string value, string field, FormOrders formOrders)
         {
-            int cou = 0;
-            string sKye = string.Empty;
-            System.Collections.Generic.List<string> lisOrKeys = new System.Collections.Generic.List<string>();
+            int orderCount = 0;
+            string orderKey = string.Empty;
+            System.Collections.Generic.List<string> orderKeys = new System.Collections.Generic.List<string>();
 
             using (FbConnection con = new FbConnection(Global.DB.ConnectionString))
             {
@@ -659,16 +659,16 @@ namespace Obdevan
                         // more lists all the keys.
                         while (dr.Read())
                         {
-                            sKye = dr["MDN_OR_KEY"].ToString();
-                            lisOrKeys.Add(dr["MDN_OR_KEY"].ToString());
-                            cou++;
+                            orderKey = dr["MDN_OR_KEY"].ToString();
+                            orderKeys.Add(dr["MDN_OR_KEY"].ToString());
+                            orderCount++;
                         }
                         dr.Close();
                     }
                 }
                 con.Dispose();
 
-                if (cou == 0)
+                if (orderCount == 0)
                 {
                     if (field == "MDN_ST_NAROC")
                     {
@@ -680,36 +680,36 @@ namespace Obdevan
                     }
                     SetDataGridObdevanDnColor(formOrders.dgvMELUDN);
                 }
-                else if (cou == 1)
+                else if (orderCount == 1)
                 {
                     DataRowView dr = (DataRowView)formOrders.mELUDNBindingSource.Current;
                     if (dr == null) { return; }
-                    formOrders.SetPos(sKye);
+                    formOrders.SetPos(orderKey);
                     formOrders.tabControl1.SelectedIndex = 0;
                     formOrders.tabControl2.SelectedIndex = 5;
                     SetDataGridObdevanDnColor(formOrders.dgvMELUDN);
                 }
-                else if (cou > 1)
+                else if (orderCount > 1)
                 {
                     // Joins the offer keys one per line for the message.
-                    string s = string.Empty;
-                    foreach (string li in lisOrKeys)
+                    string keyLines = string.Empty;
+                    foreach (string key in orderKeys)
                     {
-                        if (string.IsNullOrEmpty(s))
-                            s = li;
+                        if (string.IsNullOrEmpty(keyLines))
+                            keyLines = key;
                         else
-                            s = s + Environment.NewLine + li;
+                            keyLines = keyLines + Environment.NewLine + key;
                     }
 
                     if (field == "MDN_ST_NAROC")
                     {
                         MessageBoxes.ShowInfo("Številka naročila " + value + " se nahaja v delovnih nalogih: " +
-                            Environment.NewLine + Environment.NewLine + s);
+                            Environment.NewLine + Environment.NewLine + keyLines);
                     }
                     else if (field == "MDN_AB_KEY")
                     {
                         MessageBoxes.ShowInfo("Potrditev naročila " + value + " se nahaja v delovnih nalogih: " +
-                            Environment.NewLine + Environment.NewLine + s);
+                            Environment.NewLine + Environment.NewLine + keyLines);
                     }
                     SetDataGridObdevanDnColor(formOrders.dgvMELUDN);
                 }

@@ -247,10 +247,10 @@ FROM MELUDN GROUP BY MDN_OR_KEY", fbConnection))
 
         public void SetColorForCommonDataGridView(FormOrders formOrders)
         {
-            string _Order;
+            string orderKey;
             foreach (DataGridViewRow dgvrow in formOrders.ucLookup1.dataGridView1.Rows)
             {
-                _Order = dgvrow.Cells["OR_KEY"].Value.ToString();
+                orderKey = dgvrow.Cells["OR_KEY"].Value.ToString();
                 // An empty table means no order is fully shipped, so no row needs colouring.
                 if (dataTableObdevanDnOdprema.Rows.Count == 0)
                 {
@@ -259,8 +259,8 @@ FROM MELUDN GROUP BY MDN_OR_KEY", fbConnection))
 
                 // Single quotes in the key are doubled so the key cannot break the filter
                 // expression.
-                DataRow[] foundRows = dataTableObdevanDnOdprema.Select("MDN_OR_KEY = '" + _Order.Replace("'", "''") + "'");
-                if (foundRows != null && foundRows.Length > 0 && _Order == foundRows[0]["MDN_OR_KEY"].ToString())
+                DataRow[] foundRows = dataTableObdevanDnOdprema.Select("MDN_OR_KEY = '" + orderKey.Replace("'", "''") + "'");
+                if (foundRows != null && foundRows.Length > 0 && orderKey == foundRows[0]["MDN_OR_KEY"].ToString())
                 {
                     dgvrow.DefaultCellStyle.BackColor = Color.LightGreen;
                     // Selection colour is set too, so a selected fully shipped order keeps its
@@ -362,13 +362,13 @@ FROM MELUDN GROUP BY MDN_OR_KEY", fbConnection))
             {
                 foreach (DataGridViewRow dgvRow in formOrders.dgvMELUZN.SelectedRows)
                 {
-                    foreach (DataRow dataRow2 in formOrders.dataSet1.MELUZN.Select("MZN_IDX = " + dgvRow.Cells["MZN_IDX"].Value))
+                    foreach (DataRow dataRow in formOrders.dataSet1.MELUZN.Select("MZN_IDX = " + dgvRow.Cells["MZN_IDX"].Value))
                     {
-                        DataSet1.MELUZNRow dgvRow2 = (DataSet1.MELUZNRow)dataRow2;
+                        DataSet1.MELUZNRow sourceRow = (DataSet1.MELUZNRow)dataRow;
                         DataSet1.MELUZNRow row = formOrders.dataSet1.MELUZN.NewMELUZNRow();
                         // ItemArray copies every column, including the index, so MZN_IDX is
                         // overwritten right after to give the copy its own value.
-                        row.ItemArray = dgvRow2.ItemArray;
+                        row.ItemArray = sourceRow.ItemArray;
                         row.MZN_IDX = (short)GetLastMZN_IDX();
                         formOrders.dataSet1.MELUZN.Rows.Add(row);
                     }
