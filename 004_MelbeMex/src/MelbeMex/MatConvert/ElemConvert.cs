@@ -58,31 +58,31 @@ namespace MelbeMex.MatConvert
 
     public void Convert(ProgressBar progressBar, string dataPath, string picPath, bool convertElem, bool convertElemArt)
     {
-      List<string> stringList1 = new List<string>();
+      List<string> notImportedKeys = new List<string>();
       ElemArt elemArt = new ElemArt(dataPath);
       // Category indexes continue after the existing top-level categories. With 4 already present,
       // the first imported category gets EA_IDX 5.
-      int num1 = Data.Count("ELEMART", (FbConnection) null, "EA_PAR_ID = -1") + 1;
+      int categoryIdx = Data.Count("ELEMART", (FbConnection) null, "EA_PAR_ID = -1") + 1;
       if (convertElemArt)
       {
-        List<string> stringList2 = new List<string>();
-        stringList2.Add("EA_PAR_ID");
-        stringList2.Add("EA_DESC");
-        stringList2.Add("EA_IDX");
-        string str1 = "INSERT INTO ELEMART ( " + string.Join(",", (IEnumerable<string>) stringList2) + " )";
+        List<string> columns = new List<string>();
+        columns.Add("EA_PAR_ID");
+        columns.Add("EA_DESC");
+        columns.Add("EA_IDX");
+        string insertSql = "INSERT INTO ELEMART ( " + string.Join(",", columns) + " )";
         // Builds the VALUES part as "@NAME,@NAME,..." so that each parameter name matches its
         // column name exactly. A column added to the list above therefore also needs a parameter
         // with the same name.
-        string str2 = " VALUES ( @" + string.Join(",", (IEnumerable<string>) stringList2).Replace(",", ",@") + " )";
+        string valuesSql = " VALUES ( @" + string.Join(",", columns).Replace(",", ",@") + " )";
         foreach (string stringValue in elemArt.Items)
         {
           CollectionParametersSql parameters = new CollectionParametersSql();
-          parameters.Add(new ParametriSql("EA_PAR_ID", (object) -1));
+          parameters.Add(new ParametriSql("EA_PAR_ID", -1));
           // The description is cut to 30 characters, so two long names that share their first 30
           // characters end up stored as equal text.
-          parameters.Add(new ParametriSql("EA_DESC", (object) stringValue.Truncate(30)));
-          parameters.Add(new ParametriSql("EA_IDX", (object) num1++));
-          SqlFunc.ExecuteCmdSql(str1 + str2, parameters);
+          parameters.Add(new ParametriSql("EA_DESC", stringValue.Truncate(30)));
+          parameters.Add(new ParametriSql("EA_IDX", categoryIdx++));
+          SqlFunc.ExecuteCmdSql(insertSql + valuesSql, parameters);
         }
       }
       if (convertElem)
@@ -91,105 +91,105 @@ namespace MelbeMex.MatConvert
         LookupMaterial lookupMaterial = new LookupMaterial(dataPath);
         progressBar.Value = 0;
         progressBar.Maximum = lookupElement.Count;
-        List<string> stringList2 = new List<string>();
-        stringList2.Add("EL_KEY");
-        stringList2.Add("EL_KEY2");
-        stringList2.Add("EL_DESC");
-        stringList2.Add("EL_DESC2");
-        stringList2.Add("EL_EF_MAT");
-        stringList2.Add("EL_EB_MAT");
-        stringList2.Add("EL_EL_MAT");
-        stringList2.Add("EL_ER_MAT");
-        stringList2.Add("EL_EF_THK");
-        stringList2.Add("EL_EB_THK");
-        stringList2.Add("EL_EL_THK");
-        stringList2.Add("EL_ER_THK");
-        stringList2.Add("EL_EF_BA");
-        stringList2.Add("EL_EB_BA");
-        stringList2.Add("EL_EL_BA");
-        stringList2.Add("EL_ER_BA");
-        stringList2.Add("EL_EF_RIB");
-        stringList2.Add("EL_EB_RIB");
-        stringList2.Add("EL_EL_RIB");
-        stringList2.Add("EL_ER_RIB");
-        stringList2.Add("EL_EF_LENP");
-        stringList2.Add("EL_EB_LENP");
-        stringList2.Add("EL_EL_LENP");
-        stringList2.Add("EL_ER_LENP");
-        stringList2.Add("EL_EF_ET");
-        stringList2.Add("EL_EB_ET");
-        stringList2.Add("EL_EL_ET");
-        stringList2.Add("EL_ER_ET");
-        stringList2.Add("EL_CORNER1");
-        stringList2.Add("EL_CORNER2");
-        stringList2.Add("EL_CORNER3");
-        stringList2.Add("EL_CORNER4");
-        stringList2.Add("EL_SUR_F");
-        stringList2.Add("EL_SUR_B");
-        stringList2.Add("EL_VAR_F");
-        stringList2.Add("EL_VAR_B");
-        stringList2.Add("EL_SUR_F2");
-        stringList2.Add("EL_SUR_B2");
-        stringList2.Add("EL_GROUP");
-        stringList2.Add("EL_LAYER");
-        stringList2.Add("EL_COLOUR");
-        stringList2.Add("EL_LIN_WID");
-        stringList2.Add("EL_CNC");
-        stringList2.Add("EL_CNC_PROG1");
-        stringList2.Add("EL_CNC_PROG2");
-        stringList2.Add("EL_SAW");
-        stringList2.Add("EL_PRODUCTION_TYPE");
-        stringList2.Add("EL_MUL_WITH_POS_QTY");
-        stringList2.Add("EL_DIRLINE");
-        stringList2.Add("EL_CHANGESIDES");
-        stringList2.Add("EL_DEF_TEXTURE");
-        stringList2.Add("EL_PLAN");
-        stringList2.Add("EL_REMARK");
-        stringList2.Add("EL_REMARK2");
-        stringList2.Add("EL_REMARK3");
-        stringList2.Add("EL_BOX");
-        stringList2.Add("EL_BOX2");
-        stringList2.Add("EL_MAT1_KEY");
-        stringList2.Add("EL_MAT2_KEY");
-        stringList2.Add("EL_MAT1_QTY");
-        stringList2.Add("EL_MAT2_QTY");
-        stringList2.Add("EL_MAT1_THK");
-        stringList2.Add("EL_MAT2_THK");
-        stringList2.Add("EL_COR_OD_LL");
-        stringList2.Add("EL_COR_OD_LR");
-        stringList2.Add("EL_COR_OD_WF");
-        stringList2.Add("EL_COR_OD_WB");
-        stringList2.Add("EL_COR_OD_T");
-        stringList2.Add("EL_PIC_FILE");
-        stringList2.Add("EL_TEXTURE");
-        stringList2.Add("EL_OVER_QTY");
-        stringList2.Add("EL_SURFACE");
-        stringList2.Add("EL_SUR_RAD");
-        stringList2.Add("EL_NR");
-        stringList2.Add("EL_ART1");
-        stringList2.Add("EL_EF_CNC");
-        stringList2.Add("EL_EB_CNC");
-        stringList2.Add("EL_EL_CNC");
-        stringList2.Add("EL_ER_CNC");
-        string str1 = "INSERT INTO ELEMENTS ( " + string.Join(",", (IEnumerable<string>) stringList2) + " )";
-        string str2 = " VALUES ( @" + string.Join(",", (IEnumerable<string>) stringList2).Replace(",", ",@") + " )";
-        List<string> stringList3 = new List<string>();
-        stringList3.Add("EEM_EL_KEY");
-        stringList3.Add("EEM_MAT_KEY");
-        stringList3.Add("EEM_QTY");
-        stringList3.Add("EEM_AUTO");
-        stringList3.Add("EEM_BUILTIN");
-        string str3 = "INSERT INTO ELEMEXTRAMAT ( " + string.Join(",", (IEnumerable<string>) stringList3) + " )";
-        string str4 = " VALUES ( @" + string.Join(",", (IEnumerable<string>) stringList3).Replace(",", ",@") + " )";
-        List<string> stringList4 = new List<string>();
-        stringList4.Add("EC_EL_KEY");
-        stringList4.Add("EC_COMMAND");
-        stringList4.Add("EC_PARAM");
-        stringList4.Add("EC_INPUT");
-        stringList4.Add("EC_COMMENT");
-        string str5 = "INSERT INTO ELEMCNC ( " + string.Join(",", (IEnumerable<string>) stringList4) + " )";
-        string str6 = " VALUES ( @" + string.Join(",", (IEnumerable<string>) stringList4).Replace(",", ",@") + " )";
-        int num2 = 0;
+        List<string> columns = new List<string>();
+        columns.Add("EL_KEY");
+        columns.Add("EL_KEY2");
+        columns.Add("EL_DESC");
+        columns.Add("EL_DESC2");
+        columns.Add("EL_EF_MAT");
+        columns.Add("EL_EB_MAT");
+        columns.Add("EL_EL_MAT");
+        columns.Add("EL_ER_MAT");
+        columns.Add("EL_EF_THK");
+        columns.Add("EL_EB_THK");
+        columns.Add("EL_EL_THK");
+        columns.Add("EL_ER_THK");
+        columns.Add("EL_EF_BA");
+        columns.Add("EL_EB_BA");
+        columns.Add("EL_EL_BA");
+        columns.Add("EL_ER_BA");
+        columns.Add("EL_EF_RIB");
+        columns.Add("EL_EB_RIB");
+        columns.Add("EL_EL_RIB");
+        columns.Add("EL_ER_RIB");
+        columns.Add("EL_EF_LENP");
+        columns.Add("EL_EB_LENP");
+        columns.Add("EL_EL_LENP");
+        columns.Add("EL_ER_LENP");
+        columns.Add("EL_EF_ET");
+        columns.Add("EL_EB_ET");
+        columns.Add("EL_EL_ET");
+        columns.Add("EL_ER_ET");
+        columns.Add("EL_CORNER1");
+        columns.Add("EL_CORNER2");
+        columns.Add("EL_CORNER3");
+        columns.Add("EL_CORNER4");
+        columns.Add("EL_SUR_F");
+        columns.Add("EL_SUR_B");
+        columns.Add("EL_VAR_F");
+        columns.Add("EL_VAR_B");
+        columns.Add("EL_SUR_F2");
+        columns.Add("EL_SUR_B2");
+        columns.Add("EL_GROUP");
+        columns.Add("EL_LAYER");
+        columns.Add("EL_COLOUR");
+        columns.Add("EL_LIN_WID");
+        columns.Add("EL_CNC");
+        columns.Add("EL_CNC_PROG1");
+        columns.Add("EL_CNC_PROG2");
+        columns.Add("EL_SAW");
+        columns.Add("EL_PRODUCTION_TYPE");
+        columns.Add("EL_MUL_WITH_POS_QTY");
+        columns.Add("EL_DIRLINE");
+        columns.Add("EL_CHANGESIDES");
+        columns.Add("EL_DEF_TEXTURE");
+        columns.Add("EL_PLAN");
+        columns.Add("EL_REMARK");
+        columns.Add("EL_REMARK2");
+        columns.Add("EL_REMARK3");
+        columns.Add("EL_BOX");
+        columns.Add("EL_BOX2");
+        columns.Add("EL_MAT1_KEY");
+        columns.Add("EL_MAT2_KEY");
+        columns.Add("EL_MAT1_QTY");
+        columns.Add("EL_MAT2_QTY");
+        columns.Add("EL_MAT1_THK");
+        columns.Add("EL_MAT2_THK");
+        columns.Add("EL_COR_OD_LL");
+        columns.Add("EL_COR_OD_LR");
+        columns.Add("EL_COR_OD_WF");
+        columns.Add("EL_COR_OD_WB");
+        columns.Add("EL_COR_OD_T");
+        columns.Add("EL_PIC_FILE");
+        columns.Add("EL_TEXTURE");
+        columns.Add("EL_OVER_QTY");
+        columns.Add("EL_SURFACE");
+        columns.Add("EL_SUR_RAD");
+        columns.Add("EL_NR");
+        columns.Add("EL_ART1");
+        columns.Add("EL_EF_CNC");
+        columns.Add("EL_EB_CNC");
+        columns.Add("EL_EL_CNC");
+        columns.Add("EL_ER_CNC");
+        string insertSql = "INSERT INTO ELEMENTS ( " + string.Join(",", columns) + " )";
+        string valuesSql = " VALUES ( @" + string.Join(",", columns).Replace(",", ",@") + " )";
+        List<string> extraMatColumns = new List<string>();
+        extraMatColumns.Add("EEM_EL_KEY");
+        extraMatColumns.Add("EEM_MAT_KEY");
+        extraMatColumns.Add("EEM_QTY");
+        extraMatColumns.Add("EEM_AUTO");
+        extraMatColumns.Add("EEM_BUILTIN");
+        string extraMatInsert = "INSERT INTO ELEMEXTRAMAT ( " + string.Join(",", extraMatColumns) + " )";
+        string extraMatValues = " VALUES ( @" + string.Join(",", extraMatColumns).Replace(",", ",@") + " )";
+        List<string> cncColumns = new List<string>();
+        cncColumns.Add("EC_EL_KEY");
+        cncColumns.Add("EC_COMMAND");
+        cncColumns.Add("EC_PARAM");
+        cncColumns.Add("EC_INPUT");
+        cncColumns.Add("EC_COMMENT");
+        string cncInsert = "INSERT INTO ELEMCNC ( " + string.Join(",", cncColumns) + " )";
+        string cncValues = " VALUES ( @" + string.Join(",", cncColumns).Replace(",", ",@") + " )";
+        int processedCount = 0;
         foreach (Element element in lookupElement)
         {
           string elemKey = element.ElemKey;
@@ -198,188 +198,187 @@ namespace MelbeMex.MatConvert
           // elements are skipped entirely.
           if (element.ElemKey.Length > 25)
           {
-            stringList1.Add(element.ElemKey);
+            notImportedKeys.Add(element.ElemKey);
           }
           else
           {
             CollectionParametersSql parameters = new CollectionParametersSql();
-            parameters.Add(new ParametriSql("EL_KEY", (object) elemKey));
+            parameters.Add(new ParametriSql("EL_KEY", elemKey));
             // The string fields below are truncated to the column widths used in the insert (25,
             // 60, 15, 30 or 255 characters). If a column width changes, the matching Truncate
             // length has to change with it.
-            parameters.Add(new ParametriSql("EL_KEY2", (object) lookupElement.ReadString(element.ElemKey, "SifraEl2", "").Truncate(25)));
-            parameters.Add(new ParametriSql("EL_DESC", (object) element.ElemDesc.Truncate(60)));
-            parameters.Add(new ParametriSql("EL_DESC2", (object) element.ElemDesc2.Truncate(60)));
-            parameters.Add(new ParametriSql("EL_EF_MAT", (object) lookupElement.ReadString(element.ElemKey, "RS_mat", "").Truncate(25)));
-            parameters.Add(new ParametriSql("EL_EB_MAT", (object) lookupElement.ReadString(element.ElemKey, "RZ_mat", "").Truncate(25)));
-            parameters.Add(new ParametriSql("EL_EL_MAT", (object) lookupElement.ReadString(element.ElemKey, "RL_mat", "").Truncate(25)));
-            parameters.Add(new ParametriSql("EL_ER_MAT", (object) lookupElement.ReadString(element.ElemKey, "RD_mat", "").Truncate(25)));
-            parameters.Add(new ParametriSql("EL_EF_THK", (object) lookupElement.ReadFloat(element.ElemKey, "RS_mat_deb", 0.0)));
-            parameters.Add(new ParametriSql("EL_EB_THK", (object) lookupElement.ReadFloat(element.ElemKey, "RZ_mat_deb", 0.0)));
-            parameters.Add(new ParametriSql("EL_EL_THK", (object) lookupElement.ReadFloat(element.ElemKey, "RL_mat_deb", 0.0)));
-            parameters.Add(new ParametriSql("EL_ER_THK", (object) lookupElement.ReadFloat(element.ElemKey, "RD_mat_deb", 0.0)));
+            parameters.Add(new ParametriSql("EL_KEY2", lookupElement.ReadString(element.ElemKey, "SifraEl2", "").Truncate(25)));
+            parameters.Add(new ParametriSql("EL_DESC", element.ElemDesc.Truncate(60)));
+            parameters.Add(new ParametriSql("EL_DESC2", element.ElemDesc2.Truncate(60)));
+            parameters.Add(new ParametriSql("EL_EF_MAT", lookupElement.ReadString(element.ElemKey, "RS_mat", "").Truncate(25)));
+            parameters.Add(new ParametriSql("EL_EB_MAT", lookupElement.ReadString(element.ElemKey, "RZ_mat", "").Truncate(25)));
+            parameters.Add(new ParametriSql("EL_EL_MAT", lookupElement.ReadString(element.ElemKey, "RL_mat", "").Truncate(25)));
+            parameters.Add(new ParametriSql("EL_ER_MAT", lookupElement.ReadString(element.ElemKey, "RD_mat", "").Truncate(25)));
+            parameters.Add(new ParametriSql("EL_EF_THK", lookupElement.ReadFloat(element.ElemKey, "RS_mat_deb", 0.0)));
+            parameters.Add(new ParametriSql("EL_EB_THK", lookupElement.ReadFloat(element.ElemKey, "RZ_mat_deb", 0.0)));
+            parameters.Add(new ParametriSql("EL_EL_THK", lookupElement.ReadFloat(element.ElemKey, "RL_mat_deb", 0.0)));
+            parameters.Add(new ParametriSql("EL_ER_THK", lookupElement.ReadFloat(element.ElemKey, "RD_mat_deb", 0.0)));
             // "Povrsina" holds up to four ';'-separated integers for the front, back, left and
             // right edges. Missing positions become 0, so "3;1" gives 3, 1, 0, 0.
-            string[] strArray1 = lookupElement.ReadString(element.ElemKey, "Povrsina", ";;;").Split(';');
-            parameters.Add(new ParametriSql("EL_EF_BA", (object) MtConvert.StrToInt(strArray1[0])));
-            parameters.Add(new ParametriSql("EL_EB_BA", (object) MtConvert.StrToInt(strArray1.Length > 1 ? strArray1[1] : "0")));
-            parameters.Add(new ParametriSql("EL_EL_BA", (object) MtConvert.StrToInt(strArray1.Length > 2 ? strArray1[2] : "0")));
-            parameters.Add(new ParametriSql("EL_ER_BA", (object) MtConvert.StrToInt(strArray1.Length > 3 ? strArray1[3] : "0")));
-            parameters.Add(new ParametriSql("EL_EF_RIB", (object) lookupElement.ReadFloat(element.ElemKey, "RS_debP", 0.0)));
-            parameters.Add(new ParametriSql("EL_EB_RIB", (object) lookupElement.ReadFloat(element.ElemKey, "RZ_debP", 0.0)));
-            parameters.Add(new ParametriSql("EL_EL_RIB", (object) lookupElement.ReadFloat(element.ElemKey, "RL_debP", 0.0)));
-            parameters.Add(new ParametriSql("EL_ER_RIB", (object) lookupElement.ReadFloat(element.ElemKey, "RD_debP", 0.0)));
-            parameters.Add(new ParametriSql("EL_EF_LENP", (object) lookupElement.ReadFloat(element.ElemKey, "RS_dolP", 0.0)));
-            parameters.Add(new ParametriSql("EL_EB_LENP", (object) lookupElement.ReadFloat(element.ElemKey, "RZ_dolP", 0.0)));
-            parameters.Add(new ParametriSql("EL_EL_LENP", (object) lookupElement.ReadFloat(element.ElemKey, "RL_dolP", 0.0)));
-            parameters.Add(new ParametriSql("EL_ER_LENP", (object) lookupElement.ReadFloat(element.ElemKey, "RD_dolP", 0.0)));
-            parameters.Add(new ParametriSql("EL_EF_ET", (object) lookupElement.ReadString(element.ElemKey, "RSobd", "").Truncate(15)));
-            parameters.Add(new ParametriSql("EL_EB_ET", (object) lookupElement.ReadString(element.ElemKey, "RZobd", "").Truncate(15)));
-            parameters.Add(new ParametriSql("EL_EL_ET", (object) lookupElement.ReadString(element.ElemKey, "RLobd", "").Truncate(15)));
-            parameters.Add(new ParametriSql("EL_ER_ET", (object) lookupElement.ReadString(element.ElemKey, "RDobd", "").Truncate(15)));
-            parameters.Add(new ParametriSql("EL_CORNER1", (object) lookupElement.ReadInteger(element.ElemKey, "Vogal1", 0)));
-            parameters.Add(new ParametriSql("EL_CORNER2", (object) lookupElement.ReadInteger(element.ElemKey, "Vogal2", 0)));
-            parameters.Add(new ParametriSql("EL_CORNER3", (object) lookupElement.ReadInteger(element.ElemKey, "Vogal3", 0)));
-            parameters.Add(new ParametriSql("EL_CORNER4", (object) lookupElement.ReadInteger(element.ElemKey, "Vogal4", 0)));
+            string[] edgeSurfaces = lookupElement.ReadString(element.ElemKey, "Povrsina", ";;;").Split(';');
+            parameters.Add(new ParametriSql("EL_EF_BA", MtConvert.StrToInt(edgeSurfaces[0])));
+            parameters.Add(new ParametriSql("EL_EB_BA", MtConvert.StrToInt(edgeSurfaces.Length > 1 ? edgeSurfaces[1] : "0")));
+            parameters.Add(new ParametriSql("EL_EL_BA", MtConvert.StrToInt(edgeSurfaces.Length > 2 ? edgeSurfaces[2] : "0")));
+            parameters.Add(new ParametriSql("EL_ER_BA", MtConvert.StrToInt(edgeSurfaces.Length > 3 ? edgeSurfaces[3] : "0")));
+            parameters.Add(new ParametriSql("EL_EF_RIB", lookupElement.ReadFloat(element.ElemKey, "RS_debP", 0.0)));
+            parameters.Add(new ParametriSql("EL_EB_RIB", lookupElement.ReadFloat(element.ElemKey, "RZ_debP", 0.0)));
+            parameters.Add(new ParametriSql("EL_EL_RIB", lookupElement.ReadFloat(element.ElemKey, "RL_debP", 0.0)));
+            parameters.Add(new ParametriSql("EL_ER_RIB", lookupElement.ReadFloat(element.ElemKey, "RD_debP", 0.0)));
+            parameters.Add(new ParametriSql("EL_EF_LENP", lookupElement.ReadFloat(element.ElemKey, "RS_dolP", 0.0)));
+            parameters.Add(new ParametriSql("EL_EB_LENP", lookupElement.ReadFloat(element.ElemKey, "RZ_dolP", 0.0)));
+            parameters.Add(new ParametriSql("EL_EL_LENP", lookupElement.ReadFloat(element.ElemKey, "RL_dolP", 0.0)));
+            parameters.Add(new ParametriSql("EL_ER_LENP", lookupElement.ReadFloat(element.ElemKey, "RD_dolP", 0.0)));
+            parameters.Add(new ParametriSql("EL_EF_ET", lookupElement.ReadString(element.ElemKey, "RSobd", "").Truncate(15)));
+            parameters.Add(new ParametriSql("EL_EB_ET", lookupElement.ReadString(element.ElemKey, "RZobd", "").Truncate(15)));
+            parameters.Add(new ParametriSql("EL_EL_ET", lookupElement.ReadString(element.ElemKey, "RLobd", "").Truncate(15)));
+            parameters.Add(new ParametriSql("EL_ER_ET", lookupElement.ReadString(element.ElemKey, "RDobd", "").Truncate(15)));
+            parameters.Add(new ParametriSql("EL_CORNER1", lookupElement.ReadInteger(element.ElemKey, "Vogal1", 0)));
+            parameters.Add(new ParametriSql("EL_CORNER2", lookupElement.ReadInteger(element.ElemKey, "Vogal2", 0)));
+            parameters.Add(new ParametriSql("EL_CORNER3", lookupElement.ReadInteger(element.ElemKey, "Vogal3", 0)));
+            parameters.Add(new ParametriSql("EL_CORNER4", lookupElement.ReadInteger(element.ElemKey, "Vogal4", 0)));
             // Surface material fields have the form "key|flag"; only the part before '|' is stored
             // as the surface key.
-            parameters.Add(new ParametriSql("EL_SUR_F", (object) lookupElement.ReadString(element.ElemKey, "PS_mat", "").Parse('|', 0, "")));
-            parameters.Add(new ParametriSql("EL_SUR_B", (object) lookupElement.ReadString(element.ElemKey, "PZ_mat", "").Parse('|', 0, "")));
-            parameters.Add(new ParametriSql("EL_USE_SF", (object) MtConvert.StrToInt(lookupElement.ReadString(element.ElemKey, "PS_mat", "").Parse('|', 1, "1"))));
-            parameters.Add(new ParametriSql("EL_USE_SB", (object) MtConvert.StrToInt(lookupElement.ReadString(element.ElemKey, "PZ_mat", "").Parse('|', 1, "1"))));
-            parameters.Add(new ParametriSql("EL_VAR_F", (object) lookupElement.ReadString(element.ElemKey, "LS_mat", "").Truncate(25)));
-            parameters.Add(new ParametriSql("EL_VAR_B", (object) lookupElement.ReadString(element.ElemKey, "LZ_mat", "").Truncate(25)));
-            parameters.Add(new ParametriSql("EL_SUR_F2", (object) lookupElement.ReadString(element.ElemKey, "PS2_mat", "").Truncate(25)));
-            parameters.Add(new ParametriSql("EL_SUR_B2", (object) lookupElement.ReadString(element.ElemKey, "PZ2_mat", "").Truncate(25)));
+            parameters.Add(new ParametriSql("EL_SUR_F", lookupElement.ReadString(element.ElemKey, "PS_mat", "").Parse('|', 0, "")));
+            parameters.Add(new ParametriSql("EL_SUR_B", lookupElement.ReadString(element.ElemKey, "PZ_mat", "").Parse('|', 0, "")));
+            parameters.Add(new ParametriSql("EL_USE_SF", MtConvert.StrToInt(lookupElement.ReadString(element.ElemKey, "PS_mat", "").Parse('|', 1, "1"))));
+            parameters.Add(new ParametriSql("EL_USE_SB", MtConvert.StrToInt(lookupElement.ReadString(element.ElemKey, "PZ_mat", "").Parse('|', 1, "1"))));
+            parameters.Add(new ParametriSql("EL_VAR_F", lookupElement.ReadString(element.ElemKey, "LS_mat", "").Truncate(25)));
+            parameters.Add(new ParametriSql("EL_VAR_B", lookupElement.ReadString(element.ElemKey, "LZ_mat", "").Truncate(25)));
+            parameters.Add(new ParametriSql("EL_SUR_F2", lookupElement.ReadString(element.ElemKey, "PS2_mat", "").Truncate(25)));
+            parameters.Add(new ParametriSql("EL_SUR_B2", lookupElement.ReadString(element.ElemKey, "PZ2_mat", "").Truncate(25)));
             // 0xF0000000 is the default for group, layer and line width when the entry is missing.
-            parameters.Add(new ParametriSql("EL_GROUP", (object) lookupElement.ReadInteger(element.ElemKey, "Grupa", 0xF0000000)));
-            parameters.Add(new ParametriSql("EL_LAYER", (object) lookupElement.ReadInteger(element.ElemKey, "Layer", 0xF0000000)));
+            parameters.Add(new ParametriSql("EL_GROUP", lookupElement.ReadInteger(element.ElemKey, "Grupa", 0xF0000000)));
+            parameters.Add(new ParametriSql("EL_LAYER", lookupElement.ReadInteger(element.ElemKey, "Layer", 0xF0000000)));
             // The stored colour is the ARGB integer of the converted colour. Because alpha is 255,
             // the value is negative as an int, for example red gives 0xFFFF0000.
-            parameters.Add(new ParametriSql("EL_COLOUR", (object) this.DelphiColorToColor(lookupElement.ReadInteger(element.ElemKey, "ShBarva", 0)).ToArgb()));
-            parameters.Add(new ParametriSql("EL_LIN_WID", (object) lookupElement.ReadInteger(element.ElemKey, "LinWid", 0xF0000000)));
-            parameters.Add(new ParametriSql("EL_CNC", (object) lookupElement.ReadInteger(element.ElemKey, "CncStroj", 1)));
-            parameters.Add(new ParametriSql("EL_CNC_PROG1", (object) lookupElement.ReadString(element.ElemKey, "Cnc", "")));
-            parameters.Add(new ParametriSql("EL_CNC_PROG2", (object) lookupElement.ReadString(element.ElemKey, "Cnc2", "")));
-            parameters.Add(new ParametriSql("EL_SAW", (object) lookupElement.ReadInteger(element.ElemKey, "Razrez", 1)));
-            parameters.Add(new ParametriSql("EL_PRODUCTION_TYPE", (object) 0));
-            parameters.Add(new ParametriSql("EL_PLAN", (object) lookupElement.ReadString(element.ElemKey, "Nacrt", "").Truncate(30)));
-            parameters.Add(new ParametriSql("EL_REMARK", (object) lookupElement.ReadString(element.ElemKey, "Opomba", "").Truncate(60)));
-            parameters.Add(new ParametriSql("EL_REMARK2", (object) lookupElement.ReadString(element.ElemKey, "Opomba1", "").Truncate(255)));
-            parameters.Add(new ParametriSql("EL_REMARK3", (object) lookupElement.ReadString(element.ElemKey, "Opomba2", "").Truncate(60)));
-            parameters.Add(new ParametriSql("EL_BOX", (object) lookupElement.ReadString(element.ElemKey, "Karton", "").Truncate(30)));
-            parameters.Add(new ParametriSql("EL_BOX2", (object) lookupElement.ReadString(element.ElemKey, "Karton1", "").Truncate(60)));
+            parameters.Add(new ParametriSql("EL_COLOUR", this.DelphiColorToColor(lookupElement.ReadInteger(element.ElemKey, "ShBarva", 0)).ToArgb()));
+            parameters.Add(new ParametriSql("EL_LIN_WID", lookupElement.ReadInteger(element.ElemKey, "LinWid", 0xF0000000)));
+            parameters.Add(new ParametriSql("EL_CNC", lookupElement.ReadInteger(element.ElemKey, "CncStroj", 1)));
+            parameters.Add(new ParametriSql("EL_CNC_PROG1", lookupElement.ReadString(element.ElemKey, "Cnc", "")));
+            parameters.Add(new ParametriSql("EL_CNC_PROG2", lookupElement.ReadString(element.ElemKey, "Cnc2", "")));
+            parameters.Add(new ParametriSql("EL_SAW", lookupElement.ReadInteger(element.ElemKey, "Razrez", 1)));
+            parameters.Add(new ParametriSql("EL_PRODUCTION_TYPE", 0));
+            parameters.Add(new ParametriSql("EL_PLAN", lookupElement.ReadString(element.ElemKey, "Nacrt", "").Truncate(30)));
+            parameters.Add(new ParametriSql("EL_REMARK", lookupElement.ReadString(element.ElemKey, "Opomba", "").Truncate(60)));
+            parameters.Add(new ParametriSql("EL_REMARK2", lookupElement.ReadString(element.ElemKey, "Opomba1", "").Truncate(255)));
+            parameters.Add(new ParametriSql("EL_REMARK3", lookupElement.ReadString(element.ElemKey, "Opomba2", "").Truncate(60)));
+            parameters.Add(new ParametriSql("EL_BOX", lookupElement.ReadString(element.ElemKey, "Karton", "").Truncate(30)));
+            parameters.Add(new ParametriSql("EL_BOX2", lookupElement.ReadString(element.ElemKey, "Karton1", "").Truncate(60)));
             // "Osn_mat" holds the first and second base material separated by '@', each as
             // "key|qty". For example "A|2@B|1" gives A with quantity 2 and B with quantity 1.
-            string[] strArray2 = lookupElement.ReadString(element.ElemKey, "Osn_mat", "").Split('@');
-            string[] strArray3 = strArray2[0].Split('|');
-            string[] strArray4 = strArray2.Length > 1 ? strArray2[1].Split('|') : (string[]) null;
-            string stringValue1 = strArray3[0];
+            string[] baseMaterials = lookupElement.ReadString(element.ElemKey, "Osn_mat", "").Split('@');
+            string[] firstMaterial = baseMaterials[0].Split('|');
+            string[] secondMaterial = baseMaterials.Length > 1 ? baseMaterials[1].Split('|') : null;
+            string firstMatKey = firstMaterial[0];
             // The first material's quantity defaults to 1 when it is absent or not numeric, while
             // the second material's quantity defaults to 0.
-            int intValue1 = MtConvert.StrToIntDef(strArray3.Length > 1 ? strArray3[1] : "1", 1);
+            int firstMatQty = MtConvert.StrToIntDef(firstMaterial.Length > 1 ? firstMaterial[1] : "1", 1);
             // Thicknesses come from the material lookup under "Debelina" and are 0 when the
             // material key is unknown or empty.
-            double num3 = lookupMaterial.ReadFloat(stringValue1, "Debelina", 0.0);
-            string key1 = "";
-            int intValue2 = 0;
-            double num4 = 0.0;
-            if (strArray4 != null)
+            double firstMatThk = lookupMaterial.ReadFloat(firstMatKey, "Debelina", 0.0);
+            string secondMatKey = "";
+            int secondMatQty = 0;
+            double secondMatThk = 0.0;
+            if (secondMaterial != null)
             {
-              key1 = strArray4[0];
-              intValue2 = MtConvert.StrToIntDef(strArray4.Length > 1 ? strArray4[1] : "0", 0);
-              num4 = lookupMaterial.ReadFloat(key1, "Debelina", 0.0);
+              secondMatKey = secondMaterial[0];
+              secondMatQty = MtConvert.StrToIntDef(secondMaterial.Length > 1 ? secondMaterial[1] : "0", 0);
+              secondMatThk = lookupMaterial.ReadFloat(secondMatKey, "Debelina", 0.0);
             }
-            parameters.Add(new ParametriSql("EL_MAT1_KEY", (object) stringValue1.Truncate(25)));
-            parameters.Add(new ParametriSql("EL_MAT2_KEY", (object) key1.Truncate(25)));
-            parameters.Add(new ParametriSql("EL_MAT1_QTY", (object) intValue1));
-            parameters.Add(new ParametriSql("EL_MAT2_QTY", (object) intValue2));
-            parameters.Add(new ParametriSql("EL_MAT1_THK", (object) num3));
-            parameters.Add(new ParametriSql("EL_MAT2_THK", (object) num4));
+            parameters.Add(new ParametriSql("EL_MAT1_KEY", firstMatKey.Truncate(25)));
+            parameters.Add(new ParametriSql("EL_MAT2_KEY", secondMatKey.Truncate(25)));
+            parameters.Add(new ParametriSql("EL_MAT1_QTY", firstMatQty));
+            parameters.Add(new ParametriSql("EL_MAT2_QTY", secondMatQty));
+            parameters.Add(new ParametriSql("EL_MAT1_THK", firstMatThk));
+            parameters.Add(new ParametriSql("EL_MAT2_THK", secondMatThk));
             // The total oversize in length and width is split evenly between the two opposite
             // sides. A length oversize of 10 gives 5 for the left side and 5 for the right side.
-            double num5 = lookupElement.ReadFloat(element.ElemKey, "Kor_nad_dol", 0.0);
-            double num6 = lookupElement.ReadFloat(element.ElemKey, "Kor_nad_sir", 0.0);
-            parameters.Add(new ParametriSql("EL_COR_OD_LL", (object) (num5 / 2.0)));
-            parameters.Add(new ParametriSql("EL_COR_OD_LR", (object) (num5 / 2.0)));
-            parameters.Add(new ParametriSql("EL_COR_OD_WF", (object) (num6 / 2.0)));
-            parameters.Add(new ParametriSql("EL_COR_OD_WB", (object) (num6 / 2.0)));
-            parameters.Add(new ParametriSql("EL_COR_OD_T", (object) lookupElement.ReadFloat(element.ElemKey, "Kor_nad_deb", 0.0)));
-            parameters.Add(new ParametriSql("EL_TEXTURE", (object) lookupElement.ReadInteger(element.ElemKey, "Tekstura", 0)));
-            parameters.Add(new ParametriSql("EL_OVER_QTY", (object) lookupElement.ReadInteger(element.ElemKey, "Presezek", 0)));
+            double lengthOversize = lookupElement.ReadFloat(element.ElemKey, "Kor_nad_dol", 0.0);
+            double widthOversize = lookupElement.ReadFloat(element.ElemKey, "Kor_nad_sir", 0.0);
+            parameters.Add(new ParametriSql("EL_COR_OD_LL", lengthOversize / 2.0));
+            parameters.Add(new ParametriSql("EL_COR_OD_LR", lengthOversize / 2.0));
+            parameters.Add(new ParametriSql("EL_COR_OD_WF", widthOversize / 2.0));
+            parameters.Add(new ParametriSql("EL_COR_OD_WB", widthOversize / 2.0));
+            parameters.Add(new ParametriSql("EL_COR_OD_T", lookupElement.ReadFloat(element.ElemKey, "Kor_nad_deb", 0.0)));
+            parameters.Add(new ParametriSql("EL_TEXTURE", lookupElement.ReadInteger(element.ElemKey, "Tekstura", 0)));
+            parameters.Add(new ParametriSql("EL_OVER_QTY", lookupElement.ReadInteger(element.ElemKey, "Presezek", 0)));
             // "Povr_polmer1" has the form "surface;radius". A missing radius becomes 0.
-            string[] strArray5 = lookupElement.ReadString(element.ElemKey, "Povr_polmer1", "").Split(';');
-            parameters.Add(new ParametriSql("EL_SURFACE", (object) MtConvert.StrToInt(strArray5[0])));
-            parameters.Add(new ParametriSql("EL_SUR_RAD", (object) MtConvert.StrToFloat(strArray5.Length > 1 ? strArray5[1] : "0")));
-            parameters.Add(new ParametriSql("EL_NR", (object) lookupElement.ReadInteger(element.ElemKey, "DefElemNr", 0)));
+            string[] surfaceRadius = lookupElement.ReadString(element.ElemKey, "Povr_polmer1", "").Split(';');
+            parameters.Add(new ParametriSql("EL_SURFACE", MtConvert.StrToInt(surfaceRadius[0])));
+            parameters.Add(new ParametriSql("EL_SUR_RAD", MtConvert.StrToFloat(surfaceRadius.Length > 1 ? surfaceRadius[1] : "0")));
+            parameters.Add(new ParametriSql("EL_NR", lookupElement.ReadInteger(element.ElemKey, "DefElemNr", 0)));
             // Each element's category description is resolved to the id created by the category
             // import. That import has to run first, or this field is stored as 0. Each call opens
             // its own database connection.
-            parameters.Add(new ParametriSql("EL_ART1", (object) this.GetEaId(lookupElement.ReadString(element.ElemKey, "VrstaElementa", ""))));
-            string str7 = lookupElement.ReadString(element.ElemKey, "Risba", "");
-            parameters.Add(new ParametriSql("EL_PIC_FILE", (object) str7));
-            parameters.Add(new ParametriSql("EL_MUL_WITH_POS_QTY", (object) lookupElement.ReadInteger(element.ElemKey, "MulQty", 1)));
-            parameters.Add(new ParametriSql("EL_DIRLINE", (object) lookupElement.ReadInteger(element.ElemKey, "DirLine", 1)));
-            parameters.Add(new ParametriSql("EL_CHANGESIDES", (object) lookupElement.ReadInteger(element.ElemKey, "ChangeSides", 0)));
-            parameters.Add(new ParametriSql("EL_DEF_TEXTURE", (object) lookupElement.ReadInteger(element.ElemKey, "DefTexture", 1)));
+            parameters.Add(new ParametriSql("EL_ART1", this.GetEaId(lookupElement.ReadString(element.ElemKey, "VrstaElementa", ""))));
+            parameters.Add(new ParametriSql("EL_PIC_FILE", lookupElement.ReadString(element.ElemKey, "Risba", "")));
+            parameters.Add(new ParametriSql("EL_MUL_WITH_POS_QTY", lookupElement.ReadInteger(element.ElemKey, "MulQty", 1)));
+            parameters.Add(new ParametriSql("EL_DIRLINE", lookupElement.ReadInteger(element.ElemKey, "DirLine", 1)));
+            parameters.Add(new ParametriSql("EL_CHANGESIDES", lookupElement.ReadInteger(element.ElemKey, "ChangeSides", 0)));
+            parameters.Add(new ParametriSql("EL_DEF_TEXTURE", lookupElement.ReadInteger(element.ElemKey, "DefTexture", 1)));
             // The four characters map in order to the front, back, left and right edge CNC flags.
             // Values shorter than four characters are padded with '0' up to four characters.
-            string str8 = lookupElement.ReadString(element.ElemKey, "CncRobNadmera", "0000").PadRight(4, '0');
-            if (str8.Length >= 4)
+            string cncEdges = lookupElement.ReadString(element.ElemKey, "CncRobNadmera", "0000").PadRight(4, '0');
+            if (cncEdges.Length >= 4)
             {
-              parameters.Add(new ParametriSql("EL_EF_CNC", (object) str8.Substring(0, 1)));
-              parameters.Add(new ParametriSql("EL_EB_CNC", (object) str8.Substring(1, 1)));
-              parameters.Add(new ParametriSql("EL_EL_CNC", (object) str8.Substring(2, 1)));
-              parameters.Add(new ParametriSql("EL_ER_CNC", (object) str8.Substring(3, 1)));
+              parameters.Add(new ParametriSql("EL_EF_CNC", cncEdges.Substring(0, 1)));
+              parameters.Add(new ParametriSql("EL_EB_CNC", cncEdges.Substring(1, 1)));
+              parameters.Add(new ParametriSql("EL_EL_CNC", cncEdges.Substring(2, 1)));
+              parameters.Add(new ParametriSql("EL_ER_CNC", cncEdges.Substring(3, 1)));
             }
             bool result = false;
-            SqlFunc.ExecuteCmdSql(str1 + str2, parameters, "Element: " + elemKey + " ni bil uvožen.", ref result);
+            SqlFunc.ExecuteCmdSql(insertSql + valuesSql, parameters, "Element: " + elemKey + " ni bil uvožen.", ref result);
             if (result)
             {
               ++progressBar.Value;
-              ++num2;
+              ++processedCount;
             }
             else
             {
-              ++num2;
+              ++processedCount;
               // "PosMat" holds extra materials separated by '@', each as "key|qty|auto[|builtin]".
               // Entries with an empty key are skipped, and the builtin value is 0 unless exactly
               // four fields are present.
-              foreach (string str9 in lookupElement.ReadString(element.ElemKey, "PosMat", "").Split('@'))
+              foreach (string extraMat in lookupElement.ReadString(element.ElemKey, "PosMat", "").Split('@'))
               {
-                string[] strArray7 = str9.Split('|');
-                if (strArray7[0] != "")
+                string[] extraMatFields = extraMat.Split('|');
+                if (extraMatFields[0] != "")
                 {
-                  CollectionParametersSql parameters1 = new CollectionParametersSql();
-                  parameters1.Add(new ParametriSql("EEM_EL_KEY", (object) element.ElemKey));
-                  parameters1.Add(new ParametriSql("EEM_MAT_KEY", (object) strArray7[0].Truncate(25)));
-                  parameters1.Add(new ParametriSql("EEM_QTY", (object) MtConvert.StrToFloat(strArray7[1])));
-                  parameters1.Add(new ParametriSql("EEM_AUTO", (object) MtConvert.StrToInt(strArray7[2])));
-                  parameters1.Add(new ParametriSql("EEM_BUILTIN", (object) (strArray7.Length == 4 ? MtConvert.StrToInt(strArray7[3]) : 0)));
-                  SqlFunc.ExecuteCmdSql(str3 + str4, parameters1);
+                  CollectionParametersSql extraMatParameters = new CollectionParametersSql();
+                  extraMatParameters.Add(new ParametriSql("EEM_EL_KEY", element.ElemKey));
+                  extraMatParameters.Add(new ParametriSql("EEM_MAT_KEY", extraMatFields[0].Truncate(25)));
+                  extraMatParameters.Add(new ParametriSql("EEM_QTY", MtConvert.StrToFloat(extraMatFields[1])));
+                  extraMatParameters.Add(new ParametriSql("EEM_AUTO", MtConvert.StrToInt(extraMatFields[2])));
+                  extraMatParameters.Add(new ParametriSql("EEM_BUILTIN", extraMatFields.Length == 4 ? MtConvert.StrToInt(extraMatFields[3]) : 0));
+                  SqlFunc.ExecuteCmdSql(extraMatInsert + extraMatValues, extraMatParameters);
                 }
               }
-              string[] strArray6 = lookupElement.ReadString(element.ElemKey, "CncData", "").Split('@');
-              foreach (string str9 in strArray6)
+              string[] cncEntries = lookupElement.ReadString(element.ElemKey, "CncData", "").Split('@');
+              foreach (string rawEntry in cncEntries)
               {
-                string str10 = str9;
+                string cncEntry = rawEntry;
                 // A CNC entry needs three '|' separators to yield four fields; entries with fewer
                 // get "|||" appended so indexes 1 to 3 always exist. For example "DRILL|5" becomes
                 // "DRILL|5|||", giving "DRILL", "5", "" and "".
-                if (str10.Count<char>((Func<char, bool>) (c => (int) c == 124)) < 3)
-                  str10 += "|||";
-                string[] strArray8 = str10.Split('|');
-                if (strArray8[0] != "")
+                if (cncEntry.Count(c => c == '|') < 3)
+                  cncEntry += "|||";
+                string[] cncFields = cncEntry.Split('|');
+                if (cncFields[0] != "")
                 {
-                  CollectionParametersSql parameters1 = new CollectionParametersSql();
-                  parameters1.Add(new ParametriSql("EC_EL_KEY", (object) element.ElemKey));
-                  parameters1.Add(new ParametriSql("EC_COMMAND", (object) strArray8[0]));
-                  parameters1.Add(new ParametriSql("EC_PARAM", (object) strArray8[1].Truncate(60)));
+                  CollectionParametersSql cncParameters = new CollectionParametersSql();
+                  cncParameters.Add(new ParametriSql("EC_EL_KEY", element.ElemKey));
+                  cncParameters.Add(new ParametriSql("EC_COMMAND", cncFields[0]));
+                  cncParameters.Add(new ParametriSql("EC_PARAM", cncFields[1].Truncate(60)));
                   // The input column holds a single character, so only the first character is
                   // kept.
-                  parameters1.Add(new ParametriSql("EC_INPUT", (object) strArray8[2].Truncate(1)));
-                  parameters1.Add(new ParametriSql("EC_COMMENT", (object) strArray8[3].Truncate(60)));
-                  SqlFunc.ExecuteCmdSql(str5 + str6, parameters1);
+                  cncParameters.Add(new ParametriSql("EC_INPUT", cncFields[2].Truncate(1)));
+                  cncParameters.Add(new ParametriSql("EC_COMMENT", cncFields[3].Truncate(60)));
+                  SqlFunc.ExecuteCmdSql(cncInsert + cncValues, cncParameters);
                 }
               }
               ++progressBar.Value;
@@ -388,12 +387,12 @@ namespace MelbeMex.MatConvert
             }
           }
         }
-        if (stringList1.Count > 0)
+        if (notImportedKeys.Count > 0)
         {
           // The rejected keys are written to a file in the data folder and also shown in a message
           // box, so the user can fix them and import them again.
-          File.WriteAllLines(Path.Combine(Global.Params.VellavikDataPath, "elemNotImported.txt"), (IEnumerable<string>) stringList1, System.Text.Encoding.Default);
-          VellavikDialog.ShowMessage(string.Join("\r\n", (IEnumerable<string>) stringList1), LangSupp.Data.LoadString("Msg.Message", "Obvestilo"));
+          File.WriteAllLines(Path.Combine(Global.Params.VellavikDataPath, "elemNotImported.txt"), notImportedKeys, System.Text.Encoding.Default);
+          VellavikDialog.ShowMessage(string.Join("\r\n", notImportedKeys), LangSupp.Data.LoadString("Msg.Message", "Obvestilo"));
         }
       }
     }
