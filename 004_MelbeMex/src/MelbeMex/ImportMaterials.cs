@@ -652,10 +652,10 @@ namespace MelbeMex
             }
 
             //flags for messages 
-            bool flag1 = false;
-            bool flag2 = false;
-            bool flag3 = false;
-            bool flag4 = false;
+            bool anyMissingMat = false;
+            bool anyDiffUnitsNoInsert = false;
+            bool anyDiffUnitsInsert = false;
+            bool anyZeroQty = false;
 
             // Running line index for MDL_IDX; it advances only when a row is inserted, so skipped
             // rows leave no gaps, and the first inserted line gets 1.
@@ -739,14 +739,14 @@ namespace MelbeMex
                             {
 
 
-                                flag1 = true;
+                                anyMissingMat = true;
                                 WriteLog(item.Cells[0].Text, item.Cells[1].Text, item.Cells[2].Text, item.Cells[4].Text, missingMatPath, "");
 
                             }
                         }
                         else if (qty == 0)
                         {
-                            flag4 = true;
+                            anyZeroQty = true;
                             WriteLog(item.Cells[0].Text, item.Cells[1].Text, item.Cells[2].Text, item.Cells[4].Text, zeroQty, MAT_O_UN);
                         }
                         else if (MAT_O_UN != String.Empty && MAT_O_UN != item.Cells[4].Text)
@@ -756,7 +756,7 @@ namespace MelbeMex
                             // binds tighter than ||, so this reads as two complete pairs.
                             if (item.Cells[4].Text == "TM" && MAT_O_UN == "M1" || item.Cells[4].Text == "M" && MAT_O_UN == "M1")
                             {
-                                flag3 = true;
+                                anyDiffUnitsInsert = true;
                                 WriteLog(item.Cells[0].Text, item.Cells[1].Text, item.Cells[2].Text, item.Cells[4].Text, diffUnitsInsert, MAT_O_UN);
                                 InserRecord(mDId, ref i, ExecuteStatement, item, parameters, MAT_KEY2, qty);
 
@@ -765,12 +765,12 @@ namespace MelbeMex
                                     MAT_O_UN == "M1" || MAT_O_UN == "M2" || MAT_O_UN == "M3"
                                     )
                             {
-                                flag2 = true;
+                                anyDiffUnitsNoInsert = true;
                                 WriteLog(item.Cells[0].Text, item.Cells[1].Text, item.Cells[2].Text, item.Cells[4].Text, diffUnitsNoInsert, MAT_O_UN);
                             }
                             else
                             {
-                                flag3 = true;
+                                anyDiffUnitsInsert = true;
                                 WriteLog(item.Cells[0].Text, item.Cells[1].Text, item.Cells[2].Text, item.Cells[4].Text, diffUnitsInsert, MAT_O_UN);
                                 InserRecord(mDId, ref i, ExecuteStatement, item, parameters, MAT_KEY2, qty);
                             }
@@ -794,7 +794,7 @@ namespace MelbeMex
 
             // The lists are opened only after the completion message; Process.Start with notepad
             // means Windows is required.
-            if (flag1)
+            if (anyMissingMat)
             {
                 MessageBoxes.ShowInfo("Prikazani bodo materiali, ki ne obstajajo v trenutni bazi.");
 
@@ -804,7 +804,7 @@ namespace MelbeMex
                 }
             }
 
-            if (flag2)
+            if (anyDiffUnitsNoInsert)
             {
                 MessageBoxes.ShowInfo("Prikazani bodo materiali, ki imajo različne enote in niso bili vneseni v bazo.");
 
@@ -813,7 +813,7 @@ namespace MelbeMex
                     System.Diagnostics.Process.Start("notepad.exe", diffUnitsNoInsert);
                 }
             }
-            if (flag3)
+            if (anyDiffUnitsInsert)
             {
                 MessageBoxes.ShowInfo("Prikazani bodo materiali, ki imajo različne enote in so vseeno bili vneseni v bazo, ohrani se enota iz trenutne baze materialov.");
 
@@ -823,7 +823,7 @@ namespace MelbeMex
                 }
             }
 
-            if (flag4)
+            if (anyZeroQty)
             {
                 MessageBoxes.ShowInfo("Prikazani bodo materiali, ki imajo zalogo količino 0 v bazi, ki se uvaža.");
 

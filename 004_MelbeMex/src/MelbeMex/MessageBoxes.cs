@@ -45,18 +45,18 @@ namespace MelbeMex
             if (string.IsNullOrEmpty(text) && !string.IsNullOrEmpty(table) && !string.IsNullOrEmpty(key))
             {
                 string mes = $"Ali ste prepričani, da želite izbrisati zapis {key} iz tabele {table}?";
-                string text1 = LangSupp.Data.LoadString("Msg.DeleteRecord2", mes);
+                string prompt = LangSupp.Data.LoadString("Msg.DeleteRecord2", mes);
                 // The localised template is expected to take {0} as key and {1} as table.
-                text1 = string.Format(text1, key, table);
-                return MessageBox.Show(text1, LangSupp.Data.LoadString("Msg.Question", "Vprašanje"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                prompt = string.Format(prompt, key, table);
+                return MessageBox.Show(prompt, LangSupp.Data.LoadString("Msg.Question", "Vprašanje"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             }
             else if (string.IsNullOrEmpty(text) && !string.IsNullOrEmpty(table) && string.IsNullOrEmpty(key))
             {
                 string mes = $"Ali ste prepričani, da želite izbrisati zapis iz tabele {table}?";
-                string text1 = LangSupp.Data.LoadString("Msg.DeleteRecord3", mes);
+                string prompt = LangSupp.Data.LoadString("Msg.DeleteRecord3", mes);
                 // Here the template takes the table as {0}.
-                text1 = string.Format(text1, table);
-                return MessageBox.Show(text1, LangSupp.Data.LoadString("Msg.Question", "Vprašanje"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                prompt = string.Format(prompt, table);
+                return MessageBox.Show(prompt, LangSupp.Data.LoadString("Msg.Question", "Vprašanje"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             }
             else if (string.IsNullOrEmpty(text))
             {

@@ -734,16 +734,16 @@ namespace MelbeMex
 			this.lblRL.NewText = this.lblRL.Text;
 			this.lblRD.NewText = this.lblRD.Text;
 
-			int num = MtConvert.StrToInt(current[fieldName + "_EF_BA"].ToString());
-			int num2 = MtConvert.StrToInt(current[fieldName + "_EB_BA"].ToString());
-			int num3 = MtConvert.StrToInt(current[fieldName + "_EL_BA"].ToString());
-			int num4 = MtConvert.StrToInt(current[fieldName + "_ER_BA"].ToString());
+			int nalimekRS = MtConvert.StrToInt(current[fieldName + "_EF_BA"].ToString());
+			int nalimekRZ = MtConvert.StrToInt(current[fieldName + "_EB_BA"].ToString());
+			int nalimekRL = MtConvert.StrToInt(current[fieldName + "_EL_BA"].ToString());
+			int nalimekRD = MtConvert.StrToInt(current[fieldName + "_ER_BA"].ToString());
 			// A zero thickness hides the edge entirely. A nonzero thickness shows the solid or
 			// dashed picture, chosen by the _BA value.
-			this.SetVisibleS((d != 0.0), num);
-			this.SetVisibleZ((d2 != 0.0), num2);
-			this.SetVisibleL((d3 != 0.0), num3);
-			this.SetVisibleD((d4 != 0.0), num4);
+			this.SetVisibleS((d != 0.0), nalimekRS);
+			this.SetVisibleZ((d2 != 0.0), nalimekRZ);
+			this.SetVisibleL((d3 != 0.0), nalimekRL);
+			this.SetVisibleD((d4 != 0.0), nalimekRD);
 
 			// The cached corner types are reloaded from the row before the rules below. This lets
 			// corners with both edges present keep their stored choice.
