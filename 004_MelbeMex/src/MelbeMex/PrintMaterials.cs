@@ -309,7 +309,7 @@ namespace MelbeMex
                     conn.Open();
                     using (var cmd = new FbCommand(queryOrderData, conn))
                     {
-                        cmd.Parameters.AddWithValue("@CUST_KEY", (object)custKey ?? string.Empty);
+                        cmd.Parameters.AddWithValue("@CUST_KEY", custKey ?? string.Empty);
                         using (var dr = cmd.ExecuteReader())
                         {
                             tblData.Load(dr);
@@ -343,7 +343,7 @@ namespace MelbeMex
                     conn.Open();
                     using (var cmd = new FbCommand(queryOrderData, conn))
                     {
-                        cmd.Parameters.AddWithValue("@SUPP_KEY", (object)suppKey ?? string.Empty);
+                        cmd.Parameters.AddWithValue("@SUPP_KEY", suppKey ?? string.Empty);
                         using (var dr = cmd.ExecuteReader())
                         {
                             tblData.Load(dr);

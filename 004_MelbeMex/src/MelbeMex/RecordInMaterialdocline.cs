@@ -25,7 +25,7 @@ namespace MelbeMex
             {
                 conn.Open();
                 var cmd = new FbCommand(GetSelect(), conn);
-                cmd.Parameters.AddWithValue("@MAT_KEY", (object)matKey ?? string.Empty);
+                cmd.Parameters.AddWithValue("@MAT_KEY", matKey ?? string.Empty);
                 int year = Global.SettingsData.MatCommCalcYear;
 
                 var reader = cmd.ExecuteReader();
@@ -96,7 +96,7 @@ namespace MelbeMex
                                " WHERE MD_TYPE = 1 AND MDL_MAT_KEY = @MAT_KEY AND CAST(MD_DATE as DATE) > @MD_DATE AND EXTRACT(YEAR from MD_DATE) = " + year +
                                " ORDER BY MATERIALDOC.MD_DATE";
                 var cmd = new FbCommand(query, conn);
-                cmd.Parameters.AddWithValue("@MAT_KEY", (object)matKey ?? string.Empty);
+                cmd.Parameters.AddWithValue("@MAT_KEY", matKey ?? string.Empty);
                 cmd.Parameters.AddWithValue("@MD_DATE", d.Date);
                 var reader = cmd.ExecuteReader();
                 // Only the first row is used and the query orders by date, so it is the earliest

@@ -459,7 +459,7 @@ namespace MelbeMex
                     // The second copy takes the new text into the column. Assigning text to a
                     // typed column can throw, and the catch below handles that.
                     DataRowView copyOfRowView2 = UndoSupport2.GetCopyOfRowView(copyOfRowView1);
-                    copyOfRowView2[dataPropertyName] = (object)value;
+                    copyOfRowView2[dataPropertyName] = value;
                     Stack2 stack1 = new Stack2();
                     stack1.TypeStack = TypeStack.Orders;
                     stack1.DataRowView = copyOfRowView2;
@@ -566,7 +566,7 @@ namespace MelbeMex
                     stackUndo.Add(stack);
             }
             DataRowView copyOfRowView = UndoSupport2.GetCopyOfRowView(CurrentCurrent);
-            copyOfRowView[dataPropertyName] = (object)newValue;
+            copyOfRowView[dataPropertyName] = newValue;
             Stack2 stack1 = new Stack2();
             stack1.TypeStack = TypeStack.OrPositions;
             stack1.DataRowView = copyOfRowView;
@@ -669,7 +669,7 @@ namespace MelbeMex
                     stackUndo.Add(stack);
             }
             DataRowView copyOfRowView = UndoSupport2.GetCopyOfRowView(CurrentCurrent);
-            copyOfRowView[dataPropertyName] = (object)newValue;
+            copyOfRowView[dataPropertyName] = newValue;
             Stack2 stack1 = new Stack2();
             stack1.TypeStack = TypeStack.OrElements;
             stack1.DataRowView = copyOfRowView;
@@ -738,7 +738,7 @@ namespace MelbeMex
                                 stackUndo.Add(stack);
                         }
                         DataRowView copyOfRowView = UndoSupport2.GetCopyOfRowView(CurrentCurrent);
-                        copyOfRowView[dataPropertyName] = (object)str;
+                        copyOfRowView[dataPropertyName] = str;
                         Stack2 stack1 = new Stack2();
                         stack1.TypeStack = TypeStack.OrElemExtraMat;
                         stack1.DataRowView = copyOfRowView;

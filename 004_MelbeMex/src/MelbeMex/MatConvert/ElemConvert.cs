@@ -21,7 +21,7 @@ namespace MelbeMex.MatConvert
     {
       // Alpha is forced to 255, and red, green and blue are taken from bytes 0, 1 and 2 in that
       // order.
-      return Color.FromArgb((int) byte.MaxValue, c & (int) byte.MaxValue, c >> 8 & (int) byte.MaxValue, c >> 16 & (int) byte.MaxValue);
+      return Color.FromArgb(byte.MaxValue, c & byte.MaxValue, c >> 8 & byte.MaxValue, c >> 16 & byte.MaxValue);
     }
 
     /// <summary>
