@@ -59,7 +59,7 @@ namespace MelbeMex
 
                             var matno = reader["MAT1_KEY"].ToString();
 
-                            var list1 = new List<DataRow>();
+                            var materialRows = new List<DataRow>();
 
                             using (FbCommand cmd = new FbCommand(querynew, con))
                             {
@@ -71,20 +71,20 @@ namespace MelbeMex
                                     read.Close();
                                 }
                                 foreach (DataRow row in dt.Rows)
-                                    list1.Add(row);
+                                    materialRows.Add(row);
 
                                 var batchnr = 1;
                                 // Each file holds at most ExpSplitFileLimit parts, so a large
                                 // material spreads over several numbered files.
-                                foreach (List<DataRow> batch0 in list1.Partition(exportSettings.ExpSplitFileLimit))
+                                foreach (List<DataRow> batch in materialRows.Partition(exportSettings.ExpSplitFileLimit))
                                 {
                                     // Part ids and codes restart at 1 in every file.
                                     var i = 1;
                                     var parts = new List<CutListPart>();
                                     CutList cutList = new CutList();
                                     cutList.NBoards = 1;
-                                    cutList.NParts = batch0.Count;
-                                    foreach (var row in batch0)
+                                    cutList.NParts = batch.Count;
+                                    foreach (var row in batch)
                                     {
                                         var l = row["LEN_BR"].ToString();
                                         var w = row["WID_BR"].ToString();
