@@ -56,9 +56,9 @@ namespace AlsaZo
     {
       // Exactly one null argument gives false, both null give true; this is needed because == is
       // overloaded and cannot be used for the null test.
-      if (object.ReferenceEquals((object)mat1, (object)null) != object.ReferenceEquals((object)mat2, (object)null))
+      if (object.ReferenceEquals(mat1, null) != object.ReferenceEquals(mat2, null))
         return false;
-      if (object.ReferenceEquals((object)mat1, (object)null) && object.ReferenceEquals((object)mat2, (object)null))
+      if (object.ReferenceEquals(mat1, null) && object.ReferenceEquals(mat2, null))
         return true;
       for (int iRow = 0; iRow < 2; iRow++)
       {

@@ -92,9 +92,9 @@ namespace AlsaZo
     /// </summary>
     private void PseudoConstructor()
     {
-      this.m_oname = (string) null;
-      this.m_fname = (string) null;
-      this.m_flags = (ushort) 0;
+      this.m_oname = null;
+      this.m_fname = null;
+      this.m_flags = 0;
       this.attr = new CMegaAttributes();
       this.attr.ReadDefaultAttributes(MegaType.MT_FEMBED);
       this.type = MegaType.MT_FEMBED;

@@ -938,7 +938,7 @@ namespace AlsaZo
 			{
 				// The window handle is widened to Int64 so that the same overload works in both
 				// 32-bit and 64-bit processes.
-				IntPtr h = (IntPtr)ctrl.Handle;
+				IntPtr h = ctrl.Handle;
 				return DrawEntitiesInDC(mkm, ppara, hid, h.ToInt64(),  graph, rect);
 			}
 		}
@@ -954,7 +954,7 @@ namespace AlsaZo
 		{
 			unsafe
 			{
-				IntPtr h = (IntPtr)form.Handle;
+				IntPtr h = form.Handle;
 				return DrawEntitiesInDC(mkm, ppara, hid, h.ToInt64(), graph, rect);
 			}
 		}
@@ -1002,7 +1002,7 @@ namespace AlsaZo
 		{
 			unsafe
 			{
-				IntPtr h = (IntPtr)ctrl.Handle;
+				IntPtr h = ctrl.Handle;
 				return DrawEntitiesInDC_OGL(mkm, ppara, hid, h.ToInt64(), graph, rect, ogl);
 			}
 		}
@@ -1019,7 +1019,7 @@ namespace AlsaZo
 		{
 			unsafe
 			{
-				IntPtr h = (IntPtr)form.Handle;
+				IntPtr h = form.Handle;
 				return DrawEntitiesInDC_OGL(mkm, ppara, hid, h.ToInt64(), graph, rect, ogl);
 			}
 		}
