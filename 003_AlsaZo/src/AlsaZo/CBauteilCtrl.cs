@@ -45,15 +45,15 @@ private void Destroy(){
 ///    <returns>true: das Bauteil-Control wurde freigegeben false: es war kein Bauteil-Control vorhanden oder die Freigabe ist fehlgeschlagen</returns>
 [return: MarshalAs(UnmanagedType.U1)]
 public bool BauteilCtrl_Free(){
-   bool flag = false;
-   UInt64 num = this.apq;
-   if (0 != num){
-      flag = Module1.BauteilCtrl_Free(num) != 0;
+   bool freed = false;
+   UInt64 ctrlHandle = this.apq;
+   if (0 != ctrlHandle){
+      freed = Module1.BauteilCtrl_Free(ctrlHandle) != 0;
    }
    // apq is cleared even when nothing was held or the native free failed, so later calls return
    // false and never free the same handle twice.
    this.apq = 0;
-   return flag;
+   return freed;
 }
    
 ///    <summary>

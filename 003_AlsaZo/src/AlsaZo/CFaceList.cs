@@ -49,9 +49,9 @@ public int SelectFaceList(){
 [return: MarshalAs(UnmanagedType.U1)]
 public bool FaceListAdd(UInt32 id, CSubEnt subent){
    // A null subent throws before the native call because its Handle is read first.
-   bool flag = Module1.FaceListAdd(this.m_handle, id, subent.Handle) != 0;
+   bool added = Module1.FaceListAdd(this.m_handle, id, subent.Handle) != 0;
    GC.KeepAlive(this);
-   return flag;
+   return added;
 }
    
 ///    <summary>
@@ -74,9 +74,9 @@ public void DrawFaceList(Int16 stl, Color col, Int16 wid){
 ///         Gibt die Face List frei.
 ///    </summary>
 public void FreeFaceList(){
-   UInt64 num = this.m_handle;
-   if (0 != num){
-      Module1.FreeFaceList(num);
+   UInt64 listHandle = this.m_handle;
+   if (0 != listHandle){
+      Module1.FreeFaceList(listHandle);
    }
    // The handle is zeroed in every case, so a second call, including one from Dispose, skips the
    // native free.

@@ -17,19 +17,19 @@ namespace AlsaZo
         public CMegaBitmap()
     : base()
     {
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.m_box = new double[6];
         this.attr = new CMegaAttributes();
         this.attr.ReadDefaultAttributes(MegaType.MT_BITMAP);
         this.type = MegaType.MT_BITMAP;
-        flag = true;
+        constructed = true;
       }
       finally
       {
         // Disposes itself if attribute setup throws, so no half-built entity is left behind.
-        if (!flag)
+        if (!constructed)
           this.Dispose(true);
       }
     }

@@ -29,18 +29,18 @@ namespace AlsaZo
         public CMegaCircleArc(CPoint2D pnt, double rd, double a1, double a2)
     : base()
     {
-      bool flag = false;
+      bool constructed = false;
       try
       {
         // The coordinates are copied, so the caller's point is not shared with the arc.
         double ym = pnt.m_y;
         double xm = pnt.m_x;
         this.PseudoConstructor(xm, ym, rd, a1, a2);
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           this.Dispose(true);
       }
     }
@@ -49,15 +49,15 @@ namespace AlsaZo
         public CMegaCircleArc(double xm, double ym, double rd, double a1, double a2)
     : base()
     {
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.PseudoConstructor(xm, ym, rd, a1, a2);
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           this.Dispose(true);
       }
     }
@@ -65,15 +65,15 @@ namespace AlsaZo
         public CMegaCircleArc()
     : base()
     {
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.PseudoConstructor();
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           this.Dispose(true);
       }
     }

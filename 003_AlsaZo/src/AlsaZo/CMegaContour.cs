@@ -21,10 +21,10 @@ private void Destroy(){
 ///         Gibt die Kontur in MegaCAD frei.
 ///    </summary>
 public void ReleaseContour(){
-   UInt64 num1 = this.handle;
+   UInt64 contourHandle = this.handle;
    // The handle is cleared only when a contour was released, so repeated calls do nothing.
-   if (0 != num1){
-      Module1.ReleaseContour(num1);
+   if (0 != contourHandle){
+      Module1.ReleaseContour(contourHandle);
       this.handle = 0;
    }
 }

@@ -17,7 +17,7 @@ namespace AlsaZo
         public CMegaCrossHatch()
     : base()
     {
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.m_rec = new double[4];
@@ -25,11 +25,11 @@ namespace AlsaZo
         this.attr = new CMegaAttributes();
         this.attr.ReadDefaultAttributes(MegaType.MT_XHATCH);
         this.type = MegaType.MT_XHATCH;
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           this.Dispose(true);
       }
     }

@@ -19,18 +19,18 @@ namespace AlsaZo
         public CMegaEmbeddedFile(string oname)
     : base()
     {
-      bool flag = false;
+      bool constructed = false;
       // If initialisation throws, the partly built object is disposed before the exception leaves
       // the constructor.
       try
       {
         this.PseudoConstructor();
         this.m_oname = oname;
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           this.Dispose(true);
       }
     }
@@ -38,15 +38,15 @@ namespace AlsaZo
         public CMegaEmbeddedFile()
     : base()
     {
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.PseudoConstructor();
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           this.Dispose(true);
       }
     }

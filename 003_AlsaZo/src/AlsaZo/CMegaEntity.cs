@@ -102,15 +102,15 @@ public virtual bool ExChangeEntityReplaceEcs(CMat44 ecs){
 ///    <returns>true: falls erfolgreich, false: falls Fehler aufgetreten ist.</returns>
 [return: MarshalAs(UnmanagedType.U1)]
 public virtual bool Delete(){
-   bool flag = Module1.DeleteEntity(this.amv) != 0;
+   bool deleted = Module1.DeleteEntity(this.amv) != 0;
    // The id is cleared only on success; after a failed delete amv keeps its value, so the call can
    // be repeated.
-   if (flag){
+   if (deleted){
       this.amv = 0;
    }
    // Keeps this object reachable until the native delete has returned.
    GC.KeepAlive(this);
-   return flag;
+   return deleted;
 }
    
 ///    <summary>
@@ -176,11 +176,11 @@ internal static bool ExChangeEntityReplaceEcs(CMegaEntity ent, CMat44 ecsNew){
 ///    </summary>
 [return: MarshalAs(UnmanagedType.U1)]
 public bool ExChangeAttribs(CMegaAttributes attribs){
-   bool flag = Module1.ExChangeAttribs(this.amv, attribs) != 0;
-   if (flag && !object.ReferenceEquals(attribs, this.amt)){
+   bool changed = Module1.ExChangeAttribs(this.amv, attribs) != 0;
+   if (changed && !object.ReferenceEquals(attribs, this.amt)){
       this.amt = attribs.Clone();
    }
-   return flag;
+   return changed;
 }
 
 ///    <summary>

@@ -74,9 +74,9 @@ namespace AlsaZo
         /// </summary>
         public override bool Delete()
         {
-            bool flag = (Module1.DeleteMacro(id) == 0) ? false : true;
+            bool deleted = (Module1.DeleteMacro(id) == 0) ? false : true;
 
-            if (flag)
+            if (deleted)
             {
                 // Clearing the id after success marks the entity as no longer backed by a drawing
                 // object.
@@ -86,7 +86,7 @@ namespace AlsaZo
             // Keeps this entity alive until DeleteMacro has returned.
             GC.KeepAlive(this);
 
-            return flag;
+            return deleted;
         }
     };
 }

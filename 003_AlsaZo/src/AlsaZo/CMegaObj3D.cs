@@ -59,7 +59,7 @@ namespace AlsaZo
         /// </summary>
         internal CMegaObj3D(CMegaObj3D other)
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 PseudoConstructor();
@@ -76,13 +76,13 @@ namespace AlsaZo
                     appl.AssignFrom(other.appl);
                 }
                 this.ecs.AssignFrom(other.ecs);
-                flag = true;
+                constructed = true;
             }
             finally
             {
                 // If any step threw, the partly built entity is disposed before the exception
                 // leaves the constructor.
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -91,15 +91,15 @@ namespace AlsaZo
 
         internal CMegaObj3D()
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 PseudoConstructor();
-                flag = true;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }
@@ -177,10 +177,10 @@ namespace AlsaZo
         /// </summary>
         public CMegaObj3D[] CutBodyPlane(CMat44 plane)
         {
-            CMegaObj3D[] array = new CMegaObj3D[2];
-            array[0] = CutBodyPlane(false, plane);
-            array[1] = CutBodyPlane(true, plane);
-            return array;
+            CMegaObj3D[] halves = new CMegaObj3D[2];
+            halves[0] = CutBodyPlane(false, plane);
+            halves[1] = CutBodyPlane(true, plane);
+            return halves;
         }
 
         public void TraverseBody(TraverseBodyFlags flags, TraverseCallback func)

@@ -16,19 +16,19 @@ namespace AlsaZo
 
         public CMegaPolyLine()
         {
-            bool flag = false;
+            bool constructed = false;
             try
             {
                 attr = new CMegaAttributes();
                 attr.ReadDefaultAttributes(MegaType.MT_POLYLN);
                 this.type = MegaType.MT_POLYLN;
                 this.m_rec = new double[4];
-                flag = true;
+                constructed = true;
             }
             finally
             {
                 // A failure during setup disposes the base entity before the exception propagates.
-                if (!flag)
+                if (!constructed)
                 {
                     base.Dispose(true);
                 }

@@ -34,11 +34,11 @@ private void Destroy(){
 ///        Freigabe eines OpenGLView in MegaCAD.
 ///    </summary>
 public void OGL_View_Free(){
-   UInt64 num1 = this.m_handle;
+   UInt64 viewHandle = this.m_handle;
    // The handle is zeroed only after a native free, so repeated calls and Dispose after an
    // explicit free do nothing.
-   if (0 != num1){
-      Module1.OGL_View_Free(num1);
+   if (0 != viewHandle){
+      Module1.OGL_View_Free(viewHandle);
       this.m_handle = 0;
    }
 }
