@@ -60,12 +60,12 @@ namespace InstallIcons
 
                         // Keeps the characters of the original name that do not occur in the
                         // stripped name, which for "Line-2" is "-2".
-                        var result = Diference(Path.GetFileNameWithoutExtension(fi.Name), tempName);
+                        var stripped = Diference(Path.GetFileNameWithoutExtension(fi.Name), tempName);
 
                         contain = translate.dic.ContainsKey(tempName);
                         if (contain)
                         {
-                            newName = GetTranslateValueNew(tempName, language) + result + tempExetnsion;
+                            newName = GetTranslateValueNew(tempName, language) + stripped + tempExetnsion;
                         }
                         else
                         {
@@ -125,7 +125,7 @@ namespace InstallIcons
 
             // Only 1050 and 1031 have translated names; any other language returns before
             // anything is moved, so the files keep their shipped names.
-            if (language != 1050 && language != 1031)
+            if (language != (int)SystemLanguages.Hrv && language != (int)SystemLanguages.Deu)
             {
                 return;
             }
@@ -195,11 +195,11 @@ namespace InstallIcons
             {
                 // Only 1050 (Item1) and 1031 (Item2) give a name; any other language keeps the
                 // Slovenian name.
-                if (language == 1050)
+                if (language == (int)SystemLanguages.Hrv)
                 {
                     newName = translate.dic[key].Item1;
                 }
-                else if (language == 1031)
+                else if (language == (int)SystemLanguages.Deu)
                 {
                     newName = translate.dic[key].Item2;
                 }

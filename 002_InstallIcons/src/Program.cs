@@ -16,7 +16,7 @@ namespace InstallIcons
             {
                 // The raw value is kept as an int as well, because RenameMacFiles takes the number
                 // and not the language name.
-                int language = (int)RegistrySettings.ReadRegistry();
+                int language = RegistrySettings.ReadRegistry();
 
                 // GetName returns null for a registry value that is not a defined SystemLanguages
                 // value, and that case falls back to "Deu".
@@ -427,51 +427,51 @@ namespace InstallIcons
             {
                 if (!File.Exists(file))
                     return;
-                List<String> list = new List<String>();
+                List<String> lines = new List<String>();
                 // The toolbar file is read and written back as UTF-16 (Encoding.Unicode); reading
                 // it with another encoding would make IndexOf miss every entry and the rewrite
                 // would change the file's encoding.
-                list = File.ReadAllLines(file, Encoding.Unicode).ToList();
+                lines = File.ReadAllLines(file, Encoding.Unicode).ToList();
                 int index;
                 // IndexOf matches a whole line exactly and only the first occurrence; a line with
                 // extra spaces or a second copy of the entry is left as it is.
-                index = list.IndexOf("ViewIso");
+                index = lines.IndexOf("ViewIso");
                 if (index != -1)
                 {
                     // Replace before inserting: once User_RotViewL is inserted at index, the found
-                    // entry moves to index + 1 and list[index] would no longer point at it.
-                    list[index] = "User_Viso";
+                    // entry moves to index + 1 and lines[index] would no longer point at it.
+                    lines[index] = "User_Viso";
                     // The replaced item sits at index + 1 after this insert, so index + 2 places
                     // the second new item directly after it; the two inserts bracket the item.
-                    list.Insert(index, "User_RotViewL");
-                    list.Insert(index + 2, "User_RotViewR");
+                    lines.Insert(index, "User_RotViewL");
+                    lines.Insert(index + 2, "User_RotViewR");
                 }
-                index = list.IndexOf("ViewDim");
+                index = lines.IndexOf("ViewDim");
                 if (index != -1)
                 {
-                    list[index] = "User_Vdim";
+                    lines[index] = "User_Vdim";
                 }
-                index = list.IndexOf("ViewTop");
+                index = lines.IndexOf("ViewTop");
                 if (index != -1)
                 {
-                    list[index] = "User_Vtlo";
+                    lines[index] = "User_Vtlo";
                 }
-                index = list.IndexOf("ViewFrnt");
+                index = lines.IndexOf("ViewFrnt");
                 if (index != -1)
                 {
-                    list[index] = "User_Vnar";
+                    lines[index] = "User_Vnar";
                 }
-                index = list.IndexOf("ViewLeft");
+                index = lines.IndexOf("ViewLeft");
                 if (index != -1)
                 {
-                    list[index] = "User_VstrL";
+                    lines[index] = "User_VstrL";
                 }
-                index = list.IndexOf("ViewRght");
+                index = lines.IndexOf("ViewRght");
                 if (index != -1)
                 {
-                    list[index] = "User_VstrR";
+                    lines[index] = "User_VstrR";
                 }
-                File.WriteAllLines(file, list.ToArray(), Encoding.Unicode);
+                File.WriteAllLines(file, lines.ToArray(), Encoding.Unicode);
             }
             catch
             {

@@ -18,7 +18,7 @@ namespace InstallIcons
         {
             RegistryKey key;
             key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Melnonor");
-            int language_id = 1060;
+            int language_id = (int)SystemLanguages.Slo;
             try
             { 
 
@@ -48,23 +48,23 @@ namespace InstallIcons
                       // English maps to Slovenian (1060), as Slovenian does; only German and
                       // Croatian get their own codes.
                       case "slv":
-                          language_id = 1060;
+                          language_id = (int)SystemLanguages.Slo;
                           break;
 
                       case "deu":
-                          language_id = 1031;
+                          language_id = (int)SystemLanguages.Deu;
                           break;
 
                       case "eng":
-                          language_id = 1060;
+                          language_id = (int)SystemLanguages.Slo;
                           break;
 
                       case "hrv":
-                          language_id = 1050;
+                          language_id = (int)SystemLanguages.Hrv;
                           break;
 
                       default:
-                          language_id = 1031;
+                          language_id = (int)SystemLanguages.Deu;
                           break;
 
                   }
