@@ -6,8 +6,7 @@ namespace VelraLin
     {
         public static DateTime TruncateToMinutes(this DateTime dateTime)
         {
-            DateTime result = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, dateTime.Hour, dateTime.Minute, 0);
-            return result;
+            return new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, dateTime.Hour, dateTime.Minute, 0);
         }
     }
 }
