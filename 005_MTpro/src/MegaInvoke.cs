@@ -832,9 +832,9 @@ namespace MTpro
                                 (form.SelectedNode as CutNode).Highlight();
                                 break;
                             case FormMainActions.HideForm:
-                                // -1 sets every bit, so ClickEntity is called with all type flags
+                                // MTF_ALL sets every bit, so ClickEntity is called with all type flags
                                 // at once.
-                                Megacad.Call.ClickEntity(unchecked((MegaTypeFlags)(-1L)), false);
+                                Megacad.Call.ClickEntity(MegaTypeFlags.MTF_ALL, false);
                                 break;
                             case FormMainActions.SaveWmfPicture:
                                 // Modify view
