@@ -64,8 +64,7 @@ namespace WebUpdate
                     }
                 }
 
-                FileVersionInfo vrisonDownInfo = FileVersionInfo.GetVersionInfo(fileDownload);
-                newProductVersion = vrisonDownInfo.ProductVersion;
+                newProductVersion = FileVersionInfo.GetVersionInfo(fileDownload).ProductVersion;
                 current.Text = string.Empty;
 
                 if (!EqualVersion(currentProductVersion, newProductVersion))
@@ -236,8 +235,7 @@ namespace WebUpdate
                     }
                 }
 
-                FileVersionInfo vrisonDownInfo = FileVersionInfo.GetVersionInfo(fileDownload);
-                newProductVersion = vrisonDownInfo.ProductVersion;
+                newProductVersion = FileVersionInfo.GetVersionInfo(fileDownload).ProductVersion;
                 current.Text = string.Empty;
 
                 if (!EqualVersion(currentProductVersion, newProductVersion))
@@ -310,8 +308,7 @@ namespace WebUpdate
                }
             }
 
-            FileVersionInfo vrisonDownInfo = FileVersionInfo.GetVersionInfo(fileDownload);
-            newProductVersion = vrisonDownInfo.ProductVersion;
+            newProductVersion = FileVersionInfo.GetVersionInfo(fileDownload).ProductVersion;
             current.Text = string.Empty;
 
             if (!EqualVersion(currentProductVersion, newProductVersion))
