@@ -129,13 +129,11 @@ namespace WebUpdate
         {
             if (File.Exists(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Application.ExecutablePath), @"Vellavik\MTpro.dll")))
             {
-                FileVersionInfo myFileVersionInfo = FileVersionInfo.GetVersionInfo(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Application.ExecutablePath), @"Vellavik\MTpro.dll"));
-                return myFileVersionInfo.ProductVersion.ToString();
+                return FileVersionInfo.GetVersionInfo(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Application.ExecutablePath), @"Vellavik\MTpro.dll")).ProductVersion.ToString();
             }
             else if (File.Exists(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Application.ExecutablePath), @"MTadmin.exe")))
             {
-                FileVersionInfo myFileVersionInfo = FileVersionInfo.GetVersionInfo(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Application.ExecutablePath), @"MTadmin.exe"));
-                return myFileVersionInfo.ProductVersion.ToString();
+                return FileVersionInfo.GetVersionInfo(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Application.ExecutablePath), @"MTadmin.exe")).ProductVersion.ToString();
             }
             else
             {
@@ -148,8 +146,7 @@ namespace WebUpdate
             string obdevanPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Application.ExecutablePath), @"Obdevan.exe");
             if (File.Exists(obdevanPath))
             {
-                FileVersionInfo myFileVersionInfo = FileVersionInfo.GetVersionInfo(obdevanPath);
-                return myFileVersionInfo.ProductVersion.ToString();
+                return FileVersionInfo.GetVersionInfo(obdevanPath).ProductVersion.ToString();
             }
             else
             {
@@ -159,11 +156,10 @@ namespace WebUpdate
 
         private string GetMegaOptimizerCurrentVersion()
         {
-            string obdevanPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Application.ExecutablePath), @"MegaOPTIMIZER.exe");
-            if (File.Exists(obdevanPath))
+            string megaOptimizerPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Application.ExecutablePath), @"MegaOPTIMIZER.exe");
+            if (File.Exists(megaOptimizerPath))
             {
-                FileVersionInfo myFileVersionInfo = FileVersionInfo.GetVersionInfo(obdevanPath);
-                return myFileVersionInfo.ProductVersion.ToString();
+                return FileVersionInfo.GetVersionInfo(megaOptimizerPath).ProductVersion.ToString();
             }
             else
             {
