@@ -167,11 +167,11 @@ namespace WebUpdate
 
             // Templates are taken from the build output here, while LocalCopy takes them from
             // Global.Params.FrxPath.
-            foreach (string fi in frxList)
+            foreach (string frxName in frxList)
             {
-                if (File.Exists(Path.Combine(executablePath, "Vellavik", "Frx", Path.GetFileName(fi.ToString()))))
+                if (File.Exists(Path.Combine(executablePath, "Vellavik", "Frx", Path.GetFileName(frxName))))
                 {
-                    UploadFile(Path.Combine(executablePath, "Vellavik", "Frx", Path.GetFileName(fi.ToString())),
+                    UploadFile(Path.Combine(executablePath, "Vellavik", "Frx", Path.GetFileName(frxName)),
                            Path.Combine(ftpFolder, "Vellavik", "Frx"));
                 }
             }
@@ -220,12 +220,12 @@ namespace WebUpdate
                     foldersMnu = new string[3] { @"Menues_oem\Standard", @"Menues_oem2\Standard", @"Menues_sr\Standard" };
                 }
 
-                foreach (string fi in foldersMnu)
+                foreach (string menuFolder in foldersMnu)
                 {
-                    CopyFile(Path.Combine(executablePath, @"Menu3\MTpro.mnu"), Path.Combine(localFolder, fi));
+                    CopyFile(Path.Combine(executablePath, @"Menu3\MTpro.mnu"), Path.Combine(localFolder, menuFolder));
                 }
 
-                foreach (string fi in frxList)
+                foreach (string frxName in frxList)
                 {
                     // For the "Vellavik64" tree the templates go straight into localFolder\Frx. The
                     // copies made earlier in this call have already used the unchanged name.
@@ -234,7 +234,7 @@ namespace WebUpdate
                         folderNameVellavik = "";             // za MTpro.Net pri kopiranju dat. Frx ne kreiramo folder "Vellavik", da so Frx datoteke neposredno v glavni mapi
                     }
                     // Global.Params must be set before this runs, or this line throws.
-                    CopyFile(Path.Combine(Global.Params.FrxPath, Path.GetFileName(fi.ToString())), Path.Combine(localFolder, folderNameVellavik, "Frx"));
+                    CopyFile(Path.Combine(Global.Params.FrxPath, Path.GetFileName(frxName)), Path.Combine(localFolder, folderNameVellavik, "Frx"));
                 }
                 Application.DoEvents();
             }
@@ -322,12 +322,12 @@ namespace WebUpdate
                 }
                 finally
                 {
-                    if (strm != null) ((IDisposable)strm).Dispose();
+                    if (strm != null) strm.Dispose();
                 }
             }
             finally
             {
-                if (fs != null) ((IDisposable)fs).Dispose();
+                if (fs != null) fs.Dispose();
             }
 
             progressBarAll.Value += 1;
