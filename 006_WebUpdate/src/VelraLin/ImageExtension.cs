@@ -9,10 +9,10 @@ namespace VelraLin
         // Resize image with aspect ratio and dispose of original image
         public static Image Resize(this Image image, int newWidth, int newHeight)
         {
-            double heightScaleFactor = (double)newWidth / (double)image.Width;
-            double widthScaleFactor = (double)newHeight / (double)image.Height;
+            double widthScaleFactor = (double)newWidth / (double)image.Width;
+            double heightScaleFactor = (double)newHeight / (double)image.Height;
 
-            var scaleFactor = System.Math.Min(heightScaleFactor, widthScaleFactor);
+            var scaleFactor = System.Math.Min(widthScaleFactor, heightScaleFactor);
 
             newWidth = (int)(image.Width * scaleFactor);
             newHeight = (int)(image.Height * scaleFactor);
@@ -33,10 +33,10 @@ namespace VelraLin
 
             if (pbH > minHeight || pbW > minWidth)
             {
-                double heightScaleFactor = (double)minWidth / (double) pbW;
-                double widthScaleFactor = (double)minHeight / (double) pbH;
+                double widthScaleFactor = (double)minWidth / (double) pbW;
+                double heightScaleFactor = (double)minHeight / (double) pbH;
 
-                var scaleFactor = System.Math.Min(heightScaleFactor, widthScaleFactor);
+                var scaleFactor = System.Math.Min(widthScaleFactor, heightScaleFactor);
 
                 var newW = (int)(pbW * scaleFactor);
                 var newH = (int)(pbH * scaleFactor);

@@ -13,15 +13,13 @@ namespace VelraLin
 
         public static string FormatUni(double val, double decimalPlaces)
         {
-            string result;
             string decFormat = "0.";
             for (int i = 0; i < decimalPlaces; i++)
             {
                 decFormat += "#";
             }
 
-            result = val.ToString(decFormat, CultureInfo.InvariantCulture);
-            return result;
+            return val.ToString(decFormat, CultureInfo.InvariantCulture);
         }
 
         public static string FormatUni(bool val)
@@ -202,13 +200,13 @@ namespace VelraLin
 
         public static string ToFRmemo(List<string> list)
         {
-            string str = "";
+            string memo = "";
             foreach (string line in list)
             {
-                if (str != "") str += Environment.NewLine;
-                str += line;
+                if (memo != "") memo += Environment.NewLine;
+                memo += line;
             }
-            return str;
+            return memo;
         }
     }
 }

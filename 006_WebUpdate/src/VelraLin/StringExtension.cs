@@ -53,9 +53,9 @@ namespace VelraLin
             int Len = str.Length;
             for (int i = 0; i < Len; i++)
             {
-                var custor = str.Substring(i, 1);
-                if (custor == "Č") custor = "C"; else if (custor == "č") custor = "c"; else if (custor == "Š") custor = "S"; else if (custor == "š") custor = "s"; else if (custor == "Ž") custor = "Z"; else if (custor == "ž") custor = "z"; else if (custor == "đ") custor = "d"; else if (custor == "Đ") custor = "D"; else if (custor == "ć") custor = "c"; else if (custor == "Ć") custor = "C"; else if (custor == "ß") custor = "SS"; else if (custor == "ü") custor = "ue"; else if (custor == "ö") custor = "oe"; else if (custor == "ä") custor = "ae"; else if (custor == "Ü") custor = "UE"; else if (custor == "Ö") custor = "OE"; else if (custor == "Ä") custor = "AE";
-                Result = Result + custor;
+                var letter = str.Substring(i, 1);
+                if (letter == "Č") letter = "C"; else if (letter == "č") letter = "c"; else if (letter == "Š") letter = "S"; else if (letter == "š") letter = "s"; else if (letter == "Ž") letter = "Z"; else if (letter == "ž") letter = "z"; else if (letter == "đ") letter = "d"; else if (letter == "Đ") letter = "D"; else if (letter == "ć") letter = "c"; else if (letter == "Ć") letter = "C"; else if (letter == "ß") letter = "SS"; else if (letter == "ü") letter = "ue"; else if (letter == "ö") letter = "oe"; else if (letter == "ä") letter = "ae"; else if (letter == "Ü") letter = "UE"; else if (letter == "Ö") letter = "OE"; else if (letter == "Ä") letter = "AE";
+                Result = Result + letter;
             }
             return Result;
         }
