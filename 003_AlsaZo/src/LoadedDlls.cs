@@ -60,8 +60,8 @@ public class CLoadedDll
       if (infoMethodConstructor == null)
         throw new Exception("Could not find constructor in class <MegaInvoke> with one argument of type <object>");
 
-      Object[] o = new Object[1] { iEnv };
-      m_oInterface = infoMethodConstructor.Invoke(o);
+      Object[] args = new Object[1] { iEnv };
+      m_oInterface = infoMethodConstructor.Invoke(args);
 
     }
     catch (Exception ex)
@@ -78,10 +78,10 @@ public class CLoadedDll
   {
     try
     {
-      Object[] o = new Object[2] { m_strName, m_strParameters };
+      Object[] args = new Object[2] { m_strName, m_strParameters };
       // Called with the assembly name and parameter string; exceptions are shown, not rethrown,
       // and the result is always zero.
-      m_infoMethodMegaMain.Invoke(m_oInterface, o);
+      m_infoMethodMegaMain.Invoke(m_oInterface, args);
     }
     catch (Exception ex)
     {

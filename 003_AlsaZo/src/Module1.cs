@@ -70,9 +70,9 @@ internal partial class Module1
         // The inverted alpha goes in bits 8-15 and is shifted into bits 24-31 on the next line,
         // together with blue.
         col = (uint)(((byte)(0xFF - rgb.A)) << 8);
-        col = (uint)((rgb.B | (col)) << 16);
+        col = (rgb.B | (col)) << 16;
         col = (uint)((rgb.G << 8) | col);
-        col = (uint)(rgb.R | col);
+        col = rgb.R | col;
 
         return col;
     }
@@ -92,8 +92,8 @@ internal partial class Module1
             // mirrors ColorToRgb, so 0x001E140A gives back FromArgb(10, 20, 30).
             uint r, g, b;
             b = (uint)((ulong)rgb & 255);
-            g = (uint)(rgb >> 8 & 255);
-            r = (uint)(rgb >> 16 & 255);
+            g = rgb >> 8 & 255;
+            r = rgb >> 16 & 255;
             col = System.Drawing.Color.FromArgb((int)b, (int)g, (int)r);
         }
 
