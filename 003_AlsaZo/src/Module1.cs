@@ -348,16 +348,16 @@ internal partial class Module1
         // pointer to a zero-terminated string.
         switch (reason)
         {
-            case 1:
+            case (uint)ImpExpReason.IE_EXPORT:
                 retVal = (short)(CSetOfImportExportDLLs.FindAndExport(new string((char*)lParam), (ushort)hParam) ? 1 : 0);
                 break;
-            case 2:
+            case (uint)ImpExpReason.IE_IMPORT:
                 retVal = (short)(CSetOfImportExportDLLs.FindAndImportOrInsert(false, new string((char*)lParam), hParam != 0) ? 1 : 0);
                 break;
-            case 3:
+            case (uint)ImpExpReason.IE_SETUP:
                 retVal = (short)(CSetOfImportExportDLLs.FindAndCallOnSetupOrSetup(false, (int)lParam, (ImpExpOperationTypes)(ushort)hParam) ? 1 : 0);
                 break;
-            case 4:
+            case (uint)ImpExpReason.IE_FILTER:
                 {
                     // hParam carries two values. Bits 16-19 hold the operation type and the low 16
                     // bits hold the buffer size passed to CopyStringToFilterBuffer.
@@ -371,13 +371,13 @@ internal partial class Module1
                     }
                     break;
                 }
-            case 5:
+            case (uint)ImpExpReason.IE_ONSETUP:
                 retVal = (short)(CSetOfImportExportDLLs.FindAndCallOnSetupOrSetup(true, (int)lParam, (ImpExpOperationTypes)(ushort)hParam) ? 1 : 0);
                 break;
-            case 7:
+            case (uint)ImpExpReason.IE_INSERT:
                 retVal = (short)(CSetOfImportExportDLLs.FindAndImportOrInsert(true, new string((char*)lParam), hParam != 0) ? 1 : 0);
                 break;
-            case 10:
+            case (uint)ImpExpReason.IE_DRAW:
                 {
                     // On a 32-bit process only the low 32 bits of hParam form the device context
                     // handle.
@@ -407,187 +407,187 @@ internal partial class Module1
         // to the same class. Unlisted type codes return null.
         switch (*(ushort*)entUnmanaged & ~0x8000)
         {
-            case 1:
+            case (int)MegaType.MT_TXTLIN:
                 CMegaTextLine txtLine = new CMegaTextLine();
                 txtLine.ResetFromMegaCadData(entUnmanaged);
                 retVal = txtLine;
                 break;
-            case 2:
+            case (int)MegaType.MT_POINT:
                 {
                     CMegaPoint point = new CMegaPoint();
                     point.ResetFromMegaCadData(entUnmanaged);
                     retVal = point;
                     break;
                 }
-            case 3:
+            case (int)MegaType.MT_LINE:
                 {
                     CMegaLine line = new CMegaLine();
                     line.ResetFromMegaCadData(entUnmanaged);
                     retVal = line;
                     break;
                 }
-            case 4:
+            case (int)MegaType.MT_CIRCLE:
                 {
                     CMegaCircle circle = new CMegaCircle();
                     circle.ResetFromMegaCadData(entUnmanaged);
                     retVal = circle;
                     break;
                 }
-            case 5:
+            case (int)MegaType.MT_C_ARC:
                 {
                     CMegaCircleArc arc = new CMegaCircleArc();
                     arc.ResetFromMegaCadData(entUnmanaged);
                     retVal = arc;
                     break;
                 }
-            case 6:
+            case (int)MegaType.MT_H_DIM:
                 {
                     CMegaDimension_H dimH = new CMegaDimension_H();
                     dimH.ResetFromMegaCadData(entUnmanaged);
                     retVal = dimH;
                     break;
                 }
-            case 7:
+            case (int)MegaType.MT_V_DIM:
                 {
                     CMegaDimension_V dimV = new CMegaDimension_V();
                     dimV.ResetFromMegaCadData(entUnmanaged);
                     retVal = dimV;
                     break;
                 }
-            case 8:
+            case (int)MegaType.MT_P_DIM:
                 {
                     CMegaDimension_P dimP = new CMegaDimension_P();
                     dimP.ResetFromMegaCadData(entUnmanaged);
                     retVal = dimP;
                     break;
                 }
-            case 9:
+            case (int)MegaType.MT_A_DIM:
                 {
                     CMegaDimension_A dimA = new CMegaDimension_A();
                     dimA.ResetFromMegaCadData(entUnmanaged);
                     retVal = dimA;
                     break;
                 }
-            case 10:
+            case (int)MegaType.MT_D_DIM:
                 {
                     CMegaDimension_D dimD = new CMegaDimension_D();
                     dimD.ResetFromMegaCadData(entUnmanaged);
                     retVal = dimD;
                     break;
                 }
-            case 11:
+            case (int)MegaType.MT_R_DIM:
                 {
                     CMegaDimension_R dimR = new CMegaDimension_R();
                     dimR.ResetFromMegaCadData(entUnmanaged);
                     retVal = dimR;
                     break;
                 }
-            case 12:
+            case (int)MegaType.MT_T_DIM:
                 {
                     CMegaDimension_T dimT = new CMegaDimension_T();
                     dimT.ResetFromMegaCadData(entUnmanaged);
                     retVal = dimT;
                     break;
                 }
-            case 13:
+            case (int)MegaType.MT_SPLINE:
                 {
                     CMegaSpline spline = new CMegaSpline();
                     spline.ResetFromMegaCadData(entUnmanaged);
                     retVal = spline;
                     break;
                 }
-            case 15:
+            case (int)MegaType.MT_TXTBLK:
                 {
                     CMegaTextBlock txtBl = new CMegaTextBlock();
                     txtBl.ResetFromMegaCadData(entUnmanaged);
                     retVal = txtBl;
                     break;
                 }
-            case 16:
+            case (int)MegaType.MT_MACRO:
                 {
                     CMegaMacro macro = new CMegaMacro();
                     macro.ResetFromMegaCadData(entUnmanaged);
                     retVal = macro;
                     break;
                 }
-            case 18:
+            case (int)MegaType.MT_XHATCH:
                 {
                     CMegaCrossHatch crossH = new CMegaCrossHatch();
                     crossH.ResetFromMegaCadData(entUnmanaged);
                     retVal = crossH;
                     break;
                 }
-            case 19:
+            case (int)MegaType.MT_ELLIPS:
                 {
                     CMegaEllipse ellipse = new CMegaEllipse();
                     ellipse.ResetFromMegaCadData(entUnmanaged);
                     retVal = ellipse;
                     break;
                 }
-            case 20:
+            case (int)MegaType.MT_E_ARC:
                 {
                     CMegaEllipseArc ellipseArc = new CMegaEllipseArc();
                     ellipseArc.ResetFromMegaCadData(entUnmanaged);
                     retVal = ellipseArc;
                     break;
                 }
-            case 22:
+            case (int)MegaType.MT_POLYLN:
                 {
                     CMegaPolyLine polyLine = new CMegaPolyLine();
                     polyLine.ResetFromMegaCadData(entUnmanaged);
                     retVal = polyLine;
                     break;
                 }
-            case 23:
+            case (int)MegaType.MT_BITMAP:
                 {
                     CMegaBitmap bitmap = new CMegaBitmap();
                     bitmap.ResetFromMegaCadData(entUnmanaged);
                     retVal = bitmap;
                     break;
                 }
-            case 24:
+            case (int)MegaType.MT_MIDLIN:
                 {
                     CMegaMidLine midLine = new CMegaMidLine();
                     midLine.ResetFromMegaCadData(entUnmanaged);
                     retVal = midLine;
                     break;
                 }
-            case 26:
+            case (int)MegaType.MT_DVIEW:
                 {
                     CMegaDview dview = new CMegaDview();
                     dview.ResetFromMegaCadData(entUnmanaged);
                     retVal = dview;
                     break;
                 }
-            case 27:
+            case (int)MegaType.MT_OBJ3D:
                 {
                     CMegaObj3D _3Dobj = new CMegaObj3D();
                     _3Dobj.ResetFromMegaCadData(entUnmanaged);
                     retVal = _3Dobj;
                     break;
                 }
-            case 32:
+            case (int)MegaType.MT_FEMBED:
                 {
                     CMegaEmbeddedFile embeddedFile = new CMegaEmbeddedFile();
                     embeddedFile.ResetFromMegaCadData(entUnmanaged);
                     retVal = embeddedFile;
                     break;
                 }
-            case 33:
+            case (int)MegaType.MT_ENDMAC:
                 {
                     CMegaEndMac em = new CMegaEndMac();
                     em.ResetFromMegaCadData(entUnmanaged);
                     retVal = em;
                     break;
                 }
-            case 38:
+            case (int)MegaType.MT_RTFTXT:
                 {
                     CMegaRtfText rtfT = new CMegaRtfText();
                     rtfT.ResetFromMegaCadData(entUnmanaged);
                     retVal = rtfT;
                     break;
                 }
-            case 39:
+            case (int)MegaType.MT_SHWOBJ:
                 {
                     CMegaShowObj showObj = new CMegaShowObj();
                     showObj.ResetFromMegaCadData(entUnmanaged);
