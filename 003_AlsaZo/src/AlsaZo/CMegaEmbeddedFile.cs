@@ -19,18 +19,18 @@ namespace AlsaZo
         public CMegaEmbeddedFile(string oname)
     : base()
     {
-      bool flag = false;
+      bool constructed = false;
       // If initialisation throws, the partly built object is disposed before the exception leaves
       // the constructor.
       try
       {
         this.PseudoConstructor();
         this.m_oname = oname;
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           this.Dispose(true);
       }
     }
@@ -38,15 +38,15 @@ namespace AlsaZo
         public CMegaEmbeddedFile()
     : base()
     {
-      bool flag = false;
+      bool constructed = false;
       try
       {
         this.PseudoConstructor();
-        flag = true;
+        constructed = true;
       }
       finally
       {
-        if (!flag)
+        if (!constructed)
           this.Dispose(true);
       }
     }
@@ -92,9 +92,9 @@ namespace AlsaZo
     /// </summary>
     private void PseudoConstructor()
     {
-      this.m_oname = (string) null;
-      this.m_fname = (string) null;
-      this.m_flags = (ushort) 0;
+      this.m_oname = null;
+      this.m_fname = null;
+      this.m_flags = 0;
       this.attr = new CMegaAttributes();
       this.attr.ReadDefaultAttributes(MegaType.MT_FEMBED);
       this.type = MegaType.MT_FEMBED;
