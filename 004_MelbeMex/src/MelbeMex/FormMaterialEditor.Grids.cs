@@ -239,14 +239,14 @@ namespace MelbeMex
 
         public static Image ScaleImage(Image image, int width, int height)
         {
-            double num = width / (double)image.Width;
-            double num2 = height / (double)image.Height;
-            int width2 = (int)((double)image.Width * num);
-            int height2 = (int)((double)image.Height * num2);
-            Bitmap bitmap = new Bitmap(width2, height2);
+            double scaleX = width / (double)image.Width;
+            double scaleY = height / (double)image.Height;
+            int scaledWidth = (int)(image.Width * scaleX);
+            int scaledHeight = (int)(image.Height * scaleY);
+            Bitmap bitmap = new Bitmap(scaledWidth, scaledHeight);
             using (Graphics graphics = Graphics.FromImage(bitmap))
             {
-                graphics.DrawImage(image, 0, 0, width2, height2);
+                graphics.DrawImage(image, 0, 0, scaledWidth, scaledHeight);
             }
             image.Dispose();
             return bitmap;
@@ -362,20 +362,20 @@ namespace MelbeMex
 
                     if (dgvMaterialsEdit[hitTestInfo.ColumnIndex, hitTestInfo.RowIndex].OwningColumn.DataPropertyName == "MAT_MAC")
                     {
-                        string[] array = (string[])e.Data.GetData(DataFormats.FileDrop);
-                        string text = string.Empty;
-                        if (!string.IsNullOrEmpty(array[0]))
+                        string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
+                        string fileName = string.Empty;
+                        if (!string.IsNullOrEmpty(files[0]))
                         {
-                            text = array[0].ToString();
+                            fileName = files[0];
                         }
-                        if (!System.IO.Path.GetExtension(text).ToLower().Contains("mac"))
+                        if (!System.IO.Path.GetExtension(fileName).ToLower().Contains("mac"))
                         {
                             return;
                         }
 
                         if (hitTestInfo.ColumnIndex != -1 && hitTestInfo.RowIndex != -1)
                         {
-                            dgvMaterialsEdit[hitTestInfo.ColumnIndex, hitTestInfo.RowIndex].Value = MaterialsHelper.GetRelativePath(Global.Params.MacPath, text);
+                            dgvMaterialsEdit[hitTestInfo.ColumnIndex, hitTestInfo.RowIndex].Value = MaterialsHelper.GetRelativePath(Global.Params.MacPath, fileName);
                         }
                         dgvMaterialsEdit.EndEdit();
                         CurrencyManager currencyManager = (CurrencyManager)dgvMaterialsEdit.BindingContext[dgvMaterialsEdit.DataSource, dgvMaterialsEdit.DataMember];
@@ -387,13 +387,13 @@ namespace MelbeMex
                     }
                     else if (dgvMaterialsEdit[hitTestInfo.ColumnIndex, hitTestInfo.RowIndex].OwningColumn.DataPropertyName == "IMG_BLOB")
                     {
-                        string[] array = (string[])e.Data.GetData(DataFormats.FileDrop);
-                        string text = string.Empty;
-                        if (!string.IsNullOrEmpty(array[0]))
+                        string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
+                        string fileName = string.Empty;
+                        if (!string.IsNullOrEmpty(files[0]))
                         {
-                            text = array[0].ToString();
+                            fileName = files[0];
                         }
-                        if (!System.IO.Path.GetExtension(text).ToLower().Contains("jpg") && !System.IO.Path.GetExtension(text).ToLower().Contains("jpeg") && !System.IO.Path.GetExtension(text).ToLower().Contains("bmp") && !System.IO.Path.GetExtension(text).ToLower().Contains("png") && !System.IO.Path.GetExtension(text).ToLower().Contains("wmf"))
+                        if (!System.IO.Path.GetExtension(fileName).ToLower().Contains("jpg") && !System.IO.Path.GetExtension(fileName).ToLower().Contains("jpeg") && !System.IO.Path.GetExtension(fileName).ToLower().Contains("bmp") && !System.IO.Path.GetExtension(fileName).ToLower().Contains("png") && !System.IO.Path.GetExtension(fileName).ToLower().Contains("wmf"))
                         {
                             return;
                         }
@@ -402,8 +402,8 @@ namespace MelbeMex
 
                         var pb = new PictureBox();
 
-                        pb.Load(text);
-                        byte[] buferB = PlanlesPictureBoxClipboard.PastePicture(pb, out matImgId, null, dgvMaterialsEdit["dataGridViewTextBoxColumn1", hitTestInfo.RowIndex].Value.ToString(), text);
+                        pb.Load(fileName);
+                        byte[] buferB = PlanlesPictureBoxClipboard.PastePicture(pb, out matImgId, null, dgvMaterialsEdit["dataGridViewTextBoxColumn1", hitTestInfo.RowIndex].Value.ToString(), fileName);
                         if (hitTestInfo.ColumnIndex != -1 && hitTestInfo.RowIndex != -1)
                         {
                             dgvMaterialsEdit[hitTestInfo.ColumnIndex, hitTestInfo.RowIndex].Value = buferB;
