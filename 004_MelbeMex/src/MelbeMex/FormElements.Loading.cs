@@ -675,10 +675,10 @@ namespace MelbeMex
 			{
 				if (textEL_KEY.Text.Trim() != "")
 				{
-					bool flag;
+					bool end;
 					// Leaving for the selection tab saves the current element first, but only when
 					// a key is entered.
-					this.SaveData(true, out flag);
+					this.SaveData(true, out end);
 				}
 
 				this.btnDelete.Enabled = true;

@@ -143,15 +143,15 @@ namespace MelbeMex
                 this.AllowDrop = true;
                 base.DragEnter += new DragEventHandler(this.FormMaterials_DragEnter);
                 base.DragDrop += new DragEventHandler(this.FormMaterials_DragDrop);
-                string text1 = LangSupp.Data.LoadString("FormMaterials.RAL", "Branje iz barve RAL");
-                string text2 = LangSupp.Data.LoadString("FormMaterials.NSC", "Branje iz barve NCS");
+                string ralText = LangSupp.Data.LoadString("FormMaterials.RAL", "Branje iz barve RAL");
+                string ncsText = LangSupp.Data.LoadString("FormMaterials.NSC", "Branje iz barve NCS");
                 ContextMenu menu = new ContextMenu();
-                menu.MenuItems.Add(text1, new EventHandler(this.RalCOL_Desc_Click));
-                menu.MenuItems.Add(text2, new EventHandler(this.NcsCOL_Desc_Click));
+                menu.MenuItems.Add(ralText, new EventHandler(this.RalCOL_Desc_Click));
+                menu.MenuItems.Add(ncsText, new EventHandler(this.NcsCOL_Desc_Click));
                 this.panelMAT_COL.ContextMenu = menu;
                 ContextMenu menu2 = new ContextMenu();
-                menu2.MenuItems.Add(text1, new EventHandler(this.RalCOL2_Desc_Click));
-                menu2.MenuItems.Add(text2, new EventHandler(this.NcsCOL2_Desc_Click));
+                menu2.MenuItems.Add(ralText, new EventHandler(this.RalCOL2_Desc_Click));
+                menu2.MenuItems.Add(ncsText, new EventHandler(this.NcsCOL2_Desc_Click));
                 this.panelMAT_COL2.ContextMenu = menu2;
                 // The handler is called manually because no position change has fired yet. This
                 // fills the position-dependent controls for the first record.

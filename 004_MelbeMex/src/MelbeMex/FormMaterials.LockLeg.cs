@@ -50,7 +50,7 @@ namespace MelbeMex
                     CurrencyManager currencyManager = (CurrencyManager)dgvLockHoles.BindingContext[dgvLockHoles.DataSource, dgvLockHoles.DataMember];
                     currencyManager.EndCurrentEdit();
 
-                    int tmp = dgvLockHoles.CurrentCell.ColumnIndex;
+                    int columnIndex = dgvLockHoles.CurrentCell.ColumnIndex;
 
                     if (dgvLockHoles.ColumnCount == dgvLockHoles.CurrentCell.ColumnIndex)
                     {
@@ -72,7 +72,7 @@ namespace MelbeMex
                         {
                             // A neighbour index outside the grid throws, and this catch takes
                             // over. It walks every visible column in the row, then returns to the
-                            // saved column tmp, so the cell is still left and re-entered.
+                            // saved columnIndex, so the cell is still left and re-entered.
                             foreach (DataGridViewColumn c in dgvLockHoles.Columns)
                             {
                                 if (c.Visible)
@@ -80,7 +80,7 @@ namespace MelbeMex
                                     dgvLockHoles.CurrentCell = dgvLockHoles[c.Index, dgvLockHoles.CurrentCell.RowIndex];
                                 }
                             }
-                            dgvLockHoles.CurrentCell = dgvLockHoles[tmp, dgvLockHoles.CurrentCell.RowIndex];
+                            dgvLockHoles.CurrentCell = dgvLockHoles[columnIndex, dgvLockHoles.CurrentCell.RowIndex];
                         }
                     }
                     else
@@ -102,13 +102,13 @@ namespace MelbeMex
                         catch
                         {
                             // This fallback matches the one above. Every visible column is
-                            // visited, then the original column tmp is selected again.
+                            // visited, then the original columnIndex is selected again.
                             foreach (DataGridViewColumn c in dgvLockHoles.Columns)
                             {
                                 if (c.Visible)
                                     dgvLockHoles.CurrentCell = dgvLockHoles[c.Index, dgvLockHoles.CurrentCell.RowIndex];
                             }
-                            dgvLockHoles.CurrentCell = dgvLockHoles[tmp, dgvLockHoles.CurrentCell.RowIndex];
+                            dgvLockHoles.CurrentCell = dgvLockHoles[columnIndex, dgvLockHoles.CurrentCell.RowIndex];
                         }
                     }
                 }
@@ -544,7 +544,7 @@ namespace MelbeMex
                 if (dgvLockHoles.CurrentCell == null) return;
                 int columnIndex = dgvLockHoles.CurrentCell.ColumnIndex;
                 int rowIndex = dgvLockHoles.CurrentCell.RowIndex;
-                BindingList<LockHole> list1 = new BindingList<LockHole>();
+                BindingList<LockHole> holes = new BindingList<LockHole>();
                 int index = 0;
                 // The list is rebuilt in order with one blank LockHole placed beside the current
                 // row. For example, holes A,B,C with row 1 current give A,new,B,C for Above and
@@ -555,18 +555,18 @@ namespace MelbeMex
                     {
                         if (insertType == InsertTypes.Above)
                         {
-                            list1.Add(new LockHole());
-                            list1.Add(item);
+                            holes.Add(new LockHole());
+                            holes.Add(item);
                         }
                         else if (insertType == InsertTypes.Below)
                         {
-                            list1.Add(item);
-                            list1.Add(new LockHole());
+                            holes.Add(item);
+                            holes.Add(new LockHole());
                         }
                     }
                     else
                     {
-                        list1.Add(item);
+                        holes.Add(item);
                     }
 
                     index++;
@@ -574,7 +574,7 @@ namespace MelbeMex
                 // The old list is cleared and replaced by the rebuilt one. The grid must be
                 // rebound because the list object itself has changed.
                 materialLock.Holes.Clear();
-                materialLock.Holes = list1;
+                materialLock.Holes = holes;
                 dgvLockHoles.DataSource = materialLock.Holes;
 
                 // After inserting above, the blank hole takes the old row index. After inserting

@@ -361,9 +361,9 @@ namespace MelbeMex
         /// </summary>
         private void textMAT_MC_MAT_Click(object sender, EventArgs e)
         {
-            string temp = Material.MegacadMaterialLookup(textMAT_MC_MAT.Text);
-            if (IsNullOrEmpty(temp)) return;
-            textMAT_MC_MAT.Text = temp;
+            string material = Material.MegacadMaterialLookup(textMAT_MC_MAT.Text);
+            if (IsNullOrEmpty(material)) return;
+            textMAT_MC_MAT.Text = material;
             btnSave.Enabled = true;
         }
 

@@ -256,7 +256,6 @@ namespace MelbeMex
                         {
                             currRow["MAT_IMAGE_ID"] = f.ImgId;
                             this.Picture.Image = f.Picture.Image;
-                            ImageConverter temp = new ImageConverter();
                             this.btnSave.Enabled = true;
                         }
                     }

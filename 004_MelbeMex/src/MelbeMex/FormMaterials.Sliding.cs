@@ -488,10 +488,10 @@ namespace MelbeMex
 					dgvSlidingDoorVar.NotifyCurrentCellDirty(true);
 					// Names already in the grid are collected so each parameter can be chosen only
 					// once.
-					List<string> array = new List<string>();
+					List<string> usedNames = new List<string>();
 					foreach (DataGridViewRow row in dgvSlidingDoorVar.Rows) {
 						if (!row.IsNewRow && !string.IsNullOrEmpty(row.Cells["dgvSlidingDoorVar_MH_STR1"].Value.ToString())) {
-							array.Add(row.Cells["dgvSlidingDoorVar_MH_STR1"].Value.ToString());
+							usedNames.Add(row.Cells["dgvSlidingDoorVar_MH_STR1"].Value.ToString());
 						}
 					}
 
@@ -499,7 +499,7 @@ namespace MelbeMex
 					if (m != null) {
 						// Only non-reserved float parameters of the MTSX file are offered.
 						var floatParams = m.NodeData.Parameters.Where(p => (!p.Reserved && p is ParFloat));
-						List<Parameter> sprem = floatParams.Where(p => !array.Contains(p.Name)).ToList();
+						List<Parameter> sprem = floatParams.Where(p => !usedNames.Contains(p.Name)).ToList();
 
 						DataTable cbTable = new DataTable();
 						cbTable.Columns.Add(new DataColumn("Value", typeof(string)));
