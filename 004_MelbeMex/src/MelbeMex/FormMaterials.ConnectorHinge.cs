@@ -599,15 +599,15 @@ namespace MelbeMex
             {
                 // DepType is cast straight to int, so the bound value must be an int; other types
                 // throw here. Values outside 0..2 are shown unchanged.
-                if ((int)e.Value == 0)
+                if ((int)e.Value == (int)DepType.OdRobaVrat)
                 {
                     e.Value = LangSupp.Data.LoadString("OdRobaVrat.Description", "Od zadnjega roba vrat");
                 }
-                else if ((int)e.Value == 1)
+                else if ((int)e.Value == (int)DepType.OdRobaStranice)
                 {
                     e.Value = LangSupp.Data.LoadString("OdRobaStranice.Description", "Od roba stranice");
                 }
-                else if ((int)e.Value == 2)
+                else if ((int)e.Value == (int)DepType.OdSprednjegaRobaVrat)
                 {
                     e.Value = LangSupp.Data.LoadString("OdSprednjegaRobaVrat.Description", "Od sprednjega roba vrat");
                 }
@@ -722,7 +722,7 @@ namespace MelbeMex
                 if (dgvHingeKpnData.Columns[e.ColumnIndex].DataPropertyName == "OffsetSide" &&
                     Convert.ToString(dgvHingeKpnData.Rows[e.RowIndex].Cells["KpnDataDepType"].Value) == "")
                 {
-                    dgvHingeKpnData.Rows[e.RowIndex].Cells["KpnDataDepType"].Value = 0;
+                    dgvHingeKpnData.Rows[e.RowIndex].Cells["KpnDataDepType"].Value = (int)DepType.OdRobaVrat;
                 }
             }
             catch (SystemException ex)
