@@ -66,8 +66,7 @@ namespace MelbeMex
             // The parent id is the EA_ID that AddTabPage stored in the tab page name. Rows come
             // back in EA_IDX order, which sets the order of the child tabs.
             cmd.Parameters.AddWithValue("@parId", e.TabPage.Name);
-            FirebirdSql.Data.FirebirdClient.FbDataReader rd = cmd.ExecuteReader();
-            return rd;
+            return cmd.ExecuteReader();
         }
 
         /// <summary>

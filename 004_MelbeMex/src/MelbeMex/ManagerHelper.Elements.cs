@@ -272,8 +272,7 @@ namespace MelbeMex
 
         static FbCommand SetSourceForMatSupp(string key, FbConnection connectSource)
         {
-            FbCommand cmdSourceMatSupp = new FbCommand("SELECT * FROM MATSUPP WHERE MS_MAT_KEY = " + key.Quoted(), connectSource);
-            return cmdSourceMatSupp;
+            return new FbCommand("SELECT * FROM MATSUPP WHERE MS_MAT_KEY = " + key.Quoted(), connectSource);
         }
         #endregion
 

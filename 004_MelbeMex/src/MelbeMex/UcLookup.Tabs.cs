@@ -141,8 +141,7 @@ namespace MelbeMex
              } 
             // The parent id is bound as the tab Name string, not as a number.
             command.Parameters.AddWithValue("@parId", e.TabPage.Name);
-                                  FbDataReader dr = command.ExecuteReader();
-            return dr;
+            return command.ExecuteReader();
         }
 
         /// <summary>
