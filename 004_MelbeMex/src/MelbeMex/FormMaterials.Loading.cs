@@ -24,16 +24,16 @@ namespace MelbeMex
         /// <summary>
         /// Runs when the form closes. If there are unsaved edits, the user is asked Yes/No/Cancel
         /// first. The check relies on btnSave being enabled: the handlers below enable it whenever
-        /// a record changes. close1 set to true skips the prompt, so the recursive Close() below
+        /// a record changes. skipClosePrompt set to true skips the prompt, so the recursive Close() below
         /// does not ask again.
         /// </summary>
         private void FormMaterials_FormClosing(object sender, FormClosingEventArgs e)
         {
             // ----------------------------------------------------------------------------------------
             // V redovalnici je bil spremenjen zapis -->
-            if (!close1 == true && btnSave.Enabled == true)
+            if (!skipClosePrompt == true && btnSave.Enabled == true)
             {
-                // Yes saves and lets the close go on. No sets close1 and closes. Cancel keeps the
+                // Yes saves and lets the close go on. No sets skipClosePrompt and closes. Cancel keeps the
                 // form open by setting e.Cancel. Any other result, such as the box being dismissed
                 // some other way, closes without saving.
                 var result = MessageBoxes.ShowYesNoCancel(LangSupp.Data.LoadString("Msg.RecordChanged", "Podatek je spremenjen. Ali želite shraniti spremembe?"));
@@ -51,9 +51,9 @@ namespace MelbeMex
                 // Zapustimo brez shranjevanja!
                 else if (result == DialogResult.No)
                 {
-                    // close1 must be set before Close(), because Close() raises FormClosing again
+                    // skipClosePrompt must be set before Close(), because Close() raises FormClosing again
                     // and the prompt would otherwise show a second time.
-                    close1 = true;
+                    skipClosePrompt = true;
                     Close();
                 }
                 // ----------------------------------------------------

@@ -75,9 +75,9 @@ namespace MelbeMex
             {
                 bool end;
                 this.SaveData(false, out end);
-                if (!this.izv)
+                if (!this.holesTabOpened)
                 {
-                    this.izv = true;
+                    this.holesTabOpened = true;
                 }
 
                 // Each combo item pairs the DescriptionEx text of an enum member with the member

@@ -16,8 +16,8 @@ namespace MelbeMex
         public bool showCopyMaterial;
         public bool showDialogMaterial;
 
-        private bool close1;
-        private bool izv;
+        private bool skipClosePrompt;
+        private bool holesTabOpened;
 
         private MaterialConnectorKey materialConnectorKey;
         private MaterialConnector materialConnector;
