@@ -70,67 +70,67 @@ namespace MelbeMex
                 // These codes follow the combo's SelectedValue, not its position. Code 3 and code
                 // 15 (images) have no branch, so for those values nothing is exported and no
                 // message is shown.
-                if (comboBox1.SelectedValue.ToString() == Convert.ToString(0)) //Materiali
+                if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Materials)) //Materiali
                 {
                     ManagerHelper.ExportData(ManagerTypes.Materials, beholds, RightConnect.ConnectionString);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(1)) //Elementi
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Elements)) //Elementi
                 {
                     ManagerHelper.ExportData(ManagerTypes.Elements, beholds, RightConnect.ConnectionString);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(2)) //Uporabniski paramerti
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.UserParameters)) //Uporabniski paramerti
                 {
                     ManagerHelper.ExportData(ManagerTypes.UserParameters, beholds, RightConnect.ConnectionString);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(4)) //Postne stevilke
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.PostCodes)) //Postne stevilke
                 {
                     ManagerHelper.ExportData(ManagerTypes.PostCodes, beholds, RightConnect.ConnectionString);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(5)) //Sifran drzav
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.CountryCodes)) //Sifran drzav
                 {
                     ManagerHelper.ExportData(ManagerTypes.CountryCodes, beholds, RightConnect.ConnectionString);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(6)) //Stroskovna mesta
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Costs)) //Stroskovna mesta
                 {
                     ManagerHelper.ExportData(ManagerTypes.Costs, beholds, RightConnect.ConnectionString);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(7)) //Merske enote
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Units)) //Merske enote
                 {
                     ManagerHelper.ExportData(ManagerTypes.Units, beholds, RightConnect.ConnectionString);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(8)) //Valute
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Currencies)) //Valute
                 {
                     ManagerHelper.ExportData(ManagerTypes.Currencies, beholds, RightConnect.ConnectionString);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(9)) //Kontakti
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Workers)) //Kontakti
                 {
                     ManagerHelper.ExportData(ManagerTypes.Workers, beholds, RightConnect.ConnectionString);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(10)) //Narocniki
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Customers)) //Narocniki
                 {
                     ManagerHelper.ExportData(ManagerTypes.Customers, beholds, RightConnect.ConnectionString);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(11)) //Dobaviteljji
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Suppliers)) //Dobaviteljji
                 {
                     ManagerHelper.ExportData(ManagerTypes.Suppliers, beholds, RightConnect.ConnectionString);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(12)) //Vrste storitev
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Activities)) //Vrste storitev
                 {
                     ManagerHelper.ExportData(ManagerTypes.Activities, beholds, RightConnect.ConnectionString);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(13)) //Narocila
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Orders)) //Narocila
                 {
                     ManagerHelper.ExportData(ManagerTypes.Orders, beholds, RightConnect.ConnectionString);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(14)) //Aktiven projekt
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Projects)) //Aktiven projekt
                 {
                     ManagerHelper.ExportData(ManagerTypes.Projects, beholds, RightConnect.ConnectionString);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(16)) //Sabloni
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Templates)) //Sabloni
                 {
                     ManagerHelper.ExportData(ManagerTypes.Templates, beholds, RightConnect.ConnectionString);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(17)) //Slika ID
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.MatArts)) //Slika ID
                 {
                     ManagerHelper.ExportData(ManagerTypes.MatArts, beholds, RightConnect.ConnectionString);
                 }
@@ -250,67 +250,67 @@ namespace MelbeMex
                 // connect without loading the right grid. The flag passed for each type matters:
                 // only materials, elements, user parameters, units and projects honour "show
                 // unexisting". All other types always pass false.
-                if (comboBox1.SelectedValue.ToString() == Convert.ToString(0)) //Materiali
+                if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Materials)) //Materiali
                 {
                     LoadRightData(ManagerTypes.Materials, null, chbShowUnexist.Checked);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(1)) //Elementi
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Elements)) //Elementi
                 {
                     LoadRightData(ManagerTypes.Elements, null, chbShowUnexist.Checked);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(2)) //Uporabniski paramerti
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.UserParameters)) //Uporabniski paramerti
                 {
                     LoadRightData(ManagerTypes.UserParameters, null, chbShowUnexist.Checked);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(4)) //Postne stevilke
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.PostCodes)) //Postne stevilke
                 {
                     LoadRightData(ManagerTypes.PostCodes, null, false);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(5)) //Sifran drzav
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.CountryCodes)) //Sifran drzav
                 {
                     LoadRightData(ManagerTypes.CountryCodes, null, false);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(6)) //Stroskovna mesta
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Costs)) //Stroskovna mesta
                 {
                     LoadRightData(ManagerTypes.Costs, null, false);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(7)) //Merske enote
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Units)) //Merske enote
                 {
                     LoadRightData(ManagerTypes.Units, null, chbShowUnexist.Checked);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(8)) //Valute
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Currencies)) //Valute
                 {
                     LoadRightData(ManagerTypes.Currencies, null, false);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(9)) //Kontakti
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Workers)) //Kontakti
                 {
                     LoadRightData(ManagerTypes.Workers, null, false);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(10)) //Narocniki
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Customers)) //Narocniki
                 {
                     LoadRightData(ManagerTypes.Customers, null, false);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(11)) //Dobaviteljji
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Suppliers)) //Dobaviteljji
                 {
                     LoadRightData(ManagerTypes.Suppliers, null, false);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(12)) //Vrste storitev
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Activities)) //Vrste storitev
                 {
                     LoadRightData(ManagerTypes.Activities, null, false);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(13)) //Narocila
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Orders)) //Narocila
                 {
                     LoadRightData(ManagerTypes.Orders, null, false);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(14)) //Aktiven projekt
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Projects)) //Aktiven projekt
                 {
                     LoadRightData(ManagerTypes.Projects, null, chbShowUnexist.Checked);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(15)) //Slike
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Images)) //Slike
                 {
                     LoadRightData(ManagerTypes.Images, null, false);
                 }
-                else if (comboBox1.SelectedValue.ToString() == Convert.ToString(16)) //Sabloni
+                else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Templates)) //Sabloni
                 {
                     LoadRightData(ManagerTypes.Templates, null, false);
                 }
@@ -456,73 +456,73 @@ namespace MelbeMex
         {
             textDesc11.Text = string.Empty;
 
-            if (comboBox1.SelectedValue.ToString() == Convert.ToString(0)) //Materiali
+            if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Materials)) //Materiali
             {
                 // A null sender marks this call as coming from the first description box. The
                 // second box passes itself as sender instead.
                 LoadLeftData(ManagerTypes.Materials, textDesc1.Text, null, chbShowAband.Checked);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(1)) //Elementi
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Elements)) //Elementi
             {
                 LoadLeftData(ManagerTypes.Elements, textDesc1.Text, null);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(2)) //Uporabniski paramerti
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.UserParameters)) //Uporabniski paramerti
             {
                 LoadLeftData(ManagerTypes.UserParameters, textDesc1.Text, null);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(4)) //Postne stevilke
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.PostCodes)) //Postne stevilke
             {
                 LoadLeftData(ManagerTypes.PostCodes, textDesc1.Text, null);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(5)) //Sifran drzav
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.CountryCodes)) //Sifran drzav
             {
                 LoadLeftData(ManagerTypes.CountryCodes, textDesc1.Text, null);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(6)) //Stroskovna mesta
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Costs)) //Stroskovna mesta
             {
                 LoadLeftData(ManagerTypes.Costs, textDesc1.Text, null);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(7)) //Merske enote
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Units)) //Merske enote
             {
                 LoadLeftData(ManagerTypes.Units, textDesc1.Text, null);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(8)) //Valute
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Currencies)) //Valute
             {
                 LoadLeftData(ManagerTypes.Currencies, textDesc1.Text, null);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(9)) //Kontakti
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Workers)) //Kontakti
             {
                 LoadLeftData(ManagerTypes.Workers, textDesc1.Text, null);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(10)) //Narocniki
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Customers)) //Narocniki
             {
                 LoadLeftData(ManagerTypes.Customers, textDesc1.Text, null);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(11)) //Dobaviteljji
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Suppliers)) //Dobaviteljji
             {
                 LoadLeftData(ManagerTypes.Suppliers, textDesc1.Text, null);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(12)) //Vrste storitev
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Activities)) //Vrste storitev
             {
                 LoadLeftData(ManagerTypes.Activities, textDesc1.Text, null);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(13)) //Narocila
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Orders)) //Narocila
             {
                 LoadLeftData(ManagerTypes.Orders, textDesc1.Text, null);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(14)) //Aktiven projekt
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Projects)) //Aktiven projekt
             {
                 LoadLeftData(ManagerTypes.Projects, textDesc1.Text, null);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(15)) //Slike
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Images)) //Slike
             {
                 LoadLeftData(ManagerTypes.Images, textDesc1.Text, null);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(16)) //Sabloni
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Templates)) //Sabloni
             {
                 LoadLeftData(ManagerTypes.Templates, textDesc1.Text, null);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(17)) //Id slika
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.MatArts)) //Id slika
             {
                 LoadLeftData(ManagerTypes.MatArts, textDesc1.Text, null);
             }
@@ -535,11 +535,11 @@ namespace MelbeMex
         {
             textDesc1.Text = string.Empty;
 
-            if (comboBox1.SelectedValue.ToString() == Convert.ToString(0)) //Materiali
+            if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Materials)) //Materiali
             {
                 LoadLeftData(ManagerTypes.Materials, textDesc11.Text, sender, chbShowAband.Checked);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(1)) //Elementi
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Elements)) //Elementi
             {
                 LoadLeftData(ManagerTypes.Elements, textDesc11.Text, sender);
             }
@@ -605,71 +605,71 @@ namespace MelbeMex
         /// </summary>
         private void LoadRightList()
         {
-            if (comboBox1.SelectedValue.ToString() == Convert.ToString(0)) //Materiali
+            if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Materials)) //Materiali
             {
                 LoadRightData(ManagerTypes.Materials, textDesc2.Text, chbShowUnexist.Checked);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(1)) //Elementi
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Elements)) //Elementi
             {
                 LoadRightData(ManagerTypes.Elements, textDesc2.Text, chbShowUnexist.Checked);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(2)) //Uporabniski paramerti
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.UserParameters)) //Uporabniski paramerti
             {
                 LoadRightData(ManagerTypes.UserParameters, textDesc2.Text, chbShowUnexist.Checked);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(4)) //Postne stevilke
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.PostCodes)) //Postne stevilke
             {
                 LoadRightData(ManagerTypes.PostCodes, textDesc2.Text, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(5)) //Sifran drzav
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.CountryCodes)) //Sifran drzav
             {
                 LoadRightData(ManagerTypes.CountryCodes, textDesc2.Text, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(6)) //Stroskovna mesta
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Costs)) //Stroskovna mesta
             {
                 LoadRightData(ManagerTypes.Costs, textDesc2.Text, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(7)) //Merske enote
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Units)) //Merske enote
             {
                 LoadRightData(ManagerTypes.Units, textDesc2.Text, chbShowUnexist.Checked);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(8)) //Valute
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Currencies)) //Valute
             {
                 LoadRightData(ManagerTypes.Currencies, textDesc2.Text, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(9)) //Kontakti
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Workers)) //Kontakti
             {
                 LoadRightData(ManagerTypes.Workers, textDesc2.Text, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(10)) //Narocniki
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Customers)) //Narocniki
             {
                 LoadRightData(ManagerTypes.Customers, textDesc2.Text, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(11)) //Dobaviteljji
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Suppliers)) //Dobaviteljji
             {
                 LoadRightData(ManagerTypes.Suppliers, textDesc2.Text, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(12)) //Vrste storitev
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Activities)) //Vrste storitev
             {
                 LoadRightData(ManagerTypes.Activities, textDesc2.Text, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(13)) //Narocila
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Orders)) //Narocila
             {
                 LoadRightData(ManagerTypes.Orders, textDesc2.Text, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(14)) //Aktiven projekt
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Projects)) //Aktiven projekt
             {
                 LoadRightData(ManagerTypes.Projects, textDesc2.Text, chbShowUnexist.Checked);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(15)) //Slike
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Images)) //Slike
             {
                 LoadRightData(ManagerTypes.Images, textDesc2.Text, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(16)) //Sabloni
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Templates)) //Sabloni
             {
                 LoadRightData(ManagerTypes.Templates, textDesc2.Text, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(17)) //Id slika
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.MatArts)) //Id slika
             {
                 LoadRightData(ManagerTypes.MatArts, textDesc2.Text, false);
             }
@@ -682,11 +682,11 @@ namespace MelbeMex
         {
             textDesc2.Text = string.Empty;
 
-            if (comboBox1.SelectedValue.ToString() == Convert.ToString(0)) //Materiali
+            if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Materials)) //Materiali
             {
                 LoadRightData(ManagerTypes.Materials, textDesc22.Text, chbShowUnexist.Checked, sender);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(1)) //Elementi
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Elements)) //Elementi
             {
                 LoadRightData(ManagerTypes.Elements, textDesc22.Text, chbShowUnexist.Checked, sender);
             }

@@ -387,16 +387,16 @@ namespace MelbeMex
 			try
 			{
 				this.Cursor = Cursors.WaitCursor;
-				bool dmclick = true;
-				bool findr = true;
+				bool userDoubleClick = true;
+				bool foundInRemote = true;
 				VellavikGridView dgv = (VellavikGridView)sender;
 				// A null e means the other grid's handler made this call to keep the trees in
-				// step. A synthetic event is built from the current cell, and dmclick is set to
+				// step. A synthetic event is built from the current cell, and userDoubleClick is set to
 				// false so this pass does not call back and loop.
 				if (e == null)
 				{
 					e = new DataGridViewCellMouseEventArgs(dgv.CurrentCell.ColumnIndex, dgv.CurrentCell.RowIndex, 0, 0, new MouseEventArgs(MouseButtons.None, 0, 0, 0, 0));
-					dmclick = false;
+					userDoubleClick = false;
 				}
 				if (e.RowIndex == -1)
 				{
@@ -409,7 +409,7 @@ namespace MelbeMex
 				// Folder navigation only happens when the combo value is 3 and the clicked name
 				// has no extension. Folder rows are stored without an extension, so .mtsx file
 				// rows are skipped.
-				if (comboBox1.SelectedValue.ToString() == Convert.ToString(3) && string.IsNullOrEmpty(Path.GetExtension(dgvLocal.Rows[e.RowIndex].Cells["FILE_NAME"].Value.ToString())))
+				if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.MtsxManager) && string.IsNullOrEmpty(Path.GetExtension(dgvLocal.Rows[e.RowIndex].Cells["FILE_NAME"].Value.ToString())))
 				{
 					if (string.IsNullOrEmpty(lastFolderMtsx))
 					{
@@ -421,14 +421,14 @@ namespace MelbeMex
 					{
 						string findName = dgvLocal.Rows[e.RowIndex].Cells["FILE_NAME"].Value.ToString();
 						// The same folder name is looked for in the other grid. If it is missing
-						// there, findr stops the later sync call, so the other side does not open
+						// there, foundInRemote stops the later sync call, so the other side does not open
 						// a folder that is not in its own tree.
-						if (dmclick == true && !SelectRowInGrid(dgvRemote, findName))
+						if (userDoubleClick == true && !SelectRowInGrid(dgvRemote, findName))
 						{
 							/* ce ne najdemo na disku .mtsx preko double click funkcije potem ni vec underground skoka
-							 * zato dam findr na false, da ne odpre nove posebej mtsx, ki ne bi ustrezal drevesu direktoriev
+							 * zato dam foundInRemote na false, da ne odpre nove posebej mtsx, ki ne bi ustrezal drevesu direktoriev
 							 */
-							findr = false;
+							foundInRemote = false;
 						}
 
 						// najprej dodam direktorij; direktorijem ne shranjujem extension
@@ -475,10 +475,10 @@ namespace MelbeMex
 					Application.DoEvents();
 
 					// desno
-					if (dmclick == true)
+					if (userDoubleClick == true)
 					{
 						// sinhroniziram okna ko je double click
-						if (findr == true)
+						if (foundInRemote == true)
 						{
 							// Runs only for a real double-click whose folder was found on the
 							// other side. It enters the selected folder there with e null, so that
@@ -574,16 +574,16 @@ namespace MelbeMex
 			try
 			{
 				this.Cursor = Cursors.WaitCursor;
-				bool dmclick = true;
+				bool userDoubleClick = true;
 				bool findl = true;
 				VellavikGridView dgv = (VellavikGridView)sender;
 				// A null e means dgvLocal_CellMouseDoubleClick made this call for syncing. The
-				// event is rebuilt from the current cell, and dmclick is set to false so the two
+				// event is rebuilt from the current cell, and userDoubleClick is set to false so the two
 				// handlers do not call each other forever.
 				if (e == null)
 				{
 					e = new DataGridViewCellMouseEventArgs(dgv.CurrentCell.ColumnIndex, dgv.CurrentCell.RowIndex, 0, 0, new MouseEventArgs(MouseButtons.None, 0, 0, 0, 0));
-					dmclick = false;
+					userDoubleClick = false;
 				}
 				if (e.RowIndex == -1)
 				{
@@ -593,7 +593,7 @@ namespace MelbeMex
 				{
 					return;
 				}
-				if (comboBox1.SelectedValue.ToString() == Convert.ToString(3) && string.IsNullOrEmpty(Path.GetExtension(dgvRemote.Rows[e.RowIndex].Cells["FILE_NAME"].Value.ToString())))
+				if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.MtsxManager) && string.IsNullOrEmpty(Path.GetExtension(dgvRemote.Rows[e.RowIndex].Cells["FILE_NAME"].Value.ToString())))
 				{
 					if (string.IsNullOrEmpty(lastFolderFtpMtsx))
 					{
@@ -606,7 +606,7 @@ namespace MelbeMex
 						string findName = dgvRemote.Rows[e.RowIndex].Cells["FILE_NAME"].Value.ToString();
 						// Runs before LoadFtpMtsx, which rebuilds the grid and its data source.
 						// Both the row index and the selection are only valid until then.
-						if (dmclick == true && !SelectRowInGrid(dgvLocal, findName))
+						if (userDoubleClick == true && !SelectRowInGrid(dgvLocal, findName))
 						{
 							// ce ne najdemo na disku .mtsx preko double click funkcije potem ni vec underground skoka
 							// zato dam findl na false, da ne odpre nove posebej mtsx, ki ne bi ustrezal drevesu direktoriev
@@ -656,7 +656,7 @@ namespace MelbeMex
 					Application.DoEvents();
 
 					// levo
-					if (dmclick == true)
+					if (userDoubleClick == true)
 					{
 						// sinhroniziram okna ko je double click
 						if (findl == true)

@@ -138,35 +138,35 @@ namespace MelbeMex
                 DataTable dt = new DataTable();
                 dt.Columns.Add("ID");
                 dt.Columns.Add("DESC");
-                dt.Rows.Add(Convert.ToString(0), LangSupp.Data.LoadString("FormMaterials", "Materiali"));
-                dt.Rows.Add(Convert.ToString(1), LangSupp.Data.LoadString("FormElements", "Elementi"));
-                dt.Rows.Add(Convert.ToString(2), LangSupp.Data.LoadString("FormManager.UserParameters", "Uporabniške spremenljivke"));
-                dt.Rows.Add(Convert.ToString(3), LangSupp.Data.LoadString("FormManager.MtsxFile", "Mtsx datoteke"));
-                dt.Rows.Add(Convert.ToString(4), LangSupp.Data.LoadString("AuxiliaryDataMenu.PostCodes", "Poštne številke"));
-                dt.Rows.Add(Convert.ToString(5), LangSupp.Data.LoadString("AuxiliaryDataMenu.CountryCodes", "Kode držav"));
+                dt.Rows.Add(Convert.ToString((int)ManagerTypes.Materials), LangSupp.Data.LoadString("FormMaterials", "Materiali"));
+                dt.Rows.Add(Convert.ToString((int)ManagerTypes.Elements), LangSupp.Data.LoadString("FormElements", "Elementi"));
+                dt.Rows.Add(Convert.ToString((int)ManagerTypes.UserParameters), LangSupp.Data.LoadString("FormManager.UserParameters", "Uporabniške spremenljivke"));
+                dt.Rows.Add(Convert.ToString((int)ManagerTypes.MtsxManager), LangSupp.Data.LoadString("FormManager.MtsxFile", "Mtsx datoteke"));
+                dt.Rows.Add(Convert.ToString((int)ManagerTypes.PostCodes), LangSupp.Data.LoadString("AuxiliaryDataMenu.PostCodes", "Poštne številke"));
+                dt.Rows.Add(Convert.ToString((int)ManagerTypes.CountryCodes), LangSupp.Data.LoadString("AuxiliaryDataMenu.CountryCodes", "Kode držav"));
                 // Costs and activities are left out inside MegaCAD, and images are offered only on
                 // developer or OrgCad PCs.
                 if (!Global.Params.InMegaCAD)
                 {
-                    dt.Rows.Add(Convert.ToString(6), LangSupp.Data.LoadString("AuxiliaryDataMenu.Costs", "Stroškovna mesta"));
+                    dt.Rows.Add(Convert.ToString((int)ManagerTypes.Costs), LangSupp.Data.LoadString("AuxiliaryDataMenu.Costs", "Stroškovna mesta"));
                 }
-                dt.Rows.Add(Convert.ToString(7), LangSupp.Data.LoadString("AuxiliaryDataMenu.Units", "Enote"));
-                dt.Rows.Add(Convert.ToString(8), LangSupp.Data.LoadString("AuxiliaryDataMenu.Currencies", "Valute"));
-                dt.Rows.Add(Convert.ToString(9), LangSupp.Data.LoadString("FormWorkers", "Delavci"));
-                dt.Rows.Add(Convert.ToString(10), LangSupp.Data.LoadString("FormCustomers", "Kupci"));
-                dt.Rows.Add(Convert.ToString(11), LangSupp.Data.LoadString("FormSuppliers", "Dobavitelji"));
+                dt.Rows.Add(Convert.ToString((int)ManagerTypes.Units), LangSupp.Data.LoadString("AuxiliaryDataMenu.Units", "Enote"));
+                dt.Rows.Add(Convert.ToString((int)ManagerTypes.Currencies), LangSupp.Data.LoadString("AuxiliaryDataMenu.Currencies", "Valute"));
+                dt.Rows.Add(Convert.ToString((int)ManagerTypes.Workers), LangSupp.Data.LoadString("FormWorkers", "Delavci"));
+                dt.Rows.Add(Convert.ToString((int)ManagerTypes.Customers), LangSupp.Data.LoadString("FormCustomers", "Kupci"));
+                dt.Rows.Add(Convert.ToString((int)ManagerTypes.Suppliers), LangSupp.Data.LoadString("FormSuppliers", "Dobavitelji"));
                 if (!Global.Params.InMegaCAD)
                 {
-                    dt.Rows.Add(Convert.ToString(12), LangSupp.Data.LoadString("FormActivities", "Dejavnosti"));
+                    dt.Rows.Add(Convert.ToString((int)ManagerTypes.Activities), LangSupp.Data.LoadString("FormActivities", "Dejavnosti"));
                 }
-                dt.Rows.Add(Convert.ToString(13), LangSupp.Data.LoadString("FormOrders", "Ponudbe/Delovni nalogi"));
-                dt.Rows.Add(Convert.ToString(14), LangSupp.Data.LoadString("FormProjects", "Projekti"));
+                dt.Rows.Add(Convert.ToString((int)ManagerTypes.Orders), LangSupp.Data.LoadString("FormOrders", "Ponudbe/Delovni nalogi"));
+                dt.Rows.Add(Convert.ToString((int)ManagerTypes.Projects), LangSupp.Data.LoadString("FormProjects", "Projekti"));
                 if (Global.DeveloperPC || Global.OrgCadPC)
                 {
-                    dt.Rows.Add(Convert.ToString(15), LangSupp.Data.LoadString("FormImages", "Slike"));
+                    dt.Rows.Add(Convert.ToString((int)ManagerTypes.Images), LangSupp.Data.LoadString("FormImages", "Slike"));
                 }
-                dt.Rows.Add(Convert.ToString(16), LangSupp.Data.LoadString("FormTemplates", "Predloge"));
-                dt.Rows.Add(Convert.ToString(17), LangSupp.Data.LoadString("MaterialsMenu.MaterialsArt","Vrste materialov"));
+                dt.Rows.Add(Convert.ToString((int)ManagerTypes.Templates), LangSupp.Data.LoadString("FormTemplates", "Predloge"));
+                dt.Rows.Add(Convert.ToString((int)ManagerTypes.MatArts), LangSupp.Data.LoadString("MaterialsMenu.MaterialsArt","Vrste materialov"));
                 this.comboBox1.ValueMember = dt.Columns["ID"].ToString();
                 this.comboBox1.DisplayMember = dt.Columns["DESC"].ToString();
                 this.comboBox1.DataSource = dt;
@@ -175,7 +175,7 @@ namespace MelbeMex
                 {
                     // Preselecting orders happens before the change handler is attached, so no
                     // load runs here. FormManager_Shown then loads the orders.
-                    this.comboBox1.SelectedValue = Convert.ToString(13);
+                    this.comboBox1.SelectedValue = Convert.ToString((int)ManagerTypes.Orders);
                 }
                
                 this.cmbServerType.DataSource = Enum.GetValues(typeof(FbServerType));
@@ -261,7 +261,7 @@ namespace MelbeMex
             // files, which has no enum member, so from value 4 on each ID is one higher than its
             // enum (4 is PostCodes, which is 3 in the enum). Rows 6, 12 and 15 may be missing, so
             // the checks go by value and never by index.
-            if (comboBox1.SelectedValue.ToString() == Convert.ToString(0))
+            if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Materials))
             {
                 // ShowHideFields first makes all shared controls visible again. The code after it
                 // in each branch only adds or hides the extras for that list, so it must come
@@ -277,7 +277,7 @@ namespace MelbeMex
                 LoadRightData(ManagerTypes.Materials, null, this.chbShowUnexist.Checked, null, false);
 
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(1))
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Elements))
             {
                 ShowHideFields(true);
                 this.chbShowUnexist.Visible = true;
@@ -286,7 +286,7 @@ namespace MelbeMex
                 LoadLeftData(ManagerTypes.Elements);
                 LoadRightData(ManagerTypes.Elements, null, this.chbShowUnexist.Checked, null, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(2))
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.UserParameters))
             {
                 ShowHideFields(false);
                 this.dgvLocal.Visible = true;
@@ -296,7 +296,7 @@ namespace MelbeMex
                 LoadLeftData(ManagerTypes.UserParameters);
                 LoadRightData(ManagerTypes.UserParameters, null, this.chbShowUnexist.Checked, null, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(3))
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.MtsxManager))
             {
                 this.dgvLocal.Visible = true;
                 this.dgvRemote.Visible = true;
@@ -340,83 +340,83 @@ namespace MelbeMex
                 this.LoadMtsx(Global.Params.MtsxPath);
                 this.LoadFtpMtsx(this.ftpAddress);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(4))
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.PostCodes))
             {
                 ShowHideFields(false);
                 this.chbShowUnexist.Visible = false;
                 LoadLeftData(ManagerTypes.PostCodes);
                 LoadRightData(ManagerTypes.PostCodes, null, false, null, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(5))
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.CountryCodes))
             {
                 ShowHideFields(false);
                 this.chbShowUnexist.Visible = false;
                 LoadLeftData(ManagerTypes.CountryCodes);
                 LoadRightData(ManagerTypes.CountryCodes, null, false, null, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(6))
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Costs))
             {
                 ShowHideFields(false);
                 this.chbShowUnexist.Visible = false;
                 LoadLeftData(ManagerTypes.Costs);
                 LoadRightData(ManagerTypes.Costs, null, false, null, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(7))
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Units))
             {
                 ShowHideFields(false);
                 this.chbShowUnexist.Visible = true;
                 LoadLeftData(ManagerTypes.Units);
                 LoadRightData(ManagerTypes.Units, null, this.chbShowUnexist.Checked, null, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(8))
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Currencies))
             {
                 ShowHideFields(false);
                 this.chbShowUnexist.Visible = false;
                 LoadLeftData(ManagerTypes.Currencies);
                 LoadRightData(ManagerTypes.Currencies, null, false, null, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(9))
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Workers))
             {
                 ShowHideFields(false);
                 LoadLeftData(ManagerTypes.Workers);
                 LoadRightData(ManagerTypes.Workers, null, false, null, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(10))
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Customers))
             {
                 ShowHideFields(false);
                 this.chbShowUnexist.Visible = false;
                 LoadLeftData(ManagerTypes.Customers);
                 LoadRightData(ManagerTypes.Customers, null, false, null, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(11))
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Suppliers))
             {
                 ShowHideFields(false);
                 this.chbShowUnexist.Visible = false;
                 LoadLeftData(ManagerTypes.Suppliers);
                 LoadRightData(ManagerTypes.Suppliers, null, false, null, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(12))
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Activities))
             {
                 ShowHideFields(false);
                 this.chbShowUnexist.Visible = false;
                 LoadLeftData(ManagerTypes.Activities);
                 LoadRightData(ManagerTypes.Activities, null, false, null, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(13))
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Orders))
             {
                 ShowHideFields(false);
                 this.chbShowUnexist.Visible = false;
                 LoadLeftData(ManagerTypes.Orders);
                 LoadRightData(ManagerTypes.Orders, null, false, null, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(14))
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Projects))
             {
                 ShowHideFields(true);
                 this.chbShowUnexist.Visible = true;
                 LoadLeftData(ManagerTypes.Projects);
                 LoadRightData(ManagerTypes.Projects, null, this.chbShowUnexist.Checked, null, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(15))
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Images))
             {
                 ShowHideFields(true);
                 this.dgvLocal.Visible = true;
@@ -439,14 +439,14 @@ namespace MelbeMex
                 LoadLeftData(ManagerTypes.Images);
                 LoadRightData(ManagerTypes.Images, null, false, null, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(16))
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.Templates))
             {
                 ShowHideFields(false);
                 this.chbShowUnexist.Visible = false;
                 LoadLeftData(ManagerTypes.Templates);
                 LoadRightData(ManagerTypes.Templates, null, false, null, false);
             }
-            else if (comboBox1.SelectedValue.ToString() == Convert.ToString(17))
+            else if (comboBox1.SelectedValue.ToString() == Convert.ToString((int)ManagerTypes.MatArts))
             {
                 ShowHideFields(false);
                 this.chbShowUnexist.Visible = false;
