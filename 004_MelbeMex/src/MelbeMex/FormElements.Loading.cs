@@ -717,7 +717,7 @@ namespace MelbeMex
 
 			if (!string.IsNullOrEmpty(rowView["EL_KEY"].ToString()))
 			{
-				string v = rowView["EL_KEY"].ToString();
+				string elKey = rowView["EL_KEY"].ToString();
 
 				// A category combo with no selection leaves the stored value unchanged instead of
 				// clearing it.
@@ -752,7 +752,7 @@ namespace MelbeMex
 				}
 
 				// The key text is written back from the row after setting the other fields.
-				this.textEL_KEY.Text = v;
+				this.textEL_KEY.Text = elKey;
 			}
 		}
 		private void SaveAdditionalData1()

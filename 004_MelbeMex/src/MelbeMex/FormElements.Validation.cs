@@ -847,9 +847,9 @@ namespace MelbeMex
 
         private void FormElements_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Close1 lets a close that was already confirmed skip the prompt; btnSave.Enabled is
+            // skipClosePrompt lets a close that was already confirmed skip the prompt; btnSave.Enabled is
             // the only unsaved-changes flag the form keeps.
-            if (!Close1 && btnSave.Enabled)
+            if (!skipClosePrompt && btnSave.Enabled)
             {
                 DialogResult Check = MessageBoxes.ShowYesNoCancel(LangSupp.Data.LoadString("Msg.RecordChanged", "Podatek je spremenjen. Ali želite shraniti spremembe?"));
                 if (Check == DialogResult.Yes)
@@ -864,7 +864,7 @@ namespace MelbeMex
                 }
                 else if (Check == DialogResult.No)
                 {
-                    Close1 = true;
+                    skipClosePrompt = true;
                     Close();
                 }
                 else if (Check == DialogResult.Cancel)

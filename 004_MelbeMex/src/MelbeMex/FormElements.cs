@@ -14,7 +14,7 @@ namespace MelbeMex {
         /// <summary>
         /// Starts false, so the form is not flagged for closing when it opens.
         /// </summary>
-        private bool Close1 = false;
+        private bool skipClosePrompt = false;
 
         /// <summary>
         /// Has no default and may be null until a caller assigns it; read it only after that, or
