@@ -21,7 +21,7 @@ namespace MelbeMex
         /// </summary>
         private void eL_ART5ComboBox_DropDown(object sender, EventArgs e)
         {
-            string a = this.cmbEL_ART5.GetItemText(this.cmbEL_ART5.SelectedItem);
+            string selectedValueArt5 = this.cmbEL_ART5.GetItemText(this.cmbEL_ART5.SelectedItem);
 
             this.cmbEL_ART5.DataSource = null;
             if (cmbEL_ART4.SelectedValue != null)
@@ -45,7 +45,7 @@ namespace MelbeMex
                     int i = 0;
                     foreach (DataRow dr in table3.Rows)
                     {
-                        if (dr.ItemArray[1].ToString() == a)
+                        if (dr.ItemArray[1].ToString() == selectedValueArt5)
                         {
                             this.cmbEL_ART5.SelectedIndex = i;
                         }

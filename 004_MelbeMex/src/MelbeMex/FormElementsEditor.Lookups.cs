@@ -41,13 +41,13 @@ namespace MelbeMex
             // The page name holds the EA_ID, which GetIdTable later reads back as the parent id
             // for the child query.
             page.Name = dr["EA_ID"].ToString();
-            string res = dr["EA_ID"].ToString();
+            string eaId = dr["EA_ID"].ToString();
             // An empty EA_ID maps to tab index 0. Any other value must be numeric and fit a 16-bit
             // short, or Convert.ToInt16 throws.
-            if (string.IsNullOrEmpty(res)) {
-                res = "0";
+            if (string.IsNullOrEmpty(eaId)) {
+                eaId = "0";
             }
-            page.TabIndex = Convert.ToInt16(res);
+            page.TabIndex = Convert.ToInt16(eaId);
             return page;
         }
 

@@ -660,7 +660,7 @@ namespace MelbeMex
                     }
                 }
 
-                int st = 0;
+                int matCount = 0;
                 using (FbConnection conn = new FbConnection(Global.DB.ConnectionString))
                 {
                     conn.Open();
@@ -672,7 +672,7 @@ namespace MelbeMex
 
                     if (reader.Read())
                     {
-                        st = Convert.ToInt16(reader["ST"].ToString());
+                        matCount = Convert.ToInt16(reader["ST"].ToString());
                     }
 
                     reader.Close();
@@ -699,7 +699,7 @@ namespace MelbeMex
                         currencyManager.EndCurrentEdit();
                     }
                 }
-                if (st == 0)
+                if (matCount == 0)
                 {
                     dgvMATCONTI.Rows[e.RowIndex].Cells["dataGridViewTextBoxColumn61"].Value = string.Empty;
                     dgvMATCONTI.Rows[e.RowIndex].Cells["dataGridViewTextBoxColumn62"].Value = string.Empty;

@@ -662,13 +662,13 @@ namespace MelbeMex
                 // The column and row are saved before the update, because refilling from the
                 // database resets the current cell.
                 int pos = 0;
-                int c = 0;
-                int r = 0;
+                int columnIndex = 0;
+                int rowIndex = 0;
 
                 if (dgvMATCONTI.CurrentCell != null)
                 {
-                    c = dgvMATCONTI.CurrentCell.ColumnIndex;
-                    r = dgvMATCONTI.CurrentCell.RowIndex;
+                    columnIndex = dgvMATCONTI.CurrentCell.ColumnIndex;
+                    rowIndex = dgvMATCONTI.CurrentCell.RowIndex;
                 }
 
                 dgvMATCONTI.EndEdit();
@@ -684,7 +684,7 @@ namespace MelbeMex
 
                 if (dgvMATCONTI.CurrentCell != null)
                 {
-                    dgvMATCONTI.CurrentCell = dgvMATCONTI[c, r];
+                    dgvMATCONTI.CurrentCell = dgvMATCONTI[columnIndex, rowIndex];
                 }
 
             }
