@@ -878,11 +878,9 @@ namespace MelbeMex
             {
                 CollectionParametersSql par = new CollectionParametersSql();
                 var bt = System.Text.Encoding.UTF8.GetBytes(textMAT_MEMO.Text);
-                var a1 = new ParametriSql("MAT_MEMO", FirebirdSql.Data.FirebirdClient.FbDbType.Binary, 2000000, bt);
-                par.Add(a1);
+                par.Add(new ParametriSql("MAT_MEMO", FirebirdSql.Data.FirebirdClient.FbDbType.Binary, 2000000, bt));
                 string matKey = currRow["MAT_KEY"].ToString();
-                var a2 = new ParametriSql("MAT_KEY", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, matKey.Length, matKey);
-                par.Add(a2);
+                par.Add(new ParametriSql("MAT_KEY", FirebirdSql.Data.FirebirdClient.FbDbType.VarChar, matKey.Length, matKey));
                 SqlFunc.ExecuteCmdSql("UPDATE MATERIALS " + " SET MAT_MEMO = @MAT_MEMO " + " WHERE MAT_KEY = @MAT_KEY", par, false);
 
                 if (StoreDataTable.dtMatMemo.Columns.Contains("MAT_ID"))
