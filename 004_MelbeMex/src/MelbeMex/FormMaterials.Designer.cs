@@ -1353,7 +1353,7 @@ namespace MelbeMex
             flowTabPageIzvrtine.Controls.Add(this.txtMaterialDrawerMtsxElement);
             this.dgvDrawerVariables.Name = "dgvDrawerVariables";
             this.dgvDrawerVariables.Size = new System.Drawing.Size(900, 260);
-            // The drawer variables' query names its columns after these (FormMaterials.12.cs), and the code reads them by these names.
+            // The drawer variables' query names its columns after these (FormMaterials.HandleDrive.cs), and the code reads them by these names.
             foreach (string column in new[] { "dgvTabSpremenljivk_MH_HOLE_ID", "dgvTabSpremenljivk_MH_STR1", "dgvTabSpremenljivk_UP_DESC", "dgvTabSpremenljivk_MH_DOUBLE1" })
                 this.dgvDrawerVariables.Columns.Add(new System.Windows.Forms.DataGridViewTextBoxColumn { Name = column, DataPropertyName = column, HeaderText = column });
             flowTabPageIzvrtine.Controls.Add(this.dgvDrawerVariables);
