@@ -41,13 +41,13 @@ namespace MelbeMex
             // The page name holds the EA_ID, which GetIdTable later reads back as the parent id
             // for the child query.
             page.Name = dr["EA_ID"].ToString();
-            string res = dr["EA_ID"].ToString();
+            string eaId = dr["EA_ID"].ToString();
             // An empty EA_ID maps to tab index 0. Any other value must be numeric and fit a 16-bit
             // short, or Convert.ToInt16 throws.
-            if (string.IsNullOrEmpty(res)) {
-                res = "0";
+            if (string.IsNullOrEmpty(eaId)) {
+                eaId = "0";
             }
-            page.TabIndex = Convert.ToInt16(res);
+            page.TabIndex = Convert.ToInt16(eaId);
             return page;
         }
 
@@ -66,8 +66,7 @@ namespace MelbeMex
             // The parent id is the EA_ID that AddTabPage stored in the tab page name. Rows come
             // back in EA_IDX order, which sets the order of the child tabs.
             cmd.Parameters.AddWithValue("@parId", e.TabPage.Name);
-            FirebirdSql.Data.FirebirdClient.FbDataReader rd = cmd.ExecuteReader();
-            return rd;
+            return cmd.ExecuteReader();
         }
 
         /// <summary>
