@@ -768,9 +768,9 @@ namespace MelbeMex
         {
             try
             {
-                // Close1 stops the prompt from reappearing when Close() is called again from the
+                // skipClosePrompt stops the prompt from reappearing when Close() is called again from the
                 // No branch.
-                if (!Close1 && btnSave.Enabled)
+                if (!skipClosePrompt && btnSave.Enabled)
                 {
                     DialogResult res = MessageBoxes.ShowYesNoCancel(LangSupp.Data.LoadString("Msg.RecordChanged", "Podatek je spremenjen. Ali želite shraniti spremembe?"));
                     if (res == DialogResult.Yes)
@@ -785,7 +785,7 @@ namespace MelbeMex
                     }
                     else if (res == DialogResult.No)
                     {
-                        Close1 = true;
+                        skipClosePrompt = true;
                         Close();
                     }
                     else if (res == DialogResult.Cancel)

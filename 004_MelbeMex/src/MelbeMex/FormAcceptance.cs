@@ -22,7 +22,7 @@ namespace MelbeMex
         private static bool DeleteClick = false;
         private int Pos;
         private bool Error;
-        private bool Close1;
+        private bool skipClosePrompt;
 
         public bool showFromMatStock;
         public string mdKey;

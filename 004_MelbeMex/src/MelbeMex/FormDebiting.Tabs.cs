@@ -487,9 +487,9 @@ namespace MelbeMex
         }
         private void FormDebiting_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Close1 set before Close() prevents this prompt from showing a second time in the
+            // skipClosePrompt set before Close() prevents this prompt from showing a second time in the
             // nested close.
-            if (!Close1 && btnSave.Enabled)
+            if (!skipClosePrompt && btnSave.Enabled)
             {
                 DialogResult result;
                 result = MessageBoxes.ShowYesNoCancel(LangSupp.Data.LoadString("Msg.RecordChanged", "Podatek je spremenjen. Ali želite shraniti spremembe?"));
@@ -505,7 +505,7 @@ namespace MelbeMex
                 }
                 else if (result == DialogResult.No)
                 {
-                    Close1 = true;
+                    skipClosePrompt = true;
                     Close();
                 }
                 else if (result == DialogResult.Cancel)

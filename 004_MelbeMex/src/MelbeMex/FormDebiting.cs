@@ -52,7 +52,7 @@ namespace MelbeMex
         string filterStatus2 = string.Empty;
 
         private BindingSource bindingSourceMATERIALDOCLINE = new BindingSource();
-        private bool Close1;
+        private bool skipClosePrompt;
         private bool fromMatDelNaloga;
         private System.Data.DataTable dt = new System.Data.DataTable();
         private string date = string.Empty;

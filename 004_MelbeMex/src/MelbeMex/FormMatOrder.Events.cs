@@ -394,9 +394,9 @@ namespace MelbeMex
 
         private void FormMatOrder_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // The save prompt appears only while unsaved changes keep Save enabled. Close1 skips
+            // The save prompt appears only while unsaved changes keep Save enabled. skipClosePrompt skips
             // the prompt on the second Close issued after choosing No.
-            if (!Close1 && btnSave.Enabled)
+            if (!skipClosePrompt && btnSave.Enabled)
             {
                 DialogResult result = MessageBoxes.ShowYesNoCancel(LangSupp.Data.LoadString("Msg.RecordChanged", "Podatek je spremenjen. Ali želite shraniti spremembe?"));
 
@@ -409,7 +409,7 @@ namespace MelbeMex
                 }
                 else if (result == System.Windows.Forms.DialogResult.No)
                 {
-                    Close1 = true;
+                    skipClosePrompt = true;
                     Close();
                 }
                 else if (result == System.Windows.Forms.DialogResult.Cancel)

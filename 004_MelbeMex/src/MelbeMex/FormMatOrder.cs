@@ -39,7 +39,7 @@ namespace MelbeMex
         private int MoStatus = 0;
         private static string Mat = string.Empty;
         private bool Error = false;
-        private bool Close1 = false;
+        private bool skipClosePrompt = false;
         private string[] YellowArr;
         private string[] BlueArr;
         private string[] RedArr;
