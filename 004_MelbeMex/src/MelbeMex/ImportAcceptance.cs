@@ -4,12 +4,6 @@ using System.Linq;
 using System.Globalization;
 using System.Windows.Forms;
 using System.Data;
-using c = System.Console;
-using l = System.Linq.Enumerable;
-using i = System.IO.File;
-using p = System.IO.Path;
-using m = System.Math;
-using d = System.Double;
 using System.Runtime.InteropServices;
 using Excel;
 
@@ -111,13 +105,13 @@ namespace MelbeMex
                     // The first sheet row is a header and is always skipped.
                     if (x >= 1)
                     {
-                        if (row2007XLSX == null || row2007XLSX.Cells == null || l.Count(row2007XLSX.Cells) < 1)
+                        if (row2007XLSX == null || row2007XLSX.Cells == null || Enumerable.Count(row2007XLSX.Cells) < 1)
                             continue;
 
                         row1 = dt.NewRow();
                         // The same fields are written once per cell, so each row's values are set
                         // repeatedly; a null cell stops the loop early.
-                        for (int cell = 0; cell < l.Count(row2007XLSX.Cells); cell++)
+                        for (int cell = 0; cell < Enumerable.Count(row2007XLSX.Cells); cell++)
                         {
                             if (row2007XLSX.Cells[cell] == null)
                                 break;
