@@ -8,8 +8,6 @@ using VelraLin.LanguageSupport;
 using MelbeMex.Optimizer;
 using FirebirdSql.Data.FirebirdClient;
 using AlsaZo;
-using Classic = Cnc3D;
-using NcadCnc = Cnc3D;
 
 namespace Cnc3D
 {
@@ -147,37 +145,37 @@ namespace Cnc3D
 
 					if (pMtc.CncSettings is CncSettingsWoodWop)
 					{
-						NcadCnc.WoodWop45 ww = new NcadCnc.WoodWop45(pMtc);
+						WoodWop45 ww = new WoodWop45(pMtc);
 						ww.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsWoodWop25)
 					{
-						Classic.WoodWop25 ww25 = new Classic.WoodWop25(pMtc);
+						WoodWop25 ww25 = new WoodWop25(pMtc);
 						ww25.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsBiesseBpp)
 					{
-						NcadCnc.BiesseBpp bpp = new NcadCnc.BiesseBpp(pMtc);
+						BiesseBpp bpp = new BiesseBpp(pMtc);
 						bpp.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsBiesseBpp120)
 					{
-						NcadCnc.BiesseBpp120 bpp = new NcadCnc.BiesseBpp120(pMtc);
+						BiesseBpp120 bpp = new BiesseBpp120(pMtc);
 						bpp.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsBiesseCix)
 					{
-						NcadCnc.BiesseCix bpp = new NcadCnc.BiesseCix(pMtc);
+						BiesseCix bpp = new BiesseCix(pMtc);
 						bpp.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsRoverXnc)
 					{
-						NcadCnc.RoverXNC rxnc = new NcadCnc.RoverXNC(pMtc);
+						RoverXNC rxnc = new RoverXNC(pMtc);
 						rxnc.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsXilog)
 					{
-						Classic.Xilog xil = new Classic.Xilog(pMtc);
+						Xilog xil = new Xilog(pMtc);
 						xil.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsMaestro)
@@ -206,7 +204,7 @@ namespace Cnc3D
 					}
 					else if (pMtc.CncSettings is CncSettingsAspan)
 					{
-						Classic.Aspan aspan = new Classic.Aspan(pMtc);
+						Aspan aspan = new Aspan(pMtc);
 						aspan.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsGannoMatIndex)
@@ -221,7 +219,7 @@ namespace Cnc3D
 					}
 					else if (pMtc.CncSettings is CncSettingsGannoMatProtec)
 					{
-	                    NcadCnc.GannoMatProtec gmp = new NcadCnc.GannoMatProtec(pMtc);
+	                    GannoMatProtec gmp = new GannoMatProtec(pMtc);
 						gmp.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsTpaGenesis)
@@ -257,82 +255,82 @@ namespace Cnc3D
 					}
 					else if (pMtc.CncSettings is CncSettingsTpaEvolution)
 					{
-						Classic.TpaEvolution tpa = new Classic.TpaEvolution(pMtc);
+						TpaEvolution tpa = new TpaEvolution(pMtc);
 						tpa.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsTpaLannevex)
 					{
-						Classic.TpaLannevex tpa = new Classic.TpaLannevex(pMtc);
+						TpaLannevex tpa = new TpaLannevex(pMtc);
 						tpa.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsTpaOmal)
 					{
-						Classic.TpaOmal tpa = new Classic.TpaOmal(pMtc);
+						TpaOmal tpa = new TpaOmal(pMtc);
 						tpa.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsTpaVitap)
 					{
-						Classic.TpaVitap tpaVitap = new Classic.TpaVitap(pMtc);
+						TpaVitap tpaVitap = new TpaVitap(pMtc);
 						tpaVitap.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsTpaWoodflash)
 					{
-						Classic.TpaWoodflash tpaWoodflash = new TpaWoodflash(pMtc);
+						TpaWoodflash tpaWoodflash = new TpaWoodflash(pMtc);
 						tpaWoodflash.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsRover410)
 					{
-						NcadCnc.Rover410 rover = new NcadCnc.Rover410(pMtc);
+						Rover410 rover = new Rover410(pMtc);
 						rover.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsTwinCam)
 					{
-						Classic.TwinCam twinCam = new Classic.TwinCam(pMtc);
+						TwinCam twinCam = new TwinCam(pMtc);
 						twinCam.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsMasterWork)
 					{
-						Classic.MasterWork masterWork = new Classic.MasterWork(pMtc);
+						MasterWork masterWork = new MasterWork(pMtc);
 						masterWork.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsMasterWorkDxf)
 					{
-						Classic.MasterWorkDxf masterWork = new Classic.MasterWorkDxf(pMtc);
+						MasterWorkDxf masterWork = new MasterWorkDxf(pMtc);
 						masterWork.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsOmalVelox)
 					{
-						NcadCnc.OmalVelox tpa = new OmalVelox(pMtc);
+						OmalVelox tpa = new OmalVelox(pMtc);
 						tpa.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsMasterwood)
 					{
-						NcadCnc.Masterwood tpa = new Masterwood(pMtc);
+						Masterwood tpa = new Masterwood(pMtc);
 						tpa.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsHops)
 					{
-						NcadCnc.Hops tpa = new Hops(pMtc);
+						Hops tpa = new Hops(pMtc);
 						tpa.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsImaWop)
 					{
-						NcadCnc.ImaWop tpa = new ImaWop(pMtc);
+						ImaWop tpa = new ImaWop(pMtc);
 						tpa.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsImaWop6)
 					{
-						NcadCnc.ImaWop6 tpa = new ImaWop6(pMtc);
+						ImaWop6 tpa = new ImaWop6(pMtc);
 						tpa.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsKDTdrill)
 					{
-						Classic.KDTdrill tpa = new KDTdrill(pMtc);
+						KDTdrill tpa = new KDTdrill(pMtc);
 						tpa.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsMach3)
 					{
-						NcadCnc.Mach3 mach3 = new Mach3(pMtc);
+						Mach3 mach3 = new Mach3(pMtc);
 						mach3.WriteCode();
 					}
 					else if (pMtc.CncSettings is CncSettingsHyperCut)
