@@ -562,7 +562,7 @@ namespace Cnc3D
 				Saw saw = zaga.GetSawTool(pMtc.CncSettings);
 				zaga.ProcessStartEnd(saw.Dia);
 
-				List<MtcZaga> multipliedList = zaga.MultiplyZaga((double)saw.Thk);
+				List<MtcZaga> multipliedList = zaga.MultiplyZaga(saw.Thk);
 
 				bool firstSlot = true;
 				foreach (MtcZaga multipliedZaga in multipliedList)

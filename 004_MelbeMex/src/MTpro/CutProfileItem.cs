@@ -118,10 +118,10 @@ namespace MTpro
             // When several neighbours fall on one side, the last joint in the list wins.
             foreach (Joint joint in joints)
             {
-                bool nrec = (object)joint.SurfaceA.ElementNode == (object)item.SelectedElement || (object)joint.SurfaceB.ElementNode == (object)item.SelectedElement;
+                bool nrec = joint.SurfaceA.ElementNode == item.SelectedElement || joint.SurfaceB.ElementNode == item.SelectedElement;
                 if (nrec)
                 {
-                    ElementNode nEle = (object)joint.SurfaceA.ElementNode == (object)item.SelectedElement ? joint.SurfaceB.ElementNode : joint.SurfaceA.ElementNode;
+                    ElementNode nEle = joint.SurfaceA.ElementNode == item.SelectedElement ? joint.SurfaceB.ElementNode : joint.SurfaceA.ElementNode;
                     CMat44 mat = nEle.GetManualyComputedEcs();
                     double distL = mat.Origin.DistanceToPoint(leftE);
                     double distR = mat.Origin.DistanceToPoint(rightE);

@@ -51,7 +51,7 @@ namespace MTpro
             cmbMode.Items.Clear();
             foreach (CopyMoveModes m in System.Enum.GetValues(typeof(CopyMoveModes)))
                 if (m != CopyMoveModes.CopyParametric || AllowCopyParametric) cmbMode.Items.Add(m);
-            cmbMode.SelectedItem = cmbMode.Items.Contains(Props.Mode) ? (object)Props.Mode : CopyMoveModes.Copy;
+            cmbMode.SelectedItem = cmbMode.Items.Contains(Props.Mode) ? Props.Mode : CopyMoveModes.Copy;
             txtX.Text = Props.X.ToString();
             txtY.Text = Props.Y.ToString();
             txtZ.Text = Props.Z.ToString();

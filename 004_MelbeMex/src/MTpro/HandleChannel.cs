@@ -940,7 +940,7 @@ namespace MTpro
                 {
                     try
                     {
-                        top.Parent.Parameters["OSS"].Value = (object)matChannel.TopOffsetFront;
+                        top.Parent.Parameters["OSS"].Value = matChannel.TopOffsetFront;
                     }
                     catch { }
                 }

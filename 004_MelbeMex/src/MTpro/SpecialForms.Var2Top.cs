@@ -34,7 +34,7 @@ namespace MTpro
                 // lower height 600 and W 1200 give atan(120/1200) = atan(0.1), about 5.71°. The
                 // parameter keeps the same expression as a formula, so it is recomputed when H, W
                 // or the lower height changes.
-                num1 = MtConvert.RadToDeg(Math.Atan((double)((mac.BasicInfo.Height - num2) / mac.BasicInfo.Width)));
+                num1 = MtConvert.RadToDeg(Math.Atan((mac.BasicInfo.Height - num2) / mac.BasicInfo.Width));
                 count.Parameters.Add(new ParFloat(str1, false, false, $"atan(([H]-[{str2}])/[W])", MtConvert.FormatUni(num1, 5.0)));
                 count.Parameters.Add(new ParFloat(str2, false, false, "", MtConvert.FormatUni(num2)));
             }
@@ -192,7 +192,7 @@ namespace MTpro
                 // Only doors whose top edge lies within 30 of the cabinet height get the slope
                 // cut. For example, Z 100 + L 610 = 710 against H 720 gives 10, so that door is
                 // cut; a door ending at 600 is left alone.
-                if (Math.Abs(door.Z.Value + door.L.Value - (double)mac.BasicInfo.Height) <= 30.0)
+                if (Math.Abs(door.Z.Value + door.L.Value - mac.BasicInfo.Height) <= 30.0)
                 {
                     // The node that has just been added is cloned at the end of each pass, so
                     // every matching door owns its own cut node and no cut node has two parents.
@@ -214,7 +214,7 @@ namespace MTpro
             {
                 foreach (ElementNode middleSide in middleSides)
                 {
-                    if (Math.Abs(middleSide.Z.Value + middleSide.L.Value - (double)mac.BasicInfo.Height) <= 30.0)
+                    if (Math.Abs(middleSide.Z.Value + middleSide.L.Value - mac.BasicInfo.Height) <= 30.0)
                     {
                         if (orient1)
                         {
@@ -259,7 +259,7 @@ namespace MTpro
             }
             else
             {
-                num1 = MtConvert.RadToDeg(Math.Atan((double)((mac.BasicInfo.Height - num2) / mac.BasicInfo.Width)));
+                num1 = MtConvert.RadToDeg(Math.Atan((mac.BasicInfo.Height - num2) / mac.BasicInfo.Width));
                 count.Parameters.Add(new ParFloat(str1, false, false, $"atan(([H]-[{str2}])/[W])", MtConvert.FormatUni(num1, 5.0)));
                 count.Parameters.Add(new ParFloat(str2, false, false, "", MtConvert.FormatUni(num2)));
             }
@@ -467,7 +467,7 @@ namespace MTpro
             CutNode cloneObj = cutNode.Clone() as CutNode;
             foreach (ElementNode door in elements)
             {
-                if (Math.Abs(door.Z.Value + door.L.Value - (double)mac.BasicInfo.Height) <= 30.0)
+                if (Math.Abs(door.Z.Value + door.L.Value - mac.BasicInfo.Height) <= 30.0)
                 {
                     door.Nodes.Add(cloneObj, false);
                     cutNode.SetParametersParent();
@@ -481,7 +481,7 @@ namespace MTpro
             //Обработка вертикалок
             foreach (ElementNode middleSide in count.GetElements(ElementTypes.MiddleSide))
             {
-                if (Math.Abs(middleSide.Z.Value + middleSide.L.Value - (double)mac.BasicInfo.Height) <= 30.0)
+                if (Math.Abs(middleSide.Z.Value + middleSide.L.Value - mac.BasicInfo.Height) <= 30.0)
                 {
                     if (orient1)
                     {
