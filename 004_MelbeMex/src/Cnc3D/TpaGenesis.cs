@@ -271,7 +271,7 @@ namespace Cnc3D
         private void GetArcModus(MtcKonturaData pData, out ArcModus modus)
         {
             modus.sign = (pData.ArcLarge) ? "-" : "";
-            modus.code = ((int)pData.ArcDir == 0) ? "3" : "2";
+            modus.code = (pData.ArcDir == ArcDirs.CCW) ? "3" : "2";
         }
 
         private void WriteStartPoint(MtcKonturaData pData, Router tool, ToolCorrection corr)

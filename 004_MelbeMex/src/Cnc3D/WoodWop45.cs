@@ -840,7 +840,7 @@ namespace Cnc3D
 
             // Language 0 uses the abd_slo component with its English parameter names and adds glue
             // time and dowel length. Any other language uses ABD_DEU, which has neither.
-            if ((int)Global.Params.Language == 0)
+            if (Global.Params.Language == Languages.Slovenski)
             {
 
                 pCode.Add("<139 \\Komponenta\\");
