@@ -2723,7 +2723,7 @@ namespace MTpro
         public static void AddDimensionElementsVH(FormDimension.SettingsFormDimension settings)
         {
             // Flag 8 is added to the line filter, so both kinds of entity can be clicked.
-            MtEntity me = new MtEntity(MegaTypeFlags.MegaLine | (MegaTypeFlags)8);
+            MtEntity me = new MtEntity(MegaTypeFlags.MegaLine | MegaTypeFlags.MTF_LINE);
             if (!me.ClickLoopMac()) return;
             MTproMacro mac = MTproMacro.Create(me);
             if (mac == null || !(mac.NodeData is PositionNode)) return;
@@ -2981,7 +2981,7 @@ namespace MTpro
         {
             double VIP_Value = 0;
 
-            MtEntity me = new MtEntity(MegaTypeFlags.MegaLine | (MegaTypeFlags)8);
+            MtEntity me = new MtEntity(MegaTypeFlags.MegaLine | MegaTypeFlags.MTF_LINE);
             if (!me.ClickLoopMac()) return;
             MTproMacro mac = MTproMacro.Create(me);
             if (mac == null || !(mac.NodeData is PositionNode)) return;
@@ -3146,7 +3146,7 @@ namespace MTpro
         /// </summary>
         public static void AddDimensionTwoPoints(string type, FormDimension.SettingsFormDimension settings)
         {
-            MtEntity me = new MtEntity(MegaTypeFlags.MegaLine | (MegaTypeFlags)8);
+            MtEntity me = new MtEntity(MegaTypeFlags.MegaLine | MegaTypeFlags.MTF_LINE);
             if (!me.ClickLoopMac()) return;
             MTproMacro mac = MTproMacro.Create(me);
             if (mac == null) return;

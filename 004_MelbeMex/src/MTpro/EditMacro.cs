@@ -17,7 +17,7 @@ namespace MTpro
 
         public static void SelectMacro(FormMain form) 
         {   
-            MtEntity ent = new MtEntity((MegaTypeFlags)0x08000000); 
+            MtEntity ent = new MtEntity(MegaTypeFlags.MTF_OBJ3D); 
 
             form.SelectedElementFullPath = ""; 
 
@@ -34,7 +34,7 @@ namespace MTpro
 
         public static void SelectElement(FormMain form) 
         {   
-            MtEntity ent = new MtEntity((MegaTypeFlags)0x08000000); 
+            MtEntity ent = new MtEntity(MegaTypeFlags.MTF_OBJ3D); 
 
             form.SelectedElementFullPath = ""; 
 
@@ -53,7 +53,7 @@ namespace MTpro
 
         public static void SelectElementLimit(FormMain form) 
         {   
-            MtEntity ent = new MtEntity((MegaTypeFlags)0x08000000); 
+            MtEntity ent = new MtEntity(MegaTypeFlags.MTF_OBJ3D); 
 
             form.SelectedElementLimit = null;   
 
@@ -108,11 +108,11 @@ namespace MTpro
 		        eidWithMacId para = new eidWithMacId(); 
 		        para.Eid = eid; 
 		        para.MacId = node.Root.MTproMac.id; 
-		        Megacad.Call.EntityLoop((MegaTypeFlags)0x08000000, 
+		        Megacad.Call.EntityLoop(MegaTypeFlags.MTF_OBJ3D, 
 			        new EntityCallback(callback_showEid), para); 
                 // This click waits for the user, so the red highlight stays visible until then and
                 // is erased afterwards.
-                Megacad.Call.ClickEntity((MegaTypeFlags)0x08000000, false);  
+                Megacad.Call.ClickEntity(MegaTypeFlags.MTF_OBJ3D, false);  
 
                 Megacad.Call.EraseInv(); 
                 Megacad.Redraw(); 
@@ -140,7 +140,7 @@ namespace MTpro
 		        // Each change is followed by a redraw so it becomes visible.
 		        toolMegCad.CreateAndDispose();
 		        Megacad.Redraw(); 
-		        Megacad.Call.ClickEntity((MegaTypeFlags)0x08000000, false);   
+		        Megacad.Call.ClickEntity(MegaTypeFlags.MTF_OBJ3D, false);   
 		        toolMegCad.Delete();
 		        Megacad.Redraw(); 
 	        }  
@@ -196,7 +196,7 @@ namespace MTpro
                             break; 
                         case FormMainActions.HideForm:
                             // All type bits are set, so any entity click brings the form back.
-                            Megacad.Call.ClickEntity(unchecked((MegaTypeFlags)(-1L)), false);
+                            Megacad.Call.ClickEntity(MegaTypeFlags.MTF_ALL, false);
                             break;
                     }
                 }
@@ -209,7 +209,7 @@ namespace MTpro
             {   
                 while (true)
                 {
-                    EntityList list = new AlsaZo.EntityList((MegaTypeFlags)0x08008000); 
+                    EntityList list = new AlsaZo.EntityList(MegaTypeFlags.MTF_OBJ3D | MegaTypeFlags.MTF_TXTBLK); 
                     list.SelectEntities();
                     if (list.Items.Count == 0)
                         break; 

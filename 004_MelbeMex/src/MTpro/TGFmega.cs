@@ -319,7 +319,7 @@ namespace MTpro
         {
             // The flag value selects the entity type to loop over; invisible ones are skipped
             // below.
-            pObjects = new EntityList((MegaTypeFlags)0x08000000);
+            pObjects = new EntityList(MegaTypeFlags.MTF_OBJ3D);
             pObjects.EntityLoop();
 
             MRadf adf;
