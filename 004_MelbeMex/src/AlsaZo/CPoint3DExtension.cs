@@ -154,8 +154,7 @@ namespace AlsaZo
 			// The signed angle, in radians, is measured about the rotation axis.
 			Numeric cosAngle = CVector3DExtension.AngleTo(currentN, YVector, rotAxis);
 			CMat44 rotMat = ElvoRix.Locator.Utils.RotateAboutAxis(rotAxis, cosAngle);
-			CPoint3D rotationResult = rotMat * p; 			
-			return rotationResult;
+			return rotMat * p;
 		}
 
 		/// <summary>
@@ -174,8 +173,7 @@ namespace AlsaZo
 			Numeric y = srcAxisY % (p - srcOrigin);
 			// The third axis is X x Y, which keeps the frame right-handed.
 			Numeric z = (srcAxisX * srcAxisY) % (p - srcOrigin);
-			CPoint3D position = (new CVector3D(1, 0, 0) * x + new CVector3D(0, 1, 0) * y + new CVector3D(0, 0, 1) * z).ToPoint3D();
-			return position;
+			return (new CVector3D(1, 0, 0) * x + new CVector3D(0, 1, 0) * y + new CVector3D(0, 0, 1) * z).ToPoint3D();
 		}
 
 		public static CPoint3D RebaseXY(this CPoint3D p, CVector3D n, CPoint3D srcOrigin)
@@ -186,8 +184,7 @@ namespace AlsaZo
 			Numeric y = srcYVector % (p - srcOrigin);
 			Numeric z = n % (p - srcOrigin);
 			// Rounded to 6 decimals to drop noise from the projections.
-			CPoint3D position = (new CVector3D(1, 0, 0) * x + new CVector3D(0, 1, 0) * y + new CVector3D(0, 0, 1) * z).Round().ToPoint3D();
-			return position;
+			return (new CVector3D(1, 0, 0) * x + new CVector3D(0, 1, 0) * y + new CVector3D(0, 0, 1) * z).Round().ToPoint3D();
 		}
 	}
 }

@@ -189,8 +189,7 @@ namespace AlsaZo
             if (v == axis || v == -axis) return v;
 
             CMat44 rotMat = ElvoRix.Locator.Utils.RotateAboutAxis(axis, angle);
-            CVector3D rotated = rotMat * v;
-            return rotated;
+            return rotMat * v;
         }
 
         /// <summary>

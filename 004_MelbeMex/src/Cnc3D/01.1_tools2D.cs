@@ -95,8 +95,7 @@ namespace Cnc3D
             AlsaZo.CPoint2D pt2 = new AlsaZo.CPoint2D(ppt[1].pnt);
             // Depth is the length between the first two points, the same segment that gives the
             // direction.
-            double dist = AlsaZo.CPoint2D.DistanceBetween(pt1, pt2);
-            return dist;
+            return AlsaZo.CPoint2D.DistanceBetween(pt1, pt2);
         }
 
         /// <summary>
@@ -110,8 +109,7 @@ namespace Cnc3D
             // least three points.
             AlsaZo.CPoint2D pt1 = ppt[1].pnt;
             AlsaZo.CPoint2D pt2 = ppt[2].pnt;
-            double dist = AlsaZo.CPoint2D.DistanceBetween(pt1, pt2);
-            return dist;
+            return AlsaZo.CPoint2D.DistanceBetween(pt1, pt2);
         }
 
         /// <summary>

@@ -1809,8 +1809,7 @@ namespace Cnc3D
         {
             var pKontura = this.Clone();
             pKontura.ConvertToRectangleWithRadius();
-            var pPocket = pKontura.Pocket.Clone();
-            return pPocket;
+            return pKontura.Pocket.Clone();
         }
 
         /// <summary>

@@ -484,8 +484,7 @@ namespace Cnc3D
 			var selfDir=(PntEnd-PntStart).CreateUnitVector();
 			// The cross product length of a unit vector and the offset is the perpendicular
 			// distance, e.g. start points 3 apart across the line give 3.
-			var distance=(selfDir*dir).GetLength();
-			return distance;
+			return (selfDir*dir).GetLength();
 		}
 
 		/* ***************************************************************** */

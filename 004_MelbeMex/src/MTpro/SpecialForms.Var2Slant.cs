@@ -511,8 +511,7 @@ namespace MTpro
 
 		ComplexNode GetMask(ElementNode strop)
 		{
-			var ret = strop?.Root.FirstOrNull<ComplexNode>(cn => { return cn.Name.Contains("Pokrivne"); });
-			return ret;
+			return strop?.Root.FirstOrNull<ComplexNode>(cn => { return cn.Name.Contains("Pokrivne"); });
 		}
     }
 }

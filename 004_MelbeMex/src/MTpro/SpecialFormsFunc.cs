@@ -858,8 +858,7 @@ namespace MTpro
 
         static Line3d MakeLine(CVector3D pt, CVector3D n)
         {
-            Line3d l = new Line3d(pt.ToPoint3D(), n, 10000);
-            return l;
+            return new Line3d(pt.ToPoint3D(), n, 10000);
         }
 
         /// <summary>

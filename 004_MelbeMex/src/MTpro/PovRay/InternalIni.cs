@@ -298,8 +298,7 @@ namespace MTpro.PovRay
         public Values getItems(string group)
         {
             // Throws KeyNotFoundException if the group is missing.
-            Values lGroup = groups[group];
-            return lGroup;
+            return groups[group];
         }
 
         public IniValue getValue(string groupItem, string defaultValue, bool autoSet)
