@@ -20,11 +20,11 @@ namespace AlsaZo
             if (parts.Length > 1)
             {
                 string lastPart = parts[parts.Length - 1];
-                int num = VelraLin.MtConvert.StrToInt(lastPart);
+                int suffixNumber = VelraLin.MtConvert.StrToInt(lastPart);
 
                 // When the last part does not parse or is not positive, the name is left
                 // unchanged.
-                if (num > 0)
+                if (suffixNumber > 0)
                 {
                     mac.name = string.Join("_", parts, 0, parts.Length - 1);
                     // ExChangeEntity runs only when the name was actually changed.

@@ -276,18 +276,18 @@ namespace MTpro
             CutNode cutNode = new CutNode();
             // In the mitred variant a side gets the shared slope cut only when the mitre is not on
             // that end. The mitred side gets its own cut further down.
-            bool flag = !orient1;
-            bool flag2 = !orient2;
+            bool leftGetsSharedCut = !orient1;
+            bool rightGetsSharedCut = !orient2;
             if (sideLeft != null)
             {
-                if (flag)
+                if (leftGetsSharedCut)
                 {
                     sideLeft.Nodes.Add(cutNode, false);
                 }
             }
             if (sideRight != null)
             {
-                if (flag2)
+                if (rightGetsSharedCut)
                 {
                     sideRight.Nodes.Add(cutNode, false);
                 }
