@@ -7,12 +7,10 @@ namespace AlsaZo
         public static string DebugString(this CElip e)
         {
             // Shows only the major radius.
-            string str = "ELLIPSE - c:" + e.centre.ToString() +
+            return "ELLIPSE - c:" + e.centre.ToString() +
                 " r:" + e.major_radius.ToString() +
                 " a1:" + e.start_angle.ToString() +
                 " a2:" + e.end_angle.ToString();
-
-            return str;
         }
     }
 }

@@ -12,11 +12,9 @@ namespace AlsaZo
         public static string DebugString(this CFcone cone)
         {
             // The base ellipse text comes from CElipExtension.
-            string str = "CONE - base: " + cone.@base.DebugString() +
+            return "CONE - base: " + cone.@base.DebugString() +
                         " cosA:" + cone.cosine_angle.ToString() +
                         " sinA:" + cone.sine_angle.ToString();
-
-            return str;
         }
         #endregion
 

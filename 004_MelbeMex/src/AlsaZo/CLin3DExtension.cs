@@ -13,9 +13,7 @@ namespace AlsaZo
         public static string DebugString(this CLin3D l)
         {
             // Human-readable form of the line, for debug output.
-            string str = "LINE: " + l.pntStart.ToString() + " - " + l.pntEnd.ToString();
-
-            return str;
+            return "LINE: " + l.pntStart.ToString() + " - " + l.pntEnd.ToString();
         }
 
         /// <summary>

@@ -10,9 +10,7 @@ namespace AlsaZo
         public static string DebugString(this CPlane plane)
         {
             // Debug text with the base point and the normal.
-            string str = "PLANE - BPT: " + plane.bpt.ToString() + " - NORMAL: " + plane.normal.ToString();
-
-            return str;
+            return "PLANE - BPT: " + plane.bpt.ToString() + " - NORMAL: " + plane.normal.ToString();
         }
     }
 }

@@ -34,9 +34,7 @@ namespace AlsaZo
             // A zero-length vector makes this a division by zero.
             Numeric dotProduct = CVector3D.DotProduct(v1.ToVector3D(), v2.ToVector3D()) / (v1.GetLength() * v2.GetLength());
 
-            Numeric angle = Math.Acos(clamp(dotProduct, -1.0, 1.0));
-
-            return angle;
+            return Math.Acos(clamp(dotProduct, -1.0, 1.0));
         }
 
         /// <summary>

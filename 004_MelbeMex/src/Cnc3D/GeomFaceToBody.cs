@@ -53,9 +53,7 @@ namespace Cnc3D
                     l.Add(b);
             }
 
-            var o = Megacad.Call.MultiUnite(l, true, true, null);
-
-            return o;
+            return Megacad.Call.MultiUnite(l, true, true, null);
         }
 
 

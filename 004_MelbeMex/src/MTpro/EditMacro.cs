@@ -343,8 +343,7 @@ namespace MTpro
                             }
                         }
 
-                        MTproMacroList list2 = new MTproMacroList(mcDict.First().Value);
-                        form.MTproMacList = list2;
+                        form.MTproMacList = new MTproMacroList(mcDict.First().Value);
 
                         form.SelectedElementFullPath = node.FullPath;
                     

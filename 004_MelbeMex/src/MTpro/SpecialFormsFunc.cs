@@ -657,9 +657,7 @@ namespace MTpro
                 var pc = P2 + v1 * sc;
                 var qc = P4 + v2 * tc;
 
-                var len = pc.DistanceToPoint(qc);
-
-                return len;
+                return pc.DistanceToPoint(qc);
             }
 
             /// <summary>
