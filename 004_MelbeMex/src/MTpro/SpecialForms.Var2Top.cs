@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Node = ElvoRix.MTpro.NodeObject;
 
 namespace MTpro
 {
@@ -67,16 +66,16 @@ namespace MTpro
                 // formulas can be resolved from cutNode.
                 cutNode.SetParametersParent();
                 top.SetParametersParent();
-                cutNode.OffX.AssignFormula(top.X[(Node)cutNode]);
-                cutNode.OffZ.AssignFormula(top.Z[(Node)cutNode]);
+                cutNode.OffX.AssignFormula(top.X[cutNode]);
+                cutNode.OffZ.AssignFormula(top.Z[cutNode]);
             }
             else
             {
                 cutNode.RotY.Formula = $"[...{str1}]";
                 cutNode.SetParametersParent();
                 top.SetParametersParent();
-                cutNode.OffX.AssignFormula(top.X[(Node)cutNode]);
-                cutNode.OffZ.AssignFormula(top.Z[(Node)cutNode]);
+                cutNode.OffX.AssignFormula(top.X[cutNode]);
+                cutNode.OffZ.AssignFormula(top.Z[cutNode]);
             }
             //Вставка для венсек
             Formulizer topOffset = null;
@@ -105,7 +104,7 @@ namespace MTpro
                     cutNode.RotY.Value = 90.0;
                     cutNode.SetParametersParent();
                     sideRight.SetParametersParent();
-                    cutNode.OffX.AssignFormula(sideRight.X[(Node)cutNode] + sideRight.T[cutNode]);
+                    cutNode.OffX.AssignFormula(sideRight.X[cutNode] + sideRight.T[cutNode]);
                 }
                 if (orient1)
                 {
@@ -202,9 +201,9 @@ namespace MTpro
                     // The formulas are wrapped and then adapted from cutNode's place in the tree
                     // to the door's place, so bracketed paths such as [...str1] still resolve. The
                     // side that exists is passed as the reference.
-                    cloneObj.RotY.AssignFormula(cutNode.RotY.WrapFormula().AdaptTo((Node)cutNode, (Node)cloneObj, sideLeft != null ? sideLeft : sideRight));
-                    cloneObj.OffX.AssignFormula(cutNode.OffX.WrapFormula().AdaptTo((Node)cutNode, (Node)cloneObj, sideLeft != null ? sideLeft : sideRight));
-                    cloneObj.OffZ.AssignFormula(cutNode.OffZ.WrapFormula().AdaptTo((Node)cutNode, (Node)cloneObj, sideLeft != null ? sideLeft : sideRight));
+                    cloneObj.RotY.AssignFormula(cutNode.RotY.WrapFormula().AdaptTo(cutNode, cloneObj, sideLeft != null ? sideLeft : sideRight));
+                    cloneObj.OffX.AssignFormula(cutNode.OffX.WrapFormula().AdaptTo(cutNode, cloneObj, sideLeft != null ? sideLeft : sideRight));
+                    cloneObj.OffZ.AssignFormula(cutNode.OffZ.WrapFormula().AdaptTo(cutNode, cloneObj, sideLeft != null ? sideLeft : sideRight));
                     cloneObj = (cloneObj.Clone() as CutNode);
                 }
             }
@@ -300,16 +299,16 @@ namespace MTpro
                 cutNode.RotY.Formula = "-[..." + str1 + "]";
                 cutNode.SetParametersParent();
                 top.SetParametersParent();
-                cutNode.OffX.AssignFormula(top.X[(Node)cutNode]);
-                cutNode.OffZ.AssignFormula(top.Z[(Node)cutNode]);
+                cutNode.OffX.AssignFormula(top.X[cutNode]);
+                cutNode.OffZ.AssignFormula(top.Z[cutNode]);
             }
             else
             {
                 cutNode.RotY.Formula = $"[...{str1}]";
                 cutNode.SetParametersParent();
                 top.SetParametersParent();
-                cutNode.OffX.AssignFormula(top.X[(Node)cutNode]);
-                cutNode.OffZ.AssignFormula(top.Z[(Node)cutNode]);
+                cutNode.OffX.AssignFormula(top.X[cutNode]);
+                cutNode.OffZ.AssignFormula(top.Z[cutNode]);
             }
             //Вставка для венсек
             Formulizer topOffset = null;
@@ -356,7 +355,7 @@ namespace MTpro
                     // The mitre plane starts at the top's Z, plus the slope-adjusted thickness,
                     // plus the half extension that was removed above, so it meets the outer corner
                     // of the side.
-                    cutNode.OffZ.AssignFormula(top.Z[cutNode] + Formulizer.RT.hip_pk_ang(top.T[cutNode], slope[cutNode]) + Formulizer.RT.nk_hip_ang(extension.AdaptTo((Node)top, (Node)cutNode, null) / 2.0, slope[cutNode]));
+                    cutNode.OffZ.AssignFormula(top.Z[cutNode] + Formulizer.RT.hip_pk_ang(top.T[cutNode], slope[cutNode]) + Formulizer.RT.nk_hip_ang(extension.AdaptTo(top, cutNode, null) / 2.0, slope[cutNode]));
                     CutNode sourceCut = cutNode;
                     // The same mitre plane is cloned onto the side with Side 0, which keeps the
                     // other half. Its formulas are adapted because the paths from the side differ
@@ -364,9 +363,9 @@ namespace MTpro
                     cutNode = (sideLeft.Nodes.Add(cutNode.Clone(), false) as CutNode);
                     cutNode.SetParametersParent();
                     cutNode.Side.Value = 0.0;
-                    cutNode.OffX.AssignFormula(sourceCut.OffX.WrapFormula().AdaptTo((Node)sourceCut, (Node)cutNode, null));
-                    cutNode.OffZ.AssignFormula(sourceCut.OffZ.WrapFormula().AdaptTo((Node)sourceCut, (Node)cutNode, null));
-                    cutNode.RotY.AssignFormula(sourceCut.RotY.WrapFormula().AdaptTo((Node)sourceCut, (Node)cutNode, null));
+                    cutNode.OffX.AssignFormula(sourceCut.OffX.WrapFormula().AdaptTo(sourceCut, cutNode, null));
+                    cutNode.OffZ.AssignFormula(sourceCut.OffZ.WrapFormula().AdaptTo(sourceCut, cutNode, null));
+                    cutNode.RotY.AssignFormula(sourceCut.RotY.WrapFormula().AdaptTo(sourceCut, cutNode, null));
                     // The right end of an orient1 top is not mitred, so it gets only a vertical
                     // cut flush with the right side's outer face.
                     cutNode = (top.Nodes.Add(new CutNode(), false) as CutNode);
@@ -400,16 +399,16 @@ namespace MTpro
                     cutNode.OffX.AssignFormula(sideRight.X[cutNode]);
                     // The two thickness terms cancel. The net offset is the drop of the slope
                     // across the distance between the two sides.
-                    cutNode.OffZ.AssignFormula(topZ.AdaptTo((Node)top, (Node)cutNode, null) + Formulizer.RT.hip_pk_ang(top.T[cutNode], slope[cutNode]) - Formulizer.RT.nk_pk_ang(sideRight.X[cutNode] - sideLeft.X[cutNode], slope[cutNode]) - Formulizer.RT.hip_pk_ang(top.T[cutNode], slope[cutNode]));
+                    cutNode.OffZ.AssignFormula(topZ.AdaptTo(top, cutNode, null) + Formulizer.RT.hip_pk_ang(top.T[cutNode], slope[cutNode]) - Formulizer.RT.nk_pk_ang(sideRight.X[cutNode] - sideLeft.X[cutNode], slope[cutNode]) - Formulizer.RT.hip_pk_ang(top.T[cutNode], slope[cutNode]));
                     CutNode sourceCut = cutNode;
                     // The mitre is cloned onto the right side with Side 0, using the same
                     // adaptation as for orient1.
                     cutNode = (sideRight.Nodes.Add(cutNode.Clone(), false) as CutNode);
                     cutNode.SetParametersParent();
                     cutNode.Side.Value = 0.0;
-                    cutNode.OffX.AssignFormula(sourceCut.OffX.WrapFormula().AdaptTo((Node)sourceCut, (Node)cutNode, null));
-                    cutNode.OffZ.AssignFormula(sourceCut.OffZ.WrapFormula().AdaptTo((Node)sourceCut, (Node)cutNode, null));
-                    cutNode.RotY.AssignFormula(sourceCut.RotY.WrapFormula().AdaptTo((Node)sourceCut, (Node)cutNode, null));
+                    cutNode.OffX.AssignFormula(sourceCut.OffX.WrapFormula().AdaptTo(sourceCut, cutNode, null));
+                    cutNode.OffZ.AssignFormula(sourceCut.OffZ.WrapFormula().AdaptTo(sourceCut, cutNode, null));
+                    cutNode.RotY.AssignFormula(sourceCut.RotY.WrapFormula().AdaptTo(sourceCut, cutNode, null));
                     cutNode = new CutNode();
                     cutNode = (top.Nodes.Add(cutNode.Clone(), false) as CutNode);
                     // The left end of an orient2 top gets the plain vertical cut at the left
@@ -472,9 +471,9 @@ namespace MTpro
                     door.Nodes.Add(cloneObj, false);
                     cutNode.SetParametersParent();
                     cloneObj.SetParametersParent();
-                    cloneObj.RotY.AssignFormula(cutNode.RotY.WrapFormula().AdaptTo((Node)cutNode, (Node)cloneObj, sideLeft != null ? sideLeft : sideRight));
-                    cloneObj.OffX.AssignFormula(cutNode.OffX.WrapFormula().AdaptTo((Node)cutNode, (Node)cloneObj, sideLeft != null ? sideLeft : sideRight));
-                    cloneObj.OffZ.AssignFormula(cutNode.OffZ.WrapFormula().AdaptTo((Node)cutNode, (Node)cloneObj, sideLeft != null ? sideLeft : sideRight));
+                    cloneObj.RotY.AssignFormula(cutNode.RotY.WrapFormula().AdaptTo(cutNode, cloneObj, sideLeft != null ? sideLeft : sideRight));
+                    cloneObj.OffX.AssignFormula(cutNode.OffX.WrapFormula().AdaptTo(cutNode, cloneObj, sideLeft != null ? sideLeft : sideRight));
+                    cloneObj.OffZ.AssignFormula(cutNode.OffZ.WrapFormula().AdaptTo(cutNode, cloneObj, sideLeft != null ? sideLeft : sideRight));
                     cloneObj = (cloneObj.Clone() as CutNode);
                 }
             }
