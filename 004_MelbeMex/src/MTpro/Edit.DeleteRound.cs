@@ -279,7 +279,7 @@ namespace MTpro {
                            foreach (CMegaLine line in lines) {
                               // Each line's appl.L1 holds its CuboidEdges value. Stored edges are
                               // compared as the decimal text of that value.
-                              string edge = ((uint)(CuboidEdges)line.appl.L1).ToString();
+                              string edge = line.appl.L1.ToString();
                               bool exists = existing.Contains(edge);
                               line.attr.rgb = exists ? System.Drawing.Color.LightGreen : System.Drawing.Color.Red;
                               line.ExChangeAttribs();
@@ -306,7 +306,7 @@ namespace MTpro {
                   if (edges != "") {
                      string[] existing = edges.Split('#');
                      foreach (CMegaLine line in lines) {
-                        string edge = ((uint)(CuboidEdges)line.appl.L1).ToString();
+                        string edge = line.appl.L1.ToString();
                         bool exists = existing.Contains(edge);
                         line.attr.rgb = exists ? System.Drawing.Color.LightGreen : System.Drawing.Color.Red;
                         line.ExChangeAttribs();
