@@ -138,11 +138,11 @@ namespace Cnc3D
                 circle.attr.rgb = Settings.ColVerHole.Col;
                 // Stored info has the form "VER;<depth>", e.g. "VER;12.5"; InfoHole reads the
                 // depth back from field 1.
-                string str = "VER;";
-                str += form.Data.VerDep.FormatUni();
+                string info = "VER;";
+                info += form.Data.VerDep.FormatUni();
 
                 ElemInfo elemInfo = new ElemInfo();
-                elemInfo.Info.Add(str);
+                elemInfo.Info.Add(info);
                 // All circles placed in this round share one info id, because the attribute is set
                 // once before the picking loop.
                 circle.attr.iID = elemInfo.StoreInfo();
@@ -163,11 +163,11 @@ namespace Cnc3D
         private static CB_Return VerHoleInfo_callback(CMegaEntity ent, object para)        
         {
             FormHoleInfoData data = para as FormHoleInfoData;
-            string str = "VER;";
-            str += data.VerDep.FormatUni();
+            string info = "VER;";
+            info += data.VerDep.FormatUni();
 
             ElemInfo elemInfo = new ElemInfo();
-            elemInfo.Info.Add(str);
+            elemInfo.Info.Add(info);
             ent.attr.iID = elemInfo.StoreInfo();
             ent.attr.rgb = Settings.ColVerHole.Col;
 
@@ -248,11 +248,11 @@ namespace Cnc3D
                 }
 
                 // The double semicolon leaves field 1 empty, so HorZ is field 2.
-                string str = "HOR;;";
-                str += form.Data.HorZ.FormatUni();
+                string info = "HOR;;";
+                info += form.Data.HorZ.FormatUni();
 
                 ElemInfo elemInfo = new ElemInfo();
-                elemInfo.Info.Add(str);
+                elemInfo.Info.Add(info);
                 pLine.attr.iID = elemInfo.StoreInfo();
 
                 // Each hole goes into a "HorHole" macro that holds only the rectangle, so it can
@@ -269,11 +269,11 @@ namespace Cnc3D
         private static CB_Return HorHoleInfo_callback(CMegaEntity ent, object para)
         {
             FormHoleInfoData data = para as FormHoleInfoData;
-            string str = "HOR;;";
-            str += data.HorZ.FormatUni();
+            string info = "HOR;;";
+            info += data.HorZ.FormatUni();
 
             ElemInfo elemInfo = new ElemInfo();
-            elemInfo.Info.Add(str);
+            elemInfo.Info.Add(info);
             ent.attr.iID = elemInfo.StoreInfo();
             // The hole diameter is read back from the polyline's geometry, not from the dialog, so
             // only the colour follows the drawn size.
@@ -322,11 +322,11 @@ namespace Cnc3D
         private static CB_Return ZagaInfo_callback(CMegaEntity ent, object para)
         {
             FormHoleInfoData data = para as FormHoleInfoData;
-            string str = "ZAGA;";
-            str += data.UtorDep.FormatUni();
+            string info = "ZAGA;";
+            info += data.UtorDep.FormatUni();
 
             ElemInfo elemInfo = new ElemInfo();
-            elemInfo.Info.Add(str);
+            elemInfo.Info.Add(info);
             ent.attr.iID = elemInfo.StoreInfo();
             // The colour is set before the switch, so the line branch copies it to the new
             // polyline through AssignFrom.
@@ -403,12 +403,12 @@ namespace Cnc3D
         {
             FormHoleInfoData data = para as FormHoleInfoData;
             // Stored info has the form "CUT;<z>;<angle>".
-            string str = "CUT;";
-            str += data.CutZ.FormatUni() + ";";
-            str += data.CutAng.FormatUni();
+            string info = "CUT;";
+            info += data.CutZ.FormatUni() + ";";
+            info += data.CutAng.FormatUni();
 
             ElemInfo elemInfo = new ElemInfo();
-            elemInfo.Info.Add(str);
+            elemInfo.Info.Add(info);
             ent.attr.iID = elemInfo.StoreInfo();
             ent.attr.rgb = Settings.ColCut.Col;
 
@@ -508,8 +508,8 @@ namespace Cnc3D
         {
             // The label reads "Ø<diameter>x<depth>" using the current culture's number format,
             // e.g. "Ø8x30".
-            string str = "Ø" + dia.ToString() + "x" + dep.ToString();
-            CMegaTextLine textLine = new CMegaTextLine(str);
+            string label = "Ø" + dia.ToString() + "x" + dep.ToString();
+            CMegaTextLine textLine = new CMegaTextLine(label);
 
             if (Megacad.Call.GetPntInv(textLine.pntStart, false, DrwTxt, textLine))
             {
