@@ -137,12 +137,12 @@ namespace MTpro
                 if (Math.Abs(el.Z.Value + el.L.Value - mac.BasicInfo.Height) <= 30)
                 {
                     el.L.Formula = "POSH-[Z]";
-                    var tmp = el.Nodes.Add(new CutNode(), false) as CutNode;
-                    var rel = tmp.RelPathTo(top, true);
-                    tmp.RotX.Formula = "[" + rel + ".Rx]";
-                    tmp.OffX.Formula = "[" + rel + ".X]";
-                    tmp.OffY.Formula = "[" + rel + ".Y]";
-                    tmp.OffZ.Formula = "[" + rel + ".Z]";
+                    var topCut = el.Nodes.Add(new CutNode(), false) as CutNode;
+                    var rel = topCut.RelPathTo(top, true);
+                    topCut.RotX.Formula = "[" + rel + ".Rx]";
+                    topCut.OffX.Formula = "[" + rel + ".X]";
+                    topCut.OffY.Formula = "[" + rel + ".Y]";
+                    topCut.OffZ.Formula = "[" + rel + ".Z]";
                 }
             }
         }

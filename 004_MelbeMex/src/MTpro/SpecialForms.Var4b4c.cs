@@ -102,11 +102,11 @@ namespace MTpro
                 {
                     top.Nodes.Add(tCut.Clone(), false);
                     // Dodanie wymiarów
-                    ParFloat temp = top.W;
-                    String tempString = temp.Formula;
+                    ParFloat width = top.W;
+                    String widthFormula = width.Formula;
                     // The panel is narrowed by the part of the cut width past its own X+T, times
                     // tan(angle). For example, width 100, X+T 18 and 45 degrees take off 82.
-                    temp.Formula = tempString + "-([.." + cutWidthStr + "]-([X]+[T]))*tan([.." + cutAngleStr + "])";
+                    width.Formula = widthFormula + "-([.." + cutWidthStr + "]-([X]+[T]))*tan([.." + cutAngleStr + "])";
                 }
             }
 
@@ -117,11 +117,11 @@ namespace MTpro
                 {
                     sideR.Nodes.Add(tCut.Clone(), false);
                     // Dodanie wymiarów
-                    ParFloat temp = sideR.W;
-                    String tempString = temp.Formula;
+                    ParFloat width = sideR.W;
+                    String widthFormula = width.Formula;
                     // This is the same narrowing for the side panel, measured past its thickness
                     // only. For example, width 100, T 18 and 45 degrees take off 82.
-                    temp.Formula = tempString + "-([.." + cutWidthStr + "]-[T])*tan([.." + cutAngleStr + "])";
+                    width.Formula = widthFormula + "-([.." + cutWidthStr + "]-[T])*tan([.." + cutAngleStr + "])";
                 }
             }
 
@@ -145,15 +145,15 @@ namespace MTpro
                 // visited by it.
                 for (int i = 0, j = counter.Nodes.Count; i < j; i++)
                 {
-                    var temp = counter.Nodes[i] as ComplexNode;
+                    var front = counter.Nodes[i] as ComplexNode;
                     // Nodes created by this special form are skipped, so a front is never split
                     // twice.
-                    if (!specialForm.HasNodeBeenAdded(temp))
+                    if (!specialForm.HasNodeBeenAdded(front))
                     {
-                        temp.SetParametersParent();
+                        front.SetParametersParent();
                         // A front with exactly two children is handled as a double front, and each
                         // child is treated as one leaf.
-                        bool isDouble = temp.Nodes.Count == 2;
+                        bool isDouble = front.Nodes.Count == 2;
                         if (orient1)
                         {
                             if (!isDouble)
@@ -161,15 +161,15 @@ namespace MTpro
                                 // The clone becomes the angled piece in front of the bevel. Its
                                 // ZRL and ZRD values are zeroed, and it is offset and widened by
                                 // the cut geometry.
-                                ComplexNode tempCopy = temp.Parent.Nodes.Add(temp.Clone(), false) as ComplexNode;
-                                tempCopy.SetParameterValue("ZRL", 0.0);
-                                tempCopy.SetParameterValue("ZRD", 0.0);
-                                tempCopy.Y.AppendFormula(Formulizer.RT.nk_pk_ang(parWidth[tempCopy], parAngle[tempCopy]));
+                                ComplexNode frontCopy = front.Parent.Nodes.Add(front.Clone(), false) as ComplexNode;
+                                frontCopy.SetParameterValue("ZRL", 0.0);
+                                frontCopy.SetParameterValue("ZRD", 0.0);
+                                frontCopy.Y.AppendFormula(Formulizer.RT.nk_pk_ang(parWidth[frontCopy], parAngle[frontCopy]));
                                 // The width is the hypotenuse of the cut, scaled by 1.2. The
                                 // double branch below uses 2.4.
-                                tempCopy.W.AssignFormula(Formulizer.RT.hip_pk_ang(parWidth[tempCopy], parAngle[tempCopy]) * 1.2);
-                                (tempCopy.Nodes[0] as ComplexNode).Rz.AssignFormula(-parAngle[tempCopy.Nodes[0]]);
-                                CutNode cutN = tempCopy.FirstOrNull<ElementNode>((node) => true).Nodes.Add(new CutNode(), false) as CutNode;
+                                frontCopy.W.AssignFormula(Formulizer.RT.hip_pk_ang(parWidth[frontCopy], parAngle[frontCopy]) * 1.2);
+                                (frontCopy.Nodes[0] as ComplexNode).Rz.AssignFormula(-parAngle[frontCopy.Nodes[0]]);
+                                CutNode cutN = frontCopy.FirstOrNull<ElementNode>((node) => true).Nodes.Add(new CutNode(), false) as CutNode;
                                 cutN.RotX.Formula = "90";
                                 cutN.RotY.Formula = "0";
                                 // This cut on the angled piece runs at 90 minus the bevel angle,
@@ -179,8 +179,8 @@ namespace MTpro
                                 cutN.OffY.Formula = "-POSD";
                                 // The original front keeps ZRD and loses only ZRL on the side
                                 // where it meets the angled piece.
-                                temp.SetParameterValue("ZRL", 0.0);
-                                cutN = temp.FirstOrNull<ElementNode>((node) => true).Nodes.Add(cutN.Clone(), false) as CutNode;
+                                front.SetParameterValue("ZRL", 0.0);
+                                cutN = front.FirstOrNull<ElementNode>((node) => true).Nodes.Add(cutN.Clone(), false) as CutNode;
                                 // The cut copied to the original is squared to 90 degrees. Side 1
                                 // keeps the opposite half compared with the cut on the angled
                                 // piece.
@@ -189,22 +189,22 @@ namespace MTpro
                             }
                             else
                             {
-                                ComplexNode tempCopy = temp.Parent.Nodes.Add(temp.Clone(), false) as ComplexNode;
+                                ComplexNode frontCopy = front.Parent.Nodes.Add(front.Clone(), false) as ComplexNode;
                                 // Only the first leaf stays on the angled copy; the original keeps
                                 // both leaves.
-                                tempCopy.Nodes.RemoveAt(1);
-                                tempCopy.SetParameterValue("ZRL", 0.0);
-                                tempCopy.SetParameterValue("ZRD", 0.0);
-                                tempCopy.Y.AppendFormula(Formulizer.RT.nk_pk_ang(parWidth[tempCopy], parAngle[tempCopy]));
-                                tempCopy.W.AssignFormula(Formulizer.RT.hip_pk_ang(parWidth[tempCopy], parAngle[tempCopy]) * 2.4);
-                                (tempCopy.Nodes[0] as ComplexNode).Rz.AssignFormula(-parAngle[tempCopy.Nodes[0]]);
-                                CutNode cutN = tempCopy.FirstOrNull<ElementNode>((node) => true).Nodes.Add(new CutNode(), false) as CutNode;
+                                frontCopy.Nodes.RemoveAt(1);
+                                frontCopy.SetParameterValue("ZRL", 0.0);
+                                frontCopy.SetParameterValue("ZRD", 0.0);
+                                frontCopy.Y.AppendFormula(Formulizer.RT.nk_pk_ang(parWidth[frontCopy], parAngle[frontCopy]));
+                                frontCopy.W.AssignFormula(Formulizer.RT.hip_pk_ang(parWidth[frontCopy], parAngle[frontCopy]) * 2.4);
+                                (frontCopy.Nodes[0] as ComplexNode).Rz.AssignFormula(-parAngle[frontCopy.Nodes[0]]);
+                                CutNode cutN = frontCopy.FirstOrNull<ElementNode>((node) => true).Nodes.Add(new CutNode(), false) as CutNode;
                                 cutN.RotX.Formula = "90";
                                 cutN.RotY.Formula = "0";
                                 cutN.RotZ.AssignFormula(-parAngle[cutN] + 90);
                                 cutN.OffX.AssignFormula(parWidth[cutN]);
                                 cutN.OffY.Formula = "-POSD";
-                                cutN = temp.FirstOrNull<ElementNode>((node) => true).Nodes.Add(cutN.Clone(), false) as CutNode;
+                                cutN = front.FirstOrNull<ElementNode>((node) => true).Nodes.Add(cutN.Clone(), false) as CutNode;
                                 cutN.RotZ.AssignFormula(Formulizer.Of(90));
                                 cutN.Side.Value = 1;
                             }
@@ -213,37 +213,37 @@ namespace MTpro
                         {
                             if (!isDouble)
                             {
-                                ComplexNode tempCopy = temp.Parent.Nodes.Add(temp.Clone(), false) as ComplexNode;
-                                tempCopy.SetParameterValue("ZRL", 0.0);
-                                tempCopy.SetParameterValue("ZRD", 0.0);
-                                tempCopy.X.AppendFormula((temp.W[tempCopy]));
+                                ComplexNode frontCopy = front.Parent.Nodes.Add(front.Clone(), false) as ComplexNode;
+                                frontCopy.SetParameterValue("ZRL", 0.0);
+                                frontCopy.SetParameterValue("ZRD", 0.0);
+                                frontCopy.X.AppendFormula((front.W[frontCopy]));
                                 // bub is 20% of the cut width. For example, a width of 100 gives
                                 // 20, and the copy is shifted back by that amount.
-                                Formulizer bub = parWidth[temp] * 0.2;
-                                tempCopy.X.AppendFormula(-bub);
-                                tempCopy.W.AssignFormula(Formulizer.RT.hip_pk_ang(parWidth[tempCopy], parAngle[tempCopy]));
-                                Formulizer fol = parWidth[tempCopy] * 0.2;
-                                tempCopy.W.AppendFormula(fol);
+                                Formulizer bub = parWidth[front] * 0.2;
+                                frontCopy.X.AppendFormula(-bub);
+                                frontCopy.W.AssignFormula(Formulizer.RT.hip_pk_ang(parWidth[frontCopy], parAngle[frontCopy]));
+                                Formulizer fol = parWidth[frontCopy] * 0.2;
+                                frontCopy.W.AppendFormula(fol);
                                 // The extra width fol is projected along the angle so the widened
                                 // piece still meets the bevel line.
-                                tempCopy.X.AppendFormula(-Formulizer.RT.pk_hip_ang(fol, parAngle[tempCopy]));
-                                tempCopy.Y.AppendFormula(-Formulizer.RT.nk_hip_ang(fol, parAngle[tempCopy]));
-                                (tempCopy.Nodes[0] as ComplexNode).Rz.AssignFormula(parAngle[tempCopy.Nodes[0]]);
-                                CutNode cutN = tempCopy.FirstOrNull<ElementNode>((node) => true).Nodes.Add(new CutNode(), false) as CutNode;
+                                frontCopy.X.AppendFormula(-Formulizer.RT.pk_hip_ang(fol, parAngle[frontCopy]));
+                                frontCopy.Y.AppendFormula(-Formulizer.RT.nk_hip_ang(fol, parAngle[frontCopy]));
+                                (frontCopy.Nodes[0] as ComplexNode).Rz.AssignFormula(parAngle[frontCopy.Nodes[0]]);
+                                CutNode cutN = frontCopy.FirstOrNull<ElementNode>((node) => true).Nodes.Add(new CutNode(), false) as CutNode;
                                 cutN.RotX.Formula = "90";
                                 cutN.RotY.Formula = "0";
                                 cutN.RotZ.AssignFormula(parAngle[cutN] + 90);
-                                // bub belongs to temp's context, so a clone is adapted to cutN
+                                // bub belongs to front's context, so a clone is adapted to cutN
                                 // before it is reused there.
-                                cutN.OffX.AssignFormula(temp.W[cutN] - bub.Clone().AdaptTo(temp, cutN));
+                                cutN.OffX.AssignFormula(front.W[cutN] - bub.Clone().AdaptTo(front, cutN));
                                 cutN.OffY.Formula = "-POSD";
                                 cutN.Side.Value = 1;
-                                temp.SetParameterValue("ZRD", 0.0);
+                                front.SetParameterValue("ZRD", 0.0);
                                 // The original front is shortened by the cut width minus bub. For
                                 // example, with width 100 it loses 80, which leaves an overlap of
                                 // bub with the angled piece.
-                                temp.W.AppendFormula(-parWidth[temp] + bub);
-                                cutN = temp.FirstOrNull<ElementNode>((node) => true).Nodes.Add(cutN.Clone(), false) as CutNode;
+                                front.W.AppendFormula(-parWidth[front] + bub);
+                                cutN = front.FirstOrNull<ElementNode>((node) => true).Nodes.Add(cutN.Clone(), false) as CutNode;
                                 cutN.RotZ.AssignFormula(Formulizer.Of(90));
                                 // The squared cut on the original keeps side 0, the half opposite
                                 // to the angled piece.
@@ -251,29 +251,29 @@ namespace MTpro
                             }
                             else
                             {
-                                ComplexNode tempCopy = temp.Parent.Nodes.Add(temp.Clone(), false) as ComplexNode;
+                                ComplexNode frontCopy = front.Parent.Nodes.Add(front.Clone(), false) as ComplexNode;
                                 // The names of the second leaf are read before it is removed, so
                                 // the remaining leaf can take them over as the right-hand one.
-                                string dName = tempCopy.Nodes[1].Name;
-                                string bName = tempCopy.Nodes[1].Nodes[0].Name;
-                                tempCopy.Nodes.RemoveAt(1);
-                                tempCopy.Nodes[0].Name = dName;
-                                tempCopy.Nodes[0].Nodes[0].Name = bName;
-                                tempCopy.SetParameterValue("ZRL", 0.0);
-                                tempCopy.SetParameterValue("ZRD", 0.0);
-                                tempCopy.SetParameterValue("ZRV", 0.0);
+                                string dName = frontCopy.Nodes[1].Name;
+                                string bName = frontCopy.Nodes[1].Nodes[0].Name;
+                                frontCopy.Nodes.RemoveAt(1);
+                                frontCopy.Nodes[0].Name = dName;
+                                frontCopy.Nodes[0].Nodes[0].Name = bName;
+                                frontCopy.SetParameterValue("ZRL", 0.0);
+                                frontCopy.SetParameterValue("ZRD", 0.0);
+                                frontCopy.SetParameterValue("ZRV", 0.0);
                                 // The copy starts at POSW minus the cut width, so it sits on the
                                 // right edge.
-                                tempCopy.X.AssignFormula(Formulizer.POSW() - parWidth[tempCopy]);
+                                frontCopy.X.AssignFormula(Formulizer.POSW() - parWidth[frontCopy]);
                                 // Here both leaves fit into the angled piece, which is why the
                                 // hypotenuse is doubled and bub is added twice.
-                                tempCopy.W.AssignFormula(Formulizer.RT.hip_pk_ang(parWidth[tempCopy], parAngle[tempCopy]) * 2);
-                                Formulizer bub = parWidth[tempCopy] * 0.2;
-                                tempCopy.W.AppendFormula(bub * 2);
-                                tempCopy.X.AppendFormula(-Formulizer.RT.pk_hip_ang(bub, parAngle[tempCopy]));
-                                tempCopy.Y.AppendFormula(-Formulizer.RT.nk_hip_ang(bub, parAngle[tempCopy]));
-                                (tempCopy.Nodes[0] as ComplexNode).Rz.AssignFormula(parAngle[tempCopy.Nodes[0]]);
-                                CutNode cutN = tempCopy.FirstOrNull<ElementNode>((node) => true).Nodes.Add(new CutNode(), false) as CutNode;
+                                frontCopy.W.AssignFormula(Formulizer.RT.hip_pk_ang(parWidth[frontCopy], parAngle[frontCopy]) * 2);
+                                Formulizer bub = parWidth[frontCopy] * 0.2;
+                                frontCopy.W.AppendFormula(bub * 2);
+                                frontCopy.X.AppendFormula(-Formulizer.RT.pk_hip_ang(bub, parAngle[frontCopy]));
+                                frontCopy.Y.AppendFormula(-Formulizer.RT.nk_hip_ang(bub, parAngle[frontCopy]));
+                                (frontCopy.Nodes[0] as ComplexNode).Rz.AssignFormula(parAngle[frontCopy.Nodes[0]]);
+                                CutNode cutN = frontCopy.FirstOrNull<ElementNode>((node) => true).Nodes.Add(new CutNode(), false) as CutNode;
                                 cutN.RotX.Formula = "90";
                                 cutN.RotY.Formula = "0";
                                 cutN.RotZ.AssignFormula(parAngle[cutN] + 90);
@@ -282,7 +282,7 @@ namespace MTpro
                                 cutN.Side.Value = 1;
                                 // The squared cut goes on the second element of the original, the
                                 // leaf that meets the bevel.
-                                cutN = temp.NthOrNull<ElementNode>((node) => true, 1).Nodes.Add(cutN.Clone(), false) as CutNode;
+                                cutN = front.NthOrNull<ElementNode>((node) => true, 1).Nodes.Add(cutN.Clone(), false) as CutNode;
                                 cutN.RotZ.AssignFormula(Formulizer.Of(90));
                                 cutN.Side.Value = 0;
                             }
@@ -500,42 +500,42 @@ namespace MTpro
             if (counter != null)
             {
                 // No nodes are added here, so enumerating the collection directly is fine.
-                foreach (var temp in counter.Nodes.OfType<ComplexNode>())
+                foreach (var front in counter.Nodes.OfType<ComplexNode>())
                 {
-                    if (!specialForm.HasNodeBeenAdded(temp))
+                    if (!specialForm.HasNodeBeenAdded(front))
                     {
-                        temp.SetParametersParent();
-                        bool isDouble = temp.Nodes.Count == 2;
+                        front.SetParametersParent();
+                        bool isDouble = front.Nodes.Count == 2;
                         if (orient1)
                         {
                             // A single front is shifted past the near leg of the bevel, and its
                             // width is left as it is.
                             if (!isDouble)
-                                temp.X.AppendFormula(Formulizer.RT.nk_pk_ang(parWidth[temp], parAngle[temp]));
+                                front.X.AppendFormula(Formulizer.RT.nk_pk_ang(parWidth[front], parAngle[front]));
                             else
                             {
-                                var tempCopy = temp.Nodes[0] as ComplexNode;
-                                if (tempCopy != null)
+                                var frontCopy = front.Nodes[0] as ComplexNode;
+                                if (frontCopy != null)
                                 {
-                                    tempCopy.X.AppendFormula(Formulizer.RT.nk_pk_ang(parWidth[tempCopy], parAngle[tempCopy]));
+                                    frontCopy.X.AppendFormula(Formulizer.RT.nk_pk_ang(parWidth[frontCopy], parAngle[frontCopy]));
                                     // On a double front only the left leaf moves. Its width
                                     // shrinks by the same amount, so its right edge stays in
                                     // place.
-                                    tempCopy.W.AppendFormula(-Formulizer.RT.nk_pk_ang(parWidth[tempCopy],
-                                                                                      parAngle[tempCopy]));
+                                    frontCopy.W.AppendFormula(-Formulizer.RT.nk_pk_ang(parWidth[frontCopy],
+                                                                                      parAngle[frontCopy]));
                                 }
                             }
                         }
                         if (orient2)
                         {
                             if (!isDouble)
-                                temp.W.AppendFormula(-Formulizer.RT.nk_pk_ang(parWidth[temp], parAngle[temp]));
+                                front.W.AppendFormula(-Formulizer.RT.nk_pk_ang(parWidth[front], parAngle[front]));
                             else
                             {
-                                var tempCopy = temp.Nodes[1] as ComplexNode;
-                                if (tempCopy != null)
-                                    tempCopy.W.AppendFormula(-Formulizer.RT.nk_pk_ang(parWidth[tempCopy],
-                                                                                      parAngle[tempCopy]));
+                                var frontCopy = front.Nodes[1] as ComplexNode;
+                                if (frontCopy != null)
+                                    frontCopy.W.AppendFormula(-Formulizer.RT.nk_pk_ang(parWidth[frontCopy],
+                                                                                      parAngle[frontCopy]));
                             }
                         }
                     }
