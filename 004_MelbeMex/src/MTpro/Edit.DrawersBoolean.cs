@@ -404,14 +404,14 @@ namespace MTpro
             DialogResult result = DialogResult.None;
             for (int i = 0; i < toolNodes.Count; i++)
             {
-                ElementNode t = toolNodes[i];
+                ElementNode tool = toolNodes[i];
                 bool ciklus = false;
 
                 for (int j = 0; j < baseNodes.Count; j++)
                 {
-                    ElementNode b = baseNodes[j];
+                    ElementNode baseNode = baseNodes[j];
 
-                    OperationNode op2 = b.Nodes.Add(new OperationNode(operation), false) as OperationNode;
+                    OperationNode op2 = baseNode.Nodes.Add(new OperationNode(operation), false) as OperationNode;
                     // The clone under an operation gets Rwb = 0.
                     op2.Rwb.Value = 0;
 
@@ -419,25 +419,25 @@ namespace MTpro
                     // A tool inside a repeated array is copied with its whole parent, then cut
                     // down to just that one member. This keeps formulas that point at the parent
                     // valid after the move.
-                    if ((t.Parent as MultiplyComplexNode) != null)
+                    if ((tool.Parent as MultiplyComplexNode) != null)
                     {//element je element na zaporedju
                         ciklus = true;
-                        (t.Parent as ComplexNode).Operation = ComplexOperations.Undefined;
-                        NodeObject o = t.Parent;
+                        (tool.Parent as ComplexNode).Operation = ComplexOperations.Undefined;
+                        NodeObject arrayParent = tool.Parent;
 
-                        NodeObject com = op2.Nodes.Add(o.Clone(), false);
-                        NodeObject oNode = com.Nodes[o.Nodes.IndexOf(t)];
+                        NodeObject com = op2.Nodes.Add(arrayParent.Clone(), false);
+                        NodeObject oNode = com.Nodes[arrayParent.Nodes.IndexOf(tool)];
                         com.Nodes.Clear();
 
                         com.Nodes.Add(oNode, false);
 
                         // Relative paths in formulas are recomputed because the cloned node now
                         // sits at a different depth in the tree.
-                        NodeObject.ChangeRelPathInFormulasOnMove(com, o);
+                        NodeObject.ChangeRelPathInFormulasOnMove(com, arrayParent);
                     }
                     else
                     {
-                        n = op2.Nodes.Add(t.Clone(), false) as ElementNode;
+                        n = op2.Nodes.Add(tool.Clone(), false) as ElementNode;
                     }
 
                     string s;
@@ -450,27 +450,27 @@ namespace MTpro
                             {
                                 foreach (CMegaEntity entity in mac.Items)
                                 {
-                                    if (t == mac.GetNode(entity))
+                                    if (tool == mac.GetNode(entity))
                                     {
                                         entity.Delete();
                                     }
                                 }
 
-                                t.Parent.Remove(true);
+                                tool.Parent.Remove(true);
                             }
                         }
                         else
                         {
                             if (j == baseNodes.Count - 1)
                             {
-                                t.Remove(true);
+                                tool.Remove(true);
                             }
                             // Formulas are re-pointed from the removed tool to its clone, so that
                             // references to the tool survive.
-                            n.Parameters.ChangeRelPathInFormulas(t, n);
+                            n.Parameters.ChangeRelPathInFormulas(tool, n);
                             if (j == baseNodes.Count - 1)
                             {
-                                mac.GetMegacadObject(t.Eid, null).Delete();
+                                mac.GetMegacadObject(tool.Eid, null).Delete();
                             }
                         }
                     }
@@ -488,14 +488,14 @@ namespace MTpro
                         {
                             if (result == DialogResult.Yes)
                             {
-                                n.Parameters.ChangeRelPathInFormulas(t, n);
+                                n.Parameters.ChangeRelPathInFormulas(tool, n);
                             }
                             else
                             {
                                 // When the tool is kept, the clone is bound to every geometric
                                 // parameter of the original, so editing the tool moves the cut as
                                 // well.
-                                s = TreeIO.GetRelPath(n.FullPath, t.FullPath, true);
+                                s = TreeIO.GetRelPath(n.FullPath, tool.FullPath, true);
                                 n.Act.Formula = "[" + s + ".Act]";
                                 n.X.Formula = "[" + s + ".X]";
                                 n.Y.Formula = "[" + s + ".Y]";
@@ -514,7 +514,7 @@ namespace MTpro
                     }
                     // Marks Vis as changed so the base part is rebuilt with its new operation on
                     // redraw.
-                    b.Parameters["Vis"].Changed = true;
+                    baseNode.Parameters["Vis"].Changed = true;
                 }
 
                 if (result == DialogResult.Yes)
@@ -523,18 +523,18 @@ namespace MTpro
                     {
                         foreach (CMegaEntity entity in mac.Items)
                         {
-                            if (t == mac.GetNode(entity))
+                            if (tool == mac.GetNode(entity))
                             {
                                 entity.Delete();
                             }
                         }
 
-                        t.Parent.Remove(true);
+                        tool.Parent.Remove(true);
                     }
                     else
                     {
-                        mac.GetMegacadObject(t.Eid, null).Delete();
-                        t.Remove(true);
+                        mac.GetMegacadObject(tool.Eid, null).Delete();
+                        tool.Remove(true);
                     }
                 }
             }
@@ -648,38 +648,38 @@ namespace MTpro
 
                 #region Pridobivanje podatkov iz forme
 
-                bool t = f.Settings.Top;
-                bool ba = f.Settings.Bottom;
-                bool s = f.Settings.ToSide;
-                bool b = f.Settings.Base;
-                bool l = f.Settings.Back;
+                bool withTop = f.Settings.Top;
+                bool withBottom = f.Settings.Bottom;
+                bool toSide = f.Settings.ToSide;
+                bool withBase = f.Settings.Base;
+                bool withBack = f.Settings.Back;
 
                 ElementNode top = null;
-                if (t)
+                if (withTop)
                 {
                     top = mac.NodeData.GetElements(MelbeMex.ElementTypes.Top).FirstOrDefault();
                 }
 
                 ElementNode bottom = null;
-                if (ba)
+                if (withBottom)
                 {
                     bottom = mac.NodeData.GetElements(MelbeMex.ElementTypes.Bottom).FirstOrDefault();
                 }
 
                 ElementNode side = null;
-                if (s)
+                if (toSide)
                 {
                     side = mac.NodeData.GetElements(MelbeMex.ElementTypes.SideLeft).FirstOrDefault();
                 }
 
                 ElementNode baseNode = null;
-                if (b)
+                if (withBase)
                 {
                     baseNode = mac.NodeData.GetElements(MelbeMex.ElementTypes.BaseFront).FirstOrDefault();
                 }
 
                 ElementNode back = null;
-                if (l)
+                if (withBack)
                 {
                     back = mac.NodeData.GetElements(MelbeMex.ElementTypes.Back).FirstOrDefault();
                 }
@@ -750,7 +750,7 @@ namespace MTpro
                     {
                         // With the to-side option set, the middle side's Z follows the left side
                         // rather than the bottom.
-                        if (s && side != null)
+                        if (toSide && side != null)
                         {
                             newRelPath = TreeIO.GetRelPath(n.Parent.FullPath, side.FullPath, true);
                         }
@@ -847,7 +847,7 @@ namespace MTpro
                     #region Dodam odtor v zaledji
                     // With a back selected, each middle side gets a subtract operation with two
                     // cuboids, one on each face, each one depth deep. These form the back grooves.
-                    if (l)
+                    if (withBack)
                     {
                         CuboidNode b1 = new CuboidNode(LangSupp.MTpro.LoadString("Utor", "Utor"));
                         b1.X.Formula = "[..X]";
