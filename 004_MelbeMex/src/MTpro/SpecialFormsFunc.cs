@@ -657,9 +657,7 @@ namespace MTpro
                 var pc = P2 + v1 * sc;
                 var qc = P4 + v2 * tc;
 
-                var len = pc.DistanceToPoint(qc);
-
-                return len;
+                return pc.DistanceToPoint(qc);
             }
 
             /// <summary>
@@ -858,8 +856,7 @@ namespace MTpro
 
         static Line3d MakeLine(CVector3D pt, CVector3D n)
         {
-            Line3d l = new Line3d(pt.ToPoint3D(), n, 10000);
-            return l;
+            return new Line3d(pt.ToPoint3D(), n, 10000);
         }
 
         /// <summary>
