@@ -55,10 +55,10 @@ namespace ElvoRix
       {
         // The colon is tried first, so a line holding both ':' and ',' is treated as a function
         // line.
-        string[] parts = Split(input, (char)':', (char)'"');
+        string[] parts = Split(input, ':', '"');
         if (parts.Length == 2)
         {
-          string[] pp = Split(parts[0], (char)' ', (char)'"');
+          string[] pp = Split(parts[0], ' ', '"');
           List<string> ll = new List<string>();
           ll.AddRange(pp.Select(p => p.Trim()).ToList());
           ll.Add(":");
@@ -67,10 +67,10 @@ namespace ElvoRix
         }
         else if (parts.Length == 1)
         {
-          parts = Split(input, (char)',', (char)'"');
+          parts = Split(input, ',', '"');
           if (parts.Length == 2)
           {
-            string[] pp = Split(parts[0], (char)' ', (char)'"');
+            string[] pp = Split(parts[0], ' ', '"');
             List<string> ll = new List<string>();
             ll.AddRange(pp.Select(p => p.Trim()).ToList());
             ll.Add(",");
@@ -79,7 +79,7 @@ namespace ElvoRix
           }
           else if (parts.Length == 1)
           {
-            return Split(input, (char)' ', (char)'"');
+            return Split(input, ' ', '"');
           }
           return null;
         }

@@ -251,8 +251,8 @@ namespace ElvoRix
                         arc.pntCenter.x = arc.pntCenter.x + cp_x - tx0;
                         arc.pntCenter.y = arc.pntCenter.y + cp_y - ty0;
 
-                        arc.attr = ent.Ent.attr.Clone() as CMegaAttributes;
-                        ((CMegaEntity)arc).CreateEntity();
+                        arc.attr = ent.Ent.attr.Clone();
+                        arc.CreateEntity();
                     }
                 }
             }
@@ -353,12 +353,12 @@ namespace ElvoRix
             arc1.a1 = 0;
             arc1.a2 = Math.PI;
             arc1.rd = (ent.Ent as CMegaCircle).rd;
-            arc1.attr = ent.Ent.attr.Clone() as CMegaAttributes;
-            ((CMegaEntity)arc1).CreateEntity();
+            arc1.attr = ent.Ent.attr.Clone();
+            arc1.CreateEntity();
 
             arc1.a1 = Math.PI;
             arc1.a2 = 0;
-            ((CMegaEntity)arc1).CreateEntity();
+            arc1.CreateEntity();
         }
     }
 

@@ -357,7 +357,7 @@ namespace ElvoRix
 
                     while (true)
                     {
-                        tmpMac = (MTproMacro)MTproMacro.ClickMacro();
+                        tmpMac = MTproMacro.ClickMacro();
                         if (tmpMac == null)
                             return;
                         // The macro is saved under its own name as a .mac file in the chosen

@@ -21,7 +21,7 @@ namespace Telvoro
             }
             else
             {
-                SegIdx = (int) ReadInteger("SEG_IDX", -1);
+                SegIdx = ReadInteger("SEG_IDX", -1);
                 // Reads entry 2, the material name, which FillInfo writes third, after the type
                 // and the hole marker.
                 MRmat = GetString(2);

@@ -244,7 +244,7 @@ namespace Telvoro
 
             eInfo.Info.Add(MRitem.GetMaterialNameFromFullName(Room.MRstene));
 
-            wallWithIzrezi.attr.iID = (ushort)eInfo.StoreInfo();
+            wallWithIzrezi.attr.iID = eInfo.StoreInfo();
 
             // Items[0] must be the wall body, because CreateRezi, Redraw and SetClickedSide all
             // read it by that index.

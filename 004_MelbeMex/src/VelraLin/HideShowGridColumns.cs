@@ -110,7 +110,7 @@ namespace VelraLin
             int counter = 0;
             foreach (DataGridViewColumn column in grid.Columns)
             {
-                if ((int)column.DisplayIndex == index)
+                if (column.DisplayIndex == index)
                     break;
                 counter++;
             }

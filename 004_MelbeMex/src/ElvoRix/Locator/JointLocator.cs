@@ -804,7 +804,7 @@ namespace ElvoRix.Locator
                         other = le.Find(tempPred);
                         if (other != null)
                         {
-                            candidates.Add(new LineString[] { ls1, other as LineString });
+                            candidates.Add(new LineString[] { ls1, other });
                             // UserData links each edge to its partner, so neither edge can be
                             // paired again.
                             ls1.UserData = other;

@@ -130,7 +130,7 @@ namespace ElvoRix.MTpro
         /// The copy constructor skips Init, so the parameters come only from the base copy of the
         /// source node; calling Init here would add every parameter a second time.
         /// </summary>
-        public DimensionNode(DimensionNode other) : base((NodeObject)other)
+        public DimensionNode(DimensionNode other) : base(other)
         {
         }
 

@@ -861,7 +861,7 @@ namespace ElvoRix.MTpro
                 });
                 foreach (CMegaObj3D marker in markers)
                 {
-                    string markerPos = ((uint)marker.appl.L1).ToString();
+                    string markerPos = marker.appl.L1.ToString();
                     bool isSelected = positions.Contains<string>(markerPos);
                     marker.attr.rgb = (!isSelected ? Color.Red : Color.LightGreen);
                     marker.ExChangeAttribs();

@@ -159,7 +159,7 @@ namespace ElvoRix.MTpro
                         case ElementTypes.DoorDrop:
                         case ElementTypes.DoorLift:
                         case ElementTypes.DrawerFront:
-                            MultiplyComplexNode mcn = el.GetMultyParent() as MultiplyComplexNode;
+                            MultiplyComplexNode mcn = el.GetMultyParent();
                             if (mcn == null)
                             {
                                  fronts.Add(el);
@@ -209,7 +209,7 @@ namespace ElvoRix.MTpro
                     ce.Z.Value = vers.Count == 0 ? 0 : vers.Min(ver => ver.Z.Value);
                     ce.L.Value = mac.BasicInfo.Width;
                     ce.W.Value = mac.BasicInfo.Depth;
-                    hors.Insert(0, (ElementNode)ce);
+                    hors.Insert(0, ce);
                 }
 
                 if(addedFirst)
@@ -221,7 +221,7 @@ namespace ElvoRix.MTpro
                     ce.Z.Value = vers.Count == 0 ? mac.BasicInfo.Height : vers.Max( ver => ver.Z.Value + ver.L.Value);
                     ce.L.Value = mac.BasicInfo.Width;
                     ce.W.Value = mac.BasicInfo.Depth;
-                    hors.Insert(hors.Count, (ElementNode)ce);
+                    hors.Insert(hors.Count, ce);
                 }
             }
             if (vers.Count <= 1)
@@ -252,7 +252,7 @@ namespace ElvoRix.MTpro
                     ce.Z.Value = 0;
                     ce.L.Value = mac.BasicInfo.Height;
                     ce.W.Value = mac.BasicInfo.Depth;
-                    vers.Insert(0, (ElementNode)ce);
+                    vers.Insert(0, ce);
                 }
 
 
@@ -265,7 +265,7 @@ namespace ElvoRix.MTpro
                     ce.Z.Value = 0;
                     ce.L.Value = mac.BasicInfo.Height;
                     ce.W.Value = mac.BasicInfo.Depth;
-                    vers.Insert(vers.Count, (ElementNode)ce);
+                    vers.Insert(vers.Count, ce);
                 }
             }
             #endregion

@@ -462,7 +462,7 @@ namespace ElvoRix.MTpro
                     CPoint3D pnt = driveAbl.dpt.Clone();
                     driveAbl.dpt += new CPoint3D(0, 0, item.Item2);
                     driveAbl.dpt += mac.GetRotationMatrix() * new CVector3D(0, item.Item3, 0);
-                    this.mac.AddMCmacro(item.Item1, (CPlaceMac)driveAbl, 0, driveBottom.Eid, 0, GetLayer(mMaterial1), GetGroup(mMaterial1), mMaterial1.Col, mMaterial1.Key);
+                    this.mac.AddMCmacro(item.Item1, driveAbl, 0, driveBottom.Eid, 0, GetLayer(mMaterial1), GetGroup(mMaterial1), mMaterial1.Col, mMaterial1.Key);
                     driveAbl.dpt = pnt;
                 }
             }
@@ -526,7 +526,7 @@ namespace ElvoRix.MTpro
                     CPoint3D pnt = driveAbl.dpt.Clone();
                     driveAbl.dpt += new CPoint3D(0, 0, item.Item2);
                     driveAbl.dpt += mac.GetRotationMatrix() * new CVector3D(0, item.Item3, 0);
-                    this.mac.AddMCmacro(item.Item1, (CPlaceMac)driveAbl, 0, driveBottom.Eid, 0, GetLayer(mMaterial1), GetGroup(mMaterial1), mMaterial1.Col, mMaterial1.Key);
+                    this.mac.AddMCmacro(item.Item1, driveAbl, 0, driveBottom.Eid, 0, GetLayer(mMaterial1), GetGroup(mMaterial1), mMaterial1.Col, mMaterial1.Key);
                     driveAbl.dpt = pnt;
                 }
             }

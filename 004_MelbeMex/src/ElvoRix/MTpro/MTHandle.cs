@@ -94,7 +94,7 @@ namespace ElvoRix.MTpro
             Parameters.Add(new ParFloat("OfDP", false, LangSupp.MTpro.LoadString("DefBoolCaption", "Ne/Da"), LangSupp.MTpro.LoadString("OfDP", "Odmik od tal prostora"), 0));
             Parameters.Add(new ParFloat("Dep", true, LangSupp.MTpro.LoadString("Dep", "Globina luknje"), 0));
             Parameters.Add(new ParFloat("FrF", false, LangSupp.MTpro.LoadString("DefBoolCaption", "Ne/Da"), LangSupp.MTpro.LoadString("FrF", "Od spredaj"), 0));
-            Parameters.Add(new ParString("Sides", LangSupp.MTpro.LoadString("Sides", "Položaj"), ((int)0).ToString()));
+            Parameters.Add(new ParString("Sides", LangSupp.MTpro.LoadString("Sides", "Položaj"), ((int)MThandleSides.VerLeftTop).ToString()));
         }
 
         /// <returns>false -> recaj nema podataka o luknjama, ne moze se napraviti, materijal ne postoji</returns>

@@ -414,7 +414,7 @@ namespace ElvoRix.MTpro
 
                 MTproMathParser parser = new MTproMathParser(null, new ParFloat(), null);
 
-                matData = new MelbeMex.MaterialLock(Mat.StringValue, null, null, 0) as MelbeMex.MaterialLock;
+                matData = new MelbeMex.MaterialLock(Mat.StringValue, null, null, 0);
                 if (matData.Holes.Count == 0) return;
 
                 PmacsAndDirs.Clear();

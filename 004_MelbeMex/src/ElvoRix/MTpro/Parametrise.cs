@@ -163,7 +163,7 @@ namespace ElvoRix.MTpro
                     // entity is a line
                     if (ent.Ent.appl.id == 3)
                     {
-                        gabaridEdge = (uint)ent.Ent.appl.L1;
+                        gabaridEdge = ent.Ent.appl.L1;
                     }
                 }
                 else

@@ -358,7 +358,7 @@ namespace ElvoRix.MTpro {
         }
 
         private static UndoNode GetCorrectUndoForProfil(List<UndoNode> undoNodes, ComplexNode kanal) {
-            string kanalPath = (string)kanal.FullPath;
+            string kanalPath = kanal.FullPath;
             foreach (UndoNode undo in undoNodes) {
                 if (undo.GetUndoType() == UndoType.HandleChannel) {
                     undo.Preload();

@@ -114,7 +114,7 @@ namespace ElvoRix.MTpro
 						pntEnd = info.Item2.CenterPoint.Clone() + new CPoint2D(70, 70);
 					}
 					// Views.UseElemNr chooses between element number and id.
-					int number = views.UseElemNr ? info.Item1.ElemNr : (int)info.Item1.Id;//вывод номер вид или элем
+					int number = views.UseElemNr ? info.Item1.ElemNr : info.Item1.Id;//вывод номер вид или элем
 					new MarkerNumber().Create(info.Item2.CenterPoint, pntEnd, number.ToString());
 				}
 			}
