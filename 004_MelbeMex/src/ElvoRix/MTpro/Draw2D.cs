@@ -193,7 +193,7 @@ namespace ElvoRix.MTpro
 
 				//macro Flags
 				macro.Pmac.fac = pCurrView.Factor;
-				macro.Pmac.flags = (PlaceMacFlags)0x42;
+				macro.Pmac.flags = PlaceMacFlags.PMF_ONLY1 | PlaceMacFlags.PMF_TAKE_FAC;
 
 				macro.Info.AddRange(pCurrView.GetMacroInfoData());
 
@@ -223,7 +223,7 @@ namespace ElvoRix.MTpro
 		/// </summary>
 		private void GetObjects()
 		{
-			pObjList = new EntityList((MegaTypeFlags)0x08010100);
+			pObjList = new EntityList(MegaTypeFlags.MTF_OBJ3D | MegaTypeFlags.MTF_MACRO | MegaTypeFlags.MTF_P_DIM);
 			Megacad.Call.SetFuncText(LangSupp.MTpro.LoadString("FuncText.SelectElements", "Izberi elemente"));
 
 			pObjList.SelectEntities();
@@ -245,7 +245,7 @@ namespace ElvoRix.MTpro
 			List<CMegaEntity> tmpList = macro.Items.Where(ent => !ent.IsInvisible).ToList();
 			// pObjList is created here when no earlier GetObjects call has created it.
 			if (pObjList == null)
-				pObjList = new EntityList((MegaTypeFlags)0x08010100);
+				pObjList = new EntityList(MegaTypeFlags.MTF_OBJ3D | MegaTypeFlags.MTF_MACRO | MegaTypeFlags.MTF_P_DIM);
 			pObjList.Items.Clear();
 			pObjList.Items.AddRange(tmpList);
 		}

@@ -432,9 +432,9 @@ namespace ElvoRix.MTpro
             driveAbl.dpt = m44.Origin.Clone();
             driveAbl.dcs = new CMat44();
             driveAbl.dcs.RotateAxisZ(mac.Phi + (is180 ? Math.PI : 0));
-            // Both sides use the same flags. The second side adds 2 and fac = -1 to place the
+            // Both sides use the same flags. The second side adds PMF_TAKE_FAC and fac = -1 to place the
             // macro mirrored.
-            driveAbl.flags = (PlaceMacFlags)(32 + 128 + 2048);
+            driveAbl.flags = PlaceMacFlags.PMF_TAKE_DPT3D | PlaceMacFlags.PMF_NO_SAVECOUNT | PlaceMacFlags.PMF_TAKE_DCS;
             if(Global.SettingsMTpro.InsertMacDrives)
                 mac.AddMCmacro(mMov, driveAbl, 0u, driveBottom.Eid, 0, GetLayer(matVodila), GetGroup(matVodila), matVodila.Col, null);
             // Placement is cumulative: the locking device goes at deltaY and the side parts at
@@ -504,7 +504,7 @@ namespace ElvoRix.MTpro
             driveAbl.dcs.RotateAxisZ(mac.Phi + (is180 ? Math.PI : 0));
             driveAbl.fac = -1;
             driveAbl.phi = mac.Phi;
-            driveAbl.flags = (PlaceMacFlags)(32 + 128 + 2048 + 2);
+            driveAbl.flags = PlaceMacFlags.PMF_TAKE_DPT3D | PlaceMacFlags.PMF_NO_SAVECOUNT | PlaceMacFlags.PMF_TAKE_DCS | PlaceMacFlags.PMF_TAKE_FAC;
 
             if (Global.SettingsMTpro.InsertMacDrives)
                 mac.AddMCmacro(mMov, driveAbl, 0u, driveBottom.Eid, 0, GetLayer(matVodila), GetGroup(matVodila), matVodila.Col,null);

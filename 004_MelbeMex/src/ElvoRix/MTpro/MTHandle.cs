@@ -559,8 +559,8 @@ namespace ElvoRix.MTpro
                 // quarter turn is added to the angle of the local Z axis.
                 mat.RotateAxisZ(rcs.VectorZ.AngleOfVector_XY() + Math.PI * 0.5);
                 pmac.dcs = mat;
-                // The same flag value 2208 is used for every macro placement in this file.
-                pmac.flags = (PlaceMacFlags)2208;
+                // The same flags are used for every macro placement in this file.
+                pmac.flags = PlaceMacFlags.PMF_TAKE_DPT3D | PlaceMacFlags.PMF_NO_SAVECOUNT | PlaceMacFlags.PMF_TAKE_DCS;
 
                 MultiplyComplexNode parent = Elem.GetMultyParent();
                 // The entry is added before any copies, so the first item is always the base

@@ -270,7 +270,7 @@ namespace ElvoRix.MTpro
                         spm.dcs.RotateAxisRelY(ksp_tetaPlus);
                         spm.dcs.RotateAxisRelZ(ksp_tetaMinus);
 
-                        spm.flags = (PlaceMacFlags)2208;
+                        spm.flags = PlaceMacFlags.PMF_TAKE_DPT3D | PlaceMacFlags.PMF_NO_SAVECOUNT | PlaceMacFlags.PMF_TAKE_DCS;
 
                         Macro.InsertMacro2021(macPath, spm, Macro3D.FindLastId(poz.id), eid, idx, null, conn, poz.GetLayer(matKsp), poz.GetGroup(matKsp), matKsp.Col, vrata.Eid);
                     }
@@ -301,7 +301,7 @@ namespace ElvoRix.MTpro
                         kpm.dcs.RotateAxisZ(ksp_phi);
                         kpm.dcs.RotateAxisX(ksp_theta);
                         kpm.dcs.RotateAxisRelY(ksp_tetaPlus);
-                        kpm.flags = (PlaceMacFlags)2208;
+                        kpm.flags = PlaceMacFlags.PMF_TAKE_DPT3D | PlaceMacFlags.PMF_NO_SAVECOUNT | PlaceMacFlags.PMF_TAKE_DCS;
 
                         Macro.InsertMacro2021(macPath, kpm, Macro3D.FindLastId(poz.id), eid, idx, null, conn, poz.GetLayer(matPl), poz.GetGroup(matPl), matPl.Col, stranica.Eid);
                     }

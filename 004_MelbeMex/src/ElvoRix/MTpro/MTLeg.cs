@@ -512,7 +512,7 @@ namespace ElvoRix.MTpro
                     mml.RotateAxisZ(elEcs.VectorX.AngleOfVector_XY() + legRadius);
 
                 mm.dcs = mml.Clone();
-                mm.flags = (PlaceMacFlags)0x8A0;
+                mm.flags = PlaceMacFlags.PMF_TAKE_DPT3D | PlaceMacFlags.PMF_NO_SAVECOUNT | PlaceMacFlags.PMF_TAKE_DCS;
 
                 mabut.dpt = ttecs.Origin.Clone();
                 
@@ -529,7 +529,7 @@ namespace ElvoRix.MTpro
                 }
 
                 mabut.dcs = mmAbut.Clone();
-                mabut.flags = (PlaceMacFlags)0x8A0;
+                mabut.flags = PlaceMacFlags.PMF_TAKE_DPT3D | PlaceMacFlags.PMF_NO_SAVECOUNT | PlaceMacFlags.PMF_TAKE_DCS;
 
                 PmacsAndAngles.Add(new Tuple<CPlaceMac, double, CPlaceMac, uint>(mm, legRadius, mabut, Elem.Ks.ValueUInt));
             }
