@@ -94,8 +94,7 @@ namespace ElvoRix {
     }
     public int ReadInteger(string key, int defVal) {
       try {
-        int read = int.Parse((string)dic[key]);
-        return read;
+        return int.Parse((string)dic[key]);
       } catch {
         return defVal;
       }
@@ -108,8 +107,7 @@ namespace ElvoRix {
     public double ReadFloat(string key, double defVal) {
       try {
         // Parsed invariant, matching ToList, so "2.5" reads back the same on any locale.
-        double read = double.Parse((string)dic[key], System.Globalization.CultureInfo.InvariantCulture);
-        return read;
+        return double.Parse((string)dic[key], System.Globalization.CultureInfo.InvariantCulture);
       } catch {
         return defVal;
       }
@@ -127,8 +125,7 @@ namespace ElvoRix {
     }
     public bool ReadBool(string key, bool defVal) {
       try {
-        bool read = bool.Parse((string)dic[key]);
-        return read;
+        return bool.Parse((string)dic[key]);
       } catch {
         return defVal;
       }

@@ -1056,8 +1056,7 @@ namespace ElvoRix
 
       public static MenuItem GetEmptyIcon()
       {
-        MenuItem empty = new MenuItem();
-        return empty;
+        return new MenuItem();
       }
 
       public override bool Parse(IniRawData ini)

@@ -218,8 +218,7 @@ namespace VelraLin
         /// </summary>
         public static DateTime TruncateToMinutes(this DateTime dateTime)
         {
-            var res = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, dateTime.Hour, dateTime.Minute, 0);
-            return res;
+            return new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, dateTime.Hour, dateTime.Minute, 0);
         }
     }
 }
@@ -349,8 +348,7 @@ namespace VelraLin
         {
             if (MelbeMex.Global.DpiRecalc(10) != 10)
             {
-                var bmp = new Bitmap(image, MelbeMex.Global.DpiRecalc(image.Width), MelbeMex.Global.DpiRecalc(image.Height));
-                return bmp;
+                return new Bitmap(image, MelbeMex.Global.DpiRecalc(image.Width), MelbeMex.Global.DpiRecalc(image.Height));
             }
             return image;
         }

@@ -46,8 +46,7 @@ namespace VelraLin {
             // This overrides the CenterScreen set above, so the dialog centres on the parent.
             form.StartPosition = FormStartPosition.CenterParent;
 
-            DialogResult dialogResult = form.ShowDialog(parent);
-            return dialogResult;
+            return form.ShowDialog(parent);
         }
     }
 }

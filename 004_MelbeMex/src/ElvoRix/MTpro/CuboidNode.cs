@@ -97,8 +97,7 @@ namespace ElvoRix.MTpro
             if (L.Value * W.Value * T.Value == 0)
                 return null;
 
-            CMegaObj3D obj = Obj3D.CreateCuboid(L.Value, W.Value, T.Value, ElemEcs);
-            return obj;
+            return Obj3D.CreateCuboid(L.Value, W.Value, T.Value, ElemEcs);
         }
     }
 }

@@ -125,9 +125,7 @@ namespace ElvoRix.MTpro
                 return null;
 
             // Null when the name is not found under this model.
-            var dd = model.Items.FirstOrDefault(d => d.Name == data[2]);
-
-            return dd;
+            return model.Items.FirstOrDefault(d => d.Name == data[2]);
         }
 
     }

@@ -49,8 +49,7 @@ namespace ElvoRix.MTpro
 
 		public override NodeObject Clone()
 		{
-			MTInteriorHoles newObj = new MTInteriorHoles(this);
-			return newObj;
+			return new MTInteriorHoles(this);
 		}
 
 		private void Init()

@@ -93,8 +93,7 @@ namespace ElvoRix.MTpro
 		{
 			// Elem and Poz are not serialized and not copied by the copy constructor, so Clone
 			// sets them here.
-			var ret = new MTSilencer(this) { Elem = Elem, Poz = Poz };
-			return ret;
+			return new MTSilencer(this) { Elem = Elem, Poz = Poz };
 		}
 
 		#endregion Other

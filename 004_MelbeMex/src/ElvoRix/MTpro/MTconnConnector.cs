@@ -243,8 +243,7 @@ namespace ElvoRix.MTpro
         #region Virtual Methods
         public override NodeObject Clone()
         {
-            var tmp = new MTconnConnector(this);
-            return tmp;
+            return new MTconnConnector(this);
         }
         #endregion
         #region Virtual Properties
@@ -782,8 +781,7 @@ namespace ElvoRix.MTpro
             // The ring is closed by repeating the first corner, as NetTopologySuite polygons
             // require.
             coords.Add(unmodelX.Points[0].ToCoordinate());
-            var result = factory.CreatePolygon(coords.ToArray());
-            return result;
+            return factory.CreatePolygon(coords.ToArray());
         }
         #endregion
         private bool isWithin(Joint joint, LinearIndexRing ring, CAdf adf1, CAdf adf2)

@@ -1241,8 +1241,7 @@ namespace ElvoRix.MTpro
 			if (ent.Ent.appl.id > 0)
 				eid = CApplicationDataExtension.GetEid(ent.Ent.appl);
 
-			NodeObject node = NodeData.GetNode(eid);
-			return node;
+			return NodeData.GetNode(eid);
 		}
 
 		public NodeObject GetNode(CMegaEntity ent)
@@ -1254,8 +1253,7 @@ namespace ElvoRix.MTpro
 			if (ent.appl.id > 0)
 				eid = CApplicationDataExtension.GetEid(ent.appl);
 
-			NodeObject node = NodeData.GetNode(eid);
-			return node;
+			return NodeData.GetNode(eid);
 		}
 
 		public CMegaEntity GetMegacadObject(uint eid, List<CMegaEntity> exclude = null)

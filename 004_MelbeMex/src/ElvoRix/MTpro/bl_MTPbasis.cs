@@ -449,8 +449,7 @@ namespace ElvoRix.MTpro
 			if ( info == null ) return null;
 			if ( info.info == null ) return null;
 			var list = info.info.ToList();
-			var result = (MTproBasicInfo)XmlSettings.ReadFromXmlList( list, typeof( MTproBasicInfo ) );
-			return result;
+			return (MTproBasicInfo)XmlSettings.ReadFromXmlList( list, typeof( MTproBasicInfo ) );
 		}
 
 
