@@ -22,36 +22,36 @@ namespace ElvoRix.SelroDor
 			}
 			if (node.Parameters != null)
 			{
-				foreach (Parameter item in node.Parameters)
+				foreach (Parameter parameter in node.Parameters)
 				{
-					List<string> list = Parameter.ExtractFormulaComponents(item);
-					if (list != null && list.Count != 0)
+					List<string> components = Parameter.ExtractFormulaComponents(parameter);
+					if (components != null && components.Count != 0)
 					{
-						foreach (string item2 in list)
+						foreach (string component in components)
 						{
-							string text = item2;
-							NodeObject relPathNode = node.Root.GetRelPathNode(item2);
+							string nodePath = component;
+							NodeObject relPathNode = node.Root.GetRelPathNode(component);
 							// A component such as "a.b.W" may not resolve as a whole, so the last
 							// segment is cut off step by step until a node is found or nothing is
 							// left.
 							while (relPathNode == null)
 							{
-								text = stripr(text);
-								if (text == "")
+								nodePath = stripr(nodePath);
+								if (nodePath == "")
 								{
 									break;
 								}
-								relPathNode = node.GetRelPathNode(text);
+								relPathNode = node.GetRelPathNode(nodePath);
 							}
 							if (relPathNode == nodeToReplace)
 							{
 								// The new path is relative to the referring node; stripIfParent
 								// turns a path naming only a parent into its dot-only form, and
 								// the parameter name is appended with its dot.
-								string text2 = node.RelPathTo(replacement, includeTarget: true);
-								text2 = stripIfParent(text2);
-								text2 += item2.Substring(item2.LastIndexOf('.'));
-								item.Formula = item.Formula.Replace("[" + item2 + "]", "[" + text2 + "]");
+								string newPath = node.RelPathTo(replacement, includeTarget: true);
+								newPath = stripIfParent(newPath);
+								newPath += component.Substring(component.LastIndexOf('.'));
+								parameter.Formula = parameter.Formula.Replace("[" + component + "]", "[" + newPath + "]");
 							}
 						}
 					}
@@ -61,9 +61,9 @@ namespace ElvoRix.SelroDor
 			{
 				return;
 			}
-			foreach (NodeObject node2 in node.Nodes)
+			foreach (NodeObject child in node.Nodes)
 			{
-				UpdatePartsInFormulasOnReplaceNode(nodeToReplace, replacement, node2);
+				UpdatePartsInFormulasOnReplaceNode(nodeToReplace, replacement, child);
 			}
 		}
 
@@ -73,71 +73,71 @@ namespace ElvoRix.SelroDor
 		/// </summary>
 		private static string stripIfParent(string path)
 		{
-			string text = "";
+			string dots = "";
 			while (path.StartsWith("."))
 			{
 				path = path.Substring(1);
-				text += ".";
+				dots += ".";
 			}
 			if (!path.Contains("."))
 			{
-				if (text.Length > 0)
+				if (dots.Length > 0)
 				{
-					return text.Substring(1);
+					return dots.Substring(1);
 				}
 				return "";
 			}
-			return text + path;
+			return dots + path;
 		}
 
 		public static void UpdatePartsInFormulasOnPaste(NodeObject node, string oldPath)
 		{
 			if (node.Parameters != null)
 			{
-				foreach (Parameter item in node.Parameters)
+				foreach (Parameter parameter in node.Parameters)
 				{
-					List<string> list = Parameter.ExtractFormulaComponents(item);
-					if (list == null || list.Count == 0)
+					List<string> components = Parameter.ExtractFormulaComponents(parameter);
+					if (components == null || components.Count == 0)
 					{
 						continue;
 					}
-					foreach (string item2 in list)
+					foreach (string component in components)
 					{
 						// Only relative components, those starting with a dot, depend on where the
 						// node used to sit.
-						if (!item2.StartsWith("."))
+						if (!component.StartsWith("."))
 						{
 							continue;
 						}
-						string text = item2;
-						string text2 = oldPath;
+						string relativePath = component;
+						string basePath = oldPath;
 						// Each leading dot climbs one level from oldPath, for example oldPath
 						// "R.a.b" and "..c.W" give "R.a.c.W" looked up from the root.
-						while (text.StartsWith("."))
+						while (relativePath.StartsWith("."))
 						{
-							text = text.Substring(1);
-							text2 = stripr(text2);
+							relativePath = relativePath.Substring(1);
+							basePath = stripr(basePath);
 						}
-						bool flag = !text2.Contains(".");
-						string path = text2 + "." + text;
+						bool reachedTop = !basePath.Contains(".");
+						string path = basePath + "." + relativePath;
 						NodeObject fullPathNode = node.Root.GetFullPathNode(path);
 						// Once the climb reaches the top segment, a missing target is taken to be
 						// the root.
-						if (fullPathNode == null && flag)
+						if (fullPathNode == null && reachedTop)
 						{
 							fullPathNode = node.Root;
 						}
 						if (fullPathNode != null)
 						{
-							string text3 = node.RelPathTo(fullPathNode, includeTarget: true);
-							if (!text3.EndsWith("."))
+							string newPath = node.RelPathTo(fullPathNode, includeTarget: true);
+							if (!newPath.EndsWith("."))
 							{
-								text3 += ".";
+								newPath += ".";
 							}
 							// The parameter name is re-appended after the recomputed relative node
 							// path.
-							text3 += item2.Substring(item2.LastIndexOf('.') + 1);
-							item.Formula = item.Formula.Replace("[" + item2 + "]", "[" + text3 + "]");
+							newPath += component.Substring(component.LastIndexOf('.') + 1);
+							parameter.Formula = parameter.Formula.Replace("[" + component + "]", "[" + newPath + "]");
 						}
 					}
 				}
@@ -146,54 +146,54 @@ namespace ElvoRix.SelroDor
 			{
 				return;
 			}
-			foreach (NodeObject node2 in node.Nodes)
+			foreach (NodeObject child in node.Nodes)
 			{
-				UpdatePartsInFormulasOnPaste(node2, oldPath + "." + node2.Name);
+				UpdatePartsInFormulasOnPaste(child, oldPath + "." + child.Name);
 			}
 		}
 
 		public static void RemoveParameter(Parameter parameter, List<string> usage = null)
         {
-            Dictionary<Parameter, List<Parameter>> dictionary = new Dictionary<Parameter, List<Parameter>>();
-            SolveNodeObject(parameter.Parent.Root, null, dictionary);
-            List<Parameter> list = new List<Parameter>();
+            Dictionary<Parameter, List<Parameter>> dependencies = new Dictionary<Parameter, List<Parameter>>();
+            SolveNodeObject(parameter.Parent.Root, null, dependencies);
+            List<Parameter> users = new List<Parameter>();
             string stringValue = parameter.StringValue;
-            foreach (KeyValuePair<Parameter, List<Parameter>> item in dictionary)
+            foreach (KeyValuePair<Parameter, List<Parameter>> entry in dependencies)
             {
-                if (item.Value.Contains(parameter))
+                if (entry.Value.Contains(parameter))
                 {
-                    list.Add(item.Key);
+                    users.Add(entry.Key);
                 }
             }
-            if (list.Count == 0)
+            if (users.Count == 0)
             {
                 return;
             }
-            foreach (Parameter item2 in list)
+            foreach (Parameter user in users)
             {
-                List<string> list2 = Parameter.ExtractFormulaComponents(item2);
-                NodeObject parent = item2.Parent;
-                bool flag = false;
-                foreach (string item3 in list2)
+                List<string> components = Parameter.ExtractFormulaComponents(user);
+                NodeObject parent = user.Parent;
+                bool found = false;
+                foreach (string component in components)
                 {
                     // Matching is by substring of the name, so any component containing the name
                     // counts.
-                    if (!item3.Contains(parameter.Name))
+                    if (!component.Contains(parameter.Name))
                     {
                         continue;
                     }
-                    flag = true;
+                    found = true;
                     if (usage == null)
                     {
                         // Without a usage list, the reference is replaced by the removed
                         // parameter's current value in parentheses; with one, formulas stay
                         // unchanged and each user's full name is recorded.
-                        item2.Formula = item2.Formula.Replace("[" + item3 + "]", "(" + stringValue + ")");
+                        user.Formula = user.Formula.Replace("[" + component + "]", "(" + stringValue + ")");
                     }
                 }
-                if (flag && usage != null)
+                if (found && usage != null)
                 {
-                    usage.Add(item2.Parent.FullPath + "." + item2.Name);
+                    usage.Add(user.Parent.FullPath + "." + user.Name);
                 }
             }
         }
@@ -226,54 +226,54 @@ namespace ElvoRix.SelroDor
             {
                 return "";
             }
-            int num = s.IndexOf(".");
-            return s.Substring(num, s.Length - num);
+            int dotIndex = s.IndexOf(".");
+            return s.Substring(dotIndex, s.Length - dotIndex);
         }
 
         public static void RenameParameterInFormulas(Parameter parameter, string newName)
         {
-            Dictionary<Parameter, List<Parameter>> dictionary = new Dictionary<Parameter, List<Parameter>>();
-            SolveNodeObject(parameter.Parent.Root, null, dictionary);
-            List<Parameter> list = new List<Parameter>();
-            foreach (KeyValuePair<Parameter, List<Parameter>> item in dictionary)
+            Dictionary<Parameter, List<Parameter>> dependencies = new Dictionary<Parameter, List<Parameter>>();
+            SolveNodeObject(parameter.Parent.Root, null, dependencies);
+            List<Parameter> users = new List<Parameter>();
+            foreach (KeyValuePair<Parameter, List<Parameter>> entry in dependencies)
             {
-                if (item.Value.Contains(parameter))
+                if (entry.Value.Contains(parameter))
                 {
-                    list.Add(item.Key);
+                    users.Add(entry.Key);
                 }
             }
-            if (list.Count == 0)
+            if (users.Count == 0)
             {
                 return;
             }
-            foreach (Parameter item2 in list)
+            foreach (Parameter user in users)
             {
-                List<string> list2 = Parameter.ExtractFormulaComponents(item2);
-                NodeObject parent = item2.Parent;
-                foreach (string item3 in list2)
+                List<string> components = Parameter.ExtractFormulaComponents(user);
+                NodeObject parent = user.Parent;
+                foreach (string component in components)
                 {
-                    NodeObject nodeObject = null;
-                    string text = item3;
-                    if (!item3.Contains(parameter.Name))
+                    NodeObject referencedNode = null;
+                    string nodePath = component;
+                    if (!component.Contains(parameter.Name))
                     {
                         continue;
                     }
-                    if (item3.Contains("."))
+                    if (component.Contains("."))
                     {
                         // The node part keeps its trailing dot; a component without a dot refers
                         // to its own node.
-                        text = item3.Substring(0, item3.LastIndexOf('.') + 1);
+                        nodePath = component.Substring(0, component.LastIndexOf('.') + 1);
                     }
-                    nodeObject = parent.GetRelPathNode(text);
-                    if (!item3.Contains("."))
+                    referencedNode = parent.GetRelPathNode(nodePath);
+                    if (!component.Contains("."))
                     {
-                        nodeObject = parent;
+                        referencedNode = parent;
                     }
                     // Only references that resolve to the renamed parameter's own node are
                     // rewritten.
-                    if (nodeObject == parameter.Parent)
+                    if (referencedNode == parameter.Parent)
                     {
-                        item2.Formula = item2.Formula.Replace("[" + item3 + "]", "[" + item3.Replace(parameter.Name, newName) + "]");
+                        user.Formula = user.Formula.Replace("[" + component + "]", "[" + component.Replace(parameter.Name, newName) + "]");
                     }
                 }
             }
@@ -288,59 +288,58 @@ namespace ElvoRix.SelroDor
 			}
 			if (node.Parameters != null)
 			{
-				foreach (Parameter item in node.Parameters)
+				foreach (Parameter parameter in node.Parameters)
 				{
 					// On rename, LimEl2path's stored path is wrapped as a temporary formula so the
 					// rename can rewrite it, then unwrapped at the end by removing the "[." prefix
 					// and ".X]" suffix.
-					if (!delete && item.Name == "LimEl2path" && item.Value != null)
+					if (!delete && parameter.Name == "LimEl2path" && parameter.Value != null)
 					{
-						item.Formula = "[." + item.StringValue + ".X]";
+						parameter.Formula = "[." + parameter.StringValue + ".X]";
                     }
-					List<string> list = Parameter.ExtractFormulaComponents(item);
-					if (list == null || list.Count == 0)
+					List<string> components = Parameter.ExtractFormulaComponents(parameter);
+					if (components == null || components.Count == 0)
 					{
 						continue;
 					}
-					foreach (string item2 in list)
+					foreach (string component in components)
 					{
-						NodeObject nodeObject = null;
-						string text = item2;
-						string text2 = item2;
-						if (item2.Contains("."))
+						NodeObject oldNode = null;
+						string nodePath = component;
+						if (component.Contains("."))
 						{
-							text2 = item2.Substring(0, item2.LastIndexOf('.') + 1);
+							nodePath = component.Substring(0, component.LastIndexOf('.') + 1);
 						}
-						nodeObject = node.GetRelPathNode(text2);
-						NodeObject referencedNode = nodeObject;
+						oldNode = node.GetRelPathNode(nodePath);
+						NodeObject referencedNode = oldNode;
 						// A reference counts when its node is the old node or lies below it; this
 						// walk checks ancestors for a match.
-						if (nodeObject != null && oldFullPath != nodeObject.FullPath)
+						if (oldNode != null && oldFullPath != oldNode.FullPath)
 						{
-							NodeObject nodeObject2 = nodeObject.Parent;
-							bool flag = false;
-							while (nodeObject2 != null)
+							NodeObject ancestor = oldNode.Parent;
+							bool found = false;
+							while (ancestor != null)
 							{
-								nodeObject = nodeObject2;
-								nodeObject2 = nodeObject2.Parent;
-								if (oldFullPath == nodeObject.FullPath)
+								oldNode = ancestor;
+								ancestor = ancestor.Parent;
+								if (oldFullPath == oldNode.FullPath)
 								{
-									flag = true;
+									found = true;
 									break;
 								}
 							}
-							if (!flag)
+							if (!found)
 							{
-								nodeObject = null;
+								oldNode = null;
 							}
 						}
-                        if (nodeObject == null)
+                        if (oldNode == null)
                         {
                             continue;
                         }
                         // References to a node itself, ending with a dot, are left alone on
                         // rename.
-                        if (text.EndsWith(".") && !delete)
+                        if (component.EndsWith(".") && !delete)
                         {
 							continue;
 						}
@@ -349,32 +348,32 @@ namespace ElvoRix.SelroDor
 							// On delete the reference is replaced by the referenced parameter's
 							// current value, or "0" if absent; a reference to "Hig" instead resets
 							// the whole formula to "[.Z]" with value 0.
-							string parName = item2.Substring(item2.LastIndexOf('.') + 1);
-							Parameter parameter = referencedNode.Parameters[parName];
-							string text3 = ((parameter == null) ? "0" : parameter.StringValue);
+							string parName = component.Substring(component.LastIndexOf('.') + 1);
+							Parameter referencedParameter = referencedNode.Parameters[parName];
+							string currentValue = ((referencedParameter == null) ? "0" : referencedParameter.StringValue);
 							if (parName == "Hig")
 							{
-                                item.Formula = "[.Z]";
-                                item.Value = 0;
-								item.Changed = true;
+                                parameter.Formula = "[.Z]";
+                                parameter.Value = 0;
+								parameter.Changed = true;
 							}
 							else
 							{
-								item.Formula = item.Formula.Replace("[" + item2 + "]", text3);
+								parameter.Formula = parameter.Formula.Replace("[" + component + "]", currentValue);
 							}
 						}
 						else
 						{
 							// The rename replaces every occurrence of the old node name inside the
 							// component.
-							string newValue = item2.Replace(nodeObject.Name, newName);
-							item.Formula = item.Formula.Replace(item2, newValue);
+							string newValue = component.Replace(oldNode.Name, newName);
+							parameter.Formula = parameter.Formula.Replace(component, newValue);
 						}
 					}
-					if (!delete && item.Name == "LimEl2path" && item.Value != null)
+					if (!delete && parameter.Name == "LimEl2path" && parameter.Value != null)
 					{
-						item.Value = item.Formula.Substring(2, item.Formula.Length - 5);
-                        item.Formula = null;
+						parameter.Value = parameter.Formula.Substring(2, parameter.Formula.Length - 5);
+                        parameter.Formula = null;
 					}
 				}
 			}
@@ -382,9 +381,9 @@ namespace ElvoRix.SelroDor
 			{
 				return;
 			}
-			foreach (NodeObject node2 in node.Nodes)
+			foreach (NodeObject child in node.Nodes)
 			{
-				RenameOrDelete(oldFullPath, newName, node2, delete);
+				RenameOrDelete(oldFullPath, newName, child, delete);
 			}
 		}
 
@@ -410,21 +409,21 @@ namespace ElvoRix.SelroDor
             node.SetParametersParent();
             Stack<Parameter> stack = new Stack<Parameter>();
             stack.Push(target);
-            List<Parameter> list = new List<Parameter>();
+            List<Parameter> visited = new List<Parameter>();
             while (stack.Count > 0)
             {
-                Parameter item = stack.Pop();
-                list.Add(item);
-                List<Parameter> parametersInFormula = GetParametersInFormula(item);
+                Parameter current = stack.Pop();
+                visited.Add(current);
+                List<Parameter> parametersInFormula = GetParametersInFormula(current);
                 if (parametersInFormula.Contains(target))
                 {
                     return true;
                 }
-                foreach (Parameter item2 in parametersInFormula)
+                foreach (Parameter next in parametersInFormula)
                 {
-                    if (!list.Contains(item2) && !stack.Contains(item2))
+                    if (!visited.Contains(next) && !stack.Contains(next))
                     {
-                        stack.Push(item2);
+                        stack.Push(next);
                     }
                 }
             }
@@ -433,24 +432,24 @@ namespace ElvoRix.SelroDor
 
         private static List<Parameter> GetParametersInFormula(Parameter par)
         {
-            List<Parameter> list = new List<Parameter>();
-            bool flag = string.IsNullOrWhiteSpace(par.Formula);
+            List<Parameter> parameters = new List<Parameter>();
+            bool noFormula = string.IsNullOrWhiteSpace(par.Formula);
             // A "T" with formula "0" is treated as having no references, matching the solver.
-            bool flag2 = par.Name == "T" && par.Formula != null && par.Formula.Trim() == "0";
-            if (flag || flag2)
+            bool fixedZeroT = par.Name == "T" && par.Formula != null && par.Formula.Trim() == "0";
+            if (noFormula || fixedZeroT)
             {
-                return list;
+                return parameters;
             }
-            List<string> list2 = Parameter.ExtractFormulaComponents(par);
-            foreach (string item in list2)
+            List<string> components = Parameter.ExtractFormulaComponents(par);
+            foreach (string component in components)
             {
-                Parameter formulaParameter = par.GetFormulaParameter(par.Parent, item);
+                Parameter formulaParameter = par.GetFormulaParameter(par.Parent, component);
                 if (formulaParameter != null)
                 {
-                    list.Add(formulaParameter);
+                    parameters.Add(formulaParameter);
                 }
             }
-            return list;
+            return parameters;
         }
 
         public static void SolveNodeObject(NodeObject rootObject, Dictionary<string, Parameter> fullNameToParameter, Dictionary<Parameter, List<Parameter>> dependencies, bool refreshOnlyActParameter = false)
@@ -491,105 +490,104 @@ namespace ElvoRix.SelroDor
 			}
 			unrollNames(rootObject, fullNameToParameter, !refreshOnlyActParameter);
 
-			bool flag = false;
+			bool ownDependencies = false;
 			if (dependencies == null)
 			{
 				dependencies = new Dictionary<Parameter, List<Parameter>>();
-				flag = true;
+				ownDependencies = true;
 			}
-			Dictionary<Parameter, string> dictionary = new Dictionary<Parameter, string>();
-			List<Parameter> list = new List<Parameter>();
-			foreach (KeyValuePair<string, Parameter> item in fullNameToParameter)
+			Dictionary<Parameter, string> knownValues = new Dictionary<Parameter, string>();
+			List<Parameter> formulaParameters = new List<Parameter>();
+			foreach (KeyValuePair<string, Parameter> entry in fullNameToParameter)
 			{
-				Parameter value = item.Value;
-				List<string> list2 = Parameter.ExtractFormulaComponents(value);
-				bool flag2 = string.IsNullOrWhiteSpace(value.Formula);
-				bool flag3 = value.Name == "T" && value.Formula != null && value.Formula.Trim() == "0";
+				Parameter value = entry.Value;
+				List<string> components = Parameter.ExtractFormulaComponents(value);
+				bool noFormula = string.IsNullOrWhiteSpace(value.Formula);
+				bool fixedZeroT = value.Name == "T" && value.Formula != null && value.Formula.Trim() == "0";
 				// A parameter with no formula, or a "T" whose formula is just "0", is a fixed
 				// value and needs no solving; values with magnitude below 1e-8 are written as "0".
-				if (flag2 || flag3)
+				if (noFormula || fixedZeroT)
 				{
-					string text = value.Formula;
-					string text2 = value.StringValue;
-                    if (text == null && text2 == null)
+					string formula = value.Formula;
+					string stringValue = value.StringValue;
+                    if (formula == null && stringValue == null)
                     {
-                        text2 = value.DefaultValue;
+                        stringValue = value.DefaultValue;
                     }
 					if (value is ParFloat && Math.Abs(((ParFloat)value).Value) < 1E-08)
 					{
-						text2 = "0";
+						stringValue = "0";
 					}
-					dictionary[value] = text2;
+					knownValues[value] = stringValue;
 					continue;
 				}
-				string key = item.Key;
-				list.Add(value);
+				string key = entry.Key;
+				formulaParameters.Add(value);
 				NodeObject parent = value.Parent;
-				foreach (string item2 in list2)
+				foreach (string component in components)
 				{
-					string text4 = value.GetFormulaParameterFullName(parent, item2);
-					Parameter parameter = null;
-					if (text4 == null || !fullNameToParameter.ContainsKey(text4))
+					string fullName = value.GetFormulaParameterFullName(parent, component);
+					Parameter substitute = null;
+					if (fullName == null || !fullNameToParameter.ContainsKey(fullName))
 					{
 						// Origin sizes copy the referring parameter's own value, not a value from
 						// another node.
-						bool isOriginCoordinate = (parent.Parent == null || parent.Parent is PositionNode) && (item2 == ".X" || item2 == ".Y" || item2 == ".Z");
-						bool isOriginSize = (parent.Parent == null || parent.Parent is PositionNode) && (item2 == ".W" || item2 == ".D" || item2 == ".H");
+						bool isOriginCoordinate = (parent.Parent == null || parent.Parent is PositionNode) && (component == ".X" || component == ".Y" || component == ".Z");
+						bool isOriginSize = (parent.Parent == null || parent.Parent is PositionNode) && (component == ".W" || component == ".D" || component == ".H");
 						if (isOriginCoordinate)
 						{
-							parameter = new ParFloat();
-							parameter.Name = item2;
-							parameter.Value = 0.0;
-							dictionary[parameter] = parameter.StringValue;
+							substitute = new ParFloat();
+							substitute.Name = component;
+							substitute.Value = 0.0;
+							knownValues[substitute] = substitute.StringValue;
 						}
 						else if (isOriginSize)
 						{
-							parameter = new ParFloat();
-							parameter.Name = item2;
-							parameter.Value = item.Value.Value;
-							dictionary[parameter] = parameter.StringValue;
+							substitute = new ParFloat();
+							substitute.Name = component;
+							substitute.Value = entry.Value.Value;
+							knownValues[substitute] = substitute.StringValue;
 						}
 						else
 						{
-							NodeObject nodeObject = parent;
-							string text3 = item2;
-							for (; nodeObject != null && text3.StartsWith("."); text3 = text3.Substring(1), nodeObject = nodeObject.Parent)
+							NodeObject ancestor = parent;
+							string remainder = component;
+							for (; ancestor != null && remainder.StartsWith("."); remainder = remainder.Substring(1), ancestor = ancestor.Parent)
 							{
 							}
-							if (!text3.StartsWith(".") && nodeObject is PositionNode)
+							if (!remainder.StartsWith(".") && ancestor is PositionNode)
 							{
-								parameter = new ParFloat();
-								parameter.Name = item2;
-								parameter.Value = 0.0;
-								dictionary[parameter] = parameter.StringValue;
+								substitute = new ParFloat();
+								substitute.Name = component;
+								substitute.Value = 0.0;
+								knownValues[substitute] = substitute.StringValue;
 							}
 							else
 							{
 								// Any other unresolved reference reports the parameter and stops
 								// solving the whole tree at once.
-								MelbeMex.MessageBoxes.ShowInfo(LangSupp.MTpro.LoadString("Msg.Parameter", "Parameter") + " '" + key + "' " + LangSupp.MTpro.LoadString("Msg.ParameterReference", "referencira neveljavni parameter") + " '" + item2 + "'!");
+								MelbeMex.MessageBoxes.ShowInfo(LangSupp.MTpro.LoadString("Msg.Parameter", "Parameter") + " '" + key + "' " + LangSupp.MTpro.LoadString("Msg.ParameterReference", "referencira neveljavni parameter") + " '" + component + "'!");
 								return;
 							}
 						}
 					}
-					Parameter parameter2;
-					if (parameter != null)
-						parameter2 = parameter;
+					Parameter dependency;
+					if (substitute != null)
+						dependency = substitute;
 					else
 					{
-						Parameter parameter3 = fullNameToParameter[text4];
-						parameter2 = parameter3;
+						dependency = fullNameToParameter[fullName];
 					}
 					if (!dependencies.ContainsKey(value))
 					{
 						dependencies[value] = new List<Parameter>();
 					}
-					dependencies[value].Add(parameter2);
+					dependencies[value].Add(dependency);
 					// Parameters on inactive branches keep their current value and are not
 					// evaluated.
 					if (!value.ActiveInSolver)
 					{
-						dictionary[value] = value.StringValue;
+						knownValues[value] = value.StringValue;
 					}
 				}
 			}
@@ -597,44 +595,44 @@ namespace ElvoRix.SelroDor
 			// When the caller supplies a dependency map, this call only collects names and
 			// dependencies and solves nothing; RemoveParameter and RenameParameterInFormulas use
 			// it that way.
-			if (!flag)
+			if (!ownDependencies)
 			{
 				return;
 			}
-			List<Parameter> list3 = new List<Parameter>();
-			List<Parameter> list4 = new List<Parameter>();
+			List<Parameter> trace = new List<Parameter>();
+			List<Parameter> outOfRange = new List<Parameter>();
 			Stack<Parameter> actParamStack = new Stack<Parameter>();
-			foreach (Parameter item3 in list)
+			foreach (Parameter parameter in formulaParameters)
 			{
-				if (dictionary.ContainsKey(item3))
+				if (knownValues.ContainsKey(parameter))
 				{
-					BeforeSolve(item3, actParamStack, checkOnlyT: true);
+					BeforeSolve(parameter, actParamStack, checkOnlyT: true);
 					continue;
 				}
-				BeforeSolve(item3, actParamStack);
-				solve(list3, item3, dictionary, dependencies, list4, refreshOnlyActParameter, actParamStack);
-				AfterSolve(item3, actParamStack);
+				BeforeSolve(parameter, actParamStack);
+				solve(trace, parameter, knownValues, dependencies, outOfRange, refreshOnlyActParameter, actParamStack);
+				AfterSolve(parameter, actParamStack);
 			}
-			if (list4.Count <= 0)
+			if (outOfRange.Count <= 0)
 			{
 				return;
 			}
-			string text5 = "";
-			list4.Reverse();
-			List<Parameter> list5 = new List<Parameter>(list4);
+			string message = "";
+			outOfRange.Reverse();
+			List<Parameter> allOutOfRange = new List<Parameter>(outOfRange);
             // Out-of-range parameters that depend on another out-of-range parameter are dropped,
             // so the message lists only the first ones in each chain.
-            list4.RemoveAll((Parameter p) => dependencies.ContainsKey(p) 
-            && dependencies[p].Any(pp => list5.Contains(pp)));
-			foreach (Parameter item4 in list4)
+            outOfRange.RemoveAll((Parameter p) => dependencies.ContainsKey(p) 
+            && dependencies[p].Any(pp => allOutOfRange.Contains(pp)));
+			foreach (Parameter parameter in outOfRange)
 			{
-				if (text5.Length > 0)
+				if (message.Length > 0)
 				{
-					text5 += "\n";
+					message += "\n";
 				}
-				text5 = text5 + item4.Parent.FullPath + "." + item4.Name;
+				message = message + parameter.Parent.FullPath + "." + parameter.Name;
 			}
-			MelbeMex.MessageBoxes.ShowInfo(LangSupp.MTpro.LoadString("Msg.CheckFormula", "Potrebno je preveriti formule v parametrih:") + "\n" + text5);
+			MelbeMex.MessageBoxes.ShowInfo(LangSupp.MTpro.LoadString("Msg.CheckFormula", "Potrebno je preveriti formule v parametrih:") + "\n" + message);
 		}
 
 		private static void AfterSolve(Parameter parameter, Stack<Parameter> actParamStack)
@@ -661,9 +659,9 @@ namespace ElvoRix.SelroDor
 			}
 			if (parameter.Name == "T")
 			{
-				foreach (Parameter item in actParamStack)
+				foreach (Parameter actParameter in actParamStack)
                 {
-                    if (parameter.Parent != null && parameter.Parent == item.Parent)
+                    if (parameter.Parent != null && parameter.Parent == actParameter.Parent)
                     {
                         MelbeMex.MessageBoxes.ShowInfo(LangSupp.MTpro.LoadString("Msg.ErrorRecursiveAct", "Izračun ni pravilen. Parameter Act ne sme rekurzivno vsebovati klica parametera T istega objekta."));
                         break;
@@ -674,7 +672,7 @@ namespace ElvoRix.SelroDor
 
 		private static void solve(List<Parameter> parameterTrace, Parameter parameter, Dictionary<Parameter, string> parameterValueMap, Dictionary<Parameter, List<Parameter>> dependencies, List<Parameter> paramsWithInvalidValues, bool actOnly, Stack<Parameter> actParamStack)
         {
-            List<string> list = new List<string>();
+            List<string> dependencyValues = new List<string>();
             if (actOnly && parameter.Name != "Act")
             {
                 return;
@@ -685,19 +683,19 @@ namespace ElvoRix.SelroDor
             if (parameterTrace.Contains(parameter))
             {
                 parameterValueMap[parameter] = parameter.DefaultValue;
-                string text = "\n";
-                int num = parameterTrace.IndexOf(parameter);
-                Parameter parameter2 = null;
-                for (int i = num; i < parameterTrace.Count; i++)
+                string cycle = "\n";
+                int start = parameterTrace.IndexOf(parameter);
+                Parameter traced = null;
+                for (int i = start; i < parameterTrace.Count; i++)
                 {
-                    parameter2 = parameterTrace[i];
-                    text = text + parameter2.Parent.FullPath + "." + parameter2.Name + " -> ";
+                    traced = parameterTrace[i];
+                    cycle = cycle + traced.Parent.FullPath + "." + traced.Name + " -> ";
                 }
-                parameter2 = parameter;
-                text = text + parameter2.Parent.FullPath + "." + parameter2.Name + " -> ";
-                parameter2 = parameterTrace[num];
-                text = text + parameter2.Parent.FullPath + "." + parameter2.Name;
-                MelbeMex.MessageBoxes.ShowError(LangSupp.MTpro.LoadString("Msg.FormulaCanNotCalculate", "Formule ni mogoče izračunati, zaznana je bila ciklična referenca:") + " " + text);
+                traced = parameter;
+                cycle = cycle + traced.Parent.FullPath + "." + traced.Name + " -> ";
+                traced = parameterTrace[start];
+                cycle = cycle + traced.Parent.FullPath + "." + traced.Name;
+                MelbeMex.MessageBoxes.ShowError(LangSupp.MTpro.LoadString("Msg.FormulaCanNotCalculate", "Formule ni mogoče izračunati, zaznana je bila ciklična referenca:") + " " + cycle);
                 return;
             }
             // The trace holds only the current path; it is popped before evaluation so a parameter
@@ -705,26 +703,26 @@ namespace ElvoRix.SelroDor
             parameterTrace.Add(parameter);
             if (dependencies.ContainsKey(parameter))
             {
-                foreach (Parameter item in dependencies[parameter])
+                foreach (Parameter dependency in dependencies[parameter])
                 {
-                    if (!parameterValueMap.ContainsKey(item))
+                    if (!parameterValueMap.ContainsKey(dependency))
                     {
-                        BeforeSolve(item, actParamStack);
-                        solve(parameterTrace, item, parameterValueMap, dependencies, paramsWithInvalidValues, actOnly: false, actParamStack);
-                        AfterSolve(item, actParamStack);
+                        BeforeSolve(dependency, actParamStack);
+                        solve(parameterTrace, dependency, parameterValueMap, dependencies, paramsWithInvalidValues, actOnly: false, actParamStack);
+                        AfterSolve(dependency, actParamStack);
                     }
                     else
                     {
-                        BeforeSolve(item, actParamStack, checkOnlyT: true);
+                        BeforeSolve(dependency, actParamStack, checkOnlyT: true);
                     }
                     // Values are collected in the same order as the dependencies list, which
                     // follows the order ExtractFormulaComponents returned; EvaluatePrepared relies
                     // on that order.
-                    list.Add(parameterValueMap.ContainsKey(item) ? parameterValueMap[item] : item.StringValue);
+                    dependencyValues.Add(parameterValueMap.ContainsKey(dependency) ? parameterValueMap[dependency] : dependency.StringValue);
                 }
             }
             parameterTrace.RemoveAt(parameterTrace.Count - 1);
-            if (!parameter.EvaluatePrepared(parameter.Parent, list))
+            if (!parameter.EvaluatePrepared(parameter.Parent, dependencyValues))
             {
                 // A failed evaluation stores a value only on a parse error; otherwise the
                 // parameter stays out of the map and is solved again when next reached.
@@ -756,13 +754,11 @@ namespace ElvoRix.SelroDor
                         // TSX and TSY ignore their formula result and take the transformed
                         // coordinate when the element is rotated by 180 degrees, otherwise the
                         // plain X or Y value.
-                        double value = (elementNode.IsRot180 ? elementNode.TransformedX : Convert.ToDouble(elementNode.Parameters["X"].Value));
-                        parameter.Value = value;
+                        parameter.Value = (elementNode.IsRot180 ? elementNode.TransformedX : Convert.ToDouble(elementNode.Parameters["X"].Value));
                     }
                     else if (parameter.Name == "TSY")
                     {
-                        double value2 = (elementNode.IsRot180 ? elementNode.TransformedY : Convert.ToDouble(elementNode.Parameters["Y"].Value));
-                        parameter.Value = value2;
+                        parameter.Value = (elementNode.IsRot180 ? elementNode.TransformedY : Convert.ToDouble(elementNode.Parameters["Y"].Value));
                     }
                 }
                 parameterValueMap[parameter] = parameter.StringValue;
@@ -778,16 +774,16 @@ namespace ElvoRix.SelroDor
         {
             if (node.Parameters != null)
             {
-                bool flag = node.IsBranchActive();
+                bool active = node.IsBranchActive();
                 // With applyAct off, all parameters count as active regardless of branch state.
                 if (!applyAct)
                 {
-                    flag = true;
+                    active = true;
                 }
                 string fullPath = node.FullPath;
                 foreach (Parameter parameter in node.Parameters)
                 {
-                    parameter.ActiveInSolver = flag;
+                    parameter.ActiveInSolver = active;
                     // Keys are the node's full path plus "." plus the parameter name; a later
                     // duplicate key replaces the earlier one.
                     fullNames[fullPath + "." + parameter.Name] = parameter;
@@ -815,9 +811,9 @@ namespace ElvoRix.SelroDor
             {
                 return;
             }
-            foreach (NodeObject node2 in node.Nodes)
+            foreach (NodeObject child in node.Nodes)
             {
-                unrollNames(node2, fullNames, applyAct);
+                unrollNames(child, fullNames, applyAct);
             }
         }
 
