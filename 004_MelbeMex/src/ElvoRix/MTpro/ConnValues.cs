@@ -56,21 +56,21 @@ namespace ElvoRix.MTpro
                         Razporeditev += ":0";
                         items = Razporeditev.Split(':');
                     }
-                    string s1 = items[0];
+                    string startText = items[0];
                     // A start offset that does not parse as a number loses its first character and
                     // is parsed again; an empty start falls back to "0".
-                    if (MtConvert.StrToFloatDef(s1, -999.99) == -999.99)
+                    if (MtConvert.StrToFloatDef(startText, -999.99) == -999.99)
                     {
                         try
                         {
-                            s1 = items[0].Substring(1);
+                            startText = items[0].Substring(1);
                         }
                         catch
                         {
-                            s1 = "0";
+                            startText = "0";
                         }
                     }
-                    OdmikS = MtConvert.StrToFloat(s1);
+                    OdmikS = MtConvert.StrToFloat(startText);
                     string[] nr = items[1].ToUpper().Split('X');
                     // A leading S symbol in the count makes the layout centred; the symbol is
                     // stripped before the count is parsed.
@@ -103,19 +103,19 @@ namespace ElvoRix.MTpro
                         last = 0;
                     else
                         last = Values[Values.Count - 1];
-                    string s2 = r;
-                    if (MtConvert.StrToFloatDef(s2, -999.99) == -999.99)
+                    string stepText = r;
+                    if (MtConvert.StrToFloatDef(stepText, -999.99) == -999.99)
                     {
                         try
                         {
-                            s2 = r.Substring(1);
+                            stepText = r.Substring(1);
                         }
                         catch
                         {
-                            s2 = "0";
+                            stepText = "0";
                         }
                     }
-                    Values.Add(last + MtConvert.StrToFloat(s2));
+                    Values.Add(last + MtConvert.StrToFloat(stepText));
                 }
             }
         }
@@ -138,14 +138,14 @@ namespace ElvoRix.MTpro
                 return;
             // Example: joint 600, offsets 37 and 37, raster 32 gives (526 / 32) + 1 = 17 positions
             // that fit.
-            int num = (int)((lenSpoj - OdmikS - OdmikZ) / Raster) + 1;
+            int fitCount = (int)((lenSpoj - OdmikS - OdmikZ) / Raster) + 1;
             
             // The extra position takes OdmDodat off the free length and adds one to the count.
             if (DodatSpr)
-                num = (int)((lenSpoj - OdmikS - OdmikZ - OdmDodat) / Raster) + 2;
+                fitCount = (int)((lenSpoj - OdmikS - OdmikZ - OdmDodat) / Raster) + 2;
 
-            if (num < max && !NoRaster)
-                max = num;
+            if (fitCount < max && !NoRaster)
+                max = fitCount;
             if (Sredinsko && !NoRaster)
                 OdmikS = (lenSpoj - (max - 1) * Raster) / 2;
             if (Num > 1 && NoRaster)

@@ -663,14 +663,14 @@ namespace ElvoRix
 
 				// Če je že zadnji negativen vzemi count in mu dodaj še enega -1.
 				if (arrFormula.Last().StartsWith("-")) {
-					int num = MtConvert.StrToInt(arrFormula.Last().Remove(arrFormula.Last().Length-1)) + chg;
+					int count = MtConvert.StrToInt(arrFormula.Last().Remove(arrFormula.Last().Length-1)) + chg;
 					
-					if (num == 0) {
+					if (count == 0) {
 						arrFormula = arrFormula.Take(arrFormula.Count() - 1).ToArray();
 						Formula = String.Join(";", arrFormula) + ")";
 					}
 					else {
-						arrFormula[arrFormula.Length-1] = num + ")";
+						arrFormula[arrFormula.Length-1] = count + ")";
 						Formula = String.Join(";", arrFormula);
 					}
 				}
