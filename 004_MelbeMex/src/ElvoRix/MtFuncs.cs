@@ -28,11 +28,11 @@ namespace ElvoRix
             String strInfFunc = LangSupp.MTpro.LoadString("Ell2Arcs.Funct", "Elipsa ali krog v loke");
             String strML = LangSupp.MTpro.LoadString("Ell2Arcs.MouseL", "Elip/Krog");
             String strMR = LangSupp.MTpro.LoadString("Ell2Arcs.MouseR", "Prekini");
-            CDlgDta[] val1 = new CDlgDta[1] { new CDlgDta() };
+            CDlgDta[] dlgData = new CDlgDta[1] { new CDlgDta() };
 
-            val1[0].text = strNrRad;                          //Zahl der Segmenten
-            val1[0].type = DlgDataType.DLG_SHORT;
-            val1[0].sVal = val;
+            dlgData[0].text = strNrRad;                          //Zahl der Segmenten
+            dlgData[0].type = DlgDataType.DLG_SHORT;
+            dlgData[0].sVal = val;
 
             Megacad.Call.SetFuncText(strInfFunc);
             Megacad.Call.MouseHelp(strML, strMR, 0);
@@ -46,8 +46,8 @@ namespace ElvoRix
                 {
                     // Cancelling the count dialog ends the whole command, and the picked ellipse
                     // is kept.
-                    if (Megacad.Call.DlgInput(strCapt, val1) == 0) return;
-                    Elipse2Arcs(ent, val1[0].sVal);
+                    if (Megacad.Call.DlgInput(strCapt, dlgData) == 0) return;
+                    Elipse2Arcs(ent, dlgData[0].sVal);
                 }
                 ent.Ent.Delete();
                 Megacad.Savecount();

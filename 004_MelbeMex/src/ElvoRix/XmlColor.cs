@@ -122,17 +122,17 @@ namespace ElvoRix
             // Only the text after the first ':' is used, so a quoted or plain index before it is
             // ignored. Input without ':' throws.
             string[] parts = str.Split(':');
-            string tmp = parts[1];
+            string rgbText = parts[1];
 
-            tmp = tmp.Trim();
+            rgbText = rgbText.Trim();
             // Strips the brackets by dropping the first and last character after trimming, for
             // example "[255, 0, 0]" becomes "255, 0, 0".
-            string tmp2 = tmp.Substring(1, tmp.Length-2);
-            string[] parts2 = tmp2.Split(',');
+            string rgbList = rgbText.Substring(1, rgbText.Length-2);
+            string[] rgb = rgbList.Split(',');
 
             // Alpha is always set to 255, so transparency and the undefined colour are not
             // restored by Parse.
-            return new Colour(System.Drawing.Color.FromArgb(255, int.Parse(parts2[0]), int.Parse(parts2[1]), int.Parse(parts2[2])));
+            return new Colour(System.Drawing.Color.FromArgb(255, int.Parse(rgb[0]), int.Parse(rgb[1]), int.Parse(rgb[2])));
         }
         
         /// <summary>

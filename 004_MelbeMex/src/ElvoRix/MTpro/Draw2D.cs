@@ -718,13 +718,13 @@ namespace ElvoRix.MTpro
 
 			ViewTypes mySelectedViewType;
 			CMegaLine line = new CMegaLine();
-			CMegaTextLine text1 = new CMegaTextLine(pCurrView.SectionName);
-			CMegaTextLine text2 = new CMegaTextLine(pCurrView.SectionName);
+			CMegaTextLine startLabel = new CMegaTextLine(pCurrView.SectionName);
+			CMegaTextLine endLabel = new CMegaTextLine(pCurrView.SectionName);
 			line.attr.wid = 1; //1mm
 			line.attr.stl = 4;//deltica
 
-			double dx1 = text1.dx1;
-			double dy2 = text1.dy2;
+			double dx1 = startLabel.dx1;
+			double dy2 = startLabel.dy2;
 
 			double wid;
 			double hig;
@@ -777,15 +777,15 @@ namespace ElvoRix.MTpro
 							line.pntEnd.x = line.pntStart.x;
 							line.pntStart.y = mac.Position.y - deltaLen;
 							line.pntEnd.y = mac.Position.y + hig + deltaLen;
-							text1.pntStart.x = line.pntStart.x + deltaPos;
-							text1.pntStart.y = line.pntStart.y;
-							text2.pntStart.x = line.pntStart.x + deltaPos;
-							text2.pntStart.y = line.pntEnd.y - dy2;
+							startLabel.pntStart.x = line.pntStart.x + deltaPos;
+							startLabel.pntStart.y = line.pntStart.y;
+							endLabel.pntStart.x = line.pntStart.x + deltaPos;
+							endLabel.pntStart.y = line.pntEnd.y - dy2;
 
 							if (pCurrView.ViewType == ViewTypes.LeftView)
 							{
-								CalcOpositeSite(text1, line, deltaPos);
-								CalcOpositeSite(text2, line, deltaPos);
+								CalcOpositeSite(startLabel, line, deltaPos);
+								CalcOpositeSite(endLabel, line, deltaPos);
 							}
 
 
@@ -800,10 +800,10 @@ namespace ElvoRix.MTpro
 								// the section point's y.
 								line.pntStart.y = mac.Position.y + hig + pCurrView.SectionPnt.y;
 								line.pntEnd.y = line.pntStart.y;
-								text1.pntStart.x = line.pntStart.x;
-								text1.pntStart.y = line.pntStart.y;
-								text2.pntStart.x = line.pntEnd.x - dx1;
-								text2.pntStart.y = line.pntStart.y;
+								startLabel.pntStart.x = line.pntStart.x;
+								startLabel.pntStart.y = line.pntStart.y;
+								endLabel.pntStart.x = line.pntEnd.x - dx1;
+								endLabel.pntStart.y = line.pntStart.y;
 
 								if (
 									  (pCurrView.ViewType == ViewTypes.FrontView && mySelectedViewType == ViewTypes.TopView)
@@ -811,8 +811,8 @@ namespace ElvoRix.MTpro
 									  (pCurrView.ViewType == ViewTypes.BehindView && mySelectedViewType == ViewTypes.BottomView)
 									)
 								{
-									CalcOpositeSite(text1, line, deltaPos);
-									CalcOpositeSite(text2, line, deltaPos);
+									CalcOpositeSite(startLabel, line, deltaPos);
+									CalcOpositeSite(endLabel, line, deltaPos);
 								}
 							}
 							else if (mySelectedViewType == ViewTypes.LeftView || mySelectedViewType == ViewTypes.RightView)
@@ -821,10 +821,10 @@ namespace ElvoRix.MTpro
 								line.pntEnd.x = line.pntStart.x;
 								line.pntStart.y = mac.Position.y - deltaLen;
 								line.pntEnd.y = mac.Position.y + hig + deltaLen;
-								text1.pntStart.x = line.pntStart.x + deltaPos;
-								text1.pntStart.y = line.pntStart.y;
-								text2.pntStart.x = line.pntStart.x + deltaPos;
-								text2.pntStart.y = line.pntEnd.y - dy2;
+								startLabel.pntStart.x = line.pntStart.x + deltaPos;
+								startLabel.pntStart.y = line.pntStart.y;
+								endLabel.pntStart.x = line.pntStart.x + deltaPos;
+								endLabel.pntStart.y = line.pntEnd.y - dy2;
 
 								if (
 									  (pCurrView.ViewType == ViewTypes.FrontView && mySelectedViewType == ViewTypes.RightView)
@@ -832,8 +832,8 @@ namespace ElvoRix.MTpro
 									  (pCurrView.ViewType == ViewTypes.BehindView && mySelectedViewType == ViewTypes.LeftView)
 									)
 								{
-									CalcOpositeSite(text1, line, deltaPos);
-									CalcOpositeSite(text2, line, deltaPos);
+									CalcOpositeSite(startLabel, line, deltaPos);
+									CalcOpositeSite(endLabel, line, deltaPos);
 								}
 							}
 							else
@@ -854,14 +854,14 @@ namespace ElvoRix.MTpro
 							line.pntEnd.x = mac.Position.x + wid + deltaLen;
 							line.pntStart.y = mac.Position.y + pCurrView.SectionPnt.z;
 							line.pntEnd.y = line.pntStart.y;
-							text1.pntStart.x = line.pntStart.x;
-							text1.pntStart.y = line.pntStart.y;
-							text2.pntStart.x = line.pntEnd.x - dx1;
-							text2.pntStart.y = line.pntEnd.y;
+							startLabel.pntStart.x = line.pntStart.x;
+							startLabel.pntStart.y = line.pntStart.y;
+							endLabel.pntStart.x = line.pntEnd.x - dx1;
+							endLabel.pntStart.y = line.pntEnd.y;
 							if (pCurrView.ViewType == ViewTypes.BottomView)
 							{
-								CalcOpositeSite(text1, line, deltaPos);
-								CalcOpositeSite(text2, line, deltaPos);
+								CalcOpositeSite(startLabel, line, deltaPos);
+								CalcOpositeSite(endLabel, line, deltaPos);
 							}
 							break;
 					}
@@ -873,8 +873,8 @@ namespace ElvoRix.MTpro
 					// The line and both letters are created inside the chosen view macro, and only
 					// the first accepted view gets them.
 					line.CreateEntity(mac.id);
-					text1.CreateEntity(mac.id);
-					text2.CreateEntity(mac.id);
+					startLabel.CreateEntity(mac.id);
+					endLabel.CreateEntity(mac.id);
 					return;
 				}
 			}
