@@ -211,7 +211,7 @@ namespace TalroNo
         /// </summary>
         private void LoadContentsFirst(string data)
         {
-            int s = 0;
+            int sortIndex = 0;
             string[] path = data.Split('|');
             DirectoryInfo dir;
             MPitem item;
@@ -222,7 +222,7 @@ namespace TalroNo
                 item.Parse(dir.Name);
                 item.TextCat(p);
                 item.Folder = true;
-                item.SetSort(s++);
+                item.SetSort(sortIndex++);
                 Items.Add(item);
             }
         }
@@ -291,14 +291,14 @@ namespace TalroNo
 
             contents.Add(item);
 
-            int s = 0;
+            int sortIndex = 0;
             string[] path = ret.Split('|');
             foreach (string p in path)
             {
                 item = new MPitem(this);
                 item.Parse(p);
                 item.Folder = true;
-                item.SetSort(s++);
+                item.SetSort(sortIndex++);
                 contents.Add(item);
             }
         }
@@ -312,7 +312,7 @@ namespace TalroNo
         {
             contents = new List<MPitem>();
             string[] path = data.Split('|');
-            int s = 0;
+            int sortIndex = 0;
             int R, G, B;
             byte[] texture;
             string desc;
@@ -332,11 +332,11 @@ namespace TalroNo
                 item.B = B;
                 item.Texture = texture;
                 item.Desc = desc;
-                if (s == 0)
+                if (sortIndex == 0)
                 {
                     item.UpFolder = true;
                 }
-                item.SetSort(s++);
+                item.SetSort(sortIndex++);
                 contents.Add(item);
             }
         }
