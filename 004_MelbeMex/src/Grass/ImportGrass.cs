@@ -117,9 +117,7 @@ namespace Grass
 
 
                 // prva luknja ni absolutna koordinata se prišteje vrednost K_POSY_UR
-                int val = holes[0];
-
-                string h1 = val.ToString();
+                string h1 = holes[0].ToString();
                 string h2 = "";
                 int prevHole = holes[0];
 
@@ -250,9 +248,7 @@ namespace Grass
                         holes[i] = holes[i] + Convert.ToInt16(item.K_POSY_UR);
 
 
-                    int val = holes[0];
-
-                    string h1 = val.ToString();
+                    string h1 = holes[0].ToString();
                     string h2 = "";
 
                     int prevHole = holes[0];
@@ -439,9 +435,7 @@ namespace Grass
                     holes.Add(Convert.ToInt16(item.K_POSY_05));
 
                     // prva luknja ni absolutna koordinata se prišteje vrednost K_POSY_UR
-                    int val = holes[0];
-
-                    string h1 = val.ToString();
+                    string h1 = holes[0].ToString();
                     string h2 = "";
 
                     // prevHole starts at 0, so K_POSY_01 is written as its own value and the later
