@@ -367,8 +367,7 @@ namespace ElvoRix
                 }
             }
 
-            List<EInfo> temp = this.Where<EInfo>(einfo => einfo.PosKey.ToUpper() == oldName.ToUpper()).ToList<EInfo>();
-            foreach (EInfo info in temp)
+            foreach (EInfo info in this.Where<EInfo>(einfo => einfo.PosKey.ToUpper() == oldName.ToUpper()).ToList<EInfo>())
             {
                 info.PosKey = newName;
                 info.ExChangeInfo();

@@ -246,8 +246,7 @@ namespace ElvoRix
             double retVal = 0;
             for (int row = 0; row < noRows; row++)
             {
-                string str = Data[col, row];
-                CMegaTextLine txt = new CMegaTextLine(str);
+                CMegaTextLine txt = new CMegaTextLine(Data[col, row]);
                 double w = txt.dx1;
                 if (w > retVal) retVal = w;
             };

@@ -980,20 +980,17 @@ namespace ElvoRix
                         if (rd["OR_MEMO_CUST"].ToString() != "")
                         {
                             byte[] mm1 = (byte[])rd["OR_MEMO_CUST"];
-                            string s1 = Encoding.UTF8.GetString(mm1, 0, mm1.Length);
-                            MemoCustomerList = s1.Split(new[] { "\r\n" }, StringSplitOptions.None).ToList();
+                            MemoCustomerList = Encoding.UTF8.GetString(mm1, 0, mm1.Length).Split(new[] { "\r\n" }, StringSplitOptions.None).ToList();
                         }
                         if (rd["OR_MEMO_PROD"].ToString() != "")
                         {
                             byte[] mm2 = (byte[])rd["OR_MEMO_PROD"];
-                            string s2 = Encoding.UTF8.GetString(mm2, 0, mm2.Length);
-                            MemoProductionList = s2.Split(new[] { "\r\n" }, StringSplitOptions.None).ToList();
+                            MemoProductionList = Encoding.UTF8.GetString(mm2, 0, mm2.Length).Split(new[] { "\r\n" }, StringSplitOptions.None).ToList();
                         }
                         if (rd["OR_MEMO_END"].ToString() != "")
                         {
                             byte[] mm3 = (byte[])rd["OR_MEMO_END"];
-                            string s3 = Encoding.UTF8.GetString(mm3, 0, mm3.Length);
-                            MemoEndTextList = s3.Split(new[] { "\r\n" }, StringSplitOptions.None).ToList();
+                            MemoEndTextList = Encoding.UTF8.GetString(mm3, 0, mm3.Length).Split(new[] { "\r\n" }, StringSplitOptions.None).ToList();
                         }
                         // A NULL picture keeps the previous OrderPicture.
                         if (rd["OR_PIC"].ToString() != "")

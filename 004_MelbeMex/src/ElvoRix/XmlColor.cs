@@ -102,8 +102,7 @@ namespace ElvoRix
                 return "###";            
 
             string ret;
-            byte val = Megacad.Call.RGBtoMCcol(Col);
-            ret = val.ToString();
+            ret = Megacad.Call.RGBtoMCcol(Col).ToString();
             // The index is quoted when it does not reproduce the exact RGB, for example "\"7\":
             // [1, 2, 3]".
             if (!IsMegaCADcolor()) //negeneric
@@ -151,8 +150,7 @@ namespace ElvoRix
         {
             // Round-trips through the MegaCAD palette and compares only R, G and B, so alpha never
             // affects the result.
-            byte val = Megacad.Call.RGBtoMCcol(Col);
-            System.Drawing.Color c = Megacad.Call.MCcoltoRGB(val);
+            System.Drawing.Color c = Megacad.Call.MCcoltoRGB(Megacad.Call.RGBtoMCcol(Col));
             if (Col.R != c.R) return false;
             if (Col.B != c.B) return false;
             if (Col.G != c.G) return false;

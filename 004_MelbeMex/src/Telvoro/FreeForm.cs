@@ -148,8 +148,7 @@ namespace Telvoro
             // The sign of the area gives the winding direction. A positive area is reversed, so
             // the result always has a non-positive area, for example a square walked
             // counter-clockwise comes back clockwise.
-            double val = newPolyline.GetArea();
-            if (val > 0)
+            if (newPolyline.GetArea() > 0)
                 newPolyline.Reverse();
             return newPolyline;
         }

@@ -445,8 +445,7 @@ namespace VelraLin
             if (chunkSize == 0) chunkSize = Int32.MaxValue;
             while (values.Any())
             {
-                var res = values.Take(chunkSize).ToList();
-                yield return res;
+                yield return values.Take(chunkSize).ToList();
                 values = values.Skip(chunkSize).ToList();
             }
         }

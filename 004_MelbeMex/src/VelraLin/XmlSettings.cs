@@ -351,8 +351,7 @@ namespace VelraLin
             using (StringWriter sw = new StringWriter())
             {
                 ser.Serialize(sw, obj, ns);
-                string[] result = sw.ToString().Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
-                foreach (string s in result)
+                foreach (string s in sw.ToString().Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None))
                 {
                     list.Add(s);
                 }

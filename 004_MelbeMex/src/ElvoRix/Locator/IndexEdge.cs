@@ -85,8 +85,7 @@ namespace ElvoRix.Locator {
         }
 
         public override int GetHashCode() {
-            int result = a;
-            return result.GetHashCode() * b.GetHashCode();
+            return a.GetHashCode() * b.GetHashCode();
         }
 
 

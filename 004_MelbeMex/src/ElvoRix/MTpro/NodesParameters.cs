@@ -163,9 +163,7 @@ namespace ElvoRix.MTpro {
             MTproMathParser p = new MTproMathParser(null, new ParFloat(), null);
             try
             {
-                decimal aux = p.Parse(str);
-                double render = System.Convert.ToDouble(aux);
-                return render;
+                return System.Convert.ToDouble(p.Parse(str));
             }
             catch
             {

@@ -184,8 +184,7 @@ namespace ElvoRix.MTpro
                 // makes it overhang the part by 300 at both ends so the cut goes fully through.
                 cube.MoveRel(0, 0, -300);
 
-                var o = Obj3D.CreatePrism(points, distanceAlongAxis + 600, cube);
-                objs.Add(o);
+                objs.Add(Obj3D.CreatePrism(points, distanceAlongAxis + 600, cube));
             }
 
             {

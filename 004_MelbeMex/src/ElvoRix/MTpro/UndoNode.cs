@@ -810,8 +810,7 @@ namespace ElvoRix.MTpro {
             using (MemoryStream ms = new MemoryStream()) {
                 XmlSettings.WriteToXmlStream(ms, records);
                 byte[] objectBytes = ms.ToArray();
-                string ret = Convert.ToBase64String(objectBytes);
-                Records.Value = ret;
+                Records.Value = Convert.ToBase64String(objectBytes);
             }
         }
 

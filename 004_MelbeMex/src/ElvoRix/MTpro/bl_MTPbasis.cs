@@ -547,8 +547,7 @@ namespace ElvoRix.MTpro
 		{
 			// Rotates about X, then Y, then Z, converting the degree values to radians. Changing
 			// this order gives a different result for rotations about more than one axis.
-			var item = this.items[index];
-			var rotation = item.Item3;
+			var rotation = this.items[index].Item3;
 			var transform = new CMat44();
 			transform.RotateAxisX( MtConvert.DegToRad( rotation.x ) );
 			transform.RotateAxisY( MtConvert.DegToRad( rotation.y ) );
