@@ -3,7 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.IO;
-using Base = VelraLin.XmlSettings;
+using XmlSettings = VelraLin.XmlSettings;
 using System.Text;
 
 namespace Hettich
@@ -654,7 +654,7 @@ namespace Hettich
         {
             // The catalogue file is read whole into the generated fitting_data classes. The path
             // is fixed, so the file has to be at this location.
-            fitting_data cat = (fitting_data)Base.ReadFromXmlFile(@"f:\Hettich2020\Verbinder\Hettich_Beschlagsdaten_Verbindende_Technologie_DE.xml", typeof(fitting_data)); ;
+            fitting_data cat = (fitting_data)XmlSettings.ReadFromXmlFile(@"f:\Hettich2020\Verbinder\Hettich_Beschlagsdaten_Verbindende_Technologie_DE.xml", typeof(fitting_data)); ;
 
             List<string> list = new List<string>();
 
@@ -701,7 +701,7 @@ namespace Hettich
 
         private static void GenerateScharniere()
         {
-            fitting_data cat = (fitting_data)Base.ReadFromXmlFile(@"f:\Hettich2020\Scharniere\Hettich_Beschlagsdaten_Scharniere_DE.xml", typeof(fitting_data)); ;
+            fitting_data cat = (fitting_data)XmlSettings.ReadFromXmlFile(@"f:\Hettich2020\Scharniere\Hettich_Beschlagsdaten_Scharniere_DE.xml", typeof(fitting_data)); ;
 
             List<string> list = new List<string>();
 
@@ -737,7 +737,7 @@ namespace Hettich
 
         private static void GenerateSchubkasten()
         {
-            fitting_data cat = (fitting_data)Base.ReadFromXmlFile(@"f:\Hettich2020\Schubkasten\Hettich_Beschlagsdaten_Schubkastensysteme_DE.xml", typeof(fitting_data)); ;
+            fitting_data cat = (fitting_data)XmlSettings.ReadFromXmlFile(@"f:\Hettich2020\Schubkasten\Hettich_Beschlagsdaten_Schubkastensysteme_DE.xml", typeof(fitting_data)); ;
 
             List<string> list = new List<string>();
 
@@ -773,7 +773,7 @@ namespace Hettich
 
         private static void GenerateAuszugFuhrungen()
         {
-            fitting_data cat = (fitting_data)Base.ReadFromXmlFile(@"f:\Hettich2022\Vodila\Hettich_Beschlagsdaten_Auszugsfuehrungen_DE.xml", typeof(fitting_data)); ;
+            fitting_data cat = (fitting_data)XmlSettings.ReadFromXmlFile(@"f:\Hettich2022\Vodila\Hettich_Beschlagsdaten_Auszugsfuehrungen_DE.xml", typeof(fitting_data)); ;
 
             List<string> list = new List<string>();
 
