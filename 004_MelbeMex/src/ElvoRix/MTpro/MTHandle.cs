@@ -94,7 +94,7 @@ namespace ElvoRix.MTpro
             Parameters.Add(new ParFloat("OfDP", false, LangSupp.MTpro.LoadString("DefBoolCaption", "Ne/Da"), LangSupp.MTpro.LoadString("OfDP", "Odmik od tal prostora"), 0));
             Parameters.Add(new ParFloat("Dep", true, LangSupp.MTpro.LoadString("Dep", "Globina luknje"), 0));
             Parameters.Add(new ParFloat("FrF", false, LangSupp.MTpro.LoadString("DefBoolCaption", "Ne/Da"), LangSupp.MTpro.LoadString("FrF", "Od spredaj"), 0));
-            Parameters.Add(new ParString("Sides", LangSupp.MTpro.LoadString("Sides", "Položaj"), ((int)0).ToString()));
+            Parameters.Add(new ParString("Sides", LangSupp.MTpro.LoadString("Sides", "Položaj"), ((int)MThandleSides.VerLeftTop).ToString()));
         }
 
         /// <returns>false -> recaj nema podataka o luknjama, ne moze se napraviti, materijal ne postoji</returns>
@@ -559,8 +559,8 @@ namespace ElvoRix.MTpro
                 // quarter turn is added to the angle of the local Z axis.
                 mat.RotateAxisZ(rcs.VectorZ.AngleOfVector_XY() + Math.PI * 0.5);
                 pmac.dcs = mat;
-                // The same flag value 2208 is used for every macro placement in this file.
-                pmac.flags = (PlaceMacFlags)2208;
+                // The same flags are used for every macro placement in this file.
+                pmac.flags = PlaceMacFlags.PMF_TAKE_DPT3D | PlaceMacFlags.PMF_NO_SAVECOUNT | PlaceMacFlags.PMF_TAKE_DCS;
 
                 MultiplyComplexNode parent = Elem.GetMultyParent();
                 // The entry is added before any copies, so the first item is always the base

@@ -358,7 +358,7 @@ namespace ElvoRix.MTpro {
         }
 
         private static UndoNode GetCorrectUndoForProfil(List<UndoNode> undoNodes, ComplexNode kanal) {
-            string kanalPath = (string)kanal.FullPath;
+            string kanalPath = kanal.FullPath;
             foreach (UndoNode undo in undoNodes) {
                 if (undo.GetUndoType() == UndoType.HandleChannel) {
                     undo.Preload();
@@ -810,8 +810,7 @@ namespace ElvoRix.MTpro {
             using (MemoryStream ms = new MemoryStream()) {
                 XmlSettings.WriteToXmlStream(ms, records);
                 byte[] objectBytes = ms.ToArray();
-                string ret = Convert.ToBase64String(objectBytes);
-                Records.Value = ret;
+                Records.Value = Convert.ToBase64String(objectBytes);
             }
         }
 
