@@ -182,7 +182,7 @@ namespace MelbeMex
                 // committed before the second pass starts, so the surface rows can read the new
                 // LEN_BR and WID_BR.
                 using (FbCommand command = new FbCommand(" SELECT " + strSql +
-                                                                          " FROM LISTELEMENTS WHERE SESSION_ID = " + sessionID.ToString() + " AND (LAY = " + ((Polozaj)Polozaj.GR).ToString().Quoted() + " OR LAY = " + ((Polozaj)Polozaj.G2).ToString().Quoted() + ")", connect))
+                                                                          " FROM LISTELEMENTS WHERE SESSION_ID = " + sessionID.ToString() + " AND (LAY = " + Polozaj.GR.ToString().Quoted() + " OR LAY = " + Polozaj.G2.ToString().Quoted() + ")", connect))
                 using (FbDataReader reader = command.ExecuteReader())
                 {
                     Material matData = null;
@@ -251,7 +251,7 @@ namespace MelbeMex
                 // filled during the first pass. Reversing the two passes would size surface layers
                 // from stale board gross dimensions.
                 using (FbCommand command = new FbCommand(" SELECT " + strSql +
-                                                                         " FROM LISTELEMENTS WHERE SESSION_ID = " + sessionID.ToString() + " AND (LAY <> " + ((Polozaj)Polozaj.GR).ToString().Quoted() + " AND LAY <> " + ((Polozaj)Polozaj.G2).ToString().Quoted() + ")", connect))
+                                                                         " FROM LISTELEMENTS WHERE SESSION_ID = " + sessionID.ToString() + " AND (LAY <> " + Polozaj.GR.ToString().Quoted() + " AND LAY <> " + Polozaj.G2.ToString().Quoted() + ")", connect))
                 using (FbDataReader reader = command.ExecuteReader())
                 {
                     Material matData = null;
@@ -742,7 +742,7 @@ namespace MelbeMex
                     WidNeto = ThkElem - PSdeb - PZdeb - LSdeb - LZdeb - PS2deb - PZ2deb;
                 else
                     WidNeto = (double)ThkElem;
-                ThkNeto = (double)rz + dimb2c;
+                ThkNeto = rz + dimb2c;
 
                 if (C4 != VogalTypes.B)
                     LenNeto += rl;
@@ -770,13 +770,13 @@ namespace MelbeMex
                     WidNeto = ThkElem - PSdeb - PZdeb - LSdeb - LZdeb - PS2deb - PZ2deb;
                 else
                     WidNeto = (double)ThkElem;
-                ThkNeto = (double)rl + dimbc;
+                ThkNeto = rl + dimbc;
 
                 // Here the test is against corner value 0 rather than type B, unlike the front and
                 // back strips.
-                if ((int)C1 != 0)
+                if (C1 != 0)
                     LenNeto += rs;
-                if ((int)C4 != 0)
+                if (C4 != 0)
                     LenNeto += rz;
 
                 LenBr = LenNeto + ODl;
@@ -800,11 +800,11 @@ namespace MelbeMex
                     WidNeto = ThkElem - PSdeb - PZdeb - LSdeb - LZdeb - PS2deb - PZ2deb;
                 else
                     WidNeto = (double)ThkElem;
-                ThkNeto = (double)rd + dim;
+                ThkNeto = rd + dim;
 
-                if ((int)C2 != 0)
+                if (C2 != 0)
                     LenNeto += rs;
-                if ((int)C3 != 0)
+                if (C3 != 0)
                     LenNeto += rz;
 
                 LenBr = LenNeto + ODl;
@@ -872,13 +872,13 @@ namespace MelbeMex
                 ThkNeto = PSdeb;
 
                 if (!rsPZ)
-                    WidNeto -= (double)rs;
+                    WidNeto -= rs;
                 if (!rzPZ)
-                    WidNeto -= (double)rz;
+                    WidNeto -= rz;
                 if (!rlPZ)
-                    LenNeto -= (double)rl;
+                    LenNeto -= rl;
                 if (!rdPZ)
-                    LenNeto -= (double)rd;
+                    LenNeto -= rd;
                 Nyy = 0;
 
                 // Postformed and soft types wrap around the edge, so the width grows by the board
@@ -914,16 +914,16 @@ namespace MelbeMex
                 PZdeb = matData.Thk;
                 LenNeto = (double)LenElem;
                 WidNeto = (double)WidElem;
-                ThkNeto = (double)PZdeb;
+                ThkNeto = PZdeb;
 
                 if (!rsPZ)
-                    WidNeto -= (double)rs;
+                    WidNeto -= rs;
                 if (!rzPZ)
-                    WidNeto -= (double)rz;
+                    WidNeto -= rz;
                 if (!rlPZ)
-                    LenNeto -= (double)rl;
+                    LenNeto -= rl;
                 if (!rdPZ)
-                    LenNeto -= (double)rd;
+                    LenNeto -= rd;
 				
                 LenBr = osnLenBr + Convert.ToDouble(rlPZ) * (rl + RLnad_deb - rlPZ_rfNad_tmp) + Convert.ToDouble(rdPZ) * (rd + RDnad_deb - rdPZ_rfNad_tmp);
                 LenBr = LenBr + ODl;
@@ -946,13 +946,13 @@ namespace MelbeMex
                 ThkNeto = PSdeb;
 
                 if (!rsPZ)
-                    WidNeto -= (double)rs;
+                    WidNeto -= rs;
                 if (!rzPZ)
-                    WidNeto -= (double)rz;
+                    WidNeto -= rz;
                 if (!rlPZ)
-                    LenNeto -= (double)rl;
+                    LenNeto -= rl;
                 if (!rdPZ)
-                    LenNeto -= (double)rd;
+                    LenNeto -= rd;
                 //podobno kot prva prednja - razlikuje se le korekcija širine
                 if (mPTyp == PovrsinaTypes.POST1)//vzpodni S
                     WidNeto += (double)ThkElem - 2 * mPrad + Math.PI * mPrad / 2 + mSuroOD;
@@ -987,13 +987,13 @@ namespace MelbeMex
                 ThkNeto = PZdeb;
 
                 if (!rsPZ)
-                    WidNeto -= (double)rs;
+                    WidNeto -= rs;
                 if (!rzPZ)
-                    WidNeto -= (double)rz;
+                    WidNeto -= rz;
                 if (!rlPZ)
-                    LenNeto -= (double)rl;
+                    LenNeto -= rl;
                 if (!rdPZ)
-                    LenNeto -= (double)rd;
+                    LenNeto -= rd;
 				
                 LenBr = osnLenBr + (rlPZ ? 1 : 0) * (rl - rlPZ_rfNad_tmp) + (rdPZ ? 1 : 0) * (rd- rdPZ_rfNad_tmp);
                 LenBr = LenBr + ODl;
