@@ -126,7 +126,7 @@ namespace MelbeMex
                 //BindingSource Orders
 
                 generalConnect = new FbConnection(Global.DB.ConnectionString);
-                ((DbConnection)generalConnect).Open();
+                generalConnect.Open();
 
                 //Event Order List
                 ucLookup1.SetLookupTypes = LookupTypes.Orders;

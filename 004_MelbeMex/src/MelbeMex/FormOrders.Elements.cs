@@ -558,7 +558,7 @@ namespace MelbeMex
             {
                 if (c is DataGridView)
                     continue;
-                if (c is UcLookup || (handler == (EventHandler)OrderValueChanged && (c == tabElementi || c == tabPozicije || c == tabIzbor)))
+                if (c is UcLookup || (handler == OrderValueChanged && (c == tabElementi || c == tabPozicije || c == tabIzbor)))
                     continue;
                 if (c is TextBox)
                 {

@@ -78,29 +78,29 @@ namespace MelbeMex
                             drR.BeginEdit();
                             // An empty value from the reader, including NULL, is stored as DBNull
                             // instead of an empty string, which a numeric column could not take.
-                            drR["OR_SUM_VALUE"] = !string.IsNullOrEmpty(dr["OR_SUM_VALUE"].ToString()) ? dr["OR_SUM_VALUE"].ToString() : (object)DBNull.Value;
-                            drR["OR_SUM_VALUE_DISC"] = !string.IsNullOrEmpty(dr["OR_SUM_VALUE_DISC"].ToString()) ? dr["OR_SUM_VALUE_DISC"].ToString() : (object)DBNull.Value;
-                            drR["OR_SUM_POS_DISC"] = !string.IsNullOrEmpty(dr["OR_SUM_POS_DISC"].ToString()) ? dr["OR_SUM_POS_DISC"].ToString() : (object)DBNull.Value;
-                            drR["OR_SUM_DISC"] = !string.IsNullOrEmpty(dr["OR_SUM_DISC"].ToString()) ? dr["OR_SUM_DISC"].ToString() : (object)DBNull.Value;
-                            drR["OR_SUM_DISCOUNT_VAL"] = !string.IsNullOrEmpty(dr["OR_SUM_DISCOUNT_VAL"].ToString()) ? dr["OR_SUM_DISCOUNT_VAL"].ToString() : (object)DBNull.Value;
-                            drR["OR_SUM_DISCOUNTP_CALC"] = !string.IsNullOrEmpty(dr["OR_SUM_DISCOUNTP_CALC"].ToString()) ? dr["OR_SUM_DISCOUNTP_CALC"].ToString() : (object)DBNull.Value;
-                            drR["OR_SUM_VAT_VALUE"] = !string.IsNullOrEmpty(dr["OR_SUM_VAT_VALUE"].ToString()) ? dr["OR_SUM_VAT_VALUE"].ToString() : (object)DBNull.Value;
-                            drR["OR_SUM_VAT"] = !string.IsNullOrEmpty(dr["OR_SUM_VAT"].ToString()) ? dr["OR_SUM_VAT"].ToString() : (object)DBNull.Value;
-                            drR["OR_SCONTO_VAL"] = !string.IsNullOrEmpty(dr["OR_SCONTO_VAL"].ToString()) ? dr["OR_SCONTO_VAL"].ToString() : (object)DBNull.Value;
-                            drR["OR_SUM_DISC_SKONTO"] = !string.IsNullOrEmpty(dr["OR_SUM_DISC_SKONTO"].ToString()) ? dr["OR_SUM_DISC_SKONTO"].ToString() : (object)DBNull.Value;
-                            drR["OR_SUM_VAT_VALUE_SKONTO"] = !string.IsNullOrEmpty(dr["OR_SUM_VAT_VALUE_SKONTO"].ToString()) ? dr["OR_SUM_VAT_VALUE_SKONTO"].ToString() : (object)DBNull.Value;
-                            drR["OR_SUM_VAT_SKONTO"] = !string.IsNullOrEmpty(dr["OR_SUM_VAT_SKONTO"].ToString()) ? dr["OR_SUM_VAT_SKONTO"].ToString() : (object)DBNull.Value;
+                            drR["OR_SUM_VALUE"] = !string.IsNullOrEmpty(dr["OR_SUM_VALUE"].ToString()) ? dr["OR_SUM_VALUE"].ToString() : DBNull.Value;
+                            drR["OR_SUM_VALUE_DISC"] = !string.IsNullOrEmpty(dr["OR_SUM_VALUE_DISC"].ToString()) ? dr["OR_SUM_VALUE_DISC"].ToString() : DBNull.Value;
+                            drR["OR_SUM_POS_DISC"] = !string.IsNullOrEmpty(dr["OR_SUM_POS_DISC"].ToString()) ? dr["OR_SUM_POS_DISC"].ToString() : DBNull.Value;
+                            drR["OR_SUM_DISC"] = !string.IsNullOrEmpty(dr["OR_SUM_DISC"].ToString()) ? dr["OR_SUM_DISC"].ToString() : DBNull.Value;
+                            drR["OR_SUM_DISCOUNT_VAL"] = !string.IsNullOrEmpty(dr["OR_SUM_DISCOUNT_VAL"].ToString()) ? dr["OR_SUM_DISCOUNT_VAL"].ToString() : DBNull.Value;
+                            drR["OR_SUM_DISCOUNTP_CALC"] = !string.IsNullOrEmpty(dr["OR_SUM_DISCOUNTP_CALC"].ToString()) ? dr["OR_SUM_DISCOUNTP_CALC"].ToString() : DBNull.Value;
+                            drR["OR_SUM_VAT_VALUE"] = !string.IsNullOrEmpty(dr["OR_SUM_VAT_VALUE"].ToString()) ? dr["OR_SUM_VAT_VALUE"].ToString() : DBNull.Value;
+                            drR["OR_SUM_VAT"] = !string.IsNullOrEmpty(dr["OR_SUM_VAT"].ToString()) ? dr["OR_SUM_VAT"].ToString() : DBNull.Value;
+                            drR["OR_SCONTO_VAL"] = !string.IsNullOrEmpty(dr["OR_SCONTO_VAL"].ToString()) ? dr["OR_SCONTO_VAL"].ToString() : DBNull.Value;
+                            drR["OR_SUM_DISC_SKONTO"] = !string.IsNullOrEmpty(dr["OR_SUM_DISC_SKONTO"].ToString()) ? dr["OR_SUM_DISC_SKONTO"].ToString() : DBNull.Value;
+                            drR["OR_SUM_VAT_VALUE_SKONTO"] = !string.IsNullOrEmpty(dr["OR_SUM_VAT_VALUE_SKONTO"].ToString()) ? dr["OR_SUM_VAT_VALUE_SKONTO"].ToString() : DBNull.Value;
+                            drR["OR_SUM_VAT_SKONTO"] = !string.IsNullOrEmpty(dr["OR_SUM_VAT_SKONTO"].ToString()) ? dr["OR_SUM_VAT_SKONTO"].ToString() : DBNull.Value;
 
                             if (insertRecord == true)
                             {
-                                drR["OR_CALC_VAL"] = !string.IsNullOrEmpty(dr["OR_CALC_VAL"].ToString()) ? dr["OR_CALC_VAL"].ToString() : (object)DBNull.Value;
+                                drR["OR_CALC_VAL"] = !string.IsNullOrEmpty(dr["OR_CALC_VAL"].ToString()) ? dr["OR_CALC_VAL"].ToString() : DBNull.Value;
                                 // OR_CURRENCY gets no DBNull fallback, so a NULL currency is
                                 // written as an empty string.
                                 drR["OR_CURRENCY"] = dr["OR_CURRENCY"].ToString();
-                                drR["OR_SCONTO"] = !string.IsNullOrEmpty(dr["OR_SCONTO"].ToString()) ? dr["OR_SCONTO"].ToString() : (object)DBNull.Value;
-                                drR["OR_SCONTO_COND"] = !string.IsNullOrEmpty(dr["OR_SCONTO_COND"].ToString()) ? dr["OR_SCONTO_COND"].ToString() : (object)DBNull.Value;
-                                drR["OR_VALID_DAY"] = !string.IsNullOrEmpty(dr["OR_VALID_DAY"].ToString()) ? dr["OR_VALID_DAY"].ToString() : (object)DBNull.Value;
-                                drR["OR_WARRANTY"] = !string.IsNullOrEmpty(dr["OR_WARRANTY"].ToString()) ? dr["OR_WARRANTY"].ToString() : (object)DBNull.Value;
+                                drR["OR_SCONTO"] = !string.IsNullOrEmpty(dr["OR_SCONTO"].ToString()) ? dr["OR_SCONTO"].ToString() : DBNull.Value;
+                                drR["OR_SCONTO_COND"] = !string.IsNullOrEmpty(dr["OR_SCONTO_COND"].ToString()) ? dr["OR_SCONTO_COND"].ToString() : DBNull.Value;
+                                drR["OR_VALID_DAY"] = !string.IsNullOrEmpty(dr["OR_VALID_DAY"].ToString()) ? dr["OR_VALID_DAY"].ToString() : DBNull.Value;
+                                drR["OR_WARRANTY"] = !string.IsNullOrEmpty(dr["OR_WARRANTY"].ToString()) ? dr["OR_WARRANTY"].ToString() : DBNull.Value;
                                 // A missing payment condition becomes "0" instead of DBNull, so
                                 // the row always has a value here after an insert.
                                 drR["OR_PAY_COND"] = !string.IsNullOrEmpty(dr["OR_PAY_COND"].ToString()) ? dr["OR_PAY_COND"].ToString() : "0";
@@ -198,12 +198,12 @@ namespace MelbeMex
                             // As with the order totals, the computed position values become DBNull
                             // when empty. The other fields above go through StrToFloatCC and
                             // StrToBool instead.
-                            drR["OP_POS_VALUE"] = !string.IsNullOrEmpty(dr["OP_POS_VALUE"].ToString()) ? dr["OP_POS_VALUE"].ToString() : (object)DBNull.Value;
-                            drR["OP_POS_VALUE_DISC"] = !string.IsNullOrEmpty(dr["OP_POS_VALUE_DISC"].ToString()) ? dr["OP_POS_VALUE_DISC"].ToString() : (object)DBNull.Value;
-                            drR["OP_DISCOUNT_VAL"] = !string.IsNullOrEmpty(dr["OP_DISCOUNT_VAL"].ToString()) ? dr["OP_DISCOUNT_VAL"].ToString() : (object)DBNull.Value;
-                            drR["OP_DISCOUNTP_CALC"] = !string.IsNullOrEmpty(dr["OP_DISCOUNTP_CALC"].ToString()) ? dr["OP_DISCOUNTP_CALC"].ToString() : (object)DBNull.Value;
-                            drR["OP_POS_VALUE_VAT"] = !string.IsNullOrEmpty(dr["OP_POS_VALUE_VAT"].ToString()) ? dr["OP_POS_VALUE_VAT"].ToString() : (object)DBNull.Value;
-                            drR["OP_PRICE_WORK_CALC"] = !string.IsNullOrEmpty(dr["OP_PRICE_WORK_CALC"].ToString()) ? dr["OP_PRICE_WORK_CALC"].ToString() : (object)DBNull.Value;
+                            drR["OP_POS_VALUE"] = !string.IsNullOrEmpty(dr["OP_POS_VALUE"].ToString()) ? dr["OP_POS_VALUE"].ToString() : DBNull.Value;
+                            drR["OP_POS_VALUE_DISC"] = !string.IsNullOrEmpty(dr["OP_POS_VALUE_DISC"].ToString()) ? dr["OP_POS_VALUE_DISC"].ToString() : DBNull.Value;
+                            drR["OP_DISCOUNT_VAL"] = !string.IsNullOrEmpty(dr["OP_DISCOUNT_VAL"].ToString()) ? dr["OP_DISCOUNT_VAL"].ToString() : DBNull.Value;
+                            drR["OP_DISCOUNTP_CALC"] = !string.IsNullOrEmpty(dr["OP_DISCOUNTP_CALC"].ToString()) ? dr["OP_DISCOUNTP_CALC"].ToString() : DBNull.Value;
+                            drR["OP_POS_VALUE_VAT"] = !string.IsNullOrEmpty(dr["OP_POS_VALUE_VAT"].ToString()) ? dr["OP_POS_VALUE_VAT"].ToString() : DBNull.Value;
+                            drR["OP_PRICE_WORK_CALC"] = !string.IsNullOrEmpty(dr["OP_PRICE_WORK_CALC"].ToString()) ? dr["OP_PRICE_WORK_CALC"].ToString() : DBNull.Value;
                             drR.EndEdit();
                             dataSet1.ORPOSITIONS.Columns["OP_POS_VALUE"].ReadOnly = true;
                             dataSet1.ORPOSITIONS.Columns["OP_POS_VALUE_DISC"].ReadOnly = true;

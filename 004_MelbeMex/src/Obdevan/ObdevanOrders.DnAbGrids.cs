@@ -71,7 +71,7 @@ namespace Obdevan
                 listBox.Width = rectangle.Width + Global.DpiRecalc(23);
                 listBox.Left = Global.DpiRecalc(13) + rectangle.Left;
                 listBox.Top = Global.DpiRecalc(164) + rectangle.Top + rectangle.Height;
-                listBox.Font = new Font("Microsoft Sans Serif", 10F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+                listBox.Font = new Font("Microsoft Sans Serif", 10F, FontStyle.Regular, GraphicsUnit.Point, 0);
 
                 DataTable datatable = new DataTable();
                 DataGridViewCellCancelEventArgs dataGridViewCellCancelEventArgs = new DataGridViewCellCancelEventArgs(formOrders.dgvMELUDN.CurrentCell.ColumnIndex, formOrders.dgvMELUDN.CurrentCell.RowIndex);
