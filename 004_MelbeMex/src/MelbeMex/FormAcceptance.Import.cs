@@ -47,7 +47,7 @@ namespace MelbeMex
                         }
 
                         CollectionParametersSql prm = new CollectionParametersSql();
-                        prm.Add(new ParametriSql("MDL_MAT_KEY", string.IsNullOrEmpty(matKey) ? (object)DBNull.Value : matKey));
+                        prm.Add(new ParametriSql("MDL_MAT_KEY", string.IsNullOrEmpty(matKey) ? DBNull.Value : matKey));
                         prm.Add(new ParametriSql("MDL_QTY", line["MDL_QTY"]));
                         prm.Add(new ParametriSql("MDL_DISC1", line["MDL_DISC1"]));
                         prm.Add(new ParametriSql("MDL_DISC2", line["MDL_DISC2"]));

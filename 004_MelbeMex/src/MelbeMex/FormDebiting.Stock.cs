@@ -78,7 +78,7 @@ namespace MelbeMex
                 foreach (DataGridViewRow row in rows)
                 {
                     double qty = stock[row.Cells["MDL_MAT_KEY"].Value.ToString()];
-                    row.Cells["MST_QTY"].Value = qty < 0 ? (object)"N/A" : qty;
+                    row.Cells["MST_QTY"].Value = qty < 0 ? "N/A" : qty;
                 }
             }
             catch (SystemException ex)

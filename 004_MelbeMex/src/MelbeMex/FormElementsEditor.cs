@@ -443,7 +443,7 @@ namespace MelbeMex
                                 // The stored value goes through Int16 before it is used as the
                                 // key; a value outside the short range, or a key not in the map,
                                 // falls into the catch and shows blank.
-                                e.Value = ProductionType[(int) Convert.ToInt16(e.Value)];
+                                e.Value = ProductionType[Convert.ToInt16(e.Value)];
                             }
                             catch
                             {

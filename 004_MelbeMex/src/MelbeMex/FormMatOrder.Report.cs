@@ -282,7 +282,7 @@ namespace MelbeMex
                 // before it is registered.
                 if (Error) return false;
 
-                report1.RegisterData((DataTable)dtMatOrderDet, "MatOrderData");
+                report1.RegisterData(dtMatOrderDet, "MatOrderData");
                 report1.GetDataSource("MatOrderData").Enabled = true;
 
                 DataTable dtTmp;
@@ -290,7 +290,7 @@ namespace MelbeMex
                 dtTmp = PrintMaterials.GetCompanyData(ref Error);
                 if (Error) return false;
 
-                report1.RegisterData((DataTable)dtTmp, "CompanyData");
+                report1.RegisterData(dtTmp, "CompanyData");
                 report1.GetDataSource("CompanyData").Enabled = true;
 
                 // The report reads its heading from a one-row table with a single REPORT_NAME
@@ -304,7 +304,7 @@ namespace MelbeMex
 
                 dtTitle.Rows.Add(drTitle);
 
-                report1.RegisterData((DataTable)dtTitle, "Title");
+                report1.RegisterData(dtTitle, "Title");
                 report1.GetDataSource("Title").Enabled = true;
 
 

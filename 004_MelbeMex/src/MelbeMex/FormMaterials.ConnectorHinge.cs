@@ -391,7 +391,7 @@ namespace MelbeMex
                         Key.sKey = row["MAT_KEY"].ToString();
                     }
 
-                    DataGridViewRow dataGridViewRow = (DataGridViewRow)dgvHingeKpnData.Rows[dgvHingeKpnData.CurrentCell.RowIndex];
+                    DataGridViewRow dataGridViewRow = dgvHingeKpnData.Rows[dgvHingeKpnData.CurrentCell.RowIndex];
 
                     CellValue2.Value2 = Convert.ToString(dataGridViewRow.Cells["KpnDataMatHinge"].Value);
 
@@ -488,7 +488,7 @@ namespace MelbeMex
                         Key.sKey = row["MAT_KEY"].ToString();
                     }
 
-                    DataGridViewRow dataGridViewRow = (DataGridViewRow)dgvHingeKpnData.Rows[dgvHingeKpnData.CurrentCell.RowIndex];
+                    DataGridViewRow dataGridViewRow = dgvHingeKpnData.Rows[dgvHingeKpnData.CurrentCell.RowIndex];
 
                     CellValue2.Value2 = Convert.ToString(dataGridViewRow.Cells["KpnDataMatPlate"].Value);
 

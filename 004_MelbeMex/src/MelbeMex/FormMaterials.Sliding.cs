@@ -376,7 +376,7 @@ namespace MelbeMex
 			try {
 				// Loads the sliding-door holes and MTSX file name for the material. The parameter
 				// rows are read separately below.
-				materialSlidingDoor = new MaterialSlidingDoor(matKey, (FbConnection)null, (string)null, 0);
+				materialSlidingDoor = new MaterialSlidingDoor(matKey, null, null, 0);
 				dgvSlidingHoles.DataSource = materialSlidingDoor.Holes;
 
 				dgvSlidingHoles.Columns.Cast<DataGridViewColumn>().ToList().ForEach(f => f.SortMode = DataGridViewColumnSortMode.NotSortable);

@@ -28,7 +28,7 @@ namespace MelbeMex
                 for (int i = 0; i < columns.Length && i < values.Length; i++)
                 {
                     if (string.IsNullOrEmpty(columns[i]) || !table.Columns.Contains(columns[i])) continue;
-                    newRow[columns[i]] = values[i] == "EmptyField" || values[i] == string.Empty ? (object)DBNull.Value : values[i];
+                    newRow[columns[i]] = values[i] == "EmptyField" || values[i] == string.Empty ? DBNull.Value : values[i];
                 }
                 newRow[keyColumn] = key;
                 table.Rows.Add(newRow);

@@ -54,7 +54,7 @@ namespace MelbeMex
             if (string.IsNullOrEmpty(ind)) ind = "0";
             // Convert.ToInt16 throws OverflowException for ids above 32767. That exception derives
             // from SystemException, so the Selected handlers catch it and show it.
-            tabPage.TabIndex = (int)Convert.ToInt16(ind);
+            tabPage.TabIndex = Convert.ToInt16(ind);
             return tabPage;
         }
 

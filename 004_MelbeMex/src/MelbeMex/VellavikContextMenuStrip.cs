@@ -58,7 +58,7 @@ namespace MelbeMex
                 var row = item as DataRowView;
                 if (row == null)
                     continue;
-                row[field] = string.IsNullOrEmpty(textBox.Text) ? (object)DBNull.Value : textBox.Text;
+                row[field] = string.IsNullOrEmpty(textBox.Text) ? DBNull.Value : textBox.Text;
                 row.EndEdit();
             }
         }
