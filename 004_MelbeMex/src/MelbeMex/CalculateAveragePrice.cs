@@ -79,7 +79,7 @@ namespace MelbeMex
                                 " FROM MATERIALDOC " +
                                 " INNER JOIN MATERIALDOCLINE ON MATERIALDOCLINE.MDL_MD_ID = MATERIALDOC.MD_ID " +
                                 " WHERE MATERIALDOC.MD_TYPE IN (" + (int)MaterialCommerce.MdTypes.InitState + "," + (int)MaterialCommerce.MdTypes.Acceptance + "," + (int)MaterialCommerce.MdTypes.Debiting +") AND " +
-                                " cast(MATERIALDOC.MD_DATE as date) <= '" + (Convert.ToDateTime(((DataRowView)currentHeader)["MD_DATE"])).ToString("dd.MM.yyyy") + "' AND " +
+                                " cast(MATERIALDOC.MD_DATE as date) <= '" + (Convert.ToDateTime(currentHeader["MD_DATE"])).ToString("dd.MM.yyyy") + "' AND " +
                                 "MATERIALDOCLINE.MDL_MAT_KEY = @MAT_KEY " +
                                 " ORDER BY MD_DATE, MD_TYPE, MD_KEY",
                                 conn);

@@ -870,7 +870,7 @@ namespace MelbeMex
 
         foreach (string mac in list)
         {
-          string macSlo = (string)mac;
+          string macSlo = mac;
           string macHrv = String.Empty;
           string macGer = String.Empty;
           string macEng = String.Empty;

@@ -96,7 +96,7 @@ namespace MelbeMex
 
                                                         // The parameter name must match "@IMG_BLOB", the one
                                                         // built into insertCmdValues.
-                                                        localCommand.Parameters.Add("@IMG_BLOB", FbDbType.Binary).Value = (byte[])data;                                                        
+                                                        localCommand.Parameters.Add("@IMG_BLOB", FbDbType.Binary).Value = data;                                                        
                                                     }
                                                     else
                                                     {

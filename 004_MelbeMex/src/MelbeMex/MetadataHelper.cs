@@ -397,7 +397,7 @@ namespace MelbeMex
                                     }
                                     finally
                                     {
-                                        if (command2 != null) ((IDisposable)command2).Dispose();
+                                        if (command2 != null) command2.Dispose();
                                     }
 
                                     formProgress.progressBar1.Value += 1;
@@ -1002,7 +1002,7 @@ namespace MelbeMex
             }
             finally
             {
-                if (command != null) ((IDisposable)command).Dispose();
+                if (command != null) command.Dispose();
             }
         }
 

@@ -105,7 +105,7 @@ namespace MelbeMex
 
 				// Truncated to fit the 100-character MAT_DESC and MS_MAT_DESC parameters.
 				string matSearch = product.ProductName.Truncate(100);
-				string matUnit = (string) product.BaseUnitLabel.ToUpper();
+				string matUnit = product.BaseUnitLabel.ToUpper();
 				double price = 0d;
 				// Price stays 0 when the product has no recommended retail price.
 				if ((product.Rrp != null) && (product.Rrp.PriceValue != null) && (product.Rrp.PriceValue.Count > 0))

@@ -90,7 +90,7 @@ namespace MelbeMex
                 var q = this.Where(f => f.Name == name).FirstOrDefault();
                 if (q != null)
                 {
-                    return (DBfield)q;
+                    return q;
                 }
                 return new DBfield();
             }

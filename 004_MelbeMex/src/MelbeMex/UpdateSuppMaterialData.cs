@@ -294,7 +294,7 @@ namespace MelbeMex
                                             // A field goes into SET only when a parameter of that
                                             // name really exists. A mapping that produced no value
                                             // is left out.
-                                            if (((FbParameterCollection)(command2.Parameters)).Contains(FieldName))
+                                            if (command2.Parameters.Contains(FieldName))
                                             {
 
                                                 if (string.IsNullOrEmpty(valueUpdateMaterials))
@@ -313,7 +313,7 @@ namespace MelbeMex
                                             {
                                                 if (calcPrice)
                                                 {
-                                                    if (((FbParameterCollection)(command2.Parameters)).Contains("MAT_WEIGHT"))
+                                                    if (command2.Parameters.Contains("MAT_WEIGHT"))
                                                     {
                                                         // Weight per centner becomes weight per unit,
                                                         // rounded to 3 decimals. For example, 1250 becomes
@@ -678,7 +678,7 @@ namespace MelbeMex
                                             {
                                                 if (calcPrice)
                                                 {
-                                                    if (((FbParameterCollection)(command.Parameters)).Contains("MAT_WEIGHT"))
+                                                    if (command.Parameters.Contains("MAT_WEIGHT"))
                                                     {
                                                         command.Parameters["MAT_WEIGHT"].Value = Math.Round(MtConvert.StrToFloatCC(command.Parameters["MAT_WEIGHT"].Value.ToString()) / 100, 3);
                                                     }
@@ -906,7 +906,7 @@ namespace MelbeMex
                             row["MS_MAT_DESC"] = reader["MS_MAT_DESC"].ToString();
                             row["MS_PRICE"] = MtConvert.StrToFloatCC(reader["MS_PRICE"].ToString());
                             row["MS_PRICE_CALC"] = MtConvert.StrToFloatCC(reader["MS_PRICE_CALC"].ToString());
-                            row["MS_DATE"] = reader["MS_DATE"] == DBNull.Value ? (object)DBNull.Value : Convert.ToDateTime(reader["MS_DATE"].ToString());
+                            row["MS_DATE"] = reader["MS_DATE"] == DBNull.Value ? DBNull.Value : Convert.ToDateTime(reader["MS_DATE"].ToString());
                             row["MS_DISCOUNT"] = MtConvert.StrToFloatCC(reader["MS_DISCOUNT"].ToString());
                             row["MS_DISCOUNT_2"] = MtConvert.StrToFloatCC(reader["MS_DISCOUNT_2"].ToString());
                             row["MS_DISCOUNT_3"] = MtConvert.StrToFloatCC(reader["MS_DISCOUNT_3"].ToString());

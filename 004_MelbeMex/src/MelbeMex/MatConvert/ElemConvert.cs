@@ -62,7 +62,7 @@ namespace MelbeMex.MatConvert
       ElemArt elemArt = new ElemArt(dataPath);
       // Category indexes continue after the existing top-level categories. With 4 already present,
       // the first imported category gets EA_IDX 5.
-      int categoryIdx = Data.Count("ELEMART", (FbConnection) null, "EA_PAR_ID = -1") + 1;
+      int categoryIdx = Data.Count("ELEMART", null, "EA_PAR_ID = -1") + 1;
       if (convertElemArt)
       {
         List<string> columns = new List<string>();

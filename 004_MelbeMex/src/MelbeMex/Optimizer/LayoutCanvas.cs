@@ -405,7 +405,7 @@ namespace MelbeMex.Optimizer
             else
                 dFormat.LineAlignment = StringAlignment.Near;
 
-            canvas.DrawString(drawString, dFont, drawBrush, (float)x, (float)y, dFormat);
+            canvas.DrawString(drawString, dFont, drawBrush, x, y, dFormat);
 
             if (vertical)
             {
