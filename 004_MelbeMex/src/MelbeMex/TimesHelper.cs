@@ -140,7 +140,7 @@ namespace MelbeMex
                             // Maps Sunday from 0 to 7, so Monday–Saturday stay 1–6 and match
                             // DayOfWeek. Saturday is therefore compared against 6, and "less than
                             // Saturday" means Monday to Friday.
-                            weekday = castDate.DayOfWeek == 0 ? 7 : (int)castDate.DayOfWeek;
+                            weekday = castDate.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)castDate.DayOfWeek;
 
                             var IsHolDate = IsHoliday(HolidayList, castDate);
 
@@ -408,7 +408,7 @@ namespace MelbeMex
                                 estimated = 0;
                                 for (var rdDate = dateFrom; rdDate <= dateTo; rdDate = rdDate.AddDays(1))
                                 {
-                                    var weekDay = rdDate.DayOfWeek == 0 ? 7 : (int)rdDate.DayOfWeek;
+                                    var weekDay = rdDate.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)rdDate.DayOfWeek;
                                     if (weekDay < (int)DayOfWeek.Saturday)
                                     {
                                         estimated += CalculateEstimated(rdDate, t_work, t_sch);
@@ -439,7 +439,7 @@ namespace MelbeMex
                             {
                                 for (var reportDate = dtpFrom; reportDate <= dtpTo; reportDate = reportDate.AddDays(1))
                                 {
-                                    weekday = reportDate.DayOfWeek == 0 ? 7 : (int)reportDate.DayOfWeek;
+                                    weekday = reportDate.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)reportDate.DayOfWeek;
                                     estimated = 0;
                                     if (weekday < (int)DayOfWeek.Saturday) estimated = 8;
                                     // Add an empty record if none exists for the day.
