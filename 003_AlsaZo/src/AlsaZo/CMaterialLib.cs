@@ -125,7 +125,7 @@ namespace AlsaZo
             }
             // The pointer from Module1.xi is deleted only after the native call has finished with
             // it.
-            Module1.delete((void*)fnamePtr);
+            Module1.delete(fnamePtr);
             return result != 0;
         }
 
@@ -144,8 +144,8 @@ namespace AlsaZo
             {
                 result = 1;
             }
-            Module1.delete((void*)fnamePtr);
-            Module1.delete((void*)imgfilePtr);
+            Module1.delete(fnamePtr);
+            Module1.delete(imgfilePtr);
             return result != 0;
         }
 
@@ -166,9 +166,9 @@ namespace AlsaZo
             {
                 result = 1;
             }
-            Module1.delete((void*)fnamePtr);
-            Module1.delete((void*)imgfilePtr);
-            Module1.delete((void*)idPtr);
+            Module1.delete(fnamePtr);
+            Module1.delete(imgfilePtr);
+            Module1.delete(idPtr);
             return result != 0;
         }
 

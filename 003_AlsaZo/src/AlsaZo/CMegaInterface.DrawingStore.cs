@@ -463,7 +463,7 @@ namespace AlsaZo
 				CPolyPt a = ppt[i - 1], b = ppt[i];
 				if (a.IsJump() || b.IsJump()) continue;
 				CExplEnt data = new CExplEnt();
-				data.ent = b.mpd == 0.0 ? (CMegaEntity)new CMegaLine(a.pnt, b.pnt) : ArcOf(a.pnt, b.pnt, b.mpd);
+				data.ent = b.mpd == 0.0 ? new CMegaLine(a.pnt, b.pnt) : ArcOf(a.pnt, b.pnt, b.mpd);
 				if (func(data, objPara) == CB_Return.BreakLoop) break;
 			}
 		}

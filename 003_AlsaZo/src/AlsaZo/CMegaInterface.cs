@@ -240,7 +240,7 @@ namespace AlsaZo
 		public uint CreateEntity(CMegaEntity ent, uint idPrev)
 		{
 			// On success the id of the new entity is returned; 0 means the creation failed.
-			return (ent.CreateEntity(idPrev) ? ent.id : (uint)0);
+			return (ent.CreateEntity(idPrev) ? ent.id : 0);
 		}
 
 		// Funktion	:	Makro-Befehl vom C# ab das MegaCAD ausführen (mit Rückgabewert).
@@ -380,7 +380,7 @@ namespace AlsaZo
 		public uint ExChangeEntity(CMegaEntity ent, CMat44 ecs)
 		{
 			// On success the id of the entity itself is returned; 0 means the exchange failed.
-			return (ent.ExChangeEntityApplyTransform(ecs) ? ent.id : (uint)0);
+			return (ent.ExChangeEntityApplyTransform(ecs) ? ent.id : 0);
 		}
 		
 		// Funktion  :   Initialisiert die Objektselektionsroutine
@@ -525,7 +525,7 @@ namespace AlsaZo
 			unsafe
 			{
 				// A null list is passed on as handle 0.
-				rv = Module1.LG_Replace((uint)((hLayList == null) ? 0 : hLayList.lst), hGrp, (ushort)edit);
+				rv = Module1.LG_Replace((hLayList == null) ? 0 : hLayList.lst, hGrp, (ushort)edit);
 			}
 			GC.KeepAlive(this);
 			return ((rv == 0) ? false : true);
@@ -1615,7 +1615,7 @@ namespace AlsaZo
 				// The first call passes a null buffer and zero length only to learn the needed
 				// length in UTF-16 characters; a result of zero or less returns null without
 				// allocating.
-				int needlen = Module1.GetMegaVersionInfo((uint)key, (char*)0, (uint)0);
+				int needlen = Module1.GetMegaVersionInfo((uint)key, (char*)0, 0);
 				if(needlen > 0)
 				{
 					// The allocation is needlen*2 bytes because each UTF-16 character takes two

@@ -20,7 +20,7 @@ namespace AlsaZo
         /// </summary>
         public static void SetEid(this CApplicationData appl, uint eid, uint flag = 0, uint eid2 = 0)
         {
-            appl.L1 = flag | (eid << 3) | (eid2 << 13) | (uint)0x80000000;
+            appl.L1 = flag | (eid << 3) | (eid2 << 13) | 0x80000000;
         }
 
         public static uint GetEid(this CApplicationData appl)

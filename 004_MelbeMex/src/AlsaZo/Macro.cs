@@ -215,7 +215,7 @@ namespace AlsaZo
 
             if (eid != 0)
             {
-                mac.appl.id = (ushort) 1;
+                mac.appl.id = 1;
                 mac.appl.SetEid(eid, flag);
             }
 
@@ -228,7 +228,7 @@ namespace AlsaZo
             var endMacro = new CMegaEndMac();
             if (eid != 0)
             {
-                endMacro.appl.id = (ushort) 1;
+                endMacro.appl.id = 1;
                 endMacro.appl.SetEid(eid, flag);
             }
 
@@ -1107,7 +1107,7 @@ namespace AlsaZo
             if (cnt <= 0)
                 return null;
             cnt += 1;
-            uint[] ids = Megacad.Call.GetLastValidIDs((uint) cnt, default(MegaType));
+            uint[] ids = Megacad.Call.GetLastValidIDs(cnt, default(MegaType));
             var ents = ids.Select(id => Megacad.Call.GetEntity(id)).Reverse().ToArray();
             Megacad.Call.DeleteMacro(ents[0].id);
 
