@@ -89,7 +89,7 @@ namespace Cnc3D
         {
             foreach (var o in pPlane.Kontura.Items)
             {
-                if ((MegaType)o.type == MegaType.MD_ELIP)
+                if (o.type == MegaType.MD_ELIP)
                 {
                     if (centre1 == o.PntCenter)
                     {

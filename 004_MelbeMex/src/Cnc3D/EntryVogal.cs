@@ -85,8 +85,8 @@ namespace Cnc3D
           {
             lin.pntStart.y = lin.pntStart.y + ydiff;
           }
-          ((CMegaEntity)lin).attr.AssignFrom(ent.attr);
-          ((CMegaEntity)lin).CreateEntity();
+          lin.attr.AssignFrom(ent.attr);
+          lin.CreateEntity();
           ent.Delete();
           break;
         case AlsaZo.MegaType.CIRCLE_ARC:
@@ -125,8 +125,8 @@ namespace Cnc3D
               break;
             }
           }
-          ((CMegaEntity)arc).attr.AssignFrom(ent.attr);
-          ((CMegaEntity)arc).CreateEntity();
+          arc.attr.AssignFrom(ent.attr);
+          arc.CreateEntity();
           ent.Delete();
           break;
         default:

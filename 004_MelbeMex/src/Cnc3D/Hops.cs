@@ -957,7 +957,7 @@ namespace Cnc3D {
                 if (cncSettings.SlotScoring > 0) {
                     // A clone is scored so that limiting the scoring cut does not shorten the main
                     // cut.
-                    MtcZaga pStranScor = (MtcZaga)pStran.Clone();
+                    MtcZaga pStranScor = pStran.Clone();
 
                     if (mode_s == 1) pStranScor.LimitStart(pSaw.Dia);
                     if (mode_e == 1) pStranScor.LimitEnd(pSaw.Dia);

@@ -50,7 +50,7 @@ namespace Cnc3D {
                 MtcHole h;
 
                 for( int i = 0; i < pListHoles.Count; i++ ) {
-                    h = (MtcHole)pListHoles[i];
+                    h = pListHoles[i];
 
                     // Universal holes keep their input order. The first non-directional hole
                     // starts the list, and later ones go in through FindIndex next to matching
@@ -125,7 +125,7 @@ namespace Cnc3D {
             bool pStartFound = false;
 
             for( int i = 0; i < pSortedHoles.Count; i++ ) {
-                pH = (MtcHole)pSortedHoles[i];
+                pH = pSortedHoles[i];
 
                 if( pHole.dia == 5 || pHole.dia == 3 ||
                          ( pHole.dia == 8 && ( pHole.hor_dir == HorDirs.YP || pHole.hor_dir == HorDirs.YM ) ) ) {
@@ -171,10 +171,10 @@ namespace Cnc3D {
             int rep = 1;
 
             for( int i = 0; i < pSortedHoles.Count; i++ ) {
-                p1 = (MtcHole)pSortedHoles[i];
+                p1 = pSortedHoles[i];
                 if (p1.type != MtcHoleTypes.Universal){
                     if( i < pSortedHoles.Count - 1 ) {
-                        p2 = (MtcHole)pSortedHoles[i + 1];
+                        p2 = pSortedHoles[i + 1];
 
                         dx1 = ( p2.xm - p1.xm ) / rep;
                         dy1 = ( p2.ym - p1.ym ) / rep;

@@ -296,7 +296,7 @@ namespace Cnc3D
 		}
 		public void GetMCdata(CMegaEntity entSegment)
 		{
-			type=(MegaType)entSegment.type;
+			type=entSegment.type;
 			if(type==MegaType.LINE)
 			{
 				var megaLine=entSegment as CMegaLine;
