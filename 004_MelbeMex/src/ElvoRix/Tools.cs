@@ -243,7 +243,7 @@ namespace ElvoRix
 
 
                 foreach (var ent in ents)
-                    Megacad.Call.DrawInvID(ent.id, 1, Color.Red, (short)5);
+                    Megacad.Call.DrawInvID(ent.id, 1, Color.Red, 5);
 
                 Megacad.Redraw();
 

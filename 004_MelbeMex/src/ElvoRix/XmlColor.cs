@@ -85,7 +85,7 @@ namespace ElvoRix
         {
             // Rebuilding from the components drops any named-colour identity, so equality tests
             // later compare plain ARGB values.
-            Col = System.Drawing.Color.FromArgb((int)c.A, (int)c.R, (int)c.G, (int)c.B);
+            Col = System.Drawing.Color.FromArgb(c.A, c.R, c.G, c.B);
         }
 
         /// <summary>

@@ -36,7 +36,7 @@ namespace ElvoRix.MTpro
         void SetVIP()
         {
             vip = 0;
-            NodeObject node = dcn == null ? (NodeObject)dcnm : dcn;
+            NodeObject node = dcn == null ? dcnm : dcn;
             if (node == null) return;
             var pVip = node.Parameters.FirstOrDefault(p => p.Name == "VIP") as ParFloat;
             if (pVip == null) return;
@@ -711,13 +711,13 @@ namespace ElvoRix.MTpro
                     driveLeft.MoveRelDir(h, 0, 1, 0);
                     CMegaObj3D dH = Obj3D.CreateCylinder(hDep, (hDia / 2), driveLeft);
                     SetAttributes(dH.attr);
-                   dH.appl.id = (ushort)(1);
+                   dH.appl.id = 1;
                    dH.appl.SetEid(eid,1,0);
                     dH.CreateAndDispose(Macro3D.FindLastId(mac.id));
                     driveRight.MoveRelDir(h, 0, 1, 0);
                     CMegaObj3D dH1 = Obj3D.CreateCylinder(hDep, (hDia / 2), driveRight);
                     SetAttributes(dH1.attr);
-                   dH1.appl.id = (ushort)(1);
+                   dH1.appl.id = 1;
                    dH1.appl.SetEid(eid,1,0);
                     dH1.CreateAndDispose(Macro3D.FindLastId(mac.id));
                 }
@@ -730,13 +730,13 @@ namespace ElvoRix.MTpro
                         drive2Left.MoveRelDir(h, 0, 1, 0);
                         CMegaObj3D dH = Obj3D.CreateCylinder(hDep, (hDia / 2), drive2Left);
                         SetAttributes(dH.attr);
-                        dH.appl.id = (ushort)(1);
+                        dH.appl.id = 1;
                         dH.appl.SetEid(eid,1,0);
                         dH.CreateAndDispose(Macro3D.FindLastId(mac.id));
                         drive2Right.MoveRelDir(h, 0, 1, 0);
                         CMegaObj3D dH1 = Obj3D.CreateCylinder(hDep, (hDia / 2), drive2Right);
                         SetAttributes(dH1.attr);
-                        dH1.appl.id = (ushort)(1);
+                        dH1.appl.id = 1;
                         dH1.appl.SetEid(eid,1,0);
                         dH1.CreateAndDispose(Macro3D.FindLastId(mac.id));
                     }
@@ -793,13 +793,13 @@ namespace ElvoRix.MTpro
                         driveLeft.Move(0, 0, hOffsetZ);
                         CMegaObj3D dH = Obj3D.CreateCylinder(hDep, (hDia / 2), driveLeft);
                         SetAttributes(dH.attr);
-                        dH.appl.id = (ushort)(1);
+                        dH.appl.id = 1;
                         dH.appl.SetEid(eid, 1, 0);
                         dH.CreateAndDispose(Macro3D.FindLastId(mac.id));
                         driveRight.Move(0, 0, hOffsetZ);
                         CMegaObj3D dH1 = Obj3D.CreateCylinder(hDep, (hDia / 2), driveRight);
                         SetAttributes(dH1.attr);
-                        dH1.appl.id = (ushort)(1);
+                        dH1.appl.id = 1;
                         dH1.appl.SetEid(eid, 1, 0);
                         dH1.CreateAndDispose(Macro3D.FindLastId(mac.id));
                     }
@@ -828,13 +828,13 @@ namespace ElvoRix.MTpro
                         driveLeft.Move(0, 0, hOffsetZ);
                         CMegaObj3D dH = Obj3D.CreateCylinder(hole1Vertical, (hDia / 2), driveLeft);
                         SetAttributes(dH.attr);
-                        dH.appl.id = (ushort)(1);
+                        dH.appl.id = 1;
                         dH.appl.SetEid(eid,1,0);
                         dH.CreateAndDispose(Macro3D.FindLastId(mac.id));
                         driveRight.Move(0, 0, hOffsetZ);
                         CMegaObj3D dH1 = Obj3D.CreateCylinder(hole1Vertical, (hDia / 2), driveRight);
                         SetAttributes(dH1.attr);
-                        dH1.appl.id = (ushort)(1);
+                        dH1.appl.id = 1;
                         dH1.appl.SetEid(eid,1,0);
                         dH1.CreateAndDispose(Macro3D.FindLastId(mac.id));
                     }

@@ -721,7 +721,7 @@ namespace ElvoRix.MTpro
             CRefSets refsOld = Megacad.Call.GetRefinement();
             CRefSets refs = Megacad.Call.GetRefinement();
 
-            refs.reg.nsegmt = (byte)6;
+            refs.reg.nsegmt = 6;
 
             Megacad.Call.SetRefinement(refs);
 
@@ -761,7 +761,7 @@ namespace ElvoRix.MTpro
 
                     CMegaObj3D obj = AlsaZo.Obj3D.CreateCylinder(dep, dia / 2, mat);
                     SetAttributes(obj.attr, GetType());
-                    obj.appl.id = (ushort)1;
+                    obj.appl.id = 1;
                     obj.appl.SetEid(eid);
                     obj.CreateAndDispose(Macro3D.FindLastId(Poz.id));
                 }

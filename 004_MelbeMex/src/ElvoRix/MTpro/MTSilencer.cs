@@ -566,7 +566,7 @@ namespace ElvoRix.MTpro
 			// for restoring at the end, the second is lowered to 6 segments so the drill cylinders
 			// stay coarse.
 			var refPrevMac = Megacad.Call.GetRefinement();
-			refPrevMac.reg.nsegmt = (byte)6;
+			refPrevMac.reg.nsegmt = 6;
 			Megacad.Call.SetRefinement(refPrevMac);
 			var cyl2Del = Obj3D.CreateCylinder(dep, dia / 2.0, ecs);
 			SetAttributes(cyl2Del.attr, GetType(), false);

@@ -106,7 +106,7 @@ namespace ElvoRix.MTpro
                 // nothing is inserted when it has no HoleData1 entries.
                 if (matData == null)
                 {
-                    matData = new MelbeMex.MaterialSlidingDoor(Parameters["Mat"].StringValue, (FbConnection)null, null, 0);
+                    matData = new MelbeMex.MaterialSlidingDoor(Parameters["Mat"].StringValue, null, null, 0);
                     if (matData.HoleData1.Count == 0)
                         return;
                 }

@@ -799,7 +799,7 @@ namespace ElvoRix.MTpro
                 }
             }
             if (Poz == null)
-                return isWithin((CMegaObj3D)null, joint, ring, adf2);
+                return isWithin(null, joint, ring, adf2);
             return isWithin(Poz.GetMegacadObject(Secondary.Eid, null) as CMegaObj3D, joint, ring);
         }
 

@@ -118,7 +118,7 @@ namespace ElvoRix.MTpro
 
                 CMegaEntity ent = Obj3D.CreateCuboid(BasicInfo.Width, BasicInfo.Depth, BasicInfo.Height, mat44);
                 ent.appl.id = 3;
-                ent.appl.L1 = (uint)99;
+                ent.appl.L1 = 99;
                 Items.Add(ent);
                 BasicInfo.DrawGabarit = true;
             }

@@ -84,7 +84,7 @@ namespace ElvoRix.MTpro
             }
             // Only the first character counts, so a name like "AB" advances as "A" would and
             // becomes "B". The result is always a single letter.
-            int i = (int) SectionName[0];
+            int i = SectionName[0];
             i++;
             // 90 and 65 are the char codes of 'Z' and 'A', so "Z" wraps round to "A". Any first
             // character at or above 'Z' also resets to "A".

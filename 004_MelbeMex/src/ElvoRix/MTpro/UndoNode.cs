@@ -578,7 +578,7 @@ namespace ElvoRix.MTpro {
                                     if (exec) {
                                         // Values are recorded with the invariant culture
                                         // (StringValue), so a number is read back the same way.
-                                        p.Value = p is ParFloat ? (object)MtConvert.StrToFloat(parts[2]) : parts[2];
+                                        p.Value = p is ParFloat ? MtConvert.StrToFloat(parts[2]) : parts[2];
                                     }
                                     if (allNodes != null) {
                                         allNodes(p.Parent);
@@ -594,7 +594,7 @@ namespace ElvoRix.MTpro {
                                 GetParameter(root, parts[1], delegate (Parameter p) {
                                     if (exec) {
                                         p.Formula = parts[2];
-                                        p.Value = p is ParFloat ? (object)MtConvert.StrToFloat(parts[3]) : parts[3];
+                                        p.Value = p is ParFloat ? MtConvert.StrToFloat(parts[3]) : parts[3];
                                     }
                                     if (allNodes != null) {
                                         allNodes(p.Parent);
