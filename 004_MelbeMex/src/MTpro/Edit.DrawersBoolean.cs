@@ -137,7 +137,7 @@ namespace MTpro
                             {
                                 // The front must belong to the same macro as the drawer; otherwise
                                 // this pick is dropped and the outer loop asks again.
-                                if (((CMegaEntity)m).id != elem1.MasterMacId)
+                                if (m.id != elem1.MasterMacId)
                                 {
                                     continue;
                                 }

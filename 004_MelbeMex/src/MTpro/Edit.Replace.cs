@@ -377,14 +377,14 @@ namespace MTpro
                     // takes the same place.
                     NodeObject newDrawerNO = mtsx.NodeData.Clone();
                     ( newDrawerNO as DrawerComplexNode ).MatV.Value = matV;
-                    ( newDrawerNO as DrawerComplexNode ).X.Formula = ( drawercm as DrawerComplexNode ).X.Formula;
-                    ( newDrawerNO as DrawerComplexNode ).Y.Formula = ( drawercm as DrawerComplexNode ).Y.Formula;
-                    ( newDrawerNO as DrawerComplexNode ).Z.Formula = ( drawercm as DrawerComplexNode ).Z.Formula;
-                    ( newDrawerNO as DrawerComplexNode ).W.Formula = ( drawercm as DrawerComplexNode ).W.Formula;
-                    ( newDrawerNO as DrawerComplexNode ).D.Formula = ( drawercm as DrawerComplexNode ).D.Formula;
-                    ( newDrawerNO as DrawerComplexNode ).H.Formula = ( drawercm as DrawerComplexNode ).H.Formula;
-                    ( newDrawerNO as DrawerComplexNode ).Info.Formula = ( drawercm as DrawerComplexNode ).Info.Formula;
-                    ( newDrawerNO as DrawerComplexNode ).OfLon.Formula = ( drawercm as DrawerComplexNode ).OfLon.Formula;
+                    ( newDrawerNO as DrawerComplexNode ).X.Formula = drawercm.X.Formula;
+                    ( newDrawerNO as DrawerComplexNode ).Y.Formula = drawercm.Y.Formula;
+                    ( newDrawerNO as DrawerComplexNode ).Z.Formula = drawercm.Z.Formula;
+                    ( newDrawerNO as DrawerComplexNode ).W.Formula = drawercm.W.Formula;
+                    ( newDrawerNO as DrawerComplexNode ).D.Formula = drawercm.D.Formula;
+                    ( newDrawerNO as DrawerComplexNode ).H.Formula = drawercm.H.Formula;
+                    ( newDrawerNO as DrawerComplexNode ).Info.Formula = drawercm.Info.Formula;
+                    ( newDrawerNO as DrawerComplexNode ).OfLon.Formula = drawercm.OfLon.Formula;
 
                     List<uint> delEnts = new List<uint>();
                     // The CAD entities of the old drawer are deleted before its node is removed,

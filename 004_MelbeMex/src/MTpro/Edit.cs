@@ -34,7 +34,7 @@ namespace MTpro
                 MTproMacro from = froms[i];
 
                 Polygon from1 = GetPositionTopDownOutline(from);
-                double[] nnn = ((Geometry)from1).UserData as double[];
+                double[] nnn = from1.UserData as double[];
                 bool changed = false;
                 
                 foreach (MTproMacro item in degrees)
@@ -45,13 +45,13 @@ namespace MTpro
                     }
 
                     Polygon to = GetPositionTopDownOutline(item);
-                    double[] nnn2 = ((Geometry)to).UserData as double[];
+                    double[] nnn2 = to.UserData as double[];
 
                     // The comparison only looks at the target (i == 0). Its top is taken before
                     // the resize: the current top minus the height change. Units found later are
                     // compared at their current top. Example: if the height grows from 720 to 800,
                     // the target now reports a top of z+800, and the unit above sits at z+720.
-                    if (Compare.IsEqual(nnn[1] - (i == 0 ? translate : 0), nnn2[0]) && ((Geometry)from1).Intersection((Geometry)to).Area > 1)
+                    if (Compare.IsEqual(nnn[1] - (i == 0 ? translate : 0), nnn2[0]) && from1.Intersection(to).Area > 1)
                     {
                         froms.Add(item);
                         changed = true;
@@ -75,7 +75,7 @@ namespace MTpro
 
             // The sort orders the units by their bottom height, so the target (the lowest) stays
             // at index 0 and the loop below can skip it.
-            froms.Sort((c1, c2) => (((Geometry)GetPositionTopDownOutline(c1)).UserData as double[])[0].CompareTo((((Geometry)GetPositionTopDownOutline(c2)).UserData as double[])[0]));
+            froms.Sort((c1, c2) => (GetPositionTopDownOutline(c1).UserData as double[])[0].CompareTo((GetPositionTopDownOutline(c2).UserData as double[])[0]));
 
             for (int i = 1; i < froms.Count; i++)
             {
@@ -129,13 +129,13 @@ namespace MTpro
                                 LineString from1 = from.Value;
                                 // This is a quick reject: the left side of the candidate must
                                 // touch the right side of this chain member, within EPS.
-                                if (((Geometry)lineRightItem).Distance((Geometry)from1) > Compare.EPS)
+                                if (lineRightItem.Distance(from1) > Compare.EPS)
                                 {
                                     continue;
                                 }
 
-                                CVector2D v1 = new CVector2D(((Geometry)lineRightItem).Coordinates[0].X, ((Geometry)lineRightItem).Coordinates[0].Y) - new CVector2D(((Geometry)lineRightItem).Coordinates[1].X, ((Geometry)lineRightItem).Coordinates[1].Y); ;
-                                CVector2D v2 = (new CVector2D(((Geometry)from1).Coordinates[0].X, ((Geometry)from1).Coordinates[0].Y) - new CVector2D(((Geometry)from1).Coordinates[1].X, ((Geometry)from1).Coordinates[1].Y));
+                                CVector2D v1 = new CVector2D(lineRightItem.Coordinates[0].X, lineRightItem.Coordinates[0].Y) - new CVector2D(lineRightItem.Coordinates[1].X, lineRightItem.Coordinates[1].Y); ;
+                                CVector2D v2 = (new CVector2D(from1.Coordinates[0].X, from1.Coordinates[0].Y) - new CVector2D(from1.Coordinates[1].X, from1.Coordinates[1].Y));
 
                                 v1 = v1.CreateUnitVector();
                                 v2 = v2.CreateUnitVector();
@@ -146,7 +146,7 @@ namespace MTpro
                                 // shared.
                                 if (v1 == v2 || v1 == -v2)
                                 {
-                                    if (((Geometry)lineRightItem).Buffer(buffer).Intersection(((Geometry)from1).Buffer(buffer)).Area > baseArea * 1.1)
+                                    if (lineRightItem.Buffer(buffer).Intersection(from1.Buffer(buffer)).Area > baseArea * 1.1)
                                     {
                                         find = item;
                                         break;
@@ -479,9 +479,9 @@ namespace MTpro
                         {
                             // Drawing on layer 0xffff with width 5 marks this as temporary preview
                             // geometry. It is undone before the real cut nodes are added.
-                            cutMo.attr.lay = (ushort)0xffff;
+                            cutMo.attr.lay = 0xffff;
                             cutMo.attr.rgb = System.Drawing.Color.Red;
-                            cutMo.attr.wid = (byte)5;
+                            cutMo.attr.wid = 5;
                             cutMo.ecs = cm;
                             cutMo.CreateAndDispose();
                         }
