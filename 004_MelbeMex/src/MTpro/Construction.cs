@@ -1965,7 +1965,7 @@ namespace MTpro
                     CMegaObj3D box = Megacad.Call.CreateCuboid(w, d, h, boxlcs);
                     // Drawn on layer 65535 with a width of 5, so it stands out as a temporary
                     // preview.
-                    box.attr.lay = (ushort)65535;
+                    box.attr.lay = 65535;
                     box.attr.wid = 5;
                     box.attr.rgb = Color.Red;
 
@@ -2250,7 +2250,7 @@ namespace MTpro
                     boxlcs.Move(mac.Position);
 
                     CMegaObj3D box = Megacad.Call.CreateCuboid(w, d, h, boxlcs);
-                    box.attr.lay = (ushort)65535;
+                    box.attr.lay = 65535;
                     box.attr.wid = 5;
                     box.attr.rgb = Color.Red;
 

@@ -416,7 +416,7 @@ namespace MTpro
             {
                 // The formula offsets are written into the element node of the item, which
                 // carries the X, Y and Z parameters of the element.
-                var node = item.Node as ElementNode;
+                var node = item.Node;
                 ExplodeReplaceInNode(node.X, item.Translation.x);
                 ExplodeReplaceInNode(node.Y, item.Translation.y);
                 ExplodeReplaceInNode(node.Z, item.Translation.z);
@@ -477,7 +477,7 @@ namespace MTpro
                             var ecs = item.ecs.Clone();
                             ecs.Move(x, y, z);
                             
-                            OffsetNormal(mac, parent, obj as CMegaObj3D, ecs, raster);
+                            OffsetNormal(mac, parent, obj, ecs, raster);
 
                             item.ExChangeEntityReplaceEcs(ecs);
                         }

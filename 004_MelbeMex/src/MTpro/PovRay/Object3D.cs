@@ -245,7 +245,7 @@ class Object3D
                         else
                         {
                             pov.WriteLine("#declare " + cn + " = texture {");
-                            pov.WriteLine("pigment{color rgb <" + Utils.fmt(((float)c.R/255f)) + ", " + Utils.fmt(((float)c.G/255f)) + ", " + Utils.fmt(((float)c.B/255f)) + ">}");
+                            pov.WriteLine("pigment{color rgb <" + Utils.fmt((c.R/255f)) + ", " + Utils.fmt((c.G/255f)) + ", " + Utils.fmt((c.B/255f)) + ">}");
                             pov.WriteLine("}");
                             pov.WriteLine("");
                             colorDefLookup[c] = cn;
@@ -320,8 +320,8 @@ class Object3D
                         generatedTextures.Add(localPngName);
                         pov.WriteLine("#declare " + cn + " = texture {");
                         pov.WriteLine("uv_mapping");
-                        pov.WriteLine("pigment{image_map{png \"" + name + "/" + localPngName + "\" transmit all " + Utils.fmt(((float)material.Transparency) / 100f) + "}}");
-                        pov.WriteLine("finish { reflection " + Utils.fmt(((float)material.Mirroring) / 100f) + " }");
+                        pov.WriteLine("pigment{image_map{png \"" + name + "/" + localPngName + "\" transmit all " + Utils.fmt(material.Transparency / 100f) + "}}");
+                        pov.WriteLine("finish { reflection " + Utils.fmt(material.Mirroring / 100f) + " }");
                         pov.WriteLine("}");
                         pov.WriteLine("");
                         uvTextures[cn] = true;

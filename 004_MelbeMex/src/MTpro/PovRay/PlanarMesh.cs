@@ -187,7 +187,7 @@ class PlanarMesh
             // degrees about the UV origin.
             if (material.Rotation != 0 || !Utils.eq(this.textureCoordinateRotation, 0))
             {
-                var angle = -Utils.rad((double)material.Rotation + textureCoordinateRotation);
+                var angle = -Utils.rad(material.Rotation + textureCoordinateRotation);
                 CMat44 matrix = new CMat44();
                 matrix.RotateAxisZ(angle);
                 CVector3D zero = new CVector3D(0, 0, 0);
@@ -276,15 +276,15 @@ class PlanarMesh
                 {
                     double xDiff = 1 - xWidth;
                     double yDiff = 1 - yHeight;
-                    rndCoefficient.x = (double)(rand.Next() % 1001) / 1000.0; // 0.0 .. 1.0
-                    rndCoefficient.y = (double)(rand.Next() % 1001) / 1000.0; // 0.0 .. 1.0
+                    rndCoefficient.x = (rand.Next() % 1001) / 1000.0; // 0.0 .. 1.0
+                    rndCoefficient.y = (rand.Next() % 1001) / 1000.0; // 0.0 .. 1.0
                     rndCoefficient.x *= xDiff;
                     rndCoefficient.y *= yDiff;
                 }
                 else
                 {
-                    rndCoefficient.x = (double)(rand.Next() % 1001) / 500.0 - 1.0; // -1.0 .. 1.0
-                    rndCoefficient.y = (double)(rand.Next() % 1001) / 500.0 - 1.0; // -1.0 .. 1.0
+                    rndCoefficient.x = (rand.Next() % 1001) / 500.0 - 1.0; // -1.0 .. 1.0
+                    rndCoefficient.y = (rand.Next() % 1001) / 500.0 - 1.0; // -1.0 .. 1.0
                 }
                 for (int i = 0; i < this.triangles.Count(); i++)
                 {

@@ -310,7 +310,7 @@ namespace MTpro.PovRay
             }
             if (ent is AlsaZo.CMegaObj3D obj3D)
             {
-                Objects.Add(obj3D as AlsaZo.CMegaObj3D);
+                Objects.Add(obj3D);
             }
 
             // Always returns Continue, so the loop visits every 3D entity.
