@@ -9,8 +9,8 @@ namespace VelraLin
         // Resize image with aspect ratio and dispose of original image
         public static Image Resize(this Image image, int newWidth, int newHeight)
         {
-            double widthScaleFactor = (double)newWidth / (double)image.Width;
-            double heightScaleFactor = (double)newHeight / (double)image.Height;
+            double widthScaleFactor = (double)newWidth / image.Width;
+            double heightScaleFactor = (double)newHeight / image.Height;
 
             var scaleFactor = System.Math.Min(widthScaleFactor, heightScaleFactor);
 
@@ -33,8 +33,8 @@ namespace VelraLin
 
             if (pbH > minHeight || pbW > minWidth)
             {
-                double widthScaleFactor = (double)minWidth / (double) pbW;
-                double heightScaleFactor = (double)minHeight / (double) pbH;
+                double widthScaleFactor = (double)minWidth / pbW;
+                double heightScaleFactor = (double)minHeight / pbH;
 
                 var scaleFactor = System.Math.Min(widthScaleFactor, heightScaleFactor);
 

@@ -81,9 +81,9 @@ namespace MegaCAD.SelroDor
                 default:
                     break;
             }
-            atr.lay = (ushort)65535;
-            atr.wid = (byte)5;
-            data.id = (ushort)1;
+            atr.lay = 65535;
+            atr.wid = 5;
+            data.id = 1;
             // The two enum values are stored as uints in L1 and L2 of the application data. An
             // edge line therefore carries BaseFaceSides.Invalid in L2.
             data.L1 = (uint)side;
