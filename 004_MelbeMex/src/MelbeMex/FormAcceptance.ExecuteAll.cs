@@ -486,8 +486,7 @@ namespace MelbeMex
 
                 // A null LikvAll makes UpdateHeader take the values from the form fields of the
                 // current document.
-                int UpdatePos = UpdateHeader(current, 2, null, cmdUpdIns);
-                Pos = UpdatePos;
+                Pos = UpdateHeader(current, 2, null, cmdUpdIns);
             }
             return UpdateStatus;
         }
@@ -540,9 +539,7 @@ namespace MelbeMex
                                     current["MD_DOFA_NR"].ToString(), ref UpdateStatus, cmdUpdIns);
                                 if (UpdateStatus)
                                 {
-                                    int UpdatePos = UpdateHeader(current, 2, true, cmdUpdIns);
-
-                                    Pos = UpdatePos;
+                                    Pos = UpdateHeader(current, 2, true, cmdUpdIns);
                                 }
                                 // Progress advances only for documents that were settled, so
                                 // skipped ones leave the bar short.

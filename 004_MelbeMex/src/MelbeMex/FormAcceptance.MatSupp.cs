@@ -891,8 +891,7 @@ namespace MelbeMex {
                 {
                     // The header position returned here is used to reselect the document after the
                     // reload.
-                    int pos = UpdateHeader(rowView, 1, cmd:cmd);
-                    Pos = pos;
+                    Pos = UpdateHeader(rowView, 1, cmd:cmd);
                 }
             }
             return executed;

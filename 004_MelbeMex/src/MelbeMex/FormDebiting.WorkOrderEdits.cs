@@ -457,8 +457,7 @@ namespace MelbeMex
                 {
                     // This looks the tab up by name. If no tab has that name, the lookup gives
                     // null.
-                    TabPage tab = tabControl3.TabPages[currentTabName];
-                    tabControl3.SelectedTab = tab;
+                    tabControl3.SelectedTab = tabControl3.TabPages[currentTabName];
                 }
             }
             catch (SystemException ex)

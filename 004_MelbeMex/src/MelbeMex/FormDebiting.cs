@@ -716,8 +716,7 @@ namespace MelbeMex
                 int year = DateTime.Now.Year;
                 if (year > endCalcClosure)
                 {
-                    DateTime endCalcClosureDatum = new DateTime(endCalcClosure, 12, 31);
-                    MATERIALDOCRow.MD_DATE = endCalcClosureDatum;
+                    MATERIALDOCRow.MD_DATE = new DateTime(endCalcClosure, 12, 31);
                 }
                 else
                 {

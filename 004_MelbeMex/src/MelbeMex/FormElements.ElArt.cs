@@ -81,18 +81,15 @@ namespace MelbeMex
                             // Levels 3 to 5 each get their own copy of the same table. If they
                             // shared one DataTable they would share one CurrencyManager, and
                             // choosing a value in one combo would move the others with it.
-                            DataTable dataTable3 = dataTable2.Copy();
-                            this.cmbEL_ART3.DataSource = dataTable3;
+                            this.cmbEL_ART3.DataSource = dataTable2.Copy();
 
                             this.cmbEL_ART4.ValueMember = dataTable2.Columns["EA_ID"].ToString();
                             this.cmbEL_ART4.DisplayMember = dataTable2.Columns["EA_DESC"].ToString();
-                            DataTable dataTable4 = dataTable2.Copy();
-                            this.cmbEL_ART4.DataSource = dataTable4;             
+                            this.cmbEL_ART4.DataSource = dataTable2.Copy();             
                     
                             this.cmbEL_ART5.ValueMember = dataTable2.Columns["EA_ID"].ToString();
                             this.cmbEL_ART5.DisplayMember = dataTable2.Columns["EA_DESC"].ToString();
-                            DataTable dataTable5 = dataTable2.Copy();
-                            this.cmbEL_ART5.DataSource = dataTable5;                            
+                            this.cmbEL_ART5.DataSource = dataTable2.Copy();                            
                         }
                     }
                 }
@@ -177,8 +174,7 @@ namespace MelbeMex
                                 if (!string.IsNullOrEmpty(dr["EL_MEMO"].ToString()))
                                 {
                                     byte[] ByteBLOBData = (byte[])dr["EL_MEMO"];
-                                    string s = Encoding.UTF8.GetString(ByteBLOBData, 0, ByteBLOBData.Length); //storing the BLOB into string
-                                    textEL_MEMO.Text = s;
+                                    textEL_MEMO.Text = Encoding.UTF8.GetString(ByteBLOBData, 0, ByteBLOBData.Length); //storing the BLOB into string
                                 }
                                 if (!string.IsNullOrEmpty(dr["EL_PIC"].ToString()))
                                 {

@@ -631,8 +631,7 @@ namespace MelbeMex
             bool save = false;
             if (ShowMessage)
             {
-                DialogResult d = MessageBoxes.ShowYesNoCancel(LangSupp.Data.LoadString("Msg.RecordChanged", "Podatek je spremenjen. Ali želite shraniti spremembe?"));
-                switch (d)
+                switch (MessageBoxes.ShowYesNoCancel(LangSupp.Data.LoadString("Msg.RecordChanged", "Podatek je spremenjen. Ali želite shraniti spremembe?")))
                 {
                     case DialogResult.Yes: save = true;
                         break;

@@ -368,8 +368,7 @@ namespace MelbeMex
             DataRowView dataRowView = (DataRowView)eLEMENTSBindingSource.Current;
             if (dataRowView == null) return;
             // The memo is stored as UTF-8 bytes, the same form CellFormatting decodes for display.
-            var b = Encoding.UTF8.GetBytes(textBox.Text);
-            dataRowView["EL_MEMO"] = b;
+            dataRowView["EL_MEMO"] = Encoding.UTF8.GetBytes(textBox.Text);
             eLEMENTSBindingNavigatorSaveItem.Enabled = true;
             textBox.Hide();
             dgvElementsEdit.EndEdit();

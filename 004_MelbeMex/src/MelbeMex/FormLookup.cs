@@ -3350,9 +3350,8 @@ namespace MelbeMex
                             row.Height = Global.DpiRecalc(66);
                             // The thumbnail is 3 pixels smaller than the column width and row
                             // height so it fits inside the cell borders.
-                            Image im = i.GetThumbnailImage(ucLookup1.dataGridView1.Columns["IMG_BLOB"].Width - 3,
+                            e.Value = i.GetThumbnailImage(ucLookup1.dataGridView1.Columns["IMG_BLOB"].Width - 3,
                                 row.Height - 3, null, IntPtr.Zero);
-                            e.Value = im;
                             i.Dispose();
                         }
                     }
@@ -3386,8 +3385,7 @@ namespace MelbeMex
                         row.Height = Global.DpiRecalc(66);
                         // The stored image is resized to the column width minus 3 and to 63
                         // DPI-scaled pixels, 3 less than the 66-pixel row.
-                        Image img = image.Resize(ucLookup1.dataGridView1.Columns["IMG_BLOB"].Width - 3, Global.DpiRecalc(63));
-                        e.Value = img;
+                        e.Value = image.Resize(ucLookup1.dataGridView1.Columns["IMG_BLOB"].Width - 3, Global.DpiRecalc(63));
                     }
                 }
             }

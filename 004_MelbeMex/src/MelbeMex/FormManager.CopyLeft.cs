@@ -126,9 +126,7 @@ namespace MelbeMex
                                         // The combo value is the enum's numeric value as text.
                                         // Enum.Parse accepts that text and turns it back into the
                                         // ManagerTypes member.
-                                        ManagerTypes type = (ManagerTypes)Enum.Parse(typeof(ManagerTypes), comboBox1.SelectedValue.ToString(), true);
-
-                                        data.DataType = type;
+                                        data.DataType = (ManagerTypes)Enum.Parse(typeof(ManagerTypes), comboBox1.SelectedValue.ToString(), true);
                                         data.Key = dgvr.Cells[Key].Value.ToString();
                                         data.ActionType = Script.ActionTypes.Copy;
                                         Script.Write(data, textMdsPath.Text);
@@ -368,9 +366,7 @@ namespace MelbeMex
                         if (dgvr.Selected && !String.IsNullOrEmpty(dgvr.Cells[Key].Value.ToString()))
                         {
                             Script.Data data = new Script.Data();
-                            ManagerTypes type = (ManagerTypes)Enum.Parse(typeof(ManagerTypes), comboBox1.SelectedValue.ToString(), true);
-
-                            data.DataType = type;
+                            data.DataType = (ManagerTypes)Enum.Parse(typeof(ManagerTypes), comboBox1.SelectedValue.ToString(), true);
                             data.Key = dgvr.Cells[Key].Value.ToString();
                             data.ActionType = Script.ActionTypes.Delete;
                             Script.Write(data, textMdsPath.Text);
@@ -537,9 +533,7 @@ namespace MelbeMex
                     }
 
                     Script.Data data = new Script.Data();
-                    ManagerTypes type = (ManagerTypes)Enum.Parse(typeof(ManagerTypes), comboBox1.SelectedValue.ToString(), true);
-
-                    data.DataType = type;
+                    data.DataType = (ManagerTypes)Enum.Parse(typeof(ManagerTypes), comboBox1.SelectedValue.ToString(), true);
                     data.CurrentDescription = textOldDesc.Text.Trim();
                     data.NewDescription = textNewDesc.Text.Trim();
                     data.ActionType = Script.ActionTypes.Rename;

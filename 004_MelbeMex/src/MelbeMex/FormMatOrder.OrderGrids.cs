@@ -648,8 +648,7 @@ namespace MelbeMex
                     int i = 1;
                     System.Data.DataTable BMPO = this.dsMaterials.Tables["MATORDERDET"];
                     DataRowView ParentRowView = (DataRowView)this.mATORDERBindingSource.Current;
-                    DataRow[] foundRows = BMPO.Select("MOD_MO_KEY = " + "'" + ParentRowView["MO_KEY"] + "'");
-                    foreach (DataRow row in foundRows)
+                    foreach (DataRow row in BMPO.Select("MOD_MO_KEY = " + "'" + ParentRowView["MO_KEY"] + "'"))
                     {
                         row["MOD_IDX"] = i;
                         i++;

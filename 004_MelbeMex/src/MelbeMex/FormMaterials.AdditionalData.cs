@@ -383,8 +383,7 @@ namespace MelbeMex
                     drv["MAT_ROUTER_GROUP"] = cmbMAT_ROUTER_GROUP.SelectedValue;
                 }
                 // Written as UTF-8 bytes so FillAdditionData can decode it the same way.
-                byte[] data = Encoding.UTF8.GetBytes(textMAT_MEMO.Text);
-                drv["MAT_MEMO"] = data;
+                drv["MAT_MEMO"] = Encoding.UTF8.GetBytes(textMAT_MEMO.Text);
             }
         }
         #endregion
@@ -612,8 +611,7 @@ namespace MelbeMex
                         {
                             // Single quotes in the key are doubled so the key stays one literal
                             // inside the Select filter.
-                            DataRow[] dtrMat = dataSet1.MATERIALS.Select("MAT_KEY= '" + drStock["MST_MAT_KEY"].ToString().Replace("'", "''") + "'");
-                            foreach (DataRow dr1 in dtrMat)
+                            foreach (DataRow dr1 in dataSet1.MATERIALS.Select("MAT_KEY= '" + drStock["MST_MAT_KEY"].ToString().Replace("'", "''") + "'"))
                             {
                                 dr1["MST_QTY"] = VelraLin.MtConvert.StrToFloatCC(drStock["MST_QTY"].ToString());
                             }
@@ -706,8 +704,7 @@ namespace MelbeMex
                         // The row is made taller to fit the thumbnail. The thumbnail is 3 pixels
                         // smaller each way; for a 100-pixel column it is 97 by 63.
                         row.Height = 66;
-                        Image thumbImage = img1.GetThumbnailImage(ucLookup1.dataGridView1.Columns["IMG_BLOB"].Width - 3, row.Height - 3, null, IntPtr.Zero);
-                        e.Value = thumbImage;
+                        e.Value = img1.GetThumbnailImage(ucLookup1.dataGridView1.Columns["IMG_BLOB"].Width - 3, row.Height - 3, null, IntPtr.Zero);
                     }
                 }
             }

@@ -288,8 +288,7 @@ namespace MelbeMex
             int vis = ucLookup1.dataGridView1.DisplayedRowCount(true);
             int i = 0;
             int row = mATERIALSBindingSource.Position;
-            var rows = ucLookup1.dataGridView1.Rows.Cast<DataGridViewRow>().Reverse();
-            foreach (DataGridViewRow r in rows)
+            foreach (DataGridViewRow r in ucLookup1.dataGridView1.Rows.Cast<DataGridViewRow>().Reverse())
             {
 
                 if (vis < i) break;

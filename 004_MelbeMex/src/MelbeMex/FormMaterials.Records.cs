@@ -217,8 +217,7 @@ namespace MelbeMex
                     {
                         DataGridViewRow row = this.ucLookup1.dataGridView1.Rows[e.RowIndex];
                         row.Height = 66;
-                        Image yy = img.Resize(ucLookup1.dataGridView1.Columns["IMG_BLOB"].Width - 3, 63);
-                        e.Value = yy;
+                        e.Value = img.Resize(ucLookup1.dataGridView1.Columns["IMG_BLOB"].Width - 3, 63);
                     }
                 }
             }

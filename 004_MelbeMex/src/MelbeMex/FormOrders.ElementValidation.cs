@@ -45,9 +45,8 @@ namespace MelbeMex
 				// The grid can hold copied or new rows that are not saved yet, so their numbers
 				// must count as well, or a second copy would reuse a number already on screen.
 				int maxGridId = 0;
-				DataGridViewRowCollection rows=dgvORELEMENTS.Rows;
 				// This keeps the largest number found in any row, whatever the row order.
-				foreach (DataGridViewRow gr in rows)
+				foreach (DataGridViewRow gr in dgvORELEMENTS.Rows)
 				{
 					if (gr.Cells["OE_EL_ID"].Value != null && gr.Cells["OE_EL_ID"].Value.ToString() != "")
 					{

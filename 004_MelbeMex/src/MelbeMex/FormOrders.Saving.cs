@@ -257,8 +257,7 @@ namespace MelbeMex
             {
                 // The notes are stored as UTF-8 bytes in a blob column, so readers must decode
                 // them with UTF-8 as well.
-                byte[] buffer = System.Text.Encoding.UTF8.GetBytes(OP_MEMO_CUST);
-                drOrP["OP_MEMO_CUST"] = buffer;
+                drOrP["OP_MEMO_CUST"] = System.Text.Encoding.UTF8.GetBytes(OP_MEMO_CUST);
             }
             else
             {
@@ -268,8 +267,7 @@ namespace MelbeMex
 
             if (!string.IsNullOrEmpty(OP_MEMO_PROD))
             {
-                byte[] buffer = System.Text.Encoding.UTF8.GetBytes(OP_MEMO_PROD);
-                drOrP["OP_MEMO_PROD"] = buffer;
+                drOrP["OP_MEMO_PROD"] = System.Text.Encoding.UTF8.GetBytes(OP_MEMO_PROD);
             }
             else
             {
