@@ -97,8 +97,7 @@ namespace MelbeMex
                     using (MemoryStream stream = new MemoryStream())
                     {
                         pictureBox.Image.Save(stream, ImageFormat.Jpeg);
-                        byte[] data = stream.ToArray();
-                        current1["UP_PICTURE"] = data;
+                        current1["UP_PICTURE"] = stream.ToArray();
                         parametry.Validate();
                         parametry.uSERPARAMETERSBindingSource.EndEdit();
                         parametry.uSERPARAMETERSTableAdapter.Update(parametry.dataSet1.USERPARAMETERS);
@@ -480,13 +479,11 @@ namespace MelbeMex
         /// </summary>
         public static Dictionary<string, string> CreateImageFolder()
         {
-            Dictionary<string, string> dict = new Dictionary<string, string>(){
+            return new Dictionary<string, string>(){
                 {"BL", "Evvovo"}, {"CA", "Camar"}, {"GP", "GruppoPozzi"}, {"HA", "Häfele"}, {"HE", "Hettich"}, {"IF", "ItalianaFerramenta"},
                 {"KB", "KesseBoehmer"}, {"KU", "Kumplast"}, {"LA", "Lamello"}, {"NA", "Naber"}, {"PE", "Peka"}, {"RU", "Rujz"},
                 {"SCH", "Schachermayer"}, {"SI", "Sige"}, {"SS", "Siso"}, {"ST", "Starman"}, {"VO", "Volpato"}
             };
-
-            return dict;
         }
 
 

@@ -316,8 +316,7 @@ namespace MelbeMex
                             using (Image pic1 = Image.FromFile(picture))
                             if (pic1 != null)
                             {
-                                Image pic2 = pic1.GetThumbnailImage(dataGridView1.Columns["IMG_BLOB"].Width, row.Height - 5, null, IntPtr.Zero);
-                                e.Value = pic2;
+                                e.Value = pic1.GetThumbnailImage(dataGridView1.Columns["IMG_BLOB"].Width, row.Height - 5, null, IntPtr.Zero);
                             }
                         }
                     }
@@ -366,8 +365,7 @@ namespace MelbeMex
                         {
                             var row = dataGridView1.Rows[e.RowIndex];
                             row.Height = 66;
-                            Image pic2 = prm.Bmp.GetThumbnailImage(dataGridView1.Columns["IMG_BLOB"].Width, row.Height - 5, null, IntPtr.Zero);
-                            e.Value = pic2;
+                            e.Value = prm.Bmp.GetThumbnailImage(dataGridView1.Columns["IMG_BLOB"].Width, row.Height - 5, null, IntPtr.Zero);
                         }
                     }
                 }
@@ -446,8 +444,7 @@ namespace MelbeMex
                                             {
                                                 var row = dataGridView1.Rows[e.RowIndex];
                                                 row.Height = 66;
-                                                Image pic2 = pic1.GetThumbnailImage(dataGridView1.Columns["IMG_BLOB"].Width, row.Height - 5, null, IntPtr.Zero);
-                                                e.Value = pic2;
+                                                e.Value = pic1.GetThumbnailImage(dataGridView1.Columns["IMG_BLOB"].Width, row.Height - 5, null, IntPtr.Zero);
                                             }
                                         }
                                         else
@@ -503,9 +500,7 @@ namespace MelbeMex
                                 row.Height = 66;
                                 // The image is resized to the column width minus 3 and a height of
                                 // 63, just under the 66-pixel row.
-                                Image pic2 = pic1.Resize(dataGridView1.Columns[e.ColumnIndex].Width - 3, 63);
-
-                                e.Value = pic2;
+                                e.Value = pic1.Resize(dataGridView1.Columns[e.ColumnIndex].Width - 3, 63);
                             }
                         }
 
@@ -540,8 +535,7 @@ namespace MelbeMex
                                     var row = dataGridView1.Rows[e.RowIndex];
                                     row.Height = 66;
 
-                                    Image pic2 = pic.Resize(dataGridView1.Columns[e.ColumnIndex].Width - 3, 63);
-                                    e.Value = pic2;
+                                    e.Value = pic.Resize(dataGridView1.Columns[e.ColumnIndex].Width - 3, 63);
                                 }
                             }
                         }
@@ -600,8 +594,7 @@ namespace MelbeMex
 
                                     // Here the thumbnail is 3 pixels smaller than the column and
                                     // the 66-pixel row in each direction.
-                                    Image pic2 = pic1.GetThumbnailImage(dataGridView1.Columns["IMG_BLOB"].Width - 3, row.Height - 3, null, IntPtr.Zero);
-                                    e.Value = pic2;
+                                    e.Value = pic1.GetThumbnailImage(dataGridView1.Columns["IMG_BLOB"].Width - 3, row.Height - 3, null, IntPtr.Zero);
                                 }
                             }
                         }
