@@ -211,8 +211,7 @@ namespace MelbeMex
                             row.MAT_LEVEL_ABAND = 0;
                             // The row takes the value from GetLastMATID directly, with no
                             // increment here.
-                            int NewMatID = MATERIALS.GetLastMATID();
-                            row.MAT_ID = NewMatID;
+                            row.MAT_ID = MATERIALS.GetLastMATID();
 
                             #region materials - nove vrednosti
                             dataSet1.MATERIALS.Rows.Add(row);
@@ -341,8 +340,7 @@ namespace MelbeMex
 
                 #region MATCONTI
                 int MC_IDX = MATCONTI.GetLastMC_IDX();
-                DataRow[] matCont = dataSet1.MATCONTI.Select("MC_MAT_KEY = " + OldValue.Quoted());
-                foreach (DataRow row in matCont)
+                foreach (DataRow row in dataSet1.MATCONTI.Select("MC_MAT_KEY = " + OldValue.Quoted()))
                 {
                     DataSet1.MATCONTIRow oldRow = (DataSet1.MATCONTIRow)row;
                     DataSet1.MATCONTIRow newRow = dataSet1.MATCONTI.NewMATCONTIRow();

@@ -74,8 +74,7 @@ namespace MelbeMex
       // "|||" means an empty list. Entries with an empty Command are dropped.
       if (str == "|||") { return res; }
 
-      string[] strArr = str.Split('@');
-      foreach (string s in strArr)
+      foreach (string s in str.Split('@'))
       {
         EinfoCncSetting es = EinfoCncSetting.Parse(s);
         if ((es != null) && (es.Command != "")) { res.Add(es); }

@@ -125,8 +125,7 @@ namespace MelbeMex
                 // "'M-'+GetMatData(MAT_KEY1,MAT_DESCS)" becomes "M-" followed by the description.
                 // With no '+', the only part equals the whole field and is skipped, so the plain
                 // lookup value is returned.
-                string[] comlumns = field.Split('+');
-                foreach (var item in comlumns)
+                foreach (var item in field.Split('+'))
                 {
                     if (item != field)
                     {
@@ -195,9 +194,7 @@ namespace MelbeMex
 
                 // The '+' parts follow the same rules as in GetMatData, with GetElemData marking
                 // the looked-up part.
-                string[] comlumns = field.Split('+');
-
-                foreach (var item in comlumns)
+                foreach (var item in field.Split('+'))
                 {
                     if (item != field)
                     {

@@ -42,8 +42,7 @@ namespace MelbeMex
       {
         return res;
       }
-      string[] strArr = str.Split('@');
-      foreach (string s in strArr)
+      foreach (string s in str.Split('@'))
       {
         ExtraMaterial em = ExtraMaterial.Parse(s);
         if ((em != null) && (em.MatKey != ""))

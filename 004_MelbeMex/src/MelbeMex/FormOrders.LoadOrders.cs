@@ -629,13 +629,12 @@ namespace MelbeMex
         /// </summary>
         private static TabPage AddTabPage(FbDataReader dr)
         {
-            var ret = new TabPage
+            return new TabPage
             {
                 Text = dr["OP_POS_KEY"].ToString(),
                 ToolTipText = dr["OP_POS_KEY"].ToString(),
                 Name = dr["OP_POS_KEY"].ToString(),
             };
-            return ret;
         }
 
         private void CorrectEmptyDate()

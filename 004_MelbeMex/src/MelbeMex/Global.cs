@@ -430,8 +430,7 @@ namespace MelbeMex
                 string startupFolder = Environment.GetFolderPath(Environment.SpecialFolder.Windows);
                 string megapfad = Path.Combine(startupFolder, "megapfad.ini");
                 if (!File.Exists(megapfad)) return mc_path;
-                string[] inilines = File.ReadAllLines(megapfad);
-                foreach (string row in inilines)
+                foreach (string row in File.ReadAllLines(megapfad))
                 {
                     // The match needs the exe path in double quotes and ignores case. mc_path must
                     // end with a backslash so it joins straight onto ntmega3d.exe.

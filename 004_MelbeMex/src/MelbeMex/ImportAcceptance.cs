@@ -187,7 +187,7 @@ namespace MelbeMex
         {
             // The numeric columns are Decimal, so the doubles assigned above are converted on
             // assignment.
-            DataTable dt = new DataTable
+            return new DataTable
             {
                 Columns =
                 {
@@ -223,7 +223,6 @@ namespace MelbeMex
                     }
                 }
             };
-            return dt;
         }
 
         private static DateTime GetDate(object value)

@@ -50,8 +50,7 @@ namespace MelbeMex
             // KtmData.Parse and fail on a missing field.
             if (data == "||")
                 return ret;
-            string[] items = data.Split(new char[] { '@' });
-            foreach (string item in items)
+            foreach (string item in data.Split(new char[] { '@' }))
                 ret.Add(KtmData.Parse(item));
             return ret;
         }

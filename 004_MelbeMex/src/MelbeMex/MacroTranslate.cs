@@ -24,9 +24,7 @@ namespace MelbeMex
         /// </summary>
         public static void TranslateMacroPath(ref string matMacroHrv, ref string matMacroDeu, ref string translateValueHrv, ref string translateValueDeu, string matMacro)
         {
-            var taskArray = matMacro.Split('\\');
-
-            foreach (var item in taskArray)
+            foreach (var item in matMacro.Split('\\'))
             {
                 translateValueHrv = MacroTranslate.TranslateMacro(item, Languages.Hrvatski);
                 translateValueDeu = MacroTranslate.TranslateMacro(item, Languages.Deutsch);

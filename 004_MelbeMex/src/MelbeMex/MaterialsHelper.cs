@@ -80,8 +80,7 @@ namespace MelbeMex
                     {
                         if (!string.IsNullOrEmpty(ofd.FileName))
                         {
-                            string strPath = GetRelativePath(Global.Params.MacPath, ofd.FileName);
-                            txt.Text = strPath;
+                            txt.Text = GetRelativePath(Global.Params.MacPath, ofd.FileName);
                             btn.Enabled = true;                      
                         }
                     }
@@ -133,8 +132,7 @@ namespace MelbeMex
                     {
                         if (!string.IsNullOrEmpty(ofd.FileName))
                         {
-                            string strPath = GetRelativePath(Global.Params.MtsxPath, ofd.FileName);
-                            txt.Text = strPath;
+                            txt.Text = GetRelativePath(Global.Params.MtsxPath, ofd.FileName);
                             btn.Enabled = true;                            
                         }
                     }
@@ -192,8 +190,7 @@ namespace MelbeMex
                     {
                         if (!string.IsNullOrEmpty(ofd.FileName))
                         {
-                            string strPath = GetRelativePath(Global.Params.PicPath, ofd.FileName);
-                            txt.Text = strPath;
+                            txt.Text = GetRelativePath(Global.Params.PicPath, ofd.FileName);
                             btn.Enabled = true;
                         }
                     }

@@ -15,8 +15,7 @@ namespace MelbeMex
 
 		private static void UpdateFrxFilesToFirebirdReference()
 		{
-			string[] frxFiles = Directory.GetFiles(Global.Params.FrxPath, "*.frx", SearchOption.TopDirectoryOnly);
-			foreach (string frxFile in frxFiles)
+			foreach (string frxFile in Directory.GetFiles(Global.Params.FrxPath, "*.frx", SearchOption.TopDirectoryOnly))
 			{
 				string strFrx = File.ReadAllText(frxFile, Encoding.UTF8);
 				// Only reports that load MTfunc.dll and do not yet name the Firebird assembly are

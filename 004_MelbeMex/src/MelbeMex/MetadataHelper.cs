@@ -916,16 +916,14 @@ namespace MelbeMex
                                     // The lists are separated by semicolons; an empty entry, e.g.
                                     // from a trailing ';', is a key that does not exist and is
                                     // skipped in UpdateMaterial.
-                                    string[] nadaljStr = reader["MH_STR3"].ToString().Split(';');
-                                    foreach (string nadalj in nadaljStr)
+                                    foreach (string nadalj in reader["MH_STR3"].ToString().Split(';'))
                                     {
                                         UpdateMaterial(reader, nadalj, connect);
                                     }
                                 }
                                 if (!string.IsNullOrEmpty(reader["MH_STR4"].ToString()))
                                 {
-                                    string[] prilepekStr = reader["MH_STR4"].ToString().Split(';');
-                                    foreach (string prilepek in prilepekStr)
+                                    foreach (string prilepek in reader["MH_STR4"].ToString().Split(';'))
                                     {
                                         UpdateMaterial(reader, prilepek, connect);
                                     }

@@ -177,9 +177,7 @@ namespace MelbeMex
                 bufferField = string.Join(",", new string[] { bufferField, field.Key });
                 bufferSelect = string.Join(",", new string[] { bufferSelect, field.Value });
             }
-            string result = " INSERT INTO " + insertTable + " ( " + bufferField.Remove(0, 1) + " ) SELECT " + bufferSelect.Remove(0, 1) + " FROM " + selectTable + " ";
-
-            return result;
+            return " INSERT INTO " + insertTable + " ( " + bufferField.Remove(0, 1) + " ) SELECT " + bufferSelect.Remove(0, 1) + " FROM " + selectTable + " ";
 
         }
 

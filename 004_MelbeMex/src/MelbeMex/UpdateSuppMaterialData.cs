@@ -614,9 +614,7 @@ namespace MelbeMex
                                     // Every price-list row with the same supplier article is
                                     // written, not only the selected one. Each row upserts the
                                     // same MAT_KEY, so the last one wins.
-                                    DataRow[] tempDataRow = tempdataTablePriceAll.Select("[" + supplierArticle + "] = '" + matKeyOrg + "'");
-
-                                    foreach (DataRow dataRowTemp in tempDataRow)
+                                    foreach (DataRow dataRowTemp in tempdataTablePriceAll.Select("[" + supplierArticle + "] = '" + matKeyOrg + "'"))
                                     {
                                         command.Parameters.Clear();
                                         valueInsert1 = string.Empty;
