@@ -144,8 +144,7 @@ namespace Obdevan
                     cf.Dispose();
 
                     // The text is stored as UTF-8 bytes, not as a string.
-                    byte[] convert1250toUtf8 = System.Text.Encoding.UTF8.GetBytes(row);
-                    currentObdevan[pFieldName + "_DESC"] = convert1250toUtf8;
+                    currentObdevan[pFieldName + "_DESC"] = System.Text.Encoding.UTF8.GetBytes(row);
                 }
             }
             catch (SystemException e)

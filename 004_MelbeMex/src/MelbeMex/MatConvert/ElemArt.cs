@@ -16,8 +16,7 @@ namespace MelbeMex.MatConvert
     {
       Items = new List<string>();
       string dataPath = Path.Combine(path, "VrsteEl.dat");
-      string[] lines = File.ReadAllLines(dataPath, Encoding.Default);
-      foreach (string line in lines)
+      foreach (string line in File.ReadAllLines(dataPath, Encoding.Default))
       {
         if (line.StartsWith("["))
         {

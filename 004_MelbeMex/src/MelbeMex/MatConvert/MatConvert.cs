@@ -468,8 +468,7 @@ namespace MelbeMex.MatConvert
                         // ----
 
                         string pov_conti_json = luMat.ReadString(material.MatKey, "Nadaljevanje", "");
-                        NadaljMaterialList nadaljList = NadaljMaterialList.Parse(pov_conti_json);
-                        foreach (NadaljMaterial nadalj in nadaljList)
+                        foreach (NadaljMaterial nadalj in NadaljMaterialList.Parse(pov_conti_json))
                         {
                             // Follow-on keys longer than 25 characters are dropped silently and do
                             // not appear in the not-imported list.

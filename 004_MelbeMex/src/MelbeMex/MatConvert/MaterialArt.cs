@@ -22,8 +22,7 @@ namespace MelbeMex.MatConvert
             string fn = Path.Combine(path, "Vrstemat.dat");
             if (!File.Exists(fn))
                 return;
-            string[] lines = File.ReadAllLines(fn, Encoding.Default);
-            foreach (string line in lines)
+            foreach (string line in File.ReadAllLines(fn, Encoding.Default))
             {
                 if (line.StartsWith("["))
                 {
@@ -59,8 +58,7 @@ namespace MelbeMex.MatConvert
         private void Parse(string param)
         {
             string[] pars;
-            string[] items = param.Split(new char[] {'@'});
-            foreach (string item in items)
+            foreach (string item in param.Split(new char[] {'@'}))
             {
                 pars = item.Split(new char[] {'|'});
                 string key = pars[0];
@@ -122,8 +120,7 @@ namespace MelbeMex.MatConvert
             // "||" is the stored form of an empty grid and yields no ranges.
             if (data == "||")
                 return list;
-            string[] items = data.Split('@');
-            foreach (string item in items)
+            foreach (string item in data.Split('@'))
                 list.Add(KtmData.Parse(item));
             return list;
         }
