@@ -68,8 +68,7 @@ namespace AlsaZo
                 this.m_bRequiresFreeObj3D = other.m_bRequiresFreeObj3D;
                 attr.AssignFrom(other.attr);
                 id = other.id;
-                bool bIsInvisible = other.m_bIsInvisible;
-                this.m_bIsInvisible = bIsInvisible;
+                this.m_bIsInvisible = other.m_bIsInvisible;
                 // appl is copied only when the source has one.
                 if (other.appl != null)
                 {

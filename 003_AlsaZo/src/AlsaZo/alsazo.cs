@@ -316,9 +316,7 @@ namespace AlsaZo
 		{
 			// A non-CMat44 argument throws InvalidCastException on this cast instead of returning
 			// false. The same holds for the 2D Equals overrides.
-			bool bRet = (CMat44)mat == this;
-
-			return bRet;
+			return (CMat44)mat == this;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -646,9 +644,7 @@ namespace AlsaZo
 		[return: MarshalAs(UnmanagedType.U1)]
 		public override bool Equals(object pnt)
 		{
-			bool bRet = (CPoint2D)pnt == this;
-
-			return bRet;
+			return (CPoint2D)pnt == this;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -905,9 +901,7 @@ namespace AlsaZo
 		[return: MarshalAs(UnmanagedType.U1)]
 		public override bool Equals(object vec)
 		{
-			bool bRet = (CVector2D)vec == this;
-
-			return bRet;
+			return (CVector2D)vec == this;
 		}
 
 		public override int GetHashCode()
