@@ -93,9 +93,7 @@ namespace AdvProperyGridControl
             this.BeginUpdate();
             try
             {
-                PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(SelectedObject, GetBrowsableAttributesArray());
-
-                foreach (PropertyDescriptor pDescriptor in properties)
+                foreach (PropertyDescriptor pDescriptor in TypeDescriptor.GetProperties(SelectedObject, GetBrowsableAttributesArray()))
                 {
                     if (ShowCategories)
                     {

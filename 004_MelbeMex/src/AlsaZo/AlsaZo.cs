@@ -277,8 +277,7 @@ namespace AlsaZo
     public double GetLength()
     {
       double result = 0;
-      CMegaEntity[] ents = this.Explode();
-      foreach (CMegaEntity e in ents)
+      foreach (CMegaEntity e in this.Explode())
         result += e.GetLength();
       return result;
     }

@@ -65,9 +65,8 @@ namespace AlsaZo
             CVector3D l1dir = (l1.pntEnd - l1.pntStart).CreateUnitVector();
 
             //cross product of the line direction and line displacement gives us distance.
-            Numeric dist = (l1dir * lineDispl).GetLength();
             // |d x v| with a unit d is the perpendicular distance from l2's start to l1's line.
-            return dist;
+            return (l1dir * lineDispl).GetLength();
         }
 
         /// <summary>

@@ -573,8 +573,7 @@ namespace AlsaZo
         /// </summary>
         static CB_Return callback(CMegaEntity ent, object objPara)
         {
-            ushort iid = Convert.ToUInt16(objPara);
-            ent.attr.iID = iid;
+            ent.attr.iID = Convert.ToUInt16(objPara);
             ent.ExChangeAttribs();
             return CB_Return.CONTINUE;
         }

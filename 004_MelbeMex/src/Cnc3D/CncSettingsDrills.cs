@@ -87,14 +87,13 @@ namespace Cnc3D
         /// </summary>
         internal Router ToRouter()
         {
-            Router router = new Router()
+            return new Router()
             {
                 Dia = this.Dia,
                 Key = this.Number,
                 S = this.S,
                 VZ = this.VZ
             };
-            return router;
         }
     }
 

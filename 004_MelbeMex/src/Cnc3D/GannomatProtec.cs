@@ -110,8 +110,7 @@ namespace Cnc3D
                 else
                 {
                     //starsa verzija obrezovanja utora s strane korekcije
-                    var lst_nut = nut.MultiplyZaga(tool.Thk);
-                    foreach (var item in lst_nut)
+                    foreach (var item in nut.MultiplyZaga(tool.Thk))
                     {
                         item.Wid = 0;
                         item.CentralizeCorrection(tool.Thk);

@@ -174,8 +174,7 @@ namespace Cnc3D
 		/// </summary>
 		private void SetEdgeMatFlagsToKontura()
 		{
-			var kontours = pListKontura.Where(k => k.Type == KonturaTypes.FORMAT || k.Type == KonturaTypes.OpenPocket).ToList();
-			foreach (var kontura in kontours)
+			foreach (var kontura in pListKontura.Where(k => k.Type == KonturaTypes.FORMAT || k.Type == KonturaTypes.OpenPocket).ToList())
 			{
 				foreach (var kd in kontura.Items)
 				{

@@ -1976,8 +1976,7 @@ namespace Cnc3D
             if (dia == 0)
                 dia = Cnc.Settings.PocketCornerHolesDia;
 
-            var rads = Items.Where(k => k.type == MegaType.MEGA_CIRARC).ToList();
-            foreach (var rad in rads)
+            foreach (var rad in Items.Where(k => k.type == MegaType.MEGA_CIRARC).ToList())
             {
                 var data = new MtcKonturaData();
                 data.PntStart = rad.PntStart;
@@ -2012,8 +2011,7 @@ namespace Cnc3D
         /// </summary>
         public void ChangeCornerRadius(double rad)
         {
-            var radItems = Items.Where(k => k.type == MegaType.MEGA_CIRARC).ToList();
-            foreach (var item in radItems)
+            foreach (var item in Items.Where(k => k.type == MegaType.MEGA_CIRARC).ToList())
             {
                 var offset = rad - item.r;
                 if (offset != 0)

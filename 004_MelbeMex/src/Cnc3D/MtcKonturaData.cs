@@ -521,10 +521,9 @@ namespace Cnc3D
 			if(this.type!=MegaType.LINE) return null;
 			// Only lines become cuts; both cut coordinate sets are taken from the same endpoints,
 			// and z comes from the start.
-			var cut=new MtcCut(0, PntStart.x, PntEnd.x, PntStart.y, PntEnd.y,
+			return new MtcCut(0, PntStart.x, PntEnd.x, PntStart.y, PntEnd.y,
 				PntStart.z, CutTypes.CUT_VERT,
 				PntStart.x, PntEnd.x, PntStart.y, PntEnd.y, elemThk);
-			return cut;
 		}
 
 		/* ***************************************************************** */

@@ -75,13 +75,12 @@ namespace Cnc3D
             // in the XY plane.
             AlsaZo.CVector2D vector = pt2 - pt1;
             double kot = vector.AngleOfVector();
-            AlsaZo.CVector3D dirhole = new AlsaZo.CVector3D
+            return new AlsaZo.CVector3D
             {
                 x = Math.Cos(kot),
                 y = Math.Sin(kot),
                 z = 0
             };
-            return dirhole;
         }
 
         /// <summary>

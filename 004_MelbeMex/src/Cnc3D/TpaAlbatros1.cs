@@ -461,9 +461,8 @@ namespace Cnc3D
                 // Start and end are adjusted for the blade diameter before the cut is split into
                 // passes of blade thickness.
                 zaga.ProcessStartEnd(saw.Dia);
-                List<MtcZaga> zagas = zaga.MultiplyZaga(saw.Thk);
 
-                foreach (MtcZaga item in zagas)
+                foreach (MtcZaga item in zaga.MultiplyZaga(saw.Thk))
                 {
                     // A cut with equal start and end Y is parallel to X and uses BLADEX; every
                     // other cut uses BLADEXY with a zero angle.
