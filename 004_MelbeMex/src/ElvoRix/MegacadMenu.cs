@@ -1238,8 +1238,7 @@ namespace ElvoRix
 
       while (!data.IsEmpty())
       {
-        string root = data.Peek();
-        switch (root)
+        switch (data.Peek())
         {
           case IniConst.LOCALS:
             locals = new ExtraDef();

@@ -430,8 +430,7 @@ namespace ElvoRix
                             // Customer lines are separated by '|', and the first one becomes
                             // Customer. An empty value still yields one empty entry, so Customer
                             // becomes "".
-                            string[] sl = StringExtension.Parse(val, '=', 1, "").Split(new char[] { '|' });
-                            foreach (string s in sl)
+                            foreach (string s in StringExtension.Parse(val, '=', 1, "").Split(new char[] { '|' }))
                                 mgtData.CustomerList.Add(s);
                             if (mgtData.CustomerList.Count > 0)
                                 mgtData.Customer = mgtData.CustomerList[0];

@@ -36,8 +36,7 @@ namespace ElvoRix
                 }
             }
 
-            List<string> list = macList.macNames.Where(m => this[m] == null).ToList();
-            foreach (string name in list)
+            foreach (string name in macList.macNames.Where(m => this[m] == null).ToList())
             {
                 MTproBasicInfo info = new MTproBasicInfo(name);
                 info.MegaCAD = false;

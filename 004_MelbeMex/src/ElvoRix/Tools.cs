@@ -1395,8 +1395,7 @@ namespace ElvoRix
         public static void ChangeColor()
         {
             string path = @"d:\MegaCAD_3D_2021_64\Mac\Okovje";
-            List<string> filesMac = Directory.GetFiles(path, "*.mac", SearchOption.AllDirectories).ToList();
-            foreach (string fileMac in filesMac)
+            foreach (string fileMac in Directory.GetFiles(path, "*.mac", SearchOption.AllDirectories).ToList())
             {
                 Megacad.Call.MegaCMD("MacLoad " + fileMac.DoubleQuoted());
                 EntityList list = new EntityList(MegaTypeFlags.body);

@@ -266,8 +266,7 @@ namespace ElvoRix
         private static List<string> GetOrderFields()
         {
             var list = new List<string>();
-            TableSchema tSchema = new TableSchema("ORDERS", selectOrderSQL);
-            foreach (DBfield field in tSchema)
+            foreach (DBfield field in new TableSchema("ORDERS", selectOrderSQL))
             {
                 list.Add(field.Name);
             }

@@ -703,8 +703,7 @@ namespace ElvoRix.Locator
                             var gx2 = value[j].X;
                             if(gx1.Touches(gx2))
                             {
-                                var union = gx1.Union(gx2);
-                                value[i].X = union;
+                                value[i].X = gx1.Union(gx2);
                                 value.RemoveAt(j);
                                 i = -1;
                                 changed = true;

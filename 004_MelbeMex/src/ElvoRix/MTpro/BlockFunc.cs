@@ -340,8 +340,7 @@ namespace ElvoRix.MTpro
 
             // The length spans from the lowest panel Z to the top of the highest panel, which is
             // its Z plus its L.
-            Formulizer f = maxE.Z.RelTo(blok) + maxE.L.RelTo(blok) - minE.Z.RelTo(blok);
-            return f;
+            return maxE.Z.RelTo(blok) + maxE.L.RelTo(blok) - minE.Z.RelTo(blok);
         }
 
 

@@ -946,9 +946,8 @@ namespace ElvoRix.MTpro {
     /// </summary>
     private NodesParameters ConvertParam(String param, NodeType type, ElemConvert elemConvert, string parent) {
       NodesParameters nParams = new NodesParameters();
-      String[] parameters = param.Split('|');
 
-      foreach (String p in parameters) {
+      foreach (String p in param.Split('|')) {
         String[] split = p.Split('=');
         if (split.Length > 3) {
           for (int i = 3; i < split.Length; i++)

@@ -176,8 +176,7 @@ namespace ElvoRix.MTpro
                     // per part, and stops here. MergeMulty joins their joints later.
                     if (elem.GetMultyParent() != null)
                     {
-                        List<CMegaEntity> elems = mac.GetMegacadObjects(elem.Eid);
-                        foreach (CMegaEntity me in elems)
+                        foreach (CMegaEntity me in mac.GetMegacadObjects(elem.Eid))
                         {
                             if (me is CMegaObj3D)
                             {

@@ -579,9 +579,7 @@ namespace ElvoRix.MTpro
             offRight = 0;
             if (string.IsNullOrEmpty(hc)) return;
 
-            List<string> hcList=hc.Split(',').ToList();
-
-            foreach (var s in hcList)
+            foreach (var s in hc.Split(',').ToList())
             {
                 if (s.StartsWith("L"))
                 {

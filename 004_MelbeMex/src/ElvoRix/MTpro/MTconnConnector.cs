@@ -332,8 +332,7 @@ namespace ElvoRix.MTpro
             CVector3D v1 = pb - pa;
             CVector3D v2 = point - pa;
             double area = (v1 * v2).GetLength();
-            double distance = area / v1.GetLength();
-            return distance;
+            return area / v1.GetLength();
         }
 
         /// <summary>
@@ -700,8 +699,7 @@ namespace ElvoRix.MTpro
             var offVec = elemEcs.VectorX.Clone();
             if (CVector3D.DotProduct(offVec, -n) <= 0)
                 offVec *= -1;
-            var al = (-n).AngleTo(offVec);
-            alpha = al;
+            alpha = (-n).AngleTo(offVec);
             var unitVectorDotZ = CVector3D.DotProduct(-n, primaryEcs.VectorZ);
             #endregion
             #endregion

@@ -2463,8 +2463,7 @@ namespace ElvoRix.MTpro
 
 				((ComplexNode)NodeData).LastEid = eid;
 
-				List<Parameter> pars = NodeData.GetLimParamers();
-				foreach (var p in pars)
+				foreach (var p in NodeData.GetLimParamers())
                 {
 					try{
 						// Lim parameters are mapped to the new eids. A value with no mapping

@@ -82,8 +82,7 @@ namespace ElvoRix.MTpro
             cache.Clear();
             // A missing file leaves the cache empty rather than failing.
             if (!File.Exists(SourceFile)) return;
-            IEnumerable<string> lines = File.ReadLines(SourceFile, Encoding.UTF8);
-            foreach (var line in lines)
+            foreach (var line in File.ReadLines(SourceFile, Encoding.UTF8))
             {
                 // Blank or whitespace-only lines are skipped so they add no empty rows.
                 if (line.Trim().Count() == 0) continue;

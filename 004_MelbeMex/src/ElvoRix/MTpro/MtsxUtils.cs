@@ -201,8 +201,7 @@ namespace ElvoRix.MTpro
             // "X\Ini_dat_slo\Mtsx\a\b.mtsx", the result is "\a\b.mtsx". If the folder path also
             // appears later in the full path, that occurrence is removed too.
             string initPath = GetInitialDir(originLanguage, newLanguage);
-            string relativeMtsxName = fullMtsxPath.Replace(initPath, "");
-            return relativeMtsxName;
+            return fullMtsxPath.Replace(initPath, "");
         }
 
         /// <summary>
@@ -211,8 +210,7 @@ namespace ElvoRix.MTpro
         public static void ExportUniqueNames(string path, HashSet<string> names)
         {
             // Templates in subfolders are included.
-            List<string> fileNames = Directory.GetFiles(path, "*.mtsx", SearchOption.AllDirectories).ToList();
-            foreach (string fileName in fileNames)
+            foreach (string fileName in Directory.GetFiles(path, "*.mtsx", SearchOption.AllDirectories).ToList())
             {
                 Mtsx mtsx = Mtsx.Create(fileName);
                 ExportUniqueNames(mtsx.NodeData, names);
@@ -749,9 +747,7 @@ namespace ElvoRix.MTpro
         /// </summary>
         public static void TranslateParametersNames(NodeObject node, LabelLookup parameterNamesLookup, Languages originLanguage, Languages newLanguage)
         {
-            List<Parameter> parameters = GetFilteredParameters(node, p => !p.Reserved);
-
-            foreach (Parameter parameter in parameters)
+            foreach (Parameter parameter in GetFilteredParameters(node, p => !p.Reserved))
             {
                 string originalParameterName = parameter.Name;
 
@@ -821,9 +817,7 @@ namespace ElvoRix.MTpro
         {
             // Only the value of parameters named exactly "Elem" is translated. The parameter name
             // itself stays unchanged.
-            List<Parameter> parameters = GetFilteredParameters(node, p => p.Name == "Elem");
-
-            foreach (Parameter parameter in parameters)
+            foreach (Parameter parameter in GetFilteredParameters(node, p => p.Name == "Elem"))
             {
                 // The cast assumes a string value. Empty or whitespace keys are skipped.
                 string originalElemKey = (string)parameter.Value;
@@ -925,9 +919,8 @@ namespace ElvoRix.MTpro
             // extension except .mtsx. The template file itself is written separately.
             string directory = Path.GetDirectoryName(fromFileName);
             string fileName = Path.GetFileNameWithoutExtension(fromFileName);
-            string[] directoryFiles = Directory.GetFiles(directory);
 
-            foreach (string file in directoryFiles)
+            foreach (string file in Directory.GetFiles(directory))
             {
                 string extension = Path.GetExtension(file);
                 if (extension.ToLower() == ".mtsx")

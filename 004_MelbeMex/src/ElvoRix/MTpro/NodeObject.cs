@@ -966,9 +966,8 @@ namespace ElvoRix.MTpro
         internal List<Parameter> GetLimParamers()
         {
             List<Parameter> parameters = new List<Parameter>();
-            List<HoleNode> holes = GetHoles(null);
 
-            foreach (HoleNode hole in holes)
+            foreach (HoleNode hole in GetHoles(null))
             {
                 parameters.AddRange(hole.Parameters.Where(p => p is ParFloat && p.Name.StartsWith("Lim")).ToList());
             }

@@ -152,8 +152,7 @@ namespace ElvoRix.MTpro {
         /// </summary>
         public double SolveHoleFormula(String str)
         {
-            List<string> vars = GetVariables(str);
-            foreach( string var in vars)
+            foreach( string var in GetVariables(str))
             {
                 if( this[var] != null)
                 {

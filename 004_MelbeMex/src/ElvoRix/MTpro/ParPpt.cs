@@ -83,8 +83,7 @@ namespace ElvoRix.MTpro {
         {
             //x1;y1;b1@x2;y2;b2@
             var ppt = new List<CPolyPt>();
-            var nod = Value.Split('@');
-            foreach (string n in nod)
+            foreach (string n in Value.Split('@'))
             {
                 if (string.IsNullOrWhiteSpace(n))
                 {

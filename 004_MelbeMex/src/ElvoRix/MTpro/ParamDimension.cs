@@ -917,9 +917,8 @@ namespace ElvoRix.MTpro
         {
             string dpath = dim.FullPath;
             string epath = node.FullPath;
-            var ks = node.Ks.ValueInt;
 
-            switch (ks)
+            switch (node.Ks.ValueInt)
             {
                 case 1:
                 case 3:

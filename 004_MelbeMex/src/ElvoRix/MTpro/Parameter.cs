@@ -340,9 +340,7 @@ namespace ElvoRix
 					bool any = false;
 
 					foreach (Parameter p in _node.Parameters) {
-						var components = ExtractFormulaComponents(p.Formula);
-
-						foreach (string c in components) {
+						foreach (string c in ExtractFormulaComponents(p.Formula)) {
 							int i = c.LastIndexOf('.');
 
 							string relPath = c.Substring(0, i + 1);
@@ -845,9 +843,7 @@ namespace ElvoRix
 			/// </summary>
 			public bool IsFormulaReferencing(NodeObject target)
 			{
-				var components = ExtractFormulaComponents(Formula);
-
-				foreach (string c in components) {
+				foreach (string c in ExtractFormulaComponents(Formula)) {
 					int i = c.LastIndexOf('.');
 
 					string relPath = c.Substring(0, i + 1);

@@ -365,9 +365,8 @@ namespace ElvoRix.SelroDor
             var p2 = (segment.B + shift).ToCoordinate();
 
             var gf = new GeometryFactory();
-            var splitter = gf.CreateLineString(new[] { p1, p2 });
 
-            return splitter;
+            return gf.CreateLineString(new[] { p1, p2 });
         }
 
         private static CPoint2D Intersect(LineString s0, LineString s1)
@@ -1292,8 +1291,7 @@ namespace ElvoRix.SelroDor
 
             public CPoint2D GetChordCenter()
             {
-                var midPt = (A.pnt + B.pnt) * 0.5;
-                return midPt;
+                return (A.pnt + B.pnt) * 0.5;
             }
 
             public double GetChordLength()
@@ -1306,9 +1304,7 @@ namespace ElvoRix.SelroDor
                 double h = GetChordLength() / 2.0;
                 double r = Math.Max(Math.Abs(A.mpd), Math.Abs(B.mpd));
 
-                double radius = ((h * h) + (r * r)) / (2.0 * r);
-
-                return radius;
+                return ((h * h) + (r * r)) / (2.0 * r);
             }
 
             public CPoint2D GetCentralPointOnArc()
@@ -1324,9 +1320,8 @@ namespace ElvoRix.SelroDor
             static public double getArcHeight(CPoint2D a, CPoint2D b, double r)
             {
                 double d = a.DistanceToPoint(b) / 2.0;
-                double h = r - Math.Sqrt(r * r - d * d);
 
-                return h;
+                return r - Math.Sqrt(r * r - d * d);
             }
 
             public override CPoint2D getA()
@@ -1425,9 +1420,7 @@ namespace ElvoRix.SelroDor
                 // rad
                 double alpha = Math.Asin(chordLenght / (2 * r)) * 2;
 
-                double ArcLength = (r) * alpha;
-
-                return ArcLength;
+                return (r) * alpha;
             }
 
             public override CVector2D GetNormal(CPoint2D pt)

@@ -440,8 +440,7 @@ namespace ElvoRix.SelroDor
             {
                 return parameters;
             }
-            List<string> components = Parameter.ExtractFormulaComponents(par);
-            foreach (string component in components)
+            foreach (string component in Parameter.ExtractFormulaComponents(par))
             {
                 Parameter formulaParameter = par.GetFormulaParameter(par.Parent, component);
                 if (formulaParameter != null)
