@@ -2643,8 +2643,7 @@ namespace MTpro
                     {
                         if (form.Settings.All)
                         {
-                            MTproMacroList appl = new MTproMacroList(true, true, false);
-                            foreach (MTproMacro m in appl)
+                            foreach (MTproMacro m in new MTproMacroList(true, true, false))
                             {
                                 if (m.NodeData.Nodes.Count(n => n is DimensionsNode) == 0)
                                 {

@@ -61,9 +61,7 @@ namespace MTpro
                     // on to the next click and leaves the element unchanged.
                     if (parent.FirstOrNull<Chamfer3DNode>(n => true) != null)
                     {
-                        var resChamfer = PromptUser();
-
-                        switch (resChamfer)
+                        switch (PromptUser())
                         {
                             case RoundOrChamferUserSelection.Cancel:
                                 {

@@ -684,8 +684,7 @@ namespace MTpro
                         // Fittings whose limit parameters point at the deleted Eid lose their
                         // anchor, so they are deleted too: LimEl2 for connectors, LimStr for
                         // hinges, and any of LimL/LimR/LimB/LimT for lifts.
-                        List<HoleNode> tmpList = mTproMacroObj.NodeData.GetHoles();
-                        foreach (var conn in tmpList)
+                        foreach (var conn in mTproMacroObj.NodeData.GetHoles())
                         {
                             if (conn is MTconnConnector)
                             {
@@ -749,8 +748,7 @@ namespace MTpro
             string blkId = blkInfo.BlokID;
             EInfoList infoList = new EInfoList(null, EInfoListTypes.All);
             infoList.GetElemInfoList();
-            List<EInfo> themembers = infoList.Where(info => info.BlokID == blkId).ToList();
-            foreach (var item in themembers)
+            foreach (var item in infoList.Where(info => info.BlokID == blkId).ToList())
             {
                 item.BlokID = "";
                 item.BlokElemID = "";

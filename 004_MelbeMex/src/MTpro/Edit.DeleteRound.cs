@@ -132,8 +132,7 @@ namespace MTpro {
                // Connectors, hinges and lifts that are limited by the deleted element lose their
                // reference, so they are deleted with it. A lift is matched if any of its four
                // limits (L, R, B, T) points to the element.
-               var holes = m.NodeData.GetHoles();
-               foreach (var hole in holes) {
+               foreach (var hole in m.NodeData.GetHoles()) {
                   if (hole is MTconnConnector) {
                      if (((MTconnConnector)hole).Parameters["LimEl2"].ValueUInt == ((IEid)node).Eid) {
                         m.DeleteEnties(hole.Eid);

@@ -359,8 +359,7 @@ namespace MTpro
                     // Only parameters without a formula are carried over. Formula-driven ones are
                     // rebuilt by the template, and MatV is skipped because it is set explicitly on
                     // the clone below.
-                    List<Parameter> prms = drawercm.Parameters.Where( p => string.IsNullOrEmpty( p.Formula ) ).ToList();
-                    foreach( Parameter param in prms )
+                    foreach( Parameter param in drawercm.Parameters.Where( p => string.IsNullOrEmpty( p.Formula ) ).ToList() )
                     {
                         if( param.Name == "MatV" )
                         {
@@ -520,8 +519,7 @@ namespace MTpro
                     }
                     // Element info records for this profile are matched by macro name, element
                     // name and element id and are given the new material key.
-                    List<EInfo> eis = dt.GetEinfosIID( mac.NodeData.Name, pn.Elem.StringValue, pn.Eid );
-                    foreach( EInfo ei in eis )
+                    foreach( EInfo ei in dt.GetEinfosIID( mac.NodeData.Name, pn.Elem.StringValue, pn.Eid ) )
                     {
                         ei.Mat1key = mtHP.Key;
                         ei.ExChangeInfo();

@@ -545,9 +545,7 @@ namespace MTpro
 
                 if (adf != null)
                 {
-                    SurfaceList toPlanes = Utils.toSurfaces(adf, item, true);
-
-                    foreach (Surface from in toPlanes)
+                    foreach (Surface from in Utils.toSurfaces(adf, item, true))
                     {
                         // Only faces parallel to the cut plane are considered, facing either way.
                         if (from.plane.n != cutPlane.VectorZ && from.plane.n != -cutPlane.VectorZ)
@@ -946,8 +944,7 @@ namespace MTpro
                             }
                         }
                     }
-                    MTproMacroList mTproMacList = new ElvoRix.MTpro.MTproMacroList(item);
-                    formMain.MTproMacList = mTproMacList;
+                    formMain.MTproMacList = new ElvoRix.MTpro.MTproMacroList(item);
                     // The dialog opens on the parent of the chosen tool.
                     formMain.SelectedElementFullPath = elementToolsVar[j].Parent.FullPath;
                     bool accepted = false;

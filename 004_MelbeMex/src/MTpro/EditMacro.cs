@@ -538,8 +538,7 @@ namespace MTpro
                         // same position. Each one gets the new basic info and name, so all
                         // instances stay in step.
                         MTproMacroList oldList = new MTproMacroList(false, true, false);
-                        List<MTproMacro> posList = oldList.Where(m => m.name == oldMacName).ToList();
-                        foreach (var act in posList)
+                        foreach (var act in oldList.Where(m => m.name == oldMacName).ToList())
                         {
                             mac.BasicInfo.CopyTo(act.BasicInfo);
                             act.name = mac.NodeData.Name;

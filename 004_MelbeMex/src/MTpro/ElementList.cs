@@ -1239,8 +1239,7 @@ namespace MTpro
 
                     // Positions flagged DisableElementList are skipped earlier, so their elements
                     // are never written.
-                    var elements = infoList.Where(x => x.PosKey == posList[i].PosName).ToList();
-                    foreach (EInfo info in elements)
+                    foreach (EInfo info in infoList.Where(x => x.PosKey == posList[i].PosName).ToList())
                     {
                         Application.DoEvents();
                         if (formProgress.progressBar1.Value < formProgress.progressBar1.Maximum)

@@ -398,8 +398,7 @@ namespace MTpro
                     var floatPar = param as ParFloat;
                     if (!String.IsNullOrEmpty(floatPar.Caption) && floatPar.Caption.IndexOf("/") >= 0)
                     {
-                        string[] arr = floatPar.Caption.Split('/');
-                        foreach (string caption in arr)
+                        foreach (string caption in floatPar.Caption.Split('/'))
                         {
                             Size s = TextRenderer.MeasureText(caption, dataGridView.Font);
                             if (s.Width > width)
@@ -589,8 +588,7 @@ namespace MTpro
             {
                 // load tabs
                 tabFolders.TabPages.Clear();
-                var dirs = Directory.GetDirectories(Global.Params.MtsxPath);
-                foreach (var dir in dirs)
+                foreach (var dir in Directory.GetDirectories(Global.Params.MtsxPath))
                 {
                     var name = Path.GetFileName(dir);
                     tabFolders.TabPages.Add(name, name);
@@ -2758,8 +2756,7 @@ namespace MTpro
             else
             {
                 // Splits on CRLF, which matches Environment.NewLine used by copy on Windows.
-                string[] sNodePaths = System.Text.RegularExpressions.Regex.Split(sNodePath, "\r\n");
-                foreach (string s in sNodePaths)
+                foreach (string s in System.Text.RegularExpressions.Regex.Split(sNodePath, "\r\n"))
                 {
                     nodePaths.Add(s);
                 }
@@ -3161,8 +3158,7 @@ namespace MTpro
             frm.MtsxFolder = SelectedMtsxFolder;
             if (frm.ShowDialog() == DialogResult.OK)
             {
-                List<Parameter> result = (List<Parameter>)frm.Template;
-                foreach (var r in result)
+                foreach (var r in (List<Parameter>)frm.Template)
                 {
                     // Template and paste values are applied only to parameters that already exist
                     // by name; unknown names are ignored.

@@ -93,8 +93,7 @@ namespace MTpro
 
         public static void HideAll()
         {
-            var macl = new MTproMacroList(true, true, false);
-            foreach (var mac in macl)
+            foreach (var mac in new MTproMacroList(true, true, false))
             {
                 mac.BasicInfo.DrawHoles = false;
                 if (mac.BasicInfo.HolesCreated)
@@ -134,8 +133,7 @@ namespace MTpro
                     chs.SubtractMacHoles(holes);
                     if(holes.Count> 0)
                     {
-                        MTproMacroList macl = new MTproMacroList(true, true, false);
-                        foreach (var mac in macl)
+                        foreach (var mac in new MTproMacroList(true, true, false))
                         {
                             if (name != mac.name)
                             {

@@ -19,8 +19,7 @@ namespace MTpro
             public void Handle(List<Line3d> segments, MTproMacro mac, CPoint3D mpos)
             {
                 var seg = segments[0];
-                double height = Math.Max(seg.a.z, seg.b.z) - mpos.z;
-                mac.BasicInfo.Height = height;
+                mac.BasicInfo.Height = Math.Max(seg.a.z, seg.b.z) - mpos.z;
                 (mac.NodeData as ComplexNode).H.Value = mac.BasicInfo.Height;
             }
         }

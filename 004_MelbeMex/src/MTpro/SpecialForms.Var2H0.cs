@@ -243,8 +243,7 @@ namespace MTpro
           }
         }
 
-        var strop_sides = data.GetElements(ElementTypes.MiddleSide);
-        foreach (var side in strop_sides)
+        foreach (var side in data.GetElements(ElementTypes.MiddleSide))
         {
           if (Math.Abs(side.Z.Value + side.L.Value - mac.BasicInfo.Height) <= 30)
           {
@@ -416,8 +415,7 @@ namespace MTpro
             _cut = _cut.Clone() as CutNode;
           }
         }
-        var strop_sides = data.GetElements(ElementTypes.MiddleSide);
-        foreach (var side in strop_sides)
+        foreach (var side in data.GetElements(ElementTypes.MiddleSide))
         {
           if (top != null && Math.Abs(side.Z.Value + side.L.Value - mac.BasicInfo.Height) <= 30)
           {

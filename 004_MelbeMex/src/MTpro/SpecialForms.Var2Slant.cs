@@ -207,9 +207,8 @@ namespace MTpro
 			if (!elem1.Parameters.Contains(par1) || !elem2.Parameters.Contains(par2)) return false;
 
 			Parameter p = elem1.Parameters[par1];
-			var formulas = Parameter.ExtractFormulaComponents(p.Formula);
 
-			foreach (string f in formulas)
+			foreach (string f in Parameter.ExtractFormulaComponents(p.Formula))
 			{
 				// The part after the last dot is the parameter name; the rest, dot included, is
 				// the relative path resolved from elem1.
@@ -490,8 +489,7 @@ namespace MTpro
 				}
 			}
 
-			var middle = root.GetElements(ElementTypes.MiddleSide);
-			foreach (ElementNode shelf in middle)
+			foreach (ElementNode shelf in root.GetElements(ElementTypes.MiddleSide))
 				if (top != null && Math.Abs((shelf.Z.Value + shelf.L.Value) - mac.BasicInfo.Height) <= 30)
 				{
 					if (orientationLeft)

@@ -369,8 +369,7 @@ namespace MTpro
             #endregion
 
             #region обработка поперечных перегородок
-            var transversalWalls = root.GetElements(ElementTypes.MiddleSide);
-            foreach (var wall in transversalWalls)
+            foreach (var wall in root.GetElements(ElementTypes.MiddleSide))
             {
                 //если касается потолка
                 if (Math.Abs(wall.Z.Value + wall.L.Value - mac.BasicInfo.Height) <= 30)
@@ -503,8 +502,7 @@ namespace MTpro
             #endregion
 
             #region обработка поперечных перегородок
-            var transversalWalls = root.GetElements(ElementTypes.MiddleSide);
-            foreach (var wall in transversalWalls)
+            foreach (var wall in root.GetElements(ElementTypes.MiddleSide))
             {
                 //если касается потолка
                 if (Math.Abs(wall.Z.Value + wall.L.Value - mac.BasicInfo.Height) <= 30)

@@ -129,8 +129,7 @@ namespace MTpro
                     }
                 }
 
-            var centerSide = nd.GetElements(ElementTypes.MiddleSide);
-            foreach (var el in centerSide)
+            foreach (var el in nd.GetElements(ElementTypes.MiddleSide))
             {
                 // A middle side within 30 units of the full height is treated as reaching the top
                 // and gets stretched and cut along the top's plane.

@@ -398,9 +398,7 @@ namespace MTpro
 			}
 
 			//DOOR remap
-			List<ElementNode> dors = mask.GetElements(ElementTypes.DoorLeft, ElementTypes.DoorRight, ElementTypes.DoorDrop);
-
-			foreach (ElementNode dor in dors)
+			foreach (ElementNode dor in mask.GetElements(ElementTypes.DoorLeft, ElementTypes.DoorRight, ElementTypes.DoorDrop))
 			{
 				//Transformace z vrchu
 
@@ -628,9 +626,7 @@ namespace MTpro
 			}
 
 			//DOOR remap
-			List<ElementNode> dors = mask.GetElements(ElementTypes.DoorLeft, ElementTypes.DoorRight, ElementTypes.DoorDrop);
-
-			foreach (ElementNode dor in dors)
+			foreach (ElementNode dor in mask.GetElements(ElementTypes.DoorLeft, ElementTypes.DoorRight, ElementTypes.DoorDrop))
 			{
 				//Transformace z vrchu
 

@@ -214,11 +214,10 @@ namespace MTpro
                 }
             }
             //NAJDI ZABKY
-            var EleListDvere = node.GetElements(ElementTypes.DoorLeft, ElementTypes.DoorRight, ElementTypes.DoorDrop);
             // Only doors whose upper edge lies within 30 of the cabinet height are treated as
             // reaching the top. Only these get the slant cut, and only when they span the slant's
             // start position.
-            foreach (var dveere in EleListDvere)
+            foreach (var dveere in node.GetElements(ElementTypes.DoorLeft, ElementTypes.DoorRight, ElementTypes.DoorDrop))
             {
                 //je dvere od vrsku? od vrchu maji odriznout
                 if (backC != null && Math.Abs(dveere.Z.Value + dveere.L.Value - mac.BasicInfo.Height) <= 30)

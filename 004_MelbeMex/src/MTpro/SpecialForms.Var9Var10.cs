@@ -610,9 +610,7 @@ namespace MTpro
 			}
 
 			//popravi item u lezecem vogalu
-			System.Collections.Generic.List<ElvoRix.MTpro.ElementNode> middleSides = mac.NodeData.GetElements(MelbeMex.ElementTypes.MiddleSide);
-
-			foreach (ElvoRix.MTpro.ElementNode item in middleSides)
+			foreach (ElvoRix.MTpro.ElementNode item in mac.NodeData.GetElements(MelbeMex.ElementTypes.MiddleSide))
 			{
 				// Only middle sides whose top edge lies within 30 units of the cabinet height are
 				// cut along the sloped panel.

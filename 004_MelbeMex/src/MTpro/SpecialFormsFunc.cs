@@ -169,8 +169,7 @@ namespace MTpro
             }
 
             //Dodajanje izrezov za buhti
-            List<ElementNode> elems = no.GetElements(ElementTypes.MiddleBottom, ElementTypes.Shelf);
-            foreach( ElementNode buh in elems)
+            foreach( ElementNode buh in no.GetElements(ElementTypes.MiddleBottom, ElementTypes.Shelf))
             {
                 CuboidNode ri = buh.Nodes.Add(new OperationNode(Operations.Subtract), false).Nodes.Add(new CuboidNode("Izrez"), false) as CuboidNode;
                 // RelPathTo(no) ends the path just before the parameter name. The cut is widened

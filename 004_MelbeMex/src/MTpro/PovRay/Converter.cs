@@ -43,11 +43,9 @@ namespace MTpro.PovRay
             // type.
             if (ini.loadFromFile(elementsPath))
             {
-                Groups groups = ini.getGroups();
-                foreach (KeyValuePair<string, Values> group in groups)
+                foreach (KeyValuePair<string, Values> group in ini.getGroups())
                 {
-                    string elementID = ini.getValue(group.Key, "VrstaElementa", "", false).asString();
-                    elements[group.Key] = elementID;
+                    elements[group.Key] = ini.getValue(group.Key, "VrstaElementa", "", false).asString();
                 }
             }
             for (int i = 0; i < entities.Count(); i++)

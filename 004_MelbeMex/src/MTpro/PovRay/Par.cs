@@ -131,8 +131,7 @@ class Par
         if (src.ContainsKey("RenderMat") && src["RenderMat"].EndsWith(".par")) {
             Par templatePar = new Par(null, false);
             templatePar.init(texturesDir + "/" + src["RenderMat"]);
-            Values values = templatePar.getItems("Par");
-            foreach(KeyValuePair<String, String> kvp in values) {
+            foreach(KeyValuePair<String, String> kvp in templatePar.getItems("Par")) {
                 set("Par", kvp.Key, new IniValue(kvp.Value));
             }
             this.sourceDirectory = templatePar.sourceDirectory;

@@ -134,8 +134,7 @@ namespace MegaCAD.SelroDor {
             con.Origin = pnt;
             // L1 holds the point index and L2 the axis code, exactly as in CreateMarker.
             // GetFormulaL/W/T read both back.
-            CMegaPoint mark = new CMegaPoint() { sym = { fAbs = false, perc = 2, pntType = PointSymbolType.PNT_CIRCLE_CROSS_TILT }, ecs = con.Clone(), attr = { lay = 65535, rgb = Color.Red, wid = 1 }, appl = { id = 2, L1 = idx, L2 = t } };
-            return mark;
+            return new CMegaPoint() { sym = { fAbs = false, perc = 2, pntType = PointSymbolType.PNT_CIRCLE_CROSS_TILT }, ecs = con.Clone(), attr = { lay = 65535, rgb = Color.Red, wid = 1 }, appl = { id = 2, L1 = idx, L2 = t } };
         }
 
         // 3방향 포인트를 구함, 끝점 중앙, 시작지점(우선순위는 끝점임)
@@ -639,8 +638,7 @@ namespace MegaCAD.SelroDor {
             if (elem1 == null) {
                 // An edge value outside the listed ones leaves all three coordinates empty, which
                 // gives an incomplete formula.
-                var gabEdge = (CuboidEdges)gabaridEdge1;
-                switch(gabEdge) {
+                switch((CuboidEdges)gabaridEdge1) {
                     case CuboidEdges.VerticalLeftFront:
                         from = "0";
                         fromY = "(-POSD)";
@@ -712,8 +710,7 @@ namespace MegaCAD.SelroDor {
                 fromH = "[" + TreeIO.GetRelPath(elem.FullPath, elem1.FullPath, true) + ".T]";
             }
             if (elem2 == null) {
-                var gabEdge = (CuboidEdges)gabaridEdge2;
-                switch(gabEdge) {
+                switch((CuboidEdges)gabaridEdge2) {
                     case CuboidEdges.VerticalLeftFront:
                         to = "0";
                         toY = "(-POSD)";
@@ -897,8 +894,7 @@ namespace MegaCAD.SelroDor {
             string fromL = emptyParamsPart, fromW = emptyParamsPart, fromH = emptyParamsPart, toL = emptyParamsPart, toW = emptyParamsPart, toH = emptyParamsPart;
             
             if (elem1 == null) {
-                var gabEdge = (CuboidEdges)gabaridEdge1;
-                switch(gabEdge) {
+                switch((CuboidEdges)gabaridEdge1) {
                     case CuboidEdges.VerticalLeftFront:
                         from = "0";
                         fromY = "(-POSD)";
@@ -970,8 +966,7 @@ namespace MegaCAD.SelroDor {
                 fromH = "[" + TreeIO.GetRelPath(elem.FullPath, elem1.FullPath, true) + ".T]";
             }
             if (elem2 == null) {
-                var gabEdge = (CuboidEdges)gabaridEdge2;
-                switch(gabEdge) {
+                switch((CuboidEdges)gabaridEdge2) {
                     case CuboidEdges.VerticalLeftFront:
                         to = "0";
                         toY = "(-POSD)";
@@ -1134,8 +1129,7 @@ namespace MegaCAD.SelroDor {
             string fromL = emptyParamsPart, fromW = emptyParamsPart, fromH = emptyParamsPart, toL = emptyParamsPart, toW = emptyParamsPart, toH = emptyParamsPart;
 
             if (elem1 == null) {
-                var gabEdge = (CuboidEdges)gabaridEdge1;
-                switch(gabEdge) {
+                switch((CuboidEdges)gabaridEdge1) {
                     case CuboidEdges.VerticalLeftFront:
                         from = "0";
                         fromY = "(-POSD)";
@@ -1206,8 +1200,7 @@ namespace MegaCAD.SelroDor {
                 fromH = "[" + TreeIO.GetRelPath(elem.FullPath, elem1.FullPath, true) + ".T]";
             }
             if (elem2 == null) {
-                var gabEdge = (CuboidEdges)gabaridEdge2;
-                switch(gabEdge) {
+                switch((CuboidEdges)gabaridEdge2) {
                     case CuboidEdges.VerticalLeftFront:
                         to = "0";
                         toY = "(-POSD)";
