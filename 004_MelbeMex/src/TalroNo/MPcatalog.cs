@@ -292,8 +292,7 @@ namespace TalroNo
             contents.Add(item);
 
             int sortIndex = 0;
-            string[] path = ret.Split('|');
-            foreach (string p in path)
+            foreach (string p in ret.Split('|'))
             {
                 item = new MPitem(this);
                 item.Parse(p);

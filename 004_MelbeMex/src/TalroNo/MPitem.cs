@@ -70,8 +70,7 @@ namespace TalroNo
         {
             Items = new List<MPitem>();
             MPitem item;
-            string[] path = data.Split('|');
-            foreach (string p2 in path)
+            foreach (string p2 in data.Split('|'))
             {
                 item = Catalog.FindContentInInc(p2);
                 item.Parent = this;

@@ -130,8 +130,7 @@ namespace Telvoro
                     {
                         // Openings belong to a wall only when the layer name matches exactly.
                         // Rooms are matched by prefix, but walls are not.
-                        var openings = flex.ROOMELEMENTS.Doors.Where(door => door.LayerName.Value == wall.LayerName.Value).ToList();
-                        foreach (var opening in openings)
+                        foreach (var opening in flex.ROOMELEMENTS.Doors.Where(door => door.LayerName.Value == wall.LayerName.Value).ToList())
                         {
                             var izrez = new IzrezVrata();
                             izrez.Room = r;
@@ -190,9 +189,7 @@ namespace Telvoro
 
                     if (flex.ROOMELEMENTS.Passages != null)
                     {
-                        var openings = flex.ROOMELEMENTS.Passages.Where(passage => passage.LayerName.Value == wall.LayerName.Value).ToList();
-
-                        foreach (var opening in openings)
+                        foreach (var opening in flex.ROOMELEMENTS.Passages.Where(passage => passage.LayerName.Value == wall.LayerName.Value).ToList())
                         {
                             var izrez = new IzrezVrata();
                             izrez.Room = r;
@@ -240,9 +237,7 @@ namespace Telvoro
                     // y.
                     if (flex.ROOMELEMENTS.WindowFrames != null)
                     {
-                        var opositeOpenings = flex.ROOMELEMENTS.WindowFrames.Where(window => window.LayerName.Value == wall.LayerName.Value).ToList();
-
-                        foreach (var opening in opositeOpenings)
+                        foreach (var opening in flex.ROOMELEMENTS.WindowFrames.Where(window => window.LayerName.Value == wall.LayerName.Value).ToList())
                         {
                             var izrez = new IzrezOkno();
                             izrez.Room = r;
@@ -450,8 +445,7 @@ namespace Telvoro
         private CPoint3D ParseFJvalue(string str)
         {
             str = str.Substring(1, str.Length - 2);
-            CPoint3D point = CPoint3D.TryParse(str);
-            return point;
+            return CPoint3D.TryParse(str);
         }
     }
 

@@ -64,8 +64,7 @@ namespace Telvoro {
             CPoint3D origin = Points[0].ToPoint3D();
             CPoint3D p2 = Points[1].ToPoint3D();
             CPoint3D p3 = Points[2].ToPoint3D();
-            CMat44 mat = CMat44.FromPoints(origin, p2, p3);
-            return mat;
+            return CMat44.FromPoints(origin, p2, p3);
         }
 
         public override string ToString() {

@@ -177,9 +177,8 @@ namespace Telvoro
             CMegaObj3D virt = Obj3D.CreateCuboid(2 * maxDim, 2 * maxDim, 2 * maxDim, mat);
             List<CPolyPt> lp = room.MainWalls.Poly.GetParallelPolylinePoints(-room.DebTelvoro, ParaPolyPtFlags.FALSE);
             CMegaObj3D walls = Obj3D.CreatePrism(lp, room.Visina + room.DebStropa, mat);
-            CMegaObj3D w_Or_v = Obj3D.BodySubtract(walls, virt, true, true, null);
 
-            return w_Or_v;
+            return Obj3D.BodySubtract(walls, virt, true, true, null);
         }
 
         /// <summary>

@@ -95,9 +95,7 @@ namespace Telvoro
 
             // Each cut is stored under its own "Izrez" key, and the cuts are rebuilt in the order
             // in which they are read.
-            List<string> izreziStr = this.Minfo.GetValuesOfKeysStartingWith("Izrez");
-
-            foreach (string istr in izreziStr)
+            foreach (string istr in this.Minfo.GetValuesOfKeysStartingWith("Izrez"))
             {
                 izrez = IzrezBase.GetFromString(istr, this.Room, this);
 

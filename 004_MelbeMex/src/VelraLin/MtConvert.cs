@@ -102,8 +102,7 @@ namespace VelraLin
                 }
             }
 
-            string dolzTxt = foot + "'- " + feet + strnum + "\"";
-            return dolzTxt;
+            return foot + "'- " + feet + strnum + "\"";
         }
 
         public static double StrToFloat(string val)
