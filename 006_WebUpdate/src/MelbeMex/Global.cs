@@ -281,9 +281,7 @@ namespace MelbeMex
                 // Takes the text from index 4 up to the first '*'. Example: "abcdC:\Prt\*" gives
                 // "C:\Prt\". Without a '*' the length is negative and the catch returns
                 // MegacadDataPath\defPath\.
-                string path = line.Substring(4, jj - 4);
-
-                return path;
+                return line.Substring(4, jj - 4);
             }
             catch
             {
@@ -320,9 +318,7 @@ namespace MelbeMex
                 // Without megapfad.ini the executable folder serves as the data folder.
                 if (!File.Exists(megaPfadPath)) return mc_path;
 
-                string[] lines = File.ReadAllLines(megaPfadPath);
-
-                foreach (string line in lines)
+                foreach (string line in File.ReadAllLines(megaPfadPath))
                 {
                     // Case-insensitive match on the quoted full path of ntmega3d.exe in this
                     // folder; mc_path already ends in a backslash.
