@@ -18,7 +18,7 @@ namespace MTpro.Tests
     [Collection("MTpro")]
     public class MachiningCommandTests
     {
-        /// <summary>What MegaMain calls for each command (005_MTpro/src/MegaInvoke.cs).</summary>
+        /// <summary>What MegaMain calls for each command (MTpro/src/MegaInvoke.cs).</summary>
         private static readonly Dictionary<string, Action> commands = new Dictionary<string, Action>
         {
             ["AD"] = AddNutFalz.Add, ["CSI"] = SifonCutting.Create, ["CCH"] = HandleChannel.Execute,
