@@ -82,7 +82,7 @@ namespace AlsaZo
 
         public CLGItem LastChild(CLGItem item, CLayGrpDta data)
         {
-            return this.LG_ItemOp(item, null, data, LGOP_Code.LGOP_VisibleNext, 0);
+            return this.LG_ItemOp(item, null, data, LGOP_Code.LGOP_LastChild, 0);
         }
 
         public CLGItem FindNum(int n, CLayGrpDta data)
