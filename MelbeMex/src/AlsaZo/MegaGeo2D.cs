@@ -406,7 +406,7 @@ namespace AlsaZo
 
                 return (M2Derrors)ret;
             }
-            static public M2Derrors L_C_P(Dcircle cir, Dpoint pnt, Dline line)
+            static public M2Derrors L_C_P(Dcircle cir, Dpoint pnt, out Dline line)
             {
                 Dcircle pCir = cir;
                 Dpoint pPnt = pnt;
