@@ -54,8 +54,8 @@ namespace AlsaZo
         /// <returns></returns>
         public static Numeric ParallelDistanceTo(this CLin3D l1, CLin3D l2)
         {
-            // Lines that are not parallel give NaN instead of a distance. The parallel check uses
-            // exact vector equality.
+            // Lines that are not parallel give NaN instead of a distance. The parallel check allows
+            // for rounding in the directions.
             if (!l1.IsParallelTo(l2))
                 return Double.NaN;
             //Try and draw a picture. It helps.
@@ -74,7 +74,7 @@ namespace AlsaZo
         /// </summary>
         private static bool IsParallelTo(this CLin3D l1, CLin3D l2)
         {
-            return (l1.GetDir() == l2.GetDir() || l1.GetDir() == -l2.GetDir());
+            return ElvoRix.Compare.IsZero((l1.GetDir() * l2.GetDir()).GetLength());
         }
 
         public static void Reverse(this CLin3D l)

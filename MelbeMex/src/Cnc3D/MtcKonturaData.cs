@@ -490,9 +490,8 @@ namespace Cnc3D
 		/* ***************************************************************** */
 		private bool IsParallelTo(MtcKonturaData data)
 		{
-			// Exact vector equality is used, so nearly parallel lines from rounding count as not
-			// parallel.
-			if(Dir==data.Dir||Dir==-data.Dir) return true;
+			// The cross product of the directions is zero, within rounding, either way round.
+			if(Compare.IsZero((Dir*data.Dir).GetLength())) return true;
 			return false;
 		}
 

@@ -1,0 +1,26 @@
+using AlsaZo;
+using Xunit;
+
+namespace Cnc3D.Tests
+{
+    /// <summary>
+    /// The 2D side of the CNC commands: contour segments and the hole info command.
+    /// </summary>
+    public class Cnc2DTests
+    {
+        [Fact]
+        public void TwoParallelSidesOfDifferentLengthAreTheirDistanceApart()
+        {
+            // The same direction, once five times as long: the unit vectors differ in the last digit.
+            var line1 = new CLin3D(new CPoint3D(0, 0, 0), new CPoint3D(100, 30, 0));
+            var line2 = new CLin3D(new CPoint3D(0, 50, 0), new CPoint3D(500, 200, 0));
+            var side1 = new MtcKonturaData();
+            side1.SetLineData(line1.pntStart, line1.pntEnd);
+            var side2 = new MtcKonturaData();
+            side2.SetLineData(line2.pntStart, line2.pntEnd);
+
+            Assert.Equal(47.8913, line1.ParallelDistanceTo(line2), 4);
+            Assert.Equal(47.8913, side1.ParallelDistanceTo(side2), 4);
+        }
+    }
+}
