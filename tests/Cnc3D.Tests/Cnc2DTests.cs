@@ -1,4 +1,6 @@
+using System.Linq;
 using AlsaZo;
+using MTpro.Tests;
 using Xunit;
 
 namespace Cnc3D.Tests
@@ -21,6 +23,23 @@ namespace Cnc3D.Tests
 
             Assert.Equal(47.8913, line1.ParallelDistanceTo(line2), 4);
             Assert.Equal(47.8913, side1.ParallelDistanceTo(side2), 4);
+        }
+
+        [Fact]
+        public void HoleInfoLabelsAPickedVerticalHole()
+        {
+            Host.Reset();
+            Megacad.Call = new CMegaInterface(new CMegaEnvironment(0, 0));
+            var info = new ElvoRix.ElemInfo();
+            info.Info.Add("VER;12");
+            var hole = new CMegaCircle(new CPoint2D(100, 50), 4);
+            hole.attr.iID = info.StoreInfo();
+            hole.CreateEntity();
+            Host.Picks("entity " + hole.id, "point 0 0 0");
+
+            Cnc.InfoHole();
+
+            Assert.Equal(new[] { "Ø8x12" }, Host.Entities.OfType<CMegaTextLine>().Select(t => t.str));
         }
     }
 }

@@ -520,7 +520,7 @@ namespace Cnc3D
 
         public static void InfoHole()
         {
-            MegaTypeFlags mask = MegaTypeFlags.M_HATCH | MegaTypeFlags.M_POLYLINE;
+            MegaTypeFlags mask = MegaTypeFlags.Circle | MegaTypeFlags.M_POLYLINE;
             // ClickEntity returns null when picking ends, which stops the loop.
             CMegaEntity ent=Megacad.Call.ClickEntity(mask);
             string str;
