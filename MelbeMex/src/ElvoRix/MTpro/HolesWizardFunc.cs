@@ -1280,11 +1280,9 @@ namespace ElvoRix.MTpro
                     newLock.limR = GetFrontLimitR(elem, list);
                     newLock.Parameters["LimR"].Value = (newLock.limR == null ? 0 : newLock.limR.Eid);
                     newLock.limT = GetFrontLimitT(elem, list);
-                    // Top and bottom limits are read without a null check, so the front needs
-                    // both.
-                    newLock.Parameters["LimT"].Value = newLock.limT.Eid;
+                    newLock.Parameters["LimT"].Value = (newLock.limT == null ? 0 : newLock.limT.Eid);
                     newLock.limB = GetFrontLimitB(elem, list);
-                    newLock.Parameters["LimB"].Value = newLock.limB.Eid;
+                    newLock.Parameters["LimB"].Value = (newLock.limB == null ? 0 : newLock.limB.Eid);
                     newLock.limFLR = GetFrontLimitFLR(elem, listForLR);
                     newLock.Parameters["LimFLR"].Value = (newLock.limL == null || newLock.limR == null) && newLock.limFLR != null ? newLock.limFLR.Eid : 0;
                     newLock.Insert(true);
