@@ -204,6 +204,21 @@ namespace MTpro.Tests
         }
 
         [Fact]
+        public void JointKey_OfBoardsOfTwoCabinetsWithTheSameEid_IsTheSameInBothOrders()
+        {
+            Host.Reset();
+            ElementNode a = null, b = null;
+            Assert.Empty(Dialogs.Closing(() =>
+            {
+                a = MachiningCommandTests.Cabinet("P1").NodeData.GetElements().Single();
+                b = MachiningCommandTests.Cabinet("P2").NodeData.GetElements().Single();
+            }));
+
+            Assert.Equal(a.Eid, b.Eid);
+            Assert.Equal(JointNode.MakeKey(a, b), JointNode.MakeKey(b, a));
+        }
+
+        [Fact]
         public void MDH_ShiftsThePickedConnectorHole()
         {
             ConnectedCabinet();

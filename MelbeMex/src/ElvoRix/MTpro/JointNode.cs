@@ -582,9 +582,9 @@ namespace ElvoRix.MTpro
 
         public static string MakeKey(ElementNode e1, ElementNode e2)
         {
-            // Ordering by Eid makes the key the same whichever element is passed first. The Eid
-            // comparison alone decides the order, even when the root names differ.
-            if (e1.Eid < e2.Eid)
+            // Ordering by Eid, then by root name for equal Eids of different macros, makes the key
+            // the same whichever element is passed first.
+            if (e1.Eid < e2.Eid || e1.Eid == e2.Eid && string.CompareOrdinal(e1.Root.Name, e2.Root.Name) < 0)
                 return e1.Root.Name + ":" + e1.Eid + "->" + e2.Root.Name + ":" + e2.Eid;
             else
                 return e2.Root.Name + ":" + e2.Eid + "->" + e1.Root.Name + ":" + e1.Eid;
