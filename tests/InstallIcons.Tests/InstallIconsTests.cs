@@ -291,6 +291,13 @@ namespace InstallIcons.Tests
         }
 
         [Fact]
+        public void Menu_WithAColonInAnItemsFunction_IsReadWhole()
+        {
+            Write(work, "Megafluent.ini", Menu(Popup("Construction", @"MENUITEM ""Convert"": CallDll C:\Planles\Convert.dll")));
+            Assert.NotNull(Read(work, "Megafluent.ini").GetSection("Construction").GetMenuItem(@"CallDll C:\Planles\Convert.dll"));
+        }
+
+        [Fact]
         public void LanguageId_NoKeyIsSlovenian_AValueIsTaken_ZeroOrTextFallsBackToTheSystemLanguage()
         {
             SetLanguage(null);

@@ -48,33 +48,33 @@ namespace ElvoRix
       /// <summary>
       /// Splits a MENUITEM or POPUP line into words. A ':' or ',' outside quotes becomes its own
       /// word, followed by the trimmed remainder. Example: "MENUITEM \"Draw\" LARGE: foo" gives
-      /// ["MENUITEM", "\"Draw\"", "LARGE", ":", "foo"]. It returns null when the line holds more
-      /// than one unquoted ':' (or ',' when there is no ':').
+      /// ["MENUITEM", "\"Draw\"", "LARGE", ":", "foo"]. The remainder is split no further, so a
+      /// function such as "Call C:\x.dll" keeps its own ':'.
       /// </summary>
       public static string[] SplitMenuOrPopup(string input)
       {
         // The colon is tried first, so a line holding both ':' and ',' is treated as a function
         // line.
         string[] parts = Split(input, ':', '"');
-        if (parts.Length == 2)
+        if (parts.Length >= 2)
         {
           string[] pp = Split(parts[0], ' ', '"');
           List<string> ll = new List<string>();
           ll.AddRange(pp.Select(p => p.Trim()).ToList());
           ll.Add(":");
-          ll.Add(parts[1].Trim());
+          ll.Add(input.Substring(parts[0].Length + 1).Trim());
           return ll.ToArray();
         }
         else if (parts.Length == 1)
         {
           parts = Split(input, ',', '"');
-          if (parts.Length == 2)
+          if (parts.Length >= 2)
           {
             string[] pp = Split(parts[0], ' ', '"');
             List<string> ll = new List<string>();
             ll.AddRange(pp.Select(p => p.Trim()).ToList());
             ll.Add(",");
-            ll.Add(parts[1].Trim());
+            ll.Add(input.Substring(parts[0].Length + 1).Trim());
             return ll.ToArray();
           }
           else if (parts.Length == 1)
