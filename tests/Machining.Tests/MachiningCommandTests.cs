@@ -723,5 +723,31 @@ namespace MTpro.Tests
             Assert.Contains(settings.VarI2.Str1, stored.Parameters.Select(p => p.Name));
             Assert.Equal(2, stored.GetElements().Count);
         }
+
+        /// <summary>The bevels by two legs (rb3) or by the depth left (rb4): each leg has its own parameter beside the offset.</summary>
+        [Theory]
+        [InlineData(ButtonVar4.Var4a, false)]
+        [InlineData(ButtonVar4.Var4b, false)]
+        [InlineData(ButtonVar4.Var4c, false)]
+        [InlineData(ButtonVar4.Var4a, true)]
+        [InlineData(ButtonVar4.Var4b, true)]
+        [InlineData(ButtonVar4.Var4c, true)]
+        public void SF_BevelByLegs_KeepsTheOffsetAndTheLeg(ButtonVar4 variant, bool byDepth)
+        {
+            Host.Reset();
+            MTproMacro mac = null;
+            Assert.Empty(Command.Run(() => mac = Cabinet()));
+            var settings = new SettingsSpecialForms();
+            MTVarOptions bevel = variant == ButtonVar4.Var4a ? settings.Var4a : variant == ButtonVar4.Var4b ? (MTVarOptions)settings.Var4b : settings.Var4c;
+            bevel.rb1 = false; bevel.rb3 = !byDepth; bevel.rb4 = byDepth;
+            bevel.Str1 = "KOT"; bevel.Str2 = "ODM"; bevel.Str3 = "ODM2"; bevel.Str4 = "GL";
+            bevel.Number2 = 100; bevel.Number3 = 50; bevel.Number4 = 360;
+
+            // Only the parameters are checked here, not the messages of the run.
+            Command.Run(() => new SpecialForms(mac, ButtonSpecial.Var4, settings, variant, ButtonVar9.Var9a, ButtonVar8.Var8a).Process());
+            var pars = mac.NodeData.Parameters;
+            Assert.Equal(byDepth ? "atan((POSD-[GL])/[ODM])" : "atan([ODM2]/[ODM])", pars["KOT"].Formula);
+            Assert.Equal(new[] { 100d, byDepth ? 360d : 50d }, new[] { "ODM", byDepth ? "GL" : "ODM2" }.Select(n => ((ParFloat)pars[n]).Value));
+        }
     }
 }

@@ -164,11 +164,9 @@ namespace MTpro
             string lenId = settings.Var4a.Str1;
             string offId = settings.Var4a.Str2;
             bool ByTratio = settings.Var4a.rb3;
-            // trn and hid read the same setting as offId, so in the ratio and height modes their
-            // parameters share one name with the offset.
-            string trn = settings.Var4a.Str2;
+            string trn = settings.Var4a.Str3;
             bool ByHeight = settings.Var4a.rb4;
-            string hid = settings.Var4a.Str2;
+            string hid = settings.Var4a.Str4;
             if (ByLength)
             {
                 nd.Parameters.Add(new ParFloat(lenId, false, false, "", a1.FormatUni(5)));

@@ -22,9 +22,9 @@ namespace MTpro
             var cutAngleStr = settings.Var4b.Str1;
             var cutWidthStr = settings.Var4b.Str2;
             bool radioButtonCutLeg3 = settings.Var4b.rb3;
-            var cutWidthStr2 = settings.Var4b.Str2;
+            var cutWidthStr2 = settings.Var4b.Str3;
             bool radioButtonCutLegOnMaskP = settings.Var4b.rb4;
-            var cutLeg3Str2 = settings.Var4b.Str2;
+            var cutLeg3Str2 = settings.Var4b.Str4;
             if (radioButtonCutAngle)
             {
                 // An empty formula keeps the angle and width as fixed values; the angle is stored
@@ -51,7 +51,7 @@ namespace MTpro
                 number1 = MtConvert.RadToDeg(Math.Atan((mac.BasicInfo.Depth - number4) / mac.BasicInfo.Width));
                 // This formula mirrors the value computed above, so it stays in step when the
                 // referenced parameters change.
-                nodeObject.Parameters.Add(new ParFloat(cutAngleStr, false, false, "atan(POSD-[" + cutLeg3Str2 + "]/[" + cutWidthStr + "])", MtConvert.FormatUni(number1, 5)));
+                nodeObject.Parameters.Add(new ParFloat(cutAngleStr, false, false, "atan((POSD-[" + cutLeg3Str2 + "])/[" + cutWidthStr + "])", MtConvert.FormatUni(number1, 5)));
                 nodeObject.Parameters.Add(new ParFloat(cutWidthStr, false, false, "", MtConvert.FormatUni(number2)));
                 nodeObject.Parameters.Add(new ParFloat(cutLeg3Str2, false, false, "", MtConvert.FormatUni(number4)));
             }
@@ -305,7 +305,7 @@ namespace MTpro
             var cutAngleStr = settings.Var4c.Str1;
             var cutWidthStr = settings.Var4c.Str2;
             bool radioButtonCutLeg3 = settings.Var4c.rb3;
-            var cutWidthStr2 = settings.Var4c.Str2;
+            var cutWidthStr2 = settings.Var4c.Str3;
             bool radioButtonCutLegOnMaskP = settings.Var4c.rb4;
             var cutLeg3Str2 = settings.Var4c.Str2;
             if (radioButtonCutAngle)
@@ -325,11 +325,11 @@ namespace MTpro
             else if (radioButtonCutLegOnMaskP)
             {
                 number1 = MtConvert.RadToDeg(Math.Atan((mac.BasicInfo.Depth - number4) / mac.BasicInfo.Width));
-                nodeObject.Parameters.Add(new ParFloat(cutAngleStr, false, false, "atan(POSD-[" + cutLeg3Str2 + "]/[" +
+                nodeObject.Parameters.Add(new ParFloat(cutAngleStr, false, false, "atan((POSD-[" + settings.Var4c.Str4 + "])/[" +
                                                                                   cutWidthStr + "])",
                     MtConvert.FormatUni(number1, 5)));
                 nodeObject.Parameters.Add(new ParFloat(cutWidthStr, false, false, "", MtConvert.FormatUni(number2)));
-                nodeObject.Parameters.Add(new ParFloat(cutLeg3Str2, false, false, "", MtConvert.FormatUni(number4)));
+                nodeObject.Parameters.Add(new ParFloat(settings.Var4c.Str4, false, false, "", MtConvert.FormatUni(number4)));
             }
 
             #region Modyfikacja mask
