@@ -300,6 +300,29 @@ namespace MelbeMex.Tests
         }
 
         [Fact]
+        public void InsertOfAMaterial_WritesItsLayerGroupAndHatch()
+        {
+            const string key = "MMTEST-MAT";
+            MethodInfo insert = typeof(MATERIALSTableAdapter).GetMethod("Insert");
+            object[] args = new object[65];
+            args[0] = key;
+            args[59] = 5L;
+            args[60] = 6L;
+            args[61] = "H1";
+            try
+            {
+                Assert.Equal(1, insert.Invoke(new MATERIALSTableAdapter(), args));
+                Assert.Equal(5L, Convert.ToInt64(Scalar("SELECT MAT_LAYER FROM MATERIALS WHERE MAT_KEY = @p0", key)));
+                Assert.Equal(6L, Convert.ToInt64(Scalar("SELECT MAT_GROUP FROM MATERIALS WHERE MAT_KEY = @p0", key)));
+                Assert.Equal("H1", Scalar("SELECT MAT_MATHATCH FROM MATERIALS WHERE MAT_KEY = @p0", key));
+            }
+            finally
+            {
+                Exec("DELETE FROM MATERIALS WHERE MAT_KEY = @p0", key);
+            }
+        }
+
+        [Fact]
         public void InsertOfAPosition_WritesEachValueIntoItsColumn()
         {
             Exec("INSERT INTO ORDERS (OR_KEY) VALUES (@p0)", OrKey);

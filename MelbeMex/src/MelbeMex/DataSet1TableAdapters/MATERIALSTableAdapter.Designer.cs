@@ -200,7 +200,7 @@ namespace MelbeMex.DataSet1TableAdapters {
             this._adapter.InsertCommand = new global::FirebirdSql.Data.FirebirdClient.FbCommand();
             this._adapter.InsertCommand.Connection = this.Connection;
             this._adapter.InsertCommand.CommandText = @"INSERT INTO ""MATERIALS"" (""MAT_KEY"", ""MAT_KEY2"", ""MAT_DESC"", ""MAT_DESC2"", ""MAT_DESCS"", ""MAT_THICK"", ""MAT_COL"", ""MAT_COL2"", ""MAT_ART1"", ""MAT_ART2"", ""MAT_ART3"", ""MAT_ART4"", ""MAT_ART5"", ""MAT_W_UN"", ""MAT_O_UN"", ""MAT_ROT"", ""MAT_WEIGHT"", ""MAT_W_PRICE"", ""MAT_BM_L"", ""MAT_BM_W"", ""MAT_BM_T"", ""MAT_ED_L"", ""MAT_ED_W"", ""MAT_ED_T"", ""MAT_ED_M"", ""MAT_MEMO"", ""MAT_DRILL"", ""MAT_DATE"", ""MAT_MC_MAT"", ""MAT_MR_MAT"", ""MAT_MP_MAT"", ""MAT_DECORE"", ""MAT_LEVEL1"", ""MAT_LEVEL2"", ""MAT_LEVEL3"", ""MAT_LEVEL_TMP"", ""MAT_LEVEL_ABAND"", ""MAT_CUSTOM01"", ""MAT_CUSTOM02"", ""MAT_CUSTOM03"", ""MAT_CUSTOM04"", ""MAT_CUSTOM05"", ""MAT_CUSTOM06"", ""MAT_CUSTOM07"", ""MAT_CUSTOM08"", ""MAT_CUSTOM09"", ""MAT_CUSTOM10"", 
- ""MAT_NO_ORDER"", ""MAT_ID"", ""MAT_F_LEN"", ""MAT_F_WID"", ""MAT_F_THK"", ""MAT_FACT"", ""MAT_REST"", ""MAT_MAC"", ""MAT_ROUTER_GROUP"", ""MAT_IMAGE_ID"", ""MAT_MANUF_KEY"", ""MAT_ROUTER_DATA"", ""MAT_MATHATCH"", ""MAT_MC_MAT_NO_EDGE"", ""MAT_COL_RAL"", ""MAT_COL_NCS"") VALUES (@MAT_KEY, @MAT_KEY2, @MAT_DESC, @MAT_DESC2, @MAT_DESCS, @MAT_THICK, @MAT_COL, @MAT_COL2, @MAT_ART1, @MAT_ART2, @MAT_ART3, @MAT_ART4, @MAT_ART5, @MAT_W_UN, @MAT_O_UN, @MAT_ROT, @MAT_WEIGHT, @MAT_W_PRICE, @MAT_BM_L, @MAT_BM_W, @MAT_BM_T, @MAT_ED_L, @MAT_ED_W, @MAT_ED_T, @MAT_ED_M, @MAT_MEMO, @MAT_DRILL, @MAT_DATE, @MAT_MC_MAT, @MAT_MR_MAT, @MAT_MP_MAT, @MAT_DECORE, @MAT_LEVEL1, @MAT_LEVEL2, @MAT_LEVEL3, @MAT_LEVEL_TMP, @MAT_LEVEL_ABAND, @MAT_CUSTOM01, @MAT_CUSTOM02, @MAT_CUSTOM03, @MAT_CUSTOM04, @MAT_CUSTOM05, @MAT_CUSTOM06, @MAT_CUSTOM07, @MAT_CUSTOM08, @MAT_CUSTOM09, @MAT_CUSTOM10, @MAT_NO_ORDER, @MAT_ID, @MAT_F_LEN, @MAT_F_WID, @MAT_F_THK, @MAT_FACT, @MAT_REST, @MAT_MAC, @MAT_ROUTER_GROUP, @MAT_IMAGE_ID, @MAT_MANUF_KEY, @MAT_ROUTER_DATA, @MAT_MATHATCH, @MAT_MC_MAT_NO_EDGE, @MAT_COL_RAL, @MAT_COL_NCS)";
+ ""MAT_NO_ORDER"", ""MAT_ID"", ""MAT_F_LEN"", ""MAT_F_WID"", ""MAT_F_THK"", ""MAT_FACT"", ""MAT_REST"", ""MAT_MAC"", ""MAT_ROUTER_GROUP"", ""MAT_IMAGE_ID"", ""MAT_MANUF_KEY"", ""MAT_ROUTER_DATA"", ""MAT_LAYER"", ""MAT_GROUP"", ""MAT_MATHATCH"", ""MAT_MC_MAT_NO_EDGE"", ""MAT_COL_RAL"", ""MAT_COL_NCS"") VALUES (@MAT_KEY, @MAT_KEY2, @MAT_DESC, @MAT_DESC2, @MAT_DESCS, @MAT_THICK, @MAT_COL, @MAT_COL2, @MAT_ART1, @MAT_ART2, @MAT_ART3, @MAT_ART4, @MAT_ART5, @MAT_W_UN, @MAT_O_UN, @MAT_ROT, @MAT_WEIGHT, @MAT_W_PRICE, @MAT_BM_L, @MAT_BM_W, @MAT_BM_T, @MAT_ED_L, @MAT_ED_W, @MAT_ED_T, @MAT_ED_M, @MAT_MEMO, @MAT_DRILL, @MAT_DATE, @MAT_MC_MAT, @MAT_MR_MAT, @MAT_MP_MAT, @MAT_DECORE, @MAT_LEVEL1, @MAT_LEVEL2, @MAT_LEVEL3, @MAT_LEVEL_TMP, @MAT_LEVEL_ABAND, @MAT_CUSTOM01, @MAT_CUSTOM02, @MAT_CUSTOM03, @MAT_CUSTOM04, @MAT_CUSTOM05, @MAT_CUSTOM06, @MAT_CUSTOM07, @MAT_CUSTOM08, @MAT_CUSTOM09, @MAT_CUSTOM10, @MAT_NO_ORDER, @MAT_ID, @MAT_F_LEN, @MAT_F_WID, @MAT_F_THK, @MAT_FACT, @MAT_REST, @MAT_MAC, @MAT_ROUTER_GROUP, @MAT_IMAGE_ID, @MAT_MANUF_KEY, @MAT_ROUTER_DATA, @MAT_LAYER, @MAT_GROUP, @MAT_MATHATCH, @MAT_MC_MAT_NO_EDGE, @MAT_COL_RAL, @MAT_COL_NCS)";
             this._adapter.InsertCommand.CommandType = global::System.Data.CommandType.Text;
             parameter = new global::FirebirdSql.Data.FirebirdClient.FbParameter();
             parameter.ParameterName = "@MAT_KEY";
@@ -589,6 +589,18 @@ namespace MelbeMex.DataSet1TableAdapters {
             parameter.Size = 15;
             parameter.IsNullable = true;
             parameter.SourceColumn = "MAT_ROUTER_DATA";
+            this._adapter.InsertCommand.Parameters.Add(parameter);
+            parameter = new global::FirebirdSql.Data.FirebirdClient.FbParameter();
+            parameter.ParameterName = "@MAT_LAYER";
+            parameter.Size = 15;
+            parameter.IsNullable = true;
+            parameter.SourceColumn = "MAT_LAYER";
+            this._adapter.InsertCommand.Parameters.Add(parameter);
+            parameter = new global::FirebirdSql.Data.FirebirdClient.FbParameter();
+            parameter.ParameterName = "@MAT_GROUP";
+            parameter.Size = 15;
+            parameter.IsNullable = true;
+            parameter.SourceColumn = "MAT_GROUP";
             this._adapter.InsertCommand.Parameters.Add(parameter);
             parameter = new global::FirebirdSql.Data.FirebirdClient.FbParameter();
             parameter.ParameterName = "@MAT_MATHATCH";
@@ -1634,13 +1646,13 @@ FROM MATERIALS LEFT OUTER JOIN MATSTOCK ON MATERIALS.MAT_KEY = MATSTOCK.MST_MAT_
             else {
                 ((global::FirebirdSql.Data.FirebirdClient.FbCommand)(this.Adapter.InsertCommand)).Parameters[58].Value = ((string)(MAT_ROUTER_DATA));
             }
-            if ((MAT_LAYER.HasValue == true)) {
+            if ((MAT_LAYER.HasValue == false)) {
                 ((global::FirebirdSql.Data.FirebirdClient.FbCommand)(this.Adapter.InsertCommand)).Parameters[59].Value = global::System.DBNull.Value;
             }
             else {
                 ((global::FirebirdSql.Data.FirebirdClient.FbCommand)(this.Adapter.InsertCommand)).Parameters[59].Value = ((long)(MAT_LAYER.Value));
             }
-            if ((MAT_GROUP.HasValue == true)) {
+            if ((MAT_GROUP.HasValue == false)) {
                 ((global::FirebirdSql.Data.FirebirdClient.FbCommand)(this.Adapter.InsertCommand)).Parameters[60].Value = global::System.DBNull.Value;
             }
             else {
