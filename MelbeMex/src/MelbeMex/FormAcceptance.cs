@@ -151,13 +151,11 @@ namespace MelbeMex
 
         private void backgroundWorker2_DoWork(object sender, DoWorkEventArgs e)
         {
-            // Constraints are turned off before the fill, so lines whose parent document is not in
-            // the filtered MATERIALDOC table can still load without a constraint exception.
-            dsMaterials.EnforceConstraints = false;
-            // Binding the line source through the FK_MATERIALDOCLINE relation makes the line grid
-            // show only the lines of the current document row.
-            this.mATERIALDOCLINEBindingSource.DataMember = "FK_MATERIALDOCLINE";
-            this.mATERIALDOCLINETableAdapter.FillBySuppMat(dsMaterials.MATERIALDOCLINE);
+            // The lines are filled into a separate table here and merged into the bound data
+            // on the UI thread in RunWorkerCompleted.
+            dsMaterials.MATERIALDOCLINEDataTable lines = new dsMaterials.MATERIALDOCLINEDataTable();
+            this.mATERIALDOCLINETableAdapter.FillBySuppMat(lines);
+            e.Result = lines;
         }
 
 
@@ -202,6 +200,16 @@ namespace MelbeMex
         /// </summary>
         private void BackgroundWorker2_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error == null && !e.Cancelled)
+            {
+                // Constraints are turned off before the merge, so lines whose parent document is not in
+                // the filtered MATERIALDOC table can still load without a constraint exception.
+                dsMaterials.EnforceConstraints = false;
+                // Binding the line source through the FK_MATERIALDOCLINE relation makes the line grid
+                // show only the lines of the current document row.
+                this.mATERIALDOCLINEBindingSource.DataMember = "FK_MATERIALDOCLINE";
+                dsMaterials.MATERIALDOCLINE.Merge((DataTable)e.Result);
+            }
             this.progressBar1.Visible = false;
             this.Enabled = true;
             this.mATERIALDOCLINEBindingSource.RaiseListChangedEvents = true;
