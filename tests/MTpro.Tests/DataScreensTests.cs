@@ -1447,6 +1447,32 @@ namespace MTpro.Tests
         }
 
         [Fact]
+        public void Debitings_WorkOrderDocumentPicked_ShowsTheStockAtItsDate()
+        {
+            // Last year: received 20 and issued 5 at its start; a work order's document at its end takes 3.
+            string mat = "VL-WO" + DateTime.Now.Ticks % 100000000;
+            var ids = new List<int>();
+            foreach (int type in new[] { 1, 3, 5 })
+            {
+                ids.Add((int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE"));
+                Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, @p2, @p3, @p4)", ids.Last(), ids.Last().ToString(), type, type == 5 ? 0 : 1, new DateTime(DateTime.Now.Year - 1, type == 5 ? 12 : 1, type == 5 ? 30 : 1));
+                Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY) VALUES (@p0, 1, @p1, @p2)", ids.Last(), mat, type == 1 ? 20 : type == 3 ? 5 : 3);
+            }
+
+            string stock = null;
+            var shown = Open("btnDebiting", form =>
+            {
+                var docs = Field<DataGridView>(form, "dgvMATERIALDOC2");
+                docs.CurrentCell = docs.Rows.Cast<DataGridViewRow>().Single(r => ((System.Data.DataRowView)r.DataBoundItem)["MD_ID"].Equals(ids[2])).Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                Application.DoEvents();
+                stock = Convert.ToString(Field<DataGridView>(form, "dgvMATERIALDOCLINE2").Rows[0].Cells["dataGridViewTextBoxColumn27_MST_QTY"].Value);
+            });
+
+            Shown(new[] { "FormData", "FormDebiting" }, shown);
+            Assert.Equal("15", stock);
+        }
+
+        [Fact]
         public void EdgeStrip_Generated_AreSavedWithTheCategoriesPicked_ReadBackOnReopening()
         {
             string dec = "D" + DateTime.Now.Ticks % 100000;

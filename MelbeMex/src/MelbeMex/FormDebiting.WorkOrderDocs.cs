@@ -399,6 +399,12 @@ namespace MelbeMex
                         DataReader1.Close();
                     }
 
+                    // Headers stay hidden while the data source and the grid settings are applied,
+                    // and are shown again afterwards. The grid is bound anew, so its columns take
+                    // the fields the table was rebuilt with.
+                    dgvMATERIALDOCLINE2.ColumnHeadersVisible = false;
+                    dgvMATERIALDOCLINE2.DataSource = null;
+                    dgvMATERIALDOCLINE2.DataSource = dt;
                     // Stock for the document's date overwrites MST_QTY. This has to run after the
                     // grid's data is in place, because it reads the material keys from the grid
                     // rows.
@@ -406,10 +412,6 @@ namespace MelbeMex
                     // Accepting changes means the values filled in above do not count as pending
                     // edits.
                     dt.AcceptChanges();
-                    // Headers stay hidden while the data source and the grid settings are applied,
-                    // and are shown again afterwards.
-                    dgvMATERIALDOCLINE2.ColumnHeadersVisible = false;
-                    dgvMATERIALDOCLINE2.DataSource = dt;
 
                     if (saveSettings)
                     {

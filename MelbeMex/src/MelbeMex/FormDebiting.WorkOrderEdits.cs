@@ -147,10 +147,10 @@ namespace MelbeMex
                     }
 
                     // ID delovnega naloga
-                    if (dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex].Cells["planlesDataGridViewTextBoxKeyColumn2_MDL_ORDER_NR"].Value != null &&
-                        dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex].Cells["planlesDataGridViewTextBoxKeyColumn2_MDL_ORDER_NR"].Value.ToString() == "")
+                    if (dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex].Cells["vellavikDataGridViewTextBoxKeyColumn2_MDL_ORDER_NR"].Value != null &&
+                        dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex].Cells["vellavikDataGridViewTextBoxKeyColumn2_MDL_ORDER_NR"].Value.ToString() == "")
                     {
-                        dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex].Cells["planlesDataGridViewTextBoxKeyColumn2_MDL_ORDER_NR"].Value = row["MD_KEY"];
+                        dgvMATERIALDOCLINE2.Rows[dgvMATERIALDOCLINE2.CurrentCell.RowIndex].Cells["vellavikDataGridViewTextBoxKeyColumn2_MDL_ORDER_NR"].Value = row["MD_KEY"];
                     }
 
                        
