@@ -220,7 +220,7 @@ namespace MelbeMex
                                 string materialText = LanguageSupport.LangSupp.Data.LoadString("Msg.Materiala", "Materiala:");
                                 string notTransferableText = LanguageSupport.LangSupp.Data.LoadString("Msg.NoInDebiting", "ni možno prenesti v razknjižbo. Noben material ne bo prenešen.");
 
-                                MessageBoxes.ShowInfo(string.Format(materialText + " {0} " + notTransferableText, rowLine.Cells["planlesDataGridViewTextBoxKeyColumn1_MDL_MAT_KEY"].Value.ToString()));
+                                MessageBoxes.ShowInfo(string.Format(materialText + " {0} " + notTransferableText, rowLine.Cells["vellavikDataGridViewTextBoxKeyColumn1_MDL_MAT_KEY"].Value.ToString()));
                                 return;
                             }
                         }
@@ -261,7 +261,7 @@ namespace MelbeMex
                     {
                         // The choice dialog is offered only when the current line is a saved line
                         // and CheckDebiting returns true for its order number.
-                        firstAppl = CheckDebiting(currRow.Cells["planlesDataGridViewTextBoxKeyColumn2_MDL_ORDER_NR"].Value.ToString(), out ordNr_ID);
+                        firstAppl = CheckDebiting(currRow.Cells["vellavikDataGridViewTextBoxKeyColumn2_MDL_ORDER_NR"].Value.ToString(), out ordNr_ID);
                     }
                     if (firstAppl)
                     {
@@ -376,7 +376,7 @@ namespace MelbeMex
 
                                     // A line without an order number is given the key of the
                                     // selected document.
-                                    if (r.Cells["planlesDataGridViewTextBoxKeyColumn2_MDL_ORDER_NR"].Value.ToString() == string.Empty)
+                                    if (r.Cells["vellavikDataGridViewTextBoxKeyColumn2_MDL_ORDER_NR"].Value.ToString() == string.Empty)
                                     {
                                         CollectionParametersSql paramsOrderNr = new CollectionParametersSql();
                                         paramsOrderNr.Add(new ParametriSql("MDL_ORDER_NR", row.Cells["MD_KEY2"].Value.ToString()));
@@ -388,8 +388,8 @@ namespace MelbeMex
                                         // 10 with MST_QTY1 4 gives 6.
                                         Double neededQty = MtConvert.StrToFloatCC(r.Cells["dataGridViewTextBoxColumn14_MDL_QTY"].Value.ToString()) -
                                                          MtConvert.StrToFloatCC(r.Cells["MST_QTY1"].Value.ToString());
-                                        AddQuantityToDebiting(r.Cells["planlesDataGridViewTextBoxKeyColumn1_MDL_MAT_KEY"].Value.ToString(),
-                                                                r.Cells["planlesDataGridViewTextBoxKeyColumn2_MDL_ORDER_NR"].Value.ToString(),
+                                        AddQuantityToDebiting(r.Cells["vellavikDataGridViewTextBoxKeyColumn1_MDL_MAT_KEY"].Value.ToString(),
+                                                                r.Cells["vellavikDataGridViewTextBoxKeyColumn2_MDL_ORDER_NR"].Value.ToString(),
                                                                 neededQty,
                                                                 ref nextFreeMdlID,
                                                                 ordNr_ID,
