@@ -1473,6 +1473,37 @@ namespace MTpro.Tests
         }
 
         [Fact]
+        public void Debitings_WorkOrderDocumentLineTransferred_IsDebitedUnderItsOrderNumber()
+        {
+            // Last year: received 20 and issued 5 at its start; a work order's document (its order number its key) takes 3.
+            string mat = "VL-WO" + DateTime.Now.Ticks % 100000000;
+            var ids = new List<int>();
+            foreach (int type in new[] { 1, 3, 5 })
+            {
+                ids.Add((int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE"));
+                Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, @p2, @p3, @p4)", ids.Last(), ids.Last().ToString(), type, type == 5 ? 0 : 1, new DateTime(DateTime.Now.Year - 1, type == 5 ? 12 : 1, type == 5 ? 30 : 1));
+                Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY) VALUES (@p0, 1, @p1, @p2)", ids.Last(), mat, type == 1 ? 20 : type == 3 ? 5 : 3);
+            }
+            Host.Sql("UPDATE MATERIALDOCLINE SET MDL_ORDER_NR = MDL_MD_ID WHERE MDL_MD_ID = @p0", ids[2]);
+
+            // The document picked, its line clicked, "V razknjižbo".
+            var shown = Open("btnDebiting", form =>
+            {
+                var docs = Field<DataGridView>(form, "dgvMATERIALDOC2");
+                docs.CurrentCell = docs.Rows.Cast<DataGridViewRow>().Single(r => ((System.Data.DataRowView)r.DataBoundItem)["MD_ID"].Equals(ids[2])).Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                Application.DoEvents();
+                var lines = Field<DataGridView>(form, "dgvMATERIALDOCLINE2");
+                lines.CurrentCell = lines.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                Field<Button>(form, "btnInDebiting").PerformClick();
+                Application.DoEvents();
+            });
+
+            Shown(new[] { "FormData", "FormDebiting" }, shown);
+            Assert.Equal(mat + " 3.0000", Host.Sql("SELECT LIST(l.MDL_MAT_KEY || ' ' || l.MDL_QTY, ', ') FROM MATERIALDOCLINE l JOIN MATERIALDOC d ON d.MD_ID = l.MDL_MD_ID WHERE d.MD_TYPE = 3 AND l.MDL_ORDER_NR = @p0", ids[2].ToString()));
+            Assert.Equal(1, Host.Sql("SELECT MD_STATUS FROM MATERIALDOC WHERE MD_ID = @p0", ids[2]));
+        }
+
+        [Fact]
         public void EdgeStrip_Generated_AreSavedWithTheCategoriesPicked_ReadBackOnReopening()
         {
             string dec = "D" + DateTime.Now.Ticks % 100000;
