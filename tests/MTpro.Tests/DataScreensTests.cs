@@ -1446,11 +1446,9 @@ namespace MTpro.Tests
             Assert.Equal(17m, Host.Sql("SELECT MST_QTY FROM MATSTOCK WHERE MST_MAT_KEY = @p0", mat));
         }
 
-        [Fact]
-        public void Debitings_WorkOrderDocumentPicked_ShowsTheStockAtItsDate()
+        // Last year's receipt of 20 and issue of 5 at its start, and a work order's document at its end taking 3.
+        static List<int> WorkOrderDocumentOfLastYear(string mat)
         {
-            // Last year: received 20 and issued 5 at its start; a work order's document at its end takes 3.
-            string mat = "VL-WO" + DateTime.Now.Ticks % 100000000;
             var ids = new List<int>();
             foreach (int type in new[] { 1, 3, 5 })
             {
@@ -1458,13 +1456,26 @@ namespace MTpro.Tests
                 Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, @p2, @p3, @p4)", ids.Last(), ids.Last().ToString(), type, type == 5 ? 0 : 1, new DateTime(DateTime.Now.Year - 1, type == 5 ? 12 : 1, type == 5 ? 30 : 1));
                 Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY) VALUES (@p0, 1, @p1, @p2)", ids.Last(), mat, type == 1 ? 20 : type == 3 ? 5 : 3);
             }
+            return ids;
+        }
+
+        static void PickWorkOrderDocument(Form form, int id)
+        {
+            var docs = Field<DataGridView>(form, "dgvMATERIALDOC2");
+            docs.CurrentCell = docs.Rows.Cast<DataGridViewRow>().Single(r => ((System.Data.DataRowView)r.DataBoundItem)["MD_ID"].Equals(id)).Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void Debitings_WorkOrderDocumentPicked_ShowsTheStockAtItsDate()
+        {
+            string mat = "VL-WO" + DateTime.Now.Ticks % 100000000;
+            var ids = WorkOrderDocumentOfLastYear(mat);
 
             string stock = null;
             var shown = Open("btnDebiting", form =>
             {
-                var docs = Field<DataGridView>(form, "dgvMATERIALDOC2");
-                docs.CurrentCell = docs.Rows.Cast<DataGridViewRow>().Single(r => ((System.Data.DataRowView)r.DataBoundItem)["MD_ID"].Equals(ids[2])).Cells.Cast<DataGridViewCell>().First(c => c.Visible);
-                Application.DoEvents();
+                PickWorkOrderDocument(form, ids[2]);
                 stock = Convert.ToString(Field<DataGridView>(form, "dgvMATERIALDOCLINE2").Rows[0].Cells["dataGridViewTextBoxColumn27_MST_QTY"].Value);
             });
 
@@ -1475,23 +1486,15 @@ namespace MTpro.Tests
         [Fact]
         public void Debitings_WorkOrderDocumentLineTransferred_IsDebitedUnderItsOrderNumber()
         {
-            // Last year: received 20 and issued 5 at its start; a work order's document (its order number its key) takes 3.
+            // The work order's document has its order number as its key.
             string mat = "VL-WO" + DateTime.Now.Ticks % 100000000;
-            var ids = new List<int>();
-            foreach (int type in new[] { 1, 3, 5 })
-            {
-                ids.Add((int)(long)Host.Sql("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) FROM RDB$DATABASE"));
-                Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, @p2, @p3, @p4)", ids.Last(), ids.Last().ToString(), type, type == 5 ? 0 : 1, new DateTime(DateTime.Now.Year - 1, type == 5 ? 12 : 1, type == 5 ? 30 : 1));
-                Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY) VALUES (@p0, 1, @p1, @p2)", ids.Last(), mat, type == 1 ? 20 : type == 3 ? 5 : 3);
-            }
+            var ids = WorkOrderDocumentOfLastYear(mat);
             Host.Sql("UPDATE MATERIALDOCLINE SET MDL_ORDER_NR = MDL_MD_ID WHERE MDL_MD_ID = @p0", ids[2]);
 
             // The document picked, its line clicked, "V razknjižbo".
             var shown = Open("btnDebiting", form =>
             {
-                var docs = Field<DataGridView>(form, "dgvMATERIALDOC2");
-                docs.CurrentCell = docs.Rows.Cast<DataGridViewRow>().Single(r => ((System.Data.DataRowView)r.DataBoundItem)["MD_ID"].Equals(ids[2])).Cells.Cast<DataGridViewCell>().First(c => c.Visible);
-                Application.DoEvents();
+                PickWorkOrderDocument(form, ids[2]);
                 var lines = Field<DataGridView>(form, "dgvMATERIALDOCLINE2");
                 lines.CurrentCell = lines.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
                 Field<Button>(form, "btnInDebiting").PerformClick();
