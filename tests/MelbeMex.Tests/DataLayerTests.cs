@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Windows.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using MelbeMex.DataSet1TableAdapters;
 using VelraLin.LanguageSupport;
@@ -333,6 +334,30 @@ namespace MelbeMex.Tests
             Assert.Equal("D-1", Scalar("SELECT OP_NR_DELIVERY FROM ORPOSITIONS WHERE OP_OR_KEY = @p0", OrKey));
             Assert.Equal(22m, Convert.ToDecimal(Scalar("SELECT OP_VAT FROM ORPOSITIONS WHERE OP_OR_KEY = @p0", OrKey)));
             Assert.Equal("A-1", Scalar("SELECT OP_ARTIKEL FROM ORPOSITIONS WHERE OP_OR_KEY = @p0", OrKey));
+        }
+
+        [Fact]
+        public void MultiCopyWithoutOverwrite_WritesTheRenamedMaterialBesideTheOriginal()
+        {
+            Exec("INSERT INTO MATERIALS (MAT_KEY, MAT_DESC) VALUES ('MMT-A1', 'Board A1')");
+            Exec("INSERT INTO MATHOLES (MH_MAT_KEY, MH_HOLE_ID, MH_HOLE_TYPE) VALUES ('MMT-A1', 1, 1)");
+            var copy = new MultyCopyParameters { PartialKey = "A1", NewPartialKey = "B1", PartialDesc = "A1", NewPartialDesc = "B1" };
+            try
+            {
+                bool done = false;
+                List<string> shown = Dialogs.Closing(() => done = ManagerHelper.TransferMaterials(Global.DB.ConnectionString, Global.DB.ConnectionString,
+                    "MMT-A1", copy, CopyTypeMacFile.None, DialogResult.No));
+
+                Assert.Empty(shown);
+                Assert.True(done);
+                Assert.Equal("Board B1", Scalar("SELECT MAT_DESC FROM MATERIALS WHERE MAT_KEY = 'MMT-B1'"));
+                Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM MATHOLES WHERE MH_MAT_KEY = 'MMT-B1'")));
+            }
+            finally
+            {
+                Exec("DELETE FROM MATHOLES WHERE MH_MAT_KEY IN ('MMT-A1', 'MMT-B1')");
+                Exec("DELETE FROM MATERIALS WHERE MAT_KEY IN ('MMT-A1', 'MMT-B1')");
+            }
         }
 
         [Fact]

@@ -17,7 +17,7 @@ namespace MelbeMex{
         /// every occurrence of PartialKey in key columns is replaced by NewPartialKey, and
         /// PartialDesc by NewPartialDesc in MAT_DESC. For example, key "AB-01" with PartialKey "AB"
         /// and NewPartialKey "CD" is written as "CD-01". overwrite Yes deletes and rewrites.
-        /// overwrite No writes a table only when the destination has no row for key. Any other
+        /// overwrite No writes a table only when the destination has no row for the (renamed) key. Any other
         /// value writes no main or child rows.
         /// </summary>
         public static bool TransferMaterials(string source, string destination, string key, MultyCopyParameters multyCopyParameters = null, CopyTypeMacFile copyTypeMacFile = CopyTypeMacFile.None, DialogResult overwrite = DialogResult.Yes, DialogResult copySupplierData = DialogResult.No){
@@ -74,6 +74,8 @@ namespace MelbeMex{
             GetShema("MATERIALSINTL", ref TS_MATERIALSINTL);
             try{
                 int imageId = 0;
+                // The destination rows carry the renamed key, so overwrite No looks that key up.
+                string destinationKey = multyCopyParameters != null ? key.Replace(multyCopyParameters.PartialKey, multyCopyParameters.NewPartialKey) : key;
                 List<string> listFieldsMaterialNames = new List<string>();
                 foreach (DBfield item in TS_MATERIALS){
                     // MAT_ID and read-only columns are left out, so the destination generates its
@@ -176,7 +178,7 @@ namespace MelbeMex{
                     if(copyTypeMacFile != CopyTypeMacFile.None){
                         CopyMacFile(macFile, copyTypeMacFile);
                     }
-                }else if(overwrite == DialogResult.No && !CheckIfExistRecord("MATERIALS", "MAT_KEY", key, destination)){
+                }else if(overwrite == DialogResult.No && !CheckIfExistRecord("MATERIALS", "MAT_KEY", destinationKey, destination)){
                     if (cmdDestination.Parameters.Count > 0){
                         cmdDestination.CommandText = mainSql_Material + valuesSql_Material + matchingSqlMaterial;
                         cmdDestination.ExecuteNonQuery();
@@ -291,7 +293,7 @@ namespace MelbeMex{
                         }
                     }
                     deleteRecordMatkrmkm3 = true;
-                }else if(overwrite == DialogResult.No && !CheckIfExistRecord("MATKTMKM3", "MK3_MAT_KEY", key, destination)){
+                }else if(overwrite == DialogResult.No && !CheckIfExistRecord("MATKTMKM3", "MK3_MAT_KEY", destinationKey, destination)){
                     deleteRecordMatkrmkm3 = true;
                 }
                 if (deleteRecordMatkrmkm3){
@@ -342,7 +344,7 @@ namespace MelbeMex{
                         cmdDestination.ExecuteNonQuery();
                     }
                     deleteRecordMatconti = true;
-                }else if(overwrite == DialogResult.No && !CheckIfExistRecord("MATCONTI", "MC_MAT_KEY", key, destination)){
+                }else if(overwrite == DialogResult.No && !CheckIfExistRecord("MATCONTI", "MC_MAT_KEY", destinationKey, destination)){
                     deleteRecordMatconti = true;
                 }
                 if (deleteRecordMatconti){
@@ -392,7 +394,7 @@ namespace MelbeMex{
                         cmdDestination.ExecuteNonQuery();
                     }
                     deleteRecordMatact = true;
-                }else if(overwrite == DialogResult.No && !CheckIfExistRecord("MATACT", "MAC_MAT_KEY", key, destination)){
+                }else if(overwrite == DialogResult.No && !CheckIfExistRecord("MATACT", "MAC_MAT_KEY", destinationKey, destination)){
                     deleteRecordMatact = true;
                 }
                 if (deleteRecordMatact){
@@ -440,7 +442,7 @@ namespace MelbeMex{
                         cmdDestination.ExecuteNonQuery();
                     }
                     deleteRecordMatHoles = true;
-                }else if(overwrite == DialogResult.No && !CheckIfExistRecord("MATHOLES", "MH_MAT_KEY", key, destination)){
+                }else if(overwrite == DialogResult.No && !CheckIfExistRecord("MATHOLES", "MH_MAT_KEY", destinationKey, destination)){
                     deleteRecordMatHoles = true;
                 }
                 // Collects each distinct MH_STR5 value from the copied holes so each machine file
@@ -510,7 +512,7 @@ namespace MelbeMex{
                         cmdDestination.ExecuteNonQuery();
                     }
                     deleteRecordMatKey = true;
-                }else if(overwrite == DialogResult.No && !CheckIfExistRecord("MATKEY", "MK_MAT_KEY", key, destination)){
+                }else if(overwrite == DialogResult.No && !CheckIfExistRecord("MATKEY", "MK_MAT_KEY", destinationKey, destination)){
                     deleteRecordMatKey = true;
                 }
                 if(deleteRecordMatKey){
@@ -570,7 +572,7 @@ namespace MelbeMex{
                         cmdDestination.ExecuteNonQuery();
                     }
                     deleteRecordMaterialsIntl = true;
-                }else if(overwrite == DialogResult.No && !CheckIfExistRecord("MATERIALSINTL", "MI_MAT_KEY", key, destination)){
+                }else if(overwrite == DialogResult.No && !CheckIfExistRecord("MATERIALSINTL", "MI_MAT_KEY", destinationKey, destination)){
                     deleteRecordMaterialsIntl = true;
                 }
                 if(deleteRecordMaterialsIntl){
