@@ -523,7 +523,8 @@ namespace MelbeMex
       Translate translate = new Translate();
       translate.FillDic();
 
-      string newMac = string.Empty;
+      // A language without names of its own in Translate.txt (English) keeps the Slovenian ones.
+      string newMac = mac;
 
       if (Global.Params.Language == Languages.Slovenski)
       {
