@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -357,6 +358,29 @@ namespace MelbeMex.Tests
             {
                 Exec("DELETE FROM MATHOLES WHERE MH_MAT_KEY IN ('MMT-A1', 'MMT-B1')");
                 Exec("DELETE FROM MATERIALS WHERE MAT_KEY IN ('MMT-A1', 'MMT-B1')");
+            }
+        }
+
+        [Fact]
+        public void SuppliersArticle_IsTheArticleCodeTheNamedSupplierHasForTheMaterial()
+        {
+            Exec("INSERT INTO MATSUPP (MS_MAT_KEY, MS_SUPP_KEY, MS_SUPP_NR) VALUES ('MMT-SA', 'MMT-SUP', 'ART-77')");
+            var table = new DataTable();
+            table.Columns.Add("MAT_KEY");
+            DataRow listed = table.Rows.Add("MMT-SA"), unlisted = table.Rows.Add("MMT-SB");
+            const string column = "GetSuppliersArtikel('MMT-SUP', MAT_KEY)";
+            try
+            {
+                using (var con = new FbConnection(Global.DB.ConnectionString))
+                {
+                    Assert.Equal("ART-77", MatSupplierArticle.GetSuppliersArtikel(column, listed, con));
+                    // Without an entry for the supplier the material key is exported.
+                    Assert.Equal("MMT-SB", MatSupplierArticle.GetSuppliersArtikel(column, unlisted, con));
+                }
+            }
+            finally
+            {
+                Exec("DELETE FROM MATSUPP WHERE MS_MAT_KEY = 'MMT-SA'");
             }
         }
 

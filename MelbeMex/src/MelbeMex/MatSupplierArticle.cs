@@ -45,7 +45,7 @@ namespace MelbeMex
                 using (FbCommand command = new FbCommand(" SELECT MS_SUPP_NR " +
                     " FROM MATSUPP " +
                     " WHERE MS_MAT_KEY = @matKey" + 
-                    " AND  MS_SUPP_NR = " + paramValue, connect))
+                    " AND  MS_SUPP_KEY = " + paramValue, connect))
                 {
                     command.Parameters.AddWithValue("@matKey", matKey);
 
@@ -60,8 +60,7 @@ namespace MelbeMex
                     }
                 }
 
-                // The query only returns the supplier number that was asked for. A match therefore
-                // exports that supplier number, not an article code, and a miss exports the
+                // A match exports the supplier's article code (MS_SUPP_NR), a miss exports the
                 // material key.
                 if (string.IsNullOrEmpty(suppKey))
                 {
