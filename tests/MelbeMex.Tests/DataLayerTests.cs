@@ -373,9 +373,10 @@ namespace MelbeMex.Tests
             {
                 using (var con = new FbConnection(Global.DB.ConnectionString))
                 {
+                    Assert.Equal("ART-77", ExportSpecialFunctions.GetSuppliersArtikel(column, listed, con));
                     Assert.Equal("ART-77", MatSupplierArticle.GetSuppliersArtikel(column, listed, con));
                     // Without an entry for the supplier the material key is exported.
-                    Assert.Equal("MMT-SB", MatSupplierArticle.GetSuppliersArtikel(column, unlisted, con));
+                    Assert.Equal("MMT-SB", ExportSpecialFunctions.GetSuppliersArtikel(column, unlisted, con));
                 }
             }
             finally

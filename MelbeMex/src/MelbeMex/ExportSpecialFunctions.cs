@@ -437,7 +437,7 @@ namespace MelbeMex
             {
                 column = column.Trim();
                 // Parses GetSuppliersArtikel(SUPP, KEYCOLUMN). The supplier part is placed into
-                // the SQL as written, so it must be a literal the database accepts for MS_SUPP_NR.
+                // the SQL as written, so it must be a literal the database accepts for MS_SUPP_KEY.
                 string suppNr = column.Substring(column.IndexOf("(") + 1, column.IndexOf(",") - column.IndexOf("(") - 1).Trim();
                 string keyColumn = column.Substring(column.IndexOf(",") + 1, column.IndexOf(")") - column.IndexOf(",") - 1).Trim();
                 string result = string.Empty;
@@ -451,7 +451,7 @@ namespace MelbeMex
                 using (FbCommand fbCommand = new FbCommand(" SELECT MS_SUPP_NR "
                                                          + " FROM MATSUPP "
                                                          + " WHERE MS_MAT_KEY = @matKey"
-                                                         + " AND  MS_SUPP_NR = " + suppNr, connect))
+                                                         + " AND  MS_SUPP_KEY = " + suppNr, connect))
                 {
                     fbCommand.Parameters.AddWithValue("@matKey", matKey);
                     using (FbDataReader fbDataReader = fbCommand.ExecuteReader())
@@ -462,9 +462,8 @@ namespace MelbeMex
                     }
                 }
 
-                // The query returns the supplier number itself. The result is therefore that
-                // number when the material has this supplier, and the material key when it does
-                // not.
+                // The result is the supplier's article code (MS_SUPP_NR) when the material has this
+                // supplier, and the material key when it does not.
                 if (string.IsNullOrEmpty(suppValue))
                     result = matKey;
                 else
