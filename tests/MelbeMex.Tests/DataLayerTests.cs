@@ -15,8 +15,8 @@ namespace MelbeMex.Tests
     /// <summary>
     /// The data layer against the test database that .ci/firebird creates, with the connection
     /// FBconnect builds: the typed adapters written through TableAdapterManager, the schema upgrade
-    /// on a database of an older version, and the plug-in's refusal of a newer one. The last two
-    /// work on a scratch database made for the test and dropped after it.
+    /// on a database of an older version, the plug-in's refusal of a newer one, and the reset of
+    /// user data. These three work on a scratch database made for the test and dropped after it.
     /// </summary>
     public class DataLayerTests : IDisposable
     {
@@ -383,6 +383,21 @@ namespace MelbeMex.Tests
             {
                 Exec("DELETE FROM MATSUPP WHERE MS_MAT_KEY = 'MMT-SA'");
             }
+        }
+
+        [Fact]
+        public void ResetUserData_EmptiesTheMaterialOrderLinesItsCounterStartsAgainFor()
+        {
+            Scratch("CREATE TABLE COMPANY (COMP_NAME1 VARCHAR(60) NOT NULL, COMP_DB_VER INTEGER)");
+            Exec("INSERT INTO COMPANY (COMP_NAME1, COMP_DB_VER) VALUES (@p0, @p1)", "Test", Metadata.CurrentDBver - 10);
+            Dialogs.Closing(Metadata.ExecuteUpgrade);
+            Exec("INSERT INTO MATORDERDET (MOD_ID, MOD_MO_KEY) VALUES (GEN_ID(MATORDERDET_ID_GEN, 1), 'MO-1')");
+
+            Assert.Empty(Dialogs.Closing(Metadata.ResetUserData));
+
+            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM MATORDERDET")));
+            Exec("INSERT INTO MATORDERDET (MOD_ID, MOD_MO_KEY) VALUES (GEN_ID(MATORDERDET_ID_GEN, 1), 'MO-2')");
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT MOD_ID FROM MATORDERDET")));
         }
 
         [Fact]

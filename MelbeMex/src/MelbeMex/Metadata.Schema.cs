@@ -86,11 +86,10 @@ namespace MelbeMex
 					cmd.CommandText = "SET GENERATOR MATORDER_ID_GEN TO 0";
 					cmd.ExecuteNonQuery();
 
-					cmd.CommandText = "SET GENERATOR MATORDERDET_ID_GEN TO 0";
+					cmd.CommandText = "DELETE FROM MATORDERDET";
 					cmd.ExecuteNonQuery();
 
-					// This runs the previous CommandText again, so MATORDERDET_ID_GEN is set to 0
-					// a second time; no separate delete of an order-detail table happens here.
+					cmd.CommandText = "SET GENERATOR MATORDERDET_ID_GEN TO 0";
 					cmd.ExecuteNonQuery();
 
 					cmd.CommandText = "DELETE FROM CUSTOMERS";
