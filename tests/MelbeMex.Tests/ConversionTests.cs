@@ -10,7 +10,8 @@ namespace MelbeMex.Tests
 {
     /// <summary>
     /// The conversions the jobs read database fields, settings and attributes with (MtConvert and
-    /// the string extensions): which culture each uses, and what bad input gives.
+    /// the string extensions): which culture each uses, and what bad input gives; and the screen
+    /// colour of an NCS code.
     /// </summary>
     public class ConversionTests : IDisposable
     {
@@ -107,6 +108,16 @@ namespace MelbeMex.Tests
             var list = new List<string> { "a", "b", "c" };
             list.Move(0, 2);
             Assert.Equal(new[] { "b", "c", "a" }, list);
+        }
+
+        [Fact]
+        public void NcsColours_ChangeSmoothlyFromOneHueIntoTheNext()
+        {
+            // Y99R is next to R, G99Y next to Y: their green hardly differs.
+            Assert.InRange(NcsToRGB.Convert("NCS S 0580-Y99R").G - NcsToRGB.Convert("NCS S 0580-R").G, -3, 3);
+            Assert.InRange(NcsToRGB.Convert("NCS S 0580-G99Y").G - NcsToRGB.Convert("NCS S 0580-Y").G, -3, 3);
+            // A yellow toward red has less green than one toward green.
+            Assert.True(NcsToRGB.Convert("NCS S 1050-Y90R").G < NcsToRGB.Convert("NCS S 1050-Y10R").G - 50);
         }
     }
 }

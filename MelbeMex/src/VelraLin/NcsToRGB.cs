@@ -120,8 +120,9 @@ namespace VelraLin {
 
                 #region CALCULATION chroma
                 if(ho == "Y") {
-                    // The "0 *" terms make these chroma values constant.
-                    Cpr = (85 - 0 * Cpr) / 100;
+                    // Each hue's share runs on into the next one's: yellow's 0.85 falls to red's 0
+                    // at Y100R, and green's 0.9 to yellow's 0.85 at G100Y.
+                    Cpr = (85 - 0.85 * Cpr) / 100;
                 } else if(ho == "R" && Cpr <= 60) {
                     Cpr = 0;
                 } else if(ho == "R" && Cpr > 60) {
@@ -134,7 +135,7 @@ namespace VelraLin {
                     Cpr = .9;
                 } else if(ho == "G" && Cpr > 60) {
                     r = Cpr - 60;
-                    Cpr = (90 - 0 * r) / 100;
+                    Cpr = (90 - r / 8) / 100;
                 }
                 #endregion
 
