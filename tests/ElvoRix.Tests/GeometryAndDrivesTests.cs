@@ -7,7 +7,7 @@ using Xunit;
 namespace ElvoRix.Tests
 {
     /// <summary>
-    /// Bounding boxes used by explode, joints and the scene export, and the drives catalogue.
+    /// Bounding boxes used by explode, joints and the scene export, a body's faces, and the drives catalogue.
     /// </summary>
     public class GeometryAndDrivesTests
     {
@@ -39,6 +39,23 @@ namespace ElvoRix.Tests
 
             Assert.Equal(10, Box3.FromAfd(adf, true).Min.x);
             Assert.Equal(0, Box3.FromAfd(adf, false).Min.x);
+        }
+
+        [Fact]
+        public void FaceWithAnInnerRingKeepsItsOutline()
+        {
+            // A 10 x 10 face with a 2 x 2 hole: the outline, a zero, the hole's ring, the end.
+            CAdf adf = new CAdf();
+            adf.pnt_lst = new[] { new CPoint3D(0, 0, 0), new CPoint3D(10, 0, 0), new CPoint3D(10, 10, 0), new CPoint3D(0, 10, 0),
+                new CPoint3D(4, 4, 0), new CPoint3D(6, 4, 0), new CPoint3D(6, 6, 0), new CPoint3D(4, 6, 0) };
+            adf.pol_lst = new[] { 1, 2, 3, 4, 0, 5, 6, 7, 8, -1 };
+
+            foreach (SurfaceList surfaces in new[] { Utils.toSurfaces(adf), Utils.toSurfaces_(adf) })
+            {
+                Surface face = Assert.Single(surfaces);
+                Assert.Equal(100, face.Area, 6);
+                Assert.Equal(new[] { 4, 5, 6, 7 }, Assert.Single(face.getHoles()));
+            }
         }
 
         [Fact]

@@ -213,24 +213,24 @@ namespace ElvoRix.Locator
         {
             SurfaceList result = new SurfaceList();
             IndexList outline=new IndexList();
+            IndexList ring = outline;
             List<IndexList> innerRings = new List<IndexList>();
             foreach (int p in adf.pol_lst)
             {
-                // In this variant both -1 and -3 end a surface, and each zero moves the indices
-                // gathered so far into the ring list.
+                // In this variant both -1 and -3 end a surface, and each zero starts an inner ring
+                // that gathers the indices after it.
                 if (p == -1 || p == -3)
                 {
                     result.Add(new Surface(adf, outline, innerRings.Count > 0 ? innerRings : null));
-                    outline = new IndexList();
+                    ring = outline = new IndexList();
                     innerRings = new List<IndexList>();
                 }
                 else if (p == 0)
                 {
-                    innerRings.Add(outline);
-                    outline = new IndexList();
+                    innerRings.Add(ring = new IndexList());
                 }
                 else
-                    outline.Add(p - 1);
+                    ring.Add(p - 1);
             }
 
             
