@@ -1055,15 +1055,14 @@ namespace ElvoRix.MTpro
                     MTLift newLift = (MTLift)liftData.Clone();
                     newLift.Poz = mac;
                     newLift.Elem = elem;
-                    // Each limit must exist here, as its Eid is read without a null check.
                     newLift.limL = GetFrontLimitL(elem, list);
-                    newLift.Parameters["LimL"].Value = newLift.limL.Eid;
+                    newLift.Parameters["LimL"].Value = (newLift.limL == null ? 0 : newLift.limL.Eid);
                     newLift.limR = GetFrontLimitR(elem, list);
-                    newLift.Parameters["LimR"].Value = newLift.limR.Eid;
+                    newLift.Parameters["LimR"].Value = (newLift.limR == null ? 0 : newLift.limR.Eid);
                     newLift.limT = GetFrontLimitT(elem, list);
-                    newLift.Parameters["LimT"].Value = newLift.limT.Eid;
+                    newLift.Parameters["LimT"].Value = (newLift.limT == null ? 0 : newLift.limT.Eid);
                     newLift.limB = GetFrontLimitB(elem, list);
-                    newLift.Parameters["LimB"].Value = newLift.limB.Eid;
+                    newLift.Parameters["LimB"].Value = (newLift.limB == null ? 0 : newLift.limB.Eid);
                     newLift.Insert(true);
                     elem.Nodes.Add(newLift, false);
                 }
