@@ -14,7 +14,7 @@ namespace MTpro.Tests
     /// The commands that turn bodies and cabinets into joints and panels: OBJBUFF makes a body's faces
     /// panels of a new position; MOZCAD finds the joint of two picked boards and lays out connectors on it;
     /// HW's automatic run adds a connector node at each joint of the picked cabinet; MDH shifts a picked
-    /// connector hole.
+    /// connector hole. An element switched on only to find its joints is switched back.
     /// </summary>
     [Collection("MTpro")]
     public class JointsCommandTests
@@ -216,6 +216,27 @@ namespace MTpro.Tests
 
             Assert.Equal(a.Eid, b.Eid);
             Assert.Equal(JointNode.MakeKey(a, b), JointNode.MakeKey(b, a));
+        }
+
+        [Fact]
+        public void JointData_OfAnInactiveHiddenPanelWithoutABody_LeavesThePanelAsItWas()
+        {
+            // A panel of no width has no body, so it gives no surface.
+            var panel = new CuboidNode("Panel");
+            panel.L.Value = 600;
+            panel.W.Value = 0;
+            panel.T.Value = 18;
+            panel.Act.Value = 0;
+            panel.Vis.Value = 0;
+            var elems = new List<ElementNode>();
+            var adfs = new List<CAdf>();
+
+            JointNode.PrepareJointData(null, new List<ElementNode> { panel }, elems, adfs);
+
+            Assert.Empty(adfs);
+            Assert.False(panel.Act.ValueBool);
+            Assert.False(panel.Vis.ValueBool);
+            Assert.Equal(18, panel.T.Value);
         }
 
         [Fact]

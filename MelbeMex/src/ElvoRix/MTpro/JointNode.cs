@@ -159,16 +159,15 @@ namespace ElvoRix.MTpro
                             ecs = ecs * rot;
                             ecs = ecs * tra;
                             mo.SetBodyTransform(ecs);
-                            // Act, Vis and T are put back only when a surface was made; if ToAdf
-                            // returns null they keep the temporary values.
-                            elem.Act.Value = act;
-                            elem.Vis.Value = vis;
-                            elem.T.Value = t;
                             adfList.Add(mo.ToAdf());
                             mo.Dispose();
                             ElemList.Add(elem);
                         }
                     }
+                    // Act, Vis and T are put back whether or not a surface was made.
+                    elem.Act.Value = act;
+                    elem.Vis.Value = vis;
+                    elem.T.Value = t;
                 }
                 else
                 {
@@ -307,8 +306,7 @@ namespace ElvoRix.MTpro
         }
 
         /// <summary>
-        /// Like PrepareJointData, but multi-part elements are not split into parts, and
-        /// GetElvorixObject's result is used without a null check.
+        /// Like PrepareJointData, but multi-part elements are not split into parts.
         /// </summary>
         public static void Sync(MTproMacro mac, List<ElementNode> elemList, List<ElementNode> ElemList, List<CAdf> adfList)
         {
@@ -335,20 +333,20 @@ namespace ElvoRix.MTpro
                     CMat44 tra = new CMat44();
                     CPoint3D pos = elem.Root.MTproMac.Position;
                     tra.SetTranslation(pos.x, pos.y, pos.z);
-                    CAdf moAdf = mo.ToAdf();
+                    CAdf moAdf = mo == null ? null : mo.ToAdf();
                     if (moAdf != null)
                     {
                         CMat44 ecs = moAdf.ecs;
                         ecs = ecs * rot;
                         ecs = ecs * tra;
                         mo.SetBodyTransform(ecs);
-                        elem.Act.Value = act;
-                        elem.Vis.Value = vis;
-                        elem.T.Value = t;
                         adfList.Add(mo.ToAdf());
                         mo.Dispose();
                         ElemList.Add(elem);
                     }
+                    elem.Act.Value = act;
+                    elem.Vis.Value = vis;
+                    elem.T.Value = t;
                 }
                 else
                 {
