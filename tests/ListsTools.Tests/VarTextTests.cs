@@ -49,13 +49,16 @@ namespace ListsTools.Tests
             Assert.Equal(new[] { "MessageBox: Vpis deluje pri odprtem makru, ne risbi!" }, Command.Run(VarText.AddText));
         }
 
-        [Fact]
-        public void VTSET_FillsTheScaleFromThePickedView_AndWritesTheTexts()
+        [Theory]
+        [InlineData("1:1")]
+        // A text filled earlier with two lines: the one line of the scale replaces both.
+        [InlineData("1:1", "1:10")]
+        public void VTSET_FillsTheScaleFromThePickedView_AndWritesTheTexts(params string[] lines)
         {
             Host.Reset();
             Megacad.Call.CreateLayoutSheet(new CLayoutDta { name = "Front", width = 420, height = 297 }, true);
             new CMegaTextLine("Scale").CreateEntity();
-            var text = new CMegaTextBlock(new[] { "MERILO", "1:1" }) { fVar = TextParametricFlags.MR_VARTEXT };
+            var text = new CMegaTextBlock(new[] { "MERILO" }.Concat(lines).ToArray()) { fVar = TextParametricFlags.MR_VARTEXT };
             text.CreateEntity();
             var view = new CMegaDview { fac = 2 };
             view.CreateEntity();

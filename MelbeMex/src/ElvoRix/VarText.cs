@@ -95,7 +95,8 @@ namespace ElvoRix
                 }
                 else
                 {
-                    (occ as CMegaTextBlock).astr[1] = value;
+                    // The label and the one line: lines of an earlier multi-line value go.
+                    (occ as CMegaTextBlock).astr = new[] { label, value };
                 }
 
                 occ.ExChangeEntity();
