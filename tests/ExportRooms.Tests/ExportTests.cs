@@ -88,7 +88,7 @@ namespace ExportRooms.Tests
             Host.Reset();
             string noObjects = "MessageBox: " + VelraLin.LanguageSupport.LangSupp.MTpro.LoadString("NoObjects", "Na risbi ni 3D objektov!");
 
-            // MR: after its settings dialog; PR: before its file dialog, whose cancel needs a name.
+            // MR: after its settings dialog; PR: before its file dialog, which it then no longer opens.
             var mr = Answer.Dialogs(form =>
             {
                 if (!(form is global::MTpro.FormMegaRAY)) return false;
@@ -97,9 +97,10 @@ namespace ExportRooms.Tests
             }, () => new global::MTpro.MegaRAY().RenderAllEntities());
             Assert.StartsWith("FormMegaRAY:", mr[0]);
             Assert.Equal(noObjects, mr[1]);
-            var pr = Dialogs.Closing(() => new MTpro.PovRay.PovRay().Export());
-            Assert.Equal(noObjects, pr[0]);
-            Assert.Equal("MessageBox: " + VelraLin.LanguageSupport.LangSupp.MTpro.LoadString("NoFile", "Vnesti morate ime datoteke!"), pr.Last());
+            string pov = Path.GetFullPath("pr-empty.pov");
+            File.Delete(pov);
+            Assert.Equal(new[] { noObjects }, Answer.Dialogs(Answer.Files(pov), () => new MTpro.PovRay.PovRay().Export()));
+            Assert.False(File.Exists(pov));
         }
 
         [Fact]

@@ -78,13 +78,16 @@ namespace MTpro.PovRay
         /// <summary>
         /// The steps must run in this order: conversion reads the projection and zoom from
         /// GetCameraData and the entities from GetEntityData, and ExportPov reads the lists that
-        /// conversion fills.
+        /// conversion fills. With no 3D objects there is no scene to write, so it ends after
+        /// conversion's message.
         /// </summary>
         public void Export()
         {
             GetCameraData();
             GetEntityData();
             RenderObjectsInternal();
+            if (Objects.Count == 0)
+                return;
 
             using (var openFileDialog = new System.Windows.Forms.OpenFileDialog())
             {
