@@ -157,6 +157,25 @@ namespace ExportRooms.Tests
         }
 
         [Fact]
+        public void Ixml_RebuildsAPlainMacroInsideThePlainMacroThatHoldsIt()
+        {
+            // A 3D macro holding another, which holds a line, written by EXML.
+            Directory.CreateDirectory("F:");
+            Host.Reset("point 0 0 0", "point 0 0 0");
+            var outer = new ElvoRix.Macro3D("Outer");
+            outer.CreateEmptyMacro();
+            var inner = new ElvoRix.Macro3D("Inner");
+            inner.CreateEmptyMacro(outer.id);
+            new CMegaLine(0, 0, 100, 0).CreateEntity(inner.id);
+            Assert.Empty(Dialogs.Closing(() => new MegacadXml().Save()));
+            Host.Reset("point 0 0 0", "point 0 0 0");
+
+            Assert.Equal(new[] { "DialogForm: Select MegaCAD XML file" }, Answer.Dialogs(Answer.Files(Path.GetFullPath("F:/poppro.xml")), MegacadXml.Read));
+            Assert.Equal(new[] { MegaType.MACRO, MegaType.MACRO, MegaType.LINE, MegaType.MAC_END, MegaType.MAC_END }, Host.Entities.Select(e => e.type).ToArray());
+            Assert.Equal(new[] { "Outer", "Inner" }, Host.Entities.OfType<CMegaMacro>().Select(m => m.name));
+        }
+
+        [Fact]
         public void Mr_InANewJobsFolder_WritesTheProjectSettings_AndAsksOnlyTheNextTime()
         {
             Host.Reset();

@@ -56,7 +56,11 @@ namespace MTpro
             }
         }
 
-        private void Reconstruct()
+        /// <summary>
+        /// Rebuilds the items; a plain macro is made after idPrev (0: at the end), so a nested one
+        /// lands inside the macro that holds it.
+        /// </summary>
+        private void Reconstruct(uint idPrev = 0)
         {
             foreach (MegacadXmlItem item in Items)
             {
@@ -107,7 +111,7 @@ namespace MTpro
                     if (item.Mac3D != null)
                 {
                     //create MegaCAD macro
-                    item.Mac3D.CreateEmptyMacro();
+                    item.Mac3D.CreateEmptyMacro(idPrev);
                     //create macro childs ie adf
 
                     foreach (MegacadXmlItem mitem in item.Mac3D.XmlItems)
@@ -132,9 +136,14 @@ namespace MTpro
                                 ap.CreateAndDispose(item.Mac3D.id);
                             }
                         }
+                        else if (mitem.Mac3D != null)
+                        {
+                            // A nested plain macro is rebuilt with its own children inside this one.
+                            new MegacadXml { Items = { mitem } }.Reconstruct(item.Mac3D.id);
+                        }
                         else
                         {
-                            mitem.Ent.CreateEntity();
+                            mitem.Ent.CreateEntity(item.Mac3D.id);
                         }
                     }
                 }
