@@ -88,7 +88,7 @@ namespace ExportRooms.Tests
             Host.Reset();
             string noObjects = "MessageBox: " + VelraLin.LanguageSupport.LangSupp.MTpro.LoadString("NoObjects", "Na risbi ni 3D objektov!");
 
-            // MR: after its settings dialog; PR: before its file dialog, whose cancel needs a name.
+            // MR: after its settings dialog; PR: before its file dialog, which it then no longer opens.
             var mr = Answer.Dialogs(form =>
             {
                 if (!(form is global::MTpro.FormMegaRAY)) return false;
@@ -97,9 +97,10 @@ namespace ExportRooms.Tests
             }, () => new global::MTpro.MegaRAY().RenderAllEntities());
             Assert.StartsWith("FormMegaRAY:", mr[0]);
             Assert.Equal(noObjects, mr[1]);
-            var pr = Dialogs.Closing(() => new MTpro.PovRay.PovRay().Export());
-            Assert.Equal(noObjects, pr[0]);
-            Assert.Equal("MessageBox: " + VelraLin.LanguageSupport.LangSupp.MTpro.LoadString("NoFile", "Vnesti morate ime datoteke!"), pr.Last());
+            string pov = Path.GetFullPath("pr-empty.pov");
+            File.Delete(pov);
+            Assert.Equal(new[] { noObjects }, Answer.Dialogs(Answer.Files(pov), () => new MTpro.PovRay.PovRay().Export()));
+            Assert.False(File.Exists(pov));
         }
 
         [Fact]
@@ -153,6 +154,25 @@ namespace ExportRooms.Tests
 
             Assert.Equal(new[] { "DialogForm: Select MegaCAD XML file" }, Answer.Dialogs(Answer.Files(Path.GetFullPath("F:/poppro.xml")), MegacadXml.Read));
             Assert.Equal(7, Host.Entities.OfType<CMegaObj3D>().Single().attr.lay);
+        }
+
+        [Fact]
+        public void Ixml_RebuildsAPlainMacroInsideThePlainMacroThatHoldsIt()
+        {
+            // A 3D macro holding another, which holds a line, written by EXML.
+            Directory.CreateDirectory("F:");
+            Host.Reset("point 0 0 0", "point 0 0 0");
+            var outer = new ElvoRix.Macro3D("Outer");
+            outer.CreateEmptyMacro();
+            var inner = new ElvoRix.Macro3D("Inner");
+            inner.CreateEmptyMacro(outer.id);
+            new CMegaLine(0, 0, 100, 0).CreateEntity(inner.id);
+            Assert.Empty(Dialogs.Closing(() => new MegacadXml().Save()));
+            Host.Reset("point 0 0 0", "point 0 0 0");
+
+            Assert.Equal(new[] { "DialogForm: Select MegaCAD XML file" }, Answer.Dialogs(Answer.Files(Path.GetFullPath("F:/poppro.xml")), MegacadXml.Read));
+            Assert.Equal(new[] { MegaType.MACRO, MegaType.MACRO, MegaType.LINE, MegaType.MAC_END, MegaType.MAC_END }, Host.Entities.Select(e => e.type).ToArray());
+            Assert.Equal(new[] { "Outer", "Inner" }, Host.Entities.OfType<CMegaMacro>().Select(m => m.name));
         }
 
         [Fact]
