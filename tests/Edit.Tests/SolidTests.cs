@@ -21,10 +21,10 @@ namespace Edit.Tests
         /// The cabinet (its side and door); returns the id of the first entity a command draws next
         /// (the edge lines or stretch points it draws for a pick).
         /// </summary>
-        private static uint CabinetAndNextId()
+        private static uint CabinetAndNextId(params NodeObject[] fittings)
         {
             Host.Reset();
-            Cabinet("P1", 600);
+            Cabinet("P1", 600, 0, MelbeMex.ElementTypes.DoorLeft, fittings);
             Stored("P1");
             return Host.Entities.Max(e => e.id) + 1;
         }
@@ -67,6 +67,61 @@ namespace Edit.Tests
             Assert.Equal(new[] { 5d, 3d }, new[] { chamfer.Off1.Value, chamfer.Off2.Value });
             Assert.Equal(((uint)CuboidEdges.FrontBottom).ToString(), chamfer.Edges.Value);
             Assert.DoesNotContain(Host.Entities, e => e.id == 2);
+        }
+
+        /// <summary>Answers the question of a new or an existing one with "Existing", the form with these offsets.</summary>
+        private static bool ExistingAndOffsets(Form form, params string[] offsets)
+        {
+            if (!(form is VelraLin.CustomMessageBox)) return Offsets(form, offsets);
+            Answer.Controls(form).OfType<Button>().First(b => b.Name == "btn2").PerformClick();
+            return true;
+        }
+
+        /// <summary>
+        /// The door with two roundings or chamfers of no edges: editing an existing one edits the
+        /// first, with the picked edge, and asks for no preview pick.
+        /// </summary>
+        [Theory]
+        [InlineData("AR")]
+        [InlineData("AC3D")]
+        public void EditingAmongTwoWithNoEdges_EditsTheFirst(string command)
+        {
+            uint line = CabinetAndNextId(command == "AR" ? new NodeObject[] { new Round3DNode("R1"), new Round3DNode("R2") } : new NodeObject[] { new Chamfer3DNode("C1"), new Chamfer3DNode("C2") });
+            Host.Picks("entity " + Body("P1", "Door"), "entity " + line, "cancel", "cancel");
+
+            var shown = Command.Run(commands[command], f => ExistingAndOffsets(f, "5", "3"));
+
+            Assert.Equal(new[] { "CustomMessageBox", "FormRoundChamfer" }, shown.Select(s => s.Split(':')[0]));
+            Assert.Equal(new[] { ((uint)CuboidEdges.FrontBottom).ToString(), "" }, Door("P1").Nodes.Select(n => n.Parameters["Edges"].Value));
+        }
+
+        /// <summary>
+        /// The body of a fitting macro in the cabinet (a knob, 20 x 30 x 40 in the macro folder) is
+        /// no element: it gets no edge lines, and the next pick is asked for.
+        /// </summary>
+        [Theory]
+        [InlineData("AR")]
+        [InlineData("AC3D")]
+        public void AFittingMacrosBody_IsPassedOver(string command)
+        {
+            Host.Reset();
+            var mac = new Macro(System.IO.Path.Combine(MelbeMex.Global.Params.MacPath, "knob.mac"));
+            mac.Pmac = new CPlaceMac { dpt = new CPoint3D(), flags = PlaceMacFlags.PMF_TAKE_DPT3D };
+            mac.AddItem(Megacad.Call.CreateCuboid(20, 30, 40, new CMat44()));
+            Assert.NotEqual(0u, mac.CreateMacro());
+            mac.FillItems();
+            Assert.True(mac.SaveToFile(new CPoint3D(), SaveToFlags.CreatePath));
+            Assert.True(mac.DeleteMacro());
+            var knob = new MacroNode("Knob");
+            knob.Parameters["MPath"].Value = "knob.mac";
+            Cabinet("P1", 600, 0, MelbeMex.ElementTypes.DoorLeft, knob);
+            MTproMacro p1 = Stored("P1");
+            uint body = p1.Items.Single(e => p1.GetNode(e) is MacroNode).id;
+            Host.Picks("entity " + body, "cancel");
+
+            Assert.Empty(Command.Run(commands[command]));
+            Assert.Equal(new[] { "pick entity: entity " + body, "pick entity: cancel" }, Host.Log.Where(l => l.StartsWith("pick")));
+            Assert.DoesNotContain(Host.Entities, e => e is CMegaLine);
         }
 
         /// <summary>The side as the drawing holds it now.</summary>

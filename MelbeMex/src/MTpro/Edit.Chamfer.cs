@@ -36,8 +36,9 @@ namespace MTpro
 
                 // Creates temporary edge lines for the picked body. Each line carries its
                 // CuboidEdges code in appl.L1, and these lines are deleted again before the dialog
-                // opens.
-                List<CMegaLine> _edgeLines = CuboidFunc.CreateLines(mtSel.Ent as CMegaObj3D);
+                // opens. A body whose node is no element (a fitting macro's body) gets none, so the
+                // pick is passed over.
+                List<CMegaLine> _edgeLines = mac.GetNode(mtSel) is ElementNode ? CuboidFunc.CreateLines(mtSel.Ent as CMegaObj3D) : null;
 
                 if (_edgeLines != null)
                 {
@@ -94,8 +95,9 @@ namespace MTpro
 
                         // When there are several chamfers, each one is previewed in turn. Any
                         // point click shows the next one, wrapping round after the last, and
-                        // aborting the point input keeps the chamfer shown at that moment.
-                        if (nodeFilter.Count > 1)
+                        // aborting the point input keeps the chamfer shown at that moment. When
+                        // none has stored edges there is nothing to preview, and the first is taken.
+                        if (nodeFilter.Count > 1 && nodeFilter.Any(n => n.Edges.Value != ""))
                         {
                             int idx = 0;
 

@@ -231,7 +231,9 @@ namespace MTpro {
                break;
             }
 
-            List<CMegaLine> lines = CuboidFunc.CreateLines(pick.Ent as CMegaObj3D);
+            // A body whose node is no element (a fitting macro's body) gets no edge lines, so the
+            // pick is passed over.
+            List<CMegaLine> lines = m.GetNode(pick) is ElementNode ? CuboidFunc.CreateLines(pick.Ent as CMegaObj3D) : null;
 
             if (lines != null) {
                ElementNode node = m.GetNode(pick) as ElementNode;
@@ -261,12 +263,12 @@ namespace MTpro {
                if (editExisting) {
                   // StopDepthOnMatch gathers Round3DNodes without descending into matched ones.
                   var list = node.Filter<Round3DNode>(n => true, NodeObject.FilterOption.StopDepthOnMatch);
-                  if (list.Count > 1) {
+                  if (list.Count > 1 && list.Any(n => n.Edges.Value != "")) {
                      int index = 0;
                      // With several roundings, each is previewed in turn: its edges are green and
                      // the other edges are red. A right-click picks the one shown. Entries with an
-                     // empty Edges value are skipped without prompting, so if every entry is empty
-                     // this loop never ends.
+                     // empty Edges value are skipped without prompting; when every entry is empty
+                     // there is nothing to preview, and the first is taken below.
                      while (true) {
                         rnod = list[index++];
                         if (index >= list.Count) {
