@@ -278,6 +278,15 @@ namespace MelbeMex.Tests
         }
 
         [Fact]
+        public void ElementOfAKey_WithTheDatabaseOutOfReach_Throws()
+        {
+            // A database file that does not exist: the connection is refused.
+            UseDatabase(Path.Combine(Path.GetDirectoryName(Data1), "missing-" + Guid.NewGuid().ToString("N") + ".fdb"));
+
+            Assert.Throws<FbException>(() => new Element("MMTEST-EL", new ExtraMaterialList(), new EinfoCncSettingList()));
+        }
+
+        [Fact]
         public void UpdateOfAnExport_KeepsASplitFileLimitAbove32767()
         {
             const string name = "MMTEST-EXP";

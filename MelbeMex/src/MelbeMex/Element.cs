@@ -437,8 +437,8 @@ namespace MelbeMex
         /// </summary>
         private void ReadData(string elKey, ExtraMaterialList extraMat, EinfoCncSettingList cncData)
         {
-            // Any database failure is only logged, so the caller receives a partly filled element
-            // and possibly partly filled lists without an exception.
+            // A database failure is logged and passed on, so the caller never takes a partly
+            // filled element or partly filled lists for the stored ones.
             try
             {
                 using (FbConnection firebirdConnect = new FbConnection(Global.DB.ConnectionString))
@@ -620,6 +620,7 @@ namespace MelbeMex
             catch (SystemException sysEx)
             {
                 Logger.Error(sysEx.Message.ToString(), "ReadData");
+                throw;
             }
         }
 
