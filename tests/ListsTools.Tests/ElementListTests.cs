@@ -72,6 +72,34 @@ namespace ListsTools.Tests
             Assert.Equal(new[] { 1, 1 }, List(EInfoListTypes.SelP));
         }
 
+        /// <summary>
+        /// The database out of reach while SE writes: the error is shown and the list ends there,
+        /// and the element data the drawing's order data holds (an older drawing's element) stays.
+        /// </summary>
+        [Fact]
+        public void SE_WithTheDatabaseOutOfReach_ShowsTheError_AndKeepsTheDrawingsElementData()
+        {
+            ToolsTests.Cabinet();
+            string database = MelbeMex.Global.DB.Database;
+            int kept = 0;
+            try
+            {
+                var shown = Command.Run(() =>
+                {
+                    MelbeMex.Global.Mgt.Elements.Add(new EInfo { Id = 100001, ElemKey = "SIDE" });
+                    MelbeMex.Global.DB.Database = database + ".missing";
+                    MTpro.ElementList.Show(EInfoListTypes.All);
+                    kept = MelbeMex.Global.Mgt.Elements.Count;
+                });
+                Assert.StartsWith("MessageBox: I/O error", Assert.Single(shown));
+            }
+            finally
+            {
+                MelbeMex.Global.DB.Database = database;
+            }
+            Assert.Equal(1, kept);
+        }
+
         [Fact]
         public void SEMIN_ShowsThePickedElement_UntilThePickIsCancelled()
         {

@@ -43,11 +43,14 @@ namespace MTpro
                 progressForm.Show();
                 Application.DoEvents();
 
-                WriteOrderData(progressForm, elemInfoList, posList);
+                bool written = WriteOrderData(progressForm, elemInfoList, posList);
                 progressForm.Hide();
 
-                // After writing, the element data held in Mgt is cleared and saved, so the
-                // database rows become the source for the form.
+                // A failed write has shown its error and ends here, so the element data held in
+                // Mgt stays. After writing, that data is cleared and saved, so the database rows
+                // become the source for the form.
+                if (!written)
+                    return;
                 if (Global.Mgt.Elements.Count > 0)
                 {
                     Global.Mgt.Elements.Clear();
@@ -158,7 +161,11 @@ namespace MTpro
             }
         }
 
-        private static void WriteOrderData(FormProgress formProgress, EInfoList infoList, PositionList posList)
+        /// <summary>
+        /// Returns false when the order, its positions or elements could not be written; the
+        /// error has then been shown.
+        /// </summary>
+        private static bool WriteOrderData(FormProgress formProgress, EInfoList infoList, PositionList posList)
         {
             try
             {
@@ -167,6 +174,7 @@ namespace MTpro
                 string directory = Directory.GetCurrentDirectory();
 
                 int idx = 1;
+                bool written;
 
                 // Ce obstajajo elementi pod testno ponudbo
                 FormOrders.DeleteDummy();
@@ -188,7 +196,7 @@ namespace MTpro
                 if (string.IsNullOrEmpty(Global.Mgt.Offer) || Global.Mgt.Offer.StartsWith("$"))
                 {
                     Global.Mgt.Offer = FormOrders.GetDummyOrKey();
-                    InsertOrder(formProgress, infoList, posList, ref idx);
+                    written = InsertOrder(formProgress, infoList, posList, ref idx);
                 }
                 else
                 {
@@ -203,7 +211,7 @@ namespace MTpro
                             if (!readerOr.Read())
                             {
                                 // Insert
-                                InsertOrder(formProgress, infoList, posList, ref idx);
+                                written = InsertOrder(formProgress, infoList, posList, ref idx);
                             }
                             else
                             {
@@ -218,7 +226,7 @@ namespace MTpro
 
                                 // Must come after the deletes above, because elements are only
                                 // inserted here and would otherwise create duplicate rows.
-                                InsertOrPosOrElements(formProgress, Global.Mgt.Offer, posList, infoList, ref idx);
+                                written = InsertOrPosOrElements(formProgress, Global.Mgt.Offer, posList, infoList, ref idx);
 
                                 string currentFile = AlsaZo.Megacad.Call.GetCurrentFile();
                                 // The CAD file is updated only when a current file is known, so an
@@ -241,10 +249,12 @@ namespace MTpro
                 Megacad.CleanGarbage();
 
                 Directory.SetCurrentDirectory(directory);
+                return written;
             }
             catch (SystemException ex)
             {
                 MessageBoxes.ShowErrorException(ex);
+                return false;
             }
         }
 
@@ -1028,7 +1038,7 @@ namespace MTpro
 
         #region ADD ORDER
 
-        private static void InsertOrder(FormProgress formProgress, EInfoList infoList, PositionList posList, ref int idx)
+        private static bool InsertOrder(FormProgress formProgress, EInfoList infoList, PositionList posList, ref int idx)
         {
             // Starts from the dummy key. A real offer key, one that is not empty and does not
             // start with "$", replaces it.
@@ -1043,11 +1053,12 @@ namespace MTpro
 
                 InsertOrUpdateOrderData(orKey);
 
-                InsertOrPosOrElements(formProgress, orKey, posList, infoList, ref idx);
+                return InsertOrPosOrElements(formProgress, orKey, posList, infoList, ref idx);
             }
             catch (SystemException ex)
             {
                 MessageBoxes.ShowErrorException(ex);
+                return false;
             }
         }
 
@@ -1138,10 +1149,10 @@ namespace MTpro
         }
 
 
-        private static void InsertOrPosOrElements(FormProgress formProgress, string orKey, PositionList posList, EInfoList infoList, ref int idx)
+        private static bool InsertOrPosOrElements(FormProgress formProgress, string orKey, PositionList posList, EInfoList infoList, ref int idx)
         {
             // Any SystemException stops writing at the failing row. Rows already written stay in
-            // place, and the error is only shown to the user.
+            // place; the error is shown, and false tells the caller that the writing failed.
             try
             {
                 #region ElementListNumberingXML
@@ -1427,10 +1438,12 @@ namespace MTpro
                         }
                     }
                 }
+                return true;
             }
             catch (SystemException ex)
             {
                 MessageBoxes.ShowErrorException(ex);
+                return false;
             }
         }
 
