@@ -95,6 +95,18 @@ namespace Edit.Tests
             Assert.Equal(new[] { ((uint)CuboidEdges.FrontBottom).ToString(), "" }, Door("P1").Nodes.Select(n => n.Parameters["Edges"].Value));
         }
 
+        /// <summary>AC3D with the question of a new or an existing chamfer closed: its edge lines go, the chamfer stays.</summary>
+        [Fact]
+        public void AC3D_WithTheQuestionClosed_LeavesNoEdgeLines()
+        {
+            CabinetAndNextId(new Chamfer3DNode("C1"));
+            Host.Picks("entity " + Body("P1", "Door"), "cancel");
+
+            Assert.Equal(new[] { "CustomMessageBox" }, Command.Run(MTpro.Edit.Chamfer3D).Select(s => s.Split(':')[0]));
+            Assert.Empty(Host.Entities.OfType<CMegaLine>());
+            Assert.Equal("", Door("P1").Nodes.OfType<Chamfer3DNode>().Single().Edges.Value);
+        }
+
         /// <summary>
         /// The body of a fitting macro in the cabinet (a knob, 20 x 30 x 40 in the macro folder) is
         /// no element: it gets no edge lines, and the next pick is asked for.

@@ -58,14 +58,19 @@ namespace MTpro
 
                     Chamfer3DNode nodeChamfer = null;
 
-                    // The prompt appears only when the element already has a chamfer. Cancel moves
-                    // on to the next click and leaves the element unchanged.
+                    // The prompt appears only when the element already has a chamfer. Cancel removes
+                    // the edge lines, moves on to the next click and leaves the element unchanged.
                     if (parent.FirstOrNull<Chamfer3DNode>(n => true) != null)
                     {
                         switch (PromptUser())
                         {
                             case RoundOrChamferUserSelection.Cancel:
                                 {
+                                    foreach (CMegaLine _line in _edgeLines)
+                                    {
+                                        _line.Delete();
+                                    }
+                                    Megacad.Redraw();
                                     continue;
                                 }
 
