@@ -1507,6 +1507,42 @@ namespace MTpro.Tests
         }
 
         [Fact]
+        public void Debitings_WorkOrderDocumentLinesNotSaved_AreNotTransferred_AndKeepTheirEdits()
+        {
+            // The work order's document with a second line.
+            string mat = "VL-WO" + DateTime.Now.Ticks % 100000000;
+            var ids = WorkOrderDocumentOfLastYear(mat);
+            Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY) VALUES (@p0, 2, @p1, 2)", ids[2], mat + "B");
+            Host.Sql("UPDATE MATERIALDOCLINE SET MDL_ORDER_NR = MDL_MD_ID WHERE MDL_MD_ID = @p0", ids[2]);
+
+            // The first line's quantity typed, the second's a number the database cannot hold (a code
+            // scanned into it); the first line clicked, "V razknjižbo"; then the second corrected, Save.
+            var shown = Open("btnDebiting", form =>
+            {
+                PickWorkOrderDocument(form, ids[2]);
+                var lines = Field<DataGridView>(form, "dgvMATERIALDOCLINE2");
+                Action<int, string> qty = (row, text) =>
+                {
+                    lines.CurrentCell = lines.Rows[row].Cells["dataGridViewTextBoxColumn14_MDL_QTY"];
+                    lines.BeginEdit(true);
+                    lines.EditingControl.Text = text;
+                    lines.EndEdit();
+                };
+                qty(0, "4");
+                qty(1, "10000000000000000");
+                lines.CurrentCell = lines.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                Field<Button>(form, "btnInDebiting").PerformClick();
+                Application.DoEvents();
+                qty(1, "2.5");
+                Field<ToolStripButton>(form, "btnSaveMatDoc2").PerformClick();
+            });
+
+            Shown(new[] { "FormData", "FormDebiting", "MessageBox" }, shown);
+            Assert.Equal(0L, Host.Sql("SELECT COUNT(*) FROM MATERIALDOCLINE l JOIN MATERIALDOC d ON d.MD_ID = l.MDL_MD_ID WHERE d.MD_TYPE = 3 AND l.MDL_ORDER_NR = @p0", ids[2].ToString()));
+            Assert.Equal(mat + " 4.0000, " + mat + "B 2.5000", Host.Sql("SELECT LIST(MDL_MAT_KEY || ' ' || MDL_QTY, ', ') FROM (SELECT MDL_MAT_KEY, MDL_QTY FROM MATERIALDOCLINE WHERE MDL_MD_ID = @p0 ORDER BY MDL_IDX)", ids[2]));
+        }
+
+        [Fact]
         public void EdgeStrip_Generated_AreSavedWithTheCategoriesPicked_ReadBackOnReopening()
         {
             string dec = "D" + DateTime.Now.Ticks % 100000;

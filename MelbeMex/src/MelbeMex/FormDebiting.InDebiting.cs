@@ -14,7 +14,11 @@ namespace MelbeMex
 {
     public partial class FormDebiting : Form
     {
-        public void UpdateMATERIALDOCLINE2(DataTable table)
+        /// <summary>
+        /// Writes the edited and new lines in one transaction. Returns false when the save failed
+        /// (the error is shown): nothing is stored and the lines keep their edits.
+        /// </summary>
+        public bool UpdateMATERIALDOCLINE2(DataTable table)
         {
             try
             {
@@ -84,11 +88,15 @@ namespace MelbeMex
                         adapter.UpdateCommand = updCommand;
                         adapter.UpdateCommand.Transaction = trans;
 
+                        // The rows are marked saved only after the commit, so rows written before
+                        // a failing one keep their edits for the next save.
+                        adapter.AcceptChangesDuringUpdate = false;
                         adapter.Update(table);
                         // Nothing is committed until every changed row has gone through. If a row
                         // fails, the connection is disposed without a commit and the transaction
                         // is rolled back.
                         trans.Commit();
+                        table.AcceptChanges();
                     }
                 }
 
@@ -97,7 +105,9 @@ namespace MelbeMex
             catch (SystemException ex)
             {
                 MessageBoxes.ShowErrorException(ex);
+                return false;
             }
+            return true;
         }
 
         public void DeleteMATERIALDOCLINE2(DataTable table)
@@ -189,10 +199,12 @@ namespace MelbeMex
                     SaveMat(null);
                 }
                 // Pending document and line edits are saved first, so the transfer reads stored
-                // values.
+                // values. Lines that could not be saved keep the save button enabled, and nothing
+                // is transferred.
                 if (btnSaveMatDoc2.Enabled)
                 {
                     SaveMatLine(false);
+                    if (btnSaveMatDoc2.Enabled) return;
                 }
                 // When only fully written-off documents are listed, the filter is widened so
                 // documents of any status are shown.
@@ -684,7 +696,8 @@ namespace MelbeMex
 
                     CurrencyManager cm = (CurrencyManager)dgvMATERIALDOCLINE2.BindingContext[dgvMATERIALDOCLINE2.DataSource, dgvMATERIALDOCLINE2.DataMember];
                     cm.EndCurrentEdit();
-                    UpdateMATERIALDOCLINE2(dt);
+                    // A failed save leaves the lines as typed and the save button enabled.
+                    if (!UpdateMATERIALDOCLINE2(dt)) return;
 
                     // Refilling loses the current cell and scroll position, so both are captured
                     // beforehand and restored after.
