@@ -1275,6 +1275,35 @@ namespace MTpro.Tests
         }
 
         [Fact]
+        public void Receipts_NewReceiptWhileAnotherClientAddsADocument_BothAreSaved()
+        {
+            string key = "PRV-" + DateTime.Now.Ticks % 100000000;
+
+            // Another client adds a receipt (its id from the generator) while New stores this one; then Save.
+            var shown = Open("btnAcceptance", form =>
+            {
+                bool added = false;
+                Field<System.Data.DataSet>(form, "dsMaterials").Tables["MATERIALDOC"].RowChanged += (s, e) =>
+                {
+                    if (e.Action != System.Data.DataRowAction.Add || added) return;
+                    added = true;
+                    Host.Sql("INSERT INTO MATERIALDOC (MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, 1, 0, @p1)", key + "X", DateTime.Today);
+                };
+                Field<ToolStripButton>(form, "btnNewToolStrip").PerformClick();
+                Field<ToolStripButton>(form, "btnSave").PerformClick();
+            }, f =>
+            {
+                if (!(f is MelbeMex.FormNewAcceptance)) return false;
+                Answer.Boxes(f)[0].Text = key;
+                Answer.Press(f, "OK");
+                return true;
+            });
+
+            Shown(new[] { "FormData", "FormAcceptance", "FormNewAcceptance", "FormLookup" }, shown);
+            Assert.Equal(2L, Host.Sql("SELECT COUNT(DISTINCT MD_ID) FROM MATERIALDOC WHERE MD_KEY IN (@p0, @p1)", key, key + "X"));
+        }
+
+        [Fact]
         public void Receipts_ReceiptWithALine_IsPreviewed()
         {
             string key = "PRV-" + DateTime.Now.Ticks % 100000000;

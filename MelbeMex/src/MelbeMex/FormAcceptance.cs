@@ -585,9 +585,8 @@ namespace MelbeMex
                             newMATERIALDOCRow.MD_TYPE = (int) ENUMMatDocType.PREVZEM;
                             newMATERIALDOCRow.MD_SUPP = String.Empty;
                             newMATERIALDOCRow.MD_STATUS = (int) ENUMMatDocStatus.VPRIPRAVI;
-                            // The new ID is the generator's current value plus one, read without
-                            // advancing the generator. Two clients creating documents at the same
-                            // time can get the same value.
+                            // The new ID is taken from the generator, which moves on, so another
+                            // document created meanwhile (here or by another client) gets the next one.
                             newMATERIALDOCRow.MD_ID = this.GetLastMD_ID();
                             this.dsMaterials.MATERIALDOC.Rows.Add(newMATERIALDOCRow);
                             this.Validate();
@@ -642,9 +641,8 @@ namespace MelbeMex
                 using (FbConnection cn = new FbConnection(Global.DB.ConnectionString))
                 {
                     cn.Open();
-                    // GEN_ID with a step of 0 reads the generator's current value without changing
-                    // it.
-                    using (FbCommand cmd = new FbCommand("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 0) as MD_ID FROM RDB$DATABASE", cn))
+                    // GEN_ID with a step of 1 moves the generator on and reads the new value.
+                    using (FbCommand cmd = new FbCommand("SELECT GEN_ID(MATERIALDOC_MD_ID_GEN, 1) as MD_ID FROM RDB$DATABASE", cn))
                     using (FbDataReader dr = cmd.ExecuteReader())
                     {
                         if (dr.Read() && dr["MD_ID"].ToString() != "")
@@ -661,11 +659,11 @@ namespace MelbeMex
             catch (SystemException ex)
             {
                 MessageBoxes.ShowErrorException(ex);
-                // On failure this returns 0 rather than 1, so a new document would get ID 0.
+                // On failure this returns 0, so a new document would get ID 0.
                 return 0;
             }
 
-            return id + 1;
+            return id;
         }
 
         /// <summary>
