@@ -361,6 +361,34 @@ namespace MTpro.Tests
             Assert.Equal(0L, Host.Sql("SELECT COUNT(*) FROM MATORDERDET WHERE MOD_MO_KEY = @p0", key));
         }
 
+        [Fact]
+        public void MatOrders_PrintedForOneOfTwoSuppliers_OrdersOnlyThatSuppliersLines()
+        {
+            // Two suppliers, the one's key inside the other's; the first line already ordered, so Print orders at once.
+            string key = "VL" + DateTime.Now.Ticks % 100000000, supp = "VLS" + key;
+            Host.Sql("INSERT INTO MATORDER (MO_KEY, MO_DATE, MO_TEXT) VALUES (@p0, @p1, 'Doors Kranjc')", key, DateTime.Now);
+            Host.Sql("INSERT INTO MATORDERDET (MOD_ID, MOD_MO_KEY, MOD_MAT, MOD_QTY, MOD_IDX, MOD_SUPP, MOD_STATUS) VALUES (GEN_ID(MATORDERDET_ID_GEN, 1), @p0, 'VL-BEECH', 3, 1, @p1, 2)", key, supp + "X");
+            Host.Sql("INSERT INTO MATORDERDET (MOD_ID, MOD_MO_KEY, MOD_MAT, MOD_QTY, MOD_IDX, MOD_SUPP, MOD_STATUS) VALUES (GEN_ID(MATORDERDET_ID_GEN, 1), @p0, 'VL-OAK', 2, 2, @p1, 0)", key, supp);
+
+            // Both lines selected, Print, the first line's supplier chosen.
+            var shown = Open("btnMatOrder", form =>
+            {
+                Picked(form, 0, "dgvMATORDER", "dgvMATORDERDET", "MO_KEY", "MOD_MAT", "MOD_QTY", key, 0);
+                foreach (DataGridViewRow row in Field<DataGridView>(form, "dgvMATORDERDET").Rows) row.Selected = !row.IsNewRow;
+                Field<Button>(form, "btnPrint").PerformClick();
+            }, f =>
+            {
+                if (!(f is MelbeMex.FormShowSupplier)) return false;
+                var list = Answer.Controls(f).OfType<CheckedListBox>().Single();
+                list.SetItemChecked(list.Items.Cast<string>().ToList().FindIndex(i => i.StartsWith(supp + "X ")), true);
+                Answer.Press(f, "OK");
+                return true;
+            });
+
+            Shown(new[] { "FormData", "FormMatOrder", "FormShowSupplier", "PreviewForm" }, shown);
+            Assert.Equal(supp + "X 2 1, " + supp + " 0 -", Host.Sql("SELECT LIST(MOD_SUPP || ' ' || MOD_STATUS || ' ' || COALESCE(MOD_BATCH_NR, '-'), ', ') FROM (SELECT * FROM MATORDERDET WHERE MOD_MO_KEY = @p0 ORDER BY MOD_IDX)", key));
+        }
+
         /// <summary>The list's position, then those of its records whose field starts with key (in key order).</summary>
         private static string Listed(BindingSource list, string field, string key)
         {

@@ -534,9 +534,9 @@ namespace MelbeMex
 
                         // Rows that are selected and whose supplier is among those chosen are
                         // remembered by MOD_ID, because the reload further down clears the grid
-                        // selection. A supplier key counts as listed when it occurs anywhere
-                        // inside the suppliers string.
-                        if (!string.IsNullOrEmpty(dgvRow.Cells["mODSUPPDataGridViewTextBoxColumn"].Value.ToString()) && suppliers.Contains(Convert.ToString(dgvRow.Cells["mODSUPPDataGridViewTextBoxColumn"].Value)) && dgvRow.Selected)
+                        // selection. A supplier key counts as listed when it is one of the quoted
+                        // keys in the suppliers string.
+                        if (!string.IsNullOrEmpty(dgvRow.Cells["mODSUPPDataGridViewTextBoxColumn"].Value.ToString()) && suppliers.Contains(Convert.ToString(dgvRow.Cells["mODSUPPDataGridViewTextBoxColumn"].Value).Quoted()) && dgvRow.Selected)
                         {
                             selectedRows.Add(new SelectRows
                             {
@@ -557,7 +557,7 @@ namespace MelbeMex
                         if (string.IsNullOrEmpty(dgvRow.Cells["mODBATCHNRDataGridViewTextBoxColumn"].Value.ToString()) || MtConvert.StrToInt(dgvRow.Cells["mODBATCHNRDataGridViewTextBoxColumn"].Value.ToString()) == 0)
                         {
                             // Row is selected and quantity is not zero 
-                            if (!string.IsNullOrEmpty(dgvRow.Cells["mODSUPPDataGridViewTextBoxColumn"].Value.ToString()) && suppliers.Contains(Convert.ToString(dgvRow.Cells["mODSUPPDataGridViewTextBoxColumn"].Value)) && dgvRow.Selected && MtConvert.StrToFloatCC(dgvRow.Cells["mODQTYDataGridViewTextBoxColumn"].Value.ToString()) != 0)
+                            if (!string.IsNullOrEmpty(dgvRow.Cells["mODSUPPDataGridViewTextBoxColumn"].Value.ToString()) && suppliers.Contains(Convert.ToString(dgvRow.Cells["mODSUPPDataGridViewTextBoxColumn"].Value).Quoted()) && dgvRow.Selected && MtConvert.StrToFloatCC(dgvRow.Cells["mODQTYDataGridViewTextBoxColumn"].Value.ToString()) != 0)
                             {
                                 if (status == StatusMarOrder.Naroceno)
                                 {
@@ -646,7 +646,7 @@ namespace MelbeMex
                 {
                     if (dgvRow.Cells["mODIDDataGridViewTextBoxColumn"].Value != null)
                     {
-                        if (!string.IsNullOrEmpty(dgvRow.Cells["mODSUPPDataGridViewTextBoxColumn"].Value.ToString()) && supp.Contains(Convert.ToString(dgvRow.Cells["mODSUPPDataGridViewTextBoxColumn"].Value)) && dgvRow.Selected)
+                        if (!string.IsNullOrEmpty(dgvRow.Cells["mODSUPPDataGridViewTextBoxColumn"].Value.ToString()) && supp.Contains(Convert.ToString(dgvRow.Cells["mODSUPPDataGridViewTextBoxColumn"].Value).Quoted()) && dgvRow.Selected)
                         {
                             dgvRow.Cells["mODSTATUSDataGridViewTextBoxColumn"].Value = (int)status;
                             selectedRows.Add(new SelectRows
