@@ -616,7 +616,7 @@ namespace MelbeMex
                     return;
 
                 // Template ids are converted to Int16, so they must stay within the short range.
-                listId = Convert.ToInt16(lBoxReports.GetItemText(this.lBoxReports.SelectedValue));
+                listId = Convert.ToInt16(this.lBoxReports.SelectedValue);
                 settings.ListId = this.listId;
                 VelraLin.XmlSettings.WriteToXmlFile(Path.Combine(Global.Params.IniPath, "SettingsFormPrintForCustomers.xml"),
                     this.settings);
@@ -643,7 +643,7 @@ namespace MelbeMex
                 if (lBoxReports.SelectedValue == null)
                     return;
 
-                listId = Convert.ToInt16(lBoxReports.GetItemText(this.lBoxReports.SelectedValue));
+                listId = Convert.ToInt16(this.lBoxReports.SelectedValue);
                 listType = ReportSettings.GetReportType(listId);
 
                 this.Text = _Text + " - " + lBoxReports.GetItemText(this.lBoxReports.SelectedItem);
@@ -733,14 +733,14 @@ namespace MelbeMex
                 // The top entry has nothing to swap with.
                 if (s != 0)
                 {
-                    int idOne = Convert.ToInt16(this.lBoxReports.GetItemText(this.lBoxReports.SelectedValue));
+                    int idOne = Convert.ToInt16(this.lBoxReports.SelectedValue);
                     // The swap goes through the temporary id -99, so two rows never hold the same
                     // id at once. With ids 7 (selected) and 4 above it: 7 becomes -99, 4 becomes
                     // 7, then -99 becomes 4.
                     this.ReplaceListId(-99, idOne);
 
                     this.lBoxReports.SelectedIndex -= 1;
-                    int idTwo = Convert.ToInt16(this.lBoxReports.GetItemText(this.lBoxReports.SelectedValue));
+                    int idTwo = Convert.ToInt16(this.lBoxReports.SelectedValue);
                     
                     this.ReplaceListId(idOne, idTwo);
                     this.ReplaceListId(idTwo, -99);
@@ -773,11 +773,11 @@ namespace MelbeMex
 
                 if (s != lBoxReports.Items.Count - 1)
                 {
-                    int idOne = Convert.ToInt16(this.lBoxReports.GetItemText(this.lBoxReports.SelectedValue));
+                    int idOne = Convert.ToInt16(this.lBoxReports.SelectedValue);
                     this.ReplaceListId(-99, idOne);
 
                     this.lBoxReports.SelectedIndex += 1;
-                    int idTwo = Convert.ToInt16(this.lBoxReports.GetItemText(this.lBoxReports.SelectedValue));
+                    int idTwo = Convert.ToInt16(this.lBoxReports.SelectedValue);
 
                     this.ReplaceListId(idOne, idTwo);
                     this.ReplaceListId(idTwo, -99);
@@ -818,7 +818,7 @@ namespace MelbeMex
 
             using (FormLists flist = new FormLists()) {
                 flist.FromOrder = true;
-                flist.SelectReportId = Convert.ToInt16(lBoxReports.GetItemText(this.lBoxReports.SelectedValue));
+                flist.SelectReportId = Convert.ToInt16(this.lBoxReports.SelectedValue);
                 flist.ShowDialog();
             }
         }
