@@ -1848,6 +1848,57 @@ namespace MTpro.Tests
         }
 
         [Fact]
+        public void Orders_IssuedDeliveryNotePrintedAgain_ListsItsPositions_AndNumbersNoOpenOne()
+        {
+            // An order with a delivered position and an open one, and a delivery note template.
+            string key = "VP" + DateTime.Now.Ticks % 100000000;
+            short list = (short)(20000 + DateTime.Now.Ticks % 10000);
+            Host.Sql("INSERT INTO ORDERS (OR_KEY, OR_DATE_OFF, OR_PAY_COND, OR_ORDER_STATUS, OR_OFFER_STATUS) VALUES (@p0, '2026-01-05', 0, 0, 0)", key);
+            Host.Sql("INSERT INTO ORPOSITIONS (OP_OR_KEY, OP_POS_KEY, OP_POS_DESC, OP_OPTION, OP_NR_DELIVERY, OP_DATE_DELIVERY) VALUES (@p0, 'P-1', 'Kitchen', 0, 'DOB-1', '2026-02-01')", key);
+            Host.Sql("INSERT INTO ORPOSITIONS (OP_OR_KEY, OP_POS_KEY, OP_POS_DESC, OP_OPTION) VALUES (@p0, 'P-2', 'Wardrobe', 0)", key);
+            Host.Sql("INSERT INTO LISTS (LIST_ID, LIST_ART, LIST_TYPE, LIST_FRX, LIST_NAME_SLO) VALUES (@p0, 0, 3, 'Dobavnica.frx', 'Dobavnica')", list);
+            var printed = new List<string>();
+            try
+            {
+                // The template picked, the delivery note picked on the selection page (the open position
+                // stays preselected), Preview.
+                var shown = Open("btnOrders", form =>
+                {
+                    PickOrder(form, key);
+                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field<Button>(form, "btnPrintCustomers"), new object[] { EventArgs.Empty });
+                }, f =>
+                {
+                    if (!(f is MelbeMex.FormPrintForCustomers)) return false;
+                    f.BeginInvoke((MethodInvoker)(() =>
+                    {
+                        try
+                        {
+                            Field<ListBox>(f, "lBoxReports").SelectedValue = (int)list;
+                            Field<TabControl>(f, "tabControl1").SelectedIndex = 1;
+                            Field<ListView>(f, "listViewPrintDocument").Items[0].Selected = true;
+                            Field<Button>(f, "btnPreview").PerformClick();
+                            var report = (FastReport.Report)typeof(MelbeMex.Print).GetField("report", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                            printed.AddRange(report.GetDataSource("PositionData").Table.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["OP_POS_KEY"]));
+                        }
+                        finally
+                        {
+                            f.DialogResult = DialogResult.Cancel;
+                        }
+                    }));
+                    return true;
+                });
+
+                Shown(new[] { "FormData", "FormOrders", "FormPrintForCustomers", "PreviewForm" }, shown);
+                Assert.Equal(new[] { "P-1" }, printed);
+                Assert.Equal("P-1 DOB-1, P-2 -", Host.Sql("SELECT LIST(OP_POS_KEY || ' ' || COALESCE(OP_NR_DELIVERY, '-'), ', ') FROM (SELECT * FROM ORPOSITIONS WHERE OP_OR_KEY = @p0 ORDER BY OP_POS_KEY)", key));
+            }
+            finally
+            {
+                Host.Sql("DELETE FROM LISTS WHERE LIST_ID = @p0", list);
+            }
+        }
+
+        [Fact]
         public void Orders_TwoPositionsDeleted_TakeBothTheirElementsAlong()
         {
             string key = "VD" + DateTime.Now.Ticks % 100000000;

@@ -400,10 +400,11 @@ namespace MelbeMex
                     }
 
                     // The query is built before the numbers are written, but it filters by
-                    // position key, so the positions numbered below are still included. When both
-                    // lists have selections, the two filters are combined with AND.
+                    // position key, so the positions numbered below are still included. A document
+                    // picked to print again takes the place of the open positions (all of them
+                    // preselected), which are then neither printed nor numbered.
                     sPropQuery = "SELECT * FROM ORPOSITIONS WHERE OP_OR_KEY = '" + SqlQuote(this.CurrentOrder) + "' AND OP_OPTION = 0 ";
-                    string listEmptyPos = SelectedKeysSql(this.listViewEmptyPos);
+                    string listEmptyPos = listViewPrintDocument.SelectedItems.Count == 0 ? SelectedKeysSql(this.listViewEmptyPos) : string.Empty;
                     string listPrintDocument = SelectedKeysSql(this.listViewPrintDocument);
 
                     if (!string.IsNullOrEmpty(listEmptyPos))
@@ -426,7 +427,7 @@ namespace MelbeMex
                     sPropQuery += " order by OP_POS_KEY ";
 
                     // New numbers are issued only for picked open positions. Reprinting existing
-                    // documents alone does not consume a number.
+                    // documents does not consume a number.
                     if (!string.IsNullOrEmpty(listEmptyPos))
                     {
                         string nr = String.Empty;
