@@ -361,6 +361,34 @@ namespace MTpro.Tests
             Assert.Equal(0L, Host.Sql("SELECT COUNT(*) FROM MATORDERDET WHERE MOD_MO_KEY = @p0", key));
         }
 
+        [Fact]
+        public void MatOrders_PrintedForOneOfTwoSuppliers_OrdersOnlyThatSuppliersLines()
+        {
+            // Two suppliers, the one's key inside the other's; the first line already ordered, so Print orders at once.
+            string key = "VL" + DateTime.Now.Ticks % 100000000, supp = "VLS" + key;
+            Host.Sql("INSERT INTO MATORDER (MO_KEY, MO_DATE, MO_TEXT) VALUES (@p0, @p1, 'Doors Kranjc')", key, DateTime.Now);
+            Host.Sql("INSERT INTO MATORDERDET (MOD_ID, MOD_MO_KEY, MOD_MAT, MOD_QTY, MOD_IDX, MOD_SUPP, MOD_STATUS) VALUES (GEN_ID(MATORDERDET_ID_GEN, 1), @p0, 'VL-BEECH', 3, 1, @p1, 2)", key, supp + "X");
+            Host.Sql("INSERT INTO MATORDERDET (MOD_ID, MOD_MO_KEY, MOD_MAT, MOD_QTY, MOD_IDX, MOD_SUPP, MOD_STATUS) VALUES (GEN_ID(MATORDERDET_ID_GEN, 1), @p0, 'VL-OAK', 2, 2, @p1, 0)", key, supp);
+
+            // Both lines selected, Print, the first line's supplier chosen.
+            var shown = Open("btnMatOrder", form =>
+            {
+                Picked(form, 0, "dgvMATORDER", "dgvMATORDERDET", "MO_KEY", "MOD_MAT", "MOD_QTY", key, 0);
+                foreach (DataGridViewRow row in Field<DataGridView>(form, "dgvMATORDERDET").Rows) row.Selected = !row.IsNewRow;
+                Field<Button>(form, "btnPrint").PerformClick();
+            }, f =>
+            {
+                if (!(f is MelbeMex.FormShowSupplier)) return false;
+                var list = Answer.Controls(f).OfType<CheckedListBox>().Single();
+                list.SetItemChecked(list.Items.Cast<string>().ToList().FindIndex(i => i.StartsWith(supp + "X ")), true);
+                Answer.Press(f, "OK");
+                return true;
+            });
+
+            Shown(new[] { "FormData", "FormMatOrder", "FormShowSupplier", "PreviewForm" }, shown);
+            Assert.Equal(supp + "X 2 1, " + supp + " 0 -", Host.Sql("SELECT LIST(MOD_SUPP || ' ' || MOD_STATUS || ' ' || COALESCE(MOD_BATCH_NR, '-'), ', ') FROM (SELECT * FROM MATORDERDET WHERE MOD_MO_KEY = @p0 ORDER BY MOD_IDX)", key));
+        }
+
         /// <summary>The list's position, then those of its records whose field starts with key (in key order).</summary>
         private static string Listed(BindingSource list, string field, string key)
         {
@@ -1275,6 +1303,35 @@ namespace MTpro.Tests
         }
 
         [Fact]
+        public void Receipts_NewReceiptWhileAnotherClientAddsADocument_BothAreSaved()
+        {
+            string key = "PRV-" + DateTime.Now.Ticks % 100000000;
+
+            // Another client adds a receipt (its id from the generator) while New stores this one; then Save.
+            var shown = Open("btnAcceptance", form =>
+            {
+                bool added = false;
+                Field<System.Data.DataSet>(form, "dsMaterials").Tables["MATERIALDOC"].RowChanged += (s, e) =>
+                {
+                    if (e.Action != System.Data.DataRowAction.Add || added) return;
+                    added = true;
+                    Host.Sql("INSERT INTO MATERIALDOC (MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, 1, 0, @p1)", key + "X", DateTime.Today);
+                };
+                Field<ToolStripButton>(form, "btnNewToolStrip").PerformClick();
+                Field<ToolStripButton>(form, "btnSave").PerformClick();
+            }, f =>
+            {
+                if (!(f is MelbeMex.FormNewAcceptance)) return false;
+                Answer.Boxes(f)[0].Text = key;
+                Answer.Press(f, "OK");
+                return true;
+            });
+
+            Shown(new[] { "FormData", "FormAcceptance", "FormNewAcceptance", "FormLookup" }, shown);
+            Assert.Equal(2L, Host.Sql("SELECT COUNT(DISTINCT MD_ID) FROM MATERIALDOC WHERE MD_KEY IN (@p0, @p1)", key, key + "X"));
+        }
+
+        [Fact]
         public void Receipts_ReceiptWithALine_IsPreviewed()
         {
             string key = "PRV-" + DateTime.Now.Ticks % 100000000;
@@ -1504,6 +1561,42 @@ namespace MTpro.Tests
             Shown(new[] { "FormData", "FormDebiting" }, shown);
             Assert.Equal(mat + " 3.0000", Host.Sql("SELECT LIST(l.MDL_MAT_KEY || ' ' || l.MDL_QTY, ', ') FROM MATERIALDOCLINE l JOIN MATERIALDOC d ON d.MD_ID = l.MDL_MD_ID WHERE d.MD_TYPE = 3 AND l.MDL_ORDER_NR = @p0", ids[2].ToString()));
             Assert.Equal(1, Host.Sql("SELECT MD_STATUS FROM MATERIALDOC WHERE MD_ID = @p0", ids[2]));
+        }
+
+        [Fact]
+        public void Debitings_WorkOrderDocumentLinesNotSaved_AreNotTransferred_AndKeepTheirEdits()
+        {
+            // The work order's document with a second line.
+            string mat = "VL-WO" + DateTime.Now.Ticks % 100000000;
+            var ids = WorkOrderDocumentOfLastYear(mat);
+            Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY) VALUES (@p0, 2, @p1, 2)", ids[2], mat + "B");
+            Host.Sql("UPDATE MATERIALDOCLINE SET MDL_ORDER_NR = MDL_MD_ID WHERE MDL_MD_ID = @p0", ids[2]);
+
+            // The first line's quantity typed, the second's a number the database cannot hold (a code
+            // scanned into it); the first line clicked, "V razknjižbo"; then the second corrected, Save.
+            var shown = Open("btnDebiting", form =>
+            {
+                PickWorkOrderDocument(form, ids[2]);
+                var lines = Field<DataGridView>(form, "dgvMATERIALDOCLINE2");
+                Action<int, string> qty = (row, text) =>
+                {
+                    lines.CurrentCell = lines.Rows[row].Cells["dataGridViewTextBoxColumn14_MDL_QTY"];
+                    lines.BeginEdit(true);
+                    lines.EditingControl.Text = text;
+                    lines.EndEdit();
+                };
+                qty(0, "4");
+                qty(1, "10000000000000000");
+                lines.CurrentCell = lines.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                Field<Button>(form, "btnInDebiting").PerformClick();
+                Application.DoEvents();
+                qty(1, "2.5");
+                Field<ToolStripButton>(form, "btnSaveMatDoc2").PerformClick();
+            });
+
+            Shown(new[] { "FormData", "FormDebiting", "MessageBox" }, shown);
+            Assert.Equal(0L, Host.Sql("SELECT COUNT(*) FROM MATERIALDOCLINE l JOIN MATERIALDOC d ON d.MD_ID = l.MDL_MD_ID WHERE d.MD_TYPE = 3 AND l.MDL_ORDER_NR = @p0", ids[2].ToString()));
+            Assert.Equal(mat + " 4.0000, " + mat + "B 2.5000", Host.Sql("SELECT LIST(MDL_MAT_KEY || ' ' || MDL_QTY, ', ') FROM (SELECT MDL_MAT_KEY, MDL_QTY FROM MATERIALDOCLINE WHERE MDL_MD_ID = @p0 ORDER BY MDL_IDX)", ids[2]));
         }
 
         [Fact]
@@ -1752,6 +1845,57 @@ namespace MTpro.Tests
 
             Shown(new[] { "FormData", "FormMaterials" }, shown);
             Assert.Equal(new[] { "VL-SR" + n + "A", "VL-SR" + n + "B" }, listed.OrderBy(k => k));
+        }
+
+        [Fact]
+        public void Orders_IssuedDeliveryNotePrintedAgain_ListsItsPositions_AndNumbersNoOpenOne()
+        {
+            // An order with a delivered position and an open one, and a delivery note template.
+            string key = "VP" + DateTime.Now.Ticks % 100000000;
+            short list = (short)(20000 + DateTime.Now.Ticks % 10000);
+            Host.Sql("INSERT INTO ORDERS (OR_KEY, OR_DATE_OFF, OR_PAY_COND, OR_ORDER_STATUS, OR_OFFER_STATUS) VALUES (@p0, '2026-01-05', 0, 0, 0)", key);
+            Host.Sql("INSERT INTO ORPOSITIONS (OP_OR_KEY, OP_POS_KEY, OP_POS_DESC, OP_OPTION, OP_NR_DELIVERY, OP_DATE_DELIVERY) VALUES (@p0, 'P-1', 'Kitchen', 0, 'DOB-1', '2026-02-01')", key);
+            Host.Sql("INSERT INTO ORPOSITIONS (OP_OR_KEY, OP_POS_KEY, OP_POS_DESC, OP_OPTION) VALUES (@p0, 'P-2', 'Wardrobe', 0)", key);
+            Host.Sql("INSERT INTO LISTS (LIST_ID, LIST_ART, LIST_TYPE, LIST_FRX, LIST_NAME_SLO) VALUES (@p0, 0, 3, 'Dobavnica.frx', 'Dobavnica')", list);
+            var printed = new List<string>();
+            try
+            {
+                // The template picked, the delivery note picked on the selection page (the open position
+                // stays preselected), Preview.
+                var shown = Open("btnOrders", form =>
+                {
+                    PickOrder(form, key);
+                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field<Button>(form, "btnPrintCustomers"), new object[] { EventArgs.Empty });
+                }, f =>
+                {
+                    if (!(f is MelbeMex.FormPrintForCustomers)) return false;
+                    f.BeginInvoke((MethodInvoker)(() =>
+                    {
+                        try
+                        {
+                            Field<ListBox>(f, "lBoxReports").SelectedValue = (int)list;
+                            Field<TabControl>(f, "tabControl1").SelectedIndex = 1;
+                            Field<ListView>(f, "listViewPrintDocument").Items[0].Selected = true;
+                            Field<Button>(f, "btnPreview").PerformClick();
+                            var report = (FastReport.Report)typeof(MelbeMex.Print).GetField("report", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                            printed.AddRange(report.GetDataSource("PositionData").Table.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["OP_POS_KEY"]));
+                        }
+                        finally
+                        {
+                            f.DialogResult = DialogResult.Cancel;
+                        }
+                    }));
+                    return true;
+                });
+
+                Shown(new[] { "FormData", "FormOrders", "FormPrintForCustomers", "PreviewForm" }, shown);
+                Assert.Equal(new[] { "P-1" }, printed);
+                Assert.Equal("P-1 DOB-1, P-2 -", Host.Sql("SELECT LIST(OP_POS_KEY || ' ' || COALESCE(OP_NR_DELIVERY, '-'), ', ') FROM (SELECT * FROM ORPOSITIONS WHERE OP_OR_KEY = @p0 ORDER BY OP_POS_KEY)", key));
+            }
+            finally
+            {
+                Host.Sql("DELETE FROM LISTS WHERE LIST_ID = @p0", list);
+            }
         }
 
         [Fact]
