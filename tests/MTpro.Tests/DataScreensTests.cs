@@ -370,14 +370,18 @@ namespace MTpro.Tests
             Host.Sql("INSERT INTO MATORDERDET (MOD_ID, MOD_MO_KEY, MOD_MAT, MOD_QTY, MOD_IDX, MOD_SUPP, MOD_STATUS) VALUES (GEN_ID(MATORDERDET_ID_GEN, 1), @p0, 'VL-BEECH', 3, 1, @p1, 2)", key, supp + "X");
             Host.Sql("INSERT INTO MATORDERDET (MOD_ID, MOD_MO_KEY, MOD_MAT, MOD_QTY, MOD_IDX, MOD_SUPP, MOD_STATUS) VALUES (GEN_ID(MATORDERDET_ID_GEN, 1), @p0, 'VL-OAK', 2, 2, @p1, 0)", key, supp);
 
-            // Both lines selected, Print, the first line's supplier chosen.
+            // Both lines selected, the first line's supplier chosen: its order previewed holds its line alone; then Print.
+            int previewed = 0;
             var shown = Open("btnMatOrder", form =>
             {
                 Picked(form, 0, "dgvMATORDER", "dgvMATORDERDET", "MO_KEY", "MOD_MAT", "MOD_QTY", key, 0);
                 foreach (DataGridViewRow row in Field<DataGridView>(form, "dgvMATORDERDET").Rows) row.Selected = !row.IsNewRow;
+                Field<Button>(form, "btnPreview").PerformClick();
+                previewed = Field<FastReport.Report>(form, "report1").GetDataSource("MatOrderData").Table.Rows.Count;
                 Field<Button>(form, "btnPrint").PerformClick();
             }, f =>
             {
+                if (f is MelbeMex.CustomMessageBoxMatOrder) { Answer.Press(f, "Naročilo"); return true; }
                 if (!(f is MelbeMex.FormShowSupplier)) return false;
                 var list = Answer.Controls(f).OfType<CheckedListBox>().Single();
                 list.SetItemChecked(list.Items.Cast<string>().ToList().FindIndex(i => i.StartsWith(supp + "X ")), true);
@@ -385,7 +389,8 @@ namespace MTpro.Tests
                 return true;
             });
 
-            Shown(new[] { "FormData", "FormMatOrder", "FormShowSupplier", "PreviewForm" }, shown);
+            Shown(new[] { "FormData", "FormMatOrder", "FormShowSupplier", "CustomMessageBoxMatOrder", "PreviewForm", "FormShowSupplier", "PreviewForm" }, shown);
+            Assert.Equal(1, previewed);
             Assert.Equal(supp + "X 2 1, " + supp + " 0 -", Host.Sql("SELECT LIST(MOD_SUPP || ' ' || MOD_STATUS || ' ' || COALESCE(MOD_BATCH_NR, '-'), ', ') FROM (SELECT * FROM MATORDERDET WHERE MOD_MO_KEY = @p0 ORDER BY MOD_IDX)", key));
         }
 
@@ -1406,20 +1411,31 @@ namespace MTpro.Tests
             Host.Sql("INSERT INTO MATERIALDOC (MD_ID, MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, @p1, 3, 0, @p2)", id, "RAZ-" + id, new DateTime(year, 12, 30));
             Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY) VALUES (@p0, 1, 'VL-PLY18', 2)", id);
 
-            // New over the listed debitings (on a new database the first one read has lines), the remark typed, Save.
+            // New over the listed debitings (on a new database the first one read has lines), the remark typed, Save;
+            // another client adds a document (its id from the generator) while New stores this one.
             var shown = Open("btnDebiting", form =>
             {
                 Field<TabControl>(form, "tabControl1").SelectedIndex = 1;
                 Application.DoEvents();
+                bool added = false;
+                Field<System.Data.DataSet>(form, "dsMaterials").Tables["MATERIALDOC"].RowChanged += (s, e) =>
+                {
+                    if (e.Action != System.Data.DataRowAction.Add || added) return;
+                    added = true;
+                    Host.Sql("INSERT INTO MATERIALDOC (MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, 1, 0, @p1)", key + "X", DateTime.Today);
+                };
                 Field<ToolStripButton>(form, "btnNewToolStrip").PerformClick();
                 Application.DoEvents();
                 Type(Field<TextBox>(form, "textMD_TEXT"), "Beech for kitchen Novak");
                 Field<ToolStripButton>(form, "btnSave").PerformClick();
+                // A debiting that could not be stored closes without the save prompt; its error box fails the test.
+                form.GetType().GetField("skipClosePrompt", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
             });
 
             Shown(new[] { "FormData", "FormDebiting" }, shown);
             Assert.Equal("Beech for kitchen Novak", Host.Sql("SELECT MD_TEXT FROM MATERIALDOC WHERE MD_KEY = @p0", key));
             Assert.Equal(new DateTime(year, 12, 31), Host.Sql("SELECT MD_DATE FROM MATERIALDOC WHERE MD_KEY = @p0", key));
+            Assert.Equal(2L, Host.Sql("SELECT COUNT(DISTINCT MD_ID) FROM MATERIALDOC WHERE MD_KEY IN (@p0, @p1)", key, key + "X"));
 
             // Opened again, the screen lists the debiting with its remark.
             string text = null;

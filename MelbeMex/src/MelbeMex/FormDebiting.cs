@@ -726,8 +726,8 @@ namespace MelbeMex
 
                 MATERIALDOCRow.MD_TYPE = (int)SettingsData.DocNumberTypes.Razknjizba;
                 MATERIALDOCRow.MD_STATUS = 0;
-                // The ID is the generator's current value plus one, read without incrementing the
-                // generator.
+                // The ID is taken from the generator, which moves on, so another document created
+                // meanwhile (here or by another client) gets the next one.
                 MATERIALDOCRow.MD_ID = GetLastMD_ID();
                 this.dsMaterials.MATERIALDOC.Rows.Add(MATERIALDOCRow);
                 this.Validate();
@@ -780,7 +780,7 @@ namespace MelbeMex
                 using (FbConnection conn = new FbConnection(Global.DB.ConnectionString))
                 {
                     conn.Open();
-                    using (FbCommand cmdMyDB = new FbCommand("SELECT GEN_ID( MATERIALDOC_MD_ID_GEN, 0 ) as MD_ID FROM RDB$DATABASE", conn))
+                    using (FbCommand cmdMyDB = new FbCommand("SELECT GEN_ID( MATERIALDOC_MD_ID_GEN, 1 ) as MD_ID FROM RDB$DATABASE", conn))
                     {
                         using (FbDataReader dsMyDB = cmdMyDB.ExecuteReader())
                         {
@@ -806,7 +806,7 @@ namespace MelbeMex
                 return (0);
             }
 
-            return (max_ID + 1);
+            return (max_ID);
         }
 
         /// <summary>

@@ -69,10 +69,9 @@ namespace MelbeMex
                     {
                         foreach (DataGridViewRow row in dgvMATORDERDET.Rows)
                         {
-                            // suppliers is a single string, so Contains is a substring test. A
-                            // supplier key counts as listed whenever it appears anywhere inside
-                            // that string.
-                            if (row.Cells["mODIDDataGridViewTextBoxColumn"].Value !=null && suppliers.Contains(Convert.ToString(row.Cells["mODSUPPDataGridViewTextBoxColumn"].Value) ) && row.Selected && !String.IsNullOrEmpty(row.Cells["mODSUPPDataGridViewTextBoxColumn"].Value.ToString()))
+                            // suppliers is a single string of quoted keys, so a supplier key
+                            // counts as listed when its quoted form appears in that string.
+                            if (row.Cells["mODIDDataGridViewTextBoxColumn"].Value !=null && suppliers.Contains(Convert.ToString(row.Cells["mODSUPPDataGridViewTextBoxColumn"].Value).Quoted()) && row.Selected && !String.IsNullOrEmpty(row.Cells["mODSUPPDataGridViewTextBoxColumn"].Value.ToString()))
                             {
                                 if (String.IsNullOrEmpty(modId))
                                 {
@@ -91,7 +90,7 @@ namespace MelbeMex
                         {
                             foreach (DataGridViewRow rowSel in dgvMATORDERDET.Rows)
                             {
-                                if (rowSel.Cells["mODIDDataGridViewTextBoxColumn"].Value != null &&  suppliers.Contains(Convert.ToString(rowSel.Cells["mODSUPPDataGridViewTextBoxColumn"].Value)) && rowSel.Selected)
+                                if (rowSel.Cells["mODIDDataGridViewTextBoxColumn"].Value != null &&  suppliers.Contains(Convert.ToString(rowSel.Cells["mODSUPPDataGridViewTextBoxColumn"].Value).Quoted()) && rowSel.Selected)
                                 {
                                     if (!String.IsNullOrEmpty(paramSupp))
                                     {
@@ -219,7 +218,7 @@ namespace MelbeMex
                     {
                         // Enquiries ignore batch and contact and group only by supplier. Every
                         // selected row of the requested supplier goes into one enquiry.
-                        if (row.Cells["mODIDDataGridViewTextBoxColumn"].Value != null &&  suppliers.Contains(Convert.ToString(row.Cells["mODSUPPDataGridViewTextBoxColumn"].Value)) && row.Selected)
+                        if (row.Cells["mODIDDataGridViewTextBoxColumn"].Value != null &&  suppliers.Contains(Convert.ToString(row.Cells["mODSUPPDataGridViewTextBoxColumn"].Value).Quoted()) && row.Selected)
                         {
                             if (!String.IsNullOrEmpty(paramSupp))
                             {
@@ -344,7 +343,7 @@ namespace MelbeMex
 
                     foreach (DataGridViewRow row in dgvMATORDERDET.Rows)
                     {
-                        if (row.Cells["mODIDDataGridViewTextBoxColumn"].Value != null && suppliers.Contains(Convert.ToString(row.Cells["mODSUPPDataGridViewTextBoxColumn"].Value)) && row.Selected && !String.IsNullOrEmpty(row.Cells["mODSUPPDataGridViewTextBoxColumn"].Value.ToString()))
+                        if (row.Cells["mODIDDataGridViewTextBoxColumn"].Value != null && suppliers.Contains(Convert.ToString(row.Cells["mODSUPPDataGridViewTextBoxColumn"].Value).Quoted()) && row.Selected && !String.IsNullOrEmpty(row.Cells["mODSUPPDataGridViewTextBoxColumn"].Value.ToString()))
                         {
                             if (String.IsNullOrEmpty(modId))
                             {
