@@ -1050,7 +1050,7 @@ namespace ElvoRix.MTpro
             {
                 ElementNode elem = mac.GetNode(e) as ElementNode;
 
-                if (elemsEnhance.Contains(elem.Type))
+                if (elem != null && elemsEnhance.Contains(elem.Type))
                 {
                     MTLift newLift = (MTLift)liftData.Clone();
                     newLift.Poz = mac;
@@ -1269,7 +1269,7 @@ namespace ElvoRix.MTpro
             {
                 ElementNode elem = mac.GetNode(e) as ElementNode;
 
-                if (elemsEnhance.Contains(elem.Type))
+                if (elem != null && elemsEnhance.Contains(elem.Type))
                 {
                     MTLock newLock = (MTLock)lockData.Clone();
                     newLock.Poz = mac;
