@@ -169,6 +169,28 @@ namespace MTpro.Tests
             Assert.Equal(new uint[] { 1, 4, 2, 3 }, Host.Entities.Select(e => e.id));
         }
 
+        /// <summary>
+        /// HW's hinges on a click that is no element (the cabinet itself, twice): the pair is passed
+        /// over and the next clicks are asked for.
+        /// </summary>
+        [Fact]
+        public void HW_HingeOnTheCabinetItself_AddsNothing()
+        {
+            Host.Reset();
+            Assert.Empty(Dialogs.Closing(() => Assert.NotNull(Cabinet())));
+            Host.Picks("entity 2", "entity 1", "entity 1", "cancel");
+
+            var shown = Command.Run(commands["HW"], Once(f =>
+            {
+                ((FormHolesWizard)f).Type = MelbeMex.DrillTypes.Hinge;
+                Answer.Press(f, "OK");
+            }));
+
+            Assert.Equal(new[] { "FormHolesWizard", "FormHolesWizard" }, shown.Select(s => s.Split(':')[0]));
+            Assert.Contains("pick entity: cancel", Host.Log);
+            Assert.Empty(StoredSide().Nodes);
+        }
+
         /// <summary>The side's tree, as the drawing holds it now.</summary>
         private static ElementNode StoredSide()
         {

@@ -420,7 +420,8 @@ namespace ElvoRix.MTpro
                     insert.Vrata = door;
                     insert.Poz = mac;
                     insert.Stranica = mac.GetNode(selFront) as ElementNode;
-                    // Neither clicked node is checked for null or type before use.
+                    // A click on something that is no element asks for the next pair; the types are not checked.
+                    if (door == null || insert.Stranica == null) continue;
                     insert.Parameters["LimStr"].Value = insert.Stranica.Eid;
                     insert.Insert(true);
                     door.Nodes.Add(insert, false);
@@ -500,7 +501,7 @@ namespace ElvoRix.MTpro
                     // hole rows the material counts as front type.
                     bool materialHasNormalHole = silencerHole.HoleData1.Count > 0 ? silencerHole.HoleData1[0].Int2 > 0 : false;
 
-                    if ((elemsSilenc.Contains(elem.Type) && !materialHasNormalHole) || (elemsRocaj.Contains(elem.Type) && materialHasNormalHole))
+                    if (elem != null && ((elemsSilenc.Contains(elem.Type) && !materialHasNormalHole) || (elemsRocaj.Contains(elem.Type) && materialHasNormalHole)))
                     {
                         MTSilencer du = (MTSilencer)form.Settings.Silencer.Clone();
                         du.Poz = mac;
