@@ -1287,6 +1287,7 @@ namespace MTpro.Tests
                 // The lines page, as a user sees a receipt's lines before New.
                 Field<TabControl>(form, "tabControl1").SelectedIndex = 1;
                 Application.DoEvents();
+                AnotherClientAddsADocumentOnNew(form, key + "X");
                 Field<ToolStripButton>(form, "btnNewToolStrip").PerformClick();
                 Application.DoEvents();
                 Type(Field<TextBox>(form, "textMD_DELIVERY"), "DOB-5521");
@@ -1305,35 +1306,19 @@ namespace MTpro.Tests
             Assert.Equal("DOB-5521", Host.Sql("SELECT MD_DELIVERY FROM MATERIALDOC WHERE MD_KEY = @p0", key));
             Assert.Equal("Board delivery", Host.Sql("SELECT MD_TEXT FROM MATERIALDOC WHERE MD_KEY = @p0", key));
             Assert.Equal(DateTime.Today, Host.Sql("SELECT MD_DATE FROM MATERIALDOC WHERE MD_KEY = @p0", key));
+            Assert.Equal(2L, Host.Sql("SELECT COUNT(DISTINCT MD_ID) FROM MATERIALDOC WHERE MD_KEY IN (@p0, @p1)", key, key + "X"));
         }
 
-        [Fact]
-        public void Receipts_NewReceiptWhileAnotherClientAddsADocument_BothAreSaved()
+        /// <summary>Another client adds a document (its id from the generator) while New stores the screen's one.</summary>
+        private static void AnotherClientAddsADocumentOnNew(Form form, string key)
         {
-            string key = "PRV-" + DateTime.Now.Ticks % 100000000;
-
-            // Another client adds a receipt (its id from the generator) while New stores this one; then Save.
-            var shown = Open("btnAcceptance", form =>
+            bool added = false;
+            Field<System.Data.DataSet>(form, "dsMaterials").Tables["MATERIALDOC"].RowChanged += (s, e) =>
             {
-                bool added = false;
-                Field<System.Data.DataSet>(form, "dsMaterials").Tables["MATERIALDOC"].RowChanged += (s, e) =>
-                {
-                    if (e.Action != System.Data.DataRowAction.Add || added) return;
-                    added = true;
-                    Host.Sql("INSERT INTO MATERIALDOC (MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, 1, 0, @p1)", key + "X", DateTime.Today);
-                };
-                Field<ToolStripButton>(form, "btnNewToolStrip").PerformClick();
-                Field<ToolStripButton>(form, "btnSave").PerformClick();
-            }, f =>
-            {
-                if (!(f is MelbeMex.FormNewAcceptance)) return false;
-                Answer.Boxes(f)[0].Text = key;
-                Answer.Press(f, "OK");
-                return true;
-            });
-
-            Shown(new[] { "FormData", "FormAcceptance", "FormNewAcceptance", "FormLookup" }, shown);
-            Assert.Equal(2L, Host.Sql("SELECT COUNT(DISTINCT MD_ID) FROM MATERIALDOC WHERE MD_KEY IN (@p0, @p1)", key, key + "X"));
+                if (e.Action != System.Data.DataRowAction.Add || added) return;
+                added = true;
+                Host.Sql("INSERT INTO MATERIALDOC (MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, 1, 0, @p1)", key, DateTime.Today);
+            };
         }
 
         [Fact]
@@ -1412,18 +1397,12 @@ namespace MTpro.Tests
             Host.Sql("INSERT INTO MATERIALDOCLINE (MDL_MD_ID, MDL_IDX, MDL_MAT_KEY, MDL_QTY) VALUES (@p0, 1, 'VL-PLY18', 2)", id);
 
             // New over the listed debitings (on a new database the first one read has lines), the remark typed, Save;
-            // another client adds a document (its id from the generator) while New stores this one.
+            // meanwhile another client adds a document.
             var shown = Open("btnDebiting", form =>
             {
                 Field<TabControl>(form, "tabControl1").SelectedIndex = 1;
                 Application.DoEvents();
-                bool added = false;
-                Field<System.Data.DataSet>(form, "dsMaterials").Tables["MATERIALDOC"].RowChanged += (s, e) =>
-                {
-                    if (e.Action != System.Data.DataRowAction.Add || added) return;
-                    added = true;
-                    Host.Sql("INSERT INTO MATERIALDOC (MD_KEY, MD_TYPE, MD_STATUS, MD_DATE) VALUES (@p0, 1, 0, @p1)", key + "X", DateTime.Today);
-                };
+                AnotherClientAddsADocumentOnNew(form, key + "X");
                 Field<ToolStripButton>(form, "btnNewToolStrip").PerformClick();
                 Application.DoEvents();
                 Type(Field<TextBox>(form, "textMD_TEXT"), "Beech for kitchen Novak");
