@@ -26,6 +26,18 @@ namespace Cnc3D.Tests
         }
 
         [Fact]
+        public void ACutOutsLeadArcTakesTheCuttingArcRadius()
+        {
+            // The radius is a percent of the tool radius: 50 with a 10 mm tool gives 2.5.
+            var cutOut = new MtcKontura { Type = KonturaTypes.IZREZ, Tool = new Router { Dia = 10 } };
+            var settings = new CncSettingsMach3 { CuttingArcRad = 50, CuttingArcAngle = 90 };
+
+            EntryArc arc = EntryArc.Create(cutOut, settings);
+
+            Assert.Equal(2.5, arc.r_loka, 6);
+        }
+
+        [Fact]
         public void HoleInfoLabelsAPickedVerticalHole()
         {
             Host.Reset();

@@ -382,8 +382,7 @@ namespace Cnc3D
       }
       else if (kontura.Type == KonturaTypes.IZREZ)
       {
-        // The radius here is taken from CuttingArcAngle, the same value used for the angle below.
-        ea.r_loka = cncSettings.CuttingArcAngle * kontura.Tool.Dia / 200.0;
+        ea.r_loka = cncSettings.CuttingArcRad * kontura.Tool.Dia / 200.0;
         ea.kot_loka = VelraLin.MtConvert.DegToRad(cncSettings.CuttingArcAngle);
         ea.preklop = cncSettings.CuttingOverlap;
         ea.ravni = cncSettings.CuttingLinearLeadIn;
