@@ -179,6 +179,25 @@ namespace Cnc3D.Tests
         }
 
         [Fact]
+        public void AWoodWopContourFromTheLeftBackCornerIsMirroredInY()
+        {
+            Cnc.Settings = new CncSettingsWoodWop25 { Path = dir, ParamLen = "L", ParamWid = "B", ParamThk = "D", Nicla = WWnullpoints.LeftBack };
+            var line = new MtcKonturaData();
+            line.SetLineData(new CPoint3D(100, 50, 0), new CPoint3D(300, 50, 0));
+            var cutOut = new MtcKontura(600, 400, 18) { Type = KonturaTypes.IZREZ, Tool = new Router { Key = "T1" } };
+            cutOut.Items.Add(line);
+            Mtc mtc = Panel();
+            mtc.pListKontura.Add(cutOut);
+            mtc.pListConsoles = new List<MtcConsole>();
+
+            new WoodWop25(mtc).WriteCode();
+
+            string text = File.ReadAllText(Path.Combine(dir, "P1.mpr"));
+            Assert.Contains("G00\rX=100\rY=350\rZ=0", text);
+            Assert.Contains("G01.0\rX=300\rY=350\rZ=0", text);
+        }
+
+        [Fact]
         public void TheProfilesComeBackFromTheSettingsFileWithTheirMachine()
         {
             var list = new CncSettingsList();

@@ -390,8 +390,7 @@ namespace Cnc3D
                 for (int j = 0; j < pKon.Count; j++)
                 {
                     pData = pKon[j];
-                    // Only LeftFront and RightBack are mapped. With other zero corners the points
-                    // stay "0".
+                    // The points are mirrored to match the zero corner, as the holes are.
                     x1 = x2 = "0";
                     y1 = y2 = "0";
                     if (j == 0)
@@ -404,6 +403,11 @@ namespace Cnc3D
                         else if (cncSettings.Nicla == WWnullpoints.RightBack)
                         {
                             x1 = MtConvert.FormatUni(pMtc.dol - pData.x1, 3.0f);
+                            y1 = MtConvert.FormatUni(pMtc.sir - pData.y1, 3.0f);
+                        }
+                        else if (cncSettings.Nicla == WWnullpoints.LeftBack)
+                        {
+                            x1 = MtConvert.FormatUni(pData.x1, 3.0f);
                             y1 = MtConvert.FormatUni(pMtc.sir - pData.y1, 3.0f);
                         }
 
@@ -425,6 +429,11 @@ namespace Cnc3D
                         else if (cncSettings.Nicla == WWnullpoints.RightBack)
                         {
                             x2 = MtConvert.FormatUni(pMtc.dol - pData.x2, 3.0f);
+                            y2 = MtConvert.FormatUni(pMtc.sir - pData.y2, 3.0f);
+                        }
+                        else if (cncSettings.Nicla == WWnullpoints.LeftBack)
+                        {
+                            x2 = MtConvert.FormatUni(pData.x2, 3.0f);
                             y2 = MtConvert.FormatUni(pMtc.sir - pData.y2, 3.0f);
                         }
 
@@ -454,6 +463,11 @@ namespace Cnc3D
                         else if (cncSettings.Nicla == WWnullpoints.RightBack)
                         {
                             x2 = MtConvert.FormatUni(pMtc.dol - pData.x2, 3.0f);
+                            y2 = MtConvert.FormatUni(pMtc.sir - pData.y2, 3.0f);
+                        }
+                        else if (cncSettings.Nicla == WWnullpoints.LeftBack)
+                        {
+                            x2 = MtConvert.FormatUni(pData.x2, 3.0f);
                             y2 = MtConvert.FormatUni(pMtc.sir - pData.y2, 3.0f);
                         }
 
@@ -564,6 +578,13 @@ namespace Cnc3D
                     xs = MtConvert.FormatUni(pMtc.dol - pData.xs);
                     ys = MtConvert.FormatUni(pMtc.sir - pData.ys);
                     xe = MtConvert.FormatUni(pMtc.dol - pData.xe);
+                    ye = MtConvert.FormatUni(pMtc.sir - pData.ye);
+                }
+                else if (cncSettings.Nicla == WWnullpoints.LeftBack)
+                {
+                    xs = MtConvert.FormatUni(pData.xs);
+                    ys = MtConvert.FormatUni(pMtc.sir - pData.ys);
+                    xe = MtConvert.FormatUni(pData.xe);
                     ye = MtConvert.FormatUni(pMtc.sir - pData.ye);
                 }
 
