@@ -185,7 +185,10 @@ namespace Cnc3D.Tests
             var line = new MtcKonturaData();
             line.SetLineData(new CPoint3D(100, 50, 0), new CPoint3D(300, 50, 0));
             var cutOut = new MtcKontura(600, 400, 18) { Type = KonturaTypes.IZREZ, Tool = new Router { Key = "T1" } };
+            var arc = new MtcKonturaData();
+            arc.SetArcData(new CPoint3D(300, 50, 0), new CPoint3D(400, 150, 0), new CPoint3D(300, 150, 0), 100, -Math.PI / 2, 0, ArcDirs.CCW);
             cutOut.Items.Add(line);
+            cutOut.Items.Add(arc);
             Mtc mtc = Panel();
             mtc.pListKontura.Add(cutOut);
             mtc.pListConsoles = new List<MtcConsole>();
@@ -195,6 +198,7 @@ namespace Cnc3D.Tests
             string text = File.ReadAllText(Path.Combine(dir, "P1.mpr"));
             Assert.Contains("G00\rX=100\rY=350\rZ=0", text);
             Assert.Contains("G01.0\rX=300\rY=350\rZ=0", text);
+            Assert.Contains("G02.0\rX=400\rY=250\rZ=0", text);
         }
 
         [Fact]

@@ -444,7 +444,8 @@ namespace Cnc3D
                     }
                     else if (pData.type == MegaType.MEGA_ARC)
                     {
-                        if (pData.ArcDir == ArcDirs.CW)
+                        // A left back zero corner mirrors only Y, which reverses the rotation.
+                        if ((pData.ArcDir == ArcDirs.CW) != (cncSettings.Nicla == WWnullpoints.LeftBack))
                             pCode.Add("G02.0");
                         else
                             pCode.Add("G03.0");
