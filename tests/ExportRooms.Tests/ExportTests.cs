@@ -83,6 +83,20 @@ namespace ExportRooms.Tests
         }
 
         [Fact]
+        public void Off_StartsEachFaceLineWithItsVertexCount()
+        {
+            Host.Reset();
+            string off = Path.GetFullPath("box.off");
+            MTpro.PovRay.PovRay.ExportToOff(Obj3D.CreateCuboid(100, 200, 300, new CMat44()), off);
+            // "OFF", the counts, the vertices, then the faces: each a count of 3 and three indices.
+            var lines = File.ReadAllLines(off);
+            int vertices = int.Parse(lines[1].Split(' ')[0]);
+            var faces = lines.Skip(2 + vertices).Select(l => l.Split(' ')).ToList();
+            Assert.Equal(int.Parse(lines[1].Split(' ')[1]), faces.Count);
+            Assert.All(faces, f => Assert.Equal("3", f[0]));
+        }
+
+        [Fact]
         public void MrAndPr_OnADrawingWithoutBodies_SayThereAreNoObjects()
         {
             Host.Reset();

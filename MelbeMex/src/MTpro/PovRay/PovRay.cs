@@ -63,9 +63,10 @@ namespace MTpro.PovRay
                             var pB = vertices[triangle.b].ToPoint3D();
                             var pC = vertices[triangle.c].ToPoint3D();
 
-                            // Indices are zero-based positions in the vertex list written above,
-                            // followed by the triangle normal.
-                            writer.WriteLine(triangle.a + " " + triangle.b + " " + triangle.c + " -1 " + MTpro.PovRay.Utils.fmt(triangle.n.x) + " " + MTpro.PovRay.Utils.fmt(triangle.n.y) + " " + MTpro.PovRay.Utils.fmt(triangle.n.z));
+                            // Each face line starts with its vertex count, 3. The indices are
+                            // zero-based positions in the vertex list written above, followed by
+                            // -1 and the triangle normal.
+                            writer.WriteLine("3 " + triangle.a + " " + triangle.b + " " + triangle.c + " -1 " + MTpro.PovRay.Utils.fmt(triangle.n.x) + " " + MTpro.PovRay.Utils.fmt(triangle.n.y) + " " + MTpro.PovRay.Utils.fmt(triangle.n.z));
                         }
                     }
                 }
