@@ -38,22 +38,31 @@ namespace MTpro.PovRay
             o.parse(adf);
             o.convertToObject3D(objects, 0.05, true, true);
             var verticesComplete = new List<AlsaZo.CPoint3D>();
+            var trianglesCount = 0;
 
+            // All objects go into one file: the header counts every object's vertices and
+            // triangles, and all vertices come before all faces.
             foreach (var object1 in objects)
             {
-                using (var writer = new StreamWriter(fileName))
+                verticesComplete.AddRange(object1.getVertices(false).Select(v => v.ToPoint3D()));
+
+                foreach (var mesh in object1.getMeshes())
+                    trianglesCount += mesh.getTriangles().Count;
+            }
+
+            using (var writer = new StreamWriter(fileName))
+            {
+                writer.WriteLine("OFF");
+                writer.WriteLine(verticesComplete.Count + " " + trianglesCount);
+
+                foreach (var v in verticesComplete)
+                    writer.WriteLine(MTpro.PovRay.Utils.fmt(v.x) + " " + MTpro.PovRay.Utils.fmt(v.y) + " " + MTpro.PovRay.Utils.fmt(v.z));
+
+                var first = 0;
+
+                foreach (var object1 in objects)
                 {
                     var vertices = object1.getVertices(false);
-                    var trianglesCount = 0;
-
-                    foreach (var mesh in object1.getMeshes())
-                        trianglesCount += mesh.getTriangles().Count;
-
-                    writer.WriteLine("OFF");
-                    writer.WriteLine(vertices.Count + " " + trianglesCount);
-
-                    foreach (var v in vertices)
-                        writer.WriteLine(MTpro.PovRay.Utils.fmt(v.x) + " " + MTpro.PovRay.Utils.fmt(v.y) + " " + MTpro.PovRay.Utils.fmt(v.z));
 
                     foreach (var mesh in object1.getMeshes())
                     {
@@ -64,11 +73,14 @@ namespace MTpro.PovRay
                             var pC = vertices[triangle.c].ToPoint3D();
 
                             // Each face line starts with its vertex count, 3. The indices are
-                            // zero-based positions in the vertex list written above, followed by
-                            // -1 and the triangle normal.
-                            writer.WriteLine("3 " + triangle.a + " " + triangle.b + " " + triangle.c + " -1 " + MTpro.PovRay.Utils.fmt(triangle.n.x) + " " + MTpro.PovRay.Utils.fmt(triangle.n.y) + " " + MTpro.PovRay.Utils.fmt(triangle.n.z));
+                            // zero-based positions in the vertex list written above, past the
+                            // vertices of the objects before this one, followed by -1 and the
+                            // triangle normal.
+                            writer.WriteLine("3 " + (first + triangle.a) + " " + (first + triangle.b) + " " + (first + triangle.c) + " -1 " + MTpro.PovRay.Utils.fmt(triangle.n.x) + " " + MTpro.PovRay.Utils.fmt(triangle.n.y) + " " + MTpro.PovRay.Utils.fmt(triangle.n.z));
                         }
                     }
+
+                    first += vertices.Count;
                 }
             }
         }
