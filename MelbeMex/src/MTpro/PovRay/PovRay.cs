@@ -225,7 +225,8 @@ namespace MTpro.PovRay
                 // follows the output size.
                 writer.WriteLine("up <" + MTpro.PovRay.Utils.fmt(up.x) + "*image_height/image_width, " + MTpro.PovRay.Utils.fmt(up.y) + "*image_height/image_width, " + MTpro.PovRay.Utils.fmt(-up.z) + "*image_height/image_width>");
                 writer.WriteLine("right <" + MTpro.PovRay.Utils.fmt(right.x) + ", " + MTpro.PovRay.Utils.fmt(right.y) + ", " + MTpro.PovRay.Utils.fmt(-right.z) + ">");
-                writer.WriteLine("angle " + MTpro.PovRay.Utils.fmt(fov * camera.getFov()));
+                // POV-Ray takes the horizontal angle in degrees.
+                writer.WriteLine("angle " + MTpro.PovRay.Utils.fmt(MTpro.PovRay.Utils.deg(fov)));
                 writer.WriteLine("look_at <" + MTpro.PovRay.Utils.fmt(target.x) + ", " + MTpro.PovRay.Utils.fmt(target.y) + ", " + MTpro.PovRay.Utils.fmt(-target.z) + ">");
                 writer.WriteLine("}");
                 writer.WriteLine("");
