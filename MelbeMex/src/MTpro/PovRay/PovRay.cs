@@ -38,22 +38,31 @@ namespace MTpro.PovRay
             o.parse(adf);
             o.convertToObject3D(objects, 0.05, true, true);
             var verticesComplete = new List<AlsaZo.CPoint3D>();
+            var trianglesCount = 0;
 
+            // All objects go into one file: the header counts every object's vertices and
+            // triangles, and all vertices come before all faces.
             foreach (var object1 in objects)
             {
-                using (var writer = new StreamWriter(fileName))
+                verticesComplete.AddRange(object1.getVertices(false).Select(v => v.ToPoint3D()));
+
+                foreach (var mesh in object1.getMeshes())
+                    trianglesCount += mesh.getTriangles().Count;
+            }
+
+            using (var writer = new StreamWriter(fileName))
+            {
+                writer.WriteLine("OFF");
+                writer.WriteLine(verticesComplete.Count + " " + trianglesCount);
+
+                foreach (var v in verticesComplete)
+                    writer.WriteLine(MTpro.PovRay.Utils.fmt(v.x) + " " + MTpro.PovRay.Utils.fmt(v.y) + " " + MTpro.PovRay.Utils.fmt(v.z));
+
+                var first = 0;
+
+                foreach (var object1 in objects)
                 {
                     var vertices = object1.getVertices(false);
-                    var trianglesCount = 0;
-
-                    foreach (var mesh in object1.getMeshes())
-                        trianglesCount += mesh.getTriangles().Count;
-
-                    writer.WriteLine("OFF");
-                    writer.WriteLine(vertices.Count + " " + trianglesCount);
-
-                    foreach (var v in vertices)
-                        writer.WriteLine(MTpro.PovRay.Utils.fmt(v.x) + " " + MTpro.PovRay.Utils.fmt(v.y) + " " + MTpro.PovRay.Utils.fmt(v.z));
 
                     foreach (var mesh in object1.getMeshes())
                     {
@@ -63,11 +72,15 @@ namespace MTpro.PovRay
                             var pB = vertices[triangle.b].ToPoint3D();
                             var pC = vertices[triangle.c].ToPoint3D();
 
-                            // Indices are zero-based positions in the vertex list written above,
-                            // followed by the triangle normal.
-                            writer.WriteLine(triangle.a + " " + triangle.b + " " + triangle.c + " -1 " + MTpro.PovRay.Utils.fmt(triangle.n.x) + " " + MTpro.PovRay.Utils.fmt(triangle.n.y) + " " + MTpro.PovRay.Utils.fmt(triangle.n.z));
+                            // Each face line starts with its vertex count, 3. The indices are
+                            // zero-based positions in the vertex list written above, past the
+                            // vertices of the objects before this one, followed by -1 and the
+                            // triangle normal.
+                            writer.WriteLine("3 " + (first + triangle.a) + " " + (first + triangle.b) + " " + (first + triangle.c) + " -1 " + MTpro.PovRay.Utils.fmt(triangle.n.x) + " " + MTpro.PovRay.Utils.fmt(triangle.n.y) + " " + MTpro.PovRay.Utils.fmt(triangle.n.z));
                         }
                     }
+
+                    first += vertices.Count;
                 }
             }
         }
@@ -212,7 +225,8 @@ namespace MTpro.PovRay
                 // follows the output size.
                 writer.WriteLine("up <" + MTpro.PovRay.Utils.fmt(up.x) + "*image_height/image_width, " + MTpro.PovRay.Utils.fmt(up.y) + "*image_height/image_width, " + MTpro.PovRay.Utils.fmt(-up.z) + "*image_height/image_width>");
                 writer.WriteLine("right <" + MTpro.PovRay.Utils.fmt(right.x) + ", " + MTpro.PovRay.Utils.fmt(right.y) + ", " + MTpro.PovRay.Utils.fmt(-right.z) + ">");
-                writer.WriteLine("angle " + MTpro.PovRay.Utils.fmt(fov * camera.getFov()));
+                // POV-Ray takes the horizontal angle in degrees.
+                writer.WriteLine("angle " + MTpro.PovRay.Utils.fmt(MTpro.PovRay.Utils.deg(fov)));
                 writer.WriteLine("look_at <" + MTpro.PovRay.Utils.fmt(target.x) + ", " + MTpro.PovRay.Utils.fmt(target.y) + ", " + MTpro.PovRay.Utils.fmt(-target.z) + ">");
                 writer.WriteLine("}");
                 writer.WriteLine("");
