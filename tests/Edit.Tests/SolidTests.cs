@@ -107,6 +107,21 @@ namespace Edit.Tests
             Assert.Equal("", Door("P1").Nodes.OfType<Chamfer3DNode>().Single().Edges.Value);
         }
 
+        /// <summary>AC3D with a line picked that is none of its edge lines (one drawn before the cabinet): it is passed over.</summary>
+        [Fact]
+        public void AC3D_ALinePickedThatIsNoEdgeLine_IsPassedOver()
+        {
+            Host.Reset();
+            var line = new CMegaLine();
+            Assert.True(line.CreateEntity());
+            Cabinet("P1", 600);
+            Host.Picks("entity " + Body("P1", "Side"), "entity " + line.id, "cancel", "cancel");
+
+            Assert.Empty(Command.Run(MTpro.Edit.Chamfer3D));
+            Assert.Empty(Side().Nodes);
+            Assert.Equal(new[] { line.id }, Host.Entities.OfType<CMegaLine>().Select(l => l.id));
+        }
+
         /// <summary>
         /// The body of a fitting macro in the cabinet (a knob, 20 x 30 x 40 in the macro folder) is
         /// no element: it gets no edge lines, and the next pick is asked for.

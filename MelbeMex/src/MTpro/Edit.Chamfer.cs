@@ -206,6 +206,12 @@ namespace MTpro
 
                         var _selLin = _edgeLines.FirstOrDefault(e => e.id == selLine.id);
 
+                        // A line that is none of the edge lines is passed over.
+                        if (_selLin == null)
+                        {
+                            continue;
+                        }
+
                         // The stored colour is compared with an opaque ARGB value. A named Color
                         // constant and an ARGB colour are not equal under Color's == operator,
                         // even when their channels match.
