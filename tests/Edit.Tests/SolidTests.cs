@@ -9,7 +9,7 @@ using static Edit.Tests.ExchangeTests;
 
 namespace Edit.Tests
 {
-    /// <summary>The commands that change an element's body: AR, AC3D, AOS, AA, AI, FEF, FEFP, FMF.</summary>
+    /// <summary>The commands that change an element's body: AR, AC3D, AOS, AA, AI, FEF, FEFP, FMF, DE (a tool).</summary>
     [Collection("MTpro")]
     public class SolidTests
     {
@@ -120,6 +120,26 @@ namespace Edit.Tests
             Assert.Empty(Command.Run(MTpro.Edit.Chamfer3D));
             Assert.Empty(Side().Nodes);
             Assert.Equal(new[] { line.id }, Host.Entities.OfType<CMegaLine>().Select(l => l.id));
+        }
+
+        /// <summary>DE for a tool, its pick cancelled or the side picked, which has no tool: nothing is switched off.</summary>
+        [Theory]
+        [InlineData("cancel")]
+        [InlineData("side")]
+        public void DE_ForAToolOfNone_SwitchesNothingOff(string pick)
+        {
+            CabinetAndNextId();
+            Host.Picks(pick == "side" ? "entity " + Body("P1", "Side") : "cancel");
+
+            var shown = Command.Run(MTpro.Edit.DeactivateElements, f =>
+            {
+                if (!(f is VelraLin.CustomMessageBox)) return false;
+                Answer.Controls(f).OfType<Button>().First(b => b.Name == "btn2").PerformClick();
+                return true;
+            });
+
+            Assert.Equal(new[] { "CustomMessageBox" }, shown.Select(s => s.Split(':')[0]));
+            Assert.Equal(new[] { 1d, 1d }, Stored("P1").NodeData.GetElements().Select(e => e.Act.Value));
         }
 
         /// <summary>

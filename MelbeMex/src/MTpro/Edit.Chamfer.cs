@@ -615,11 +615,15 @@ namespace MTpro
                     // element tool
                     MTproMacro m1 = MTproMacro.ClickEntity();
 
+                    if (m1 == null) return;
+
                     ElvoRix.MtEntity m4 = new ElvoRix.MtEntity(MegaTypeFlags.ENTITY);
 
                     // Lets the user pick a tool of the currently selected element node, and
-                    // returns the node of that tool.
+                    // returns the node of that tool, or null when the element has none to show.
                     ElementNode m2 = Parametrise.EditSelectTool(MTproMacro.SelectedNode as ElementNode, ref m4.Ent);
+
+                    if (m2 == null) return;
 
                     m1.GetNode(m4.Ent);
 
