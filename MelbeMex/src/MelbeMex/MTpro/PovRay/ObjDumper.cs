@@ -38,9 +38,10 @@ namespace MelbeMex.MTpro.PovRay
                 sw.WriteLine(fmt(p2.x) + " " + fmt(p2.y) + " " + fmt(p2.z));
                 sw.WriteLine(fmt(p3.x) + " " + fmt(p3.y) + " " + fmt(p3.z));
                 sw.WriteLine(fmt(p4.x) + " " + fmt(p4.y) + " " + fmt(p4.z));
-                // The square is split into two triangles along the diagonal p1-p3.
-                sw.WriteLine("0 1 2 -1");
-                sw.WriteLine("2 3 0 -1");
+                // The square is split into two triangles along the diagonal p1-p3; each face line
+                // starts with its vertex count, 3.
+                sw.WriteLine("3 0 1 2 -1");
+                sw.WriteLine("3 2 3 0 -1");
             }
         }
 
@@ -55,7 +56,7 @@ namespace MelbeMex.MTpro.PovRay
 
         /// <summary>
         /// Vertices are not shared. Triangle i owns vertices 3i to 3i+2, so two triangles give 6
-        /// vertices with faces "0 1 2" and "3 4 5".
+        /// vertices with faces "3 0 1 2" and "3 3 4 5" (each starting with its vertex count).
         /// </summary>
         public static void DumpTrianglesToOff(List<CPoint3D[]> triangles, string baseName, double scale = 1.0, bool toGL = false)
         {
@@ -81,7 +82,7 @@ namespace MelbeMex.MTpro.PovRay
                     int a = index++;
                     int b = index++;
                     int c = index++;
-                    sw.WriteLine(a + " " + b + " " + c + " -1");
+                    sw.WriteLine("3 " + a + " " + b + " " + c + " -1");
                 }
             }
         }
@@ -129,9 +130,9 @@ namespace MelbeMex.MTpro.PovRay
                     {
                         foreach (Triangle t in mesh.getTriangles())
                         {
-                            // Triangle indices refer to positions in the getVertices(false) list
-                            // written above.
-                            sw.WriteLine(t.a + " " + t.b + " " + t.c + " -1");
+                            // Each face line starts with its vertex count, 3; the triangle indices
+                            // refer to positions in the getVertices(false) list written above.
+                            sw.WriteLine("3 " + t.a + " " + t.b + " " + t.c + " -1");
                         }
                     }
                 }
