@@ -746,6 +746,31 @@ namespace MTpro.Tests
             Assert.Equal(2, stored.GetElements().Count);
         }
 
+        /// <summary>The slanted back, butt-jointed (9a) or mitred (9b), on a cabinet with a back and its left side only: the back, fitted between two sides, is left as it is.</summary>
+        [Theory]
+        [InlineData(ButtonVar9.Var9a)]
+        [InlineData(ButtonVar9.Var9b)]
+        public void SF_SlantedBackWithOneSide_LeavesTheBack(ButtonVar9 variant)
+        {
+            Host.Reset();
+            var pos = new PositionNode("P1", 600, 560, 720);
+            var side = new CuboidNode("Left") { Type = MelbeMex.ElementTypes.SideLeft };
+            var back = new CuboidNode("Back") { Type = MelbeMex.ElementTypes.Back };
+            side.Ks.Value = 4; side.L.Value = 720; side.W.Value = 560; side.T.Value = 18;
+            back.Ks.Value = 4; back.X.Value = 18; back.L.Value = 720; back.W.Value = 564; back.T.Value = 18;
+            // In the corpus, as the construction code puts them (the cuts reach the cabinet's parameters three levels up).
+            var corpus = (ComplexNode)pos.Nodes.Add(new ComplexNode("Corpus") { Type = ComplexTypes.Corpus }, false);
+            corpus.Nodes.Add(side, false);
+            corpus.Nodes.Add(back, false);
+            MTproMacro mac = null;
+            Assert.Empty(Command.Run(() => mac = MTproMacro.Create(pos, new MTproBasicInfo("P1") { Width = 600, Depth = 560, Height = 720 }, new CPoint3D())));
+
+            Assert.Empty(Command.Run(() => new SpecialForms(mac, ButtonSpecial.Var9, new SettingsSpecialForms(), ButtonVar4.Var4d, variant, ButtonVar8.Var8a).Process()));
+            var stored = StoredMacro().NodeData.GetElements().Single(e => e.Name == "Back");
+            Assert.Empty(stored.Nodes);
+            Assert.Equal(564d, stored.W.Value);
+        }
+
         /// <summary>The bevels by two legs (rb3) or by the depth left (rb4): each leg has its own parameter beside the offset.</summary>
         [Theory]
         [InlineData(ButtonVar4.Var4a, false)]

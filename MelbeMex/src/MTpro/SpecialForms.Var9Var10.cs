@@ -138,7 +138,8 @@ namespace MTpro
 				}
 			}
 
-			if (bck != null)
+			// The back is fitted between both sides, so it is left as it is when one is missing.
+			if (bck != null && sideL != null && sideR != null)
 			{
 				sideL.SetParametersParent();
 				sideR.SetParametersParent();
@@ -291,7 +292,8 @@ namespace MTpro
 					cNB.OffY.AssignFormula(-bck.T[cNB] / ElvoRix.MTpro.Formulizer.Cos(parAng[cNB]));
 			}
 
-			if (bck != null)
+			// The back is fitted between both sides, so it is left as it is when one is missing.
+			if (bck != null && sideL != null && sideR != null)
 			{
 				sideL.SetParametersParent();
 				sideR.SetParametersParent();
