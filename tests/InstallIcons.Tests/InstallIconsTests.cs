@@ -297,6 +297,21 @@ namespace InstallIcons.Tests
             Assert.NotNull(Read(work, "Megafluent.ini").GetSection("Construction").GetMenuItem(@"CallDll C:\Planles\Convert.dll"));
         }
 
+        /// <summary>An entry given two of its four T16 lines keeps them when the file is saved and read again.</summary>
+        [Fact]
+        public void ExtraDef_IconLinesFewerThanTheSlots_AreReadBackAfterASave()
+        {
+            Write(work, "Extra.def", "NAM:User_Tloris", "DEF:Call MTpro.dll MTpro Tloris", "HLP:Tloris|");
+            MegacadMenu.ExtraDef extra = MegacadMenu.ExtraDef.Create(Path.Combine(work, "Extra.def"));
+            extra.Items[0].SetT16("T16:0");
+            extra.Items[0].SetT16("T16:1");
+            extra.Save();
+
+            var lines = new List<string>();
+            MegacadMenu.ExtraDef.Create(Path.Combine(work, "Extra.def")).Items[0].Serialize(lines);
+            Assert.Equal(new[] { "T16:0", "T16:1" }, lines.Where(l => l != null && l.StartsWith("T16")));
+        }
+
         [Fact]
         public void LanguageId_NoKeyIsSlovenian_AValueIsTaken_ZeroOrTextFallsBackToTheSystemLanguage()
         {

@@ -269,9 +269,9 @@ namespace ElvoRix
       }
 
       /// <summary>
-      /// Reads one entry in fixed order: NAM, DEF, HLP, an optional FLG, then optional runs of 4
-      /// T16, 8 T24 and 16 T32 lines. It returns false on the first missing required tag. Lines
-      /// already popped stay consumed.
+      /// Reads one entry in fixed order: NAM, DEF, HLP, an optional FLG, then optional runs of up
+      /// to 4 T16, 8 T24 and 16 T32 lines. It returns false on the first missing required tag.
+      /// Lines already popped stay consumed.
       /// </summary>
       public bool Parse(IniRawData ini)
       {
@@ -318,8 +318,9 @@ namespace ElvoRix
       }
 
       /// <summary>
-      /// Reads exactly n lines that start with label. If fewer match, it returns null, but the
-      /// matching lines before the gap are already consumed and are lost on the next Serialize.
+      /// Reads up to n lines that start with label into n slots; a shorter run (as Serialize
+      /// writes for slots left empty) keeps its lines and leaves the other slots empty. It returns
+      /// null when no line matches.
       /// </summary>
       private string[] ReadT(int n, string label, IniRawData ini)
       {
@@ -327,11 +328,11 @@ namespace ElvoRix
         for (int i = 0; i < n; i++)
         {
           if (!ini.Peek().StartsWith(label))
-            return null;
+            break;
           // T lines are kept whole, including their tag, so Serialize writes them back unchanged.
           ll.Add(ini.Pop());
         }
-        return ll.ToArray();
+        return ll.Count == 0 ? null : ll.Concat(new string[n - ll.Count]).ToArray();
       }
 
       public void Serialize(List<string> lines)
