@@ -1,11 +1,13 @@
 using System;
+using System.Linq;
+using System.Windows.Forms;
 using ElvoRix.MTpro;
 using Xunit;
 
 namespace ElvoRix.Tests
 {
     /// <summary>
-    /// The expression parser behind parameter formulas and typed values.
+    /// The expression parser behind parameter formulas and typed values, and the number boxes values are typed into.
     /// </summary>
     public class MathParserTests
     {
@@ -61,6 +63,32 @@ namespace ElvoRix.Tests
             Assert.Throws<DivideByZeroException>(() => new MathParser().Parse("1/0"));
             MathParser p = new MathParser { suppressErrors = true };
             Assert.Equal(2m, p.Parse("1/0+2"));
+        }
+
+        /// <summary>A negative number typed into an unsigned number box is refused: the bound value stays.</summary>
+        [Fact]
+        public void NegativeValueTypedIntoAnUnsignedBoxLeavesTheBoundValue()
+        {
+            var data = new Bound { Value = 3 };
+            var box = new TextBox();
+            using (var form = new Form())
+            using (var timer = new Timer { Interval = 200 })
+            {
+                form.Controls.Add(box);
+                WinForm.BindingNum(box, data, "Value", 2, true);
+                form.Show();
+                box.Text = "-5";
+                // Its message box is closed.
+                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.DialogResult = DialogResult.OK);
+                timer.Start();
+                box.DataBindings[0].WriteValue();
+            }
+            Assert.Equal(3, data.Value);
+        }
+
+        public class Bound
+        {
+            public double Value { get; set; }
         }
     }
 }

@@ -27,8 +27,10 @@ namespace ElvoRix
             {
                 MessageBox.Show("Negative values not allowed!");
                 ((Binding)sender).Control.Focus();
-                // Leaving cevent.Value as the string keeps the data field unchanged and focus on
-                // the box.
+                // The field's own value is handed back, so the data field stays unchanged and
+                // focus on the box (a string left here the binding would convert itself).
+                BindingManagerBase manager = ((Binding)sender).BindingManagerBase;
+                cevent.Value = manager.GetItemProperties()[((Binding)sender).BindingMemberInfo.BindingField].GetValue(manager.Current);
                 return;
             }
             cevent.Value = value;
