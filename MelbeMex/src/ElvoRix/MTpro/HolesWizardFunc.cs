@@ -961,7 +961,8 @@ namespace ElvoRix.MTpro
                 // are built on it alone.
                 if (mac.GetNode(cMac) != null)
                 {
-                    fronts.AddRange(emec.Items.Select(e => mac.GetNode(e) as ElvoRix.MTpro.ElementNode).ToList());
+                    // A selected entity that is no element of this macro gets no holes.
+                    fronts.AddRange(emec.Items.Select(e => mac.GetNode(e) as ElvoRix.MTpro.ElementNode).Where(n => n != null).ToList());
 
                     // FACE MARKERS CREATE
                     var faceMarkersGroup = CuboidFunc.CreateFaces(cMac as AlsaZo.CMegaObj3D);
