@@ -362,6 +362,34 @@ namespace MTpro.Tests
         }
 
         [Fact]
+        public void MatOrders_OKWithYes_WhenTheSaveFails_StaysOpenWithTheEdit()
+        {
+            string key = "VL" + DateTime.Now.Ticks % 100000000;
+            Host.Sql("INSERT INTO MATORDER (MO_KEY, MO_DATE, MO_TEXT) VALUES (@p0, @p1, 'Doors Kranjc')", key, DateTime.Now);
+            string changed = VelraLin.LanguageSupport.LangSupp.Data.LoadString("Msg.RecordChanged", "Podatek je spremenjen. Ali želite shraniti spremembe?");
+            var stayed = new List<bool>();
+
+            // The user types a text with an arrow, which the database's character set lacks, clicks OK and saves (Yes):
+            // the save fails. The screen stays open, and again when closed and saved (Yes); the arrow taken out, OK saves.
+            var shown = Open("btnMatOrder", form =>
+            {
+                Picked(form, 0, "dgvMATORDER", "dgvMATORDERDET", "MO_KEY", "MOD_MAT", "MOD_QTY", key);
+                Type(Field<TextBox>(form, "textMO_TEXT"), "Doors Kranjc \u2192 oak");
+                Field<ToolStripButton>(form, "btnOK").PerformClick();
+                stayed.Add(form.Visible);
+                form.Close();
+                stayed.Add(form.Visible);
+                Type(Field<TextBox>(form, "textMO_TEXT"), "Doors Kranjc, oak");
+                Field<ToolStripButton>(form, "btnOK").PerformClick();
+            }, null, changed);
+
+            Assert.True(stayed.SequenceEqual(new[] { true, true }), string.Join(" | ", shown));
+            Assert.Equal(new[] { "FormData", "FormMatOrder", "MessageBox: " + changed, "MessageBox", "MessageBox: " + changed, "MessageBox", "MessageBox: " + changed },
+                shown.Select(s => s.StartsWith("MessageBox: " + changed) ? s : s.Split(':')[0]));
+            Assert.Equal("Doors Kranjc, oak", Host.Sql("SELECT MO_TEXT FROM MATORDER WHERE MO_KEY = @p0", key));
+        }
+
+        [Fact]
         public void MatOrders_PrintedForOneOfTwoSuppliers_OrdersOnlyThatSuppliersLines()
         {
             // Two suppliers, the one's key inside the other's; the first line already ordered, so Print orders at once.

@@ -403,9 +403,9 @@ namespace MelbeMex
                 if (result == System.Windows.Forms.DialogResult.Yes)
                 {
                     bool updtOrder = false;
-                    // After Yes the form still closes once the save returns, because e.Cancel is
-                    // not set.
+                    // After Yes the form closes once the save returns, unless the save failed.
                     SaveData(false, out updtOrder);
+                    e.Cancel = updtOrder;
                 }
                 else if (result == System.Windows.Forms.DialogResult.No)
                 {

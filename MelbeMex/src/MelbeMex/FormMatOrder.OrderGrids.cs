@@ -14,8 +14,8 @@ namespace MelbeMex
     {
         /// <summary>
         /// Saves pending header, line and supplier edits when the Save button is enabled. With
-        /// ShowMessage the user is asked first. End comes back true only on Cancel, so callers stop
-        /// navigating or closing. When Save is disabled, End stays false.
+        /// ShowMessage the user is asked first. End comes back true on Cancel and when the save
+        /// fails, so callers stop navigating or closing. When Save is disabled, End stays false.
         /// </summary>
         private void SaveData(bool ShowMessage, out bool End)
         {
@@ -80,10 +80,12 @@ namespace MelbeMex
                         catch (SystemException ex)
                         {
                             MessageBoxes.ShowErrorException(ex);
+                            End = true;
+                            return;
                         }
                     }
-                    // Save is turned off after any answer and even after a failed save, so an
-                    // error leaves the changes unsaved and stops further prompts for them.
+                    // Save is turned off after any answer. A failed save has returned above with
+                    // Save still on, so the changes are asked for again.
                     btnSave.Enabled = false;
                 }
             }
