@@ -182,6 +182,35 @@ namespace MTpro.Tests
         }
 
         [Fact]
+        public void Materials_TranslationCancelled_KeepsTheTypedDescriptionToSaveOnClosing()
+        {
+            string key = "VL-TR" + DateTime.Now.Ticks % 100000000;
+            AddMaterials(key);
+            string changed = VelraLin.LanguageSupport.LangSupp.Data.LoadString("Msg.RecordChanged", "Podatek je spremenjen. Ali želite shraniti spremembe?");
+
+            // The user types a description, presses Ctrl+P in it and cancels the translations; the screen closed, the change is saved (Yes).
+            var shown = Open("btnMaterials", form =>
+            {
+                var list = Field<BindingSource>(form, "mATERIALSBindingSource");
+                list.Position = list.Find("MAT_KEY", key);
+                Field<TabControl>(form, "tabControlMaterials").SelectedTab = Field<TabPage>(form, "tabPageOsnPodatki");
+                Application.DoEvents();
+                var desc = Field<TextBox>(form, "textMAT_DESC");
+                Type(desc, "Oak veneer board");
+                desc.Focus();
+                // Ctrl+P pressed on the X server; P's key-down reaches this handler after the screen's (its dialog closed).
+                bool pressed = false;
+                desc.KeyDown += (o, e) => pressed |= e.KeyCode == Keys.P;
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", "key --window " + form.Handle + " ctrl+p") { UseShellExecute = false });
+                for (var until = DateTime.Now.AddSeconds(20); !pressed && DateTime.Now < until; System.Threading.Thread.Sleep(10)) Application.DoEvents();
+                Assert.True(pressed, "Ctrl+P did not arrive");
+            }, null, changed);
+
+            Shown(new[] { "FormData", "FormMaterials", "FormTranslateMaterials", "MessageBox" }, shown);
+            Assert.Equal("Oak veneer board", Host.Sql("SELECT MAT_DESC FROM MATERIALS WHERE MAT_KEY = @p0", key));
+        }
+
+        [Fact]
         public void Orders_NewOffer_IsSavedAsAnOrder()
         {
             string key = "VL-" + DateTime.Now.Ticks % 100000000;

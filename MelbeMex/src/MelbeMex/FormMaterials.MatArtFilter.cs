@@ -535,12 +535,11 @@ namespace MelbeMex
                                 this.mATERIALSTableAdapter.Update(dataSet1.MATERIALS);
                                 this.mATCONTITableAdapter.FillByMatContiMaterials(dataSet1.MATCONTI);
                                 this.mATSUPPTableAdapter.FillBySupplier(dataSet1.MATSUPP);
-
+                                // The update has saved the whole row, so nothing is left to save;
+                                // a cancelled dialog leaves the save button as it was.
+                                btnSave.Enabled = false;
                             }
                         }
-                        // The save button is disabled once the dialog closes, whether the user
-                        // accepted or cancelled it.
-                        btnSave.Enabled = false;
                     }
             }
             catch (SystemException ex)
