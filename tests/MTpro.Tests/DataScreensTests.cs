@@ -1877,6 +1877,39 @@ namespace MTpro.Tests
         }
 
         [Fact]
+        public void MaterialsLookup_WithTheEmptyRow_ListsTheDeleteMaterialRow()
+        {
+            string delete = VelraLin.LanguageSupport.LangSupp.Data.LoadString("DeleteMaterial", "Izbriši material");
+            var listed = new List<string>();
+
+            // The lookup as the edge tool (EEDG) opens it: the user sees what its grid lists.
+            var shown = Command.Run(() =>
+            {
+                using (var lookup = new MelbeMex.FormLookup(MelbeMex.LookupTypes.LookupMaterials) { DisableCloseSelected = true, AddEmptyRow = true, ShowDeleteCheckBox = true, LookUpSettings = "textEL_EF_MAT" })
+                    lookup.ShowDialog();
+            }, form =>
+            {
+                if (!(form is MelbeMex.FormLookup)) return false;
+                // Read after this answer returns, so that an error box the lookup shows is answered too.
+                form.BeginInvoke((MethodInvoker)(() =>
+                {
+                    try
+                    {
+                        listed.AddRange(((MelbeMex.FormLookup)form).ucLookup1.dataGridView1.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["MAT_KEY"].Value + " " + r.Cells["MAT_DESC"].Value));
+                    }
+                    finally
+                    {
+                        form.DialogResult = DialogResult.Cancel;
+                    }
+                }));
+                return true;
+            });
+
+            Assert.Equal(new[] { "FormLookup" }, shown.Select(s => s.Split(':')[0]));
+            Assert.Contains("-1 " + delete, listed);
+        }
+
+        [Fact]
         public void Materials_SearchForAWordAndAlternatives_ListsTheMaterialsWithTheWordAndEither()
         {
             string n = (DateTime.Now.Ticks % 100000000).ToString();

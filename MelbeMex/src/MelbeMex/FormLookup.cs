@@ -2859,11 +2859,11 @@ namespace MelbeMex
         private void FormLookup_FormClosed(object sender, FormClosedEventArgs e)
         {
             #region Remove empty row from the table
-            // The placeholder is deleted on close so it cannot be mistaken for a real material in
-            // the form's data set.
+            // The placeholder is deleted on close from the table the grid shows (it can be the
+            // shared StoreDataTable.dtMATERIALS), so it cannot be mistaken for a real material.
             if (AddEmptyRow)
             {
-                foreach (DataRow dataRow in dataSet1.MATERIALS.Rows)
+                foreach (DataRow dataRow in ((DataView)mATERIALSBindingSource.List).Table.Rows)
                 {
                     if (dataRow["MAT_KEY"].ToString() == "-1")
                     {
@@ -2890,13 +2890,17 @@ namespace MelbeMex
         /// <summary>
         /// Adds one placeholder material with MAT_KEY "-1" and MAT_ID -99 at the top. Any earlier
         /// placeholder is deleted first, so at most one exists. It copies the checked level flags
-        /// and the current category value so that the active filter does not hide it.
+        /// and the current category value, and is not abandoned, so that the active filter does
+        /// not hide it.
         /// </summary>
         private void AddMaterialsEmptyRow(int MatArt, int TabPage)
         {
             if (_SetLookupTypes1 == LookupTypes.LookupMaterials && AddEmptyRow)
             {
-                foreach (DataRow dataRow in dataSet1.MATERIALS.Rows)
+                // The table the grid shows: LoadMaterials binds the table of its own query, or a
+                // view of it. Its columns are those the query selected.
+                DataTable materials = ((DataView)mATERIALSBindingSource.List).Table;
+                foreach (DataRow dataRow in materials.Rows)
                 {
                     if (dataRow["MAT_KEY"].ToString() == "-1")
                     {
@@ -2904,13 +2908,14 @@ namespace MelbeMex
                         break;
                     }
                 }
-                DataRow row = dataSet1.MATERIALS.NewRow();
+                DataRow row = materials.NewRow();
 
                 row["MAT_KEY"] = "-1";
                 row["MAT_DESC"] = LangSupp.Data.LoadString("DeleteMaterial", "Izbriši material");
-                row["MAT_ID"] = -99;
-                row["MAT_FACT"] = 1;
-                row["MAT_REST"] = 0;
+                if (materials.Columns.Contains("MAT_ID")) row["MAT_ID"] = -99;
+                if (materials.Columns.Contains("MAT_FACT")) row["MAT_FACT"] = 1;
+                if (materials.Columns.Contains("MAT_REST")) row["MAT_REST"] = 0;
+                row["MAT_LEVEL_ABAND"] = 0;
 
                 string level = string.Empty;
                 if (ucLookup1.chbLevel1.Checked == true)
@@ -2965,7 +2970,7 @@ namespace MelbeMex
                     row["MAT_ART5"] = TabPage;
                 }
                 // Inserting at index 0 puts the placeholder first in the unsorted table order.
-                dataSet1.MATERIALS.Rows.InsertAt(row, 0);
+                materials.Rows.InsertAt(row, 0);
             }
         }
         #endregion AddMaterialsEmptyRow
