@@ -182,6 +182,35 @@ namespace MTpro.Tests
         }
 
         [Fact]
+        public void Materials_TranslationCancelled_KeepsTheTypedDescriptionToSaveOnClosing()
+        {
+            string key = "VL-TR" + DateTime.Now.Ticks % 100000000;
+            AddMaterials(key);
+            string changed = VelraLin.LanguageSupport.LangSupp.Data.LoadString("Msg.RecordChanged", "Podatek je spremenjen. Ali želite shraniti spremembe?");
+
+            // The user types a description, presses Ctrl+P in it and cancels the translations; the screen closed, the change is saved (Yes).
+            var shown = Open("btnMaterials", form =>
+            {
+                var list = Field<BindingSource>(form, "mATERIALSBindingSource");
+                list.Position = list.Find("MAT_KEY", key);
+                Field<TabControl>(form, "tabControlMaterials").SelectedTab = Field<TabPage>(form, "tabPageOsnPodatki");
+                Application.DoEvents();
+                var desc = Field<TextBox>(form, "textMAT_DESC");
+                Type(desc, "Oak veneer board");
+                desc.Focus();
+                // Ctrl+P pressed on the X server; P's key-down reaches this handler after the screen's (its dialog closed).
+                bool pressed = false;
+                desc.KeyDown += (o, e) => pressed |= e.KeyCode == Keys.P;
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", "key --window " + form.Handle + " ctrl+p") { UseShellExecute = false });
+                for (var until = DateTime.Now.AddSeconds(20); !pressed && DateTime.Now < until; System.Threading.Thread.Sleep(10)) Application.DoEvents();
+                Assert.True(pressed, "Ctrl+P did not arrive");
+            }, null, changed);
+
+            Shown(new[] { "FormData", "FormMaterials", "FormTranslateMaterials", "MessageBox" }, shown);
+            Assert.Equal("Oak veneer board", Host.Sql("SELECT MAT_DESC FROM MATERIALS WHERE MAT_KEY = @p0", key));
+        }
+
+        [Fact]
         public void Orders_NewOffer_IsSavedAsAnOrder()
         {
             string key = "VL-" + DateTime.Now.Ticks % 100000000;
@@ -359,6 +388,34 @@ namespace MTpro.Tests
             Shown(new[] { "FormData", "FormMatOrder", "MessageBox" }, shown);
             Assert.Equal(0L, Host.Sql("SELECT COUNT(*) FROM MATORDER WHERE MO_KEY = @p0", key));
             Assert.Equal(0L, Host.Sql("SELECT COUNT(*) FROM MATORDERDET WHERE MOD_MO_KEY = @p0", key));
+        }
+
+        [Fact]
+        public void MatOrders_OKWithYes_WhenTheSaveFails_StaysOpenWithTheEdit()
+        {
+            string key = "VL" + DateTime.Now.Ticks % 100000000;
+            Host.Sql("INSERT INTO MATORDER (MO_KEY, MO_DATE, MO_TEXT) VALUES (@p0, @p1, 'Doors Kranjc')", key, DateTime.Now);
+            string changed = VelraLin.LanguageSupport.LangSupp.Data.LoadString("Msg.RecordChanged", "Podatek je spremenjen. Ali želite shraniti spremembe?");
+            var stayed = new List<bool>();
+
+            // The user types a text with an arrow, which the database's character set lacks, clicks OK and saves (Yes):
+            // the save fails. The screen stays open, and again when closed and saved (Yes); the arrow taken out, OK saves.
+            var shown = Open("btnMatOrder", form =>
+            {
+                Picked(form, 0, "dgvMATORDER", "dgvMATORDERDET", "MO_KEY", "MOD_MAT", "MOD_QTY", key);
+                Type(Field<TextBox>(form, "textMO_TEXT"), "Doors Kranjc \u2192 oak");
+                Field<ToolStripButton>(form, "btnOK").PerformClick();
+                stayed.Add(form.Visible);
+                form.Close();
+                stayed.Add(form.Visible);
+                Type(Field<TextBox>(form, "textMO_TEXT"), "Doors Kranjc, oak");
+                Field<ToolStripButton>(form, "btnOK").PerformClick();
+            }, null, changed);
+
+            Assert.True(stayed.SequenceEqual(new[] { true, true }), string.Join(" | ", shown));
+            Assert.Equal(new[] { "FormData", "FormMatOrder", "MessageBox: " + changed, "MessageBox", "MessageBox: " + changed, "MessageBox", "MessageBox: " + changed },
+                shown.Select(s => s.StartsWith("MessageBox: " + changed) ? s : s.Split(':')[0]));
+            Assert.Equal("Doors Kranjc, oak", Host.Sql("SELECT MO_TEXT FROM MATORDER WHERE MO_KEY = @p0", key));
         }
 
         [Fact]
@@ -1817,6 +1874,39 @@ namespace MTpro.Tests
 
             Shown(new[] { "FormData", "FormMatOrder", "FormLookup" }, shown);
             Assert.Equal(new[] { key }, listed);
+        }
+
+        [Fact]
+        public void MaterialsLookup_WithTheEmptyRow_ListsTheDeleteMaterialRow()
+        {
+            string delete = VelraLin.LanguageSupport.LangSupp.Data.LoadString("DeleteMaterial", "Izbriši material");
+            var listed = new List<string>();
+
+            // The lookup as the edge tool (EEDG) opens it: the user sees what its grid lists.
+            var shown = Command.Run(() =>
+            {
+                using (var lookup = new MelbeMex.FormLookup(MelbeMex.LookupTypes.LookupMaterials) { DisableCloseSelected = true, AddEmptyRow = true, ShowDeleteCheckBox = true, LookUpSettings = "textEL_EF_MAT" })
+                    lookup.ShowDialog();
+            }, form =>
+            {
+                if (!(form is MelbeMex.FormLookup)) return false;
+                // Read after this answer returns, so that an error box the lookup shows is answered too.
+                form.BeginInvoke((MethodInvoker)(() =>
+                {
+                    try
+                    {
+                        listed.AddRange(((MelbeMex.FormLookup)form).ucLookup1.dataGridView1.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["MAT_KEY"].Value + " " + r.Cells["MAT_DESC"].Value));
+                    }
+                    finally
+                    {
+                        form.DialogResult = DialogResult.Cancel;
+                    }
+                }));
+                return true;
+            });
+
+            Assert.Equal(new[] { "FormLookup" }, shown.Select(s => s.Split(':')[0]));
+            Assert.Contains("-1 " + delete, listed);
         }
 
         [Fact]
