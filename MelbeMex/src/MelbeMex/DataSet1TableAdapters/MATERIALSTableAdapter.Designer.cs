@@ -2042,8 +2042,18 @@ FROM MATERIALS LEFT OUTER JOIN MATSTOCK ON MATERIALS.MAT_KEY = MATSTOCK.MST_MAT_
             else {
                 ((global::FirebirdSql.Data.FirebirdClient.FbCommand)(this.Adapter.UpdateCommand)).Parameters[58].Value = ((string)(MAT_ROUTER_DATA));
             }
-            ((global::FirebirdSql.Data.FirebirdClient.FbCommand)(this.Adapter.UpdateCommand)).Parameters[59].Value = ((long)(MAT_LAYER.Value));
-            ((global::FirebirdSql.Data.FirebirdClient.FbCommand)(this.Adapter.UpdateCommand)).Parameters[60].Value = ((long)(MAT_GROUP.Value));
+            if ((MAT_LAYER.HasValue == true)) {
+                ((global::FirebirdSql.Data.FirebirdClient.FbCommand)(this.Adapter.UpdateCommand)).Parameters[59].Value = ((long)(MAT_LAYER.Value));
+            }
+            else {
+                ((global::FirebirdSql.Data.FirebirdClient.FbCommand)(this.Adapter.UpdateCommand)).Parameters[59].Value = global::System.DBNull.Value;
+            }
+            if ((MAT_GROUP.HasValue == true)) {
+                ((global::FirebirdSql.Data.FirebirdClient.FbCommand)(this.Adapter.UpdateCommand)).Parameters[60].Value = ((long)(MAT_GROUP.Value));
+            }
+            else {
+                ((global::FirebirdSql.Data.FirebirdClient.FbCommand)(this.Adapter.UpdateCommand)).Parameters[60].Value = global::System.DBNull.Value;
+            }
             if ((MAT_MATHATCH == null)) {
                 ((global::FirebirdSql.Data.FirebirdClient.FbCommand)(this.Adapter.UpdateCommand)).Parameters[61].Value = global::System.DBNull.Value;
             }
