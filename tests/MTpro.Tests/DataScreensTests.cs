@@ -1028,6 +1028,40 @@ namespace MTpro.Tests
         }
 
         [Fact]
+        public void Orders_DrawingsOfferOfAFileWithAnApostrophe_ShowsAndKeepsItsName()
+        {
+            // The drawing's placeholder offer, as the element list leaves it; the drawing's file name has an apostrophe.
+            string key = "VF" + DateTime.Now.Ticks % 100000000, dummy = MelbeMex.FormOrders.GetDummyOrKey(), file = "/tmp/O'Brien kitchen.prt";
+            Host.Sql("DELETE FROM ORDERS WHERE OR_KEY = @p0", dummy);
+            Host.Sql("INSERT INTO ORDERS (OR_KEY, OR_DATE_OFF, OR_PAY_COND, OR_ORDER_STATUS, OR_OFFER_STATUS) VALUES (@p0, '2026-01-05', 0, 0, 0)", dummy);
+            object drawing = Host.Field("sm_currentFile");
+            Host.SetField("sm_currentFile", file);
+            string shownFile = null;
+            try
+            {
+                // The offer's header page gives it the typed key; the order number typed, saved.
+                var shown = Open("btnOrders", form =>
+                {
+                    ((MelbeMex.FormOrders)form).OrderNo = dummy;
+                    Field<TabControl>(form, "tabControl1").SelectedTab = Field<TabPage>(form, "tabPonDelNalog");
+                    Application.DoEvents();
+                    shownFile = Field<Label>(form, "lblOR_CAD_FILEValue").Text;
+                    Type(Field<TextBox>(form, "textOR_ORDER_NR"), "NAR-0412");
+                    typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field<Button>(form, "btnSave"), new object[] { EventArgs.Empty });
+                }, Key(key));
+
+                Shown(new[] { "FormData", "FormOrders", "Form" }, shown);
+                Assert.Equal(file, shownFile);
+                Assert.Equal("NAR-0412", Host.Sql("SELECT OR_ORDER_NR FROM ORDERS WHERE OR_KEY = @p0", key));
+                Assert.Equal(file, Host.Sql("SELECT OR_CAD_FILE FROM ORDERS WHERE OR_KEY = @p0", key));
+            }
+            finally
+            {
+                Host.SetField("sm_currentFile", drawing);
+            }
+        }
+
+        [Fact]
         public void Orders_ReopenedOnAnOrder_ShowsItsSavedPositionsInTheGrid()
         {
             string key = "VP" + DateTime.Now.Ticks % 100000000;

@@ -447,13 +447,12 @@ namespace MelbeMex
 
             oRMATERIALSBindingSource.EndEdit();
             oRPOSITIONSBindingSource.EndEdit();
-            // A single quote in the CAD file name is doubled once. The check on an existing ''
-            // keeps a value that has already been doubled from being doubled again, e.g. O'Brien
-            // becomes O''Brien.
+            // A CAD file name with a single quote, as the label shows it, goes into the row as it
+            // is: the adapter saves it through a parameter, so O'Brien is stored as O'Brien.
             if (!string.IsNullOrEmpty(drvOrders["OR_CAD_FILE"].ToString())
                 && lblOR_CAD_FILEValue.Text.Contains(@"'") && !lblOR_CAD_FILEValue.Text.Contains(@"''"))
             {
-                drvOrders["OR_CAD_FILE"] = lblOR_CAD_FILEValue.Text.Replace(@"'", @"''");
+                drvOrders["OR_CAD_FILE"] = lblOR_CAD_FILEValue.Text;
             }
             SaveAdditionalData();
             oRDERSBindingSource.EndEdit();

@@ -168,11 +168,10 @@ namespace MelbeMex
                                     //zapišimo še v drug file CAD in user
                                     string User = WORKERS.GetKey(Global.SettingsMTpro.User);
 
-                                    // The label shows the path with every single quote doubled. A
-                                    // path that already holds a doubled quote is left as it is.
+                                    // The label shows a path with a single quote as it is.
                                     if (!String.IsNullOrEmpty(CadFile) && CadFile.Contains("'") && !CadFile.Contains("''"))
                                     {
-                                        lblOR_CAD_FILEValue.Text = CadFile = CadFile.Replace("'", "''");
+                                        lblOR_CAD_FILEValue.Text = CadFile;
                                     }
 
                                     if (!String.IsNullOrEmpty(User))
@@ -180,17 +179,16 @@ namespace MelbeMex
                                         textOR_WORK_LEADER.Text = User;
                                         oR_WORK_LEADERTextBoxName.Text = Global.SettingsMTpro.User;
 
-                                        // The doubled quotes are turned back into single ones
-                                        // before the update. The value goes in as a parameter, so
-                                        // it is stored as the real path.
-                                        UpdateOrderKey(generatedKey, textOR_WORK_LEADER.Text, CadFile.Replace("''", "'"), GetDummyOrKey());
+                                        // The value goes in as a parameter, so it is stored as
+                                        // the real path.
+                                        UpdateOrderKey(generatedKey, textOR_WORK_LEADER.Text, CadFile, GetDummyOrKey());
                                     }
                                     else
                                     {
                                         // With no worker key for the current user, the variant
                                         // without OR_WORK_LEADER is used, so the stored work
                                         // leader stays as it was.
-                                        UpdateOrderKey(generatedKey, null, CadFile.Replace("''", "'"), GetDummyOrKey());
+                                        UpdateOrderKey(generatedKey, null, CadFile, GetDummyOrKey());
                                     }
 
 
