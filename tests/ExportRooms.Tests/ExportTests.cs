@@ -80,18 +80,6 @@ namespace ExportRooms.Tests
             Assert.Equal(new[] { "DialogForm: Open" }, Answer.Dialogs(Answer.Files(pov), () => new MTpro.PovRay.PovRay().Export()));
             // The side's box (720 x 560 x 18) is in the scene as its faces' triangles.
             Assert.Contains("mesh", File.ReadAllText(pov));
-        }
-
-        [Fact]
-        public void Pr_WritesTheCameraAngleInDegrees()
-        {
-            Host.Reset();
-            Drawing.Cabinet("P1");
-            Directory.CreateDirectory("D:/MegaCAD_3D_2023_64/Vellavik/Ini_dat_slo");
-            File.WriteAllText("D:/MegaCAD_3D_2023_64/Vellavik/Ini_dat_slo/Element.dat", "");
-            string pov = Path.GetFullPath("pr-angle.pov");
-            File.Delete(pov);
-            Answer.Dialogs(Answer.Files(pov), () => new MTpro.PovRay.PovRay().Export());
             // The scene camera's field of view is π/4, which POV-Ray takes as 45 degrees.
             Assert.Contains("angle 45", File.ReadAllLines(pov));
         }
