@@ -338,11 +338,15 @@ namespace Construction.Tests
             Assert.Equal(MelbeMex.ElementTypes.Shelf, ConstructionTests.Tree().GetElements().Single().Type);
         }
 
-        [Fact]
-        public void PEE_SetsTheWidthOfTheSelectedBoard()
+        /// <summary>PEE on the board, also with the position's outline line (no element) selected first.</summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void PEE_SetsTheWidthOfTheSelectedBoard(bool outlineFirst)
         {
             uint board = Cabinet();
-            Host.Picks("select " + board, "cancel");
+            string line = outlineFirst ? Host.Entities.First(e => e.type == MegaType.MT_LINE).id + " " : "";
+            Host.Picks("select " + line + board, "cancel");
             var shown = Answer.Dialogs(form =>
             {
                 if (!(form is MTpro.FormEditLWT)) return false;

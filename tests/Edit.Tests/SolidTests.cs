@@ -95,6 +95,23 @@ namespace Edit.Tests
             Assert.Equal(new[] { ((uint)CuboidEdges.FrontBottom).ToString(), "" }, Door("P1").Nodes.Select(n => n.Parameters["Edges"].Value));
         }
 
+        /// <summary>AC3D editing a chamfer given by a formula, on a vertical and a horizontal edge: the offsets typed replace it.</summary>
+        [Fact]
+        public void AC3D_EditingOnAVerticalAndAHorizontalEdge_TakesTheTypedOffsets()
+        {
+            var existing = new Chamfer3DNode("C1");
+            existing.Off1.Formula = "[.T]";
+            uint line = CabinetAndNextId(existing);
+            // The front bottom edge, then the vertical left front one.
+            Host.Picks("entity " + Body("P1", "Door"), "entity " + line, "entity " + (line + 4), "cancel", "cancel");
+
+            Command.Run(MTpro.Edit.Chamfer3D, f => ExistingAndOffsets(f, "5", "3"));
+
+            var chamfer = Door("P1").Nodes.OfType<Chamfer3DNode>().Single();
+            Assert.All(new[] { chamfer.Off1.Formula, chamfer.Off2.Formula }, f => Assert.True(string.IsNullOrEmpty(f)));
+            Assert.Equal(new[] { 5d, 3d }, new[] { chamfer.Off1.Value, chamfer.Off2.Value });
+        }
+
         /// <summary>AC3D with the question of a new or an existing chamfer closed: its edge lines go, the chamfer stays.</summary>
         [Fact]
         public void AC3D_WithTheQuestionClosed_LeavesNoEdgeLines()

@@ -367,10 +367,12 @@ namespace MTpro
 
                             chamfer.Off1.Value = _off1;
                             chamfer.Off2.Value = _off2;
+                            chamfer.Off1.Formula = _form1;
+                            chamfer.Off2.Formula = _form2;
 
                             // A ticked box links that offset to the element's thickness through
                             // the formula "[.T]". An unticked box keeps the formula typed in the
-                            // dialog.
+                            // dialog, as a mix of vertical and horizontal edges does.
                             if (_auto_TW1)
                             {
                                 if (roundForm.ChkTW1)
@@ -452,6 +454,9 @@ namespace MTpro
 
                 if (el.Items.Count == 0) return;
 
+                // Each selection asks again, at its first element.
+                l = null;
+
                 MtEntity ent = null;
 
                 MTproMacro mac = null;
@@ -481,7 +486,7 @@ namespace MTpro
 
                         if (node != null)
                         {
-                            if (i == 0)
+                            if (l == null)
                             {
                                 using (FormEditLWT form = new FormEditLWT())
                                 {
