@@ -796,5 +796,25 @@ namespace MTpro.Tests
             Assert.Equal(byDepth ? "atan((POSD-[GL])/[ODM])" : "atan([ODM2]/[ODM])", pars["KOT"].Formula);
             Assert.Equal(new[] { 100d, byDepth ? 360d : 50d }, new[] { "ODM", byDepth ? "GL" : "ODM2" }.Select(n => ((ParFloat)pars[n]).Value));
         }
+
+        /// <summary>The bevel 4c on the left: a single front moves past the bevel's leg and narrows by as much.</summary>
+        [Fact]
+        public void SF_Bevel4cOnTheLeft_NarrowsTheSingleFront()
+        {
+            Host.Reset();
+            MTproMacro mac = null;
+            Assert.Empty(Command.Run(() => mac = Cabinet()));
+            var front = (ComplexNode)((PositionNode)mac.NodeData).AddCommonNode(CommonNodeNames.Fronts).Nodes.Add(new ComplexNode("Front"), false);
+            front.Nodes.Add(new CuboidNode("Door"), false);
+            front.W.Formula = "POSW";
+            var settings = new SettingsSpecialForms();
+            settings.Var4c.Str1 = "KOT"; settings.Var4c.Str2 = "ODM"; settings.Var4c.Number1 = 45; settings.Var4c.Number2 = 100;
+
+            Command.Run(() => new SpecialForms(mac, ButtonSpecial.Var4, settings, ButtonVar4.Var4c, ButtonVar9.Var9a, ButtonVar8.Var8a).Process());
+            var stored = StoredMacro().NodeData.Filter<ComplexNode>(n => n.Name == "Front").Single();
+            // Moved right, its right edge stays at the cabinet's.
+            Assert.True(stored.X.Value > 0);
+            Assert.Equal(600d, stored.X.Value + stored.W.Value, 3);
+        }
     }
 }

@@ -509,9 +509,12 @@ namespace MTpro
                         if (orient1)
                         {
                             // A single front is shifted past the near leg of the bevel, and its
-                            // width is left as it is.
+                            // width shrinks by the same amount, so its right edge stays in place.
                             if (!isDouble)
+                            {
                                 front.X.AppendFormula(Formulizer.RT.nk_pk_ang(parWidth[front], parAngle[front]));
+                                front.W.AppendFormula(-Formulizer.RT.nk_pk_ang(parWidth[front], parAngle[front]));
+                            }
                             else
                             {
                                 var frontCopy = front.Nodes[0] as ComplexNode;
