@@ -816,5 +816,34 @@ namespace MTpro.Tests
             Assert.True(stored.X.Value > 0);
             Assert.Equal(600d, stored.X.Value + stored.W.Value, 3);
         }
+
+        /// <summary>The bevel 4c on the left or the right of a cabinet with a mask: the mask's copy along the bevel keeps its bottom's offset.</summary>
+        [Theory]
+        [InlineData(MelbeMex.ElementTypes.SideLeft)]
+        [InlineData(MelbeMex.ElementTypes.SideRight)]
+        public void SF_Bevel4c_KeepsTheMaskBottomsOffset(MelbeMex.ElementTypes side)
+        {
+            Host.Reset();
+            var pos = new PositionNode("P1", 600, 560, 720);
+            // In the corpus, as the construction code puts them (the cuts reach the cabinet's parameters three levels up).
+            var corpus = pos.Nodes.Add(new ComplexNode("Corpus") { Type = ComplexTypes.Corpus }, false);
+            foreach (var type in new[] { side, MelbeMex.ElementTypes.Top })
+                corpus.Nodes.Add(new CuboidNode(type.ToString()) { Type = type }, false);
+            // The mask, as GetMask finds it by its name: a plate of a bottom 20 to the front and a side.
+            var plate = (ComplexNode)pos.Nodes.Add(new ComplexNode("Pokrivne"), false).Nodes.Add(new ComplexNode("Plate"), false);
+            ((ElementNode)plate.Nodes.Add(new CuboidNode("Bottom"), false)).Y.Formula = "[.Y]-20";
+            plate.Nodes.Add(new CuboidNode("Side"), false);
+            MTproMacro mac = null;
+            Assert.Empty(Command.Run(() => mac = MTproMacro.Create(pos, new MTproBasicInfo("P1") { Width = 600, Depth = 560, Height = 720 }, new CPoint3D())));
+            var settings = new SettingsSpecialForms();
+            settings.Var4c.Str1 = "KOT"; settings.Var4c.Str2 = "ODM"; settings.Var4c.Number1 = 45; settings.Var4c.Number2 = 100;
+            settings.Var4c.Orient1 = side == MelbeMex.ElementTypes.SideLeft; settings.Var4c.Orient2 = !settings.Var4c.Orient1;
+
+            Command.Run(() => new SpecialForms(mac, ButtonSpecial.Var4, settings, ButtonVar4.Var4c, ButtonVar9.Var9a, ButtonVar8.Var8a).Process());
+            var copy = mac.NodeData.Filter<ComplexNode>(n => n.Name == "Plate").Last();
+            // The bottom sits at its plate's place, which takes the offset after the bevel's.
+            Assert.Equal("[.Y]", ((ElementNode)copy.Nodes[0]).Y.Formula);
+            Assert.Contains("]-20", copy.Y.Formula);
+        }
     }
 }

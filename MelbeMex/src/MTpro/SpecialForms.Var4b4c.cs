@@ -571,6 +571,8 @@ namespace MTpro
             tMas.SetParametersParent();         //poki co odcinam od parenta aby uzyskac odpowiednie ustawienia
             tMas.X.AssignFormula(transformNodeX[tMas]);
             tMas.Y.AssignFormula(transformNodeY[tMas]);
+            // The bottom's offset, cut from its Y above, goes onto the node it now sits at.
+            tMas.Y.Formula += tY.str();
 
             // For example, an angle of 30 gives -60, which turns the mask cloned along the front
             // onto the bevel.

@@ -43,6 +43,8 @@ namespace MTpro
 			mn.SetParametersParent();
 			mn.X.AssignFormula(transformNodeX[mn]);
 			mn.Y.AssignFormula(transformNodeY[mn]);
+			// The left element's offset, cut from its Y above, goes onto the node it now sits at.
+			mn.Y.Formula += f.str();
 
 			// Rotation is 90 minus the angle, so the clone lies perpendicular to the given angle;
 			// for an angle of 90 it stays unrotated.
