@@ -509,9 +509,12 @@ namespace MTpro
                         if (orient1)
                         {
                             // A single front is shifted past the near leg of the bevel, and its
-                            // width is left as it is.
+                            // width shrinks by the same amount, so its right edge stays in place.
                             if (!isDouble)
+                            {
                                 front.X.AppendFormula(Formulizer.RT.nk_pk_ang(parWidth[front], parAngle[front]));
+                                front.W.AppendFormula(-Formulizer.RT.nk_pk_ang(parWidth[front], parAngle[front]));
+                            }
                             else
                             {
                                 var frontCopy = front.Nodes[0] as ComplexNode;
@@ -568,6 +571,8 @@ namespace MTpro
             tMas.SetParametersParent();         //poki co odcinam od parenta aby uzyskac odpowiednie ustawienia
             tMas.X.AssignFormula(transformNodeX[tMas]);
             tMas.Y.AssignFormula(transformNodeY[tMas]);
+            // The bottom's offset, cut from its Y above, goes onto the node it now sits at.
+            tMas.Y.Formula += tY.str();
 
             // For example, an angle of 30 gives -60, which turns the mask cloned along the front
             // onto the bevel.
