@@ -367,12 +367,13 @@ namespace MTpro
 
                             chamfer.Off1.Value = _off1;
                             chamfer.Off2.Value = _off2;
+                            // The formulas typed in the dialog, which a ticked box below replaces.
                             chamfer.Off1.Formula = _form1;
                             chamfer.Off2.Formula = _form2;
 
                             // A ticked box links that offset to the element's thickness through
                             // the formula "[.T]". An unticked box keeps the formula typed in the
-                            // dialog, as a mix of vertical and horizontal edges does.
+                            // dialog.
                             if (_auto_TW1)
                             {
                                 if (roundForm.ChkTW1)
